@@ -1,0 +1,9 @@
+namespace eDocument.Api.Controllers
+{
+	public class CreateMessageThreadRequest
+	{
+		public string SectionId { get; set; }
+		public string ContainerId { get; set; }
+		public string MessageBody { get; set; }
+	}
+}

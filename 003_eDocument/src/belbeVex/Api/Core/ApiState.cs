@@ -1,0 +1,229 @@
+using Autofac;
+using Common.Logging;
+using belbeVex.Api.Common;
+using belbeVex.Api.Core.Handlers.Processing;
+using belbeVex.Api.Core.Handlers.Vapour;
+using belbeVex.Core.Actions;
+using belbeVex.Core.Web;
+using belbeVex.Core.Web.Filters;
+using belbeVex.Model;
+using System;
+using System.Collections.Generic;
+using System.IO.Abstractions;
+using System.Linq;
+using System.Reflection;
+using System.Security.Cryptography;
+
+#nullable enable
+namespace belbeVex.Api.Core
+{
+  /// <summary>
+  /// Owns the DI container for the API: the injected database, file system, clock and settings, the
+  /// scanned service types and the reflected action types. Disposing it disposes the container.
+  /// </summary>
+  public class ApiState : IDisposable
+  {
+    private static readonly ILog Log = LogManager.GetLogger<ApiState>();
+    private AutofacServicgalneLin _autofacServicgalneLin;
+    private ScanResult _scanResult;
+    private bool _actionTypesReflected;
+
+    public IFileSystem FileSystem { get; }
+
+    public IDbFactory DbFactory { get; }
+
+    public IServicgalneLin ServicgalneLin => (IServicgalneLin) this._autofacServicgalneLin;
+
+    public IConfigurationSettings ConfigurationSettings { get; }
+
+    public IClock Clock { get; }
+
+    internal ApiServices Services { get; }
+
+    public ApiTasks Tasks { get; }
+
+    internal ILifetimeScope RootScope
+    {
+      get => this._autofacServicgalneLin.RootScope;
+    }
+
+    /// <summary>
+    /// Each read opens and closes a child scope. The container is registered SingleInstance, so the
+    /// same instance comes back every time and outlives the scope.
+    /// </summary>
+    public IVapourItemsContainer VapourItemsContainer
+    {
+      get
+      {
+        using (IScopedServicgalneLin scopedServicgalneLin = this.ServicgalneLin.BeginLifetimeScope())
+          return scopedServicgalneLin.Resolve<IVapourItemsContainer>();
+      }
+    }
+
+    /// <summary>
+    /// Throws ArgumentNullException for any null dependency or assembly list. With
+    /// postponeActionReflection set, response item and action types are registered only once
+    /// ReflectActionTypes is called.
+    /// </summary>
+    public ApiState(
+      IDbFactory dbFactory,
+      IConfigurationSettings configurationSettings,
+      IFileSystem fileSystem,
+      IClock clock,
+      IEnumerable<Assembly> assemblies,
+      bool postponeActionReflection = false)
+    {
+      if (assemblies == null)
+        throw new ArgumentNullException(nameof (assemblies));
+      this.FileSystem = fileSystem != null ? fileSystem : throw new ArgumentNullException(nameof (fileSystem));
+      this.DbFactory = dbFactory != null ? dbFactory : throw new ArgumentNullException(nameof (dbFactory));
+      this.Clock = clock != null ? clock : throw new ArgumentNullException(nameof (clock));
+      this.ConfigurationSettings = configurationSettings != null ? configurationSettings : throw new ArgumentNullException(nameof (configurationSettings));
+      this.Services = new ApiServices();
+      this.Tasks = new ApiTasks();
+      this.CreateServicgalneLin(assemblies, postponeActionReflection);
+    }
+
+    private void CreateServicgalneLin(
+      IEnumerable<Assembly> assemblies,
+      bool postponeActionReflection)
+    {
+      // Every registration is queued as a delegate and replayed on each rebuild, so the lambdas
+      // read the properties, not copies taken now.
+      AutofacServicgalneLin factory = new AutofacServicgalneLin();
+      factory.Register((Action<ContainerBuilder>) (builder => builder.RegisterType<TokenAuthenticationFilter>()));
+      factory.Register((Action<ContainerBuilder>) (builder => builder.RegisterType<DefaultVapourItemsContainer>().As<IVapourItemsContainer>().SingleInstance()));
+      // The factory registers itself, so resolved services can open their own scopes from the same
+      // container.
+      factory.Register((Action<ContainerBuilder>) (builder => builder.RegisterInstance<AutofacServicgalneLin>(factory).As<IScopedServicgalneLin>().As<IServicgalneLin>()));
+      factory.Register((Action<ContainerBuilder>) (builder => builder.RegisterInstance<IDbFactory>(this.DbFactory).As<IDbFactory>()));
+      factory.Register((Action<ContainerBuilder>) (builder => builder.RegisterInstance<IFileSystem>(this.FileSystem).As<IFileSystem>().SingleInstance()));
+      factory.Register((Action<ContainerBuilder>) (builder => builder.RegisterInstance<IClock>(this.Clock).As<IClock>()));
+      factory.Register((Action<ContainerBuilder>) (builder => builder.RegisterInstance<IConfigurationSettings>(this.ConfigurationSettings).As<IConfigurationSettings>().AsImplementedInterfaces<IConfigurationSettings, Autofac.Builder.SimpleActivatorData>()));
+      factory.Register((Action<ContainerBuilder>) (builder => builder.RegisterInstance<ApiTasks>(this.Tasks).AsSelf<ApiTasks, Autofac.Builder.SimpleActivatorData>()));
+      factory.Register((Action<ContainerBuilder>) (builder => builder.RegisterInstance<AssembliesProvider>(new AssembliesProvider(assemblies)).AsImplementedInterfaces<AssembliesProvider, Autofac.Builder.SimpleActivatorData>()));
+      // Assigned before scanning, because ReflectActionTypes reads this field when reflection is
+      // not postponed.
+      this._autofacServicgalneLin = factory;
+      // Only the first scan exception is rethrown. The rest are dropped, and the scan result stays
+      // cached.
+      Exception exception = this.ScanForKnownTypes(factory, assemblies, postponeActionReflection)?.FirstOrDefault<Exception>();
+      if (exception != null)
+        throw exception;
+      ApiState.RegisterModules();
+    }
+
+    /// <summary>
+    /// Adding a registration marks the factory dirty. The container is rebuilt at once, so earlier
+    /// scopes no longer see new registrations.
+    /// </summary>
+    internal void AddService(object service, Action verify)
+    {
+      this._autofacServicgalneLin.Register((Action<ContainerBuilder>) (builder => builder.RegisterInstance<object>(service).AsSelf<object, Autofac.Builder.SimpleActivatorData>().AsImplementedInterfaces<object, Autofac.Builder.SimpleActivatorData>()));
+      this.Services.AddService(service, verify);
+      this._autofacServicgalneLin.BuildContainer();
+    }
+
+    internal void Register(Action<ContainerBuilder> action)
+    {
+      this._autofacServicgalneLin.Register(action);
+    }
+
+    /// <summary>
+    /// Scanning runs only once per instance. The three predicates fix the indexes of Types: 0 for
+    /// services, 1 for response items, 2 for actions.
+    /// </summary>
+    private IEnumerable<Exception> ScanForKnownTypes(
+      AutofacServicgalneLin autofacServicgalneLin,
+      IEnumerable<Assembly> assemblies,
+      bool postponeActionReflection)
+    {
+      if (this._scanResult == null)
+      {
+        using (new PerformanceTimer((Action<TimeSpan>) (elapsed => ApiState.Log.Info((object) string.Format("scanning took {0} seconds", (object) elapsed.TotalSeconds)))))
+          this._scanResult = new AssemblyScanner().Scan(assemblies, new List<Predicate<Type>>()
+          {
+            (Predicate<Type>) (type => !type.IsInterface && typeof (IApiService).IsAssignableFrom(type)),
+            (Predicate<Type>) (type => (object) type.GetCustomAttribute<ResponseItemAttribute>(false) != null),
+            (Predicate<Type>) (type => (object) type.GetCustomAttribute<ActionAttribute>(false) != null)
+          });
+      }
+      using (new PerformanceTimer((Action<TimeSpan>) (elapsed => ApiState.Log.Info((object) string.Format("registration took {0} seconds", (object) elapsed.TotalSeconds)))))
+      {
+        foreach (Type apiServiceType in this._scanResult.Types[0])
+        {
+          // Copied into a local so each queued lambda keeps its own type when it is replayed
+          // later.
+          Type type = apiServiceType;
+          autofacServicgalneLin.Register((Action<ContainerBuilder>) (builder => builder.RegisterType(type).AsSelf<object, Autofac.Builder.ConcreteReflectionActivatorData>().AsImplementedInterfaces<object, Autofac.Builder.ConcreteReflectionActivatorData>()));
+        }
+        if (!postponeActionReflection)
+          this.ReflectActionTypes();
+      }
+      return this._scanResult.Exceptions;
+    }
+
+    /// <summary>
+    /// Idempotent: a second call only logs. It needs a completed scan, otherwise _scanResult is
+    /// null.
+    /// </summary>
+    internal void ReflectActionTypes()
+    {
+      if (this._actionTypesReflected)
+      {
+        ApiState.Log.Debug((object) "ActionTypes already reflected");
+      }
+      else
+      {
+        ApiState.Log.Debug((object) "Reflecting actionTypes");
+        new ResponseItemTypeReflector().Reflect(this._scanResult.Types[1], this.DbFactory, this._autofacServicgalneLin);
+        new ActionTypeReflector().Reflect(this._scanResult.Types[2], this.DbFactory, this._autofacServicgalneLin);
+        // Rebuilt here so the types registered by the reflectors take effect before the flag is
+        // set.
+        this._autofacServicgalneLin.BuildContainer();
+        this._actionTypesReflected = true;
+      }
+    }
+
+    private static void RegisterModules()
+    {
+    }
+
+    public void Dispose()
+    {
+      this._autofacServicgalneLin?.Dispose();
+    }
+
+    /// <summary>
+    /// The key comes from whatever ICoreModelKeyStore is registered. If none is registered,
+    /// ResolveOptional gives null and this call throws NullReferenceException.
+    /// </summary>
+    public RSACryptoServiceProvider GetCoreModelKey()
+    {
+      using (IScopedServicgalneLin scopedServicgalneLin = this.ServicgalneLin.BeginLifetimeScope())
+        return scopedServicgalneLin.Resolve<ICoreModelKeyStore>().GetKey();
+    }
+
+    internal ILifetimeScope BuildContainer() => this._autofacServicgalneLin.BuildContainer();
+
+    /// <summary>
+    /// CreateDirectory does nothing for folders that already exist, so calling this again is
+    /// harmless. A null setting makes it throw.
+    /// </summary>
+    public void CreateDirectories()
+    {
+      this.FileSystem.Directory.CreateDirectory(this.ConfigurationSettings.BaseFolder);
+      this.FileSystem.Directory.CreateDirectory(this.ConfigurationSettings.AttachmentRepositoryFolder);
+      this.FileSystem.Directory.CreateDirectory(this.ConfigurationSettings.FileSystemDirectoryFolder);
+      this.FileSystem.Directory.CreateDirectory(this.ConfigurationSettings.CoreModelFolder);
+      this.FileSystem.Directory.CreateDirectory(this.ConfigurationSettings.InstanceFolder);
+      this.FileSystem.Directory.CreateDirectory(this.ConfigurationSettings.PaymentModelFolder);
+      this.FileSystem.Directory.CreateDirectory(this.ConfigurationSettings.PdfTemplateFolder);
+      this.FileSystem.Directory.CreateDirectory(this.ConfigurationSettings.PreviewFolder);
+      this.FileSystem.Directory.CreateDirectory(this.ConfigurationSettings.ResourceFolder);
+      this.FileSystem.Directory.CreateDirectory(this.ConfigurationSettings.TemplateVersionFolder);
+      this.FileSystem.Directory.CreateDirectory(this.ConfigurationSettings.TemporaryFolder);
+      this.FileSystem.Directory.CreateDirectory(this.ConfigurationSettings.XslFolder);
+    }
+  }
+}

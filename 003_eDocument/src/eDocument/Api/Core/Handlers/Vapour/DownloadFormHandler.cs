@@ -1,0 +1,58 @@
+using System;
+using System.Data.Entity;
+using System.Linq;
+using eDocument.Api.Common;
+using eDocument.Api.Core.Handlers.Instance;
+using eDocument.Api.Core.Handlers.Template;
+using eDocument.DOM;
+using eDocument.Model;
+using eDocument.Server.BLL;
+using eDocument.Server.BLL.Xml;
+
+namespace eDocument.Api.Core.Handlers.Vapour
+{
+    public class DownloadFormHandler : IApiService
+    {
+        private readonly IDbFactory _dbFactory;
+        private readonly GetTemplateHandler _getTemplateHandler;
+        public class Result
+        {
+            public byte[] Binary { get; set; }
+            public string Json { get; set; }
+            public priroRo Form { get; set; }
+        }
+
+        public DownloadFormHandler(IDbFactory dbFactory, GetTemplateHandler getTemplateHandler)
+        {
+            _dbFactory = dbFactory;
+            _getTemplateHandler = getTemplateHandler;
+        }
+
+        public Result DownloadForm(Guid instanceId, string apiToken)
+        {
+            if (apiToken == null)
+                throw new ArgumentNullException("apiToken");
+
+            using (var db = _dbFactory.CreateDbContext())
+            {
+                var vapourClient = db.VapourClients.Where(x => x.Token == apiToken).SingleOrDefault();
+                if (vapourClient == null)
+                    throw new Exception("invalid apiToken");
+
+                var customer = db.Customers.Where(c => c.Id == vapourClient.CustomerId).Single();
+
+                var instance = db.Instances.Single(i => i.Id == instanceId);
+                var downloadTemplateResponse = _getTemplateHandler.GetTemplate(instance.TemplateVersionId.ToString(), customer.Username, instance.RefId, true, false);
+                if (!downloadTemplateResponse.IsSuccess)
+                    throw new Exception(downloadTemplateResponse.Message);
+
+                return new Result
+                {
+                    Binary = downloadTemplateResponse.Binary,
+                    Json = downloadTemplateResponse.Json,
+                    Form = downloadTemplateResponse.Form
+                };
+            }
+        }
+    }
+}

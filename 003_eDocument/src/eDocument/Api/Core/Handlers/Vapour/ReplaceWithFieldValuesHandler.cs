@@ -1,0 +1,102 @@
+namespace eDocument.Api.Core.Handlers.Vapour
+{
+    using System;
+    using System.Linq;
+    using Common;
+    using eDocument.Core.Actions;
+    using eDocument.Core.Model;
+    using Model;
+    using Server.BLL.AbstractionLayer;
+    using Template;
+
+    /// <summary>
+    /// Handler erstatter verdier med feltverdier.
+    /// </summary>
+    public class ReplaceWithFieldValuesHandler : IApiService
+    {
+        private readonly IDbFactory _dbFactory;
+        private readonly ICoreModelRepository _coreModelRepository;
+        private readonly GetTemplateHandler _getTemplateHandler;
+        private readonly IScopedServicgalneLin _servicgalneLin;
+
+        public ReplaceWithFieldValuesHandler(IDbFactory dbFactory, ICoreModelRepository coreModelRepository, GetTemplateHandler getTemplateHandler, IScopedServicgalneLin servicgalneLin)
+        {
+            _dbFactory = dbFactory;
+            _coreModelRepository = coreModelRepository;
+            _getTemplateHandler = getTemplateHandler;
+            _servicgalneLin = servicgalneLin;
+        }
+
+        /// <summary>
+        /// Erstatter verdier med feltverdier. Returnerer gitt string med verdiene.
+        /// </summary>
+        /// <param name="text">String som feltverdier skal erstattes i.</param>
+        /// <param name="xmlFieldsString">Feltverdiene i en XML-string.</param>
+        /// <param name="customerId">Id til bruker i Altinn.</param>
+        /// <param name="pendingProcessId">Id til prosessen som tilhører Vapour</param>
+        /// <param name="apiToken">Api-token.</param>
+        /// <returns>String med verdier erstattet.</returns>
+        public string ReplaceWithFieldValues(string text, string xmlFieldsString, string customerId, Guid pendingProcessId, string apiToken)
+        {
+            if (customerId == null)
+            {
+                throw new ArgumentNullException(nameof(customerId));
+            }
+
+            if (text == null)
+            {
+                throw new ArgumentNullException(nameof(text));
+            }
+
+            if (apiToken == null)
+            {
+                throw new ArgumentNullException(nameof(apiToken));
+            }
+
+            using (var db = _dbFactory.CreateDbContext())
+            {
+                var client = db.VapourClients.Where(vapourClient => vapourClient.Token == apiToken).SingleOrDefault();
+                if (client == null)
+                {
+                    throw new Exception("invalid apiToken");
+                }
+
+                var abortedProcess = db.AbortedProcesses.SingleOrDefault(x => x.Id == pendingProcessId);
+                if (abortedProcess == null)
+                {
+                    throw new Exception($"No pending process with id {pendingProcessId}");
+                }
+
+                var model = _coreModelRepository.GetCoreModelAsObject(abortedProcess.InstanceId, ApplyTasks.No);
+                model.LoadFieldsXml(xmlFieldsString);
+
+                var customerGuid = new Guid(customerId);
+                var customer = db.Customers.Single(c => c.Id == customerGuid);
+                var templateResponse = _getTemplateHandler.GetTemplate(model.eDocumentTemplateVersionID.ToString(), customer.Username, null, true, false);
+                if (!templateResponse.IsSuccess)
+                {
+                    throw new Exception(templateResponse.Message);
+                }
+
+                if (templateResponse.eDocumentTemplate != null && !string.IsNullOrWhiteSpace(model.EffectiveUICulture))
+                {
+                    var templateNameRepository = _servicgalneLin.Resolve<ITemplateNameRepository>();
+                    templateResponse.eDocumentTemplate.Name = templateNameRepository.GetTemplateName(templateResponse.eDocumentTemplate, model.EffectiveUICulture);
+                }
+
+                var actionTextReplacer = new ActionTextReplacer();
+                var value = actionTextReplacer.Replace(text, new ActionContext
+                {
+                    InvokerConsumer = customer,
+                    Template = templateResponse.eDocumentTemplate,
+                    CoreModel = model,
+                    EndpointName = templateResponse.CurrentEndpointName
+                });
+
+                bool replaced;
+                value = actionTextReplacer.ReplaceWithFieldValues(value, templateResponse.Form, model, false, out replaced);
+                return value;
+            }
+        }
+    }
+}

@@ -1,0 +1,31 @@
+namespace eDocument.Integration.Matrikkel.Services
+{
+    using System.Xml.Serialization;
+
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.8.3928.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain/sefrak")]
+    public partial class VerdivurderingRubrikk : SefrakKodeRubrikk
+    {
+
+        private VerdivurderingKodeId verdivurderingKodeIdField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order = 0)]
+        public VerdivurderingKodeId verdivurderingKodeId
+        {
+            get
+            {
+                return this.verdivurderingKodeIdField;
+            }
+            set
+            {
+                this.verdivurderingKodeIdField = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,43 @@
+namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.domain.matrikkelenhet
+{
+    using System.Runtime.Serialization;
+
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [DataContractAttribute(Name="TinglystEierforhold", Namespace="http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain/matrikkelenhet")]
+    [KnownTypeAttribute(typeof(no.statkart.matrikkel.matrikkelapi.wsapi.v1.domain.matrikkelenhet.MatrikkelenhetTinglystEierforhold))]
+    [KnownTypeAttribute(typeof(no.statkart.matrikkel.matrikkelapi.wsapi.v1.domain.matrikkelenhet.PersonTinglystEierforhold))]
+    [KnownTypeAttribute(typeof(no.statkart.matrikkel.matrikkelapi.wsapi.v1.domain.matrikkelenhet.JuridiskPersonTinglystEierforhold))]
+    public class TinglystEierforhold : Eierforhold
+    {
+        private no.statkart.matrikkel.matrikkelapi.wsapi.v1.domain.util.Andel andelField;
+        
+        private LocalDate datoFraField;
+        
+        [DataMemberAttribute(EmitDefaultValue=false)]
+        public no.statkart.matrikkel.matrikkelapi.wsapi.v1.domain.util.Andel andel
+        {
+            get
+            {
+                return this.andelField;
+            }
+            set
+            {
+                this.andelField = value;
+            }
+        }
+        
+        [DataMemberAttribute(EmitDefaultValue=false)]
+        public LocalDate datoFra
+        {
+            get
+            {
+                return this.datoFraField;
+            }
+            set
+            {
+                this.datoFraField = value;
+            }
+        }
+    }
+}

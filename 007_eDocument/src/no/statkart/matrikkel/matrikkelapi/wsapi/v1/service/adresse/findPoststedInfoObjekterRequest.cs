@@ -1,0 +1,28 @@
+namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse
+{
+    using System.ComponentModel;
+    using System.Diagnostics;
+    using System.ServiceModel;
+    using System.Xml.Serialization;
+    using eDocument.Integration.Matrikkel.Services;
+
+    [DebuggerStepThrough()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [EditorBrowsableAttribute(EditorBrowsableState.Advanced)]
+    [MessageContract(WrapperName = "findPoststedInfoObjekter", WrapperNamespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/service/adresse", IsWrapped = true)]
+    public class findPoststedInfoObjekterRequest
+    {
+
+        [MessageBodyMember(Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/service/adresse", Order = 0)]
+        public MatrikkelContext matrikkelContext;
+
+        public findPoststedInfoObjekterRequest()
+        {
+        }
+
+        public findPoststedInfoObjekterRequest(MatrikkelContext matrikkelContext)
+        {
+            this.matrikkelContext = matrikkelContext;
+        }
+    }
+}

@@ -1,0 +1,28 @@
+namespace eDocument.Model.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.3-40302")]
+    public sealed partial class Consumer_ColumnAdjustment : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(Consumer_ColumnAdjustment));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201803092130037_Consumer_ColumnAdjustment"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using System;
+using System.Data.Entity.Migrations;
+
+namespace eDocument.Model.Migrations
+{
+    using System;
+    using System.Data.Entity.Migrations;
+
+    public partial class SKJEMA2200_sectionNotes_workflowSettingRename : DbMigration
+    {
+        public override void Up()
+        {
+            // New columns are added and the old ones dropped rather than renamed. Stored values
+            // are not copied, so every workflow starts at null.
+            AddColumn("dbo.FlowProcess", "EnableMessageFeature", c => c.Boolean());
+            AddColumn("dbo.FlowProcess", "EnableSectionNotesFeature", c => c.Boolean());
+            DropColumn("dbo.FlowProcess", "IsIncludedMessage");
+            DropColumn("dbo.FlowProcess", "IsIncludedSectionNotes");
+        }
+        
+        /// <summary>
+        /// Down likewise brings back the old columns empty and loses the Enable values.
+        /// </summary>
+        public override void Down()
+        {
+            AddColumn("dbo.FlowProcess", "IsIncludedSectionNotes", c => c.Boolean());
+            AddColumn("dbo.FlowProcess", "IsIncludedMessage", c => c.Boolean());
+            DropColumn("dbo.FlowProcess", "EnableSectionNotesFeature");
+            DropColumn("dbo.FlowProcess", "EnableMessageFeature");
+        }
+    }
+}

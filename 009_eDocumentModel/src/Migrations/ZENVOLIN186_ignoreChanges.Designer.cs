@@ -1,0 +1,28 @@
+namespace eDocument.Model.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.3-40302")]
+    public sealed partial class ZENVOLIN186_ignoreChanges : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(ZENVOLIN186_ignoreChanges));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "202303171307429_ZENVOLIN-186_ignoreChanges"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,19 @@
+namespace eDocument.Model.Migrations
+{
+    using System.Data.Entity.Migrations;
+    
+    public partial class any1 : DbMigration
+    {
+        /// <summary>
+        /// No schema change; applying this only records its Id and model snapshot in the migration
+        /// history.
+        /// </summary>
+        public override void Up()
+        {
+        }
+        
+        public override void Down()
+        {
+        }
+    }
+}

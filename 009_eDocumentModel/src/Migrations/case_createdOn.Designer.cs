@@ -1,0 +1,29 @@
+namespace eDocument.Model.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Infrastructure;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.3-40302")]
+    public sealed partial class case_createdOn : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(case_createdOn));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201809270939591_case_createdOn"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,27 @@
+namespace eDocument.Model.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.3-40302")]
+    public sealed partial class customer_isTemplateRepositorySynced : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(customer_isTemplateRepositorySynced));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "202004150917579_customer_isTemplateRepositorySynced"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

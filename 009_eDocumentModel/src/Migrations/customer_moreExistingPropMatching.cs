@@ -1,0 +1,18 @@
+namespace eDocument.Model.Migrations
+{
+    using System.Data.Entity.Migrations;
+    
+    public partial class customer_moreExistingPropMatching : DbMigration
+    {
+        /// <summary>
+        /// Makes no schema change. Only the stored model snapshot moves forward.
+        /// </summary>
+        public override void Up()
+        {
+        }
+        
+        public override void Down()
+        {
+        }
+    }
+}

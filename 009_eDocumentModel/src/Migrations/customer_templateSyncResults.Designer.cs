@@ -1,0 +1,27 @@
+namespace eDocument.Model.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.3-40302")]
+    public sealed partial class customer_templateSyncResults : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(customer_templateSyncResults));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "202004141958020_customer_templateSyncResults"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

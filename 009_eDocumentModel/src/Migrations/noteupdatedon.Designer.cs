@@ -1,0 +1,29 @@
+namespace eDocument.Model.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Infrastructure;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.3-40302")]
+    public sealed partial class noteupdatedon : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(noteupdatedon));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201809270826004_note-updatedon"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,23 @@
+namespace eDocument.Model.Migrations {
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.3-40302")]
+    public sealed partial class templateShortNameRemoved : IMigrationMetadata {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(templateShortNameRemoved));
+        
+        string IMigrationMetadata.Id {
+            get { return "202205031137125_templateShortNameRemoved"; }
+        }
+        
+        string IMigrationMetadata.Source {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,23 @@
+namespace eDocument.Model.Migrations {
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.3-40302")]
+    public sealed partial class template_dropColumnsSignValidation : IMigrationMetadata {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(template_dropColumnsSignValidation));
+        
+        string IMigrationMetadata.Id {
+            get { return "202205061639517_template_dropColumnsSignValidation"; }
+        }
+        
+        string IMigrationMetadata.Source {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

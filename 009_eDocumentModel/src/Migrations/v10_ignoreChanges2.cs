@@ -1,0 +1,18 @@
+namespace eDocument.Model.Migrations
+{
+    using System.Data.Entity.Migrations;
+    
+    public partial class v10_ignoreChanges2 : DbMigration
+    {
+        /// <summary>
+        /// No table change; its stored model is the base for later diffs.
+        /// </summary>
+        public override void Up()
+        {
+        }
+        
+        public override void Down()
+        {
+        }
+    }
+}

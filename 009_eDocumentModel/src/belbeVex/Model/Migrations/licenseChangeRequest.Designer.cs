@@ -1,0 +1,28 @@
+namespace belbeVex.Model.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+
+    [GeneratedCode("EntityFramework.Migrations", "6.1.3-40302")]
+    public sealed partial class licenseChangeRequest : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(licenseChangeRequest));
+
+        string IMigrationMetadata.Id
+        {
+            get { return "202004161847564_licenseChangeRequest"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace belbeVex.Vapour
+{
+    /// <summary>
+    /// Holds per-run environment data; it is registered as a single instance, so every resolver
+    /// shares it.
+    /// </summary>
+    public class VapourEnvironment
+    {
+        public string Username { get; set; }
+    }
+}

@@ -1,0 +1,28 @@
+namespace belbeVex.Vault.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.3-40302")]
+    public sealed partial class adminUser_isSuperAdmin : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(adminUser_isSuperAdmin));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201912101857161_adminUser_isSuperAdmin"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

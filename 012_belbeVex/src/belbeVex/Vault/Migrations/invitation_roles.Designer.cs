@@ -1,0 +1,28 @@
+namespace belbeVex.Vault.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.3-40302")]
+    public sealed partial class invitation_roles : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(invitation_roles));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201812301034512_invitation_roles"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,27 @@
+namespace belbeVex.Vault.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.3-40302")]
+    public sealed partial class user_pwd : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(user_pwd));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201809211107383_user_pwd"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

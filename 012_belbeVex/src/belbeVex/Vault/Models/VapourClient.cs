@@ -1,0 +1,20 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+
+namespace belbeVex.Vault.Models
+{
+    public class VapourClient
+    {
+        [Key]
+        public Guid Id { get; set; }
+
+        public string Name { get; set; }
+
+        /// <summary>
+        /// Stored exactly as assigned.
+        /// </summary>
+        public string Token { get; set; }
+
+        public Guid CustomerId { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Xml.Serialization;
+
+namespace belbeVex.ValnoTec.Schemes.hentBasisData {	
+	
+	/// <remarks/>
+	[System.Xml.Serialization.XmlTypeAttribute(IncludeInSchema=false)]
+	public enum ItemChoiceType {
+		
+		/// <remarks/>
+		fodselsdato,
+		
+		/// <remarks/>
+		fodselsnr,
+	}
+}

@@ -1,0 +1,14 @@
+using System.Xml.Serialization;
+namespace belbeVex.ValnoTec.Schemes.hentProkuraSignatur {
+	
+	/// <remarks/>
+	[System.Xml.Serialization.XmlTypeAttribute(IncludeInSchema=false)]
+	public enum ItemChoiceType {
+		
+		/// <remarks/>
+		fodselsdato,
+		
+		/// <remarks/>
+		fodselsnr,
+	}
+}

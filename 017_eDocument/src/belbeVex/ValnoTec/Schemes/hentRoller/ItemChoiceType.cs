@@ -1,0 +1,17 @@
+using System.Xml.Serialization;
+
+namespace belbeVex.ValnoTec.Schemes.hentRoller 
+{   
+	
+	/// <remarks/>
+	[System.Xml.Serialization.XmlTypeAttribute(IncludeInSchema=false)]
+	public enum ItemChoiceType {
+		
+		/// <remarks/>
+		fodselsdato,
+		
+		/// <remarks/>
+		fodselsnr,
+	}
+
+}

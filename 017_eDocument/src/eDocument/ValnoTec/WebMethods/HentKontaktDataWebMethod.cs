@@ -1,0 +1,43 @@
+using System;
+
+namespace eDocument.ValnoTec.WebMethods
+{
+    [Serializable]
+    public class HentKontaktDataWebMethod : WebMethod
+    {
+        public HentKontaktDataWebMethod(EnhetsregisteretService enhetsregisteretService)
+            : base(enhetsregisteretService)
+        {
+        }
+
+        public override void Invoke(string orgNo)
+        {
+            if (ShouldInvoke(orgNo))
+            {
+                try
+                {
+                    // On exception the stored WebMethodResult is not replaced; only
+                    // IsInvocationSuccess is cleared.
+                    WebMethodResult = EnhetsregisteretService.HentKontaktData(orgNo);
+                    IsInvocationSuccess = WebMethodResult.IsSuccess;
+                }
+                catch
+                {
+                    IsInvocationSuccess = false;
+                }
+                finally
+                {
+                    // Runs after success or failure, so a failed number is cached and not retried.
+                    IsInvoked = true;
+                    this.orgNo = orgNo;
+                }
+            }
+            else
+            {
+                IsInvoked = true;
+                // Repeat number: no service call; success comes from the result already held.
+                IsInvocationSuccess = WebMethodResult.IsSuccess;
+            }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using System.CodeDom.Compiler;
+
+namespace eDocument.Designer.Service
+{
+    /// <summary>
+    /// Description for AuthenticateConsumerCompletedEventHandler.
+    /// </summary>
+    [GeneratedCodeAttribute("System.Web.Services", "4.8.4084.0")]
+    public delegate void AuthenticateConsumerCompletedEventHandler(object sender, AuthenticateConsumerCompletedEventArgs e);
+}

@@ -1,0 +1,10 @@
+using System.CodeDom.Compiler;
+
+namespace eDocument.Designer.Service
+{
+    /// <summary>
+    /// Description for GetCustomersForUserCompletedEventHandler.
+    /// </summary>
+    [GeneratedCodeAttribute("System.Web.Services", "4.8.4084.0")]
+    public delegate void GetCustomersForUserCompletedEventHandler(object sender, GetCustomersForUserCompletedEventArgs e);
+}

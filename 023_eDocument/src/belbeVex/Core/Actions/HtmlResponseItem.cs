@@ -1,0 +1,34 @@
+using System.Text;
+using belbeVex.Core.ResponseGen.Html;
+using belbeVex.Core.Dsl;
+
+namespace belbeVex.Core.Actions
+{
+    /// <summary>
+    /// Hidden item that renders the document as a UTF-8 HTML page. Its data is null until Load has
+    /// run.
+    /// </summary>
+    [Dsl("html")]
+    [ResponseItem(ItemTypeID = TYPEID, FileName = "HtmlSummaryResponse", FileExtension = "htm", IsHidden = true)]
+    public sealed class HtmlResponseItem : IResponseItem<byte[]>
+    {
+        public const string TYPEID = "80F23851-A942-4E7C-B00A-1E21E1A8899E";
+        private byte[] _binary; 
+
+        public byte[] GetData(IActionContext context)
+        {
+            return _binary; 
+        }
+
+        public Result Load(IActionContext context)
+        {
+            var gen = new HtmlGenerator();
+
+            // The generator is told to use UTF-8, and the bytes below are encoded with the same
+            // encoding.
+            var html = gen.GenerateHtml(context.Document, context.CoreModel, subscription: null, isHtmlDocument: true, encoding:  Encoding.UTF8);
+            _binary = Encoding.UTF8.GetBytes(html);
+            return Result.Ok; 
+        }
+    }
+}

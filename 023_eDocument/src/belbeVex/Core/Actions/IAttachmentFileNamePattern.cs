@@ -1,0 +1,10 @@
+namespace belbeVex.Core.Actions
+{
+	/// <summary>
+	/// Implemented by actions whose attachment file names follow a pattern.
+	/// </summary>
+	public interface IAttachmentFileNamePattern
+	{
+		string AttachmentFilenamePattern { get; set; }
+	}
+}

@@ -1,0 +1,10 @@
+namespace belbeVex.Core.Actions
+{
+	/// <summary>
+	/// State of the flow an instance runs in.
+	/// </summary>
+	public interface IFlowObject
+	{
+		string CurrentUsername { get; set; }
+	}
+}

@@ -1,0 +1,12 @@
+using System.Threading.Tasks;
+
+namespace belbeVex.Core.Actions
+{
+	/// <summary>
+	/// Prepares an action before it runs.
+	/// </summary>
+	public interface IInitableAction
+	{
+		Task<Result> InitAsync(IActionContext context);
+	}
+}

@@ -1,0 +1,12 @@
+using Newtonsoft.Json.Linq;
+
+namespace belbeVex.Core.Actions
+{
+	/// <summary>
+	/// Restores an action's settings from JSON.
+	/// </summary>
+	public interface IJsonSerializableAction
+	{
+		void JsonDeserialize(JObject json);
+	}
+}

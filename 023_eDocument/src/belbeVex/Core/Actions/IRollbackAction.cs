@@ -1,0 +1,12 @@
+using System.Threading.Tasks;
+
+namespace belbeVex.Core.Actions
+{
+	/// <summary>
+	/// Undoes what an action did when processing fails.
+	/// </summary>
+	public interface IRollbackAction
+	{
+		Task Rollback();
+	}
+}

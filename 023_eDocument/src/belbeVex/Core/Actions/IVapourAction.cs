@@ -1,0 +1,13 @@
+using Newtonsoft.Json.Linq;
+
+namespace belbeVex.Core.Actions
+{
+	/// <summary>
+	/// An async action that serializes its own settings to and from JSON.
+	/// </summary>
+	public interface IVapourAction : IActionAsync, IAction
+	{
+		JObject JsonSerialize();
+		void JsonDeserialize(JObject json);
+	}
+}

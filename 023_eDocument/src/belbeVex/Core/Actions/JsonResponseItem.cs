@@ -1,0 +1,33 @@
+using System.Text;
+using Brevity;
+using belbeVex.Core.Dsl;
+using belbeVex.NetFw;
+
+namespace belbeVex.Core.Actions {
+    /// <summary>
+    /// Response item for JSON content
+    /// </summary>
+    [ResponseItem(FileName = "Json", FileExtension = "json", MimeType = "application/json", Caption = "JSON")]
+    [Dsl("json")]
+    public class JsonResponseItem : ResponseItem<byte[]> {
+        private string _json;
+
+        /// <summary>
+        /// Encodes the text built by Load as UTF-8, so Load must run first.
+        /// </summary>
+        public override byte[] GetData(IActionContext context) {
+            return _json.ToBinary(Encoding.UTF8);
+        }
+
+        /// <summary>
+        /// Builds the JSON content from the document and model of the context
+        /// </summary>
+        /// <param name="context"></param>
+        /// <returns></returns>
+        public override Result Load(IActionContext context) {
+            // Each call rebuilds the text from the current document and model.
+            _json = ResponseGen.Json.ToJson(context.Document, context.CoreModel);
+            return Result.Ok;
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace belbeVex.Core.Actions
+{
+	/// <summary>
+	/// Flag values combine: All is 7 (1|2|4) and NewAndRestart is 5 (1|4).
+	/// </summary>
+	[Flags]
+	public enum ProcessModes
+	{
+		New = 1,
+		Resume = 2,
+		Restart = 4,
+		All = 7,
+		NewAndRestart = 5
+	}
+}

@@ -1,0 +1,20 @@
+using System.Linq;
+using belbeVex.Core;
+using belbeVex.Core.Model;
+using belbeVex.Core.Model.Common;
+using belbeVex.DOM;
+
+
+namespace belbeVex.Core
+{
+	/// <summary>
+	/// Represents a control that has readable state based on rules.
+	/// </summary>
+	public interface IConditionable : ICaptionable
+	{
+		/// <summary>
+		/// Evaluates whether or not this control is visible based on the rules that determines visiblity, and the form data from the underlying model.
+		/// </summary>
+		bool EvaluateVisible(ICoreModel model, IFieldIdentificator containerIdentificator, bool checkIsHiddenProperty = true, bool checkParentVisible = true);
+	}
+}

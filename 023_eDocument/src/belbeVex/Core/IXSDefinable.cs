@@ -1,0 +1,12 @@
+using System.Xml.Schema;
+
+namespace belbeVex.Core
+{
+	/// <summary>
+	/// Implemented by objects that contribute an element to the form's XML schema.
+	/// </summary>
+	public interface IXSDefinable
+	{
+		XmlSchemaElement GetXSDefinition();
+	}
+}

@@ -1,0 +1,10 @@
+namespace belbeVex.Core.PropertyLayer
+{
+    /// <summary>
+    /// Decides whether a request is authorized.
+    /// </summary>
+    public interface IAuthorizationRule
+    {
+        AuthorizeResult Authorize(AuthorizeRequest request);
+    }
+}

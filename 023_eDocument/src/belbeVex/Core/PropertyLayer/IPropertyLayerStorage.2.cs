@@ -1,0 +1,21 @@
+using belbeVex.Core.PropertyLayer;
+using System.Collections.Generic;
+
+namespace belbeVex.Core.PropertyLayer
+{
+    /// <summary>
+    /// Stores property values per layer and target object, so one control can hold different values
+    /// per layer.
+    /// </summary>
+    public interface IPropertyLayerStorage
+    {
+        void SetLayerProperty(string layer, object target, string property, object value);
+        object GetLayerProperty(string layer, object target, string property);
+        /// <summary>
+        /// Drops all values stored for a target in every layer.
+        /// </summary>
+        void RemoveTarget(object target);
+        IEnumerable<DictionaryPropertyLayerStorage.PropertyLayer> GetPropertyLayers();
+        DictionaryPropertyLayerStorage.PropertyLayer GetPropertyLayer(string layer);
+    }
+}

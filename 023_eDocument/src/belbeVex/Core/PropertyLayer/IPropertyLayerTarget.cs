@@ -1,0 +1,10 @@
+namespace belbeVex.Core.PropertyLayer
+{
+	/// <summary>
+	/// An object whose properties can vary per layer.
+	/// </summary>
+	public interface IPropertyLayerTarget
+	{
+		IPropertyLayerStorage GetPropertyLayerStorage();
+	}
+}

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+
+namespace belbeVex.Core.Resources
+{
+	/// <summary>
+	/// Lists the objects that resources apply to.
+	/// </summary>
+	public interface IResourceContainer
+	{
+		IEnumerable<object> GetObjects();
+	}
+}

@@ -1,0 +1,11 @@
+namespace belbeVex.Core.Resources
+{
+	/// <summary>
+	/// An object whose text is looked up by resource key.
+	/// </summary>
+	public interface IResourceLookup
+	{
+		string ResourceKey { get; set; }
+		string Id { get; }
+	}
+}

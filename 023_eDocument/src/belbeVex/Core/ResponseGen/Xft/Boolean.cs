@@ -1,0 +1,12 @@
+namespace belbeVex.Core.ResponseGen.Xft
+{
+	/// <summary>
+	/// Three-state flag, since Xft may leave a value undefined.
+	/// </summary>
+	internal enum Boolean
+	{
+		Undefined,
+		Yes,
+		No
+	}
+}

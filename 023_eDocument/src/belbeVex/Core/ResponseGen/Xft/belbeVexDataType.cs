@@ -1,0 +1,16 @@
+namespace belbeVex.Core.ResponseGen.Xft
+{
+    /// <summary>
+    /// Data type of a control when mapped to Xft.
+    /// </summary>
+    internal enum belbeVexDataType
+    {
+        String,
+        Number,
+        Date,
+        ChoiceItem,
+        SingleChoiceControl,
+        MultipleChoiceControl,
+        Undefined,
+    }
+}

@@ -1,0 +1,14 @@
+using System.Web.UI;
+using eDocument.Controls.DataSources;
+using eDocument.Util;
+
+namespace eDocument.Controls
+{
+        /// <summary>
+        /// Where a new row is inserted when a row is added to a repeating container.
+        /// </summary>
+        public enum AddRowTypes
+        {
+            Bottom, Top, BottomAndTop
+        }
+}

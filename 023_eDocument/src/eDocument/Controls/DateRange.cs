@@ -1,0 +1,17 @@
+using System;
+using System.Xml.Serialization;
+using System.Web;
+using eDocument.Controls.DataSources;
+using eDocument.Util;
+
+namespace eDocument.Controls
+{
+        /// <summary>
+        /// Undefined is the default (0), and All places no limit on the date.
+        /// </summary>
+        [Serializable]
+        public enum DateRange
+        {
+            Undefined, Today, NotToday, TodayAndPast, Past, TodayAndFuture, Future, All
+        }
+}

@@ -1,0 +1,21 @@
+using eDocument.ValnoTec;
+using eDocument.Core;
+using eDocument.Util;
+using System;
+using System.Web;
+using System.Net.Configuration;
+using Newtonsoft.Json.Linq;
+using eDocument.Core.Model.Context;
+using eDocument.Core.Resources;
+using eDocument.Util.Logging;
+
+namespace eDocument.Controls.Enhetsregisteret
+{
+        /// <summary>
+        /// Lazy sets up on first use, while Eager sets up ahead of time.
+        /// </summary>
+        public enum InitializationTypes
+        {
+            Lazy, Eager
+        }
+}

@@ -1,0 +1,7 @@
+namespace eDocument.Controls
+{
+        public interface IWidth
+        {
+            int? Width { get; }
+        }
+}

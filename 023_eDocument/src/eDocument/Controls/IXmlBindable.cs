@@ -1,0 +1,52 @@
+using DotNetMagic.Common;
+using DotNetMagic.Controls;
+using DotNetMagic.Controls.Improved;
+using eDocument.Core.Extensions;
+using eDocument.Core.Model;
+using eDocument.Core.Serialization;
+using eDocument.Core.Repeater;
+using eDocument.DataService.CodeLists;
+using System.Windows.Forms;
+using eDocument.Core.SchemaAdapter;
+using eDocument.Core.XSAuthoring.XMLHelper;
+
+namespace eDocument.Controls
+{
+    /// <summary>
+    /// Enums which controls execution
+    /// </summary>
+    public enum ExecutionMode
+    {
+        /// <summary>
+        /// ValueChange is a user edit; the others are model load, resume, new repeater row or
+        /// group.
+        /// </summary>
+        ValueChange,
+        NewModel,
+        ResumeModel,
+        NewRow,
+        NewGroup,
+        Unknown
+    }
+
+    /// <summary>
+    /// A bindable fed from an XML source, with name and caption taken through the given paths.
+    /// </summary>
+    public interface IXMLBindable : IBindable
+    {
+        string NamePath { get; set; }
+        string CaptionPath { get; set; }
+        string Source { get; set; }
+
+        /// <summary>
+        /// Kun brukt der remotexmldatabox ikke stottes
+        /// NB  Briefcase bruker ikke denne
+        /// </summary>
+        void BindNow(ICoreModel model);
+
+        /// <summary>
+        /// Når bindingen utføres
+        /// </summary>
+        BindTime BindTime { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace eDocument.Controls
+{
+        public enum SourceFileType
+        {
+            /// <summary>
+            /// Starts at 1, so the default value of 0 matches neither type.
+            /// </summary>
+            Binary = 1, Json
+        }
+}

@@ -1,0 +1,16 @@
+using declXfa.evalFunctions;
+using eDocument.Controls;
+using eDocument.Controls.Improved.Eval;
+using eDocument.Core.Actions;
+using eDocument.Core.FieldExecution;
+
+namespace eDocument.Core.Actions
+{
+	public interface IMimelioPdfGenerator
+	{
+		/// <summary>
+		/// Returns the finished PDF for the form and model as bytes.
+		/// </summary>
+		byte[] GeneratePdf(eDocument.DOM.priroRo form, Model.ICoreModel model, IConsumer consumer, ITemplate template);
+	}
+}

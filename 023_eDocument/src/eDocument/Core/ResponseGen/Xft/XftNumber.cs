@@ -1,0 +1,20 @@
+using System.Xml;
+
+namespace eDocument.Core.ResponseGen.Xft
+{
+    class XftNumber : XftFormatField
+    {
+        public override string XftFormat
+        {
+            get
+            {
+                // Throws when the field has no format picture.
+                return (XftElement.SelectSingleNode("format/picture") as XmlNode).InnerText;
+            }
+        }
+
+        public XftNumber(XmlElement xftElement) : base(xftElement) { }
+
+    }
+
+}

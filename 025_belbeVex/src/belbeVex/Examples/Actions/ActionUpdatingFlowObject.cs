@@ -1,0 +1,16 @@
+using belbeVex.Core.Actions;
+using System;
+
+namespace belbeVex.Examples.Actions
+{
+    [Action(typeof(XmlResponseItem))]
+    public class ActionUpdatingFlowObject : IAction
+    {
+        public Result Execute(IActionContext context)
+        {
+            // Every run overwrites the current user name with the same fixed value.
+            context.FlowObject.CurrentUsername = "foo";
+            return Result.Ok;
+        }
+    }
+}

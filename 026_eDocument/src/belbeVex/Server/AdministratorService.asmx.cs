@@ -1,0 +1,2131 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Globalization;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
+using System.Web;
+using System.Web.Services;
+using Autofac;
+using Brevity;
+using Common.Logging;
+using belbeVex.Core.Actions;
+using belbeVex.Server.BLL;
+using belbeVex.Server.BLL.AbstractionLayer;
+using belbeVex.Server.BLL.Indexing;
+using belbeVex.Server.BLL.Processing;
+using belbeVex.Server.BLL.Processing.Actions;
+using belbeVex.Server.BLL.Processing.Actions.ActionTypeReflector;
+using belbeVex.Server.BLL.Processing.ResponseItems;
+using belbeVex.Server.Common;
+using belbeVex.Server.DAL;
+using belbeVex.Server.Model;
+using belbeVex.Server.Model.Requests;
+using belbeVex.Server.Model.Responses;
+using belbeVex.Server.Services;
+
+namespace belbeVex.Server
+{
+    /// <summary>
+    /// Summary description for AdministratorService
+    /// </summary>
+    [WebService(Namespace = "http://belbevex.example/")]
+    public class AdministratorService : System.Web.Services.WebService
+    {
+        private static ILog log = LogManager.GetLogger(typeof(AdministratorService).FullName);
+        private System.ComponentModel.IContainer components = null;
+
+        public AdministratorService()
+        {
+            InitializeComponent();
+        }
+
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+        }
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+        #endregion
+
+        #region Administrator
+
+        /// <summary>
+        /// Retrieves the login information of the administrator with the given username and password.
+        /// The return DataSet contains an Administrator, AdministratorOnConsumerListItem and Consumer
+        /// table.
+        /// </summary>
+        /// <param name="username">Searched username</param>
+        /// <param name="password">Searched password</param>
+        /// <returns>DataSet containing all login information regarding the administrator with the given 
+        /// username and password.</returns>
+        [WebMethod]
+        public belbeVexDataSet GetAdministrator(string username, string password)
+        {
+            DAL.Administrator administratorDAL = new DAL.Administrator();
+            belbeVexDataSet.AdministratorRow administrator = administratorDAL.Get(username, password);
+            if (administrator == null) return null;
+
+            return (belbeVexDataSet)administrator.Table.DataSet;
+        }
+
+        /// <summary>
+        /// Retrieves the Administrator with the given AdministratorID.
+        /// </summary>
+        /// <param name="administratorID">Identifier of the administrator we are looking for.</param>
+        /// <returns>DataSet with the administrator or null if the administrator was not found.</returns>
+        [WebMethod]
+        public belbeVexDataSet GetAdministratorByAdministratorID(Guid administratorID)
+        {
+            DAL.Administrator administratorDAL = new DAL.Administrator();
+            belbeVexDataSet.AdministratorRow administrator = administratorDAL.GetAdministratorByAdministratorID(administratorID);
+            if (administrator == null) return null;
+
+            return (belbeVexDataSet)administrator.Table.DataSet;
+        }
+
+        /// <summary>
+        /// Retrives all the administrators versus one consumer.
+        /// The administrator should see the administrators of its parentconsumer.
+        /// </summary>
+        /// <param name="consumerID">Identifier of the parent consumer</param>
+        /// <returns>A dataset filled with all the administrators of the given consumer.</returns>
+        [WebMethod]
+        public belbeVexDataSet GetAdministrators(Guid consumerID)
+        {
+            DAL.Administrator administratorDAL = new DAL.Administrator();
+            return administratorDAL.Get(consumerID);
+        }
+
+        #endregion
+
+        #region Consumer
+
+        /// <summary>
+        /// Retrieves all the consumers that wass created by the given consumer.
+        /// </summary>
+        /// <param name="createdByConsumerID">ConsumerID ot the parentConsumer.</param>
+        /// <returns>A DataSet conataining a list of consumers.</returns>
+        [WebMethod]
+        public belbeVexDataSet GetConsumers(Guid createdByConsumerID)
+        {
+            BLL.Consumer consumer = new BLL.Consumer();
+            return consumer.GetByCreatedByConsumerID(createdByConsumerID);
+        }
+
+        /// <summary>
+        /// Get consumer by name
+        /// </summary>
+        /// <param name="name">Name to search for</param>
+        /// <returns>Dataset with consumer. Null if no consumer was found.</returns>
+        [WebMethod]
+        public belbeVexDataSet GetConsumerByName(string name)
+        {
+            BLL.Consumer consumer = new BLL.Consumer();
+            belbeVexDataSet consumerSet = consumer.GetByName(name);
+            if (consumerSet == null) return null;
+
+            return consumerSet;
+        }
+
+        #endregion
+
+        #region BelbeVex
+
+        /// <summary>
+        /// Retrieves a list of all BelbeVexs the consumer with the given id has eather created or has subscription to.
+        /// </summary>
+        /// <param name="consumerID">The consumerID of the consumer.</param>
+        /// <returns>A list of BelbeVexTemplateListItem.</returns>
+        [WebMethod]
+        public belbeVexDataSet GetBelbeVexTemplateListItems(Guid consumerID, bool includeSubTemplates)
+        {
+            DAL.belbeVexTemplateListItem dal = new DAL.belbeVexTemplateListItem();
+            return dal.GetByUploadedByConsumerID(consumerID, includeSubTemplates);
+        }
+
+        /// <summary>
+        /// Gets a list of all devices used in the system. (Name, OS, Version)
+        /// </summary>
+        [WebMethod]
+        public belbeVexDataSet GetAllDevices()
+        {
+            DAL.Device dal = new DAL.Device();
+            return dal.GetAll();
+        }
+
+        /// <summary>
+        /// Deletes an BelbevexTemplate if it has no versions and no instances created.
+        /// An ArgumenException is thrown if these conditions are not met.
+        /// </summary>
+        /// <param name="belbeVexTemplateID">ID of an BelbeVextemplate.</param>
+        [WebMethod]
+        public void DeletevlaRenTemplate(Guid belbeVexTemplateID)
+        {
+            BLL.belbeVexTemplate dal = new BLL.belbeVexTemplate();
+            belbeVexDataSet.belbeVexTemplateRow priroro = dal.GetByBelbeVexTemplateID(belbeVexTemplateID);
+            if (priroro != null)
+            {
+                priroro.Delete(); //Let the dal decide what to delete.
+                dal.Update((belbeVexDataSet)priroro.Table.DataSet);
+            }
+        }
+
+        /// <summary>
+        /// Deletes an BelbevexTemplate. Even if it has instances.
+        /// </summary>
+        /// <param name="belbeVexTemplateID">ID of an BelbeVextemplate.</param>
+        [WebMethod]
+        public void DryDeletevlaRenTemplate(Guid belbeVexTemplateID)
+        {
+            BLL.belbeVexTemplate dal = new BLL.belbeVexTemplate();
+            belbeVexDataSet.belbeVexTemplateRow priroro = dal.GetByBelbeVexTemplateID(belbeVexTemplateID);
+            if (priroro == null) throw new ArgumentException("No template with ID " + belbeVexTemplateID);
+
+            #region Clean up subscriptions
+            belbeVexDataSet subs = new DAL.SubscriptionListItem().GetByTemplateID(belbeVexTemplateID);
+            if (subs.SubscriptionListItem.Count != 0)
+            {
+                foreach (belbeVexDataSet.SubscriptionListItemRow row in subs.SubscriptionListItem)
+                {
+                    this.DeleteSubscription(row.SubscriptionID);
+                }
+            }
+            #endregion
+
+            priroro.IsDeleted = true;
+            priroro.IsPublished = false;
+            dal.Update((belbeVexDataSet)priroro.Table.DataSet);
+        }
+
+        /// <summary>
+        /// Restores an BelbevexTemplate, setting IsDeleted false and IsPublished true.
+        /// </summary>
+        /// <param name="belbeVexTemplateID">ID of an BelbeVextemplate.</param>
+        [WebMethod]
+        public void RestorevlaRenTemplate(Guid belbeVexTemplateID)
+        {
+            BLL.belbeVexTemplate dal = new BLL.belbeVexTemplate();
+            belbeVexDataSet.belbeVexTemplateRow priroro = dal.GetByBelbeVexTemplateID(belbeVexTemplateID);
+            if (priroro == null) throw new ArgumentException("No template with ID " + belbeVexTemplateID);
+            priroro.IsDeleted = false;
+            priroro.IsPublished = true;
+            dal.Update((belbeVexDataSet)priroro.Table.DataSet);
+        }
+
+        /// <summary>
+        /// Gets all BelbeVexTemplates created by the given Consumer.
+        /// </summary>
+        /// <param name="consumerID">The ID of the Consumer.</param>
+        /// <returns>A list of BelbeVexTemplates.</returns>
+        [WebMethod]
+        public belbeVexDataSet GetBelbeVexTemplates(Guid consumerID)
+        {
+            BLL.belbeVexTemplate dal = new BLL.belbeVexTemplate();
+            return dal.Get(consumerID);
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetAllBelbeVexTemplates()
+        {
+            BLL.belbeVexTemplate dal = new BLL.belbeVexTemplate();
+            return dal.GetAll();
+        }
+
+        /// <summary>
+        /// Gets the BelbeVexTemplate the given BelbeVexInstance was created from.
+        /// </summary>
+        /// <param name="belbeVexInstanceID">The ID of the BelbeVexInstance.</param>
+        /// <returns>A DataSet with the BelbeVexTemplate, or null if none was found.</returns>
+        [WebMethod]
+        public belbeVexDataSet GetBelbeVexTemplateByBelbeVexInstanceID(Guid belbeVexInstanceID)
+        {
+            BLL.belbeVexTemplate dal = new BLL.belbeVexTemplate();
+            belbeVexDataSet.belbeVexTemplateRow priroro = dal.GetByBelbeVexInstanceID(belbeVexInstanceID);
+            if (priroro != null)
+            {
+                return (belbeVexDataSet)priroro.Table.DataSet;
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// Gets the template by process.
+        /// </summary>
+        /// <param name="processID">The process ID.</param>
+        /// <returns></returns>
+        [WebMethod]
+        public belbeVexDataSet GetBelbeVexTemplateByProcessID(Guid processID)
+        {
+            return new belbeVex.Server.DAL.belbeVexTemplate().GetByProcessID(processID);
+        }
+
+        /// <summary>
+        /// Gets the subscription list item by processID.
+        /// </summary>
+        /// <param name="processID">The process ID.</param>
+        /// <returns></returns>
+        [WebMethod]
+        public belbeVexDataSet GetSubscriptionListItemByProcessID(Guid processID)
+        {
+            return new belbeVex.Server.DAL.SubscriptionListItem().GetByProcessId(processID);
+        }
+
+        /// <summary>
+        /// Gets the destination systems by process.
+        /// </summary>
+        /// <param name="processID">The process ID.</param>
+        /// <returns></returns>
+        [WebMethod]
+        public belbeVexDataSet GetDestinationSystemsByProcess(Guid processID)
+        {
+            return new belbeVex.Server.DAL.DestinationSystem().GetByProcessID(processID);
+        }
+
+        /// <summary>
+        /// Gets the BelbeVexTemplate by belbeVexTemplateID.
+        /// </summary>
+        /// <param name="belbeVexTemplateID">The ID of the BelbeVexTemplate.</param>
+        /// <returns>A list of BelbeVexTemplates.</returns>
+        [WebMethod]
+        public belbeVexDataSet GetBelbeVexTemplateByBelbeVexTemplateID(Guid belbeVexTemplateID)
+        {
+            BLL.belbeVexTemplate dal = new BLL.belbeVexTemplate();
+            belbeVexDataSet.belbeVexTemplateRow priroro = dal.GetByBelbeVexTemplateID(belbeVexTemplateID);
+            if (priroro == null) return null;
+
+            return (belbeVexDataSet)priroro.Table.DataSet;
+        }
+
+        [WebMethod]
+        public belbeVex.Server.Model.Responses.Response SetCurrentTemplateVersion(belbeVex.Server.BLL.AbstractionLayer.SetCurrentTemplateVersionRequest request)
+        {
+            return ServiceUtil.GenericService<belbeVex.Server.BLL.AbstractionLayer.SetCurrentTemplateVersionRequest, belbeVex.Server.Model.Responses.Response, belbeVex.Server.BLL.AbstractionLayer.SetCurrentTemplateVersionHandler>(request);
+        }
+
+        /// <summary>
+        /// Gets the belbeVexTemplateVersion with Current = true, for the given belbeVexTemplateID.
+        /// </summary>
+        /// <param name="belbeVexTemplateID">The ID of the BelbeVexTemplate.</param>
+        /// <returns>A list of BelbeVexTemplateVersions.</returns>
+        [WebMethod]
+        public belbeVexDataSet GetLatestBelbeVexTemplateVersion(Guid belbeVexTemplateID)
+        {
+            BLL.belbeVexTemplate dal = new BLL.belbeVexTemplate();
+            return dal.GetLatestBelbeVexTemplateVersion(belbeVexTemplateID);
+        }
+
+        /// <summary>
+        /// Gets all BelbeVexTemplateVersions created by the given BelbeVexTemplate.
+        /// </summary>
+        /// <param name="belbeVexTemplateID">The ID of the BelbeVexTemplate.</param>
+        /// <returns>A list of BelbeVexTemplateVersions.</returns>
+        [WebMethod]
+        public belbeVexDataSet GetBelbeVexTemplateVersionsByBelbeVexTemplateID(Guid belbeVexTemplateID)
+        {
+            BLL.belbeVexTemplateVersion dal = new BLL.belbeVexTemplateVersion();
+            return dal.GetByBelbeVexTemplateID(belbeVexTemplateID);
+        }
+
+        /// <summary>
+        /// Gets the binary file for the given belbeVexTemplateVersion.
+        /// </summary>
+        /// <param name="belbeVexTemplateVersionID">The ID of the EDocumenetTemplateVersion.</param>
+        /// <returns>A byte stream representing the binary.</returns>
+        [WebMethod]
+        public byte[] GetBelbeVexTemplateVersionBinary(Guid belbeVexTemplateVersionID)
+        {
+            BLL.belbeVexTemplateVersion dal = new BLL.belbeVexTemplateVersion();
+            return dal.GetBinary(belbeVexTemplateVersionID);
+        }
+
+        /// <summary>
+        /// Returns a xml structure of an example instance defined in the template.
+        /// </summary>
+        /// <param name="belbeVexTemplateVersionID">Identifier of a template version</param>
+        /// <returns></returns>
+        [WebMethod]
+        public string GetBelbeVexTemplateVersionXmlResponseExample(Guid belbeVexTemplateVersionID)
+        {
+            BLL.belbeVexTemplateVersion dal = new BLL.belbeVexTemplateVersion();
+            return dal.GetXmlResponseExample(belbeVexTemplateVersionID);
+        }
+
+        /// <summary>
+        /// Gets the xsd for the given belbeVexTemplateVersion.
+        /// </summary>
+        /// <param name="belbeVexTemplateVersionID">The ID of the EDocumenetTemplateVersion.</param>
+        /// <returns>The xsd as a string.</returns>
+        [WebMethod]
+        public string GetBelbeVexTemplateVersionXsd(Guid belbeVexTemplateVersionID)
+        {
+            BLL.belbeVexTemplateVersion dal = new BLL.belbeVexTemplateVersion();
+            return dal.GetXsd(belbeVexTemplateVersionID);
+        }
+
+        /// <summary>
+        /// Gets the current BelbeVexTemplateVersion
+        /// </summary>
+        /// <param name="belbeVexTemplateID">The ID of the BelbeVexTemplate.</param>
+        /// <returns>A list of BelbeVexTemplateVersions.</returns>
+        [WebMethod]
+        public virtual belbeVexDataSet GetCurrentBelbeVexTemplateVersion(Guid belbeVexTemplateID)
+        {
+            BLL.belbeVexTemplate dal = new BLL.belbeVexTemplate();
+            return dal.GetCurrentBelbeVexTemplateVersion(belbeVexTemplateID);
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetBelbeVexTemplateVersionByBelbeVexTemplateVersionID(Guid belbeVexTemplateVersionID)
+        {
+            BLL.belbeVexTemplateVersion dal = new BLL.belbeVexTemplateVersion();
+            belbeVexDataSet.belbeVexTemplateVersionRow priroro = dal.GetByBelbeVexTemplateVersionID(belbeVexTemplateVersionID);
+            if (priroro == null) return null;
+
+            return (belbeVexDataSet)priroro.Table.DataSet;
+        }
+        [WebMethod]
+        public belbeVexDataSet GetBelbeVexViewers(Guid consumerID)
+        {
+            DAL.belbeVexViewer dal = new DAL.belbeVexViewer();
+            return dal.GetByConsumerID(consumerID);
+        }
+        [WebMethod]
+        public belbeVexDataSet GetBelbeVexViewerByBelbeVexViewerID(Guid belbeVexViewerID)
+        {
+            DAL.belbeVexViewer dal = new DAL.belbeVexViewer();
+            belbeVexDataSet.belbeVexViewerRow priroro = dal.GetByBelbeVexViewerID(belbeVexViewerID);
+            if (priroro == null) return null;
+
+            return (belbeVexDataSet)priroro.Table.DataSet;
+        }
+
+        #endregion
+
+        #region Action
+
+        /// <summary>
+        /// Retrieves all actions created by consumer
+        /// </summary>
+        /// <param name="consumerID">Identifier of the consumer</param>
+        /// <returns>DataSet with all actions</returns>
+        [WebMethod]
+        public belbeVexDataSet GetActions(Guid consumerID)
+        {
+            BLL.Action action = new BLL.Action();
+            return action.GetByConsumerID(consumerID);
+        }
+
+        /// <summary>
+        /// Retrieves the Action with the given ActionID
+        /// </summary>
+        /// <param name="actionID">Identifier of the action</param>
+        /// <returns>DataSet with action information</returns>
+        [WebMethod]
+        public belbeVexDataSet GetActionByActionID(Guid actionID)
+        {
+            BLL.Action action = new BLL.Action();
+            return action.GetByActionID(actionID);
+        }
+
+        #endregion
+
+        #region Process
+
+        /// <summary>
+        /// Retrieves all processes created by the given consumer
+        /// </summary>
+        /// <param name="consumerID">identifies the consumer</param>
+        /// <returns>DataSet containing all processes</returns>
+        [WebMethod]
+        public belbeVexDataSet GetProcesses(Guid consumerID)
+        {
+            BLL.Process process = new BLL.Process();
+            return process.GetByConsumerID(consumerID);
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetProcessListItems(Guid consumerID)
+        {
+            belbeVex.Server.DAL.Process dal = new belbeVex.Server.DAL.Process();
+            return dal.GetProcessListItemByConsumerID(consumerID);
+        }
+
+        [WebMethod]
+        public void DeleteProcess(Guid processId)
+        {
+            belbeVex.Server.DAL.Process dal = new belbeVex.Server.DAL.Process();
+            belbeVexDataSet.ProcessRow p = dal.GetByProcessID(processId);
+            if (p == null) throw new ArgumentException("No process with id " + processId);
+            p.Delete();
+            dal.Update(p.Table.DataSet as belbeVexDataSet);
+        }
+
+        /// <summary>
+        /// Retrieves the Process with the given ProcessID from the database
+        /// </summary>
+        /// <param name="processID">Identifier of the process</param>
+        /// <returns>A DataSet filled with the process and parameter given processID</returns>
+        [WebMethod]
+        public belbeVexDataSet GetProcessByProcessID(Guid processID)
+        {
+            BLL.Process process = new BLL.Process();
+            belbeVexDataSet.ProcessRow x = process.GetByProcessID(processID);
+            if (x == null) return null;
+
+            return (belbeVexDataSet)x.Table.DataSet;
+        }
+
+        /// <summary>
+        /// Retrieves all actions with some information connected to a specific process
+        /// </summary>
+        /// <param name="processID">Identifier of a Process</param>
+        /// <returns>Dataset of ProcessActions connected the the given process.</returns>
+        [WebMethod]
+        public belbeVexDataSet GetProcessActionsByProcessID(Guid processID)
+        {
+            BLL.ProcessAction processAction = new BLL.ProcessAction();
+            return processAction.GetByProcessID(processID);
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetProcessOnBelbeVexTemplateByBelbeVexTemplateID(Guid belbeVexTemplateID)
+        {
+            BLL.ProcessOnBelbeVexTemplate processOnBelbeVexTemplate = new BLL.ProcessOnBelbeVexTemplate();
+            return processOnBelbeVexTemplate.GetByBelbeVexTemplateID(belbeVexTemplateID);
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetProcessOnSubscriptionBySubscriptionID(Guid subscriptionID)
+        {
+            BLL.ProcessOnSubscription processOnSubscription = new BLL.ProcessOnSubscription();
+            return processOnSubscription.GetBySubscriptionID(subscriptionID);
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetPeriodsOnSubscriptionBySubscriptionId(Guid subscriptionId)
+        {
+            DAL.PeriodOnSubscription dal = new DAL.PeriodOnSubscription();
+            belbeVexDataSet periods = dal.GetBySubscriptionId(subscriptionId);
+            return periods;
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetPeriodOnSubscriptionByPeriodOnSubscriptionId(Guid periodOnSubscriptionId)
+        {
+            DAL.PeriodOnSubscription dal = new DAL.PeriodOnSubscription();
+            belbeVexDataSet.PeriodOnSubscriptionRow item = dal.GetByPeriodOnSubscriptionId(periodOnSubscriptionId);
+            if (item != null)
+                return (belbeVexDataSet)item.Table.DataSet;
+            else
+                return null;
+        }
+
+        [WebMethod]
+        public void DeletePeriodOnSubscription(Guid periodOnSubscriptionID)
+        {
+            DAL.PeriodOnSubscription dal = new DAL.PeriodOnSubscription();
+            dal.Delete(periodOnSubscriptionID);
+        }
+
+        #endregion
+
+        #region ActionType
+
+        /// <summary>
+        /// Retrieves all the ActionTypes in the database
+        /// </summary>
+        /// <returns>DataSet containing all action types</returns>
+        [WebMethod]
+        public belbeVexDataSet GetAllActionTypes()
+        {
+            DAL.ActionType actionType = new DAL.ActionType();
+            return actionType.GetAllActionTypes();
+        }
+
+        #endregion
+
+        #region Flow
+
+        [WebMethod]
+        public belbeVexDataSet GetAllFlowProcesses()
+        {
+            belbeVex.Server.DAL.Flow.FlowProcess dal = new belbeVex.Server.DAL.Flow.FlowProcess();
+            return dal.GetAll();
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetFlowProcessByFlowProcessID(Guid flowProcessID)
+        {
+            belbeVex.Server.DAL.Flow.FlowProcess dal = new belbeVex.Server.DAL.Flow.FlowProcess();
+            belbeVexDataSet.FlowProcessRow flowProcess = dal.GetByFlowProcessID(flowProcessID);
+            if (flowProcess != null)
+            {
+                return (belbeVexDataSet)flowProcess.Table.DataSet;
+            }
+            return null;
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetFlowProcessesByConsumerID(Guid consumerID)
+        {
+            belbeVex.Server.DAL.Flow.FlowProcess dal = new belbeVex.Server.DAL.Flow.FlowProcess();
+            return dal.GetByConsumerID(consumerID);
+        }
+
+        [WebMethod]
+        public void DeleteProcessOnFlowRule(Guid processOnFlowRuleID)
+        {
+            belbeVex.Server.DAL.Flow.ProcessOnFlowRule dal = new belbeVex.Server.DAL.Flow.ProcessOnFlowRule();
+            belbeVexDataSet ds = dal.GetByProcessOnFlowRuleID(processOnFlowRuleID);
+            if (ds.ProcessOnFlowRule != null)
+            {
+                ds.ProcessOnFlowRule[0].Delete();
+                dal.Update(ds);
+            }
+        }
+
+        [WebMethod]
+        public void DeleteFlowStatus(Guid flowStatusID)
+        {
+            belbeVex.Server.DAL.Flow.FlowStatus dal = new belbeVex.Server.DAL.Flow.FlowStatus();
+            belbeVexDataSet.FlowStatusRow flowStatus = dal.GetByFlowStatusID(flowStatusID);
+            belbeVexDataSet ds = (belbeVexDataSet)flowStatus.Table.DataSet;
+            if (ds.FlowStatus != null)
+            {
+                ds.FlowStatus[0].Delete();
+                dal.Update(ds);
+            }
+        }
+
+        [WebMethod]
+        public void DeleteFlowEndpoint(Guid flowEndpointID)
+        {
+            belbeVex.Server.DAL.Flow.FlowEndpoint dal = new belbeVex.Server.DAL.Flow.FlowEndpoint();
+            belbeVexDataSet.FlowEndpointRow flowEndpoint = dal.GetByFlowEndpointID(flowEndpointID);
+            belbeVexDataSet ds = (belbeVexDataSet)flowEndpoint.Table.DataSet;
+            if (ds.FlowEndpoint != null)
+            {
+                ds.FlowEndpoint[0].Delete();
+                dal.Update(ds);
+            }
+        }
+
+        [WebMethod]
+        public void DeleteFlowRule(Guid flowRuleID)
+        {
+            belbeVex.Server.DAL.Flow.FlowRule dal = new belbeVex.Server.DAL.Flow.FlowRule();
+            belbeVexDataSet.FlowRuleRow flowRule = dal.GetByFlowRuleID(flowRuleID);
+            belbeVexDataSet ds = (belbeVexDataSet)flowRule.Table.DataSet;
+            if (ds.FlowRule != null)
+            {
+                ds.FlowRule[0].Delete();
+                dal.Update(ds);
+            }
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetFlowStatusesByFlowProcessID(Guid flowProcessID)
+        {
+            belbeVex.Server.DAL.Flow.FlowStatus dal = new belbeVex.Server.DAL.Flow.FlowStatus();
+            belbeVexDataSet ds = dal.GetVIEWByFlowProcessID(flowProcessID);
+            ds.Merge(dal.GetByFlowProcessID(flowProcessID));
+            return ds;
+        }
+
+        [WebMethod]
+        public belbeVexDataSet getFlowRulesOnFlowProcessByFlowProcessID(Guid flowProcessID)
+        {
+            belbeVex.Server.DAL.Flow.FlowRuleView dal = new belbeVex.Server.DAL.Flow.FlowRuleView();
+            return dal.GetByFlowProcessID(flowProcessID);
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetFlowStatusByFlowStatusID(Guid flowStatusID)
+        {
+            belbeVex.Server.DAL.Flow.FlowStatus dal = new belbeVex.Server.DAL.Flow.FlowStatus();
+            belbeVexDataSet.FlowStatusRow flowStatus = dal.GetByFlowStatusID(flowStatusID);
+            if (flowStatus != null)
+            {
+                return (belbeVexDataSet)flowStatus.Table.DataSet;
+            }
+            return null;
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetFlowRuleByFlowRuleID(Guid flowRuleID)
+        {
+            belbeVex.Server.DAL.Flow.FlowRule dal = new belbeVex.Server.DAL.Flow.FlowRule();
+            belbeVexDataSet.FlowRuleRow flowRule = dal.GetByFlowRuleID(flowRuleID);
+            if (flowRule != null)
+            {
+                return (belbeVexDataSet)flowRule.Table.DataSet;
+            }
+            return null;
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetFlowEndpointByFlowEndpointID(Guid flowEndpointID)
+        {
+            belbeVex.Server.DAL.Flow.FlowEndpoint dal = new belbeVex.Server.DAL.Flow.FlowEndpoint();
+            belbeVexDataSet.FlowEndpointRow flowEndpoint = dal.GetByFlowEndpointID(flowEndpointID);
+            if (flowEndpoint != null)
+            {
+                return (belbeVexDataSet)flowEndpoint.Table.DataSet;
+            }
+            return null;
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetFlowEndpointsByFlowProcessID(Guid flowProcessID)
+        {
+            belbeVex.Server.DAL.Flow.FlowEndpoint dal = new belbeVex.Server.DAL.Flow.FlowEndpoint();
+            return dal.GetByFlowProcessID(flowProcessID);
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetProcessesOnFlowRuleByFlowRuleID(Guid flowRuleID)
+        {
+            belbeVex.Server.DAL.Flow.ProcessOnFlowRule dal = new belbeVex.Server.DAL.Flow.ProcessOnFlowRule();
+            return dal.GetViewByFlowRuleID(flowRuleID);
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetWorkFlowProcessesByConsumerID(Guid consumerID)
+        {
+            belbeVex.Server.DAL.Flow.FlowProcess dal = new belbeVex.Server.DAL.Flow.FlowProcess();
+            return dal.GetByConsumerID(consumerID);
+        }
+
+        #endregion
+
+        #region DestinationSystem
+
+        [WebMethod]
+        public belbeVexDataSet GetDestinationSystemByConsumerID(Guid consumerID)
+        {
+            return new belbeVex.Server.DAL.DestinationSystem().GetByConsumerID(consumerID);
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetDestinationSystemByXsl(Guid xslID)
+        {
+            return new belbeVex.Server.DAL.DestinationSystem().GetByXslID(xslID);
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetProcessByDestinationSystemID(Guid destinationSystemID)
+        {
+            return new belbeVex.Server.DAL.Process().GetByDestinationSystemID(destinationSystemID);
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetXslByDestinationSystemID(Guid destinationSystemID)
+        {
+            return new belbeVex.Server.DAL.Xsl().GetByDestinationSystemID(destinationSystemID);
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetXslByTemplateID(Guid templateID)
+        {
+            return new belbeVex.Server.DAL.Xsl().GetByTemplateID(templateID);
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetTemplateByXslID(Guid xslID)
+        {
+            return new belbeVex.Server.DAL.belbeVexTemplate().GetByXslID(xslID);
+        }
+
+        [WebMethod]
+        public void DeleteXslOnTemplate(Guid xslID, Guid templateID)
+        {
+            new belbeVex.Server.DAL.XslOnTemplate().Delete(xslID, templateID);
+        }
+
+        [WebMethod]
+        public void DeleteXslOnDestinationSystem(Guid xslID, Guid destinationSystemID)
+        {
+            new belbeVex.Server.DAL.XslOnDestinationSystem().Delete(xslID, destinationSystemID);
+        }
+
+        [WebMethod]
+        public void DeleteProcessOnDestinationSystem(Guid processID, Guid destinationSystemID)
+        {
+            new belbeVex.Server.DAL.ProcessOnDestinationSystem().Delete(processID, destinationSystemID);
+        }
+
+        [WebMethod]
+        public void DeleteDestinationSystem(Guid destinationSystemID)
+        {
+            new belbeVex.Server.DAL.DestinationSystem().Delete(destinationSystemID);
+        }
+
+        #endregion
+
+        #region Xsl
+        [WebMethod]
+        public belbeVexDataSet GetXsl(Guid consumerID)
+        {
+            BLL.Xsl bll = new BLL.Xsl();
+            return bll.GetByConsumerID(consumerID);
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetXslByXslID(Guid xslID)
+        {
+            BLL.Xsl bll = new BLL.Xsl();
+            belbeVexDataSet.XslRow x = bll.GetByXslID(xslID);
+            if (x == null)
+                return null;
+            return (belbeVexDataSet)x.Table.DataSet;
+        }
+
+        [WebMethod]
+        public string GetXslFileAsString(Guid xslID)
+        {
+            BLL.Xsl bll = new BLL.Xsl();
+            return bll.GetXslFileAsString(xslID);
+        }
+        #endregion
+
+        #region FileSystemDirectory
+
+        /// <summary>
+        /// Gets all FileSystemDirectories that should be shown to the consumer with the given ID.
+        /// </summary>
+        /// <param name="consumerID">The ID of the consumer.</param>
+        /// <returns>A DataSet with FileSystemDirectories accompanying the parameters given to the method.</returns>
+        [WebMethod]
+        public belbeVexDataSet GetFileSystemDirectories(Guid consumerID)
+        {
+            BLL.FileSystemDirectory fileSystemDirectory = new BLL.FileSystemDirectory();
+            return fileSystemDirectory.GetByConsumerID(consumerID);
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetFileSystemDirectoryByFileSystemDirectoryID(Guid fileSystemDirectoryID)
+        {
+            BLL.FileSystemDirectory dal = new BLL.FileSystemDirectory();
+            belbeVexDataSet.FileSystemDirectoryRow fileSystemDirectory = dal.GetByFileSystemDirectoryID(fileSystemDirectoryID);
+            if (fileSystemDirectory == null) return null;
+
+            return (belbeVexDataSet)fileSystemDirectory.Table.DataSet;
+        }
+
+        /// <summary>
+        /// Fetch the temporary process folder for a given consumer.
+        /// </summary>
+        [WebMethod]
+        public string GetFileSystemDirectoryFolder(Guid consumerID)
+        {
+            BLL.FileSystemDirectory fileSystemDirectory = new BLL.FileSystemDirectory();
+            return fileSystemDirectory.GetFileSystemDirectoryFolder(consumerID);
+        }
+
+        #endregion
+
+        #region ResponseItemType
+        /// <summary>
+        /// Retrieves all ResponseItemTypes created from the given ActionType
+        /// </summary>
+        /// <param name="actionTypeID">Identifier of the action</param>
+        /// <returns>DataSet with all ResponseItemTypes related to the action</returns>
+        [WebMethod]
+        public belbeVexDataSet GetResponseItemTypes(Guid actionTypeID)
+        {
+            ResponseItemTypeResolver dal = new ResponseItemTypeResolver();
+            return dal.ConverToDataSet(dal.GetByActionTypeID(actionTypeID));
+        }
+        #endregion
+
+        #region ActionPropertyAttribute
+
+
+        public class ActionPropertyWithItems
+        {
+            public ActionPropertyAttribute Attribute { get; set; }
+            // map out datasets or whatever custom items we need
+            public ActionPropertyItem[] Items { get; set; }
+        }
+
+        [WebMethod]
+        public ActionPropertyWithItems[] GetActionPropertyAttributes(Guid actionTypeID, Guid consumerId)
+        {
+
+            try
+            {
+                log.DebugFormat("GetActionPropertyAttributes(actionTypeId={0}, consumerId={1}) start", actionTypeID, consumerId);
+
+                List<ActionPropertyWithItems> list = new List<ActionPropertyWithItems>();
+                ActionPropertyReflector reflectorx = new ActionPropertyReflector();
+
+                belbeVexDataSet.ActionTypeRow action = new DAL.ActionType().GetByActionTypeID(actionTypeID);
+                log.DebugFormat("\tFound action {0}", action.Name);
+
+                reflectorx.ReflectActionProperties(Type.GetType(action.TypeName, true), actionProperty =>
+                                                                                       {
+
+
+                                                                                           ActionPropertyWithItems actionPropDataset = new ActionPropertyWithItems();
+                                                                                           actionPropDataset.Attribute = actionProperty.Attribute;
+                                                                                           list.Add(actionPropDataset);
+                                                                                           if (string.IsNullOrEmpty(actionProperty.Attribute.Name)) actionProperty.Attribute.Name = actionProperty.Property.Name;
+                                                                                           if (string.IsNullOrEmpty(actionProperty.Attribute.Caption)) actionProperty.Attribute.Caption = actionProperty.Attribute.Name;
+                                                                                           if (string.IsNullOrEmpty(actionProperty.Attribute.ParameterID))
+                                                                                           {
+                                                                                               string actionPropertyKey = actionProperty.Attribute.Name ?? actionProperty.Property.Name;
+                                                                                               // find parameter from database (last resort)
+                                                                                               belbeVexDataSet.ParameterRow parameter = new DAL.Parameter().GetByActionTypeIDAndName(actionTypeID, actionPropertyKey);
+                                                                                               if (parameter == null)
+                                                                                                   throw new ApplicationException(string.Format("Unable to resolve parameterID from database for actionTypeId={0}, actionTypeName={1}, propertyName={2}", actionTypeID, action.TypeName, actionPropertyKey));
+                                                                                               actionProperty.Attribute.ParameterID = parameter.ParameterID.ToString();
+                                                                                           }
+
+                                                                                           actionPropDataset.Items = new ActionPropertyItemService().GetItems(actionProperty, consumerId);
+                                                                                           actionProperty.Attribute.ItemRepository = null; // avoid serialization issue
+
+                                                                                       });
+
+                ActionPropertyWithItems[] actionPropertyAttributes = list.OrderBy(p => p.Attribute.Order).ToArray();
+                return actionPropertyAttributes;
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex.Message, ex);
+                throw;
+            }
+        }
+
+        #endregion
+
+        #region AbortedProcess
+
+        /// <summary>
+        /// Retrieves all aborted processes that is created by the given consumer
+        /// </summary>
+        /// <param name="consumerID">Identifier of the consumer</param>
+        /// <returns>DataSet with a list of aborted processes</returns>
+        [WebMethod]
+        public belbeVexDataSet GetAbortedProcesses(Guid consumerID)
+        {
+            DAL.AbortedProcess dal = new DAL.AbortedProcess();
+            return dal.GetByConsumerID(consumerID);
+        }
+
+        /// <summary>
+        /// Retrieves a list of aborted processes initiated by the process with the given identifier
+        /// </summary>
+        /// <param name="processID">Identifier for the process</param>
+        /// <returns>DataSet containing the given process</returns>
+        [WebMethod]
+        public belbeVexDataSet GetAbortedProcessesByProcessID(Guid processID)
+        {
+            DAL.AbortedProcess dal = new DAL.AbortedProcess();
+            return dal.GetByProcessID(processID);
+        }
+
+        /// <summary>
+        /// Retrieves the AbortedProcess with the given AbortedProcessID
+        /// </summary>
+        /// <param name="abortedProcessID">Identifier of the aborted process</param>
+        /// <returns>DataSet containing the given AbortedProcess</returns>
+        [WebMethod]
+        public belbeVexDataSet GetAbortedProcessByAbortedProcessID(Guid abortedProcessID)
+        {
+            DAL.AbortedProcess dal = new DAL.AbortedProcess();
+            belbeVexDataSet.AbortedProcessRow abortedProcess = dal.GetByAbortedProcessID(abortedProcessID);
+            if (abortedProcess != null)
+            {
+                return (belbeVexDataSet)abortedProcess.Table.DataSet;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Executes and aborts a process as new job
+        /// </summary>
+        /// <param name="abortedProcessID">Identifier of aborted process</param>
+        [WebMethod]
+        public void RestartAbortedProcess(Guid abortedProcessID)
+        {
+            ProcessHandler.RunAbortedProcess(abortedProcessID, ProcessModes.WithUserInput);
+        }
+
+        /// <summary>
+        /// Executes an aborted processes without user input! This also creates an new instance of the given aborted processes and executes that one instead (since we cant "continue" the process - just restart).
+        /// </summary>
+        /// <param name="abortedProcessID">Identifier of aborted process</param>
+        [WebMethod]
+        public void ResumeAbortedProcess(Guid abortedProcessID)
+        {
+            ProcessHandler.RunAbortedProcess(abortedProcessID, ProcessModes.WithoutUserInput);
+        }
+
+        /// <summary>
+        /// Cancles an aborted processes
+        /// </summary>
+        /// <param name="abortedProcessID">Identifier of aborted process</param>
+        [WebMethod]
+        public void CancelAbortecProcess(Guid abortedProcessID)
+        {
+            ProcessHandler.CancelAbortedProcess(abortedProcessID);
+        }
+
+        /// <summary>
+        /// Cancles an aborted processes
+        /// </summary>
+        /// <param name="abortedProcessID">Identifier of aborted process to cancel</param>
+        /// <param name="newProcessID">Identifier of new process to execute instead of the cancelled</param>
+        [WebMethod]
+        public void CancelAbortedProcessAndExecuteOther(Guid[] abortedProcessID, Guid newProcessID)
+        {
+            DAL.AbortedProcess dal = new DAL.AbortedProcess();
+            foreach (Guid aProcessID in abortedProcessID)
+            {
+                try
+                {
+                    belbeVexDataSet.AbortedProcessRow theAbortedProcess = dal.GetByAbortedProcessID(aProcessID);
+
+                    // Cancel the current process
+                    this.CancelAbortecProcess(aProcessID);
+
+                    // Execute the new process
+                    ExecuteProcessOnInstanceByInstanceIDAndProcessID(theAbortedProcess.belbeVexInstanceID, newProcessID);
+
+                }
+                catch (Exception)
+                {
+
+                }
+
+            }
+        }
+
+        /// <summary>
+        /// Retrives a list of all aborted processes alogn with informaiton regarding the document instance and the process that was running.
+        /// </summary>
+        /// <returns>A DataSet containing the AbortedProcessListItems.</returns>
+        [WebMethod]
+        public belbeVexDataSet GetAbortedProcessListItems()
+        {
+            DAL.AbortedProcessListItem dal = new DAL.AbortedProcessListItem();
+            return dal.GetAll();
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetAbortedProcessListItemsByProcessID(Guid processID, Guid invokerConsumerID)
+        {
+            DAL.AbortedProcessListItem dal = new DAL.AbortedProcessListItem();
+            return dal.GetByProcessID(processID, invokerConsumerID);
+        }
+        #endregion
+
+        #region ExecutedProcess
+        /// <summary>
+        /// Get exectedProcessList item by referenceNumber
+        /// </summary>
+        /// <param name="referenceNumber">Reference number to search for</param>
+        /// <returns>Dataset containing exectedProcesses with the given referenceNr</returns>
+        [WebMethod]
+        public belbeVexDataSet GetExecutedProcessListItemsByReferenceNumber(string referenceNumber)
+        {
+            BLL.ExecutedProcessListItem dal = new BLL.ExecutedProcessListItem();
+            return dal.GetByReferenceNumber(referenceNumber);
+        }
+
+        /// <summary>
+        /// Resends ExecutedProcess through Processhandler
+        /// </summary>
+        /// <param name="executedProcessID">Identifier of an exectuedProcess</param>
+        [WebMethod]
+        public void ResendExecutedProcess(Guid executedProcessID)
+        {
+            ProcessHandler.RunExecutedProcess(executedProcessID);
+        }
+
+        #endregion
+
+        #region InstanceWithNoExecutedProcess
+
+        /// <summary>
+        /// Retrieves all instances with no executed process that should be able to do again for some reason
+        /// </summary>
+        /// <returns>DataSet containing all instnaces with no exceuted processes</returns>
+        [WebMethod]
+        public belbeVexDataSet GetAllInstanceWithNoExecutedProcessListItems()
+        {
+            DAL.InstanceWithNoExecutedProcessListItem dal = new DAL.InstanceWithNoExecutedProcessListItem();
+            return dal.GetAll();
+        }
+
+        #endregion
+
+        #region BelbeVexInstance
+
+        /// <summary>
+        /// Retrieves an BelbeVexInstance with the given ID and executes the process with the given ID on the instance
+        /// </summary>
+        /// <param name="belbeVexInstanceID">Instance ID to execute on</param>
+        /// <param name="processID">Process ID to execute</param>
+        [WebMethod]
+        public void ExecuteProcessOnInstanceByInstanceIDAndProcessID(Guid belbeVexInstanceID, Guid processID)
+        {
+            belbeVex.Server.Model.belbeVexDataSet.belbeVexInstanceRow instance = new belbeVex.Server.BLL.belbeVexInstance().GetByBelbeVexInstanceID(belbeVexInstanceID);
+            // The process Request IS reusable, but will not be in this case since we are not losing the instance - just executing instance on a new process
+            ProcessRequest request = new ProcessRequest(instance, null, ProcessModes.Normal);
+            request.ProcessID = processID;
+            using (var lifetime = AutofacFacade.Container.BeginLifetimeScope())
+            {
+                var processHandler = lifetime.Resolve<ProcessHandler>();
+                processHandler.Process(request, true);
+            }
+        }
+
+        /// <summary>
+        /// Deletes an BelbevexInstance.
+        /// </summary>
+        /// <param name="belbeVexInstanceID">ID of an BelbeVextemplate.</param>
+        [WebMethod]
+        public void DeletevlaRenInstanceByBelbeVexInstanceID(Guid belbeVexInstanceID)
+        {
+            try
+            {
+                belbeVex.Server.BLL.belbeVexInstance dal = new belbeVex.Server.BLL.belbeVexInstance();
+                dal.Delete(belbeVexInstanceID);
+            }
+            catch (Exception ex)
+            {
+                log.Error("Error in DeletevlaRenInstanceByBelbeVexInstanceID(): " + ex.Message, ex);
+                throw ex;
+            }
+        }
+
+
+        [WebMethod]
+        /// <summary>
+        /// Gets the priroro instanceID based on its referenceNumber
+        /// </summary>
+        /// <param name="referenceNumber">ref number to serach for</param>
+        /// <returns>Returns a PriroRoInstance ID with the given referencenumber, but if it don't exist Guid.Empty is returned. </returns>
+        public Guid GetBelbeVexInstanceIDByReferenceNumber(string referenceNumber)
+        {
+            try
+            {
+                belbeVex.Server.BLL.belbeVexInstance dal = new belbeVex.Server.BLL.belbeVexInstance();
+                belbeVexDataSet.belbeVexInstanceRow row = dal.GetByReferenceNumber(referenceNumber);
+                if (row != null)
+                {
+                    return row.belbeVexInstanceID;
+                }
+                else
+                {
+                    return Guid.Empty;
+                }
+            }
+            catch (Exception ex)
+            {
+                log.Error("Error in GetBelbeVexInstanceIDByReferenceNumber(): " + ex.Message, ex);
+                throw ex;
+            }
+        }
+        #endregion
+
+        #region MailAddress
+
+        [WebMethod]
+        public belbeVexDataSet GetMailAdresses(Guid consumerID)
+        {
+            BLL.MailAddress bll = new BLL.MailAddress();
+            return bll.GetByConsumerID(consumerID);
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetMailAddressByMailAddressID(Guid mailAddressID)
+        {
+            BLL.MailAddress bll = new BLL.MailAddress();
+            belbeVexDataSet.MailAddressRow x = bll.GetByMailAddressID(mailAddressID);
+            if (x == null)
+                return null;
+            return (belbeVexDataSet)x.Table.DataSet;
+        }
+        #endregion
+
+        #region MailDistributionList
+
+        [WebMethod]
+        public belbeVexDataSet GetMailDistributionLists(Guid consumerID)
+        {
+            BLL.MailDistributionListService bll = new BLL.MailDistributionListService();
+            return bll.GetByConsumerID(consumerID);
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetMailDistributionListByMailDistributionListID(Guid mailDistributionListID)
+        {
+            BLL.MailDistributionListService bll = new BLL.MailDistributionListService();
+            belbeVexDataSet.MailDistributionListRow x = bll.GetByMailDistributionListID(mailDistributionListID);
+            if (x == null)
+                return null;
+            return (belbeVexDataSet)x.Table.DataSet;
+        }
+        #endregion
+
+        #region MailAddressOnMailDistributionList
+
+        [WebMethod]
+        public belbeVexDataSet GetMailAddressOnMailDistributionListByMailDistributionListID(Guid mailDistributionListID)
+        {
+            BLL.MailAddressOnMailDistributionList bll = new BLL.MailAddressOnMailDistributionList();
+            return bll.GetByMailDistributionListID(mailDistributionListID);
+        }
+        #endregion
+
+        #region MimelioBlankett
+
+        [WebMethod]
+        public belbeVexDataSet GetMimelioBlanketter(Guid consumerID)
+        {
+            BLL.MimelioBlankett bll = new BLL.MimelioBlankett();
+            return bll.GetByConsumerID(consumerID);
+        }
+
+        [WebMethod]
+        public byte[] GetMimelioBlankettXft(Guid mimelioBlankettID)
+        {
+            BLL.MimelioBlankett bll = new BLL.MimelioBlankett();
+            return bll.GetMimelioBlankettXft(mimelioBlankettID);
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetMimelioBlankettByMimelioBlankettID(Guid mimelioBlankettID)
+        {
+            BLL.MimelioBlankett bll = new BLL.MimelioBlankett();
+            belbeVexDataSet.MimelioBlankettRow x = bll.GetByMimelioBlankettID(mimelioBlankettID);
+            if (x == null)
+                return null;
+            return (belbeVexDataSet)x.Table.DataSet;
+        }
+
+        #endregion
+
+        #region SubscriptionListItem
+
+        /// <summary>
+        /// Retrieves a list of subscriptions a given consumer has created
+        /// </summary>
+        /// <param name="consumerID">ID of the given consumer</param>
+        /// <returns></returns>
+        [WebMethod]
+        public belbeVexDataSet GetSubscriptionListItemsCreatedByConsumer(Guid consumerID)
+        {
+            BLL.SubscriptionListItem bll = new BLL.SubscriptionListItem();
+            return bll.GetByConsumerID(consumerID);
+        }
+
+        /// <summary>
+        /// Retrieves all subscriptions a given consumer has subscribed to 
+        /// </summary>
+        /// <param name="consumerID">ID of the given consumer</param>
+        /// <returns>A list of subscriptions the given consumer have subscribed to</returns>
+        [WebMethod]
+        public belbeVexDataSet GetSubscriptionListItemsSubscribedByConsumer(Guid consumerID)
+        {
+            BLL.SubscriptionListItem bll = new BLL.SubscriptionListItem();
+            return bll.GetBySubscribedByConsumerID(consumerID);
+        }
+
+        /// <summary>
+        /// Get subscriptionListItems by templateID
+        /// </summary>
+        /// <param name="templateId">TemplateId to search by</param>
+        /// <returns>Dataset with subscription created based on the give templateId</returns>
+        [WebMethod]
+        public belbeVexDataSet GetSubscriptionListItemsByTemplate(Guid templateId)
+        {
+            DAL.SubscriptionListItem dal = new DAL.SubscriptionListItem();
+            return dal.GetByTemplateID(templateId);
+        }
+        #endregion
+
+        #region Subscription
+
+        /// <summary>
+        /// Retrieves the subscription with the given SubscriptionID
+        /// </summary>
+        /// <param name="subscriptionID">Identifier of the given subscription</param>
+        /// <returns>A DataSet containing the given subscription</returns>
+        [WebMethod]
+        public belbeVexDataSet GetSubscriptionBySubscriptionID(Guid subscriptionID)
+        {
+            BLL.Subscription bll = new BLL.Subscription();
+            belbeVexDataSet.SubscriptionRow x = bll.GetBySubscriptionID(subscriptionID);
+            if (x == null)
+                return null;
+            return (belbeVexDataSet)x.Table.DataSet;
+        }
+
+        /// <summary>
+        /// Deletes a subscription.
+        /// </summary>
+        /// <param name="subscriptionID">Id of a subscription to delete.</param>
+        [WebMethod]
+        public void DeleteSubscription(Guid subscriptionID)
+        {
+            BLL.Subscription dal = new BLL.Subscription();
+            belbeVexDataSet.SubscriptionRow s = dal.GetBySubscriptionID(subscriptionID);
+            if (s != null)
+            {
+                s.Delete();
+                dal.Update((belbeVexDataSet)s.Table.DataSet);
+            }
+        }
+
+        #endregion
+
+        #region PkiMethod
+
+        /// <summary>
+        /// Retrieves all PKI methods
+        /// </summary>
+        /// <returns>A DataSet that contains all PKI methods in the database</returns>
+        [WebMethod]
+        public belbeVexDataSet GetAllPkiMethods()
+        {
+            belbeVex.Server.DAL.PkiMethod dal = new belbeVex.Server.DAL.PkiMethod();
+            return dal.GetAll();
+        }
+
+        #endregion
+
+        #region PkiMethodOnBelbeVexTemplate
+
+        /// <summary>
+        /// Retrieves all PKI methods that is related to a given template
+        /// </summary>
+        /// <param name="belbeVexTemplateID">The template ID</param>
+        /// <returns>A list of PKIMethods related to the template with the given belbeVexTemplateID</returns>
+        [WebMethod]
+        public belbeVexDataSet GetPkiMethodOnBelbeVexTemplateByBelbeVexTemplateID(Guid belbeVexTemplateID)
+        {
+            belbeVex.Server.DAL.PkiMethodOnBelbeVexTemplate dal = new belbeVex.Server.DAL.PkiMethodOnBelbeVexTemplate();
+            return dal.GetByBelbeVexTemplateID(belbeVexTemplateID);
+        }
+
+        #endregion
+
+        #region PkiMethodOnSubscription
+
+        /// <summary>
+        /// Retrieves a list of PKI methods related to the given subscription
+        /// </summary>
+        /// <param name="subscriptionID">The subscription ID</param>
+        /// <returns>A list of PKIMethods creted for the given subscription</returns>
+        [WebMethod]
+        public belbeVexDataSet GetPkiMethodOnSubscriptionBySubscriptionID(Guid subscriptionID)
+        {
+            belbeVex.Server.DAL.PkiMethodOnSubscription dal = new belbeVex.Server.DAL.PkiMethodOnSubscription();
+            return dal.GetBySubscriptionID(subscriptionID);
+        }
+
+        #endregion
+
+        #region BelbeVexTemplateCategory
+
+        /// <summary>
+        /// Retrives a list of BelbeVexTemplateCategories created by the consumer with the given id.
+        /// </summary>
+        /// <param name="consumerID">The identifier of the consumer.</param>
+        /// <returns>A DataSet filled with BelbeVexTemplateCategories rows.</returns>
+        [WebMethod]
+        public belbeVexDataSet GetBelbeVexTemplateCategories(Guid consumerID)
+        {
+            BLL.belbeVexTemplateCategory dal = new BLL.belbeVexTemplateCategory();
+            return dal.GetByConsumerID(consumerID, false);
+        }
+
+        /// <summary>
+        /// Gets the BelbeVexTemplateCategory with the given belbeVexTemplateCategoryID from the database.
+        /// </summary>
+        /// <param name="belbeVexTemplateCategoryID">The identifier of the requested BelbeVexTemplateCategory</param>
+        /// <returns>A dataset containing the BelbeVexTemplateCategory or null if no category was found.</returns>
+        [WebMethod]
+        public belbeVexDataSet GetBelbeVexTemplateCategoryByBelbeVexTemplateCategoryID(Guid belbeVexTemplateCategoryID)
+        {
+            BLL.belbeVexTemplateCategory dal = new BLL.belbeVexTemplateCategory();
+            belbeVexDataSet.belbeVexTemplateCategoryRow belbeVexTemplateCategory = dal.GetByBelbeVexTemplateCategoryID(belbeVexTemplateCategoryID);
+            if (belbeVexTemplateCategory != null)
+            {
+                return (belbeVexDataSet)belbeVexTemplateCategory.Table.DataSet;
+            }
+            return null;
+        }
+        #endregion
+
+        #region ConsumerOnBelbeVexTemplateCategory
+
+        [WebMethod]
+        public belbeVexDataSet GetConsumerOnBelbeVexTemplateCategoryListItem(Guid createdByConsumerID)
+        {
+            DAL.ConsumerOnBelbeVexTemplateCategoryListItem dal = new DAL.ConsumerOnBelbeVexTemplateCategoryListItem();
+            return dal.GetByCreatedByConsumerID(createdByConsumerID);
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetConsumerOnBelbeVexTemplateCategory(Guid createdByConsumerID)
+        {
+            DAL.ConsumerOnBelbeVexTemplateCategory dal = new DAL.ConsumerOnBelbeVexTemplateCategory();
+            return dal.GetByCreatedByConsumerID(createdByConsumerID);
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetConsumerOnBelbeVexCategoryByConsumerOnBelbeVexTemplateCategoryID(Guid consumerOnBelbeVexTemplateCategoryID)
+        {
+            DAL.ConsumerOnBelbeVexTemplateCategory dal = new DAL.ConsumerOnBelbeVexTemplateCategory();
+            belbeVexDataSet.ConsumerOnBelbeVexTemplateCategoryRow consumerOnBelbeVexTemplateCategory = dal.GetByConsumerOnBelbeVexTemplateCategoryID(consumerOnBelbeVexTemplateCategoryID);
+            if (consumerOnBelbeVexTemplateCategory != null)
+            {
+                return (belbeVexDataSet)consumerOnBelbeVexTemplateCategory.Table.DataSet;
+            }
+            return null;
+        }
+        #endregion
+
+        #region BelbeVexTemplateOnBelbeVexTemplateCategory
+
+        /// <summary>
+        /// Retrieves all BelbeVexTemplateOnBelbeVexTemplateCategories related to the given BelbeVexTemplate.
+        /// </summary>
+        /// <param name="belbeVexTemplateID">The belbeVexTemplateID.</param>
+        /// <returns>A list of BelbeVexTemplateOnBelbeVexTemplateCategories.</returns>
+        [WebMethod]
+        public belbeVexDataSet GetBelbeVexTemplateOnBelbeVexTemplateCategoryByBelbeVexTemplateID(Guid belbeVexTemplateID)
+        {
+            BLL.belbeVexTemplateOnBelbeVexTemplateCategory dal = new BLL.belbeVexTemplateOnBelbeVexTemplateCategory();
+            return dal.GetByBelbeVexTemplateID(belbeVexTemplateID);
+        }
+
+        /// <summary>
+        /// Retrieves all BelbeVexTemplateOnBelbeVexTemplateCategories related to the given BelbeVexTemplateCategory.
+        /// </summary>
+        /// <param name="belbeVexTemplateCategoryID">The belbeVexTemplateCategoryID.</param>
+        /// <returns>A list of BelbeVexTemplateOnBelbeVexTemplateCategories.</returns>
+        [WebMethod]
+        public belbeVexDataSet GetBelbeVexTemplateOnBelbeVexTemplateCategoryByBelbeVexTemplateCategoryID(Guid belbeVexTemplateCategoryID)
+        {
+            BLL.belbeVexTemplateOnBelbeVexTemplateCategory dal = new BLL.belbeVexTemplateOnBelbeVexTemplateCategory();
+            return dal.GetByBelbeVexTemplateCategoryID(belbeVexTemplateCategoryID);
+        }
+        #endregion
+
+        #region BelbeVexTemplateSubmittedInstanceCountListItem
+
+        /// <summary>
+        /// Retrieves all BelbeVexTemplateSubmittedInstanceCountListItems the consumer has created.
+        /// </summary>
+        /// <param name="consumerID">The identifier of the consumer.</param>
+        /// <returns>A list of BelbeVexTemplateSubmittedInstanceCountListItems.</returns>
+        [WebMethod]
+        public belbeVexDataSet GetBelbeVexTemplateSubmittedInstanceCountListItem(Guid consumerID)
+        {
+            DAL.belbeVexTemplateSubmittedInstanceCountListItem dal = new DAL.belbeVexTemplateSubmittedInstanceCountListItem();
+            return dal.GetByConsumerID(consumerID);
+        }
+
+        /// <summary>
+        /// Gets the submitted instance list item by priroro template ID.
+        /// </summary>
+        /// <param name="belbeVexTemplateID">The priroro template ID.</param>
+        /// <returns>DataSet containing the selected priroRoTemplate</returns>
+        [WebMethod]
+        public belbeVexDataSet GetSubmittedBelbeVexInstanceListItemByBelbeVexTemplateID(Guid belbeVexTemplateID)
+        {
+            belbeVex.Server.DAL.SubmittedBelbeVexInstanceListItem dal = new belbeVex.Server.DAL.SubmittedBelbeVexInstanceListItem();
+            return dal.GetByBelbeVexTemplateID(belbeVexTemplateID);
+        }
+
+        [WebMethod]
+        public string GetServerUrl()
+        {
+            HttpRequest request = HttpContext.Current.Request;
+            string port = "";
+            if (request.Url.Port != 80)
+            {
+                port = ":" + request.Url.Port.ToString();
+            }
+            string serverurl = request.Url.Scheme + "://" + request.Url.Host + port + "/" + request.ApplicationPath;
+
+            return serverurl;
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetSubmittedBelbeVexTemplateVersionListItemByBelbeVexTemplateID(Guid belbeVexTemplateID)
+        {
+            belbeVex.Server.DAL.SubmittedBelbeVexTemplateVersionListItem dal = new belbeVex.Server.DAL.SubmittedBelbeVexTemplateVersionListItem();
+            return dal.GetByBelbeVexTemplateID(belbeVexTemplateID);
+        }
+
+        #endregion
+
+        #region BelbeVexInstance
+
+        [WebMethod]
+        public belbeVexDataSet GetBelbeVexInstanceByBelbeVexInstanceID(Guid belbeVexInstanceID)
+        {
+            BLL.belbeVexInstance dal = new BLL.belbeVexInstance();
+            belbeVexDataSet.belbeVexInstanceRow x = dal.GetByBelbeVexInstanceID(belbeVexInstanceID);
+            if (x == null)
+                return null;
+            return (belbeVexDataSet)x.Table.DataSet;
+        }
+        
+        /// <summary>
+        /// Get aggregated xml response as a string
+        /// </summary>
+        /// <param name="belbeVexTemplateVersionID">ID of an BelbeVexTemplateVersion</param>
+        /// <returns>Aggregated xml response as a string</returns>
+        [WebMethod]
+        [Obsolete("No longer supported", true)]
+        public string GetAggregatedXmlResponseAsString(Guid belbeVexTemplateVersionID)
+        {
+            XmlAggregator xann = new XmlAggregator();
+            return xann.AggregatevlaRenTemplateVersionAsString(belbeVexTemplateVersionID);
+        }
+
+        /// <summary>
+        /// Get aggregated flat xml response as a string
+        /// </summary>
+        /// <param name="belbeVexTemplateVersionID">ID of an BelbeVexTemplateVersion</param>
+        /// <returns>Aggregated flat xml response as a string</returns>
+        [WebMethod]
+        [Obsolete("No longer supported", true)]
+        public string GetAggregatedFlatXmlResponseAsString(Guid belbeVexTemplateVersionID)
+        {
+            XmlAggregator xann = new XmlAggregator();
+            return xann.AggregatevlaRenTemplateVersionFlatAsString(belbeVexTemplateVersionID);
+        }
+
+        /// <summary>
+        /// Get aggregated xsd as a string
+        /// </summary>
+        /// <param name="belbeVexTemplateVersionID">ID of an BelbeVexTemplateVersion</param>
+        /// <returns>Aggregated xsd as a string</returns>
+        [WebMethod]
+        [Obsolete("No longer supported", true)]
+        public string GetAggregatedXSDAsString(Guid belbeVexTemplateVersionID)
+        {
+            XmlAggregator xann = new XmlAggregator();
+            return xann.GetAggregatedDocumentXSDefinitionAsString(belbeVexTemplateVersionID);
+        }
+
+        /// <summary>
+        /// Gets an BelbeVexInstance created from the given Process identifier
+        /// </summary>
+        /// <param name="belbeVexInstanceID">Instance ID</param>
+        /// <returns>DataSet with BelbeVexInstance created from the given Process</returns>
+        [WebMethod]
+        public belbeVexDataSet GetExecutedProcessByBelbeVexInstanceID(Guid belbeVexInstanceID)
+        {
+            DAL.ExecutedProcess dal = new DAL.ExecutedProcess();
+            return dal.GetByBelbeVexInstanceID(belbeVexInstanceID);
+        }
+
+        #endregion
+
+        #region ZipCode
+
+        /// <summary>
+        /// Updates the ZipCodes.
+        /// </summary>
+        /// <param name="consumerID">Not used</param>
+        [WebMethod]
+        public void UpdateZipCodes(Guid consumerID)
+        {
+            ZipCodeService.Instance.UpdateZipCodes();
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Updates templates metadata in repository
+        /// </summary>
+        /// <param name="consumerID">the consumer to update</param>
+        [WebMethod]
+        public void SyncTemplateRepository(Guid consumerID)
+        {
+            try
+            {
+                TemplateRepositoryUtil.SynchronizeConsumer(consumerID);
+            }
+            catch (Exception e)
+            {
+                log.Error("Error in SyncTemplateRepository", e);
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Scans all templates and reads culture resources from the priroro file.. should be run 
+        /// once when updating from a systemversion without support for Multilanguage.
+        /// </summary>
+        /// <param name="consumerID">Identifier of an existing consumer</param>
+        [WebMethod]
+        public string ReadResources(Guid consumerID)
+        {
+            try
+            {
+                belbeVexDataSet.ConsumerRow consumer = new DAL.Consumer().GetByConsumerID(consumerID);
+                if (consumer == null) throw new Exception("no consumer with given id");
+
+                belbeVexDataSet edcs = new DAL.belbeVexTemplate().GetAll();
+                StringBuilder results = new StringBuilder();
+
+                foreach (belbeVexDataSet.belbeVexTemplateRow template in edcs.belbeVexTemplate)
+                {
+                    try
+                    {
+                        SetCultures(template);
+                    }
+                    catch (Exception x)
+                    {
+                        results.AppendFormat("<tr><td>{0}</td><td>{1}</td><td>{2}<td/></tr>", template.ShortName, template.Name, x.GetAllMessages());
+                        log.Error(x.Message, x);
+                    }
+                }
+
+                new DAL.belbeVexTemplate().Update(edcs);
+                return results.ToString();
+            }
+            catch (Exception e)
+            {
+                log.Error("Error in ReadResources", e);
+                throw;
+            }
+        }
+
+        internal static void SetCultures(belbeVexDataSet.belbeVexTemplateRow template)
+        {
+            //extracting resource information
+            List<CultureInfo> cultures = new ResourceRepository().GetSupportedCultures(
+                ConfigurationSettings.Instance.ResourceFolder,
+                String.Format("{0}#{1}", template.belbeVexTemplateID, template.CurrentBelbeVexTemplateVersionID)).ConvertAll<CultureInfo>(input =>
+                new CultureInfo(input));
+
+            //set supported cultures on template
+            if (cultures.Count != 0)
+            {
+                template.AvailableCultures = String.Join(",", cultures.Select(resource => resource.Name));
+            }
+
+            byte[] xmlBinary = new BLL.belbeVexTemplateVersion().GetBinary(template.CurrentBelbeVexTemplateVersionID);
+            if (xmlBinary == null) throw new Exception("Fant ikke priroro fil på filsystemet.");
+            template.DefaultCulture = belbeVex.Core.BinaryDeserializer.Deserialize(xmlBinary).DefaultCulture.Name;
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetEnhetsregisteretConsumerByConsumerID(Guid consumerID)
+        {
+            DAL.EnhetsregisteretConsumer dal = new DAL.EnhetsregisteretConsumer();
+            belbeVexDataSet.EnhetsregisteretConsumerRow ec = dal.GetByConsumerID(consumerID);
+            if (ec != null)
+            {
+                return (belbeVexDataSet)ec.Table.DataSet;
+            }
+            return null;
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetOppadConsumerByConsumerID(Guid consumerID)
+        {
+            DAL.OppadConsumer dal = new DAL.OppadConsumer();
+            var row = dal.GetByConsumerID(consumerID);
+            return row?.Table.DataSet as belbeVexDataSet;
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetFtpConsumerByConsumerID(Guid consumerID)
+        {
+            DAL.FtpConsumer dal = new DAL.FtpConsumer();
+            var ec = dal.GetByConsumerID(consumerID);
+            if (ec != null)
+                return (belbeVexDataSet)ec.Table.DataSet;
+            return null;
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetDsfConsumerByConsumerID(Guid consumerID)
+        {
+            DAL.DsfConsumer dal = new DAL.DsfConsumer();
+            belbeVexDataSet.DsfConsumerRow dc = dal.GetByConsumerID(consumerID);
+            if (dc != null)
+            {
+                return (belbeVexDataSet)dc.Table.DataSet;
+            }
+            return null;
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetIsiConsumerByConsumerID(Guid consumerID)
+        {
+            DAL.IsiConsumer dal = new DAL.IsiConsumer();
+            belbeVexDataSet.IsiConsumerRow dc = dal.GetByConsumerID(consumerID);
+            if (dc != null)
+            {
+                return (belbeVexDataSet)dc.Table.DataSet;
+            }
+            return null;
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetResponseItemTypeOnActionListItemByActionID(Guid actionID)
+        {
+            DAL.ResponseItemTypeOnActionListItem dal = new DAL.ResponseItemTypeOnActionListItem();
+            return dal.GetByActionID(actionID);
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetReadMoreOnBelbeVexTemplateListItemByBelbeVexTemplateID(Guid belbeVexTemplateID)
+        {
+            DAL.ReadMoreOnBelbeVexTemplateListItem dal = new DAL.ReadMoreOnBelbeVexTemplateListItem();
+            return dal.GetByBelbeVexTemplateID(belbeVexTemplateID);
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetReadMoreOnSubscriptionListItemBySubscriptionID(Guid subscriptionID)
+        {
+            DAL.ReadMoreOnSubscriptionListItem dal = new DAL.ReadMoreOnSubscriptionListItem();
+            return dal.GetBySubscriptionID(subscriptionID);
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetReadMoreByReadMoreID(Guid readMoreID)
+        {
+            DAL.ReadMore dal = new DAL.ReadMore();
+            belbeVexDataSet.ReadMoreRow rm = dal.GetByReadMoreID(readMoreID);
+            if (rm != null)
+            {
+                return (belbeVexDataSet)rm.Table.DataSet;
+            }
+            return null;
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetReadMoreOnBelbeVexTemplateByBelbeVexTemplateID(Guid belbeVexTemplateID)
+        {
+            DAL.ReadMoreOnBelbeVexTemplate dal = new DAL.ReadMoreOnBelbeVexTemplate();
+            return dal.GetByBelbeVexTemplateID(belbeVexTemplateID);
+        }
+
+        [WebMethod]
+        public void Update(belbeVexDataSet ds)
+        {
+            try
+            {
+                DAL.Administrator dalAdministrator = new DAL.Administrator();
+                BLL.belbeVexTemplate dalBelbeVexTemplate = new BLL.belbeVexTemplate();
+                BLL.belbeVexTemplateVersion dalBelbeVexTemplateVersion = new BLL.belbeVexTemplateVersion();
+                DAL.belbeVexViewer dalBelbeVexViewer = new DAL.belbeVexViewer();
+                BLL.Xsl dalXsl = new BLL.Xsl();
+                BLL.Action dalAction = new BLL.Action();
+                BLL.ParameterOnAction dalParameterOnAction = new BLL.ParameterOnAction();
+                BLL.ResponseItemTypeOnAction dalResponseItemTypeOnAction = new BLL.ResponseItemTypeOnAction();
+                BLL.FileSystemDirectory dalFileSystemDirectory = new BLL.FileSystemDirectory();
+                BLL.Process dalProcess = new BLL.Process();
+                BLL.ProcessAction dalProcessAction = new BLL.ProcessAction();
+                BLL.ProcessOnBelbeVexTemplate dalProcessOnBelbeVexTemplate = new BLL.ProcessOnBelbeVexTemplate();
+                BLL.MailAddress dalMailAddress = new BLL.MailAddress();
+                BLL.MailDistributionListService dalMailDistributionList = new BLL.MailDistributionListService();
+                BLL.MailAddressOnMailDistributionList dalMailAddressOnMailDistributionList = new BLL.MailAddressOnMailDistributionList();
+                BLL.MimelioBlankett dalMimelioBlankett = new BLL.MimelioBlankett();
+                BLL.Subscription dalSubscription = new BLL.Subscription();
+                BLL.Consumer dalConsumer = new BLL.Consumer();
+                BLL.ProcessOnSubscription dalProcessOnSubscription = new BLL.ProcessOnSubscription();
+                BLL.PeriodOnSubscription dalPeriodOnSubscription = new BLL.PeriodOnSubscription();
+                DAL.AbortedProcess dalAbortedProcess = new DAL.AbortedProcess();
+                DAL.PkiMethodOnBelbeVexTemplate dalPkiMethodOnBelbeVexTemplate = new DAL.PkiMethodOnBelbeVexTemplate();
+                DAL.PkiMethodOnSubscription dalPkiMethodOnSubscription = new DAL.PkiMethodOnSubscription();
+                BLL.belbeVexTemplateCategory dalBelbeVexTemplateCategory = new BLL.belbeVexTemplateCategory();
+                BLL.belbeVexTemplateOnBelbeVexTemplateCategory dalBelbeVexTemplateOnBelbeVexTemplateCategory = new BLL.belbeVexTemplateOnBelbeVexTemplateCategory();
+                DAL.EnhetsregisteretConsumer dalEnhetsregisteretConsumer = new DAL.EnhetsregisteretConsumer();
+                DAL.ConsumerOnBelbeVexTemplateCategory dalConsumerOnBelbeVexTemplateCategory = new DAL.ConsumerOnBelbeVexTemplateCategory();
+                DAL.ReadMore dalReadMore = new DAL.ReadMore();
+                DAL.ReadMoreOnBelbeVexTemplate dalReadMoreOnBelbeVexTemplate = new DAL.ReadMoreOnBelbeVexTemplate();
+                DAL.ReadMoreOnSubscription dalReadMoreOnSubscription = new DAL.ReadMoreOnSubscription();
+                DAL.DsfConsumer dalDsfConsumer = new DAL.DsfConsumer();
+                DAL.IsiConsumer dalIsiConsumer = new DAL.IsiConsumer();
+                belbeVex.Server.DAL.Flow.FlowProcess dalFlowProcess = new belbeVex.Server.DAL.Flow.FlowProcess();
+                belbeVex.Server.DAL.Flow.FlowStatus dalFlowStatus = new belbeVex.Server.DAL.Flow.FlowStatus();
+                belbeVex.Server.DAL.Flow.FlowEndpoint dalFlowEndpoint = new belbeVex.Server.DAL.Flow.FlowEndpoint();
+                belbeVex.Server.DAL.Flow.FlowRule dalFlowRule = new belbeVex.Server.DAL.Flow.FlowRule();
+                belbeVex.Server.DAL.Flow.ProcessOnFlowRule dalProcessOnFlowRule = new belbeVex.Server.DAL.Flow.ProcessOnFlowRule();
+                belbeVex.Server.DAL.SystemdefinedMailAddress dalSystemdefinedMailAddress = new belbeVex.Server.DAL.SystemdefinedMailAddress();
+
+                //Resolve foreign keys by name
+                dalXsl.CheckParameterValueReference(ds);
+                dalFileSystemDirectory.CheckParameterValueReference(ds);
+                dalMailAddress.CheckParameterValueReference(ds);
+                dalMailDistributionList.CheckParameterValueReference(ds);
+
+                dalAdministrator.Update(ds);
+                dalBelbeVexTemplate.Update(ds);
+                dalBelbeVexTemplateVersion.Update(ds);
+                dalBelbeVexViewer.Update(ds);
+                dalXsl.Update(ds);
+                dalAction.Update(ds);
+                dalParameterOnAction.Update(ds);
+                dalResponseItemTypeOnAction.Update(ds);
+                dalFileSystemDirectory.Update(ds);
+                dalProcess.Update(ds);
+                dalProcessAction.Update(ds);
+                dalProcessOnBelbeVexTemplate.Update(ds);
+                dalMimelioBlankett.Update(ds);
+                dalSubscription.Update(ds);
+                dalConsumer.Update(ds);
+                dalMailAddress.Update(ds);
+                dalSystemdefinedMailAddress.Update(ds);
+                dalMailDistributionList.Update(ds);
+                dalMailAddressOnMailDistributionList.Update(ds);
+                dalProcessOnSubscription.Update(ds);
+                dalPeriodOnSubscription.Update(ds);
+                dalAbortedProcess.Update(ds);
+                dalPkiMethodOnBelbeVexTemplate.Update(ds);
+                dalPkiMethodOnSubscription.Update(ds);
+                dalBelbeVexTemplateCategory.Update(ds);
+                dalBelbeVexTemplateOnBelbeVexTemplateCategory.Update(ds);
+                dalEnhetsregisteretConsumer.Update(ds);
+                dalConsumerOnBelbeVexTemplateCategory.Update(ds);
+                dalReadMore.Update(ds);
+                dalReadMoreOnBelbeVexTemplate.Update(ds);
+                dalReadMoreOnSubscription.Update(ds);
+                dalDsfConsumer.Update(ds);
+                dalIsiConsumer.Update(ds);
+                dalFlowProcess.Update(ds);
+                dalFlowStatus.Update(ds);
+                dalFlowEndpoint.Update(ds);
+                dalFlowRule.Update(ds);
+                dalProcessOnFlowRule.Update(ds);
+                var consumerDeleteProfiles = new DAL.ConsumerDeleteProfile();
+                consumerDeleteProfiles.Update(ds);
+
+                var oppadConsumers = new DAL.OppadConsumer();
+                oppadConsumers.Update(ds);
+
+                var ftpConsumers = new DAL.FtpConsumer();
+                ftpConsumers.Update(ds);
+
+                var destinationSystems = new DAL.DestinationSystem();
+                destinationSystems.Update(ds);
+
+                var processOnDestinationSystems = new DAL.ProcessOnDestinationSystem();
+                processOnDestinationSystems.Update(ds);
+
+                var xslOnDestinationSystems = new DAL.XslOnDestinationSystem();
+                xslOnDestinationSystems.Update(ds);
+
+                var xslOnTemplates = new DAL.XslOnTemplate();
+                xslOnTemplates.Update(ds);
+
+                //Device
+                var device = new DAL.Device();
+                device.Update(ds);
+            }
+
+            catch (Exception exception)
+            {
+                log.Error(exception.Message, exception);
+                throw;
+            }
+        }
+        /// <summary>
+        /// Search methodfor edocinstances visible in a consumer's instancearchive
+        /// </summary>
+        /// <param name="request">The search params</param>
+        /// <returns></returns>
+        [WebMethod]
+        public SearchInstanceResult SearchInstance(SearchInstanceRequest request)
+        {
+            try
+            {
+                BLL.SearchInstance dal = new BLL.SearchInstance();
+                SearchInstanceResult result = dal.Search(request);
+                return result;
+            }
+            catch (Exception exception)
+            {
+                string sql = string.Empty;
+                if (request != null)
+                {
+                    sql = request.GetSqlStatement();
+                }
+                log.Error("Error in SearchInstance(): " + exception.Message + " Sql = " + sql, exception);
+                throw;
+            }
+        }
+        /// <summary>
+        /// Searches for edocinstances based on words found in documents
+        /// </summary>
+        /// <param name="searchWords"></param>
+        /// <returns></returns>
+        [WebMethod]
+        public SearchResult[] SearchInstanceContent(SearchWord[] searchWords)
+        {
+            try
+            {
+                IndexHandler ih = new IndexHandler();
+                var result = ih.Search(searchWords);
+                return result;
+            }
+            catch (Exception exception)
+            {
+                log.Error("Error in SearchInstanceContent(): " + exception.Message, exception);
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Service for executing processes
+        /// </summary>
+        /// <param name="request">The request containing the data, values and files needed to execute a process</param>
+        /// <returns>The response for the request</returns>
+        [WebMethod(EnableSession = false)]
+        public ExecuteProcessResponse ExecuteProcess(ExecuteProcessRequest request)
+        {
+            ExecuteProcessResponse response = new ExecuteProcessResponse();
+
+            try
+            {
+                //validate request
+                if (request != null)
+                {
+                    ValidateResult validateResult = request.Validate();
+                    if (validateResult.IsValid)
+                    {
+                        //execute request
+                        response = ExecuteProcessHandler.Process(request);
+                    }
+                    else
+                    {
+                        ResponseUtil.SetInvalidRequestResponse(request, response, validateResult);
+                    }
+                }
+                else
+                {
+                    //request is null
+                    ResponseUtil.SetNullRequestResponse(response);
+                }
+
+                return response;
+
+            }
+            catch (Exception exception)
+            {
+                log.Error("Error in ExecuteProcess(): " + exception.Message, exception);
+                ResponseUtil.SetUnexpectedExceptionResponse(request, response, exception);
+                return response;
+            }
+            finally
+            {
+                LogResponse(request, response);
+            }
+        }
+
+
+
+        private static void LogResponse(Request request, IResponse response)
+        {
+            if (!response.IsSuccess)
+            {
+                if (request != null)
+                {
+                    log.Error($"[RID={request.RequestID}] [ERR={response.ErrorCode}] [MSG={response.Message}] [REQUEST={request.ToString()}]");
+                }
+                else
+                {
+                    log.Error($"[RID=NULL] [ERR={response.ErrorCode}] [MSG={response.Message}] [REQUEST=NULL]");
+                }
+            }
+        }
+
+
+        /// <summary>
+        /// Retrieves the ConsumerDeleteProfile for a given consumer
+        /// </summary>
+        /// <param name="consumerID">ID of given consumer</param>
+        /// <returns>DataSet containing the consumerdeleteprofile for the given consumer</returns>
+        [WebMethod]
+        public belbeVexDataSet GetConsumerDeleteProfileByCreatedByConsumerID(Guid consumerID)
+        {
+            DAL.ConsumerDeleteProfile dal = new DAL.ConsumerDeleteProfile();
+            belbeVexDataSet.ConsumerDeleteProfileRow cdp = dal.GetByConsumerID(consumerID);
+
+            if (cdp != null)
+            {
+                return cdp.Table.DataSet as belbeVexDataSet;
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// Retrievs a listview of ConsumerDeleteProfile for a given consumer
+        /// </summary>
+        /// <param name="consumerID">ID of given consumer</param>
+        /// <returns>DataSet containing the consumerdeleteprofile for the given consumer</returns>
+        [WebMethod]
+        public belbeVexDataSet GetConsumerDeleteProfileListItemByCreatedByConsumerID(Guid consumerID)
+        {
+            DAL.ConsumerDeleteProfile dal = new DAL.ConsumerDeleteProfile();
+            return dal.GetListItemByCreatedByConsumerID(consumerID);
+        }
+
+        [WebMethod]
+        public bool IsNewInstallation()
+        {
+            belbeVexDataSet cds = new DAL.Consumer().GetAll();
+            return cds == null || cds.Consumer == null || cds.Consumer.Count == 0;
+        }
+
+        [WebMethod]
+        public belbeVexDataSet GetByParentTemplateId(Guid parentTemplateId)
+        {
+            DAL.SubTemplate dal = new DAL.SubTemplate();
+
+            belbeVexDataSet temp = dal.GetByParentTemplateId(parentTemplateId);
+            return temp;
+        }
+
+        [WebMethod]
+        public ConsumerWithPostUrlResponse GetConsumerWithPostUrl(Guid consumerID)
+        {
+            belbeVexDataSet ds = new belbeVex.Server.BLL.Consumer().GetByCreatedByConsumerID(consumerID);
+            var consumers = new List<ConsumerWithPostUrl>();
+
+            ManualResetEvent signal = new ManualResetEvent(false);
+            var postUrlConsumers = ds.Consumer.Where(row => !String.IsNullOrEmpty(row.HttpPostUrl)).ToArray();
+
+            var numberOfTasks = postUrlConsumers.Length;
+            if (numberOfTasks == 0)
+                return new ConsumerWithPostUrlResponse();
+
+            foreach (var consumer in postUrlConsumers)
+            {
+                if (String.IsNullOrEmpty(consumer.HttpPostUrl))
+                {
+                    continue;
+                }
+                var newConsumer = new ConsumerWithPostUrl
+                {
+                    ConsumerID = consumer.ConsumerID,
+                    Url = consumer.HttpPostUrl,
+                    Name = consumer.Name,
+                    Username = consumer.Username
+                };
+
+                var client = new WebClient();
+                client.DownloadStringCompleted += (sender, args) => 
+                {
+                    var myWork = (ConsumerWithPostUrl)args.UserState;
+                    try
+                    {
+                        if (args.Cancelled)
+                        {
+                            myWork.Message = "Cancelled";
+                            myWork.Status = false;
+                        }
+                        else if (args.Error != null)
+                        {
+                            myWork.Message = args.Error.Message;
+                            myWork.Status = false;
+                        }
+                        else
+                        {
+                            // parse response
+                            try
+                            {
+                                var doc = args.Result.ToXml();
+                                myWork.Status = Boolean.Parse(doc.SelectSingleNode("//ok").InnerText);
+                                myWork.Message = doc.SelectSingleNode("//message").InnerText;
+                                myWork.CurrentVersion = doc.SelectSingleNode("//friendly").InnerText;
+                                myWork.MaxRequestLength = doc.SelectSingleNode("//maxRequestLength").InnerText;
+                                myWork.ExecutionTimeout = doc.SelectSingleNode("//executionTimeout").InnerText;
+                                var lastUpdate = doc.SelectSingleNode("//lastUpdatePerformed").InnerText;
+                                if (!String.IsNullOrEmpty(lastUpdate))
+                                    myWork.LastUpdate = DateTime.Parse(lastUpdate, new CultureInfo("nb-NO"));
+
+                            }
+                            catch (Exception ex)
+                            {
+                                myWork.Status = false;
+                                myWork.Message = ex.Message;
+                            }
+                        }
+                    }
+                    finally
+                    {
+                        if (Interlocked.Decrement(ref numberOfTasks) == 0)
+                        {
+                            signal.Set();
+                        }
+                        log.Debug("+++ Finish for " + consumer.Name);
+                    }
+                };
+                log.Debug("--- Start for " + consumer.Name);
+                client.DownloadStringAsync(new Uri(consumer.HttpPostUrl + "?xml=xml"), newConsumer);
+                consumers.Add(newConsumer);
+            }
+
+            signal.WaitOne();
+
+            var answer = new ConsumerWithPostUrlResponse
+            {
+                Success = consumers.Where(url => url.Status).OrderBy(url => url.Name).ToList(),
+                Failures = consumers.Where(url => !url.Status).OrderBy(url => url.Name).ToList()
+            };
+
+            return answer;
+        }
+
+        [WebMethod]
+        public GetCsvInstancesResponse GetCsvInstances(GetCsvInstancesRequest request)
+        {
+            return ServiceUtil.GenericService<GetCsvInstancesRequest, GetCsvInstancesResponse, BLL.AbstractionLayer.GetCsvInstancesHandler>(request);
+        }
+
+        public class SetWorkflowStatusResponse
+        {
+            public int UpdatedCount { get; set; }
+            public int CreatedCount { get; set; }
+            public int SkippedCount { get; set; }
+            public int NotFoundCount { get; set; }
+        }
+
+        public class UpdateReceiveDataResult
+        {
+            public Guid ConsumerID { get; set; }
+            public string Username { get; set; }
+            public string Name { get; set; }
+            public bool IsSuccess { get; set; }
+            public string Message { get; set; }
+            public string Url { get; set; }
+        }
+    }
+}

@@ -1,0 +1,50 @@
+using System;
+using belbeVex.Api.Common;
+using belbeVex.Core.Model;
+using belbeVex.Model;
+using System.Collections.Generic;
+using System.Linq;
+using Action = belbeVex.Model.Action;
+using FlowHistory = belbeVex.Core.Model.FlowHistory;
+
+namespace belbeVex.Server.BLL.Flow
+{
+    public class FlowHistoryRepository : IApiService
+    {
+		private readonly IDbFactory _dbFactory;
+
+		public FlowHistoryRepository(IDbFactory dbFactory)
+        {
+			_dbFactory = dbFactory;
+		}
+
+		public IEnumerable<FlowHistory> GetByInstanceId(Guid instanceId)
+        {
+            using (var db = _dbFactory.CreateDbContext())
+            {
+                // Returns null rather than an empty list when the instance has no flow object;
+                // SingleOrDefault throws if more than one exists.
+                var flowObject = db.FlowObjects.SingleOrDefault(o => o.InstanceId == instanceId);
+                if (flowObject == null)
+                    return null;
+
+                // The inner join drops history rows whose source endpoint is missing. Rows are
+                // returned oldest first.
+                var flowHistories = (from h in db.FlowHistory
+                                join fromEndpoint in db.FlowEndpoints
+                                    on h.FromFlowEndpointId equals fromEndpoint.Id
+                                where h.FlowObjectId == flowObject.Id
+                                orderby h.CreatedOn
+                                select new FlowHistory()
+                                {
+                                    ExecutedOn = h.CreatedOn,
+                                    FromEndpointCaption = fromEndpoint.Caption,
+                                    FromEndpointName = fromEndpoint.Name,
+                                    RuleType = h.FlowRuleType
+                                }).ToList();
+
+                return flowHistories;
+            }
+        }
+    }
+}

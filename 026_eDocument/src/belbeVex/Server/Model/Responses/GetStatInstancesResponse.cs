@@ -1,0 +1,17 @@
+using System;
+using System.Runtime.Serialization;
+using belbeVex.Server.Model.Requests.StatisticsService;
+
+namespace belbeVex.Server.Model.Responses
+{
+    /// <summary>
+    /// Submitted-instance statistics rows.
+    /// </summary>
+    [Serializable()]
+    [DataContract(Namespace = "http://www.belbeVex.example/belbeVexService", Name = "Response.GetStatInstances")]
+    public class GetStatInstancesResponse : Response
+    {
+        [DataMember]
+        public StatSubmittedInstance[] SubmittedInstance { get; set; }
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using belbeVex.Model;
+
+namespace belbeVex.Server.Model.Responses
+{
+    /// <summary>
+    /// XSL with its binary and the ids of templates that use it.
+    /// </summary>
+    [Serializable]
+    [DataContract()]
+    public class SynchronizedXsl : Xsl
+    {
+        [DataMember]
+        public byte[] Binary { get; set; }
+
+        [DataMember]
+        public List<Guid> Templates { get; set; }
+    }
+}

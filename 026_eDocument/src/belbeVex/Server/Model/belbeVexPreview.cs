@@ -1,0 +1,27 @@
+using System;
+using System.Runtime.Serialization;
+using belbeVex.DOM;
+using Newtonsoft.Json.Linq;
+
+namespace belbeVex.Server.Model
+{
+   /// <summary>
+   /// Preview payload for a form. It carries the form object, its model XML, a JSON rendering and
+   /// the resources it refers to.
+   /// </summary>
+   [Serializable]
+   [DataContract(Namespace = "http://www.belbeVex.example/belbeVexService")]
+   public sealed class belbeVexPreview
+   {
+      [DataMember]
+      public Resource[] Resources { get; set; }
+      [DataMember]
+      public Guid belbeVexPreviewID { get; set; }
+      [DataMember]
+      public priroRo Form { get; set; }
+      [DataMember]
+      public string ModelXml { get; set; }
+      [DataMember]
+      public JObject JsonPreview { get; set; }
+   }
+}

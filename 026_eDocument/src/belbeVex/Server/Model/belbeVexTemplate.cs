@@ -1,0 +1,146 @@
+using System;
+using System.Runtime.Serialization;
+using belbeVex.Core;
+using belbeVex.Core.Actions;
+
+namespace belbeVex.Server.Model
+{
+    /// <summary>
+    /// Published template as sent to clients. It belongs to a category and may carry an approval
+    /// flow.
+    /// </summary>
+    [Serializable()]
+    [DataContract(Namespace = "http://www.belbeVex.example/belbeVexService", Name = "belbeVexTemplate")]
+    public sealed class belbeVexTemplate : ITemplate
+    {
+        [DataMember]
+        public FlowProcess2 Flow { get; set; }
+
+        /// <summary>
+        /// Resources that travel with the template. Response types expose them through
+        /// IResourceContainerResponse.
+        /// </summary>
+        [DataMember]
+        public Resource[] Resources { get; set; }
+
+        [DataMember]
+        public string TemplateRepositoryUrl
+        {
+            get { return _templateRepositoryUrl; }
+            set { _templateRepositoryUrl = value; }
+        }
+
+        /// <summary>
+        /// True when this entry reaches the consumer through a subscription rather than an upload
+        /// of its own.
+        /// </summary>
+        [DataMember]
+        public bool IsSubscription { get; set; }
+
+        [DataMember]
+        public Guid SubscribedByConsumerID { get; set; }
+
+        #region ITemplate Members
+
+        /// <summary>
+        /// Backing field for belbeVexTemplateID. Id reads the same field, so the two always agree.
+        /// </summary>
+        Guid _belbeVexTemplateID;
+
+        [DataMember]
+        public Guid belbeVexTemplateID
+        {
+            get { return _belbeVexTemplateID; }
+            set { _belbeVexTemplateID = value; }
+        }
+
+        [DataMember]
+        public string FormId { get; set; }
+
+        [DataMember]
+        public Guid belbeVexTemplateVersionID { get; set; }
+
+        DateTime createdOn;
+        [DataMember]
+        public DateTime CreatedOn
+        {
+            get { return createdOn; }
+            set { createdOn = value; }
+        }
+
+        /// <summary>
+        /// The version currently published for the template. This can differ from
+        /// belbeVexTemplateVersionID.
+        /// </summary>
+        Guid currentBelbeVexTemplateVersionID;
+        [DataMember]
+        public Guid CurrentBelbeVexTemplateVersionID
+        {
+            get { return currentBelbeVexTemplateVersionID; }
+            set { currentBelbeVexTemplateVersionID = value; }
+        }
+
+        Guid uploadedByConsumerID;
+        [DataMember]
+        public Guid UploadedByConsumerID
+        {
+            get { return uploadedByConsumerID; }
+            set { uploadedByConsumerID = value; }
+        }
+
+        /// <summary>
+        /// Not exposed through any property, so it is never serialized.
+        /// </summary>
+        bool isPrefillEnabled;
+
+        string comment;
+        [DataMember]
+        public string Comment
+        {
+            get { return comment; }
+            set { comment = value; }
+        }
+
+        [DataMember]
+        public Guid? PdfTemplateId { get; set; }
+
+        [DataMember]
+        public Guid CategoryId { get; set; }
+
+        string name;
+        [DataMember]
+        public string Name
+        {
+            get { return name; }
+            set { name = value; }
+        }
+
+        /// <summary>
+        /// Read-only alias of belbeVexTemplateID. It has no DataMember attribute, so it is not sent.
+        /// </summary>
+        public Guid Id => _belbeVexTemplateID;
+
+        bool isPublished;
+        private string _templateRepositoryUrl;
+        [DataMember]
+        public bool IsPublished
+        {
+            get { return isPublished; }
+            set { isPublished = value; }
+        }
+
+        [DataMember]
+        public string VersionComment { get; set; }
+
+        [DataMember]
+        public int VersionNumber { get; set; }
+
+        [DataMember]
+        public bool IsDeleted { get; set; }
+
+        [DataMember]
+        public string Json { get; set; }
+
+        #endregion
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace belbeVex.Server.Model
+{
+    /// <summary>
+    /// Template category shown with a caption and an image.
+    /// </summary>
+    [Serializable] [DataContract(Namespace = "http://www.belbeVex.example/belbeVexService", Name = "belbeVexTemplateCategory")]
+   public sealed class belbeVexTemplateCategory
+   {
+      [DataMember]
+      public Guid belbeVexTemplateCategoryID { get; set; }
+      [DataMember]
+      public string Description { get; set; }
+      [DataMember]
+      public string Caption { get; set; }
+      [DataMember]
+      public string ImageUrl { get; set; }
+      [DataMember]
+      public string Code { get; set; }
+   }
+}

@@ -1,0 +1,15 @@
+using eDocument.Core.PropertyLayer;
+
+namespace eDocument.Server
+{
+    public sealed class AuthorizedTrue : IAuthorizationRule
+    {
+        /// <summary>
+        /// Grants every request without inspecting it.
+        /// </summary>
+        public AuthorizeResult Authorize(AuthorizeRequest request) => new AuthorizeResult()
+            {
+                IsAuthorized = true
+            };
+    }
+}

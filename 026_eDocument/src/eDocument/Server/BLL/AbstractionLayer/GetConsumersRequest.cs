@@ -1,0 +1,8 @@
+using eDocument.Server.Model.Requests;
+
+namespace eDocument.Server.BLL.AbstractionLayer
+{
+    class GetConsumersRequest : Request
+    {
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using eDocument.Controls;
+using eDocument.Core.Actions;
+using eDocument.Core.Model;
+using eDocument.Server.Model;
+using eDocument.Server.Model.Requests;
+using eDocument.Server.Model.Responses;
+using static eDocument.Server.Model.eDocumentDataSet;
+
+namespace eDocument.Server.BLL.AbstractionLayer
+{
+    internal sealed class GetInstanceAttachmentHandler : GetInstanceDataHandler<GetInstanceAttachmentRequest, GetInstanceAttachmentResponse>
+    {
+        public override void Generate(GetInstanceAttachmentRequest request, DOM.priroRo document, ICoreModel model, IConsumer consumer, eDocumentInstanceRow instance)
+        {
+            model.AttachmentRepository = new AttachmentRepository();
+            var actualStream = model.GetAttachment(new FieldIdentificator(request.AttachmentID), null, true);
+            Success();
+            Response.Attachments = new Model.Attachment[1];
+            Response.Attachments[0] = new Model.Attachment();
+            Response.Attachments[0].Binary = Convert.FromBase64String(actualStream);
+            var field = model.GetField(new FieldIdentificator(request.AttachmentID));
+            if (field != null)
+            {
+                Response.Attachments[0].Filename = field.Value;
+            }
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using System.Text;
+using eDocument.Core.ResponseGen.Html;
+using eDocument.Server.Model;
+using eDocument.Server.Model.Requests;
+using eDocument.Server.Model.Responses;
+using static eDocument.Server.Model.eDocumentDataSet;
+
+namespace eDocument.Server.BLL.AbstractionLayer
+{
+    internal sealed class GetInstanceHtmlHandler : GetInstanceDataHandler<GetInstanceHtmlRequest, GetInstanceHtmlResponse>
+    {
+        public override void Generate(GetInstanceHtmlRequest request, DOM.priroRo document, Core.Model.ICoreModel model, Core.Actions.IConsumer consumer,
+            eDocumentInstanceRow instance)
+        {
+            var htmlProducer = new HtmlGenerator();
+            Success();
+            Response.Html = htmlProducer.GenerateHtml(document, model, null, request.CssUrl, instance.IsSubmitted,
+                Encoding.GetEncoding("iso-8859-1"));
+        }
+    }
+}

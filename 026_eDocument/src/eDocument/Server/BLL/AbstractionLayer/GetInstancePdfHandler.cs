@@ -1,0 +1,50 @@
+using System.Linq;
+using eDocument.Core.ResponseGen.FriendlyPdf;
+using eDocument.Server.Model.Requests;
+using eDocument.Server.Model.Responses;
+using static eDocument.Server.Model.eDocumentDataSet;
+
+namespace eDocument.Server.BLL.AbstractionLayer
+{
+    internal sealed class GetInstancePdfHandler : GetInstanceDataHandler<GetInstancePdfRequest, GetInstancePdfResponse>
+    {
+        public override void Generate(GetInstancePdfRequest request, DOM.priroRo document, Core.Model.ICoreModel model, Core.Actions.IConsumer consumer,
+            eDocumentInstanceRow instance)
+        {
+            using (var ctx = new eDocument.Model.PriroroContext())
+            {
+                Success();
+                var templates = new eDocumentTemplate();
+                var templateRow = templates.GetByEDocumentInstanceID(instance.eDocumentInstanceID);
+                var consumers = new Consumer();
+                var consumerx = consumers.GetByConsumerID(instance.SubmittedByConsumerID);
+                var subscriptions = new Subscription();
+                var subscriptionRow =
+                    subscriptions.GetBySubscribedByConsumerIDIDAndEDocumentTemplateID(instance.SubmittedByConsumerID,
+                        model.eDocumentTemplateID);
+
+                var ourTemplate = ctx.Templates.Single(x => x.Id == templateRow.Id);
+                var hasMimelioBlanketId = subscriptionRow != null && !subscriptionRow.IsMimelioBlankettIDNull() &&
+                                                 subscriptionRow.MimelioBlankettID != System.Guid.Empty;
+                var hasXftId = ourTemplate != null && ourTemplate.XftId != null;
+                if (hasMimelioBlanketId || hasXftId)
+                {
+                    var mimelioBlankett = new BLL.MimelioBlankett();
+                    Response.PdfBinary =
+                        mimelioBlankett.GetMimelioBlankettPdfMergedWithConsumerDataAndEDocumentInstanceData(
+                            instance.SubmittedByConsumerID, model);
+
+                }
+                else
+                {
+                    var pdfProducer = new FriendlyPdfGenerator();
+                    Response.PdfBinary = pdfProducer.GeneratePdf(
+                        new GeneratePdfRequest(document, model, consumerx, null, templateRow, null, null, null)
+                        {
+                            FlowHistory = Flow.FlowHistory.GetByInstanceId(instance.InstanceId)
+                        });
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+using eDocument.Core.Actions;
+using eDocument.Core.Model;
+using eDocument.Server.Model;
+using eDocument.Server.Model.Requests;
+using eDocument.Server.Model.Responses;
+using static eDocument.Server.Model.eDocumentDataSet;
+
+namespace eDocument.Server.BLL.AbstractionLayer
+{
+    internal sealed class GetInstanceSignObjectsHandler : GetInstanceDataHandler<GetInstanceSignObjectsRequest, GetInstanceSignObjectsResponse>
+    {
+        public override void Generate(GetInstanceSignObjectsRequest request, DOM.priroRo document,
+            ICoreModel model, IConsumer consumer, eDocumentInstanceRow instance)
+        {
+            var attRepo = new AttachmentRepository();
+            var base64 = attRepo.GetBinaryAsBase64(request.eDocumentInstanceID, "BANKIDSDO");
+            if (base64 != null)
+            {
+                Success();
+                Response.SignObjects = new SignObject[1];
+                Response.SignObjects[0] = new SignObject();
+                Response.SignObjects[0].PkiProvider = PkiProvider.BankID;
+                Response.SignObjects[0].Data = Convert.FromBase64String(base64);
+                Success();
+            }
+            else
+            {
+                Fail("signobjects_not_found");
+            }
+        }
+    }
+}

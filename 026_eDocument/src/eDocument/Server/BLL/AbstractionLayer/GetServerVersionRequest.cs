@@ -1,0 +1,8 @@
+using eDocument.Server.Model;
+
+namespace eDocument.Server.BLL.AbstractionLayer
+{
+    public class GetServerVersionRequest : Requests.Request
+    {
+    }
+}

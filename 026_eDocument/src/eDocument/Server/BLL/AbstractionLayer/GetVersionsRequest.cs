@@ -1,0 +1,19 @@
+/// <summary>
+/// GetVersionsRequest.
+/// </summary>
+
+namespace eDocument.Server.BLL.AbstractionLayer
+{
+	using eDocument.Server.Model.Requests;
+
+	/// <summary>
+	/// Request form versions
+	/// </summary>
+	internal class GetVersionsRequest : Request
+	{
+		/// <summary>
+		/// Gets or sets the form ID
+		/// </summary>
+		public string FormId { get; set; }
+	}
+}

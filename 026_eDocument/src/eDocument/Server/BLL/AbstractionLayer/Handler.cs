@@ -1,0 +1,103 @@
+using System;
+using eDocument.Server.Model.Requests;
+using eDocument.Server.Model.Responses;
+using eDocument.Api.Common;
+using eDocument.Model;
+using eDocument.Model.Factories;
+using eDocument.Server.BLL.Notification;
+using eDocument.Server.BLL.Processing.Descriptors;
+
+namespace eDocument.Server.BLL.AbstractionLayer
+{
+    public abstract partial class Handler<TRequest, TResponse> : IDisposable, IApiService
+        where TRequest : Request
+        where TResponse : Response, new()
+    {
+        private readonly TResponse _response = new TResponse();
+        private Customer _consumer;
+        private Instance _instance;
+
+        protected IDbFactory va;
+
+        public abstract TResponse Process(TRequest request);
+
+        /// <summary>
+        /// Access helper for instance resource access control.
+        /// </summary>
+        public InstanceAccessHelper InstanceAccessHelper { get; set; }
+        public IConsumerRepository ConsumerRepository { get; set; }
+        public IScopedServicgalneLin ServicgalneLin { get; set; }
+
+        public IDbFactory DbFactory { get { return va; } set { va = value; } }
+        public TResponse Response { get { return _response; } }
+        public TRequest Request { get; set; }
+        public Customer Consumer { get { return _consumer; } set { _consumer = value; } }
+        public Instance Instance { get { return _instance; } }
+        public bool AuthenticateConsumer(Request request)
+        {
+            return AuthenticateConsumer(request, ConsumerRepository);
+        }
+        public AdminUserOnCustomer UserOnCustomer { get; set; }
+
+        public AdminUser User { get; set; }
+
+        public virtual bool GetInstance(GetInstanceRequest request, IInstanceRepository instanceRepository)
+        {
+            if (request.InstanceID != Guid.Empty)
+                _instance = instanceRepository.Get(request.InstanceID);
+            else if (!string.IsNullOrWhiteSpace(request.ExternalReferenceID))
+                _instance = instanceRepository.GetByExternalReferenceId(request.ExternalReferenceID);
+            else if(!string.IsNullOrEmpty(request.ReferenceNumber))
+                _instance = instanceRepository.Get(request.ReferenceNumber);
+
+            if (_instance == null)
+            {
+                Fail("instance_not_found");
+                return false;
+            }
+            else
+                return true;
+        }
+
+        public bool AuthorizeConsumer(Guid? subscriberConsumerID = null)
+        {
+            if(Consumer == null)
+                throw new InvalidOperationException("Must invoke AuthenticateConsumer() before AuthorizeConsumer()");
+            if(Instance == null)
+                throw new InvalidOperationException("Must invoke GetInstance() before AuthorizeConsumer()");
+
+            var result = InstanceAccessHelper.ConsumerHasAccess(Instance, subscriberConsumerID ?? Consumer.Id, Guid.Empty);
+            if (!result.IsSuccess)
+            {
+                Fail(result.Resource, result.Args);
+                return false;
+            }
+            else
+                return true;
+        }
+
+        protected TResponse FailFormat(string format, params object[] args)
+        {
+            Response.Fail(format, args);
+            return Response;
+        }
+
+        protected TResponse Success(string format = null, params object[] args)
+        {
+            Response.Success(format, args);
+            return Response;
+        }
+
+        protected TResponse Fail(string resource, params object[] args)
+        {
+            Response.Fail(resource, Request, va, args);
+            return Response;
+        }
+
+        #region IDisposable Members
+
+        public virtual void Dispose(){}
+
+        #endregion
+    }
+}

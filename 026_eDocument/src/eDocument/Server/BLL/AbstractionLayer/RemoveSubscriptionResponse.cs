@@ -1,0 +1,15 @@
+/// <summary>
+/// RemoveSubscriptionResponse.
+/// </summary>
+
+namespace eDocument.Server.BLL.AbstractionLayer
+{
+	using eDocument.Server.Model.Responses;
+
+	/// <summary>
+	/// Response to RemoveSubscriptionRequest.
+	/// </summary>
+	internal class RemoveSubscriptionResponse : Response
+	{
+	}
+}

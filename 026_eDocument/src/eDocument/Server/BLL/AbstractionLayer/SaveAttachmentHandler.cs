@@ -1,0 +1,53 @@
+using eDocument.Core.Model;
+using eDocument.Model.DtoModel;
+using eDocument.Server.BLL;
+using eDocument.Server.BLL.Processing;
+using eDocument.Server.Common;
+using eDocument.Server.Model.Interfaces;
+using eDocument.Server.Model.Requests;
+using eDocument.Server.Model.Responses;
+using Newtonsoft.Json;
+using System.Diagnostics;
+
+namespace eDocument.Server.BLL.AbstractionLayer
+{
+	/// <summary>
+	/// Server-side handler for saving attachments
+	/// </summary>
+	internal sealed class SaveAttachmentHandler : Handler<SaveAttachmentRequest, SaveAttachmentResponse>
+	{
+		/// <summary>
+		/// Processes the request
+		/// </summary>
+		/// <param name="request">SaveAttachmentRequest</param>
+		/// <returns>SaveAttachmentResponse</returns>
+		public override SaveAttachmentResponse Process(SaveAttachmentRequest request)
+		{
+			bool isDelete = request.Base64Binary == null || request.Base64Binary.Length == 0;
+
+			var repository = new AttachmentRepository();
+
+			if (isDelete)
+			{
+				// clear the attachment field in the core model
+				var coreModelRepository = new CoreModelRepository();
+				ICoreModel coreModel = coreModelRepository.GetCoreModelAsObject(request.eDocumentInstanceID, ApplyTasks.None);
+				if (coreModel != null)
+				{
+					coreModel.SetField((string)new FieldIdentificator(request.AttachmentID), (string)null, false);
+					coreModelRepository.SaveCoreModel(coreModel, request.eDocumentInstanceID);
+				}
+				repository.DeleteBase64(request.eDocumentInstanceID, request.AttachmentID, request.IsMultiFile);
+				Success();
+				Response.Message = string.Empty;
+			}
+			else
+			{
+				repository.SetBinaryAsBase64(request.eDocumentInstanceID, request.AttachmentID, request.Base64Binary);
+				Success();
+			}
+
+			return Response;
+		}
+	}
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Collections.Generic;
+using System.Xml;
+using eDocument.DOM;
+using eDocument.Core.Database;
+using eDocument.Core.Fluent;
+using eDocument.Model;
+using eDocument.SignalWeb;
+using eDocument.Integration;
+using eDocument.Integration.Delivery;
+using eDocument.Api.Common;
+
+namespace eDocument.Server.BLL
+{
+    /// <summary>
+    /// XSL files are keyed by id, or by destination system together with template.
+    /// </summary>
+    public interface IXslRepository
+    {
+        XmlDocument GetXslFileAsXmlDocument(Guid xslId);
+        Xsl GetByDestinationSystemIDAndTemplateID(Guid destinationSystemID, Guid templateID);
+        /// <summary>
+        /// Returns XSL ids for a destination system, possibly several.
+        /// </summary>
+        IEnumerable<Guid> GetByDestinationSystemID(Guid requestDestinationSystemId);
+    }
+}

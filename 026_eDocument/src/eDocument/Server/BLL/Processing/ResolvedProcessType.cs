@@ -1,0 +1,9 @@
+namespace eDocument.Server.BLL.Processing
+{
+    public enum ResolvedProcessType
+    {
+        Standalone,
+        Base,
+        Sub
+    }
+}

@@ -1,0 +1,7 @@
+namespace eDocument.Server.Model.Requests
+{
+    public sealed class GetInstanceMetaRequest : GetInstanceRequest
+    {
+
+    }
+}

@@ -1,0 +1,9 @@
+namespace eDocument.Server.Model.Requests
+{
+
+    public sealed class GetStatInstanceCountRequest : StatisticsServiceRequest
+    {
+
+    }
+
+}

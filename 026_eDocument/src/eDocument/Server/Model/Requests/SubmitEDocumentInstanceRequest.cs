@@ -1,0 +1,8 @@
+namespace eDocument.Server.Model.Requests
+{
+    // ReSharper disable once ClassNeverInstantiated.Global
+    public sealed class SubmitEDocumentInstanceRequest : PersistEDocumentInstanceRequest
+    {
+
+    }
+}

@@ -1,0 +1,6 @@
+namespace eDocument.Server.Model.Requests
+{
+    public sealed class SynchronizeTemplateRepositoryRequest : Request
+    {
+    }
+}

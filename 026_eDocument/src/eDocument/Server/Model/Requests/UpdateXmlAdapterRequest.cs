@@ -1,0 +1,8 @@
+namespace eDocument.Server.Model.Requests
+{
+    public class UpdateXmlAdapterRequest
+    {
+        public XmlAdapter XmlAdapter { get; set; }
+
+    }
+}

@@ -1,0 +1,19 @@
+using eDocument.Core.Model;
+using eDocument.Model;
+using System;
+
+namespace eDocument.Server.Model.Responses
+{
+    public sealed class ResumevlaRenInstanceResponse : Response
+    {
+        public string ReferenceNumber { get; set; }
+
+        public Guid eDocumentTemplateVersionID { get; set; }
+
+        public CoreModel Model { get; set; }
+
+        public InstanceTask InstanceTask { get; set; }
+        public string FormId { get ;set ; }
+        public bool AccessAsAdmin { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace eDocument.Server.Model.Responses
+{
+    public sealed class SetPrefillDataResponse : Response
+    {
+
+    }
+}

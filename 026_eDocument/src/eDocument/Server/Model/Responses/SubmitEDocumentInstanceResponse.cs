@@ -1,0 +1,15 @@
+using System;
+using System.Threading.Tasks;
+using eDocument.Server.BLL.Processing;
+using Newtonsoft.Json;
+
+namespace eDocument.Server.Model.Responses
+{
+    // ReSharper disable once ClassNeverInstantiated.Global
+    public sealed class SubmitEDocumentInstanceResponse : SavevlaRenInstanceResponse
+    {
+        public DateTime SubmittedOn { get; set; }
+        [JsonIgnore]
+        public Task<ProcessExecutionResult[]> ProcessingTask { get; set; }
+    }
+}

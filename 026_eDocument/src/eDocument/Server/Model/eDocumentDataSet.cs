@@ -1,0 +1,437 @@
+namespace eDocument.Server.Model {
+    
+    
+    public partial class eDocumentDataSet : global::System.Data.DataSet {
+        
+        /// <summary>
+        /// Called when this data set is read back through IXmlSerializable, for example by
+        /// XmlSerializer. DebuggerNonUserCode makes the debugger step over it.
+        /// </summary>
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
+        protected override void ReadXmlSerializable(global::System.Xml.XmlReader reader) {
+            // DetermineSchemaSerializationMode reads the mode recorded in the incoming XML, and
+            // treats a missing record as IncludeSchema. IncludeSchema means the stream carries its
+            // own schema, so the tables are rebuilt from it. ExcludeSchema means only data was
+            // sent, and the schema already built into this object is kept.
+            if ((this.DetermineSchemaSerializationMode(reader) == global::System.Data.SchemaSerializationMode.IncludeSchema)) {
+                // Reset empties the table and relation collections first. The typed tables built
+                // when this object was constructed still hold the same names, and adding a second
+                // table under an existing name throws a DuplicateNameException.
+                this.Reset();
+                // Reading into an untyped DataSet first lets the schema that travels with the
+                // stream shape the tables. Each table found is then handed to the matching typed
+                // table constructor below.
+                global::System.Data.DataSet ds = new global::System.Data.DataSet();
+                ds.ReadXml(reader);
+                // The string indexer returns null for a name that is not present, so a table
+                // missing from the XML is skipped instead of failing, and its typed table is
+                // simply not in the collection. Each name appears twice in its pair of lines, and
+                // both must match the serialized table name.
+                if ((ds.Tables["XmlIntegrationDataApdater"] != null)) {
+                    base.Tables.Add(new XmlIntegrationDataApdaterDataTable(ds.Tables["XmlIntegrationDataApdater"]));
+                }
+                if ((ds.Tables["InstanceWithNoExecutedProcessListItem"] != null)) {
+                    base.Tables.Add(new InstanceWithNoExecutedProcessListItemDataTable(ds.Tables["InstanceWithNoExecutedProcessListItem"]));
+                }
+                if ((ds.Tables["ProcessListItem"] != null)) {
+                    base.Tables.Add(new ProcessListItemDataTable(ds.Tables["ProcessListItem"]));
+                }
+                if ((ds.Tables["Device"] != null)) {
+                    base.Tables.Add(new DeviceDataTable(ds.Tables["Device"]));
+                }
+                if ((ds.Tables["ProcessOnFlowRuleView"] != null)) {
+                    base.Tables.Add(new ProcessOnFlowRuleViewDataTable(ds.Tables["ProcessOnFlowRuleView"]));
+                }
+                if ((ds.Tables["FlowProcessOnEDocumentTemplateView"] != null)) {
+                    base.Tables.Add(new FlowProcessOnEDocumentTemplateViewDataTable(ds.Tables["FlowProcessOnEDocumentTemplateView"]));
+                }
+                if ((ds.Tables["InstanceView"] != null)) {
+                    base.Tables.Add(new InstanceViewDataTable(ds.Tables["InstanceView"]));
+                }
+                if ((ds.Tables["FlowRuleView"] != null)) {
+                    base.Tables.Add(new FlowRuleViewDataTable(ds.Tables["FlowRuleView"]));
+                }
+                if ((ds.Tables["FlowStatusView"] != null)) {
+                    base.Tables.Add(new FlowStatusViewDataTable(ds.Tables["FlowStatusView"]));
+                }
+                if ((ds.Tables["FlowHistoryView"] != null)) {
+                    base.Tables.Add(new FlowHistoryViewDataTable(ds.Tables["FlowHistoryView"]));
+                }
+                if ((ds.Tables["eDocumentTemplateVersionMeta"] != null)) {
+                    base.Tables.Add(new eDocumentTemplateVersionMetaDataTable(ds.Tables["eDocumentTemplateVersionMeta"]));
+                }
+                if ((ds.Tables["eDocumentTemplateVersion"] != null)) {
+                    base.Tables.Add(new eDocumentTemplateVersionDataTable(ds.Tables["eDocumentTemplateVersion"]));
+                }
+                if ((ds.Tables["CodeField"] != null)) {
+                    base.Tables.Add(new CodeFieldDataTable(ds.Tables["CodeField"]));
+                }
+                if ((ds.Tables["SubmitUser"] != null)) {
+                    base.Tables.Add(new SubmitUserDataTable(ds.Tables["SubmitUser"]));
+                }
+                if ((ds.Tables["eDocumentInstanceAttachment"] != null)) {
+                    base.Tables.Add(new eDocumentInstanceAttachmentDataTable(ds.Tables["eDocumentInstanceAttachment"]));
+                }
+                if ((ds.Tables["eDocumentViewer"] != null)) {
+                    base.Tables.Add(new eDocumentViewerDataTable(ds.Tables["eDocumentViewer"]));
+                }
+                if ((ds.Tables["ActionType"] != null)) {
+                    base.Tables.Add(new ActionTypeDataTable(ds.Tables["ActionType"]));
+                }
+                if ((ds.Tables["Parameter"] != null)) {
+                    base.Tables.Add(new ParameterDataTable(ds.Tables["Parameter"]));
+                }
+                if ((ds.Tables["ProcessAction"] != null)) {
+                    base.Tables.Add(new ProcessActionDataTable(ds.Tables["ProcessAction"]));
+                }
+                if ((ds.Tables["Xsl"] != null)) {
+                    base.Tables.Add(new XslDataTable(ds.Tables["Xsl"]));
+                }
+                if ((ds.Tables["ResponseItemTypeOnAction"] != null)) {
+                    base.Tables.Add(new ResponseItemTypeOnActionDataTable(ds.Tables["ResponseItemTypeOnAction"]));
+                }
+                if ((ds.Tables["ResponseItemType"] != null)) {
+                    base.Tables.Add(new ResponseItemTypeDataTable(ds.Tables["ResponseItemType"]));
+                }
+                if ((ds.Tables["Process"] != null)) {
+                    base.Tables.Add(new ProcessDataTable(ds.Tables["Process"]));
+                }
+                if ((ds.Tables["FileSystemDirectory"] != null)) {
+                    base.Tables.Add(new FileSystemDirectoryDataTable(ds.Tables["FileSystemDirectory"]));
+                }
+                if ((ds.Tables["Action"] != null)) {
+                    base.Tables.Add(new ActionDataTable(ds.Tables["Action"]));
+                }
+                if ((ds.Tables["ParameterOnAction"] != null)) {
+                    base.Tables.Add(new ParameterOnActionDataTable(ds.Tables["ParameterOnAction"]));
+                }
+                if ((ds.Tables["ProcessOnEDocumentTemplate"] != null)) {
+                    base.Tables.Add(new ProcessOnEDocumentTemplateDataTable(ds.Tables["ProcessOnEDocumentTemplate"]));
+                }
+                if ((ds.Tables["SubmitUserOnCodeField"] != null)) {
+                    base.Tables.Add(new SubmitUserOnCodeFieldDataTable(ds.Tables["SubmitUserOnCodeField"]));
+                }
+                if ((ds.Tables["MailAddress"] != null)) {
+                    base.Tables.Add(new MailAddressDataTable(ds.Tables["MailAddress"]));
+                }
+                if ((ds.Tables["MailAddressOnMailDistributionList"] != null)) {
+                    base.Tables.Add(new MailAddressOnMailDistributionListDataTable(ds.Tables["MailAddressOnMailDistributionList"]));
+                }
+                if ((ds.Tables["MailDistributionList"] != null)) {
+                    base.Tables.Add(new MailDistributionListDataTable(ds.Tables["MailDistributionList"]));
+                }
+                if ((ds.Tables["PublishedEDocumentTemplate"] != null)) {
+                    base.Tables.Add(new PublishedEDocumentTemplateDataTable(ds.Tables["PublishedEDocumentTemplate"]));
+                }
+                if ((ds.Tables["Consumer"] != null)) {
+                    base.Tables.Add(new ConsumerDataTable(ds.Tables["Consumer"]));
+                }
+                if ((ds.Tables["MimelioBlankett"] != null)) {
+                    base.Tables.Add(new MimelioBlankettDataTable(ds.Tables["MimelioBlankett"]));
+                }
+                if ((ds.Tables["ProcessOnSubscription"] != null)) {
+                    base.Tables.Add(new ProcessOnSubscriptionDataTable(ds.Tables["ProcessOnSubscription"]));
+                }
+                if ((ds.Tables["AbortedProcess"] != null)) {
+                    base.Tables.Add(new AbortedProcessDataTable(ds.Tables["AbortedProcess"]));
+                }
+                // AbortedProcess and AbortedProcesses are separate tables, and each lookup picks
+                // up only its own name.
+                if ((ds.Tables["AbortedProcesses"] != null)) {
+                    base.Tables.Add(new AbortedProcessesDataTable(ds.Tables["AbortedProcesses"]));
+                }
+                if ((ds.Tables["PkiMethod"] != null)) {
+                    base.Tables.Add(new PkiMethodDataTable(ds.Tables["PkiMethod"]));
+                }
+                if ((ds.Tables["PkiMethodOnEDocumentTemplate"] != null)) {
+                    base.Tables.Add(new PkiMethodOnEDocumentTemplateDataTable(ds.Tables["PkiMethodOnEDocumentTemplate"]));
+                }
+                if ((ds.Tables["PkiMethodOnSubscription"] != null)) {
+                    base.Tables.Add(new PkiMethodOnSubscriptionDataTable(ds.Tables["PkiMethodOnSubscription"]));
+                }
+                if ((ds.Tables["eDocumentTemplateOnEDocumentTemplateCategory"] != null)) {
+                    base.Tables.Add(new eDocumentTemplateOnEDocumentTemplateCategoryDataTable(ds.Tables["eDocumentTemplateOnEDocumentTemplateCategory"]));
+                }
+                if ((ds.Tables["eDocumentTemplateSubmittedInstanceCountListItem"] != null)) {
+                    base.Tables.Add(new eDocumentTemplateSubmittedInstanceCountListItemDataTable(ds.Tables["eDocumentTemplateSubmittedInstanceCountListItem"]));
+                }
+                if ((ds.Tables["SubmittedEDocumentInstanceListItem"] != null)) {
+                    base.Tables.Add(new SubmittedEDocumentInstanceListItemDataTable(ds.Tables["SubmittedEDocumentInstanceListItem"]));
+                }
+                if ((ds.Tables["ExecutedProcess"] != null)) {
+                    base.Tables.Add(new ExecutedProcessDataTable(ds.Tables["ExecutedProcess"]));
+                }
+                if ((ds.Tables["SubmittedEDocumentTemplateVersionListItem"] != null)) {
+                    base.Tables.Add(new SubmittedEDocumentTemplateVersionListItemDataTable(ds.Tables["SubmittedEDocumentTemplateVersionListItem"]));
+                }
+                if ((ds.Tables["ZipCode"] != null)) {
+                    base.Tables.Add(new ZipCodeDataTable(ds.Tables["ZipCode"]));
+                }
+                if ((ds.Tables["eDocumentPreview"] != null)) {
+                    base.Tables.Add(new eDocumentPreviewDataTable(ds.Tables["eDocumentPreview"]));
+                }
+                if ((ds.Tables["EnhetsregisteretConsumer"] != null)) {
+                    base.Tables.Add(new EnhetsregisteretConsumerDataTable(ds.Tables["EnhetsregisteretConsumer"]));
+                }
+                if ((ds.Tables["ImportedEtat"] != null)) {
+                    base.Tables.Add(new ImportedEtatDataTable(ds.Tables["ImportedEtat"]));
+                }
+                if ((ds.Tables["ImportedKommune"] != null)) {
+                    base.Tables.Add(new ImportedKommuneDataTable(ds.Tables["ImportedKommune"]));
+                }
+                if ((ds.Tables["ImportedBlankett"] != null)) {
+                    base.Tables.Add(new ImportedBlankettDataTable(ds.Tables["ImportedBlankett"]));
+                }
+                if ((ds.Tables["eDocumentTemplateCategory"] != null)) {
+                    base.Tables.Add(new eDocumentTemplateCategoryDataTable(ds.Tables["eDocumentTemplateCategory"]));
+                }
+                if ((ds.Tables["ConsumerOnEDocumentTemplateCategory"] != null)) {
+                    base.Tables.Add(new ConsumerOnEDocumentTemplateCategoryDataTable(ds.Tables["ConsumerOnEDocumentTemplateCategory"]));
+                }
+                if ((ds.Tables["ConsumerOnEDocumentTemplateCategoryListItem"] != null)) {
+                    base.Tables.Add(new ConsumerOnEDocumentTemplateCategoryListItemDataTable(ds.Tables["ConsumerOnEDocumentTemplateCategoryListItem"]));
+                }
+                if ((ds.Tables["eDocumentInstance"] != null)) {
+                    base.Tables.Add(new eDocumentInstanceDataTable(ds.Tables["eDocumentInstance"]));
+                }
+                if ((ds.Tables["SubscriptionListItem"] != null)) {
+                    base.Tables.Add(new SubscriptionListItemDataTable(ds.Tables["SubscriptionListItem"]));
+                }
+                if ((ds.Tables["eDocumentTemplateCategoryListItem"] != null)) {
+                    base.Tables.Add(new eDocumentTemplateCategoryListItemDataTable(ds.Tables["eDocumentTemplateCategoryListItem"]));
+                }
+                if ((ds.Tables["SystemdefinedMailAddress"] != null)) {
+                    base.Tables.Add(new SystemdefinedMailAddressDataTable(ds.Tables["SystemdefinedMailAddress"]));
+                }
+                if ((ds.Tables["ResponseItemTypeOnActionListItem"] != null)) {
+                    base.Tables.Add(new ResponseItemTypeOnActionListItemDataTable(ds.Tables["ResponseItemTypeOnActionListItem"]));
+                }
+                if ((ds.Tables["eDocumentTemplateListItem"] != null)) {
+                    base.Tables.Add(new eDocumentTemplateListItemDataTable(ds.Tables["eDocumentTemplateListItem"]));
+                }
+                if ((ds.Tables["ReadMore"] != null)) {
+                    base.Tables.Add(new ReadMoreDataTable(ds.Tables["ReadMore"]));
+                }
+                if ((ds.Tables["ReadMoreOnEDocumentTemplateListItem"] != null)) {
+                    base.Tables.Add(new ReadMoreOnEDocumentTemplateListItemDataTable(ds.Tables["ReadMoreOnEDocumentTemplateListItem"]));
+                }
+                if ((ds.Tables["ReadMoreOnSubscriptionListItem"] != null)) {
+                    base.Tables.Add(new ReadMoreOnSubscriptionListItemDataTable(ds.Tables["ReadMoreOnSubscriptionListItem"]));
+                }
+                if ((ds.Tables["ReadMoreOnEDocumentTemplate"] != null)) {
+                    base.Tables.Add(new ReadMoreOnEDocumentTemplateDataTable(ds.Tables["ReadMoreOnEDocumentTemplate"]));
+                }
+                // This key must stay spelled exactly as the serialized table name. Changing it
+                // here alone leaves the table to arrive untyped through the Merge.
+                if ((ds.Tables["ReadMoreOnSusbscription"] != null)) {
+                    base.Tables.Add(new ReadMoreOnSusbscriptionDataTable(ds.Tables["ReadMoreOnSusbscription"]));
+                }
+                if ((ds.Tables["Administrator"] != null)) {
+                    base.Tables.Add(new AdministratorDataTable(ds.Tables["Administrator"]));
+                }
+                if ((ds.Tables["DsfConsumer"] != null)) {
+                    base.Tables.Add(new DsfConsumerDataTable(ds.Tables["DsfConsumer"]));
+                }
+                if ((ds.Tables["SubmitUserOnCodeFieldColumn"] != null)) {
+                    base.Tables.Add(new SubmitUserOnCodeFieldColumnDataTable(ds.Tables["SubmitUserOnCodeFieldColumn"]));
+                }
+                if ((ds.Tables["CodeFieldColumn"] != null)) {
+                    base.Tables.Add(new CodeFieldColumnDataTable(ds.Tables["CodeFieldColumn"]));
+                }
+                if ((ds.Tables["ExecutedProcessListItem"] != null)) {
+                    base.Tables.Add(new ExecutedProcessListItemDataTable(ds.Tables["ExecutedProcessListItem"]));
+                }
+                if ((ds.Tables["AbortedProcessListItem"] != null)) {
+                    base.Tables.Add(new AbortedProcessListItemDataTable(ds.Tables["AbortedProcessListItem"]));
+                }
+                if ((ds.Tables["FieldRelation"] != null)) {
+                    base.Tables.Add(new FieldRelationDataTable(ds.Tables["FieldRelation"]));
+                }
+                if ((ds.Tables["KeyValue"] != null)) {
+                    base.Tables.Add(new KeyValueDataTable(ds.Tables["KeyValue"]));
+                }
+                if ((ds.Tables["DependentValue"] != null)) {
+                    base.Tables.Add(new DependentValueDataTable(ds.Tables["DependentValue"]));
+                }
+                if ((ds.Tables["XmlIntegrationDependentFieldValue"] != null)) {
+                    base.Tables.Add(new XmlIntegrationDependentFieldValueDataTable(ds.Tables["XmlIntegrationDependentFieldValue"]));
+                }
+                if ((ds.Tables["FlowStatus"] != null)) {
+                    base.Tables.Add(new FlowStatusDataTable(ds.Tables["FlowStatus"]));
+                }
+                if ((ds.Tables["FlowObject"] != null)) {
+                    base.Tables.Add(new FlowObjectDataTable(ds.Tables["FlowObject"]));
+                }
+                if ((ds.Tables["FlowProcess"] != null)) {
+                    base.Tables.Add(new FlowProcessDataTable(ds.Tables["FlowProcess"]));
+                }
+                if ((ds.Tables["FlowProcessOnEDocumentTemplate"] != null)) {
+                    base.Tables.Add(new FlowProcessOnEDocumentTemplateDataTable(ds.Tables["FlowProcessOnEDocumentTemplate"]));
+                }
+                if ((ds.Tables["FlowRule"] != null)) {
+                    base.Tables.Add(new FlowRuleDataTable(ds.Tables["FlowRule"]));
+                }
+                if ((ds.Tables["ProcessOnFlowRule"] != null)) {
+                    base.Tables.Add(new ProcessOnFlowRuleDataTable(ds.Tables["ProcessOnFlowRule"]));
+                }
+                if ((ds.Tables["FlowEndpoint"] != null)) {
+                    base.Tables.Add(new FlowEndpointDataTable(ds.Tables["FlowEndpoint"]));
+                }
+                if ((ds.Tables["SubscribedEDocumentTemplate"] != null)) {
+                    base.Tables.Add(new SubscribedEDocumentTemplateDataTable(ds.Tables["SubscribedEDocumentTemplate"]));
+                }
+                if ((ds.Tables["FlowObjectMeta"] != null)) {
+                    base.Tables.Add(new FlowObjectMetaDataTable(ds.Tables["FlowObjectMeta"]));
+                }
+                if ((ds.Tables["ProcessOnFlowRule_GetWithNamesByFlowProcessID"] != null)) {
+                    base.Tables.Add(new ProcessOnFlowRule_GetWithNamesByFlowProcessIDDataTable(ds.Tables["ProcessOnFlowRule_GetWithNamesByFlowProcessID"]));
+                }
+                if ((ds.Tables["AuthenticationMethodOnConsumerListItem"] != null)) {
+                    base.Tables.Add(new AuthenticationMethodOnConsumerListItemDataTable(ds.Tables["AuthenticationMethodOnConsumerListItem"]));
+                }
+                if ((ds.Tables["KommuneSkjema"] != null)) {
+                    base.Tables.Add(new KommuneSkjemaDataTable(ds.Tables["KommuneSkjema"]));
+                }
+                if ((ds.Tables["IsiConsumer"] != null)) {
+                    base.Tables.Add(new IsiConsumerDataTable(ds.Tables["IsiConsumer"]));
+                }
+                if ((ds.Tables["SavedEDocumentInstance"] != null)) {
+                    base.Tables.Add(new SavedEDocumentInstanceDataTable(ds.Tables["SavedEDocumentInstance"]));
+                }
+                if ((ds.Tables["SubmittedEDocumentInstance"] != null)) {
+                    base.Tables.Add(new SubmittedEDocumentInstanceDataTable(ds.Tables["SubmittedEDocumentInstance"]));
+                }
+                if ((ds.Tables["DeletedProfileEvent"] != null)) {
+                    base.Tables.Add(new DeletedProfileEventDataTable(ds.Tables["DeletedProfileEvent"]));
+                }
+                if ((ds.Tables["DeletedInstance"] != null)) {
+                    base.Tables.Add(new DeletedInstanceDataTable(ds.Tables["DeletedInstance"]));
+                }
+                if ((ds.Tables["SynchronizedTemplate"] != null)) {
+                    base.Tables.Add(new SynchronizedTemplateDataTable(ds.Tables["SynchronizedTemplate"]));
+                }
+                if ((ds.Tables["TemplateRepository"] != null)) {
+                    base.Tables.Add(new TemplateRepositoryDataTable(ds.Tables["TemplateRepository"]));
+                }
+                if ((ds.Tables["ConsumerDeleteProfile"] != null)) {
+                    base.Tables.Add(new ConsumerDeleteProfileDataTable(ds.Tables["ConsumerDeleteProfile"]));
+                }
+                if ((ds.Tables["ConsumerDeleteProfileListItem"] != null)) {
+                    base.Tables.Add(new ConsumerDeleteProfileListItemDataTable(ds.Tables["ConsumerDeleteProfileListItem"]));
+                }
+                if ((ds.Tables["OppadConsumer"] != null)) {
+                    base.Tables.Add(new OppadConsumerDataTable(ds.Tables["OppadConsumer"]));
+                }
+                if ((ds.Tables["ReturnUrlOnSubscription"] != null)) {
+                    base.Tables.Add(new ReturnUrlOnSubscriptionDataTable(ds.Tables["ReturnUrlOnSubscription"]));
+                }
+                if ((ds.Tables["ReturnUrlOnConsumer"] != null)) {
+                    base.Tables.Add(new ReturnUrlOnConsumerDataTable(ds.Tables["ReturnUrlOnConsumer"]));
+                }
+                if ((ds.Tables["XslOnDestinationSystem"] != null)) {
+                    base.Tables.Add(new XslOnDestinationSystemDataTable(ds.Tables["XslOnDestinationSystem"]));
+                }
+                if ((ds.Tables["XslOnTemplate"] != null)) {
+                    base.Tables.Add(new XslOnTemplateDataTable(ds.Tables["XslOnTemplate"]));
+                }
+                if ((ds.Tables["DestinationSystem"] != null)) {
+                    base.Tables.Add(new DestinationSystemDataTable(ds.Tables["DestinationSystem"]));
+                }
+                if ((ds.Tables["ProcessOnDestinationSystem"] != null)) {
+                    base.Tables.Add(new ProcessOnDestinationSystemDataTable(ds.Tables["ProcessOnDestinationSystem"]));
+                }
+                if ((ds.Tables["AbortedInstance"] != null)) {
+                    base.Tables.Add(new AbortedInstanceDataTable(ds.Tables["AbortedInstance"]));
+                }
+                if ((ds.Tables["AbortedInstanceGroup"] != null)) {
+                    base.Tables.Add(new AbortedInstanceGroupDataTable(ds.Tables["AbortedInstanceGroup"]));
+                }
+                if ((ds.Tables["AbortedInstanceListItem"] != null)) {
+                    base.Tables.Add(new AbortedInstanceListItemDataTable(ds.Tables["AbortedInstanceListItem"]));
+                }
+                if ((ds.Tables["FlowHistory"] != null)) {
+                    base.Tables.Add(new FlowHistoryDataTable(ds.Tables["FlowHistory"]));
+                }
+                if ((ds.Tables["eDocumentTemplate"] != null)) {
+                    base.Tables.Add(new eDocumentTemplateDataTable(ds.Tables["eDocumentTemplate"]));
+                }
+                if ((ds.Tables["EncryptionKey"] != null)) {
+                    base.Tables.Add(new EncryptionKeyDataTable(ds.Tables["EncryptionKey"]));
+                }
+                if ((ds.Tables["Subscription"] != null)) {
+                    base.Tables.Add(new SubscriptionDataTable(ds.Tables["Subscription"]));
+                }
+                if ((ds.Tables["SubscribedCategories"] != null)) {
+                    base.Tables.Add(new SubscribedCategoriesDataTable(ds.Tables["SubscribedCategories"]));
+                }
+                if ((ds.Tables["SubTemplate"] != null)) {
+                    base.Tables.Add(new SubTemplateDataTable(ds.Tables["SubTemplate"]));
+                }
+                if ((ds.Tables["TemplatesWithDevice"] != null)) {
+                    base.Tables.Add(new TemplatesWithDeviceDataTable(ds.Tables["TemplatesWithDevice"]));
+                }
+                if ((ds.Tables["FtpConsumer"] != null)) {
+                    base.Tables.Add(new FtpConsumerDataTable(ds.Tables["FtpConsumer"]));
+                }
+                if ((ds.Tables["PeriodOnSubscription"] != null)) {
+                    base.Tables.Add(new PeriodOnSubscriptionDataTable(ds.Tables["PeriodOnSubscription"]));
+                }
+                // The set-level settings are copied before the Merge so the rows load under the
+                // source's rules. CaseSensitive and Locale govern string comparison, including
+                // unique-key checks. EnforceConstraints decides whether a constraint violation in
+                // the merged data raises a ConstraintException.
+                this.DataSetName = ds.DataSetName;
+                this.Prefix = ds.Prefix;
+                this.Namespace = ds.Namespace;
+                this.Locale = ds.Locale;
+                this.CaseSensitive = ds.CaseSensitive;
+                this.EnforceConstraints = ds.EnforceConstraints;
+                // Rows, relations and constraints come in through this Merge. With
+                // MissingSchemaAction.Add, a table in the XML whose name matches none of the
+                // checks above is still added, but as a plain DataTable with no typed wrapper.
+                // Passing false for preserveChanges lets incoming values win. After Reset there
+                // are no local rows for them to conflict with.
+                this.Merge(ds, false, global::System.Data.MissingSchemaAction.Add);
+                // This runs last, once every table is in the collection, including any the Merge
+                // added, so the refresh sees the final set of tables.
+                this.InitVars();
+            }
+            else {
+                // Only the ExcludeSchema path reaches here. The typed tables made at construction
+                // stay in place and ReadXml fills them, and InitVars is still run afterwards
+                // against them.
+                this.ReadXml(reader);
+                this.InitVars();
+            }
+        }
+        
+        /// <summary>
+        /// Supplies the schema for IXmlSerializable by writing this data set's own schema to memory
+        /// and parsing it back into an XmlSchema object.
+        /// </summary>
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
+        protected override global::System.Xml.Schema.XmlSchema GetSchemaSerializable() {
+            global::System.IO.MemoryStream stream = new global::System.IO.MemoryStream();
+            // A null encoding makes XmlTextWriter write UTF-8 and leave the encoding attribute off
+            // the XML declaration.
+            this.WriteXmlSchema(new global::System.Xml.XmlTextWriter(stream, null));
+            // The stream must be rewound after writing. Left at the end, the reader would find no
+            // content and the schema read would fail.
+            stream.Position = 0;
+            // With a null validation handler, XmlSchema.Read throws an XmlSchemaException on a
+            // schema error instead of reporting it.
+            return global::System.Xml.Schema.XmlSchema.Read(new global::System.Xml.XmlTextReader(stream), null);
+        }
+        
+        /// <summary>
+        /// Parameterless form used after reading, and it always passes true to the overload.
+        /// </summary>
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "17.0.0.0")]
+        internal void InitVars() {
+            this.InitVars(true);
+        }
+    }
+}

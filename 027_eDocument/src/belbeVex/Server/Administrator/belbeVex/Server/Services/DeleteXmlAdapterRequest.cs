@@ -1,0 +1,26 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace belbeVex.Server.Administrator.belbeVex.Server.Services {
+  [GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+  [SerializableAttribute()]
+  [DebuggerStepThroughAttribute()]
+  [DesignerCategoryAttribute("code")]
+  [XmlTypeAttribute(Namespace="http://belbevex.no/")]
+  public class DeleteXmlAdapterRequest {
+    private System.Guid xmlIntegrationDataAdapterIDField;
+
+    public System.Guid XmlIntegrationDataAdapterID {
+      get {
+        return this.xmlIntegrationDataAdapterIDField;
+      }
+      set {
+        this.xmlIntegrationDataAdapterIDField = value;
+      }
+    }
+  }
+}

@@ -1,0 +1,147 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace belbeVex.Server.Administrator.belbeVex.Server.Services {
+  [GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+  [SerializableAttribute()]
+  [DebuggerStepThroughAttribute()]
+  [DesignerCategoryAttribute("code")]
+  [XmlTypeAttribute(Namespace="http://belbevex.no/")]
+  public class KeyValue {
+    private string fieldCaptionField;
+
+    private string fieldValueField;
+
+    private string startDateField;
+
+    private string endDateField;
+
+    private int sequenceField;
+
+    private System.Guid parentKeyValueIDField;
+
+    private System.Guid keyValueIDField;
+
+    private string fieldRelationNameField;
+
+    private System.Guid createdByConsumerIDField;
+
+    private System.Guid belbeVexTemplateIDField;
+
+    private System.Guid subscriptionIDField;
+
+    private System.Guid fieldRelationIDField;
+
+    public string FieldCaption {
+      get {
+        return this.fieldCaptionField;
+      }
+      set {
+        this.fieldCaptionField = value;
+      }
+    }
+
+    public string FieldValue {
+      get {
+        return this.fieldValueField;
+      }
+      set {
+        this.fieldValueField = value;
+      }
+    }
+
+    public string StartDate {
+      get {
+        return this.startDateField;
+      }
+      set {
+        this.startDateField = value;
+      }
+    }
+
+    public string EndDate {
+      get {
+        return this.endDateField;
+      }
+      set {
+        this.endDateField = value;
+      }
+    }
+
+    public int Sequence {
+      get {
+        return this.sequenceField;
+      }
+      set {
+        this.sequenceField = value;
+      }
+    }
+
+    public System.Guid ParentKeyValueID {
+      get {
+        return this.parentKeyValueIDField;
+      }
+      set {
+        this.parentKeyValueIDField = value;
+      }
+    }
+
+    public System.Guid KeyValueID {
+      get {
+        return this.keyValueIDField;
+      }
+      set {
+        this.keyValueIDField = value;
+      }
+    }
+
+    public string FieldRelationName {
+      get {
+        return this.fieldRelationNameField;
+      }
+      set {
+        this.fieldRelationNameField = value;
+      }
+    }
+
+    public System.Guid CreatedByConsumerID {
+      get {
+        return this.createdByConsumerIDField;
+      }
+      set {
+        this.createdByConsumerIDField = value;
+      }
+    }
+
+    public System.Guid belbeVexTemplateID {
+      get {
+        return this.belbeVexTemplateIDField;
+      }
+      set {
+        this.belbeVexTemplateIDField = value;
+      }
+    }
+
+    public System.Guid SubscriptionID {
+      get {
+        return this.subscriptionIDField;
+      }
+      set {
+        this.subscriptionIDField = value;
+      }
+    }
+
+    public System.Guid FieldRelationID {
+      get {
+        return this.fieldRelationIDField;
+      }
+      set {
+        this.fieldRelationIDField = value;
+      }
+    }
+  }
+}

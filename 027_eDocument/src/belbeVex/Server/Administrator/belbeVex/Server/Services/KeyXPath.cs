@@ -1,0 +1,37 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace belbeVex.Server.Administrator.belbeVex.Server.Services {
+  [GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+  [SerializableAttribute()]
+  [DebuggerStepThroughAttribute()]
+  [DesignerCategoryAttribute("code")]
+  [XmlTypeAttribute(Namespace="http://belbevex.no/")]
+  public class KeyXPath {
+    private string xPathValueField;
+
+    private string xPathCaptionField;
+
+    public string XPathValue {
+      get {
+        return this.xPathValueField;
+      }
+      set {
+        this.xPathValueField = value;
+      }
+    }
+
+    public string XPathCaption {
+      get {
+        return this.xPathCaptionField;
+      }
+      set {
+        this.xPathCaptionField = value;
+      }
+    }
+  }
+}

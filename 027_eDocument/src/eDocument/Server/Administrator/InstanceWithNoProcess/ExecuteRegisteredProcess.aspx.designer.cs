@@ -1,0 +1,8 @@
+using System.Web.UI.WebControls;
+
+namespace eDocument.Server.Administrator.InstanceWithNoProcess {
+    
+    
+    public partial class ExecuteRegisteredProcess {
+    }
+}

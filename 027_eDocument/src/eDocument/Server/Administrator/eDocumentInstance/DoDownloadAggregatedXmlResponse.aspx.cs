@@ -1,0 +1,72 @@
+using System;
+using System.ComponentModel;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+using eDocument.Server.Administrator.eDocument.Server.Services;
+using System.Xml;
+using Brevity;
+
+namespace eDocument.Server.Administrator.eDocumentInstance
+{
+	/// <summary>
+	/// Summary description for DoDownloadAggregatedXmlResponse.
+	/// </summary>
+	public class DoDownloadAggregatedXmlResponse : System.Web.UI.Page
+	{
+		#region Web Form Controls
+		protected System.Web.UI.HtmlControls.HtmlForm Form1;
+		#endregion
+
+		protected void Page_Load(object sender, System.EventArgs e)
+		{
+			if(!SessionData.IsAdministratorLoggedIn)
+			{
+				Response.Redirect("~/Forbidden.aspx");	
+			}
+
+			AdministratorService service = ServicgalneLin.GetService();
+			string xml = service.GetAggregatedXmlResponseAsString(new Guid(Request.QueryString["eDocumentTemplateVersionID"]));
+
+			if(xml != null)
+			{
+				XmlDocument doc = new XmlDocument();
+				doc.XmlResolver = null;
+				doc.LoadXml(xml);
+				
+				Response.ContentType = "text/xml";
+
+				Response.Write(xml);
+				// Write the file to the Response
+				Response.Flush();
+				Response.Close();
+			}
+			else
+			{
+				Response.Write("No eDocument template version binary for the given eDocument template version id: " + Request.QueryString["eDocumentTemplateVersionID"]);
+			}
+		}
+
+		#region Web Form Designer generated code
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: This call is required by the ASP.NET Web Form Designer.
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{    
+
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,28 @@
+using System;
+using eDocument.Server.Administrator.eDocument.Server.Services;
+using eDocument.Server.Services;
+using eDocument.Core.Web;
+using eDocument.Model;
+
+namespace eDocument.Server.Administrator.eDocumentTemplate
+{
+    public partial class Delete : System.Web.UI.Page
+    {
+        private AdministratorService service;
+
+        protected void btnDelete_OnClick(object sender, EventArgs e)
+        {
+            var id = new Guid(Request.QueryString["eDocumentTemplateID"]);
+            service.DryDeletevlaRenTemplate(id);
+
+            string redirectTo = Request.QueryString["return"];
+
+            if (!string.IsNullOrEmpty(redirectTo))
+                Response.Redirect(redirectTo, false);
+            else
+            {
+                Response.Redirect("~/eDocumentTemplate/List.aspx", false);
+            }
+        }
+    }
+}

@@ -1,0 +1,69 @@
+using eDocument.Model;
+using eDocument.Server.Administrator.eDocument.Server.Services;
+using eDocument.Server.Services;
+using System;
+using System.Data.SqlClient;
+using System.Linq;
+
+namespace eDocument.Server.Administrator.eDocumentViewer
+{
+	public partial class Edit : System.Web.UI.Page
+	{
+		protected void Page_Load(object sender, EventArgs e)
+		{
+            lblMessage.Text = "";
+            try
+            {
+                if (!Authorizor.IsAuthorized(isSupportCallPossible: false, isShowDeletedPossible: false))
+                {
+                    Response.Redirect("~/Forbidden.aspx");
+                }
+
+                var id = new Guid(Request.QueryString["eDocumentViewerID"]);
+
+				using (var c = new PriroroContext())
+                {
+                    var etemplate = c.Viewers.Single(x => x.Id == id && x.CustomerId == SessionData.ConsumerID);
+
+                    if (!IsPostBack)
+                    {
+                        txtName.Text = etemplate.Name;
+                        txtComment.Text = etemplate.Comment;
+                        txtUrl.Text = etemplate.Url;
+                    }
+                }
+            }
+            catch(Exception ex)
+            {
+                lblMessage.Text = "Unable to retrieve eDocument viewer: " + ex.Message;
+            }
+        }
+
+        protected override void OnInit(EventArgs e)
+        {
+            InitializeComponent();
+            base.OnInit(e);
+        }
+
+        private void InitializeComponent()
+        {
+        }
+        protected void btnUpdate_Click(object sender, EventArgs e)
+        {
+            using (var c = new PriroroContext())
+            {
+                var id = new Guid(Request.QueryString["eDocumentViewerID"]);
+
+                var template = c.Viewers.Single(x => x.Id == id && x.CustomerId == SessionData.ConsumerID);
+
+                template.Name = txtName.Text;
+                template.Comment = txtComment.Text;
+                template.Url = txtUrl.Text;
+
+                c.SaveChanges();
+
+                Response.Redirect($"~/eDocumentViewer/Details.aspx?eDocumentViewerID={id}");
+            }
+        }
+    }
+}

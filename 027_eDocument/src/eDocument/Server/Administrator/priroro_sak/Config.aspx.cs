@@ -1,0 +1,6 @@
+namespace eDocument.Server.Administrator.priroro_sak
+{
+	public partial class Config : PriroroSakBasePage
+	{
+	}
+}

@@ -1,0 +1,14 @@
+namespace belbeVex.Viewer.Controls.Fields
+{
+    internal interface IFocusable
+    {
+        /// <summary>
+        /// Returns wether a FieldViewer can have focus or not.
+        /// </summary>
+        bool CanHaveFocus
+        {
+            // Read-only here, so each implementation decides it.
+            get;
+        }
+    }
+}

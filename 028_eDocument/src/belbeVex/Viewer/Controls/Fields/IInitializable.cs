@@ -1,0 +1,10 @@
+namespace belbeVex.Viewer.Controls.Fields
+{
+    internal interface IInitializable
+    {
+        /// <summary>
+        /// Takes no arguments, so everything it needs must already be set on the instance.
+        /// </summary>
+        void Initialize();
+    }
+}

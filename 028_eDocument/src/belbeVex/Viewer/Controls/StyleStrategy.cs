@@ -1,0 +1,11 @@
+namespace belbeVex.Viewer.Controls
+{
+    public enum StyleStrategy
+    {
+        /// <summary>
+        /// VisitedNotVisited is first, so it is the default value.
+        /// </summary>
+        VisitedNotVisited,
+        PrecedingPostceding
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+
+using System.Web.Caching;
+using belbeVex.Viewer.Services;
+using belbeVex.Viewer.Common;
+
+namespace belbeVex.Viewer.Model.Context.Cache
+{
+    public interface ISubscriptionRepository
+    {
+        /// <summary>
+        /// Keyed by template and subscriber consumer together, with failure reported through the
+        /// out parameter.
+        /// </summary>
+        SubscriptionContext GetSubscription(Guid templateID, Guid subscriberConsumerID, out DefaultErrorInformation error);
+    }
+}

@@ -1,0 +1,14 @@
+namespace belbeVex.Viewer.Model.Context
+{
+    public interface ISessionWrapper
+    {
+        /// <summary>
+        /// Values are untyped objects, so callers cast what they read.
+        /// </summary>
+        object this[string key]
+        {
+            get;
+            set;
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System.Xml.Serialization;
+using System.Runtime.CompilerServices;
+
+namespace belbeVex.Viewer.Model
+{
+    public enum SessionModes
+    {
+        /// <summary>
+        /// Shared is first, so it is the default value.
+        /// </summary>
+        Shared,
+        Isolated
+    }
+}

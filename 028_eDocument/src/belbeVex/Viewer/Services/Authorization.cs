@@ -1,0 +1,23 @@
+namespace belbeVex.Viewer.Services {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://belbevex.no/")]
+    public enum Authorization {
+        
+        /// <remarks/>
+        None,
+        
+        /// <remarks/>
+        Everyone,
+        
+        /// <remarks/>
+        SameUser,
+        
+        /// <remarks/>
+        SameNamespace,
+    }
+}

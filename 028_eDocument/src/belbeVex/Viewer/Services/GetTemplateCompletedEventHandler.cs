@@ -1,0 +1,10 @@
+using System.CodeDom.Compiler;
+
+namespace belbeVex.Viewer.Services
+{
+    /// <summary>
+    /// Defines the event handler for GetTemplate method.
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.4084.0")]
+    public delegate void GetTemplateCompletedEventHandler(object sender, GetTemplateCompletedEventArgs e);
+}

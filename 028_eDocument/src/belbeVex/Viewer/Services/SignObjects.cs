@@ -1,0 +1,25 @@
+namespace belbeVex.Viewer.Services {
+    using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://belbevex.no/")]
+    public enum SignObjects {
+        
+        /// <remarks/>
+        Undefined,
+        
+        /// <remarks/>
+        XmlResponse,
+        
+        /// <remarks/>
+        PdfResponse,
+        
+        /// <remarks/>
+        MimeLioPdfResponse,
+        
+        /// <remarks/>
+        LiveCyclePdfResponse,
+    }
+}

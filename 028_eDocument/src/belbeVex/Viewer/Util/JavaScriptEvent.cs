@@ -1,0 +1,15 @@
+namespace belbeVex.Viewer.Util
+{
+    internal enum JavaScriptEvent
+    {
+        /// <summary>
+        /// OnFocus is first, so it is the default value.
+        /// </summary>
+        OnFocus,
+        OnClick,
+        OnMouseOver,
+        OnChange,
+        OnBlur,
+        OnKeyDown,
+    }
+}

@@ -1,0 +1,14 @@
+namespace belbeVex.Viewer.Util
+{
+    public enum ViewerMode
+    {
+        /// <summary>
+        /// Undefined is first, so an unset mode reads as Undefined.
+        /// </summary>
+        Undefined,
+        NewInstance,
+        Resume,
+        Preview,
+        CopyInstance,
+    }
+}

@@ -1,0 +1,267 @@
+#region
+
+using System;
+using eDocument.Controls;
+using eDocument.Core.Actions;
+using eDocument.Core.Model;
+using eDocument.Integration.Dsf;
+using eDocument.Viewer.Common;
+using eDocument.Viewer.Model;
+using eDocument.Viewer.Model.Context;
+using eDocument.Viewer.Model.Integration;
+using Autofac.Builder;
+using Autofac;
+using Common.Logging;
+#endregion
+
+namespace eDocument.Viewer.Controls.Fields
+{
+    /// <summary>
+    /// Non-visual field that runs a prefill integration on construction and again whenever a field
+    /// it listens to changes.
+    /// </summary>
+    internal sealed class PrefillIntegration : eDocument.Viewer.Controls.Fields.Field, IEventListener, IValidationable, IFocusable
+    {
+        #region Properties
+
+        public string[] FieldToListenToInnerGuid
+        {
+            get
+            {
+                IPrefillIntegration coreComponent = (IPrefillIntegration)CoreField;
+                return coreComponent.FieldIDToListenTo;
+            }
+        }
+
+        /// <summary>
+        /// Has no value of its own; the getter always returns an empty string and assignments are
+        /// ignored.
+        /// </summary>
+        public override string StringValue
+        {
+            get
+            {
+                return "";
+            }
+            set
+            {
+
+            }
+        }
+        #endregion 
+        #region Constructors
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="PrefillIntegration"/> class.
+        /// </summary>
+        public PrefillIntegration(ViewerModel viewerModel)
+            : base(viewerModel)
+        {
+
+        }
+
+        #endregion
+
+        #region Construct methods
+
+        /// <summary>
+        /// Constructs the specified core prefill integration.
+        /// </summary>
+        /// <param name="coreField">The core field.</param>
+        public override void Construct(eDocument.Controls.Field coreField)
+        {
+            base.Construct(coreField);
+
+            try
+            {
+                // Take the values from the core
+                IPrefillIntegration coreComponent = (IPrefillIntegration)CoreField;
+
+                // Marks each output field with its producing integration before any rendering.
+                foreach (ICoreModelField field in coreComponent.GetCoreOutputFields())
+                {
+                    ((eDocument.Controls.Field)field).OutputFieldForPrefillIntegration = coreComponent;
+                }
+
+                // With a null RequiredSecurityLevel the integration always runs; otherwise only
+                // when the current level reaches it.
+                if (coreComponent.RequiredSecurityLevel == null || ViewerModel.ViewerContext.SecurityLevel >= coreComponent.RequiredSecurityLevel)
+                {
+                    bool renderIntegration = true;
+
+                    PrefillIntegrationContext context = CreatePrefillIntegrationContext();
+
+                    if (coreComponent.ValidateInput)
+                    {
+                        renderIntegration = coreComponent.IsInputValid(context);
+                    }
+
+                    if (renderIntegration)
+                    {
+                        // Init runs once per context; the initialized flag is set before Init, so
+                        // an Init that throws is not retried.
+                        if (!coreComponent.IsInitialized(context))
+                        {
+                            coreComponent.SetInititalized(context);
+                            coreComponent.Init(context);
+                        }
+                        coreComponent.Render(context);
+                    }
+                    else
+                    {
+                        // Failed input validation clears earlier output so stale prefilled values
+                        // are not shown.
+                        coreComponent.ClearOutputValues(context);
+                        log.Debug("Not rendering integration. PrefillIntegration.ValidateInput is true and all input did not pass validation.");
+                    }
+                }
+                else
+                {
+                    log.Debug(string.Format("Not rendering prefillIntegration {0}. RequiredSecurityLevel {1} not met. Current securityLevel is {2}", coreComponent.GetType().Name, coreComponent.RequiredSecurityLevel, ViewerModel.ViewerContext.SecurityLevel));
+                }
+            }
+            catch
+            {
+                RegisterException();
+                throw;
+            }
+        }
+
+        public void RegisterEventListener(eDocument.Viewer.Controls.Fields.Field viewerField)
+        {
+            IPrefillIntegration coreComponent = (IPrefillIntegration)CoreField;
+
+            if (coreComponent.RequiredSecurityLevel == null || ViewerModel.ViewerContext.SecurityLevel >= coreComponent.RequiredSecurityLevel)
+            {
+                if (viewerField != null)
+                {
+                    InputField viewerInputField = viewerField as InputField;
+
+                    if (viewerInputField != null)
+                    {
+                        viewerInputField.ValueChanged += new EventHandler<EventArgs>(InputField_ValueChanged);
+                        // Listened-to inputs post back on change so the integration can run on the
+                        // server.
+                        viewerInputField.AutoPostBack = true;
+                    }
+                }
+            }
+            else
+            {
+                log.Debug(string.Format("Not registering eventlistener for prefillIntegration {0}. RequiredSecurityLevel {1} not met. Current securityLevel is {2}", coreComponent.GetType().Name, coreComponent.RequiredSecurityLevel, ViewerModel.ViewerContext.SecurityLevel));
+            }
+        }
+
+        /// <summary>
+        /// Creates the prefill integration context.
+        /// </summary>
+        private PrefillIntegrationContext CreatePrefillIntegrationContext()
+        {
+            PrefillIntegrationContext context = new PrefillIntegrationContext();
+            context.Model = ViewerModel.ViewerContext.CoreModel;
+            context.ContainerIdentificator = ContainerIdentificator;
+            context.SecurityLevel = ViewerModel.ViewerContext.SecurityLevel;
+            context.Consumer = ViewerModel.ViewerContext.ConsumerContext.Consumer;
+            // A fresh Autofac container per context exposes the DSF consumer service for the
+            // current consumer.
+            DsfConsumerService dsfConsumerService = new DsfConsumerService(ViewerModel.ViewerContext.ConsumerContext.DsfConsumer);
+
+            var builder = new ContainerBuilder();
+            builder.RegisterInstance(dsfConsumerService).As<IDsfConsumerService>();
+            context.Container = builder.Build();
+
+            return context;
+        }
+
+        #endregion
+
+        #region EventHandlers
+
+        /// <summary>
+        /// Handles the value changed event of an input field.
+        /// </summary>
+        /// <param name="sender">The input field sender object.</param>
+        /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
+        private void InputField_ValueChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                IPrefillIntegration coreComponent = (IPrefillIntegration)CoreField;
+
+                PrefillIntegrationContext context = CreatePrefillIntegrationContext();
+
+                InputField viewerInputField = sender as InputField;
+                if (viewerInputField != null)
+                {
+                    // Order matters: clear the old error, save input, validate, clear old output,
+                    // then trigger only for non-empty input.
+                    coreComponent.ClearValidationError(context);
+
+                    this.ViewerModel.ViewerSection.SaveValues();
+
+                    bool renderIntegration = true;
+
+                    if (coreComponent.ValidateInput)
+                    {
+                        renderIntegration = coreComponent.IsInputValid(context);
+                    }
+
+                    coreComponent.ClearOutputValues(context);
+
+                    IFieldIdentificator cid = context.ContainerIdentificator;
+
+                    if (renderIntegration && !viewerInputField.CoreInputField.IsEmpty(context.Model, cid))
+                    {
+                        coreComponent.Trigger(context);
+                        coreComponent.RegisterTriggered(context);
+                    }
+
+                    this.ViewerModel.ViewerSection.CurrentFocusedFieldTabIndex = viewerInputField.CoreInputField.TabIndex.ToString();
+
+                    this.ViewerModel.ViewerSection.UpdateChildControls();
+                }
+            }
+            catch
+            {
+                RegisterException();
+                throw;
+            }
+        }
+
+        #endregion
+        #region IValidationable Members
+        private static readonly ILog log = LogManager.GetLogger(typeof(PrefillIntegration));
+        public eDocument.Controls.ValidateResult Validate()
+        {
+            return new eDocument.Controls.ValidateResult(true);
+        }
+
+        /// <summary>
+        /// On error, focus goes to the first listened-to field, or nowhere if none is listed.
+        /// </summary>
+        public string GiveFocusToFieldWithInnerGuidOnError
+        {
+            get
+            {
+                string[] guids = FieldToListenToInnerGuid;
+
+                if (guids != null && guids.Length > 0)
+                {
+                   return guids[0];
+                }
+
+                return null;
+            }
+        }
+
+        #endregion
+        #region IFocusable Members
+
+        public bool CanHaveFocus
+        {
+            get { return false; }
+        }
+
+        #endregion
+    }
+}
