@@ -6,11 +6,11 @@ using System.Threading.Tasks;
 using System.Web;
 using System.Web.Http;
 using System.Web.Http.Filters;
-using belbeVex.Model;
+using eDocument.Model;
 using Common.Logging;
-using belbeVex.Server;
+using eDocument.Server;
 
-namespace belbeVex.Api.Controllers
+namespace eDocument.Api.Controllers
 {
     public class InstanceContextFilterAttribute : Attribute, IAuthenticationFilter
     {

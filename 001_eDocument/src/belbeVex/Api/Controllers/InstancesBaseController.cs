@@ -15,34 +15,34 @@ using System.Xml;
 using System.Xml.Linq;
 using Brevity;
 using Common.Logging;
-using belbeVex.Controls;
-using belbeVex.Core;
-using belbeVex.Core.Model;
-using belbeVex.Core.Hooks;
-using belbeVex.Core.PrefillExecution;
-using belbeVex.Core.Web;
-using belbeVex.Core.Web.Filters;
-using belbeVex.DOM;
-using belbeVex.Integration;
-using belbeVex.Integration.Dibs;
-using belbeVex.Integration.DifiSignering;
-using belbeVex.Model;
-using belbeVex.Server;
-using belbeVex.Server.BLL;
-using belbeVex.Server.BLL.AbstractionLayer;
-using belbeVex.Server.BLL.Flow;
-using belbeVex.Server.Common;
-using belbeVex.Server.Hooks;
-using belbeVex.Server.Model;
-using belbeVex.Server.Model.Requests;
-using belbeVex.Server.Model.Responses;
+using eDocument.Controls;
+using eDocument.Core;
+using eDocument.Core.Model;
+using eDocument.Core.Hooks;
+using eDocument.Core.PrefillExecution;
+using eDocument.Core.Web;
+using eDocument.Core.Web.Filters;
+using eDocument.DOM;
+using eDocument.Integration;
+using eDocument.Integration.Dibs;
+using eDocument.Integration.DifiSignering;
+using eDocument.Model;
+using eDocument.Server;
+using eDocument.Server.BLL;
+using eDocument.Server.BLL.AbstractionLayer;
+using eDocument.Server.BLL.Flow;
+using eDocument.Server.Common;
+using eDocument.Server.Hooks;
+using eDocument.Server.Model;
+using eDocument.Server.Model.Requests;
+using eDocument.Server.Model.Responses;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Ionic.Zip;
-using ConfigurationSettings = belbeVex.Server.Common.ConfigurationSettings;
-using JsonSerializeContext = belbeVex.Controls.JsonSerializeContext;
+using ConfigurationSettings = eDocument.Server.Common.ConfigurationSettings;
+using JsonSerializeContext = eDocument.Controls.JsonSerializeContext;
 
-namespace belbeVex.Api.Controllers
+namespace eDocument.Api.Controllers
 {
     public class InstancesBaseController : BaseController
     {
@@ -268,7 +268,7 @@ namespace belbeVex.Api.Controllers
                 }
 
 
-                var instance = priroro.Instances.FirstOrDefault(i => i.Id == resumeResponse.Model.belbeVexInstanceID);
+                var instance = priroro.Instances.FirstOrDefault(i => i.Id == resumeResponse.Model.eDocumentInstanceID);
                 if (instance != null && instance.IsCreatedByAutosave)
                 {
                     instance.IsCreatedByAutosave = false;
@@ -278,7 +278,7 @@ namespace belbeVex.Api.Controllers
                 var customer = priroro.Customers.Single(c => c.Id == resumeResponse.Model.ConsumerID);
 
                 // Get XMLDoc and bind it
-                var templateResponse = TemplatesController.GetTemplate(coreService, resumeResponse.Model.belbeVexTemplateVersionID.ToString(), customer.Username, out form, resumeResponse.ReferenceNumber);
+                var templateResponse = TemplatesController.GetTemplate(coreService, resumeResponse.Model.eDocumentTemplateVersionID.ToString(), customer.Username, out form, resumeResponse.ReferenceNumber);
                 if (!templateResponse.IsSuccess)
                 {
                     return new ResumeHelperResponse()
@@ -352,7 +352,7 @@ namespace belbeVex.Api.Controllers
             {
                 using (var priroro = new PriroroContext())
                 {
-                    Guid instanceId = model.belbeVexInstanceID;
+                    Guid instanceId = model.eDocumentInstanceID;
                     var instance = priroro.Instances.Single(i => i.Id == instanceId);
                     instance.IsCreatedByAutosave = false;
                     instance.AutosaveId = model.AutosaveId;
@@ -379,14 +379,14 @@ namespace belbeVex.Api.Controllers
             }
         }
 
-        internal static TRequestType CreatePersistRequest<TRequestType>(priroRo form, CoreModel model, string customerId, ApiUser apiUser) where TRequestType : PersistBelbeVexInstanceRequest, new()
+        internal static TRequestType CreatePersistRequest<TRequestType>(priroRo form, CoreModel model, string customerId, ApiUser apiUser) where TRequestType : PersistEDocumentInstanceRequest, new()
         {
             var request = CreateRequest<TRequestType>(customerId);
 
             request.ConsumerShareMode = ConsumerShareMode.None;
             request.Model = model;
-            request.belbeVexInstanceID = model.belbeVexInstanceID;
-            request.belbeVexTemplateVersionID = model.belbeVexTemplateVersionID;
+            request.eDocumentInstanceID = model.eDocumentInstanceID;
+            request.eDocumentTemplateVersionID = model.eDocumentTemplateVersionID;
             request.ReferenceNumber = model.ReferenceNumber;
             request.CreatedOn = DateTime.Now;
             request.IgnoreSubmitUser = false;
@@ -410,7 +410,7 @@ namespace belbeVex.Api.Controllers
                 // check if subscription has a flow or not.
                 var subscription = (from sub in context.Subscriptions
                     join template in context.Templates on sub.TemplateId equals template.Id
-                    where template.Id == model.belbeVexTemplateID && sub.SubscribedByCustomerId == model.ConsumerID
+                    where template.Id == model.eDocumentTemplateID && sub.SubscribedByCustomerId == model.ConsumerID
                     select sub).SingleOrDefault();
 
                 bool depended;
@@ -420,12 +420,12 @@ namespace belbeVex.Api.Controllers
                     var rules = context.FlowRules.Where(r => r.FlowProcessId == flowProcess.Id);
                     if (rules.Any())
                     {
-                        var @case = context.Cases.SingleOrDefault(c => c.InstanceId == model.belbeVexInstanceID);
+                        var @case = context.Cases.SingleOrDefault(c => c.InstanceId == model.eDocumentInstanceID);
                         Guid currentFlowstatusId = (@case != null) ? @case.FlowStatusId : flowProcess.StartStatusId.Value;
 
                         List<FlowRule> matchingRules = new List<FlowRule>();
 
-                        bool submit = typeof(TRequestType) == typeof(SubmitBelbeVexInstanceRequest);
+                        bool submit = typeof(TRequestType) == typeof(SubmitEDocumentInstanceRequest);
                         bool save = typeof(TRequestType) == typeof(SavevlaRenInstanceRequest);
                         foreach (var r in rules)
                         {
@@ -756,12 +756,12 @@ namespace belbeVex.Api.Controllers
                 newHelper2Response.form = form;
                 newHelper2Response.currentEndpointName = templateResponse.CurrentEndpointName;
 
-                model.belbeVexTemplateVersionID = templateResponse.belbeVexTemplate.belbeVexTemplateVersionID;
-                model.belbeVexTemplateID = templateResponse.belbeVexTemplate.belbeVexTemplateID;
-                model.Shortname = templateResponse.belbeVexTemplate.ShortName;
-                model.FormID = templateResponse.belbeVexTemplate.FormId;
-                model.belbeVexTemplateVersionNumber = templateResponse.belbeVexTemplate.VersionNumber;
-                model.belbeVexTemplateName = templateResponse.belbeVexTemplate.Name;
+                model.eDocumentTemplateVersionID = templateResponse.eDocumentTemplate.eDocumentTemplateVersionID;
+                model.eDocumentTemplateID = templateResponse.eDocumentTemplate.eDocumentTemplateID;
+                model.Shortname = templateResponse.eDocumentTemplate.ShortName;
+                model.FormID = templateResponse.eDocumentTemplate.FormId;
+                model.eDocumentTemplateVersionNumber = templateResponse.eDocumentTemplate.VersionNumber;
+                model.eDocumentTemplateName = templateResponse.eDocumentTemplate.Name;
 
                 if (templateResponse.SubscriptionContext != null)
                 {
@@ -792,16 +792,16 @@ namespace belbeVex.Api.Controllers
                 }
                 else
                 {
-                    var request = CreateRequest<PreviewBelbeVexTemplateRequest>(customerUsername);
-                    request.belbeVexPreviewID = new Guid(formId);
+                    var request = CreateRequest<PreviewEDocumentTemplateRequest>(customerUsername);
+                    request.eDocumentPreviewID = new Guid(formId);
 
                     var previewResponse = service.PreviewTemplate(request);
                     newHelper2Response.Response = previewResponse;
                     if (!previewResponse.IsSuccess)
                         return newHelper2Response;
 
-                    newHelper2Response.form = priroRo.BinaryDeserialize(previewResponse.belbeVexPreview.Binary);
-                    model.belbeVexTemplateVersionID = previewResponse.belbeVexPreview.belbeVexPreviewID;
+                    newHelper2Response.form = priroRo.BinaryDeserialize(previewResponse.eDocumentPreview.Binary);
+                    model.eDocumentTemplateVersionID = previewResponse.eDocumentPreview.eDocumentPreviewID;
                 }
             }
 
@@ -853,7 +853,7 @@ namespace belbeVex.Api.Controllers
                 throw new ArgumentNullException(nameof(model));
 
             var executionContextFactory = new ValuesController.ExecutionContextFactory(service);
-            var executionContext = executionContextFactory.CreateContext(apiUser, customerUsername, model.belbeVexTemplateID, executionMode);
+            var executionContext = executionContextFactory.CreateContext(apiUser, customerUsername, model.eDocumentTemplateID, executionMode);
             var runResult = await ExecutionRunner.Run(form, model, executionContext).ConfigureAwait(false);
 
             //Throw any exception originating from a server-side prefill
@@ -914,7 +914,7 @@ namespace belbeVex.Api.Controllers
                     model.AttachmentRepository = new AttachmentRepository();
                 }
 
-                string resourceFolderKey = $"{templateResponse.belbeVexTemplate.belbeVexTemplateID}#{templateResponse.belbeVexTemplate.belbeVexTemplateVersionID}";
+                string resourceFolderKey = $"{templateResponse.eDocumentTemplate.eDocumentTemplateID}#{templateResponse.eDocumentTemplate.eDocumentTemplateVersionID}";
                 bool hasFormResources = new ResourceRepository().HasResources(ConfigurationSettings.Instance.ResourceFolder, resourceFolderKey);
 
                 var validationResult = form.Validate(model, ValidationMode.Submit, new System.Globalization.CultureInfo(model.PreferredUICulture ?? "nb-NO"), hasFormResources);
@@ -981,7 +981,7 @@ namespace belbeVex.Api.Controllers
                             $"{model.ReferenceNumber}/{_paymentId}: Payment submit 1/2, DONE creating payment");
 
                         //Save model
-                        string submitToken = CoreModel.CreateSubmitToken(model.belbeVexInstanceID, json, apiUser, _privateKey);
+                        string submitToken = CoreModel.CreateSubmitToken(model.eDocumentInstanceID, json, apiUser, _privateKey);
 
                         LogPayment.Info(
                             $"{model.ReferenceNumber}/{_paymentId}: Payment submit 1/2, start saving model");
@@ -1044,7 +1044,7 @@ namespace belbeVex.Api.Controllers
                         // Retrieve document from DiFi
                         try
                         {
-                            stream = ApiUtilities.GetSignedDocument(signJobToken, model.belbeVexInstanceID.ToString(), Customer.OrgNo);
+                            stream = ApiUtilities.GetSignedDocument(signJobToken, model.eDocumentInstanceID.ToString(), Customer.OrgNo);
                         }
                         catch (Exception ex)
                         {
@@ -1054,7 +1054,7 @@ namespace belbeVex.Api.Controllers
                         finally
                         {
                             // clean the cookie
-                            var cookie = $"eSign_{model.belbeVexInstanceID}";
+                            var cookie = $"eSign_{model.eDocumentInstanceID}";
                             if (HttpContext.Current.Request.Cookies[cookie] != null) { 
                                 HttpContext.Current.Request.Cookies[cookie].Expires
                                     = DateTime.Now.AddDays(-1);
@@ -1064,7 +1064,7 @@ namespace belbeVex.Api.Controllers
                         // Save it
                         var key = model.EncryptionKey;
 
-                        var url = ConfigurationSettings.Instance.BaseFolder + String.Format("\\AttachmentRepository\\{0}_{1}", model.belbeVexInstanceID, "priroro-singelsigning");
+                        var url = ConfigurationSettings.Instance.BaseFolder + String.Format("\\AttachmentRepository\\{0}_{1}", model.eDocumentInstanceID, "priroro-singelsigning");
                         using (var dataFile = File.Create(url))
                         {
                             var bytes = stream.ToBinary();
@@ -1073,7 +1073,7 @@ namespace belbeVex.Api.Controllers
                             bool encypted = !string.IsNullOrEmpty(key);
                             if (encypted)
                             {
-                                baseStream = ApiUtilities.GetCryptoStream(dataFile, model.belbeVexInstanceID, key);
+                                baseStream = ApiUtilities.GetCryptoStream(dataFile, model.eDocumentInstanceID, key);
                             }
                             else
                             {
@@ -1089,7 +1089,7 @@ namespace belbeVex.Api.Controllers
                         }
 
                         //Tell DiFi Completed
-                        ApiUtilities.PostCompletion(signJobToken, model.belbeVexInstanceID.ToString(), Customer.OrgNo);
+                        ApiUtilities.PostCompletion(signJobToken, model.eDocumentInstanceID.ToString(), Customer.OrgNo);
                     }
                 }
                 if (!subscriberMessageResponse.IsSuccess)
@@ -1103,7 +1103,7 @@ namespace belbeVex.Api.Controllers
 
                 model.SubmittedOn = now;
 
-                var submitRequest = CreatePersistRequest<SubmitBelbeVexInstanceRequest>(form, model, customerId, apiUser);
+                var submitRequest = CreatePersistRequest<SubmitEDocumentInstanceRequest>(form, model, customerId, apiUser);
 
                 if (TokenAuthenticationFilter.AllowAnon(customerId) && String.IsNullOrWhiteSpace(submitUserUsername))
                     submitRequest.IgnoreSubmitUser = true; //Submit anonymous model
@@ -1128,7 +1128,7 @@ namespace belbeVex.Api.Controllers
 
                 using (var priroro = new PriroroContext())
                 {
-                    var instance = priroro.Instances.Single(i => i.Id == model.belbeVexInstanceID);
+                    var instance = priroro.Instances.Single(i => i.Id == model.eDocumentInstanceID);
                     instance.IsCreatedByAutosave = false;
                     instance.AutosaveId = model.AutosaveId;
                     priroro.SaveChanges();
@@ -1138,10 +1138,10 @@ namespace belbeVex.Api.Controllers
                     AutosaveStorage.RemoveByAutosaveId(submitUserUsername, model.AutosaveId);
 
 
-                string template_name = model.belbeVexTemplateName;
+                string template_name = model.eDocumentTemplateName;
                 if (String.IsNullOrWhiteSpace(template_name))
                 {
-                    template_name = templateResponse.belbeVexTemplate.Name;
+                    template_name = templateResponse.eDocumentTemplate.Name;
                 }
 
 

@@ -6,16 +6,16 @@ using System.Net;
 using System.Net.Http;
 using System.Text;
 using System.Web.Http;
-using belbeVex.Api.Filters;
-using belbeVex.Core.Web;
-using belbeVex.Model;
-using belbeVex.Server;
-using belbeVex.Server.Common;
+using eDocument.Api.Filters;
+using eDocument.Core.Web;
+using eDocument.Model;
+using eDocument.Server;
+using eDocument.Server.Common;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using ConfigurationSettings = belbeVex.Server.Common.ConfigurationSettings;
+using ConfigurationSettings = eDocument.Server.Common.ConfigurationSettings;
 
-namespace belbeVex.Api.Controllers
+namespace eDocument.Api.Controllers
 {
     public class LicenseChangeRequestController : ApiController
     {

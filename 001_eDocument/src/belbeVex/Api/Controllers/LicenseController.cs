@@ -1,14 +1,14 @@
-using belbeVex.Api.Filters;
-using belbeVex.Server;
+using eDocument.Api.Filters;
+using eDocument.Server;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Net;
 using System.Net.Http;
 using System.Web.Http;
-using belbeVex.Core.Web;
+using eDocument.Core.Web;
 
-namespace belbeVex.Api.Controllers
+namespace eDocument.Api.Controllers
 {
     public class LicenseController : ApiController
     {

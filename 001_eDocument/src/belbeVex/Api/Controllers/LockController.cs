@@ -2,10 +2,10 @@ using System;
 using System.Net;
 using System.Net.Http;
 using System.Web.Http;
-using belbeVex.Api.Filters;
-using belbeVex.Server.BLL.AbstractionLayer;
+using eDocument.Api.Filters;
+using eDocument.Server.BLL.AbstractionLayer;
 
-namespace belbeVex.Api.Controllers
+namespace eDocument.Api.Controllers
 {
     public class LockController : ApiController
     {

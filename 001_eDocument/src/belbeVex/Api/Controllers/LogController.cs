@@ -7,7 +7,7 @@ using Autofac;
 using Common.Logging;
 using Newtonsoft.Json;
 
-namespace belbeVex.Api.Controllers
+namespace eDocument.Api.Controllers
 {
     public class LogController : BaseController
     {

@@ -1,8 +1,8 @@
 using Common.Logging;
-using belbeVex.Api.Controllers;
-using belbeVex.Core.Web.ApiUser;
-using belbeVex.Core.Web.Filters;
-using belbeVex.Model;
+using eDocument.Api.Controllers;
+using eDocument.Core.Web.ApiUser;
+using eDocument.Core.Web.Filters;
+using eDocument.Model;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
@@ -11,7 +11,7 @@ using System.Linq;
 using System.Net;
 using System.Web.Http;
 
-namespace belbeVex.Api.Controllers
+namespace eDocument.Api.Controllers
 {
     /// <inheritDocs />
     [SuppressMessage("ReSharper", "ClassNeverInstantiated.Global")]

@@ -7,14 +7,14 @@ using System.Web;
 using System.Web.Compilation;
 using System.Web.Http;
 using Common.Logging;
-using belbeVex.Api.Filters;
-using belbeVex.Server.WorkflowTimeoutScheduler;
-using belbeVex.Server;
-using belbeVex.Model;
+using eDocument.Api.Filters;
+using eDocument.Server.WorkflowTimeoutScheduler;
+using eDocument.Server;
+using eDocument.Model;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-namespace belbeVex.Api.Controllers
+namespace eDocument.Api.Controllers
 {
     public class StatusController : ApiController
     {
