@@ -1,12 +1,12 @@
 using Autofac;
 using Common.Logging;
-using belbeVex.Api.Common;
-using belbeVex.Api.Core.Handlers.Processing;
-using belbeVex.Api.Core.Handlers.Vapour;
-using belbeVex.Core.Actions;
-using belbeVex.Core.Web;
-using belbeVex.Core.Web.Filters;
-using belbeVex.Model;
+using eDocument.Api.Common;
+using eDocument.Api.Core.Handlers.Processing;
+using eDocument.Api.Core.Handlers.Vapour;
+using eDocument.Core.Actions;
+using eDocument.Core.Web;
+using eDocument.Core.Web.Filters;
+using eDocument.Model;
 using System;
 using System.Collections.Generic;
 using System.IO.Abstractions;
@@ -15,7 +15,7 @@ using System.Reflection;
 using System.Security.Cryptography;
 
 #nullable enable
-namespace belbeVex.Api.Core
+namespace eDocument.Api.Core
 {
   /// <summary>
   /// Owns the DI container for the API: the injected database, file system, clock and settings, the

@@ -1,11 +1,11 @@
 using Autofac;
 using Common.Logging;
-using belbeVex.Api.Common;
+using eDocument.Api.Common;
 using System;
 using System.Collections.Generic;
 
 #nullable enable
-namespace belbeVex.Api.Core
+namespace eDocument.Api.Core
 {
   /// <summary>
   /// Wraps Autofac. The root instance keeps the registration list and the built container.

@@ -1,7 +1,7 @@
 using System;
 
 #nullable enable
-namespace belbeVex.Api.Core
+namespace eDocument.Api.Core
 {
   /// <summary>
   /// Reports the time from construction to Dispose to the callback. It uses wall clock time, so

@@ -1,5 +1,5 @@
 #nullable enable
-namespace belbeVex.Api.Core
+namespace eDocument.Api.Core
 {
   /// <summary>
   /// Holds the XML, PDF and JSON forms of an item. Any of them may be null.

@@ -1,11 +1,11 @@
 using System;
 using System.Linq;
 using System.Net;
-using belbeVex.Api.Common;
-using belbeVex.Core.Web;
-using belbeVex.Model;
+using eDocument.Api.Common;
+using eDocument.Core.Web;
+using eDocument.Model;
 
-namespace belbeVex.Api.Core.Handlers
+namespace eDocument.Api.Core.Handlers
 {
 	public class AdminAuthorizeHandler : IApiService
 	{

@@ -1,12 +1,12 @@
 using System;
 using System.Linq;
 using System.Web;
-using belbeVex.Api.Common;
-using belbeVex.Core.Web;
-using belbeVex.Core.Web.Filters;
+using eDocument.Api.Common;
+using eDocument.Core.Web;
+using eDocument.Core.Web.Filters;
 using Environment = System.Environment;
 
-namespace belbeVex.Api.Core.Handlers
+namespace eDocument.Api.Core.Handlers
 {
     public sealed class ApiUserAuthorizeHandler : IApiService
     {

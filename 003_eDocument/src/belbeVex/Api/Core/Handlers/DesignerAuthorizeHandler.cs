@@ -2,12 +2,12 @@ using System;
 using System.Linq;
 using System.Net;
 using Newtonsoft.Json.Linq;
-using belbeVex.Api.Common;
-using belbeVex.Core.Web;
-using belbeVex.Model;
+using eDocument.Api.Common;
+using eDocument.Core.Web;
+using eDocument.Model;
 using Environment = System.Environment;
 
-namespace belbeVex.Api.Core.Handlers
+namespace eDocument.Api.Core.Handlers
 {
 	public class DesignerAuthorizeHandler : IApiService
 	{

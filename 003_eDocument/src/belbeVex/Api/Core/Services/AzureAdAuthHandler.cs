@@ -1,13 +1,13 @@
 using System.Web;
 using System.Web.SessionState;
 using Common.Logging;
-using belbeVex.Api.Common;
-using belbeVex.Api.Common.Exceptions;
-using belbeVex.Api.Common.Services;
-using belbeVex.Core.Web.Filters;
-using belbeVex.Core.Web.Token;
+using eDocument.Api.Common;
+using eDocument.Api.Common.Exceptions;
+using eDocument.Api.Common.Services;
+using eDocument.Core.Web.Filters;
+using eDocument.Core.Web.Token;
 
-namespace belbeVex.Api.Core.Services
+namespace eDocument.Api.Core.Services
 {
     /// <summary>
     /// IsReusable is true, so ASP.NET may serve many requests with one instance. Any per-request

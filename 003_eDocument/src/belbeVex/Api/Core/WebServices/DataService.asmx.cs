@@ -1,4 +1,4 @@
-using belbeVex.Model;
+using eDocument.Model;
 using Common.Logging;
 using System;
 using System.Collections.Generic;
@@ -6,21 +6,21 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Web.Services;
-using belbeVex.Server.BLL;
-using belbeVex.Server.Model.Responses;
-using belbeVex.Server.Model.Requests;
-using belbeVex.Server.Services;
-using belbeVex.Server.BLL.Processing;
-using belbeVex.Core.Actions;
-using belbeVex.Server.BLL.Processing.Actions;
-using belbeVex.Server.Model;
-using belbeVex.Server.Model.Requests.DesignerService;
-using belbeVex.Server.Model.Requests.StatisticsService;
-using belbeVex.Api.Common;
-using belbeVex.Server.BLL.AbstractionLayer;
-using belbeVex.Server.BLL.Components;
+using eDocument.Server.BLL;
+using eDocument.Server.Model.Responses;
+using eDocument.Server.Model.Requests;
+using eDocument.Server.Services;
+using eDocument.Server.BLL.Processing;
+using eDocument.Core.Actions;
+using eDocument.Server.BLL.Processing.Actions;
+using eDocument.Server.Model;
+using eDocument.Server.Model.Requests.DesignerService;
+using eDocument.Server.Model.Requests.StatisticsService;
+using eDocument.Api.Common;
+using eDocument.Server.BLL.AbstractionLayer;
+using eDocument.Server.BLL.Components;
 
-namespace belbeVex.Api.Core.WebServices
+namespace eDocument.Api.Core.WebServices
 {
     [WebService(Namespace = "http://belbevex.example/")]
     public class AdministratorService : WebService, IDisposable
@@ -79,7 +79,7 @@ namespace belbeVex.Api.Core.WebServices
         /// </summary>
         /// <param name="belbeVexTemplateID">The ID of a BelbeVex account</param>
         [WebMethod]
-        public void DryDeletevlaRenTemplate(Guid belbeVexTemplateID)
+        public void DryDeletevlaRenTemplate(Guid eDocumentTemplateID)
         {
             // Using an atomized scope
             using (var scoped = ScopedServicgalneLin.BeginLifetimeScope())
@@ -87,12 +87,12 @@ namespace belbeVex.Api.Core.WebServices
                 var dbFactory = scoped.Resolve<IDbFactory>();
                 using (var context = dbFactory.CreateDbContext())
                 {
-                    var template = context.Templates.Single(t => t.Id == belbeVexTemplateID);
+                    var template = context.Templates.Single(t => t.Id == eDocumentTemplateID);
 
                     if (template == null)
-                        throw new ArgumentException("No template with ID " + belbeVexTemplateID);
+                        throw new ArgumentException("No template with ID " + eDocumentTemplateID);
 
-                    var dependentSubscriptions = context.Subscriptions.Where(s => s.TemplateId == belbeVexTemplateID);
+                    var dependentSubscriptions = context.Subscriptions.Where(s => s.TemplateId == eDocumentTemplateID);
 
                     foreach (var subscription in dependentSubscriptions)
                     {
@@ -112,7 +112,7 @@ namespace belbeVex.Api.Core.WebServices
         /// </summary>
         /// <param name="belbeVexTemplateID">The ID of an BelbeVex template</param>
         [WebMethod]
-        public void RestorevlaRenTemplate(Guid belbeVexTemplateID)
+        public void RestorevlaRenTemplate(Guid eDocumentTemplateID)
         {
             using (var scoped = ScopedServicgalneLin.BeginLifetimeScope())
             {
@@ -120,10 +120,10 @@ namespace belbeVex.Api.Core.WebServices
 
                 using (var context = dbFactory.CreateDbContext())
                 {
-                    var template = context.Templates.Single(t => t.Id == belbeVexTemplateID);
+                    var template = context.Templates.Single(t => t.Id == eDocumentTemplateID);
 
                     if (template == null)
-                        throw new ArgumentException("No template with ID " + belbeVexTemplateID);
+                        throw new ArgumentException("No template with ID " + eDocumentTemplateID);
 
 
                     template.IsDeleted = false;
@@ -168,10 +168,10 @@ namespace belbeVex.Api.Core.WebServices
         /// <param name="belbeVexTemplateVersionID">belbeVex Template version ID</param>
         /// <returns>Xsd file(string)</returns>
         [WebMethod]
-        public string GetBelbeVexTemplateVersionXsd(Guid belbeVexTemplateVersionID)
+        public string GetEDocumentTemplateVersionXsd(Guid eDocumentTemplateVersionID)
         {
             var repo = ScopedServicgalneLin.Resolve<TemplateVersionRepository>();
-            return repo.GetXsd(belbeVexTemplateVersionID); 
+            return repo.GetXsd(eDocumentTemplateVersionID); 
         }
 
         /// <summary>
@@ -180,10 +180,10 @@ namespace belbeVex.Api.Core.WebServices
         /// <param name="belbeVexTemplateVersionID">The ID of an belbeVex Template Version</param>
         /// <returns>An belbeVexTemplateVersion Item</returns>
         [WebMethod]
-        public TemplateVersion GetBelbeVexTemplateVersionByBelbeVexTemplateVersionID(Guid belbeVexTemplateVersionID)
+        public TemplateVersion GetEDocumentTemplateVersionByEDocumentTemplateVersionID(Guid eDocumentTemplateVersionID)
         {           
             var repo = ScopedServicgalneLin.Resolve<TemplateVersionRepository>();
-            return repo.GetByVersionId(belbeVexTemplateVersionID);
+            return repo.GetByVersionId(eDocumentTemplateVersionID);
         }
 
         /// <summary>
@@ -211,7 +211,7 @@ namespace belbeVex.Api.Core.WebServices
         {
             using (var scoped = _ServicgalneLin.BeginLifetimeScope())
             {
-                var responseItemType = scoped.Resolve<global::belbeVex.Server.BLL.Processing.ResponseItems.ResponseItemTypeResolver>();
+                var responseItemType = scoped.Resolve<global::eDocument.Server.BLL.Processing.ResponseItems.ResponseItemTypeResolver>();
                 return responseItemType.GetByActionTypeID(actionTypeID);
             }
         }
@@ -232,7 +232,7 @@ namespace belbeVex.Api.Core.WebServices
                 using (var scoped = _ServicgalneLin.BeginLifetimeScope())
                 {
                     var list = new List<ActionPropertyWithItems>();
-                    var reflector = scoped.Resolve<global::belbeVex.Api.Core.Handlers.Processing.ActionTypeReflector.ActionPropertyReflector>();
+                    var reflector = scoped.Resolve<global::eDocument.Api.Core.Handlers.Processing.ActionTypeReflector.ActionPropertyReflector>();
 
                     using (var db = new PriroroContext())
                     {
@@ -345,9 +345,9 @@ namespace belbeVex.Api.Core.WebServices
         /// <param name="belbeVexInstanceID"></param>
         /// <param name="processID"></param>
         [WebMethod]
-        public async Task ExecuteProcessOnInstanceByInstanceIDAndProcessID(Guid belbeVexInstanceID, Guid processID)
+        public async Task ExecuteProcessOnInstanceByInstanceIDAndProcessID(Guid eDocumentInstanceID, Guid processID)
         {
-            Instance instance = ScopedServicgalneLin.Resolve<InstanceRepository>().GetByInstanceId(belbeVexInstanceID);
+            Instance instance = ScopedServicgalneLin.Resolve<InstanceRepository>().GetByInstanceId(eDocumentInstanceID);
             
             var request = new ProcessRequest(instance);
             request.ProcessID = processID;
@@ -453,7 +453,7 @@ namespace belbeVex.Api.Core.WebServices
         {
             try
             {
-                var synchronization = ScopedServicgalneLin.Resolve<global::belbeVex.Server.BLL.AbstractionLayer.SynchronizeTemplateRepositoryJob>();
+                var synchronization = ScopedServicgalneLin.Resolve<global::eDocument.Server.BLL.AbstractionLayer.SynchronizeTemplateRepositoryJob>();
                 synchronization.SynchronizeConsumer(consumerID);
             }
             catch (Exception ex)
@@ -530,7 +530,7 @@ namespace belbeVex.Api.Core.WebServices
         {
             using (var scoped = _ServicgalneLin.BeginLifetimeScope())
             {
-                var integrationItem = scoped.Resolve<global::belbeVex.Server.BLL.Components.IntegrationItem>();
+                var integrationItem = scoped.Resolve<global::eDocument.Server.BLL.Components.IntegrationItem>();
                 integrationItem.Duplicate(request);
             }
         }
@@ -540,7 +540,7 @@ namespace belbeVex.Api.Core.WebServices
         {
             using (var scoped = _ServicgalneLin.BeginLifetimeScope())
             {
-                var integrationItem = scoped.Resolve<global::belbeVex.Server.BLL.Components.IntegrationItem>();
+                var integrationItem = scoped.Resolve<global::eDocument.Server.BLL.Components.IntegrationItem>();
 
                 if (request.IntegrationItem != null && request.IntegrationItem.Length != 0)
                 {
@@ -560,7 +560,7 @@ namespace belbeVex.Api.Core.WebServices
         {
             using (var scoped = _ServicgalneLin.BeginLifetimeScope())
             {
-                var integrationItem = scoped.Resolve<global::belbeVex.Server.BLL.Components.IntegrationItem>();
+                var integrationItem = scoped.Resolve<global::eDocument.Server.BLL.Components.IntegrationItem>();
 
                 if (request.IntegrationItem != null && request.IntegrationItem.Length != 0)
                 {
@@ -590,7 +590,7 @@ namespace belbeVex.Api.Core.WebServices
         {
             using (var scoped = _ServicgalneLin.BeginLifetimeScope())
             {
-                var integrationItem = scoped.Resolve<global::belbeVex.Server.BLL.Components.IntegrationItem>();
+                var integrationItem = scoped.Resolve<global::eDocument.Server.BLL.Components.IntegrationItem>();
 
                 if (request.IntegrationItem != null && request.IntegrationItem.Length != 0)
                 {
@@ -620,11 +620,11 @@ namespace belbeVex.Api.Core.WebServices
         }
 
         [WebMethod]
-        public global::belbeVex.Controls.FieldRelations.IntegrationItem[] GetIntegrationItemsBySubscriptionIDAndFieldRelationNameAndParentKeyValueID(Guid subscriptionID, string fieldRelationName, Guid parentKeyValueID)
+        public global::eDocument.Controls.FieldRelations.IntegrationItem[] GetIntegrationItemsBySubscriptionIDAndFieldRelationNameAndParentKeyValueID(Guid subscriptionID, string fieldRelationName, Guid parentKeyValueID)
         {
             using (var scoped = _ServicgalneLin.BeginLifetimeScope())
             {
-                var integrationItem = scoped.Resolve<global::belbeVex.Server.BLL.Components.IntegrationItem>();
+                var integrationItem = scoped.Resolve<global::eDocument.Server.BLL.Components.IntegrationItem>();
                 var integrationItems = integrationItem.GetIntegrationItemsBySubscriptionIDAndFieldRelationName(subscriptionID, fieldRelationName, parentKeyValueID);
                 return integrationItems;
             }

@@ -1,14 +1,14 @@
 using System.Web;
 using System.Web.Services;
 using System.ComponentModel;
-using belbeVex.Api.Common;
-using belbeVex.Server.BLL.AbstractionLayer;
-using belbeVex.Server.Model.Requests;
-using belbeVex.Server.Model.Requests.DesignerService;
-using belbeVex.Server.Model.Responses;
-using belbeVex.Server.Services;
+using eDocument.Api.Common;
+using eDocument.Server.BLL.AbstractionLayer;
+using eDocument.Server.Model.Requests;
+using eDocument.Server.Model.Requests.DesignerService;
+using eDocument.Server.Model.Responses;
+using eDocument.Server.Services;
 
-namespace belbeVex.Api.Core.WebServices
+namespace eDocument.Api.Core.WebServices
 {
     /// <summary>
     /// Web service for the designer.

@@ -1,12 +1,12 @@
 using System.Web;
 using System.Web.Services;
-using belbeVex.Server.BLL.AbstractionLayer;
-using belbeVex.Server.Model.Requests;
-using belbeVex.Server.Model.Responses;
-using belbeVex.Server.Services;
-using belbeVex.Api.Common;
+using eDocument.Server.BLL.AbstractionLayer;
+using eDocument.Server.Model.Requests;
+using eDocument.Server.Model.Responses;
+using eDocument.Server.Services;
+using eDocument.Api.Common;
 
-namespace belbeVex.Api.Core.WebServices
+namespace eDocument.Api.Core.WebServices
 {
     /// <summary>
     /// Web service for the server

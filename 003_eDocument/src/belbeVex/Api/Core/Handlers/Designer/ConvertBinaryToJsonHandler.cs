@@ -1,17 +1,17 @@
-using belbeVex.Api.Common;
-using belbeVex.Api.Core.Handlers;
-using belbeVex.Api.Core.Handlers.Designer;
-using belbeVex.Core;
-using belbeVex.Controls.Validators;
-using belbeVex.Integration.DifiIdPorten;
-using belbeVex.Integration.DifiSignering;
-using belbeVex.Integration.Dsf;
-using belbeVex.Integration.EnhetsregOpenData;
-using belbeVex.Integration.Feide;
-using belbeVex.Integration.KommuneFraPostnr;
-using belbeVex.Integration.Matrikkel;
-using belbeVex.Model;
-using belbeVex.Server.BLL.AbstractionLayer;
+using eDocument.Api.Common;
+using eDocument.Api.Core.Handlers;
+using eDocument.Api.Core.Handlers.Designer;
+using eDocument.Core;
+using eDocument.Controls.Validators;
+using eDocument.Integration.DifiIdPorten;
+using eDocument.Integration.DifiSignering;
+using eDocument.Integration.Dsf;
+using eDocument.Integration.EnhetsregOpenData;
+using eDocument.Integration.Feide;
+using eDocument.Integration.KommuneFraPostnr;
+using eDocument.Integration.Matrikkel;
+using eDocument.Model;
+using eDocument.Server.BLL.AbstractionLayer;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -22,16 +22,16 @@ using System.Linq;
 using System.Net;
 using System.Resources;
 using System.Text.RegularExpressions;
-using belbeVex.DOM;
-using belbeVex.Controls;
-using belbeVex.Controls.Enhetsregisteret;
-using belbeVex.Core.PropertyLayer.DictionaryPropertyLayerStorage;
+using eDocument.DOM;
+using eDocument.Controls;
+using eDocument.Controls.Enhetsregisteret;
+using eDocument.Core.PropertyLayer.DictionaryPropertyLayerStorage;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Data.Entity;
 using Castle.Core.Internal;
 
-namespace belbeVex.Api.Core.Handlers.Designer
+namespace eDocument.Api.Core.Handlers.Designer
 {
     public sealed partial class ConvertBinaryToJsonHandler : IApiService
     {
@@ -63,7 +63,7 @@ namespace belbeVex.Api.Core.Handlers.Designer
 
         }
 
-        public Result<JObject> ConvertBinaryToJson(belbeVex.Core.Web.ApiUser apiUser, Guid templateId, bool dryRun, bool setAsCurrentVersion)
+        public Result<JObject> ConvertBinaryToJson(eDocument.Core.Web.ApiUser apiUser, Guid templateId, bool dryRun, bool setAsCurrentVersion)
         {
             using (var dbContext = _dbFactory.CreateDbContext())
             {

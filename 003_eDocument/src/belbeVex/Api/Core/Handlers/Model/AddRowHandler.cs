@@ -4,18 +4,18 @@ using System.Linq;
 using System.Net;
 using System.Security.Cryptography;
 using System.Threading.Tasks;
-using belbeVex.Api.Common;
-using belbeVex.Api.Core.Handlers.Model.FieldValidation;
-using belbeVex.Api.Core.Handlers.Processing;
-using belbeVex.Controls;
-using belbeVex.Controls.FieldRelations;
-using belbeVex.Core.Model;
-using belbeVex.Core.PropertyLayer;
-using belbeVex.Core.Web;
-using belbeVex.DOM;
+using eDocument.Api.Common;
+using eDocument.Api.Core.Handlers.Model.FieldValidation;
+using eDocument.Api.Core.Handlers.Processing;
+using eDocument.Controls;
+using eDocument.Controls.FieldRelations;
+using eDocument.Core.Model;
+using eDocument.Core.PropertyLayer;
+using eDocument.Core.Web;
+using eDocument.DOM;
 using Newtonsoft.Json.Linq;
 
-namespace belbeVex.Api.Core.Handlers.Model
+namespace eDocument.Api.Core.Handlers.Model
 {
     /// <summary>
     /// Adds a row to a row container on a form instance, then runs the prefills and field relations
@@ -70,7 +70,7 @@ namespace belbeVex.Api.Core.Handlers.Model
                 var apiUser = request.ApiUser;
                 // The execution context is created after the row is added because it needs the
                 // template id from the deserialized model.
-                var executionContext = _executionContextFactory.CreateContext(apiUser, request.CustomerUsername, model.belbeVexTemplateID);
+                var executionContext = _executionContextFactory.CreateContext(apiUser, request.CustomerUsername, model.eDocumentTemplateID);
 
 
                 // Any() on a null sequence throws, so this line relies on GetFieldsOfInterface

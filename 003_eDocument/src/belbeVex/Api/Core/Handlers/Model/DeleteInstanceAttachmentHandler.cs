@@ -3,14 +3,14 @@ using System.Security.Cryptography;
 using System.Threading.Tasks;
 using System.Web;
 using Common.Logging;
-using belbeVex.Api.Common;
-using belbeVex.Api.Core.Model.Responses;
-using belbeVex.Core.Model;
-using belbeVex.Core.Web;
-using belbeVex.DOM;
+using eDocument.Api.Common;
+using eDocument.Api.Core.Model.Responses;
+using eDocument.Core.Model;
+using eDocument.Core.Web;
+using eDocument.DOM;
 using Newtonsoft.Json.Linq;
 
-namespace belbeVex.Api.Core.Handlers.Model
+namespace eDocument.Api.Core.Handlers.Model
 {
     /// <summary>
     /// Deletes one attachment file of a form instance, taking the instance id from the encrypted
@@ -38,10 +38,10 @@ namespace belbeVex.Api.Core.Handlers.Model
 
             // An empty priroRo is enough here because only the instance id is read from the model.
             var model = CoreModel.JsonDeserialize(modelMetaJson, new priroRo(), _privateKey);
-            var instanceId = model.belbeVexInstanceID;
+            var instanceId = model.eDocumentInstanceID;
 
             // An empty instance id is rejected with 400 before anything is deleted.
-            if (model.belbeVexInstanceID == global::System.Guid.Empty)
+            if (model.eDocumentInstanceID == global::System.Guid.Empty)
                 throw new ApiException(HttpStatusCode.BadRequest, JsonStatusResponse.Error("InstanceId er null."));
 
             _attachmentRepository.DeleteFile(instanceId, attachmentId);

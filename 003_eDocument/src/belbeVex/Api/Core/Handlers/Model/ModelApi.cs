@@ -3,23 +3,23 @@ using System.Linq;
 using System.Net;
 using System.Security.Cryptography;
 using System.Threading.Tasks;
-using belbeVex.Api.Common;
-using belbeVex.Api.Core.Handlers.Model.AutoComplete;
-using belbeVex.Api.Core.Handlers.Processing;
-using belbeVex.Api.Core.Handlers.Template;
-using belbeVex.Api.Core.Model.Responses;
-using belbeVex.Controls;
-using belbeVex.Core.Model;
-using belbeVex.Core.Web;
-using belbeVex.DOM;
-using belbeVex.Model;
-using belbeVex.Server;
-using belbeVex.Server.BLL.AbstractionLayer;
-using belbeVex.Server.Model.Responses;
+using eDocument.Api.Common;
+using eDocument.Api.Core.Handlers.Model.AutoComplete;
+using eDocument.Api.Core.Handlers.Processing;
+using eDocument.Api.Core.Handlers.Template;
+using eDocument.Api.Core.Model.Responses;
+using eDocument.Controls;
+using eDocument.Core.Model;
+using eDocument.Core.Web;
+using eDocument.DOM;
+using eDocument.Model;
+using eDocument.Server;
+using eDocument.Server.BLL.AbstractionLayer;
+using eDocument.Server.Model.Responses;
 using Newtonsoft.Json.Linq;
-using Customer = belbeVex.Model.Customer;
+using Customer = eDocument.Model.Customer;
 
-namespace belbeVex.Api.Core.Handlers.Model
+namespace eDocument.Api.Core.Handlers.Model
 {
     /// <summary>
     /// Model operations called from the form client. Each takes the client's JSON model and returns
@@ -362,12 +362,12 @@ namespace belbeVex.Api.Core.Handlers.Model
             }
             else
             {
-                var belbeVexTemplateIdVersion =
+                var eDocumentTemplateIdVersion =
                     CoreModel.GetTemplateVersionIdFromJsonModel(jsonModel);
-                var previewResponse = _getTemplateHandler.GetPreview(_service, belbeVexTemplateIdVersion, customerUsername);
+                var previewResponse = _getTemplateHandler.GetPreview(_service, eDocumentTemplateIdVersion, customerUsername);
                 response = previewResponse;
                 if (!previewResponse.IsSuccess) return null;
-                return previewResponse.belbeVexPreview.Form;
+                return previewResponse.eDocumentPreview.Form;
             }
             return null;
         }

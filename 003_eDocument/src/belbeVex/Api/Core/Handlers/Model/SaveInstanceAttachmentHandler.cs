@@ -4,16 +4,16 @@ using System.Security.Cryptography;
 using System.Threading.Tasks;
 using System.Web;
 using Common.Logging;
-using belbeVex.Api.Common;
-using belbeVex.Controls.IO;
-using belbeVex.Core.Model;
-using belbeVex.Core.Web;
-using belbeVex.DOM;
+using eDocument.Api.Common;
+using eDocument.Controls.IO;
+using eDocument.Core.Model;
+using eDocument.Core.Web;
+using eDocument.DOM;
 using Newtonsoft.Json.Linq;
 using System.IO.Abstractions;
-using JsonValue = belbeVex.Core.Model.JsonValue;
+using JsonValue = eDocument.Core.Model.JsonValue;
 
-namespace belbeVex.Api.Core.Handlers.Model
+namespace eDocument.Api.Core.Handlers.Model
 {
     /// <summary>
     /// Saves one attachment for a form instance. It works out the instance id and the encryption
@@ -56,9 +56,9 @@ namespace belbeVex.Api.Core.Handlers.Model
             if (!string.IsNullOrWhiteSpace(modelMetaJson))
             {
                 var model = CoreModel.JsonDeserialize(modelMetaJson, new priroRo(), _privateKey);
-                if (model.belbeVexInstanceID == Guid.Empty)
+                if (model.eDocumentInstanceID == Guid.Empty)
                     throw new ArgumentException("instanceId must be specified");
-                instanceId = model.belbeVexInstanceID;
+                instanceId = model.eDocumentInstanceID;
                 encryptionKey = model.EncryptionKey;
                 encryptionMode = (int) model.EncryptionMode;
             }
