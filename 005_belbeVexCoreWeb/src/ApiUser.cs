@@ -5,7 +5,7 @@ using System.Security.Cryptography;
 using System.Security.Claims;
 using System.Security.Principal;
 using System.Text;
-using belbeVex.Core.Web;
+using eDocument.Core.Web;
 using Microsoft.IdentityModel.Tokens;
 using System.IdentityModel.Tokens.Jwt;
 using System.Web;
@@ -13,7 +13,7 @@ using System.Globalization;
 using Common.Logging;
 using Newtonsoft.Json.Linq;
 
-namespace belbeVex.Core.Web
+namespace eDocument.Core.Web
 {
     /// <summary>
     /// Dette er ikke proper brukerinformasjon, men brukes til å utstede jwt-tokenet.

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Security.Claims;
 using Microsoft.IdentityModel.Tokens;
 
-namespace belbeVex.Core.Web
+namespace eDocument.Core.Web
 {
     public static class JwtManager
     {

@@ -7,7 +7,7 @@ using Microsoft.IdentityModel.Tokens;
 using System.IdentityModel.Tokens.Jwt;
 using System.Collections.Generic;
 
-namespace belbeVex.Core.Web
+namespace eDocument.Core.Web
 {
     public static class JwtToken
     {

@@ -1,4 +1,4 @@
-namespace belbeVex.Core.Web.Token
+namespace eDocument.Core.Web.Token
 {
     public class Jwt
     {
