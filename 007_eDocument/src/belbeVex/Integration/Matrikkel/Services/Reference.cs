@@ -1,4 +1,4 @@
-namespace belbeVex.Integration.Matrikkel.Services {
+namespace eDocument.Integration.Matrikkel.Services {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.0.30319.17929")]
     [System.SerializableAttribute()]

@@ -1,4 +1,4 @@
-namespace belbeVex.Integration.Matrikkel.Services {
+namespace eDocument.Integration.Matrikkel.Services {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("svcutil", "4.8.3928.0")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]

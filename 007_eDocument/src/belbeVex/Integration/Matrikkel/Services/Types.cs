@@ -1,4 +1,4 @@
-namespace belbeVex.Integration.Matrikkel.Services
+namespace eDocument.Integration.Matrikkel.Services
 {
     
     

@@ -10,16 +10,16 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.kommune
     {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/service/kommune", Order = 0)]
         [System.Xml.Serialization.XmlArrayItemAttribute("item", Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain/kommune", IsNullable = false)]
-        public belbeVex.Integration.Matrikkel.Services.KommuneIdent[] kommuneIdents;
+        public eDocument.Integration.Matrikkel.Services.KommuneIdent[] kommuneIdents;
 
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/service/kommune", Order = 1)]
-        public belbeVex.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext;
+        public eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext;
 
         public findKommuneIdsForIdentsRequest()
         {
         }
 
-        public findKommuneIdsForIdentsRequest(belbeVex.Integration.Matrikkel.Services.KommuneIdent[] kommuneIdents, belbeVex.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext)
+        public findKommuneIdsForIdentsRequest(eDocument.Integration.Matrikkel.Services.KommuneIdent[] kommuneIdents, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext)
         {
             this.kommuneIdents = kommuneIdents;
             this.matrikkelContext = matrikkelContext;
@@ -34,13 +34,13 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.kommune
     {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/service/kommune", Order = 0)]
         [System.Xml.Serialization.XmlArrayItemAttribute("entry", Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain/kommune", IsNullable = false)]
-        public belbeVex.Integration.Matrikkel.Services.KommuneIdentTilKommuneIdMapEntry[] @return;
+        public eDocument.Integration.Matrikkel.Services.KommuneIdentTilKommuneIdMapEntry[] @return;
 
         public findKommuneIdsForIdentsResponse()
         {
         }
 
-        public findKommuneIdsForIdentsResponse(belbeVex.Integration.Matrikkel.Services.KommuneIdentTilKommuneIdMapEntry[] @return)
+        public findKommuneIdsForIdentsResponse(eDocument.Integration.Matrikkel.Services.KommuneIdentTilKommuneIdMapEntry[] @return)
         {
             this.@return = @return;
         }
@@ -53,13 +53,13 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.kommune
     public class findAlleFylkerRequest
     {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/service/kommune", Order = 0)]
-        public belbeVex.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext;
+        public eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext;
 
         public findAlleFylkerRequest()
         {
         }
 
-        public findAlleFylkerRequest(belbeVex.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext)
+        public findAlleFylkerRequest(eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext)
         {
             this.matrikkelContext = matrikkelContext;
         }
@@ -73,13 +73,13 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.kommune
     {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/service/kommune", Order = 0)]
         [System.Xml.Serialization.XmlArrayItemAttribute("item", Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain/kommune", IsNullable = false)]
-        public belbeVex.Integration.Matrikkel.Services.FylkeId[] @return;
+        public eDocument.Integration.Matrikkel.Services.FylkeId[] @return;
 
         public findAlleFylkerResponse()
         {
         }
 
-        public findAlleFylkerResponse(belbeVex.Integration.Matrikkel.Services.FylkeId[] @return)
+        public findAlleFylkerResponse(eDocument.Integration.Matrikkel.Services.FylkeId[] @return)
         {
             this.@return = @return;
         }
@@ -92,13 +92,13 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.kommune
     public class findAlleKommunerRequest
     {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/service/kommune", Order = 0)]
-        public belbeVex.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext;
+        public eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext;
 
         public findAlleKommunerRequest()
         {
         }
 
-        public findAlleKommunerRequest(belbeVex.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext)
+        public findAlleKommunerRequest(eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext)
         {
             this.matrikkelContext = matrikkelContext;
         }
@@ -112,13 +112,13 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.kommune
     {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/service/kommune", Order = 0)]
         [System.Xml.Serialization.XmlArrayItemAttribute("item", Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain/kommune", IsNullable = false)]
-        public belbeVex.Integration.Matrikkel.Services.KommuneId[] @return;
+        public eDocument.Integration.Matrikkel.Services.KommuneId[] @return;
 
         public findAlleKommunerResponse()
         {
         }
 
-        public findAlleKommunerResponse(belbeVex.Integration.Matrikkel.Services.KommuneId[] @return)
+        public findAlleKommunerResponse(eDocument.Integration.Matrikkel.Services.KommuneId[] @return)
         {
             this.@return = @return;
         }
@@ -131,16 +131,16 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.kommune
     public class findNavarendeKommunenummerForKommunernummerRequest
     {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/service/kommune", Order = 0)]
-        public belbeVex.Integration.Matrikkel.Services.KommuneIdent kommuneIdent;
+        public eDocument.Integration.Matrikkel.Services.KommuneIdent kommuneIdent;
 
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/service/kommune", Order = 1)]
-        public belbeVex.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext;
+        public eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext;
 
         public findNavarendeKommunenummerForKommunernummerRequest()
         {
         }
 
-        public findNavarendeKommunenummerForKommunernummerRequest(belbeVex.Integration.Matrikkel.Services.KommuneIdent kommuneIdent, belbeVex.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext)
+        public findNavarendeKommunenummerForKommunernummerRequest(eDocument.Integration.Matrikkel.Services.KommuneIdent kommuneIdent, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext)
         {
             this.kommuneIdent = kommuneIdent;
             this.matrikkelContext = matrikkelContext;
@@ -155,13 +155,13 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.kommune
     {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/service/kommune", Order = 0)]
         [System.Xml.Serialization.XmlArrayItemAttribute("item", Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain/kommune", IsNullable = false)]
-        public belbeVex.Integration.Matrikkel.Services.KommuneIdent[] @return;
+        public eDocument.Integration.Matrikkel.Services.KommuneIdent[] @return;
 
         public findNavarendeKommunenummerForKommunernummerResponse()
         {
         }
 
-        public findNavarendeKommunenummerForKommunernummerResponse(belbeVex.Integration.Matrikkel.Services.KommuneIdent[] @return)
+        public findNavarendeKommunenummerForKommunernummerResponse(eDocument.Integration.Matrikkel.Services.KommuneIdent[] @return)
         {
             this.@return = @return;
         }
@@ -175,16 +175,16 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.kommune
     {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/service/kommune", Order = 0)]
         [System.Xml.Serialization.XmlArrayItemAttribute("item", Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain/kommune", IsNullable = false)]
-        public belbeVex.Integration.Matrikkel.Services.KommuneIdent[] kommuneIdents;
+        public eDocument.Integration.Matrikkel.Services.KommuneIdent[] kommuneIdents;
 
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/service/kommune", Order = 1)]
-        public belbeVex.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext;
+        public eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext;
 
         public findNavarendeKommunenummreForKommunernummerRequest()
         {
         }
 
-        public findNavarendeKommunenummreForKommunernummerRequest(belbeVex.Integration.Matrikkel.Services.KommuneIdent[] kommuneIdents, belbeVex.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext)
+        public findNavarendeKommunenummreForKommunernummerRequest(eDocument.Integration.Matrikkel.Services.KommuneIdent[] kommuneIdents, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext)
         {
             this.kommuneIdents = kommuneIdents;
             this.matrikkelContext = matrikkelContext;
@@ -199,13 +199,13 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.kommune
     {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/service/kommune", Order = 0)]
         [System.Xml.Serialization.XmlArrayItemAttribute("entry", Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain/kommune", IsNullable = false)]
-        public belbeVex.Integration.Matrikkel.Services.KommuneIdentTilKommuneIdentsMapEntry[] @return;
+        public eDocument.Integration.Matrikkel.Services.KommuneIdentTilKommuneIdentsMapEntry[] @return;
 
         public findNavarendeKommunenummreForKommunernummerResponse()
         {
         }
 
-        public findNavarendeKommunenummreForKommunernummerResponse(belbeVex.Integration.Matrikkel.Services.KommuneIdentTilKommuneIdentsMapEntry[] @return)
+        public findNavarendeKommunenummreForKommunernummerResponse(eDocument.Integration.Matrikkel.Services.KommuneIdentTilKommuneIdentsMapEntry[] @return)
         {
             this.@return = @return;
         }
@@ -218,16 +218,16 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.kommune
     public class findForrigeKommunenummerForKommunenummerRequest
     {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/service/kommune", Order = 0)]
-        public belbeVex.Integration.Matrikkel.Services.KommuneIdent kommuneIdent;
+        public eDocument.Integration.Matrikkel.Services.KommuneIdent kommuneIdent;
 
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/service/kommune", Order = 1)]
-        public belbeVex.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext;
+        public eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext;
 
         public findForrigeKommunenummerForKommunenummerRequest()
         {
         }
 
-        public findForrigeKommunenummerForKommunenummerRequest(belbeVex.Integration.Matrikkel.Services.KommuneIdent kommuneIdent, belbeVex.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext)
+        public findForrigeKommunenummerForKommunenummerRequest(eDocument.Integration.Matrikkel.Services.KommuneIdent kommuneIdent, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext)
         {
             this.kommuneIdent = kommuneIdent;
             this.matrikkelContext = matrikkelContext;
@@ -242,13 +242,13 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.kommune
     {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/service/kommune", Order = 0)]
         [System.Xml.Serialization.XmlArrayItemAttribute("item", Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain/kommune", IsNullable = false)]
-        public belbeVex.Integration.Matrikkel.Services.KommuneIdent[] @return;
+        public eDocument.Integration.Matrikkel.Services.KommuneIdent[] @return;
 
         public findForrigeKommunenummerForKommunenummerResponse()
         {
         }
 
-        public findForrigeKommunenummerForKommunenummerResponse(belbeVex.Integration.Matrikkel.Services.KommuneIdent[] @return)
+        public findForrigeKommunenummerForKommunenummerResponse(eDocument.Integration.Matrikkel.Services.KommuneIdent[] @return)
         {
             this.@return = @return;
         }
@@ -262,16 +262,16 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.kommune
     {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/service/kommune", Order = 0)]
         [System.Xml.Serialization.XmlArrayItemAttribute("item", Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain/kommune", IsNullable = false)]
-        public belbeVex.Integration.Matrikkel.Services.KommuneIdent[] kommuneIdents;
+        public eDocument.Integration.Matrikkel.Services.KommuneIdent[] kommuneIdents;
 
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/service/kommune", Order = 1)]
-        public belbeVex.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext;
+        public eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext;
 
         public findForrigeKommunenummerForKommunenumreRequest()
         {
         }
 
-        public findForrigeKommunenummerForKommunenumreRequest(belbeVex.Integration.Matrikkel.Services.KommuneIdent[] kommuneIdents, belbeVex.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext)
+        public findForrigeKommunenummerForKommunenumreRequest(eDocument.Integration.Matrikkel.Services.KommuneIdent[] kommuneIdents, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext)
         {
             this.kommuneIdents = kommuneIdents;
             this.matrikkelContext = matrikkelContext;
@@ -286,13 +286,13 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.kommune
     {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/service/kommune", Order = 0)]
         [System.Xml.Serialization.XmlArrayItemAttribute("entry", Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain/kommune", IsNullable = false)]
-        public belbeVex.Integration.Matrikkel.Services.KommuneIdentTilKommuneIdentsMapEntry[] @return;
+        public eDocument.Integration.Matrikkel.Services.KommuneIdentTilKommuneIdentsMapEntry[] @return;
 
         public findForrigeKommunenummerForKommunenumreResponse()
         {
         }
 
-        public findForrigeKommunenummerForKommunenumreResponse(belbeVex.Integration.Matrikkel.Services.KommuneIdentTilKommuneIdentsMapEntry[] @return)
+        public findForrigeKommunenummerForKommunenumreResponse(eDocument.Integration.Matrikkel.Services.KommuneIdentTilKommuneIdentsMapEntry[] @return)
         {
             this.@return = @return;
         }
@@ -306,16 +306,16 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.kommune
     {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/service/kommune", Order = 0)]
         [System.Xml.Serialization.XmlArrayItemAttribute("item", Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain/kommune", IsNullable = false)]
-        public belbeVex.Integration.Matrikkel.Services.KommuneId[] kommuneIds;
+        public eDocument.Integration.Matrikkel.Services.KommuneId[] kommuneIds;
 
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/service/kommune", Order = 1)]
-        public belbeVex.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext;
+        public eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext;
 
         public findUtgatteKommuneIdsForKommuneIdsRequest()
         {
         }
 
-        public findUtgatteKommuneIdsForKommuneIdsRequest(belbeVex.Integration.Matrikkel.Services.KommuneId[] kommuneIds, belbeVex.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext)
+        public findUtgatteKommuneIdsForKommuneIdsRequest(eDocument.Integration.Matrikkel.Services.KommuneId[] kommuneIds, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext)
         {
             this.kommuneIds = kommuneIds;
             this.matrikkelContext = matrikkelContext;
@@ -330,13 +330,13 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.kommune
     {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/service/kommune", Order = 0)]
         [System.Xml.Serialization.XmlArrayItemAttribute("item", Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain/kommune", IsNullable = false)]
-        public belbeVex.Integration.Matrikkel.Services.KommuneId[] @return;
+        public eDocument.Integration.Matrikkel.Services.KommuneId[] @return;
 
         public findUtgatteKommuneIdsForKommuneIdsResponse()
         {
         }
 
-        public findUtgatteKommuneIdsForKommuneIdsResponse(belbeVex.Integration.Matrikkel.Services.KommuneId[] @return)
+        public findUtgatteKommuneIdsForKommuneIdsResponse(eDocument.Integration.Matrikkel.Services.KommuneId[] @return)
         {
             this.@return = @return;
         }
@@ -349,13 +349,13 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.kommune
     public class findAlleFylkerDTORequest
     {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/service/kommune", Order = 0)]
-        public belbeVex.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext;
+        public eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext;
 
         public findAlleFylkerDTORequest()
         {
         }
 
-        public findAlleFylkerDTORequest(belbeVex.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext)
+        public findAlleFylkerDTORequest(eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext)
         {
             this.matrikkelContext = matrikkelContext;
         }
@@ -369,13 +369,13 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.kommune
     {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/service/kommune", Order = 0)]
         [System.Xml.Serialization.XmlArrayItemAttribute("item", Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain/kommune", IsNullable = false)]
-        public belbeVex.Integration.Matrikkel.Services.FylkeDTO[] @return;
+        public eDocument.Integration.Matrikkel.Services.FylkeDTO[] @return;
 
         public findAlleFylkerDTOResponse()
         {
         }
 
-        public findAlleFylkerDTOResponse(belbeVex.Integration.Matrikkel.Services.FylkeDTO[] @return)
+        public findAlleFylkerDTOResponse(eDocument.Integration.Matrikkel.Services.FylkeDTO[] @return)
         {
             this.@return = @return;
         }
@@ -388,16 +388,16 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.kommune
     public class findKommuneDTOsForFylkeRequest
     {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/service/kommune", Order = 0)]
-        public belbeVex.Integration.Matrikkel.Services.FylkeId fylkeId;
+        public eDocument.Integration.Matrikkel.Services.FylkeId fylkeId;
 
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/service/kommune", Order = 1)]
-        public belbeVex.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext;
+        public eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext;
 
         public findKommuneDTOsForFylkeRequest()
         {
         }
 
-        public findKommuneDTOsForFylkeRequest(belbeVex.Integration.Matrikkel.Services.FylkeId fylkeId, belbeVex.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext)
+        public findKommuneDTOsForFylkeRequest(eDocument.Integration.Matrikkel.Services.FylkeId fylkeId, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext)
         {
             this.fylkeId = fylkeId;
             this.matrikkelContext = matrikkelContext;
@@ -412,13 +412,13 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.kommune
     {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/service/kommune", Order = 0)]
         [System.Xml.Serialization.XmlArrayItemAttribute("item", Namespace = "http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain/kommune", IsNullable = false)]
-        public belbeVex.Integration.Matrikkel.Services.KommuneDTO[] @return;
+        public eDocument.Integration.Matrikkel.Services.KommuneDTO[] @return;
 
         public findKommuneDTOsForFylkeResponse()
         {
         }
 
-        public findKommuneDTOsForFylkeResponse(belbeVex.Integration.Matrikkel.Services.KommuneDTO[] @return)
+        public findKommuneDTOsForFylkeResponse(eDocument.Integration.Matrikkel.Services.KommuneDTO[] @return)
         {
             this.@return = @return;
         }
