@@ -1,4 +1,4 @@
-namespace belbeVex.Model.Migrations
+namespace eDocument.Model.Migrations
 {
     using System.CodeDom.Compiler;
     using System.Data.Entity.Migrations;
