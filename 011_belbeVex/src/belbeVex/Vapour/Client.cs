@@ -1,8 +1,8 @@
 using Autofac;
 using Autofac.Extras.Quartz;
-using belbeVex.Core.Actions;
-using belbeVex.Integration.DifiSignering;
-using belbeVex.Integration.DifiSignering.SignPoller;
+using eDocument.Core.Actions;
+using eDocument.Integration.DifiSignering;
+using eDocument.Integration.DifiSignering.SignPoller;
 using Common.Logging;
 using Microsoft.AspNet.SignalR;
 using Microsoft.AspNet.SignalR.Client;
@@ -15,7 +15,7 @@ using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 
-namespace belbeVex.Vapour
+namespace eDocument.Vapour
 {
     /// <summary>
     /// Keeps one live hub connection to the delivery server, reconnects after closes and failed

@@ -7,12 +7,12 @@ using System.Net.Http.Headers;
 using System.Threading.Tasks;
 using System.Web;
 using Common.Logging;
-using belbeVex.DOM;
-using belbeVex.Vapour.Actions;
+using eDocument.DOM;
+using eDocument.Vapour.Actions;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-namespace belbeVex.Vapour
+namespace eDocument.Vapour
 {
     public class HttpVapourApiClient : IVapourApiClient
     {

@@ -1,12 +1,12 @@
 using System;
 using System.IO;
 using System.Net.Http;
-using belbeVex.Vapour.Actions;
-using belbeVex.Vapour.Model;
+using eDocument.Vapour.Actions;
+using eDocument.Vapour.Model;
 using Newtonsoft.Json;
 using System.Threading.Tasks;
 
-namespace belbeVex.Vapour
+namespace eDocument.Vapour
 {
     public class HttpVaultClient : IVaultClient
     {

@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using System.Threading.Tasks;
-using belbeVex.DOM;
-using belbeVex.Vapour.Actions;
+using eDocument.DOM;
+using eDocument.Vapour.Actions;
 using Newtonsoft.Json.Linq;
 
-namespace belbeVex.Vapour
+namespace eDocument.Vapour
 {
     public interface IVapourApiClient
     {

@@ -1,9 +1,9 @@
 using System.IO;
 using System.Threading.Tasks;
-using belbeVex.Vapour.Actions;
-using belbeVex.Vapour.Model;
+using eDocument.Vapour.Actions;
+using eDocument.Vapour.Model;
 
-namespace belbeVex.Vapour
+namespace eDocument.Vapour
 {
     /// <summary>
     /// Gets a pending process's bundle and copies single attachments into a caller's stream.

@@ -1,7 +1,7 @@
-using belbeVex.Core.Actions;
+using eDocument.Core.Actions;
 using System;
 
-namespace belbeVex.Vapour
+namespace eDocument.Vapour
 {
     /// <summary>
     /// Describes the shape of the sendSignal payload, which the handler reads dynamically.

@@ -2,7 +2,7 @@ using System;
 using System.Configuration;
 using Common.Logging;
 
-namespace belbeVex.Vapour
+namespace eDocument.Vapour
 {
     /// <summary>
     /// Snapshot of configuration for this Vapour-Instance.

@@ -1,4 +1,4 @@
-namespace belbeVex.Vapour
+namespace eDocument.Vapour
 {
     /// <summary>
     /// Holds per-run environment data; it is registered as a single instance, so every resolver

@@ -1,6 +1,6 @@
 using Autofac;
 
-namespace belbeVex.Vapour
+namespace eDocument.Vapour
 {
     /// <summary>
     /// Owns the Autofac builder; registrations must all be made before the first BeginLifetimeScope

@@ -6,13 +6,13 @@ using Autofac;
 using Autofac.Builder;
 using Autofac.Extras.Quartz;
 using Common.Logging;
-using belbeVex.Core.Actions;
-using belbeVex.Integration.Mail;
+using eDocument.Core.Actions;
+using eDocument.Integration.Mail;
 using System.IO.Abstractions;
-using belbeVex.Vapour.Actions;
-using ResponseItemFactory = belbeVex.Vapour.Actions.ResponseItemFactory;
+using eDocument.Vapour.Actions;
+using ResponseItemFactory = eDocument.Vapour.Actions.ResponseItemFactory;
 
-namespace belbeVex.Vapour
+namespace eDocument.Vapour
 {
     /// <summary>
     /// Builds the Autofac registrations for the whole client at construction; the container itself

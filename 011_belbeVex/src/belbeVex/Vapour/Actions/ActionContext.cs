@@ -4,12 +4,12 @@ using System.Linq;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using belbeVex.Core.Actions;
-using belbeVex.Core.Model;
-using belbeVex.DOM;
+using eDocument.Core.Actions;
+using eDocument.Core.Model;
+using eDocument.DOM;
 using System.IO.Abstractions;
 
-namespace belbeVex.Vapour.Actions
+namespace eDocument.Vapour.Actions
 {
     /// <summary>
     /// Action context for one bundle; it keeps a nested JSON log in which Push and Dispose must

@@ -1,4 +1,4 @@
-namespace belbeVex.Vapour.Actions
+namespace eDocument.Vapour.Actions
 {
     /// <summary>
     /// Attachment metadata; FilePersistedAs is used as the file name when the attachment is saved.

@@ -1,9 +1,9 @@
 using System.IO;
 using System.Threading.Tasks;
 using Common.Logging;
-using belbeVex.Core.Actions;
+using eDocument.Core.Actions;
 
-namespace belbeVex.Vapour.Actions
+namespace eDocument.Vapour.Actions
 {
     /// <summary>
     /// Streams one vault attachment; Meta must be set before FileName, FileExtension or copying are

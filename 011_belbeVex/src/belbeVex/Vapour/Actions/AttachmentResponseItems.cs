@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
-using belbeVex.Core.Actions;
+using eDocument.Core.Actions;
 
-namespace belbeVex.Vapour.Actions
+namespace eDocument.Vapour.Actions
 {
     /// <summary>
     /// Exposes only the attachment list; it has no stream content of its own.

@@ -1,9 +1,9 @@
 using System.IO;
 using System.Threading.Tasks;
 using Common.Logging;
-using belbeVex.Core.Actions;
+using eDocument.Core.Actions;
 
-namespace belbeVex.Vapour.Actions
+namespace eDocument.Vapour.Actions
 {
     [ResponseItem(FileName = "JsonResponse", FileExtension = "json", MimeType = "text/json")]
     public class JsonResponseItem : Core.Actions.JsonResponseItem

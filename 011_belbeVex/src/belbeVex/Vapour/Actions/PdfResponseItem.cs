@@ -3,12 +3,12 @@ using System.Linq;
 using System.Threading.Tasks;
 using Common.Logging;
 using Newtonsoft.Json.Linq;
-using belbeVex.Core.Actions;
-using belbeVex.Core.Model;
-using belbeVex.DOM;
-using belbeVex.Controls;
+using eDocument.Core.Actions;
+using eDocument.Core.Model;
+using eDocument.DOM;
+using eDocument.Controls;
 
-namespace belbeVex.Vapour.Actions
+namespace eDocument.Vapour.Actions
 {
     /// <summary>
     /// Builds the PDF request from the fields XML and base64 images of the visible map fields.

@@ -1,8 +1,8 @@
 using System.IO;
 using System.Threading.Tasks;
-using belbeVex.Core.Actions;
+using eDocument.Core.Actions;
 
-namespace belbeVex.Vapour.Actions
+namespace eDocument.Vapour.Actions
 {
     /// <summary>
     /// Base for response items that hold bytes; GetData buffers the whole async stream in memory.

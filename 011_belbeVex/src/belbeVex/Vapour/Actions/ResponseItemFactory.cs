@@ -1,8 +1,8 @@
 using Autofac;
 using Newtonsoft.Json.Linq;
-using belbeVex.Core.Actions;
+using eDocument.Core.Actions;
 
-namespace belbeVex.Vapour.Actions
+namespace eDocument.Vapour.Actions
 {
     /// <summary>
     /// Resolves response items from a new lifetime scope and caches them in the context by type

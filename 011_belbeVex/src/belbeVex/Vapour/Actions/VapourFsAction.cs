@@ -7,11 +7,11 @@ using System.Text;
 using System.Threading.Tasks;
 using Autofac;
 using Common.Logging;
-using belbeVex.Core;
-using belbeVex.Core.Actions;
+using eDocument.Core;
+using eDocument.Core.Actions;
 using Newtonsoft.Json.Linq;
 
-namespace belbeVex.Vapour.Actions
+namespace eDocument.Vapour.Actions
 {
     /// <summary>
     /// Saves each response item under a folder built from the context's base path and the "path"

@@ -1,5 +1,5 @@
 using Common.Logging;
-using belbeVex.Core.Actions;
+using eDocument.Core.Actions;
 using Newtonsoft.Json.Linq;
 using System;
 using System.IO;
@@ -10,7 +10,7 @@ using System.Xml;
 using System.Xml.XPath;
 using System.Xml.Xsl;
 
-namespace belbeVex.Vapour.Actions
+namespace eDocument.Vapour.Actions
 {
     /// <summary>
     /// Holds the XML item during processing, then in ExecuteAsync replaces its content with the

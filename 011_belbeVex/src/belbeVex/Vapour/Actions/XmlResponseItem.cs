@@ -1,10 +1,10 @@
-using belbeVex.Core;
-using belbeVex.Core.Actions;
+using eDocument.Core;
+using eDocument.Core.Actions;
 using System.Net.Http;
 using System.Threading.Tasks;
 using System.Xml;
 
-namespace belbeVex.Vapour.Actions
+namespace eDocument.Vapour.Actions
 {
     /// <summary>
     /// Until PutData is called, the XML is fetched from the server on every copy; once PutData has

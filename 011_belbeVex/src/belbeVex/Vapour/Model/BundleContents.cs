@@ -1,7 +1,7 @@
 using Newtonsoft.Json.Linq;
-using belbeVex.Core.Actions;
+using eDocument.Core.Actions;
 
-namespace belbeVex.Vapour.Model
+namespace eDocument.Vapour.Model
 {
     /// <summary>
     /// Data of one submitted form bundle as passed to actions; ActionState holds a JSON object as
