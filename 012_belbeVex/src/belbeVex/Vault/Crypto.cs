@@ -1,9 +1,9 @@
 using System;
 using System.IO;
 using System.Security.Cryptography;
-using belbeVex.Vault.Models;
+using eDocument.Vault.Models;
 
-namespace belbeVex.Vault
+namespace eDocument.Vault
 {
     /// <summary>
     /// RSA keys live in the machine key store in a container named "{CustomerId}_{KeyId}", so every
@@ -109,7 +109,7 @@ namespace belbeVex.Vault
         /// <summary>
         /// Requires the container to already exist; returns the public key blob.
         /// </summary>
-        internal static byte[] GetKey (belbeVex.Vault.Models.Key key, KeyInstance keyInstance)
+        internal static byte[] GetKey (eDocument.Vault.Models.Key key, KeyInstance keyInstance)
         {
             var csp = GetCspParameters(key, keyInstance, false);
             var result = GetKeyBinary(keyInstance, csp);

@@ -2,13 +2,13 @@ using Common.Logging;
 using System;
 using System.Web.Http;
 using System.Web.Routing;
-using belbeVex.Core.Web.Filters;
-using belbeVex.Core.Web.Http;
-using belbeVex.Core.Web.Token.Models;
-using belbeVex.Vault.Controllers;
-using belbeVex.Vault.Models;
+using eDocument.Core.Web.Filters;
+using eDocument.Core.Web.Http;
+using eDocument.Core.Web.Token.Models;
+using eDocument.Vault.Controllers;
+using eDocument.Vault.Models;
 
-namespace belbeVex.Vault
+namespace eDocument.Vault
 {
     public class Global : System.Web.HttpApplication
     {

@@ -2,7 +2,7 @@ using System.Web.Http;
 using System.Web.Mvc;
 using System.Web.Routing;
 
-namespace belbeVex.Vault
+namespace eDocument.Vault
 {
     public class RouteConfig
     {

@@ -1,9 +1,9 @@
 using System.Configuration;
 using System.Web.Http;
 using System.Web.Http.Cors;
-using belbeVex.Core.Web.Filters;
+using eDocument.Core.Web.Filters;
 
-namespace belbeVex.Vault
+namespace eDocument.Vault
 {
     public static class WebApiConfig
     {

@@ -1,6 +1,6 @@
 using Common.Logging;
-using belbeVex.Core.Web;
-using belbeVex.Vault.Models;
+using eDocument.Core.Web;
+using eDocument.Vault.Models;
 using Microsoft.AspNetCore.Cryptography.KeyDerivation;
 using Newtonsoft.Json.Linq;
 using System;
@@ -14,14 +14,14 @@ using System.Text;
 using System.Web;
 using System.Web.Http;
 
-namespace belbeVex.Vault.Controllers
+namespace eDocument.Vault.Controllers
 {
     public class AdminUserController : BaseController
     {
         static ILog Log = LogManager.GetLogger<AdminUserController>();
         [AcceptVerbs("POST")]
         [Route("{customerUsername}/adminUsers/updateProfile")]
-        [belbeVex.Core.Web.Filters.TokenAuthenticationFilter(master: true, throwError: false)]
+        [eDocument.Core.Web.Filters.TokenAuthenticationFilter(master: true, throwError: false)]
         public HttpResponseMessage UpdateProfile(string customerUsername, [FromBody] JObject request)
         {
             if (!String.IsNullOrEmpty(customerUsername))
@@ -45,7 +45,7 @@ namespace belbeVex.Vault.Controllers
 
         [AcceptVerbs("POST")]
         [Route("adminUsers/updateProfile")]
-        [belbeVex.Core.Web.Filters.TokenAuthenticationFilter(master: true, throwError: false)]
+        [eDocument.Core.Web.Filters.TokenAuthenticationFilter(master: true, throwError: false)]
         public HttpResponseMessage UpdateProfile([FromBody] JObject request)
         {
             return UpdateProfile(null, request);
@@ -74,7 +74,7 @@ namespace belbeVex.Vault.Controllers
 
         [AcceptVerbs("POST")]
         [Route("{customerUsername}/adminUsers/setRoles")]
-        [belbeVex.Core.Web.Filters.TokenAuthenticationFilter(master: true, throwError: false)]
+        [eDocument.Core.Web.Filters.TokenAuthenticationFilter(master: true, throwError: false)]
         public HttpResponseMessage SetRoles(string customerUsername, [FromBody] JObject request)
         {
             Log.Debug($"SetRoles() start");
@@ -108,7 +108,7 @@ namespace belbeVex.Vault.Controllers
 
         [AcceptVerbs("POST")]
         [Route("{customerUsername}/adminUsers/remove")]
-        [belbeVex.Core.Web.Filters.TokenAuthenticationFilter(master: true, throwError: false)]
+        [eDocument.Core.Web.Filters.TokenAuthenticationFilter(master: true, throwError: false)]
         public HttpResponseMessage RemoveUserOnCustomer(string customerUsername, [FromBody] JObject request)
         {
             AuthenticateAdminUser(customerUsername, "[sa]");
@@ -141,7 +141,7 @@ namespace belbeVex.Vault.Controllers
 
         [AcceptVerbs("POST")]
         [Route("{customerUsername}/adminUsers/invite")]
-        [belbeVex.Core.Web.Filters.TokenAuthenticationFilter(master: true, throwError: false)]
+        [eDocument.Core.Web.Filters.TokenAuthenticationFilter(master: true, throwError: false)]
         public HttpResponseMessage CreateInvitation(string customerUsername, [FromBody] JObject request)
         {
             AuthenticateAdminUser(customerUsername, "[sa]");

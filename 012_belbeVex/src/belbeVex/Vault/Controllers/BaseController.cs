@@ -1,9 +1,9 @@
-using belbeVex.Vault.Models;
+using eDocument.Vault.Models;
 using System;
 using System.Linq;
 using System.Web.Http;
 
-namespace belbeVex.Vault.Controllers
+namespace eDocument.Vault.Controllers
 {
     /// <summary>
     /// Base for vault controllers. Each authentication step caches its result in a property, so

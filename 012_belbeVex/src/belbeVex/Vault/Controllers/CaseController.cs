@@ -1,8 +1,8 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using belbeVex.Core.Web;
-using belbeVex.Core.Web.Filters;
-using belbeVex.Vault.Models;
+using eDocument.Core.Web;
+using eDocument.Core.Web.Filters;
+using eDocument.Vault.Models;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -14,7 +14,7 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Web.Http;
 
-namespace belbeVex.Vault.Controllers
+namespace eDocument.Vault.Controllers
 {
     public class CaseController : BaseController
     {

@@ -8,15 +8,15 @@ using System.Web;
 using System.Web.Http;
 using System.Web.Http.Cors;
 using System.Data.Entity;
-using belbeVex.Vault.Models;
+using eDocument.Vault.Models;
 using Newtonsoft.Json;
-using belbeVex.Core.Web;
-using belbeVex.Core.Web.Filters;
+using eDocument.Core.Web;
+using eDocument.Core.Web.Filters;
 using System.Data;
 using System.Data.Entity.Core.Objects;
 using Microsoft.AspNetCore.Cryptography.KeyDerivation;
 
-namespace belbeVex.Vault.Controllers
+namespace eDocument.Vault.Controllers
 {
     public class CustomerController : BaseController
     {

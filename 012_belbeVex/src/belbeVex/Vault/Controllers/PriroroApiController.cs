@@ -9,12 +9,12 @@ using System.Net.Http;
 using System.Security.Cryptography;
 using System.Text;
 using System.Web.Http;
-using belbeVex.Core.Web;
-using belbeVex.Core.Web.Http;
-using belbeVex.Vault.Models;
-using belbeVex.Core.Web.Filters;
+using eDocument.Core.Web;
+using eDocument.Core.Web.Http;
+using eDocument.Vault.Models;
+using eDocument.Core.Web.Filters;
 
-namespace belbeVex.Vault.Controllers
+namespace eDocument.Vault.Controllers
 {
     public class PriroroApiController : BaseController
     {

@@ -1,10 +1,10 @@
 using System.Net.Http;
 using System.Threading.Tasks;
 using System.Web.Http;
-using belbeVex.Core.Web.Filters;
+using eDocument.Core.Web.Filters;
 using Newtonsoft.Json.Linq;
 
-namespace belbeVex.Vault.Controllers
+namespace eDocument.Vault.Controllers
 {
     [TokenFilterConfig("admin-token")]
     public class PriroroCaseController : CaseController

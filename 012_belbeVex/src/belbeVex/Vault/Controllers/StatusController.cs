@@ -7,11 +7,11 @@ using System.Text;
 using System.Web.Compilation;
 using System.Web.Http;
 using Common.Logging;
-using belbeVex.Vault.Models;
+using eDocument.Vault.Models;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-namespace belbeVex.Vault.Controllers
+namespace eDocument.Vault.Controllers
 {
   public class StatusController : ApiController
   {

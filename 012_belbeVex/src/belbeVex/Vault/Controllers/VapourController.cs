@@ -10,13 +10,13 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Web.Http;
 using Common.Logging;
-using belbeVex.Vault.Models;
-using belbeVex.Core.Web;
-using belbeVex.Core.Web.Filters;
+using eDocument.Vault.Models;
+using eDocument.Core.Web;
+using eDocument.Core.Web.Filters;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-namespace belbeVex.Vault.Controllers
+namespace eDocument.Vault.Controllers
 {
   public sealed class VapourController : BaseController
   {

@@ -1,11 +1,11 @@
-namespace belbeVex.Vault.Migrations
+namespace eDocument.Vault.Migrations
 {
     using System.Data.Entity;
     using System.Data.Entity.Migrations;
 
-    using belbeVex.Vault.Models;    
+    using eDocument.Vault.Models;    
 
-    internal sealed class Configuration : DbMigrationsConfiguration<belbeVex.Vault.Models.Db>
+    internal sealed class Configuration : DbMigrationsConfiguration<eDocument.Vault.Models.Db>
     {
         public Configuration()
         {
@@ -14,7 +14,7 @@ namespace belbeVex.Vault.Migrations
             AutomaticMigrationsEnabled = false;
         }
 
-        protected override void Seed(belbeVex.Vault.Models.Db context)
+        protected override void Seed(eDocument.Vault.Models.Db context)
         {
         }
     }

@@ -1,4 +1,4 @@
-namespace belbeVex.Vault.Migrations
+namespace eDocument.Vault.Migrations
 {
     using System;
     using System.Data.Entity.Migrations;

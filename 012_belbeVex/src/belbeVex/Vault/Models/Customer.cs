@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 
-namespace belbeVex.Vault.Models
+namespace eDocument.Vault.Models
 {
     public class Customer
     {

@@ -1,6 +1,6 @@
 using System.Data.Entity;
 
-namespace belbeVex.Vault.Models
+namespace eDocument.Vault.Models
 {
     /// <summary>
     /// Reads the connection string named priroro-vault-ConnectionString from configuration.

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using Newtonsoft.Json.Linq;
 
-namespace belbeVex.Vault.Models
+namespace eDocument.Vault.Models
 {
     public sealed class Key
     {

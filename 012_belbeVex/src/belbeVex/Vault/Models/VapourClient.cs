@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 
-namespace belbeVex.Vault.Models
+namespace eDocument.Vault.Models
 {
     public class VapourClient
     {
