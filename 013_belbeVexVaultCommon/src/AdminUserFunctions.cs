@@ -1,9 +1,9 @@
-using belbeVex.Vault.Models;
+using eDocument.Vault.Models;
 using Microsoft.AspNetCore.Cryptography.KeyDerivation;
 using System;
 using System.Security.Cryptography;
 
-namespace belbeVex.Vault.Common
+namespace eDocument.Vault.Common
 {
     public class AdminUserFunctions
     {

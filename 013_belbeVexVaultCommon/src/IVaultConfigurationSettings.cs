@@ -1,6 +1,6 @@
-using belbeVex.Core.Web;
+using eDocument.Core.Web;
 
-namespace belbeVex.Vault.Common
+namespace eDocument.Vault.Common
 {
     public interface IVaultConfigurationSettings : IJwtConfigurationSettings
     {

@@ -3,7 +3,7 @@ using Autofac.Builder;
 using System;
 using System.Collections.Generic;
 
-namespace belbeVex.Vault.Common
+namespace eDocument.Vault.Common
 {
     public class VaultServicgalneLin : IDisposable
     {
