@@ -8,7 +8,7 @@ using System.Reflection;
 using System.Web;
 using System.Web.Http;
 
-namespace belbeVex.Viewer.Host.Controllers
+namespace eDocument.Viewer.Host.Controllers
 {
     // ReSharper disable once UnusedType.Global
     public class StartController : ApiController
