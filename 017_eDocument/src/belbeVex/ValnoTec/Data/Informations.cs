@@ -1,6 +1,6 @@
 using System;
 
-namespace belbeVex.ValnoTec.Data
+namespace eDocument.ValnoTec.Data
 {
     /// <summary>
     /// The numeric values are explicit and Serializable is set, so serialized or stored values

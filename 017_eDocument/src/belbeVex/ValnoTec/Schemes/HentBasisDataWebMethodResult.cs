@@ -7,12 +7,12 @@ using System.Xml.Serialization;
 
 using log4net;
 
-using belbeVex.ValnoTec.Data;
-using belbeVex.ValnoTec.Schemes.hentBasisData;
+using eDocument.ValnoTec.Data;
+using eDocument.ValnoTec.Schemes.hentBasisData;
 
 #endregion
 
-namespace belbeVex.ValnoTec.Schemes
+namespace eDocument.ValnoTec.Schemes
 {
   [Serializable]
   public class HentBasisDataWebMethodResult : WebMethodResult

@@ -1,4 +1,4 @@
-namespace belbeVex.ValnoTec.Schemes
+namespace eDocument.ValnoTec.Schemes
 {
     /// <summary>
     /// Read-only view of one address; the same shape serves both the location address and the

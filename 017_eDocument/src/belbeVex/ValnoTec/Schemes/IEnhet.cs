@@ -1,4 +1,4 @@
-namespace belbeVex.ValnoTec.Schemes
+namespace eDocument.ValnoTec.Schemes
 {
     /// <summary>
     /// Read-only view of one registered unit; BeliggenhetsAdresse and PostAdresse are separate

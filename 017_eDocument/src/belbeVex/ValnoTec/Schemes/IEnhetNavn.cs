@@ -1,4 +1,4 @@
-namespace belbeVex.ValnoTec.Schemes
+namespace eDocument.ValnoTec.Schemes
 {
     /// <summary>
     /// Name split over up to five lines; a full name is read by joining them in order.

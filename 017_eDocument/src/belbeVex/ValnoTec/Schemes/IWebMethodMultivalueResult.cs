@@ -1,4 +1,4 @@
-namespace belbeVex.ValnoTec.Schemes
+namespace eDocument.ValnoTec.Schemes
 {
     /// <summary>
     /// This is a result holding several entries, such as sub-units. GetValue reads the entry

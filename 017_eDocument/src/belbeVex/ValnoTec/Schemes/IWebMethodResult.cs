@@ -1,6 +1,6 @@
 using System.Xml;
 
-namespace belbeVex.ValnoTec.Schemes
+namespace eDocument.ValnoTec.Schemes
 {
     /// <summary>
     /// This is the common contract for a call's response. IsSuccess and ErrorMessage describe the
@@ -12,7 +12,7 @@ namespace belbeVex.ValnoTec.Schemes
         XmlDocument XmlResult { get; }
         bool IsSuccess { get; }
         ErrorMessage ErrorMessage { get; set; }
-        string GetValue(belbeVex.ValnoTec.Data.Informations information);
+        string GetValue(eDocument.ValnoTec.Data.Informations information);
         /// <summary>
         /// LoadXml takes the raw response text and fills XmlResult and XmlDeserializedResult from
         /// it.

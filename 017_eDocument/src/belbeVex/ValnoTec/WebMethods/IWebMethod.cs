@@ -1,7 +1,7 @@
-using belbeVex.ValnoTec.Schemes;
-using belbeVex.ValnoTec.Data;
+using eDocument.ValnoTec.Schemes;
+using eDocument.ValnoTec.Data;
 
-namespace belbeVex.ValnoTec.WebMethods
+namespace eDocument.ValnoTec.WebMethods
 {
     /// <summary>
     /// This is one registry call bound to a service connection. Invoke takes the organisation

@@ -1,7 +1,7 @@
-using belbeVex.ValnoTec.Data;
+using eDocument.ValnoTec.Data;
 
 
-namespace belbeVex.ValnoTec.WebMethods
+namespace eDocument.ValnoTec.WebMethods
 {
     /// <summary>
     /// Turns a requested company detail into the registry call that supplies it. Each call object

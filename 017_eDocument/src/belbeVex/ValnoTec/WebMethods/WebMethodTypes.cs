@@ -1,6 +1,6 @@
 using System;
 
-namespace belbeVex.ValnoTec.WebMethods
+namespace eDocument.ValnoTec.WebMethods
 {
     /// <summary>
     /// Undefined is -1, so a default of 0 means HentBasisDataWebMethod. GetWebMethod rejects

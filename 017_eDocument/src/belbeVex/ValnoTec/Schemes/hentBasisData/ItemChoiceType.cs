@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace belbeVex.ValnoTec.Schemes.hentBasisData {	
+namespace eDocument.ValnoTec.Schemes.hentBasisData {	
 	
 	/// <remarks/>
 	[System.Xml.Serialization.XmlTypeAttribute(IncludeInSchema=false)]

@@ -1,4 +1,4 @@
-namespace belbeVex.ValnoTec.Schemes.hentBasisData
+namespace eDocument.ValnoTec.Schemes.hentBasisData
 {	
 	/// <remarks/>
 	public enum grunndataMeldingSamendringRolleEnhetFratraadt {

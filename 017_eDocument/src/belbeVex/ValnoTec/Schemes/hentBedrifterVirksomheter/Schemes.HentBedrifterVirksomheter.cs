@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace belbeVex.ValnoTec.Schemes.hentBedrifterVirksomheter {
+namespace eDocument.ValnoTec.Schemes.hentBedrifterVirksomheter {
     using System.Xml.Serialization;
     
     
@@ -26,7 +26,7 @@ namespace belbeVex.ValnoTec.Schemes.hentBedrifterVirksomheter {
     }
 }
 
-namespace belbeVex.ValnoTec.Schemes.hentBedrifterVirksomheter {
+namespace eDocument.ValnoTec.Schemes.hentBedrifterVirksomheter {
     using System.Xml.Serialization;
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.312")]

@@ -1,6 +1,6 @@
 using System;
 
-namespace belbeVex.ValnoTec.Schemes.hentEnBedriftVirksomhet
+namespace eDocument.ValnoTec.Schemes.hentEnBedriftVirksomhet
 {
 	/// <remarks/>
 	[System.SerializableAttribute()]

@@ -1,5 +1,5 @@
 using System.Xml.Serialization;
-namespace belbeVex.ValnoTec.Schemes.hentProkuraSignatur {
+namespace eDocument.ValnoTec.Schemes.hentProkuraSignatur {
 	
 	/// <remarks/>
 	[System.Xml.Serialization.XmlTypeAttribute(IncludeInSchema=false)]

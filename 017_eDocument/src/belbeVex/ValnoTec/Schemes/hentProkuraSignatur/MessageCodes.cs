@@ -1,4 +1,4 @@
-namespace belbeVex.ValnoTec.Schemes.hentProkuraSignatur
+namespace eDocument.ValnoTec.Schemes.hentProkuraSignatur
 {
 	/// <remarks/>
 	public enum grunndataMeldingSamendringRolleEnhetFratraadt {

@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace belbeVex.ValnoTec.Schemes.hentRoller 
+namespace eDocument.ValnoTec.Schemes.hentRoller 
 {   
 	
 	/// <remarks/>

@@ -1,4 +1,4 @@
-namespace belbeVex.ValnoTec.Schemes.hentRoller
+namespace eDocument.ValnoTec.Schemes.hentRoller
 {	
 	/// <remarks/>
 	public enum grunndataMeldingSamendringRolleEnhetFratraadt {

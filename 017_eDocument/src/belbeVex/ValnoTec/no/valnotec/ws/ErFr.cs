@@ -4,7 +4,7 @@ using System.Diagnostics.Contracts;
 using System.ServiceModel;
 using System.Threading.Tasks;
 
-namespace belbeVex.ValnoTec.no.valnotec.ws
+namespace eDocument.ValnoTec.no.valnotec.ws
 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.2.0-preview1.23462.5")]
     [System.ServiceModel.ServiceContractAttribute(Namespace="http://no/valnotec/saksys/grunndata/ws", ConfigurationName="belbeVex.ValnoTec.no.valnotec.ws.ErFr")]
