@@ -2,9 +2,9 @@ using Brevity;
 using DotNetMagic.Controls;
 using System;
 using System.Windows.Forms;
-using belbeVex.Designer.Common;
+using eDocument.Designer.Common;
 
-namespace belbeVex.Designer.Events
+namespace eDocument.Designer.Events
 {
     public class CoreObjectFocusedArgs : EventArgs
     {

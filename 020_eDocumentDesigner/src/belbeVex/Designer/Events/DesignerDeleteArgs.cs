@@ -1,4 +1,4 @@
-namespace belbeVex.Designer.Events
+namespace eDocument.Designer.Events
 {
     /// <summary>
     /// Not an EventArgs subclass, so it travels in a plain delegate; a handler clears Confirm to

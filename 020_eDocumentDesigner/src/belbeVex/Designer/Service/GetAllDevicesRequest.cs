@@ -3,7 +3,7 @@ using System.Diagnostics;
 using System.Xml.Serialization;
 using System.ComponentModel;
 
-namespace belbeVex.Designer.Service
+namespace eDocument.Designer.Service
 {
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
 	[System.SerializableAttribute()]

@@ -1,4 +1,4 @@
-namespace belbeVex.Designer.Service {
+namespace eDocument.Designer.Service {
     using System.Diagnostics;
     using System.Xml.Serialization;
     using System;
@@ -9,9 +9,9 @@ namespace belbeVex.Designer.Service {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://belbevex.no/")]
-    public class belbeVexTemplateCategory {
+    public class eDocumentTemplateCategory {
         
-        private System.Guid belbeVexTemplateCategoryIDField;
+        private System.Guid eDocumentTemplateCategoryIDField;
         
         private string descriptionField;
         
@@ -25,12 +25,12 @@ namespace belbeVex.Designer.Service {
             return this.Caption;
         }
         
-        public System.Guid belbeVexTemplateCategoryID {
+        public System.Guid eDocumentTemplateCategoryID {
             get {
-                return this.belbeVexTemplateCategoryIDField;
+                return this.eDocumentTemplateCategoryIDField;
             }
             set {
-                this.belbeVexTemplateCategoryIDField = value;
+                this.eDocumentTemplateCategoryIDField = value;
             }
         }
         
@@ -110,7 +110,7 @@ namespace belbeVex.Designer.Service {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://belbevex.no/")]
-    public class belbeVexTemplateListItem {
+    public class eDocumentTemplateListItem {
         
         private string[] supportedCulturesField;
         
@@ -126,7 +126,7 @@ namespace belbeVex.Designer.Service {
         
         private bool isExternalLinkField;
         
-        private System.Guid belbeVexTemplateIDField;
+        private System.Guid eDocumentTemplateIDField;
         
         private System.DateTime createdOnField;
         
@@ -221,12 +221,12 @@ namespace belbeVex.Designer.Service {
             }
         }
         
-        public System.Guid belbeVexTemplateID {
+        public System.Guid eDocumentTemplateID {
             get {
-                return this.belbeVexTemplateIDField;
+                return this.eDocumentTemplateIDField;
             }
             set {
-                this.belbeVexTemplateIDField = value;
+                this.eDocumentTemplateIDField = value;
             }
         }
         

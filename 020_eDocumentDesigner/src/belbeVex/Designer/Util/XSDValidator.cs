@@ -5,13 +5,13 @@ using System.Collections;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 using System.Xml.Schema;
-using belbeVex.Designer.Dialogs;
-using belbeVex.Core;
-using belbeVex.Controls;
-using belbeVex.DOM;
-using Path = belbeVex.DOM.Path;
+using eDocument.Designer.Dialogs;
+using eDocument.Core;
+using eDocument.Controls;
+using eDocument.DOM;
+using Path = eDocument.DOM.Path;
 
-namespace belbeVex.Designer.Util
+namespace eDocument.Designer.Util
 {
 	/// <summary>
 	/// Checks a form definition for missing names and repeated field names, compiles its generated
