@@ -7,16 +7,16 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using DotNetMagic.Common;
-using belbeVex.Core.JsonSerializer;
-using belbeVex.Core.Model;
-using belbeVex.Core.Resources;
-using belbeVex.Core.ResponseGen.Json;
-using belbeVex.Core.Security;
-using belbeVex.Core.Util;
+using eDocument.Core.JsonSerializer;
+using eDocument.Core.Model;
+using eDocument.Core.Resources;
+using eDocument.Core.ResponseGen.Json;
+using eDocument.Core.Security;
+using eDocument.Core.Util;
 using Newtonsoft.Json;
 
 
-namespace belbeVex.Controls
+namespace eDocument.Controls
 {
     /// <summary>
     /// Date field that adds a pop-up calendar to DateBox; the calendar settings are serialized for

@@ -1,14 +1,14 @@
 using System;
 using System.ComponentModel;
-using belbeVex.Core.JsonSerializer;
-using belbeVex.Core.Model;
-using belbeVex.Core.Resources;
-using belbeVex.DAO;
-using belbeVex.DAO.Value;
-using belbeVex.DOM;
-using belbeVex.Core.Util;
+using eDocument.Core.JsonSerializer;
+using eDocument.Core.Model;
+using eDocument.Core.Resources;
+using eDocument.DAO;
+using eDocument.DAO.Value;
+using eDocument.DOM;
+using eDocument.Core.Util;
 
-namespace belbeVex.Controls
+namespace eDocument.Controls
 {
     /// <summary>
     /// Abstract base for strict text boxes that add a deeper validation step with its own message.

@@ -7,17 +7,17 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Xml;
 using System.Xml.Schema;
-using belbeVex.Core.Model;
-using belbeVex.Core.ResponseGen.Json;
-using belbeVex.DAO;
+using eDocument.Core.Model;
+using eDocument.Core.ResponseGen.Json;
+using eDocument.DAO;
 using Newtonsoft.Json;
-using belbeVex.Core.Util;
-using belbeVex.Core.Request;
+using eDocument.Core.Util;
+using eDocument.Core.Request;
 using System.Data;
 using System.Linq;
-using belbeVex.Core.JsonSerializer;
+using eDocument.Core.JsonSerializer;
 
-namespace belbeVex.Controls
+namespace eDocument.Controls
 {
     /// <summary>
     /// Single-choice list that writes its selection as XML, XSD and JSON.

@@ -9,10 +9,10 @@ using System.Web;
 using System.Web.UI;
 using DotNetMagic.Common;
 using Newtonsoft.Json.Linq;
-using belbeVex.Core.JsonSerializer;
-using belbeVex.DOM;
+using eDocument.Core.JsonSerializer;
+using eDocument.DOM;
 
-namespace belbeVex.Controls
+namespace eDocument.Controls
 {
     /// <summary>
     /// Option list that also shows each option as its own entry in a property grid.

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 
-namespace belbeVex.Controls
+namespace eDocument.Controls
 {
 	internal class FieldOptionConverter : ExpandableObjectConverter
 	{

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 
-namespace belbeVex.Controls
+namespace eDocument.Controls
 {
     /// <summary>
     /// Exposes one option of a FieldOptionCollection by its index, so a property grid lists each

@@ -5,19 +5,19 @@ using System.Xml;
 
 using System.Xml.Schema;
 
-using belbeVex.Core.Model;
-using belbeVex.DOM;
-using belbeVex.Core.Fluent;
-using belbeVex.Core.ResponseGen.Json;
-using belbeVex.Core.Util.Json;
+using eDocument.Core.Model;
+using eDocument.DOM;
+using eDocument.Core.Fluent;
+using eDocument.Core.ResponseGen.Json;
+using eDocument.Core.Util.Json;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using belbeVex.Core.Resources;
-using belbeVex.Core.JsonSerializer;
+using eDocument.Core.Resources;
+using eDocument.Core.JsonSerializer;
 using Brevity.StringTemplate;
 
 
-namespace belbeVex.Controls
+namespace eDocument.Controls
 {
     /// <summary>
     /// Base for form inputs. Holds naming, captions, help texts, defaults and required/enabled
@@ -99,7 +99,7 @@ namespace belbeVex.Controls
         protected InputField(string name, ISection parent)
         {
             Name = name;
-            Parent = (belbeVex.DOM.Section)parent;
+            Parent = (eDocument.DOM.Section)parent;
             // Tab index starts at DefaultTabIndex (1), the same value the Designer serialization
             // attribute declares as default.
             tabIndex = DefaultTabIndex;

@@ -6,15 +6,15 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
-using belbeVex.Core;
-using belbeVex.Core.FieldProperty;
-using belbeVex.Core.JsonSerializer;
-using belbeVex.Core.Model;
-using belbeVex.Core.Resources;
-using belbeVex.DOM;
-using belbeVex.DOM.Model;
+using eDocument.Core;
+using eDocument.Core.FieldProperty;
+using eDocument.Core.JsonSerializer;
+using eDocument.Core.Model;
+using eDocument.Core.Resources;
+using eDocument.DOM;
+using eDocument.DOM.Model;
 
-namespace belbeVex.Controls
+namespace eDocument.Controls
 {
     /// <summary>
     /// Represents a multiple choice control.
@@ -109,9 +109,9 @@ namespace belbeVex.Controls
                 object sortDirection = this.GetPropertyValue(nameof(SortDirection));
                 if (sortDirection == null)
                 {
-                    return global::belbeVex.Core.SortDirection.Ascending;
+                    return global::eDocument.Core.SortDirection.Ascending;
                 }
-                return (global::belbeVex.Core.SortDirection)sortDirection;
+                return (global::eDocument.Core.SortDirection)sortDirection;
             }
             set
             {
@@ -568,7 +568,7 @@ namespace belbeVex.Controls
                 // selected values. For example, "a~A|" plus option b/B gives "a~A|b~B|". Adding
                 // the same option twice stores it twice.
                 newValue = newValue + option.Name + "~" + option.Caption + "|";
-                model.SetField(new belbeVex.Core.Model.Field(optionIdentificator, newValue, true, false));
+                model.SetField(new eDocument.Core.Model.Field(optionIdentificator, newValue, true, false));
 
                 // Update meta values
                 IFieldIdentificator fieldIdentificator = this.GetFieldIdentificator(containerIdentificator);
@@ -590,7 +590,7 @@ namespace belbeVex.Controls
             IFieldIdentificator optionIdentificator = this.GetOptionIdentificator(containerIdentificator);
 
             // Clearing stores null in the "_options" field but an empty string in the meta value.
-            model.SetField(new belbeVex.Core.Model.Field(optionIdentificator, null, true, false));
+            model.SetField(new eDocument.Core.Model.Field(optionIdentificator, null, true, false));
 
             // Update meta values
             IFieldIdentificator fieldIdentificator = this.GetFieldIdentificator(containerIdentificator);
@@ -724,7 +724,7 @@ namespace belbeVex.Controls
             return Options?.Cast<object>();
         }
 
-        public override bool HasRequiredData(belbeVex.Core.Model.ICoreModel model, belbeVex.Core.Model.IFieldIdentificator containerIdentificator)
+        public override bool HasRequiredData(eDocument.Core.Model.ICoreModel model, eDocument.Core.Model.IFieldIdentificator containerIdentificator)
         {
             // Choose command is instant, therefore it has required values defined at first.
             return true;

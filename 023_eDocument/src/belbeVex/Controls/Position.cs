@@ -1,10 +1,10 @@
 using System;
 using System.Xml.Serialization;
-using belbeVex.Core.JsonSerializer;
+using eDocument.Core.JsonSerializer;
 using Newtonsoft.Json.Linq;
-using belbeVex.DOM;
+using eDocument.DOM;
 
-namespace belbeVex.Controls
+namespace eDocument.Controls
 {
     /// <summary>
     /// Integer X,Y pair that can be converted implicitly from a string such as "12, 34".

@@ -1,6 +1,6 @@
-using belbeVex.DOM;
+using eDocument.DOM;
 
-namespace belbeVex.Core
+namespace eDocument.Core
 {
     /// <summary>
     /// Input to a workflow authorization check: the users involved, the form and model, and the

@@ -1,4 +1,4 @@
-namespace belbeVex.Core
+namespace eDocument.Core
 {
     /// <summary>
     /// Result of an authorization check, with an optional message to go with it.

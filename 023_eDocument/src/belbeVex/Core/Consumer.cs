@@ -1,4 +1,4 @@
-namespace belbeVex.Core
+namespace eDocument.Core
 {
     using System;
 

@@ -1,4 +1,4 @@
-namespace belbeVex.Core
+namespace eDocument.Core
 {
 	/// <summary>
 	/// Shared by controls, pages and validators that show a caption to the user.

@@ -1,11 +1,11 @@
 using System.Linq;
-using belbeVex.Core;
-using belbeVex.Core.Model;
-using belbeVex.Core.Model.Common;
-using belbeVex.DOM;
+using eDocument.Core;
+using eDocument.Core.Model;
+using eDocument.Core.Model.Common;
+using eDocument.DOM;
 
 
-namespace belbeVex.Core
+namespace eDocument.Core
 {
 	/// <summary>
 	/// Represents a control that has readable state based on rules.

@@ -1,4 +1,4 @@
-namespace belbeVex.Core
+namespace eDocument.Core
 {
 	/// <summary>
 	/// Implemented by fields the fluent builder can create by name.

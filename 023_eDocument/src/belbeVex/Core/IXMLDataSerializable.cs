@@ -1,6 +1,6 @@
 using System.Xml;
 
-namespace belbeVex.Core
+namespace eDocument.Core
 {
 	/// <summary>
 	/// Implemented by objects that write their own part of the form data XML.

@@ -1,6 +1,6 @@
 using System.Xml.Schema;
 
-namespace belbeVex.Core
+namespace eDocument.Core
 {
 	/// <summary>
 	/// Implemented by objects that contribute an element to the form's XML schema.

@@ -1,18 +1,18 @@
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using belbeVex.DOM;
-using belbeVex.Core;
-using belbeVex.Core.Model;
+using eDocument.DOM;
+using eDocument.Core;
+using eDocument.Core.Model;
 
 
-namespace belbeVex.Core
+namespace eDocument.Core
 {
 	/// <summary>
 	/// Moves through the pages of a form; moves take the model because rules and selected paths can
 	/// hide pages.
 	/// </summary>
-	public interface IbelbeVexIterator
+	public interface IeDocumentIterator
 	{
 		priroRo Document { get; }
 

@@ -1,6 +1,6 @@
 using System;
 
-namespace belbeVex.Core
+namespace eDocument.Core
 {
     /// <summary>
     /// Applies to classes only; Inherited is false, so a derived class is not marked unless it

@@ -1,6 +1,6 @@
 using System;
 
-namespace belbeVex.Core
+namespace eDocument.Core
 {
     /// <summary>
     /// This attribute when set to class marks the custom command as needing a paid service module

@@ -1,6 +1,6 @@
 using System;
 
-namespace belbeVex.Core
+namespace eDocument.Core
 {
     /// <summary>
     /// Inherited and AllowMultiple keep their defaults here, unlike the other marker attributes.

@@ -1,4 +1,4 @@
-namespace belbeVex.Core
+namespace eDocument.Core
 {
     /// <summary>
     ///     This class stores the section and section path where a ContentControl with a specified ID have been found.

@@ -1,6 +1,6 @@
 using System.Xml;
 
-namespace belbeVex.Core
+namespace eDocument.Core
 {
     public static class XMLDocument
     {

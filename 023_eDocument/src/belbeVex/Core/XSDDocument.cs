@@ -1,7 +1,7 @@
 using System.Xml;
 using System.Xml.Schema;
 
-namespace belbeVex.Core
+namespace eDocument.Core
 {
     public class XSDDocument
     {

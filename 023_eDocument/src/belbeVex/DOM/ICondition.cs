@@ -1,14 +1,14 @@
 using System.Collections.Generic;
-using belbeVex.Controls;
-using belbeVex.Core;
-using belbeVex.Core.Fluent.Conditionally;
-using belbeVex.Core.JsonSerializer;
-using belbeVex.Core.Model;
-using belbeVex.Core.Model.Common;
+using eDocument.Controls;
+using eDocument.Core;
+using eDocument.Core.Fluent.Conditionally;
+using eDocument.Core.JsonSerializer;
+using eDocument.Core.Model;
+using eDocument.Core.Model.Common;
 using Newtonsoft.Json.Linq;
 using System.Web.UI;
 
-namespace belbeVex.DOM
+namespace eDocument.DOM
 {
 	/// <summary>
 	/// A rule that reads inputs and drives the state of its outputs.

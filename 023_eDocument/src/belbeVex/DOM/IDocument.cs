@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using belbeVex.Core.Resources;
+using eDocument.Core.Resources;
 
-namespace belbeVex.DOM
+namespace eDocument.DOM
 {
 	/// <summary>
 	/// A document with a default culture and localized resources.

@@ -1,7 +1,7 @@
-using belbeVex.DOM;
+using eDocument.DOM;
 
 
-namespace belbeVex.DOM
+namespace eDocument.DOM
 {
 	/// <summary>
 	/// Content that belongs to a navigator path.

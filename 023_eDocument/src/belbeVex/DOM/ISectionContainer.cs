@@ -1,12 +1,12 @@
 using System.Collections.Generic;
-using belbeVex.Core;
+using eDocument.Core;
 
-namespace belbeVex.DOM
+namespace eDocument.DOM
 {
     /// <summary>
     /// Holds pages; by default, removing a page also removes its fields.
     /// </summary>
-    public interface ISectionContainer : IbelbeVexCoreObject, ICaptionable
+    public interface ISectionContainer : IeDocumentCoreObject, ICaptionable
     {
         IEnumerable<Section> Sections { get; }
         void AddSection(Section section);

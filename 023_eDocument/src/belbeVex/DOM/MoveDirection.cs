@@ -1,4 +1,4 @@
-namespace belbeVex.DOM
+namespace eDocument.DOM
 {
     /// <summary>
     /// The direction in which the iterator is moved when calling MoveNext() or MovePrevious().

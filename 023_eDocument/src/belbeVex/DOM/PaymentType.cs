@@ -1,4 +1,4 @@
-namespace belbeVex.DOM
+namespace eDocument.DOM
 {
     /// <summary>
     /// Whether payment is only reserved or also withdrawn.

@@ -1,10 +1,10 @@
-using belbeVex.Controls;
-using belbeVex.DOM;
-using belbeVex.Core;
-using belbeVex.Core.Model;
+using eDocument.Controls;
+using eDocument.DOM;
+using eDocument.Core;
+using eDocument.Core.Model;
 
 
-namespace belbeVex.DOM
+namespace eDocument.DOM
 {
 	/// <summary>
 	/// Callback for each field read within a container.

@@ -1,7 +1,7 @@
-namespace belbeVex.DOM
+namespace eDocument.DOM
 {
 	/// <summary>
 	/// Callback for each page read within a container.
 	/// </summary>
-	public delegate void ReadSection(Section section, belbeVex.Core.Model.IFieldIdentificator container);
+	public delegate void ReadSection(Section section, eDocument.Core.Model.IFieldIdentificator container);
 }

@@ -7,26 +7,26 @@ using System.Linq;
 using System.Reflection;
 using System.Xml;
 using System.Xml.Schema;
-using belbeVex.Controls;
-using belbeVex.Controls.Calculation;
-using belbeVex.Controls.Validators;
-using belbeVex.Core;
-using belbeVex.Core.Fluent.Conditionally;
-using belbeVex.Core.Logging;
-using belbeVex.Core.Model;
-using belbeVex.Core.Paths;
-using belbeVex.Core.PropertyLayer;
-using belbeVex.Core.Resources;
-using belbeVex.Core.Util;
+using eDocument.Controls;
+using eDocument.Controls.Calculation;
+using eDocument.Controls.Validators;
+using eDocument.Core;
+using eDocument.Core.Fluent.Conditionally;
+using eDocument.Core.Logging;
+using eDocument.Core.Model;
+using eDocument.Core.Paths;
+using eDocument.Core.PropertyLayer;
+using eDocument.Core.Resources;
+using eDocument.Core.Util;
 using Newtonsoft.Json.Linq;
 using PostSharp.Patterns.Model;
-using Field = belbeVex.Controls.Field;
+using Field = eDocument.Controls.Field;
 
-namespace belbeVex.DOM
+namespace eDocument.DOM
 {
 	[PropertyLayerTarget]
 	[Serializable]
-	public class Section : ISection, IPathContained, IbelbeVexCoreObject, ICaptionable, IFieldContainer, IResourceContainer, IResourceLookup, IPropertyLayerTarget, IValidationable, IValidator, IConditionable
+	public class Section : ISection, IPathContained, IeDocumentCoreObject, ICaptionable, IFieldContainer, IResourceContainer, IResourceLookup, IPropertyLayerTarget, IValidationable, IValidator, IConditionable
 	{
         private static string JsonProperty_Caption = "caption";
         private static string JsonProperty_Id = "id";
@@ -607,9 +607,9 @@ namespace belbeVex.DOM
 		public IPropertyLayerStorage GetPropertyLayerStorage()
 		{
 		    // A section without a document has no property layer storage.
-		    if (ParentBelbeVex == null)
+		    if (ParentEDocument == null)
 		        return null;
-		    return ParentBelbeVex.PropertyLayerStorage;
+		    return ParentEDocument.PropertyLayerStorage;
 		}
         #endregion
 
@@ -898,12 +898,12 @@ namespace belbeVex.DOM
 		/// May be null if the section is not part of a belbeVex form.
 		/// </summary>
 		/// <value>The your document.</value>
-		public priroRo ParentBelbeVex
+		public priroRo ParentEDocument
 		{
 			get
 			{
 				if (Parent != null)
-					return Parent.ParentBelbeVex;
+					return Parent.ParentEDocument;
 				return null;
 			}
 		}
@@ -1124,7 +1124,7 @@ namespace belbeVex.DOM
 			        }
 			    }
 			    fields.Remove(field);
-				ParentBelbeVex.RemoveFieldFromConditions(field);
+				ParentEDocument.RemoveFieldFromConditions(field);
 				field.Parent = null;
 			}
 			return false;
@@ -1172,7 +1172,7 @@ namespace belbeVex.DOM
 
                 // All document conditions that name this section as output must pass before its
                 // own conditions are looked at.
-                var conditions = (ParentBelbeVex != null) ? ParentBelbeVex.GetConditionsWhereObjectIsOutput(this) : null;
+                var conditions = (ParentEDocument != null) ? ParentEDocument.GetConditionsWhereObjectIsOutput(this) : null;
                 if (conditions != null)
                 {
                     foreach (var condition in conditions)
@@ -1222,7 +1222,7 @@ namespace belbeVex.DOM
                 return false;
 
             // Is the field on a prior page? (and thus in the value store).
-            var fieldsBeforeUs = Parent.ParentBelbeVex.GetFieldsBeforeAndOnSection(this);
+            var fieldsBeforeUs = Parent.ParentEDocument.GetFieldsBeforeAndOnSection(this);
             if (fieldsBeforeUs.Contains(field))
                 return false;
 
@@ -1553,7 +1553,7 @@ namespace belbeVex.DOM
             // The field value is set to "error", and the message is kept in the "error" meta that
             // Validate reads.
             if (existingErrorField == null)
-                context.Model.SetField(new belbeVex.Core.Model.Field(errorIdentificator, "error", true, false));
+                context.Model.SetField(new eDocument.Core.Model.Field(errorIdentificator, "error", true, false));
             else
                 existingErrorField.Value = "error";
 

@@ -1,6 +1,6 @@
 using System;
 
-namespace belbeVex.DOM
+namespace eDocument.DOM
 {
 	/// <summary>
 	/// Use of this enum fails to compile; security levels are plain integers.

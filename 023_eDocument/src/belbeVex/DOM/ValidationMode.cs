@@ -1,6 +1,6 @@
 using System;
 
-namespace belbeVex.DOM
+namespace eDocument.DOM
 {
     /// <summary>
     /// Represents which level(s) of validation to perform.

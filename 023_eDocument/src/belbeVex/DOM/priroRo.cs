@@ -1,14 +1,14 @@
 using Brevity;
-using belbeVex.Controls;
-using belbeVex.Controls.Calculation;
-using belbeVex.Controls.FieldRelations;
-using belbeVex.Controls.Validators;
-using belbeVex.Core;
-using belbeVex.Core.Fluent;
-using belbeVex.Core.Fluent.Conditionally;
-using belbeVex.Core.Model;
-using belbeVex.Core.PropertyLayer;
-using belbeVex.Core.Resources;
+using eDocument.Controls;
+using eDocument.Controls.Calculation;
+using eDocument.Controls.FieldRelations;
+using eDocument.Controls.Validators;
+using eDocument.Core;
+using eDocument.Core.Fluent;
+using eDocument.Core.Fluent.Conditionally;
+using eDocument.Core.Model;
+using eDocument.Core.PropertyLayer;
+using eDocument.Core.Resources;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
@@ -22,18 +22,18 @@ using System.Text;
 using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using belbeVex.Core.ResponseGen.FriendlyPdf;
-using belbeVex.Core.Util;
+using eDocument.Core.ResponseGen.FriendlyPdf;
+using eDocument.Core.Util;
 
 
-namespace belbeVex.DOM
+namespace eDocument.DOM
 {
 	/// <summary>
 	/// The priroRo class represents an design-time document.
     /// <para>An priroRo object will hold a separation of state per each request. This separation happens when one create a new instance of a form via priroRo.GetInstance(). The tree of SectionInstances and FieldInstances will then be isolated per that instance of priroRo.</para>
 	/// </summary>
 	[Serializable]
-	public class priroRo : IbelbeVexCoreObject, ICaptionable, IResourceLookup, IDocument, IPropertyLayerTarget
+	public class priroRo : IeDocumentCoreObject, ICaptionable, IResourceLookup, IDocument, IPropertyLayerTarget
 	{
 		#region Public fields
 
@@ -174,7 +174,7 @@ namespace belbeVex.DOM
 		internal void AddFieldRelation(FieldRelation fieldRelation)
 		{
 			if (fieldRelation == null) throw new ArgumentNullException("fieldRelation");
-			fieldRelation.ParentBelbeVex = this;
+			fieldRelation.ParentEDocument = this;
 			_fieldRelations.Add(fieldRelation);
 		}
 
@@ -311,7 +311,7 @@ namespace belbeVex.DOM
 				rootPath = value;
 				// This keeps the back-link from the path to this form. PathList is not updated.
 				if (rootPath != null)
-					rootPath.ParentBelbeVex = this;
+					rootPath.ParentEDocument = this;
 			}
 		}
 
@@ -1255,7 +1255,7 @@ namespace belbeVex.DOM
 		public priroRo(string title)
 		{
 			this.title = title;
-			rootPath = new Path() { ParentBelbeVex = this };
+			rootPath = new Path() { ParentEDocument = this };
 			DefaultCulture = CultureInfo.CurrentUICulture;
             // Every new instance gets a fresh GUID Id. JsonDeserialize replaces it with the "id"
             // value.
@@ -1551,11 +1551,11 @@ namespace belbeVex.DOM
             // in GetMetaXsDefinition, so change both together.
             XmlElement metaElement = request.XmlDocument.CreateElement("Meta");
             XmlElement priroRoInstanceEl = request.XmlDocument.CreateElement("belbeVexInstanceID");
-            priroRoInstanceEl.InnerText = request.Model.belbeVexInstanceID.ToString();
+            priroRoInstanceEl.InnerText = request.Model.eDocumentInstanceID.ToString();
             metaElement.AppendChild(priroRoInstanceEl);
 
             XmlElement eDoctemplateEl = request.XmlDocument.CreateElement("belbeVexTemplateID");
-            eDoctemplateEl.InnerText = request.Model.belbeVexTemplateID.ToString();
+            eDoctemplateEl.InnerText = request.Model.eDocumentTemplateID.ToString();
             metaElement.AppendChild(eDoctemplateEl);
 
             XmlElement formEl = request.XmlDocument.CreateElement("FormID");
@@ -1573,16 +1573,16 @@ namespace belbeVex.DOM
             metaElement.AppendChild(deviceEl);
 
             XmlElement priroRoTemplateVersionEl = request.XmlDocument.CreateElement("belbeVexTemplateVersionID");
-            priroRoTemplateVersionEl.InnerText = request.Model.belbeVexTemplateVersionID.ToString();
+            priroRoTemplateVersionEl.InnerText = request.Model.eDocumentTemplateVersionID.ToString();
             metaElement.AppendChild(priroRoTemplateVersionEl);
 
             XmlElement priroRoTemplateVersionNumberEl = request.XmlDocument.CreateElement("belbeVexTemplateVersionNumber");
-            priroRoTemplateVersionNumberEl.InnerText = request.Model.belbeVexTemplateVersionNumber.ToString();
+            priroRoTemplateVersionNumberEl.InnerText = request.Model.eDocumentTemplateVersionNumber.ToString();
             metaElement.AppendChild(priroRoTemplateVersionNumberEl);
 
             XmlElement priroRoNameEl = request.XmlDocument.CreateElement("belbeVexTemplateName");
             // The form's Caption takes precedence over the template name stored in the model.
-            priroRoNameEl.InnerText = !String.IsNullOrEmpty(Caption) ? Caption : request.Model.belbeVexTemplateName;
+            priroRoNameEl.InnerText = !String.IsNullOrEmpty(Caption) ? Caption : request.Model.eDocumentTemplateName;
             metaElement.AppendChild(priroRoNameEl);
 
             XmlElement viewerUrlEl = request.XmlDocument.CreateElement("ViewerUrl");
@@ -2216,7 +2216,7 @@ namespace belbeVex.DOM
 	    {
 	        // Sections are visited in the order belbeVexIterator yields for this model. Form-level
 	        // validators run after all of them. Errors are collected and returned, never thrown.
-	        var iter = new belbeVexIterator(this);
+	        var iter = new eDocumentIterator(this);
 	        var result = new ValidationResult();
 	        while (iter.MoveNext(model))
 	        {
@@ -2530,7 +2530,7 @@ namespace belbeVex.DOM
 			// check for duplicates.
 			if (Prefills.Contains(prefill)) return;
 		    var field = prefill as Field;
-			if (field != null) field.ParentBelbeVex = this;
+			if (field != null) field.ParentEDocument = this;
 			_prefills.Add(prefill);
 		}
 		#endregion
@@ -2545,7 +2545,7 @@ namespace belbeVex.DOM
 			var field = validator as Field;
 			// Field-based validators get the back-link to this form; other IValidator
 			// implementations are stored as given.
-			if (field != null) field.ParentBelbeVex = this;
+			if (field != null) field.ParentEDocument = this;
 			_validators.Add(validator);
 		}
 		#endregion Valideringer
@@ -2560,7 +2560,7 @@ namespace belbeVex.DOM
 		{
 			if (transfer == null) throw new ArgumentNullException("transfer");
 			var field = transfer as Field;
-			if (field != null) field.ParentBelbeVex = this;
+			if (field != null) field.ParentEDocument = this;
 			_valueTransfers.Add(transfer);
 		}
 		#endregion ValueTransfers
@@ -2694,7 +2694,7 @@ namespace belbeVex.DOM
 					// Prefills are added straight to _prefills, bypassing the duplicate check in
 					// AddPrefill.
 					deserializeContext.Form._prefills.Add(field as IExecutable);
-					field.ParentBelbeVex = builder.Document;
+					field.ParentEDocument = builder.Document;
 				}, deserializeContext);
 			}
             var validations = json["validations"] as JArray;
@@ -2706,7 +2706,7 @@ namespace belbeVex.DOM
                     // AddValidator throws ArgumentNullException. The same holds for the relation
                     // and transfer blocks below.
                     deserializeContext.Form.AddValidator(field as IValidator);
-                    field.ParentBelbeVex = builder.Document;
+                    field.ParentEDocument = builder.Document;
                 }, deserializeContext);
             }
 
@@ -2716,7 +2716,7 @@ namespace belbeVex.DOM
                 Section.JsonDeserializeFields(fieldRelations, field =>
                 {
                     deserializeContext.Form.AddFieldRelation(field as FieldRelation);
-                    field.ParentBelbeVex = builder.Document;
+                    field.ParentEDocument = builder.Document;
                 }, deserializeContext);
             }
 
@@ -2726,7 +2726,7 @@ namespace belbeVex.DOM
                 Section.JsonDeserializeFields(valueTransfers, field =>
                 {
                     deserializeContext.Form.AddValueTransfers(field as ValueTransferer);
-                    field.ParentBelbeVex = builder.Document;
+                    field.ParentEDocument = builder.Document;
                 }, deserializeContext);
             }
 
@@ -2846,7 +2846,7 @@ namespace belbeVex.DOM
                     var calcObj = calcToken as JObject;
                     if (calcObj == null) continue;
                     // The back-link to the form is set at construction.
-                    var calc = new Calculation { ParentBelbeVex = builder.Document };
+                    var calc = new Calculation { ParentEDocument = builder.Document };
                     string parentSectionId = calcObj[JsonProperty_ParentSectionId]?.ToString();
                     // An explicit JSON null yields an empty string here, which counts as present,
                     // unlike the whitespace check used for conditions. It then leads to the

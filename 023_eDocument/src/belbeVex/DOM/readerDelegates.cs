@@ -1,7 +1,7 @@
-using belbeVex.Core.Model;
-using belbeVex.DOM;
+using eDocument.Core.Model;
+using eDocument.DOM;
 
-namespace belbeVex.DOM
+namespace eDocument.DOM
 {
 	/// <summary>
 	/// Callback for each page group read.

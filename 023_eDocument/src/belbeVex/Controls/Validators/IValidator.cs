@@ -1,8 +1,8 @@
-using belbeVex.Core;
-using belbeVex.Core.Model;
+using eDocument.Core;
+using eDocument.Core.Model;
 using Newtonsoft.Json.Linq;
 
-namespace belbeVex.Controls.Validators
+namespace eDocument.Controls.Validators
 {
     /// <summary>
     /// A validator is conditionable, so rules can switch it off like any control.

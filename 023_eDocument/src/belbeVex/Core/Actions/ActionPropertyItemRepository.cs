@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using belbeVex.Core.Dsl;
+using eDocument.Core.Dsl;
 
-namespace belbeVex.Core.Actions
+namespace eDocument.Core.Actions
 {
     /// <summary>
     /// Collects selectable value and caption pairs. Subclasses fill the list through AddItem and

@@ -1,8 +1,8 @@
 using System;
-using belbeVex.Core.Dsl;
-using belbeVex.Core.FileSystemRepository;
+using eDocument.Core.Dsl;
+using eDocument.Core.FileSystemRepository;
 
-namespace belbeVex.Core.Actions
+namespace eDocument.Core.Actions
 {
     public class FileSystemDirectoryRepository : ActionPropertyItemRepository
     {

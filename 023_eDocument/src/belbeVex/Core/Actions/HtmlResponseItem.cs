@@ -1,8 +1,8 @@
 using System.Text;
-using belbeVex.Core.ResponseGen.Html;
-using belbeVex.Core.Dsl;
+using eDocument.Core.ResponseGen.Html;
+using eDocument.Core.Dsl;
 
-namespace belbeVex.Core.Actions
+namespace eDocument.Core.Actions
 {
     /// <summary>
     /// Hidden item that renders the document as a UTF-8 HTML page. Its data is null until Load has

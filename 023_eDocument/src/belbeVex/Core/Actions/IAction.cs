@@ -1,6 +1,6 @@
 using System.Threading.Tasks;
 
-namespace belbeVex.Core.Actions
+namespace eDocument.Core.Actions
 {
 	/// <summary>
 	/// An action run on a submitted form during processing.

@@ -1,6 +1,6 @@
 using System.Threading.Tasks;
 
-namespace belbeVex.Core.Actions
+namespace eDocument.Core.Actions
 {
 	/// <summary>
 	/// Async variant of an action; it still inherits the synchronous Execute.

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using belbeVex.Core.Model;
-using belbeVex.Core.ResponseGen.FriendlyPdf;
-using belbeVex.DOM;
+using eDocument.Core.Model;
+using eDocument.Core.ResponseGen.FriendlyPdf;
+using eDocument.DOM;
 using Newtonsoft.Json.Linq;
 
-namespace belbeVex.Core.Actions
+namespace eDocument.Core.Actions
 {
 	/// <summary>
 	/// Everything an action can read while processing one submitted form; it also resolves

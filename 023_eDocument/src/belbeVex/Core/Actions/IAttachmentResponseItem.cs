@@ -1,4 +1,4 @@
-namespace belbeVex.Core.Actions
+namespace eDocument.Core.Actions
 {
 	/// <summary>
 	/// A response item whose data is the file bytes, with name and extension.

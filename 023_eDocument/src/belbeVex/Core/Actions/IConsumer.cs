@@ -1,6 +1,6 @@
 using System;
 
-namespace belbeVex.Core.Actions
+namespace eDocument.Core.Actions
 {
 	/// <summary>
 	/// The customer that owns forms and receives them; PropertyBag and JsonProperties hold extra

@@ -1,6 +1,6 @@
 using System;
 
-namespace belbeVex.Core.Actions
+namespace eDocument.Core.Actions
 {
 	/// <summary>
 	/// A receiving system that deliveries are sent to.

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace belbeVex.Core.Actions
+namespace eDocument.Core.Actions
 {
 	/// <summary>
 	/// Maps directory ids to real paths, and lists a consumer's directories as id and path pairs.

@@ -1,4 +1,4 @@
-namespace belbeVex.Core.Actions
+namespace eDocument.Core.Actions
 {
 	/// <summary>
 	/// State of the flow an instance runs in.

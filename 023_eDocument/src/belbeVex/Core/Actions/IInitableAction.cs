@@ -1,6 +1,6 @@
 using System.Threading.Tasks;
 
-namespace belbeVex.Core.Actions
+namespace eDocument.Core.Actions
 {
 	/// <summary>
 	/// Prepares an action before it runs.

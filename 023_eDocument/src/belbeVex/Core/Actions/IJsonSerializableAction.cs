@@ -1,6 +1,6 @@
 using Newtonsoft.Json.Linq;
 
-namespace belbeVex.Core.Actions
+namespace eDocument.Core.Actions
 {
 	/// <summary>
 	/// Restores an action's settings from JSON.

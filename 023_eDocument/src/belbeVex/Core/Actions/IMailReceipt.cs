@@ -1,4 +1,4 @@
-namespace belbeVex.Core.Actions
+namespace eDocument.Core.Actions
 {
 	/// <summary>
 	/// Mail settings for a receipt sent after submission.

@@ -1,7 +1,7 @@
-using belbeVex.Core.Model;
-using belbeVex.DOM;
+using eDocument.Core.Model;
+using eDocument.DOM;
 
-namespace belbeVex.Core.Actions
+namespace eDocument.Core.Actions
 {
 	/// <summary>
 	/// Renders the filled-in form to PDF bytes.

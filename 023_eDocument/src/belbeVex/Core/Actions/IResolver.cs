@@ -1,4 +1,4 @@
-namespace belbeVex.Core.Actions
+namespace eDocument.Core.Actions
 {
 	/// <summary>
 	/// Returns a service of type T.

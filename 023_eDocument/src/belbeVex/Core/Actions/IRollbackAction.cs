@@ -1,6 +1,6 @@
 using System.Threading.Tasks;
 
-namespace belbeVex.Core.Actions
+namespace eDocument.Core.Actions
 {
 	/// <summary>
 	/// Undoes what an action did when processing fails.

@@ -1,6 +1,6 @@
 using System;
 
-namespace belbeVex.Core.Actions
+namespace eDocument.Core.Actions
 {
 	/// <summary>
 	/// Links a template to a subscribing customer; destination, XSL and form box ids are optional.

@@ -1,4 +1,4 @@
-namespace belbeVex.Core.Actions
+namespace eDocument.Core.Actions
 {
 	/// <summary>
 	/// Returns the template name in the given culture.

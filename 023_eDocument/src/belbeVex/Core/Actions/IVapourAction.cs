@@ -1,6 +1,6 @@
 using Newtonsoft.Json.Linq;
 
-namespace belbeVex.Core.Actions
+namespace eDocument.Core.Actions
 {
 	/// <summary>
 	/// An async action that serializes its own settings to and from JSON.

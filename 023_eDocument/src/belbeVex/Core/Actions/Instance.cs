@@ -1,6 +1,6 @@
 using System;
 
-namespace belbeVex.Core.Actions
+namespace eDocument.Core.Actions
 {
 	/// <summary>
 	/// Defines the properties of the 'execution instance' of the action.

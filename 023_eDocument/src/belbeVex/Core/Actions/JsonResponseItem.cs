@@ -1,9 +1,9 @@
 using System.Text;
 using Brevity;
-using belbeVex.Core.Dsl;
-using belbeVex.NetFw;
+using eDocument.Core.Dsl;
+using eDocument.NetFw;
 
-namespace belbeVex.Core.Actions {
+namespace eDocument.Core.Actions {
     /// <summary>
     /// Response item for JSON content
     /// </summary>

@@ -2,11 +2,11 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using belbeVex.Core.Dsl;
-using belbeVex.Core.Model;
-using belbeVex.Core.ResponseGen.FriendlyPdf;
+using eDocument.Core.Dsl;
+using eDocument.Core.Model;
+using eDocument.Core.ResponseGen.FriendlyPdf;
 
-namespace belbeVex.Core.Actions
+namespace eDocument.Core.Actions
 {
     /// <summary>
     /// This implementation of ResponseItem, generates a PDF (Portable Document Format) containing the filled out document.

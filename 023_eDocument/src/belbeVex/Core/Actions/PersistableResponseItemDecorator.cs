@@ -1,6 +1,6 @@
-using belbeVex.Core.Dsl;
+using eDocument.Core.Dsl;
 
-namespace belbeVex.Core.Actions
+namespace eDocument.Core.Actions
 {
     /// <summary>
     /// This class can 'decorate' another response item instance by providing its file name and file extension.

@@ -1,6 +1,6 @@
 using System;
 
-namespace belbeVex.Core.Actions
+namespace eDocument.Core.Actions
 {
 	/// <summary>
 	/// Flag values combine: All is 7 (1|2|4) and NewAndRestart is 5 (1|4).

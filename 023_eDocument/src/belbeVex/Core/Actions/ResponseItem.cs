@@ -1,7 +1,7 @@
 using System.IO;
 using System.Threading.Tasks;
 
-namespace belbeVex.Core.Actions
+namespace eDocument.Core.Actions
 {
     /// <summary>
     /// Represents a document to be sent.

@@ -1,7 +1,7 @@
 using System;
-using belbeVex.Core.Dsl;
+using eDocument.Core.Dsl;
 
-namespace belbeVex.Core.Actions
+namespace eDocument.Core.Actions
 {
     /// <summary>
     /// This attribture can be used to set metadata on a IResponseItem implementation. 

@@ -1,6 +1,6 @@
 using System;
 
-namespace belbeVex.Core.Actions
+namespace eDocument.Core.Actions
 {
     /// <summary>
     /// This class holds information about whether an action execution was successfull (IsSucecss).

@@ -2,9 +2,9 @@ using System;
 using System.IO;
 using System.Threading.Tasks;
 using Brevity;
-using belbeVex.Core.Dsl;
+using eDocument.Core.Dsl;
 
-namespace belbeVex.Core.Actions
+namespace eDocument.Core.Actions
 {
     /// <summary>
     /// Saves the Items to disk.

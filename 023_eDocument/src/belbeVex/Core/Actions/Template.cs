@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 
-namespace belbeVex.Core.Actions
+namespace eDocument.Core.Actions
 {
     /// <summary>
     /// Plain template data. TemplateRepositoryUrl has no setter, so it is always null unless it is

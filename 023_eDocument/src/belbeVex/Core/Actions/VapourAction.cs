@@ -1,6 +1,6 @@
 using Newtonsoft.Json.Linq;
 
-namespace belbeVex.Core.Actions
+namespace eDocument.Core.Actions
 {
     /// <summary>
     /// Defines properties and method that can be used in the context of an 'Vapour' action.

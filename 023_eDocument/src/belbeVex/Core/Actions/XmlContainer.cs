@@ -4,7 +4,7 @@ using System.Linq;
 using System.Xml;
 using System.Globalization;
 
-namespace belbeVex.Core.Actions
+namespace eDocument.Core.Actions
 {
     /// <summary>
     /// Defines a container of an xml document that can be queried using xpaths.

@@ -2,10 +2,10 @@ using System;
 using System.Configuration;
 using System.IO;
 using System.Xml;
-using belbeVex.Core.Dsl;
-using belbeVex.NetFw;
+using eDocument.Core.Dsl;
+using eDocument.NetFw;
 
-namespace belbeVex.Core.Actions {
+namespace eDocument.Core.Actions {
     /// <summary>
     /// Takes care of the content for the Xml output response
     /// </summary>

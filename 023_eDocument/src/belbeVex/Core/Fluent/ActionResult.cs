@@ -1,8 +1,8 @@
-using belbeVex.Core.Actions;
+using eDocument.Core.Actions;
 using System;
 using Antlr4.StringTemplate;
 
-namespace belbeVex.Core.Fluent
+namespace eDocument.Core.Fluent
 {
     /// <summary>
     /// The result of executing an action in a <see cref="Fluent.Process"/>.

@@ -1,8 +1,8 @@
-using belbeVex.Core.Actions;
+using eDocument.Core.Actions;
 using System;
 using System.Collections.Generic;
 
-namespace belbeVex.Core.Fluent
+namespace eDocument.Core.Fluent
 {
     /// <summary>
     /// A builder that only lets you specify Things that the previously specified action needs.

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using belbeVex.Controls;
-using belbeVex.DOM;
+using eDocument.Controls;
+using eDocument.DOM;
 
-namespace belbeVex.Core.Fluent
+namespace eDocument.Core.Fluent
 {
     public sealed class FormBuilderGenerator
     {

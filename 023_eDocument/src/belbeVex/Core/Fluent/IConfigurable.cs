@@ -1,8 +1,8 @@
-using belbeVex.Core.Fluent.Conditionally;
+using eDocument.Core.Fluent.Conditionally;
 using System;
 
 
-namespace belbeVex.Core.Fluent
+namespace eDocument.Core.Fluent
 {
 	/// <summary>
 	/// Fluent context after a choice field, where options are added; EndPanel closes the panel.
@@ -10,10 +10,10 @@ namespace belbeVex.Core.Fluent
 	public interface IChoiceContext : IPageContext, IFormContext
 	{
 		IChoiceContext Option(string name);
-		IChoiceContext Option(out belbeVex.Controls.FieldOption option);
-		IChoiceContext Option(string name, out belbeVex.Controls.FieldOption option);
+		IChoiceContext Option(out eDocument.Controls.FieldOption option);
+		IChoiceContext Option(string name, out eDocument.Controls.FieldOption option);
 		IChoiceContext Option(string name, string caption);
-		IChoiceContext Option(string name, string caption, out belbeVex.Controls.FieldOption option);
+		IChoiceContext Option(string name, string caption, out eDocument.Controls.FieldOption option);
 
 		IChoiceContext EndPanel();
 	}
@@ -24,10 +24,10 @@ namespace belbeVex.Core.Fluent
 	public interface IDataGridChoiceContext : IDataGridContext, IPageContext, IFormContext
 	{
 		IDataGridChoiceContext Option(string name);
-		IDataGridChoiceContext Option(out belbeVex.Controls.FieldOption option);
-		IDataGridChoiceContext Option(string name, out belbeVex.Controls.FieldOption option);
+		IDataGridChoiceContext Option(out eDocument.Controls.FieldOption option);
+		IDataGridChoiceContext Option(string name, out eDocument.Controls.FieldOption option);
 		IDataGridChoiceContext Option(string name, string caption);
-		IDataGridChoiceContext Option(string name, string caption, out belbeVex.Controls.FieldOption option);
+		IDataGridChoiceContext Option(string name, string caption, out eDocument.Controls.FieldOption option);
 	}
 
 	/// <summary>
@@ -36,30 +36,30 @@ namespace belbeVex.Core.Fluent
 	/// </summary>
 	public interface IDataGridContext : IPageContext, IFormContext
 	{
-		IDataGridContext Column<T>() where T : belbeVex.Controls.Field, new();
-		IDataGridContext Column<T>(out belbeVex.Controls.RowColumn column) where T : belbeVex.Controls.Field, new();
+		IDataGridContext Column<T>() where T : eDocument.Controls.Field, new();
+		IDataGridContext Column<T>(out eDocument.Controls.RowColumn column) where T : eDocument.Controls.Field, new();
 		/// <summary>
 		/// Number columns take a ready field and hand back the one added through the out parameter.
 		/// </summary>
-		IDataGridContext Column<T>(out T outField, T inField) where T : belbeVex.Controls.NumberBox, new();
-		IDataGridContext Column<T>(string name, out T outField, T inField) where T : belbeVex.Controls.NumberBox, new();
-		IDataGridContext Column<T>(out T field) where T : belbeVex.Controls.Field, new();
-		IDataGridContext Column<T>(string name, out T field) where T : belbeVex.Controls.Field, belbeVex.Core.INameable, new();
-		IDataGridContext Column<T>(string name) where T : belbeVex.Controls.Field, belbeVex.Core.INameable, new();
+		IDataGridContext Column<T>(out T outField, T inField) where T : eDocument.Controls.NumberBox, new();
+		IDataGridContext Column<T>(string name, out T outField, T inField) where T : eDocument.Controls.NumberBox, new();
+		IDataGridContext Column<T>(out T field) where T : eDocument.Controls.Field, new();
+		IDataGridContext Column<T>(string name, out T field) where T : eDocument.Controls.Field, eDocument.Core.INameable, new();
+		IDataGridContext Column<T>(string name) where T : eDocument.Controls.Field, eDocument.Core.INameable, new();
 		/// <summary>
 		/// Choice columns switch to the option context until options are done.
 		/// </summary>
-		IDataGridChoiceContext ColumnChoice<T>(string name, out T field) where T : belbeVex.Controls.Field, belbeVex.Controls.IChoiceControl, INameable, new();
-		IDataGridChoiceContext ColumnChoice<T>(string name) where T : belbeVex.Controls.Field, belbeVex.Controls.IChoiceControl, INameable, new();
-		IDataGridContext Column<T>(string name, T field) where T : belbeVex.Controls.Field, belbeVex.Core.INameable, new();
-		IDataGridContext Column<T>(T field) where T : belbeVex.Controls.Field, new();
+		IDataGridChoiceContext ColumnChoice<T>(string name, out T field) where T : eDocument.Controls.Field, eDocument.Controls.IChoiceControl, INameable, new();
+		IDataGridChoiceContext ColumnChoice<T>(string name) where T : eDocument.Controls.Field, eDocument.Controls.IChoiceControl, INameable, new();
+		IDataGridContext Column<T>(string name, T field) where T : eDocument.Controls.Field, eDocument.Core.INameable, new();
+		IDataGridContext Column<T>(T field) where T : eDocument.Controls.Field, new();
 
 		/// <summary>
 		/// Footers take only number boxes.
 		/// </summary>
-		IDataGridContext Footer<T>(T field) where T : belbeVex.Controls.NumberBox, belbeVex.Core.INameable, new();
-		IDataGridContext Footer<T>(T field, out T footerField) where T : belbeVex.Controls.NumberBox, belbeVex.Core.INameable, new();
-		IDataGridContext Footer<T>(string name, T field, out T footerField) where T : belbeVex.Controls.NumberBox, belbeVex.Core.INameable, new();
+		IDataGridContext Footer<T>(T field) where T : eDocument.Controls.NumberBox, eDocument.Core.INameable, new();
+		IDataGridContext Footer<T>(T field, out T footerField) where T : eDocument.Controls.NumberBox, eDocument.Core.INameable, new();
+		IDataGridContext Footer<T>(string name, T field, out T footerField) where T : eDocument.Controls.NumberBox, eDocument.Core.INameable, new();
 
 	}
 	/// <summary>
@@ -83,17 +83,17 @@ namespace belbeVex.Core.Fluent
 		IPageContext Page(string name);
 		IPageContext Page(string name, string caption);
 		IPageContext Page();
-		IPageContext Page(belbeVex.DOM.Section page);
-		IPageContext Page(out belbeVex.DOM.Section page);
-		IPageContext Page(string name, out belbeVex.DOM.Section page);
+		IPageContext Page(eDocument.DOM.Section page);
+		IPageContext Page(out eDocument.DOM.Section page);
+		IPageContext Page(string name, out eDocument.DOM.Section page);
 
 		/// <summary>
 		/// Sets properties on the form itself, optionally on a named property layer.
 		/// </summary>
-		IFormContext Properties(Action<belbeVex.DOM.priroRo> properties);
-		IFormContext Properties(string propertyLayer, Action<belbeVex.DOM.priroRo> properties);
+		IFormContext Properties(Action<eDocument.DOM.priroRo> properties);
+		IFormContext Properties(string propertyLayer, Action<eDocument.DOM.priroRo> properties);
 
-		IPageContext PageGroup(out belbeVex.DOM.SectionGroup sectionGroup);
+		IPageContext PageGroup(out eDocument.DOM.SectionGroup sectionGroup);
 	}
 
 
@@ -105,67 +105,67 @@ namespace belbeVex.Core.Fluent
 		/// <summary>
 		/// Without a type argument, a TextBox is added.
 		/// </summary>
-		IFieldContext<belbeVex.Controls.TextBox> Field();
+		IFieldContext<eDocument.Controls.TextBox> Field();
 
 		IFieldContext<T> Field<T>()
-			where T : belbeVex.Controls.Field, new();
+			where T : eDocument.Controls.Field, new();
 		IFieldContext<T> Field<T>(string name)
-		where T : belbeVex.Controls.Field, belbeVex.Core.INameable, new();
+		where T : eDocument.Controls.Field, eDocument.Core.INameable, new();
 		IFieldContext<T> Field<T>(string name, string caption)
-		where T : belbeVex.Controls.Field, belbeVex.Core.INameable, new();
+		where T : eDocument.Controls.Field, eDocument.Core.INameable, new();
 		/// <summary>
 		/// Unlike Field, AddFieldInput returns the field itself, not a fluent context.
 		/// </summary>
-		T AddFieldInput<T>(string name, string caption, T field) where T : belbeVex.Controls.Field, belbeVex.Core.INameable;
-		void AddField<T>(T field) where T : belbeVex.Controls.Field;
-		IFieldContext<T> Field<T>(T field) where T : belbeVex.Controls.Field;
+		T AddFieldInput<T>(string name, string caption, T field) where T : eDocument.Controls.Field, eDocument.Core.INameable;
+		void AddField<T>(T field) where T : eDocument.Controls.Field;
+		IFieldContext<T> Field<T>(T field) where T : eDocument.Controls.Field;
 		/// <summary>
 		/// Number boxes can be passed in ready made and returned through out.
 		/// </summary>
-		IFieldContext<T> Field<T>(out T outField, T inField) where T : belbeVex.Controls.NumberBox, new();
-		IFieldContext<T> Field<T>(string name, out T outField, T inField) where T : belbeVex.Controls.NumberBox, new();
-		IFieldContext<T> Field<T>(out T field) where T : belbeVex.Controls.Field, new();
+		IFieldContext<T> Field<T>(out T outField, T inField) where T : eDocument.Controls.NumberBox, new();
+		IFieldContext<T> Field<T>(string name, out T outField, T inField) where T : eDocument.Controls.NumberBox, new();
+		IFieldContext<T> Field<T>(out T field) where T : eDocument.Controls.Field, new();
 		IFieldContext<T> Field<T>(string name, out T field)
-			where T : belbeVex.Controls.Field, belbeVex.Core.INameable, new();
+			where T : eDocument.Controls.Field, eDocument.Core.INameable, new();
 		IChoiceContext Choice<T>(string name)
-			where T : belbeVex.Controls.Field, belbeVex.Controls.IChoiceControl, INameable, new();
+			where T : eDocument.Controls.Field, eDocument.Controls.IChoiceControl, INameable, new();
 		IChoiceContext Choice<T>()
-			where T : belbeVex.Controls.Field, belbeVex.Controls.IChoiceControl, INameable, new();
+			where T : eDocument.Controls.Field, eDocument.Controls.IChoiceControl, INameable, new();
 
 		IChoiceContext Choice<T>(out T field)
-			where T : belbeVex.Controls.Field, belbeVex.Controls.IChoiceControl, INameable, new();
+			where T : eDocument.Controls.Field, eDocument.Controls.IChoiceControl, INameable, new();
 		IChoiceContext Choice<T>(string name, out T field)
-			where T : belbeVex.Controls.Field, belbeVex.Controls.IChoiceControl, INameable, new();
+			where T : eDocument.Controls.Field, eDocument.Controls.IChoiceControl, INameable, new();
 		IDataGridContext DataGrid();
 		IDataGridContext DataGrid(string name);
-		IDataGridContext DataGrid(out belbeVex.Controls.DataGrid dataGrid);
-		IDataGridContext DataGrid(string name, out belbeVex.Controls.DataGrid dataGrid);
-		IDataGridContext DataGrid(string name, string rowName, out belbeVex.Controls.DataGrid dataGrid);
+		IDataGridContext DataGrid(out eDocument.Controls.DataGrid dataGrid);
+		IDataGridContext DataGrid(string name, out eDocument.Controls.DataGrid dataGrid);
+		IDataGridContext DataGrid(string name, string rowName, out eDocument.Controls.DataGrid dataGrid);
 
 		/// <summary>
 		/// A path navigator holds paths; EndPathNavigator returns to the page context.
 		/// </summary>
 		IPathContext PathNavigator();
 		IPathContext PathNavigator(string name);
-		IPathContext PathNavigator(string name, out belbeVex.Controls.PathNavigatorControl pathNavigatorControl);
-		IPathContext PathNavigator(out belbeVex.Controls.PathNavigatorControl pathNavigatorControl);
+		IPathContext PathNavigator(string name, out eDocument.Controls.PathNavigatorControl pathNavigatorControl);
+		IPathContext PathNavigator(out eDocument.Controls.PathNavigatorControl pathNavigatorControl);
 		IPathContext Path(string name);
 		IPathContext Path();
 
-		IPathContext Path(string name, out belbeVex.Controls.PathNavigatorOption option);
+		IPathContext Path(string name, out eDocument.Controls.PathNavigatorOption option);
 		IPageContext EndPathNavigator();
 		IPageContext Panel();
 		IPageContext Panel(string name);
-		IPageContext Panel(string name, out belbeVex.Controls.Panel panel);
-		IPageContext Panel(out belbeVex.Controls.Panel panel);
-		IPageContext Properties(Action<belbeVex.DOM.Section> properties);
-		IPageContext Properties(string propertyLayer, Action<belbeVex.DOM.Section> properties);
+		IPageContext Panel(string name, out eDocument.Controls.Panel panel);
+		IPageContext Panel(out eDocument.Controls.Panel panel);
+		IPageContext Properties(Action<eDocument.DOM.Section> properties);
+		IPageContext Properties(string propertyLayer, Action<eDocument.DOM.Section> properties);
 
 		/// <summary>
 		/// Page groups are closed with EndPageGroup.
 		/// </summary>
 		IPageContext PageGroup();
-		IPageContext PageGroup(out belbeVex.DOM.SectionGroup group);
+		IPageContext PageGroup(out eDocument.DOM.SectionGroup group);
 		IPageContext EndPageGroup();
 	}
 

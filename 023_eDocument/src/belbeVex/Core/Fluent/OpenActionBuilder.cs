@@ -1,8 +1,8 @@
-using belbeVex.Core.Actions;
+using eDocument.Core.Actions;
 using System;
 using System.Collections.Generic;
 
-namespace belbeVex.Core.Fluent
+namespace eDocument.Core.Fluent
 {
     /// <summary>
     /// A builder that lets you specify items for the previously specified action, either by using type and count parameters on specific

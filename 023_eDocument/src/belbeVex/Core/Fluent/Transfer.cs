@@ -1,7 +1,7 @@
-using belbeVex.Controls;
+using eDocument.Controls;
 using System;
 
-namespace belbeVex.Core.Fluent
+namespace eDocument.Core.Fluent
 {
     /// <summary>
     /// Class that implements the fluent API for <see cref="ValueTransferer"/>.

@@ -1,7 +1,7 @@
-using belbeVex.Controls;
+using eDocument.Controls;
 using System;
 #pragma warning disable S4144 // Methods should not have identical implementations. Reason: that is actually completely OK.
-namespace belbeVex.Core.Fluent
+namespace eDocument.Core.Fluent
 {
     /// <summary>
     /// Class for sending input fields to validate using the fluent API.

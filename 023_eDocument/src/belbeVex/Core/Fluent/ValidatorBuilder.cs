@@ -1,8 +1,8 @@
-using belbeVex.Controls;
-using belbeVex.Controls.Validators;
+using eDocument.Controls;
+using eDocument.Controls.Validators;
 using System;
 
-namespace belbeVex.Core.Fluent
+namespace eDocument.Core.Fluent
 {
     /// <summary>
     /// Base class for all validators.

@@ -1,8 +1,8 @@
 using Newtonsoft.Json.Linq;
-using belbeVex.Controls;
-using belbeVex.DOM;
+using eDocument.Controls;
+using eDocument.DOM;
 
-namespace belbeVex.Core.JsonSerializer
+namespace eDocument.Core.JsonSerializer
 {
     /// <summary>
     /// Objects that write themselves to JSON and read themselves back.

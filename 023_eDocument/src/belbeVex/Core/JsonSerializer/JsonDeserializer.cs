@@ -1,10 +1,10 @@
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
-using belbeVex.DOM;
-using belbeVex.Controls;
+using eDocument.DOM;
+using eDocument.Controls;
 
-namespace belbeVex.Core.JsonSerializer
+namespace eDocument.Core.JsonSerializer
 {
     internal sealed class JsonDeserializer
     {

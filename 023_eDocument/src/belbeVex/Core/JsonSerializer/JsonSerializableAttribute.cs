@@ -1,7 +1,7 @@
-using belbeVex.Controls;
+using eDocument.Controls;
 using System;
 
-namespace belbeVex.Core.JsonSerializer
+namespace eDocument.Core.JsonSerializer
 {
     /// <summary>
     /// This attribute is used in the json-serializer in belbeVex.Core and will mark all properties

@@ -1,9 +1,9 @@
-using belbeVex.Controls;
+using eDocument.Controls;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
 
-namespace belbeVex.Core.JsonSerializer
+namespace eDocument.Core.JsonSerializer
 {
     /// <summary>
     /// Json Serializer for DomObject objects.

@@ -4,14 +4,14 @@ using System.Collections.Generic;
 using System.IO;
 using System.Security.Cryptography;
 using System.Xml;
-using belbeVex.Core;
-using belbeVex.Core.Model.Common;
-using belbeVex.DOM;
+using eDocument.Core;
+using eDocument.Core.Model.Common;
+using eDocument.DOM;
 using Newtonsoft.Json.Linq;
 
-using A = belbeVex.Controls;
+using A = eDocument.Controls;
 
-namespace belbeVex.Core.Model
+namespace eDocument.Core.Model
 {
     /// <summary>
     /// What is encrypted when the model is stored.
@@ -74,13 +74,13 @@ namespace belbeVex.Core.Model
         /// <summary>
         /// Identifies the form instance this data belongs to.
         /// </summary>
-        Guid belbeVexInstanceID { get; set; }
+        Guid eDocumentInstanceID { get; set; }
         Guid AutosaveId { get; set; }
         Guid? TaskId { get; set; }
         Guid ConsumerID { get; set; }
-        Guid belbeVexTemplateID { get; set; }
-        Guid belbeVexTemplateVersionID { get; set; }
-        int belbeVexTemplateVersionNumber { get; set; }
+        Guid eDocumentTemplateID { get; set; }
+        Guid eDocumentTemplateVersionID { get; set; }
+        int eDocumentTemplateVersionNumber { get; set; }
 
 
         /// <summary>
@@ -122,7 +122,7 @@ namespace belbeVex.Core.Model
         string SubmituserUsername { get; set; }
         string SubmituserNamespace { get; set; }
 
-        string belbeVexTemplateName { get; set; }
+        string eDocumentTemplateName { get; set; }
         string FormId { get; set; }
 
         string EffectiveUICulture { get; set; }

@@ -3,7 +3,7 @@ using System.Collections;
 
 using System.Xml.Serialization;
 
-namespace belbeVex.Core.Pki
+namespace eDocument.Core.Pki
 {
     /// <summary>
     /// Legacy type kept so that old serialized data can still be read. Referencing it is a compile

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Xml.Serialization;
 
-namespace belbeVex.Core.Pki
+namespace eDocument.Core.Pki
 {
     /// <summary>
     /// Legacy container for the signatures attached to a form. Referencing it is a compile error.

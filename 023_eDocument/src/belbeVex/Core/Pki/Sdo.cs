@@ -3,7 +3,7 @@ using System.Collections;
 using System.Xml;
 using System.Xml.Serialization;
 
-namespace belbeVex.Core.Pki
+namespace eDocument.Core.Pki
 {
     /// <summary>
     /// Legacy signed-data holder. Only Comment and SdoBinary keep data; the XML and string views

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Xml.Serialization;
 
-namespace belbeVex.Core.Pki
+namespace eDocument.Core.Pki
 {
     /// <summary>
     /// Legacy base class for stored signatures. Referencing it is a compile error.

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 
-namespace belbeVex.Core.Pki
+namespace eDocument.Core.Pki
 {
     /// <summary>
     /// Typed list of Signature items built on CollectionBase. Referencing it is a compile error.

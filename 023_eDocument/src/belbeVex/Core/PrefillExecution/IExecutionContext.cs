@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using System.Globalization;
-using belbeVex.Controls;
-using belbeVex.Controls.Enhetsregisteret;
-using belbeVex.Core.Actions;
+using eDocument.Controls;
+using eDocument.Controls.Enhetsregisteret;
+using eDocument.Core.Actions;
 
-namespace belbeVex.Core.PrefillExecution
+namespace eDocument.Core.PrefillExecution
 {
     /// <summary>
     /// Context for prefilling from registries; holds consumer, credentials and culture.
@@ -14,7 +14,7 @@ namespace belbeVex.Core.PrefillExecution
         IConsumer Consumer { get; }
         IEnhetsregisteretConsumer EnhetsregisteretConsumer { get; }
         IPrefillSourceCredentials DsfConsumer { get; }
-        belbeVex.Controls.ISubscription Subscription { get; }
+        eDocument.Controls.ISubscription Subscription { get; }
         Dictionary<string, string> Cities { get; }
         /// <summary>
         /// Security level of the user, null when unknown.

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text;
 using Newtonsoft.Json.Linq;
 
-namespace belbeVex.Core.PropertyLayer
+namespace eDocument.Core.PropertyLayer
 {
     /// <summary>
     /// Stores per-layer overrides as layer name, then target object, then property name, then

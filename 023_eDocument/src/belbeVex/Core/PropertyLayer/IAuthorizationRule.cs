@@ -1,4 +1,4 @@
-namespace belbeVex.Core.PropertyLayer
+namespace eDocument.Core.PropertyLayer
 {
     /// <summary>
     /// Decides whether a request is authorized.

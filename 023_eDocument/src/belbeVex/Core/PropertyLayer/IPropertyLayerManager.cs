@@ -1,6 +1,6 @@
 using System;
 
-namespace belbeVex.Core.PropertyLayer
+namespace eDocument.Core.PropertyLayer
 {
     /// <summary>
     /// Selects the active property layer; CreateScope sets one for an endpoint until disposed.

@@ -1,7 +1,7 @@
-using belbeVex.Core.PropertyLayer;
+using eDocument.Core.PropertyLayer;
 using System.Collections.Generic;
 
-namespace belbeVex.Core.PropertyLayer
+namespace eDocument.Core.PropertyLayer
 {
     /// <summary>
     /// Stores property values per layer and target object, so one control can hold different values

@@ -1,4 +1,4 @@
-namespace belbeVex.Core.PropertyLayer
+namespace eDocument.Core.PropertyLayer
 {
     /// <summary>
     /// Storage for per-layer property overrides, keyed by layer name, target object and property

@@ -1,4 +1,4 @@
-namespace belbeVex.Core.PropertyLayer
+namespace eDocument.Core.PropertyLayer
 {
 	/// <summary>
 	/// An object whose properties can vary per layer.

@@ -6,7 +6,7 @@ using Common.Logging;
 using PostSharp.Aspects;
 using PostSharp.Extensibility;
 
-namespace belbeVex.Core.PropertyLayer
+namespace eDocument.Core.PropertyLayer
 {
     /// <summary>
     /// PostSharp aspect on property accessors. While a layer is current, it sends gets and sets to

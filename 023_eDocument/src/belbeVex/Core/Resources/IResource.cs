@@ -1,4 +1,4 @@
-namespace belbeVex.Core.Resources
+namespace eDocument.Core.Resources
 {
 	/// <summary>
 	/// A binary resource for one culture.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace belbeVex.Core.Resources
+namespace eDocument.Core.Resources
 {
 	/// <summary>
 	/// Lists the objects that resources apply to.

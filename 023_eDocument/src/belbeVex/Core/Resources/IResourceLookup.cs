@@ -1,4 +1,4 @@
-namespace belbeVex.Core.Resources
+namespace eDocument.Core.Resources
 {
 	/// <summary>
 	/// An object whose text is looked up by resource key.

@@ -1,7 +1,7 @@
 using System.Reflection;
 using System.Web.UI;
 
-namespace belbeVex.Core.Util
+namespace eDocument.Core.Util
 {
     internal sealed class SeparatorUtil
     {

@@ -1,4 +1,4 @@
-namespace belbeVex.Core.Util
+namespace eDocument.Core.Util
 {
 	/// <summary>
 	/// NeedJavaScriptToDetermine means the server cannot decide and the browser must.

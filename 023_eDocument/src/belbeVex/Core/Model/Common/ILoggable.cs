@@ -1,4 +1,4 @@
-namespace belbeVex.Core.Model.Common
+namespace eDocument.Core.Model.Common
 {
     /// <summary>
     /// Writes the object's state to a Common.Logging log.

@@ -1,4 +1,4 @@
-namespace belbeVex.Core.ResponseGen.Xft
+namespace eDocument.Core.ResponseGen.Xft
 {
 	/// <summary>
 	/// Three-state flag, since Xft may leave a value undefined.

@@ -1,4 +1,4 @@
-namespace belbeVex.Core.ResponseGen.Xft
+namespace eDocument.Core.ResponseGen.Xft
 {
     /// <summary>
     /// Represents message type. Used when validating Xft.

@@ -1,4 +1,4 @@
-namespace belbeVex.Core.ResponseGen.Xft
+namespace eDocument.Core.ResponseGen.Xft
 {
 	/// <summary>
 	/// Represents the data type of a field, as used in Xft.template.dataType.

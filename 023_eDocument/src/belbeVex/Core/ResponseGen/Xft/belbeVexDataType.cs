@@ -1,9 +1,9 @@
-namespace belbeVex.Core.ResponseGen.Xft
+namespace eDocument.Core.ResponseGen.Xft
 {
     /// <summary>
     /// Data type of a control when mapped to Xft.
     /// </summary>
-    internal enum belbeVexDataType
+    internal enum eDocumentDataType
     {
         String,
         Number,
