@@ -1,4 +1,4 @@
-namespace belbeVex.Core.Services
+namespace eDocument.Core.Services
 {
     /// <summary>
     /// Holds no members; only its constructor is declared here.

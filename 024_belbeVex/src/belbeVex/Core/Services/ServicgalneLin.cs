@@ -4,9 +4,9 @@ using System.Xml.Serialization;
 
 using Brevity;
 
-using belbeVex.Core.Services.Service;
+using eDocument.Core.Services.Service;
 
-namespace belbeVex.Core.Services
+namespace eDocument.Core.Services
 {
     /// <summary>
     /// Utility class for simplifying creation of clients for the backend services.

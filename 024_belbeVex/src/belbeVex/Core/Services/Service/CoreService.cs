@@ -1,4 +1,4 @@
-namespace belbeVex.Core.Services.Service {
+namespace eDocument.Core.Services.Service {
     using System.Diagnostics;
     using System.Web.Services;
     using System.ComponentModel;
@@ -29,7 +29,7 @@ namespace belbeVex.Core.Services.Service {
         
         private System.Threading.SendOrPostCallback GetTemplatesOperationCompleted;
         
-        private System.Threading.SendOrPostCallback GetBelbeVexTemplateOperationCompleted;
+        private System.Threading.SendOrPostCallback GetEDocumentTemplateOperationCompleted;
         
         private System.Threading.SendOrPostCallback GetCategoriesOperationCompleted;
         
@@ -163,7 +163,7 @@ namespace belbeVex.Core.Services.Service {
         public event GetTemplatesCompletedEventHandler GetTemplatesCompleted;
         
         /// <remarks/>
-        public event GetBelbeVexTemplateCompletedEventHandler GetBelbeVexTemplateCompleted;
+        public event GetEDocumentTemplateCompletedEventHandler GetEDocumentTemplateCompleted;
         
         /// <remarks/>
         public event GetCategoriesCompletedEventHandler GetCategoriesCompleted;
@@ -559,42 +559,42 @@ namespace belbeVex.Core.Services.Service {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetBelbeVexTemplate", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public GetBelbeVexTemplateResponse GetBelbeVexTemplate(GetBelbeVexTemplateRequest request) {
+        public GetEDocumentTemplateResponse GetEDocumentTemplate(GetEDocumentTemplateRequest request) {
             object[] results = this.Invoke("GetBelbeVexTemplate", new object[] {
                         request});
-            return ((GetBelbeVexTemplateResponse)(results[0]));
+            return ((GetEDocumentTemplateResponse)(results[0]));
         }
         
         /// <remarks/>
-        public System.IAsyncResult BeginGetBelbeVexTemplate(GetBelbeVexTemplateRequest request, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetEDocumentTemplate(GetEDocumentTemplateRequest request, System.AsyncCallback callback, object asyncState) {
             return this.BeginInvoke("GetBelbeVexTemplate", new object[] {
                         request}, callback, asyncState);
         }
         
         /// <remarks/>
-        public GetBelbeVexTemplateResponse EndGetBelbeVexTemplate(System.IAsyncResult asyncResult) {
+        public GetEDocumentTemplateResponse EndGetEDocumentTemplate(System.IAsyncResult asyncResult) {
             object[] results = this.EndInvoke(asyncResult);
-            return ((GetBelbeVexTemplateResponse)(results[0]));
+            return ((GetEDocumentTemplateResponse)(results[0]));
         }
         
         /// <remarks/>
-        public void GetBelbeVexTemplateAsync(GetBelbeVexTemplateRequest request) {
-            this.GetBelbeVexTemplateAsync(request, null);
+        public void GetEDocumentTemplateAsync(GetEDocumentTemplateRequest request) {
+            this.GetEDocumentTemplateAsync(request, null);
         }
         
         /// <remarks/>
-        public void GetBelbeVexTemplateAsync(GetBelbeVexTemplateRequest request, object userState) {
-            if ((this.GetBelbeVexTemplateOperationCompleted == null)) {
-                this.GetBelbeVexTemplateOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetBelbeVexTemplateOperationCompleted);
+        public void GetEDocumentTemplateAsync(GetEDocumentTemplateRequest request, object userState) {
+            if ((this.GetEDocumentTemplateOperationCompleted == null)) {
+                this.GetEDocumentTemplateOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetEDocumentTemplateOperationCompleted);
             }
             this.InvokeAsync("GetBelbeVexTemplate", new object[] {
-                        request}, this.GetBelbeVexTemplateOperationCompleted, userState);
+                        request}, this.GetEDocumentTemplateOperationCompleted, userState);
         }
         
-        private void OnGetBelbeVexTemplateOperationCompleted(object arg) {
-            if ((this.GetBelbeVexTemplateCompleted != null)) {
+        private void OnGetEDocumentTemplateOperationCompleted(object arg) {
+            if ((this.GetEDocumentTemplateCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetBelbeVexTemplateCompleted(this, new GetBelbeVexTemplateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetEDocumentTemplateCompleted(this, new GetEDocumentTemplateCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -1871,31 +1871,31 @@ namespace belbeVex.Core.Services.Service {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/PreviewTemplate", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public PreviewBelbeVexTemplateResourceContainerResponse PreviewTemplate(PreviewBelbeVexTemplateRequest request) {
+        public PreviewEDocumentTemplateResourceContainerResponse PreviewTemplate(PreviewEDocumentTemplateRequest request) {
             object[] results = this.Invoke("PreviewTemplate", new object[] {
                         request});
-            return ((PreviewBelbeVexTemplateResourceContainerResponse)(results[0]));
+            return ((PreviewEDocumentTemplateResourceContainerResponse)(results[0]));
         }
         
         /// <remarks/>
-        public System.IAsyncResult BeginPreviewTemplate(PreviewBelbeVexTemplateRequest request, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginPreviewTemplate(PreviewEDocumentTemplateRequest request, System.AsyncCallback callback, object asyncState) {
             return this.BeginInvoke("PreviewTemplate", new object[] {
                         request}, callback, asyncState);
         }
         
         /// <remarks/>
-        public PreviewBelbeVexTemplateResourceContainerResponse EndPreviewTemplate(System.IAsyncResult asyncResult) {
+        public PreviewEDocumentTemplateResourceContainerResponse EndPreviewTemplate(System.IAsyncResult asyncResult) {
             object[] results = this.EndInvoke(asyncResult);
-            return ((PreviewBelbeVexTemplateResourceContainerResponse)(results[0]));
+            return ((PreviewEDocumentTemplateResourceContainerResponse)(results[0]));
         }
         
         /// <remarks/>
-        public void PreviewTemplateAsync(PreviewBelbeVexTemplateRequest request) {
+        public void PreviewTemplateAsync(PreviewEDocumentTemplateRequest request) {
             this.PreviewTemplateAsync(request, null);
         }
         
         /// <remarks/>
-        public void PreviewTemplateAsync(PreviewBelbeVexTemplateRequest request, object userState) {
+        public void PreviewTemplateAsync(PreviewEDocumentTemplateRequest request, object userState) {
             if ((this.PreviewTemplateOperationCompleted == null)) {
                 this.PreviewTemplateOperationCompleted = new System.Threading.SendOrPostCallback(this.OnPreviewTemplateOperationCompleted);
             }

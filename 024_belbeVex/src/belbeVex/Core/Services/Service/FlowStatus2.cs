@@ -1,4 +1,4 @@
-namespace belbeVex.Core.Services.Service {
+namespace eDocument.Core.Services.Service {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]

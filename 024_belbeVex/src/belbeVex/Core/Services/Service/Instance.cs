@@ -1,4 +1,4 @@
-namespace belbeVex.Core.Services.Service {
+namespace eDocument.Core.Services.Service {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -42,7 +42,7 @@ namespace belbeVex.Core.Services.Service {
         
         private string nameField;
         
-        private System.Guid belbeVexInstanceIDField;
+        private System.Guid eDocumentInstanceIDField;
         
         private string externalReferenceIdField;
         
@@ -238,12 +238,12 @@ namespace belbeVex.Core.Services.Service {
             }
         }
         
-        public System.Guid belbeVexInstanceID {
+        public System.Guid eDocumentInstanceID {
             get {
-                return this.belbeVexInstanceIDField;
+                return this.eDocumentInstanceIDField;
             }
             set {
-                this.belbeVexInstanceIDField = value;
+                this.eDocumentInstanceIDField = value;
             }
         }
         

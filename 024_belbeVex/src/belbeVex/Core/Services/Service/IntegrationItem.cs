@@ -1,4 +1,4 @@
-namespace belbeVex.Core.Services.Service {
+namespace eDocument.Core.Services.Service {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -128,7 +128,7 @@ namespace belbeVex.Core.Services.Service {
         
         private System.Guid createdByConsumerIDField;
         
-        private System.Guid belbeVexTemplateIDField;
+        private System.Guid eDocumentTemplateIDField;
         
         private System.Guid subscriptionIDField;
         
@@ -215,12 +215,12 @@ namespace belbeVex.Core.Services.Service {
             }
         }
         
-        public System.Guid belbeVexTemplateID {
+        public System.Guid eDocumentTemplateID {
             get {
-                return this.belbeVexTemplateIDField;
+                return this.eDocumentTemplateIDField;
             }
             set {
-                this.belbeVexTemplateIDField = value;
+                this.eDocumentTemplateIDField = value;
             }
         }
         

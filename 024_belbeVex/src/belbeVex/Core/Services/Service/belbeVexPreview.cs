@@ -1,14 +1,14 @@
-namespace belbeVex.Core.Services.Service {
+namespace eDocument.Core.Services.Service {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://belbevex.no/")]
-    public class belbeVexPreview {
+    public class eDocumentPreview {
         
         private Resource[] resourcesField;
         
-        private System.Guid belbeVexPreviewIDField;
+        private System.Guid eDocumentPreviewIDField;
         
         private ValidationModes forwardValidationModeField;
         
@@ -29,12 +29,12 @@ namespace belbeVex.Core.Services.Service {
             }
         }
         
-        public System.Guid belbeVexPreviewID {
+        public System.Guid eDocumentPreviewID {
             get {
-                return this.belbeVexPreviewIDField;
+                return this.eDocumentPreviewIDField;
             }
             set {
-                this.belbeVexPreviewIDField = value;
+                this.eDocumentPreviewIDField = value;
             }
         }
         
