@@ -1,6 +1,6 @@
-using belbeVex.Core.Actions;
+using eDocument.Core.Actions;
 
-namespace belbeVex.Examples.Actions
+namespace eDocument.Examples.Actions
 {
     /// <summary>
     /// This file describes an example for creating a custom action.

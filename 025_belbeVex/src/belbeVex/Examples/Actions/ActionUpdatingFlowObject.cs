@@ -1,7 +1,7 @@
-using belbeVex.Core.Actions;
+using eDocument.Core.Actions;
 using System;
 
-namespace belbeVex.Examples.Actions
+namespace eDocument.Examples.Actions
 {
     [Action(typeof(XmlResponseItem))]
     public class ActionUpdatingFlowObject : IAction

@@ -1,12 +1,12 @@
 using System.Security.Cryptography.X509Certificates;
-using belbeVex.Controls;
-using belbeVex.Core.Actions;
-using belbeVex.Core.Model;
-using belbeVex.DOM;
+using eDocument.Controls;
+using eDocument.Core.Actions;
+using eDocument.Core.Model;
+using eDocument.DOM;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
-namespace belbeVex.Examples.Actions
+namespace eDocument.Examples.Actions
 {
     /// <summary>
     /// This file describes an example for creating a custom asynchronous action.

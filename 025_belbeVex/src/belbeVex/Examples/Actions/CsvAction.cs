@@ -2,9 +2,9 @@ using System;
 using System.ComponentModel.Design;
 using System.IO;
 using System.Net.NetworkInformation;
-using belbeVex.Core.Actions;
+using eDocument.Core.Actions;
 
-namespace belbeVex.Examples.Actions
+namespace eDocument.Examples.Actions
 {
     /// <summary>
     /// This file describes an example for creating a custom action.

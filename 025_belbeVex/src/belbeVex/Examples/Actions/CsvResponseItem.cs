@@ -1,11 +1,11 @@
 using System;
 using System.Text;
-using belbeVex.Controls;
-using belbeVex.Core.Actions;
-using belbeVex.DOM;
-using belbeVex.Core.Model;
+using eDocument.Controls;
+using eDocument.Core.Actions;
+using eDocument.DOM;
+using eDocument.Core.Model;
 
-namespace belbeVex.Examples.Actions
+namespace eDocument.Examples.Actions
 {
     [ResponseItem]
     public class CsvResponseItem : IMutableResponseItem<string>

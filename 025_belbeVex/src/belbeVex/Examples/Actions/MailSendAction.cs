@@ -2,9 +2,9 @@ using System;
 using System.IO;
 using System.Net.Mail;
 using System.Threading.Tasks;
-using belbeVex.Core.Actions;
+using eDocument.Core.Actions;
 
-namespace belbeVex.Examples.Actions
+namespace eDocument.Examples.Actions
 {
     /// <summary>
     /// This action is created as an example how the belbeVex's actions can be configured to 

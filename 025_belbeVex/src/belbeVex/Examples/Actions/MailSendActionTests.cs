@@ -1,11 +1,11 @@
 using System;
 using System.Net.Mail;
 using System.Threading.Tasks;
-using belbeVex.Core.Actions;
+using eDocument.Core.Actions;
 using Rhino.Mocks;
 using NUnit.Framework;
 
-namespace belbeVex.Examples.Actions
+namespace eDocument.Examples.Actions
 {
     [TestFixture]
     public class MailSendActionTests

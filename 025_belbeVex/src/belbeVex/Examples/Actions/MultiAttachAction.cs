@@ -1,9 +1,9 @@
-using belbeVex.Core.Actions;
-using belbeVex.Core.Model;
+using eDocument.Core.Actions;
+using eDocument.Core.Model;
 using System;
-using belbeVex.Controls;
+using eDocument.Controls;
 
-namespace belbeVex.Examples.Actions
+namespace eDocument.Examples.Actions
 {
     /// <summary>
     /// Henter innholdet til vedleggene i VEDL-feltet på skjemaet.

@@ -1,13 +1,13 @@
-using belbeVex.Controls;
-using belbeVex.Core;
-using belbeVex.Core.Actions;
-using belbeVex.Core.Model;
-using belbeVex.DOM;
+using eDocument.Controls;
+using eDocument.Core;
+using eDocument.Core.Actions;
+using eDocument.Core.Model;
+using eDocument.DOM;
 using System;
 using System.Text;
 using System.Threading.Tasks;
 
-namespace belbeVex.Examples.Actions
+namespace eDocument.Examples.Actions
 {
     [Action(responseTypes: typeof(XmlResponseItem), IsSendAction = true)]
     public class SectionGroupTestAction : IAction

@@ -1,4 +1,4 @@
-namespace belbeVex.Examples.CoreService
+namespace eDocument.Examples.CoreService
 {
     using System.Diagnostics;
     using System.Xml.Serialization;
@@ -41,7 +41,7 @@ namespace belbeVex.Examples.CoreService
         
         private string nameField;
         
-        private System.Guid belbeVexInstanceIDField;
+        private System.Guid eDocumentInstanceIDField;
         
         private string externalReferenceIdField;
         
@@ -190,12 +190,12 @@ namespace belbeVex.Examples.CoreService
         }
         
         /// <remarks/>
-        public System.Guid belbeVexInstanceID {
+        public System.Guid eDocumentInstanceID {
             get {
-                return this.belbeVexInstanceIDField;
+                return this.eDocumentInstanceIDField;
             }
             set {
-                this.belbeVexInstanceIDField = value;
+                this.eDocumentInstanceIDField = value;
             }
         }
         
@@ -338,7 +338,7 @@ namespace belbeVex.Examples.CoreService
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://belbevex.no/")]
-    public partial class belbeVexTemplate {
+    public partial class eDocumentTemplate {
         
         private Resource[] resourcesField;
         
@@ -348,15 +348,15 @@ namespace belbeVex.Examples.CoreService
         
         private System.Guid subscribedByConsumerIDField;
         
-        private System.Guid belbeVexTemplateIDField;
+        private System.Guid eDocumentTemplateIDField;
         
         private string formIDField;
         
-        private System.Guid belbeVexTemplateVersionIDField;
+        private System.Guid eDocumentTemplateVersionIDField;
         
         private System.DateTime createdOnField;
         
-        private System.Guid currentBelbeVexTemplateVersionIDField;
+        private System.Guid currentEDocumentTemplateVersionIDField;
         
         private System.Guid uploadedByConsumerIDField;
         
@@ -441,12 +441,12 @@ namespace belbeVex.Examples.CoreService
         }
         
         /// <remarks/>
-        public System.Guid belbeVexTemplateID {
+        public System.Guid eDocumentTemplateID {
             get {
-                return this.belbeVexTemplateIDField;
+                return this.eDocumentTemplateIDField;
             }
             set {
-                this.belbeVexTemplateIDField = value;
+                this.eDocumentTemplateIDField = value;
             }
         }
         
@@ -461,12 +461,12 @@ namespace belbeVex.Examples.CoreService
         }
         
         /// <remarks/>
-        public System.Guid belbeVexTemplateVersionID {
+        public System.Guid eDocumentTemplateVersionID {
             get {
-                return this.belbeVexTemplateVersionIDField;
+                return this.eDocumentTemplateVersionIDField;
             }
             set {
-                this.belbeVexTemplateVersionIDField = value;
+                this.eDocumentTemplateVersionIDField = value;
             }
         }
         
@@ -481,12 +481,12 @@ namespace belbeVex.Examples.CoreService
         }
         
         /// <remarks/>
-        public System.Guid CurrentBelbeVexTemplateVersionID {
+        public System.Guid CurrentEDocumentTemplateVersionID {
             get {
-                return this.currentBelbeVexTemplateVersionIDField;
+                return this.currentEDocumentTemplateVersionIDField;
             }
             set {
-                this.currentBelbeVexTemplateVersionIDField = value;
+                this.currentEDocumentTemplateVersionIDField = value;
             }
         }
         
@@ -744,7 +744,7 @@ namespace belbeVex.Examples.CoreService
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://belbevex.no/")]
-    public partial class belbeVexTemplateListItem {
+    public partial class eDocumentTemplateListItem {
         
         private string[] supportedCulturesField;
         
@@ -762,7 +762,7 @@ namespace belbeVex.Examples.CoreService
         
         private bool displayMimelioBlankettField;
         
-        private System.Guid belbeVexTemplateIDField;
+        private System.Guid eDocumentTemplateIDField;
         
         private System.DateTime createdOnField;
         
@@ -872,12 +872,12 @@ namespace belbeVex.Examples.CoreService
         }
 
         /// <remarks/>
-        public System.Guid belbeVexTemplateID {
+        public System.Guid eDocumentTemplateID {
             get {
-                return this.belbeVexTemplateIDField;
+                return this.eDocumentTemplateIDField;
             }
             set {
-                this.belbeVexTemplateIDField = value;
+                this.eDocumentTemplateIDField = value;
             }
         }
         
@@ -1092,7 +1092,7 @@ namespace belbeVex.Examples.CoreService
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(ExecuteFlowRuleResponse))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetFlowRulesResponse))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(SavevlaRenInstanceResponse))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(SubmitBelbeVexInstanceResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(SubmitEDocumentInstanceResponse))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetXslParamsResponse))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(PreviewResponse))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetInstanceResponse))]
@@ -1105,7 +1105,7 @@ namespace belbeVex.Examples.CoreService
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetConsumerContextResponse))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetInstancesResponse))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetCategoriesResponse))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetBelbeVexTemplateResponse))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetEDocumentTemplateResponse))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetTemplatesResponse))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetSubscriberConsumersResponse))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetTemplatePdfResponse))]
@@ -1436,7 +1436,7 @@ namespace belbeVex.Examples.CoreService
         
         private string modelXmlField;
         
-        private System.Guid belbeVexTemplateVersionIDField;
+        private System.Guid eDocumentTemplateVersionIDField;
         
         /// <remarks/>
         public string ReferenceNumber {
@@ -1459,12 +1459,12 @@ namespace belbeVex.Examples.CoreService
         }
         
         /// <remarks/>
-        public System.Guid belbeVexTemplateVersionID {
+        public System.Guid eDocumentTemplateVersionID {
             get {
-                return this.belbeVexTemplateVersionIDField;
+                return this.eDocumentTemplateVersionIDField;
             }
             set {
-                this.belbeVexTemplateVersionIDField = value;
+                this.eDocumentTemplateVersionIDField = value;
             }
         }
     }

@@ -1,4 +1,4 @@
-namespace belbeVex.Examples.CoreService {
+namespace eDocument.Examples.CoreService {
     using System.Diagnostics;
     using System.Web.Services;
     using System.ComponentModel;
@@ -26,7 +26,7 @@ namespace belbeVex.Examples.CoreService {
         
         private SubmitUser submitUserField;
         
-        private System.Guid belbeVexInstanceIDField;
+        private System.Guid eDocumentInstanceIDField;
         
         private string referenceNumberField;
         
@@ -55,12 +55,12 @@ namespace belbeVex.Examples.CoreService {
         }
         
         /// <remarks/>
-        public System.Guid belbeVexInstanceID {
+        public System.Guid eDocumentInstanceID {
             get {
-                return this.belbeVexInstanceIDField;
+                return this.eDocumentInstanceIDField;
             }
             set {
-                this.belbeVexInstanceIDField = value;
+                this.eDocumentInstanceIDField = value;
             }
         }
         
@@ -420,7 +420,7 @@ namespace belbeVex.Examples.CoreService {
         
         private System.Guid flowObjectIDField;
         
-        private System.Guid belbeVexInstanceIDField;
+        private System.Guid eDocumentInstanceIDField;
         
         private System.Guid flowStatusIDField;
         
@@ -459,12 +459,12 @@ namespace belbeVex.Examples.CoreService {
         }
         
         /// <remarks/>
-        public System.Guid BelbeVexInstanceID {
+        public System.Guid EDocumentInstanceID {
             get {
-                return this.belbeVexInstanceIDField;
+                return this.eDocumentInstanceIDField;
             }
             set {
-                this.belbeVexInstanceIDField = value;
+                this.eDocumentInstanceIDField = value;
             }
         }
         
@@ -660,11 +660,11 @@ namespace belbeVex.Examples.CoreService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://belbevex.example/")]
-    public partial class belbeVexInstance {
+    public partial class eDocumentInstance {
         
-        private System.Guid belbeVexInstanceIDField;
+        private System.Guid eDocumentInstanceIDField;
         
-        private System.Guid belbeVexTemplateVersionIDField;
+        private System.Guid eDocumentTemplateVersionIDField;
         
         private System.Guid instanceIdField;
         
@@ -697,22 +697,22 @@ namespace belbeVex.Examples.CoreService {
         private string referenceNumberField;
         
         /// <remarks/>
-        public System.Guid belbeVexInstanceID {
+        public System.Guid eDocumentInstanceID {
             get {
-                return this.belbeVexInstanceIDField;
+                return this.eDocumentInstanceIDField;
             }
             set {
-                this.belbeVexInstanceIDField = value;
+                this.eDocumentInstanceIDField = value;
             }
         }
         
         /// <remarks/>
-        public System.Guid belbeVexTemplateVersionID {
+        public System.Guid eDocumentTemplateVersionID {
             get {
-                return this.belbeVexTemplateVersionIDField;
+                return this.eDocumentTemplateVersionIDField;
             }
             set {
-                this.belbeVexTemplateVersionIDField = value;
+                this.eDocumentTemplateVersionIDField = value;
             }
         }
         

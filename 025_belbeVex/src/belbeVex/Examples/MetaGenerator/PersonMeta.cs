@@ -1,8 +1,8 @@
 using System;
 using System.Xml;
-using belbeVex.Core;
+using eDocument.Core;
 
-namespace belbeVex.Examples.MetaGenerator
+namespace eDocument.Examples.MetaGenerator
 {
     /// <summary>
     /// This file describes an example for creating a metadata provider class.
@@ -12,7 +12,7 @@ namespace belbeVex.Examples.MetaGenerator
     /// basically wants you to specify a meta generator.
     /// </summary>
     [Serializable()]
-    public class PersonMeta : belbeVex.Core.MetaGenerator
+    public class PersonMeta : eDocument.Core.MetaGenerator
     {
         /// <summary>
         /// The context is not read, so every call adds the same single firstname element.

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing.Design;
 using System.Threading.Tasks;
-using belbeVex.Controls;
-using belbeVex.Integration.Prefill;
+using eDocument.Controls;
+using eDocument.Integration.Prefill;
 
-namespace belbeVex.Examples.Prefill
+namespace eDocument.Examples.Prefill
 {
     /// <summary>
     /// Example of a prefill integration that listens to one input field and fills
