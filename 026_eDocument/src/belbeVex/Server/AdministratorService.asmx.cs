@@ -12,22 +12,22 @@ using System.Web.Services;
 using Autofac;
 using Brevity;
 using Common.Logging;
-using belbeVex.Core.Actions;
-using belbeVex.Server.BLL;
-using belbeVex.Server.BLL.AbstractionLayer;
-using belbeVex.Server.BLL.Indexing;
-using belbeVex.Server.BLL.Processing;
-using belbeVex.Server.BLL.Processing.Actions;
-using belbeVex.Server.BLL.Processing.Actions.ActionTypeReflector;
-using belbeVex.Server.BLL.Processing.ResponseItems;
-using belbeVex.Server.Common;
-using belbeVex.Server.DAL;
-using belbeVex.Server.Model;
-using belbeVex.Server.Model.Requests;
-using belbeVex.Server.Model.Responses;
-using belbeVex.Server.Services;
+using eDocument.Core.Actions;
+using eDocument.Server.BLL;
+using eDocument.Server.BLL.AbstractionLayer;
+using eDocument.Server.BLL.Indexing;
+using eDocument.Server.BLL.Processing;
+using eDocument.Server.BLL.Processing.Actions;
+using eDocument.Server.BLL.Processing.Actions.ActionTypeReflector;
+using eDocument.Server.BLL.Processing.ResponseItems;
+using eDocument.Server.Common;
+using eDocument.Server.DAL;
+using eDocument.Server.Model;
+using eDocument.Server.Model.Requests;
+using eDocument.Server.Model.Responses;
+using eDocument.Server.Services;
 
-namespace belbeVex.Server
+namespace eDocument.Server
 {
     /// <summary>
     /// Summary description for AdministratorService
@@ -78,13 +78,13 @@ namespace belbeVex.Server
         /// <returns>DataSet containing all login information regarding the administrator with the given 
         /// username and password.</returns>
         [WebMethod]
-        public belbeVexDataSet GetAdministrator(string username, string password)
+        public eDocumentDataSet GetAdministrator(string username, string password)
         {
             DAL.Administrator administratorDAL = new DAL.Administrator();
-            belbeVexDataSet.AdministratorRow administrator = administratorDAL.Get(username, password);
+            eDocumentDataSet.AdministratorRow administrator = administratorDAL.Get(username, password);
             if (administrator == null) return null;
 
-            return (belbeVexDataSet)administrator.Table.DataSet;
+            return (eDocumentDataSet)administrator.Table.DataSet;
         }
 
         /// <summary>
@@ -93,13 +93,13 @@ namespace belbeVex.Server
         /// <param name="administratorID">Identifier of the administrator we are looking for.</param>
         /// <returns>DataSet with the administrator or null if the administrator was not found.</returns>
         [WebMethod]
-        public belbeVexDataSet GetAdministratorByAdministratorID(Guid administratorID)
+        public eDocumentDataSet GetAdministratorByAdministratorID(Guid administratorID)
         {
             DAL.Administrator administratorDAL = new DAL.Administrator();
-            belbeVexDataSet.AdministratorRow administrator = administratorDAL.GetAdministratorByAdministratorID(administratorID);
+            eDocumentDataSet.AdministratorRow administrator = administratorDAL.GetAdministratorByAdministratorID(administratorID);
             if (administrator == null) return null;
 
-            return (belbeVexDataSet)administrator.Table.DataSet;
+            return (eDocumentDataSet)administrator.Table.DataSet;
         }
 
         /// <summary>
@@ -109,7 +109,7 @@ namespace belbeVex.Server
         /// <param name="consumerID">Identifier of the parent consumer</param>
         /// <returns>A dataset filled with all the administrators of the given consumer.</returns>
         [WebMethod]
-        public belbeVexDataSet GetAdministrators(Guid consumerID)
+        public eDocumentDataSet GetAdministrators(Guid consumerID)
         {
             DAL.Administrator administratorDAL = new DAL.Administrator();
             return administratorDAL.Get(consumerID);
@@ -125,7 +125,7 @@ namespace belbeVex.Server
         /// <param name="createdByConsumerID">ConsumerID ot the parentConsumer.</param>
         /// <returns>A DataSet conataining a list of consumers.</returns>
         [WebMethod]
-        public belbeVexDataSet GetConsumers(Guid createdByConsumerID)
+        public eDocumentDataSet GetConsumers(Guid createdByConsumerID)
         {
             BLL.Consumer consumer = new BLL.Consumer();
             return consumer.GetByCreatedByConsumerID(createdByConsumerID);
@@ -137,10 +137,10 @@ namespace belbeVex.Server
         /// <param name="name">Name to search for</param>
         /// <returns>Dataset with consumer. Null if no consumer was found.</returns>
         [WebMethod]
-        public belbeVexDataSet GetConsumerByName(string name)
+        public eDocumentDataSet GetConsumerByName(string name)
         {
             BLL.Consumer consumer = new BLL.Consumer();
-            belbeVexDataSet consumerSet = consumer.GetByName(name);
+            eDocumentDataSet consumerSet = consumer.GetByName(name);
             if (consumerSet == null) return null;
 
             return consumerSet;
@@ -156,9 +156,9 @@ namespace belbeVex.Server
         /// <param name="consumerID">The consumerID of the consumer.</param>
         /// <returns>A list of BelbeVexTemplateListItem.</returns>
         [WebMethod]
-        public belbeVexDataSet GetBelbeVexTemplateListItems(Guid consumerID, bool includeSubTemplates)
+        public eDocumentDataSet GetEDocumentTemplateListItems(Guid consumerID, bool includeSubTemplates)
         {
-            DAL.belbeVexTemplateListItem dal = new DAL.belbeVexTemplateListItem();
+            DAL.eDocumentTemplateListItem dal = new DAL.eDocumentTemplateListItem();
             return dal.GetByUploadedByConsumerID(consumerID, includeSubTemplates);
         }
 
@@ -166,7 +166,7 @@ namespace belbeVex.Server
         /// Gets a list of all devices used in the system. (Name, OS, Version)
         /// </summary>
         [WebMethod]
-        public belbeVexDataSet GetAllDevices()
+        public eDocumentDataSet GetAllDevices()
         {
             DAL.Device dal = new DAL.Device();
             return dal.GetAll();
@@ -178,14 +178,14 @@ namespace belbeVex.Server
         /// </summary>
         /// <param name="belbeVexTemplateID">ID of an BelbeVextemplate.</param>
         [WebMethod]
-        public void DeletevlaRenTemplate(Guid belbeVexTemplateID)
+        public void DeletevlaRenTemplate(Guid eDocumentTemplateID)
         {
-            BLL.belbeVexTemplate dal = new BLL.belbeVexTemplate();
-            belbeVexDataSet.belbeVexTemplateRow priroro = dal.GetByBelbeVexTemplateID(belbeVexTemplateID);
+            BLL.eDocumentTemplate dal = new BLL.eDocumentTemplate();
+            eDocumentDataSet.eDocumentTemplateRow priroro = dal.GetByEDocumentTemplateID(eDocumentTemplateID);
             if (priroro != null)
             {
                 priroro.Delete(); //Let the dal decide what to delete.
-                dal.Update((belbeVexDataSet)priroro.Table.DataSet);
+                dal.Update((eDocumentDataSet)priroro.Table.DataSet);
             }
         }
 
@@ -194,17 +194,17 @@ namespace belbeVex.Server
         /// </summary>
         /// <param name="belbeVexTemplateID">ID of an BelbeVextemplate.</param>
         [WebMethod]
-        public void DryDeletevlaRenTemplate(Guid belbeVexTemplateID)
+        public void DryDeletevlaRenTemplate(Guid eDocumentTemplateID)
         {
-            BLL.belbeVexTemplate dal = new BLL.belbeVexTemplate();
-            belbeVexDataSet.belbeVexTemplateRow priroro = dal.GetByBelbeVexTemplateID(belbeVexTemplateID);
-            if (priroro == null) throw new ArgumentException("No template with ID " + belbeVexTemplateID);
+            BLL.eDocumentTemplate dal = new BLL.eDocumentTemplate();
+            eDocumentDataSet.eDocumentTemplateRow priroro = dal.GetByEDocumentTemplateID(eDocumentTemplateID);
+            if (priroro == null) throw new ArgumentException("No template with ID " + eDocumentTemplateID);
 
             #region Clean up subscriptions
-            belbeVexDataSet subs = new DAL.SubscriptionListItem().GetByTemplateID(belbeVexTemplateID);
+            eDocumentDataSet subs = new DAL.SubscriptionListItem().GetByTemplateID(eDocumentTemplateID);
             if (subs.SubscriptionListItem.Count != 0)
             {
-                foreach (belbeVexDataSet.SubscriptionListItemRow row in subs.SubscriptionListItem)
+                foreach (eDocumentDataSet.SubscriptionListItemRow row in subs.SubscriptionListItem)
                 {
                     this.DeleteSubscription(row.SubscriptionID);
                 }
@@ -213,7 +213,7 @@ namespace belbeVex.Server
 
             priroro.IsDeleted = true;
             priroro.IsPublished = false;
-            dal.Update((belbeVexDataSet)priroro.Table.DataSet);
+            dal.Update((eDocumentDataSet)priroro.Table.DataSet);
         }
 
         /// <summary>
@@ -221,14 +221,14 @@ namespace belbeVex.Server
         /// </summary>
         /// <param name="belbeVexTemplateID">ID of an BelbeVextemplate.</param>
         [WebMethod]
-        public void RestorevlaRenTemplate(Guid belbeVexTemplateID)
+        public void RestorevlaRenTemplate(Guid eDocumentTemplateID)
         {
-            BLL.belbeVexTemplate dal = new BLL.belbeVexTemplate();
-            belbeVexDataSet.belbeVexTemplateRow priroro = dal.GetByBelbeVexTemplateID(belbeVexTemplateID);
-            if (priroro == null) throw new ArgumentException("No template with ID " + belbeVexTemplateID);
+            BLL.eDocumentTemplate dal = new BLL.eDocumentTemplate();
+            eDocumentDataSet.eDocumentTemplateRow priroro = dal.GetByEDocumentTemplateID(eDocumentTemplateID);
+            if (priroro == null) throw new ArgumentException("No template with ID " + eDocumentTemplateID);
             priroro.IsDeleted = false;
             priroro.IsPublished = true;
-            dal.Update((belbeVexDataSet)priroro.Table.DataSet);
+            dal.Update((eDocumentDataSet)priroro.Table.DataSet);
         }
 
         /// <summary>
@@ -237,16 +237,16 @@ namespace belbeVex.Server
         /// <param name="consumerID">The ID of the Consumer.</param>
         /// <returns>A list of BelbeVexTemplates.</returns>
         [WebMethod]
-        public belbeVexDataSet GetBelbeVexTemplates(Guid consumerID)
+        public eDocumentDataSet GetEDocumentTemplates(Guid consumerID)
         {
-            BLL.belbeVexTemplate dal = new BLL.belbeVexTemplate();
+            BLL.eDocumentTemplate dal = new BLL.eDocumentTemplate();
             return dal.Get(consumerID);
         }
 
         [WebMethod]
-        public belbeVexDataSet GetAllBelbeVexTemplates()
+        public eDocumentDataSet GetAllEDocumentTemplates()
         {
-            BLL.belbeVexTemplate dal = new BLL.belbeVexTemplate();
+            BLL.eDocumentTemplate dal = new BLL.eDocumentTemplate();
             return dal.GetAll();
         }
 
@@ -256,13 +256,13 @@ namespace belbeVex.Server
         /// <param name="belbeVexInstanceID">The ID of the BelbeVexInstance.</param>
         /// <returns>A DataSet with the BelbeVexTemplate, or null if none was found.</returns>
         [WebMethod]
-        public belbeVexDataSet GetBelbeVexTemplateByBelbeVexInstanceID(Guid belbeVexInstanceID)
+        public eDocumentDataSet GetEDocumentTemplateByEDocumentInstanceID(Guid eDocumentInstanceID)
         {
-            BLL.belbeVexTemplate dal = new BLL.belbeVexTemplate();
-            belbeVexDataSet.belbeVexTemplateRow priroro = dal.GetByBelbeVexInstanceID(belbeVexInstanceID);
+            BLL.eDocumentTemplate dal = new BLL.eDocumentTemplate();
+            eDocumentDataSet.eDocumentTemplateRow priroro = dal.GetByEDocumentInstanceID(eDocumentInstanceID);
             if (priroro != null)
             {
-                return (belbeVexDataSet)priroro.Table.DataSet;
+                return (eDocumentDataSet)priroro.Table.DataSet;
             }
 
             return null;
@@ -274,9 +274,9 @@ namespace belbeVex.Server
         /// <param name="processID">The process ID.</param>
         /// <returns></returns>
         [WebMethod]
-        public belbeVexDataSet GetBelbeVexTemplateByProcessID(Guid processID)
+        public eDocumentDataSet GetEDocumentTemplateByProcessID(Guid processID)
         {
-            return new belbeVex.Server.DAL.belbeVexTemplate().GetByProcessID(processID);
+            return new eDocument.Server.DAL.eDocumentTemplate().GetByProcessID(processID);
         }
 
         /// <summary>
@@ -285,9 +285,9 @@ namespace belbeVex.Server
         /// <param name="processID">The process ID.</param>
         /// <returns></returns>
         [WebMethod]
-        public belbeVexDataSet GetSubscriptionListItemByProcessID(Guid processID)
+        public eDocumentDataSet GetSubscriptionListItemByProcessID(Guid processID)
         {
-            return new belbeVex.Server.DAL.SubscriptionListItem().GetByProcessId(processID);
+            return new eDocument.Server.DAL.SubscriptionListItem().GetByProcessId(processID);
         }
 
         /// <summary>
@@ -296,9 +296,9 @@ namespace belbeVex.Server
         /// <param name="processID">The process ID.</param>
         /// <returns></returns>
         [WebMethod]
-        public belbeVexDataSet GetDestinationSystemsByProcess(Guid processID)
+        public eDocumentDataSet GetDestinationSystemsByProcess(Guid processID)
         {
-            return new belbeVex.Server.DAL.DestinationSystem().GetByProcessID(processID);
+            return new eDocument.Server.DAL.DestinationSystem().GetByProcessID(processID);
         }
 
         /// <summary>
@@ -307,19 +307,19 @@ namespace belbeVex.Server
         /// <param name="belbeVexTemplateID">The ID of the BelbeVexTemplate.</param>
         /// <returns>A list of BelbeVexTemplates.</returns>
         [WebMethod]
-        public belbeVexDataSet GetBelbeVexTemplateByBelbeVexTemplateID(Guid belbeVexTemplateID)
+        public eDocumentDataSet GetEDocumentTemplateByEDocumentTemplateID(Guid eDocumentTemplateID)
         {
-            BLL.belbeVexTemplate dal = new BLL.belbeVexTemplate();
-            belbeVexDataSet.belbeVexTemplateRow priroro = dal.GetByBelbeVexTemplateID(belbeVexTemplateID);
+            BLL.eDocumentTemplate dal = new BLL.eDocumentTemplate();
+            eDocumentDataSet.eDocumentTemplateRow priroro = dal.GetByEDocumentTemplateID(eDocumentTemplateID);
             if (priroro == null) return null;
 
-            return (belbeVexDataSet)priroro.Table.DataSet;
+            return (eDocumentDataSet)priroro.Table.DataSet;
         }
 
         [WebMethod]
-        public belbeVex.Server.Model.Responses.Response SetCurrentTemplateVersion(belbeVex.Server.BLL.AbstractionLayer.SetCurrentTemplateVersionRequest request)
+        public eDocument.Server.Model.Responses.Response SetCurrentTemplateVersion(eDocument.Server.BLL.AbstractionLayer.SetCurrentTemplateVersionRequest request)
         {
-            return ServiceUtil.GenericService<belbeVex.Server.BLL.AbstractionLayer.SetCurrentTemplateVersionRequest, belbeVex.Server.Model.Responses.Response, belbeVex.Server.BLL.AbstractionLayer.SetCurrentTemplateVersionHandler>(request);
+            return ServiceUtil.GenericService<eDocument.Server.BLL.AbstractionLayer.SetCurrentTemplateVersionRequest, eDocument.Server.Model.Responses.Response, eDocument.Server.BLL.AbstractionLayer.SetCurrentTemplateVersionHandler>(request);
         }
 
         /// <summary>
@@ -328,10 +328,10 @@ namespace belbeVex.Server
         /// <param name="belbeVexTemplateID">The ID of the BelbeVexTemplate.</param>
         /// <returns>A list of BelbeVexTemplateVersions.</returns>
         [WebMethod]
-        public belbeVexDataSet GetLatestBelbeVexTemplateVersion(Guid belbeVexTemplateID)
+        public eDocumentDataSet GetLatestEDocumentTemplateVersion(Guid eDocumentTemplateID)
         {
-            BLL.belbeVexTemplate dal = new BLL.belbeVexTemplate();
-            return dal.GetLatestBelbeVexTemplateVersion(belbeVexTemplateID);
+            BLL.eDocumentTemplate dal = new BLL.eDocumentTemplate();
+            return dal.GetLatestEDocumentTemplateVersion(eDocumentTemplateID);
         }
 
         /// <summary>
@@ -340,10 +340,10 @@ namespace belbeVex.Server
         /// <param name="belbeVexTemplateID">The ID of the BelbeVexTemplate.</param>
         /// <returns>A list of BelbeVexTemplateVersions.</returns>
         [WebMethod]
-        public belbeVexDataSet GetBelbeVexTemplateVersionsByBelbeVexTemplateID(Guid belbeVexTemplateID)
+        public eDocumentDataSet GetEDocumentTemplateVersionsByEDocumentTemplateID(Guid eDocumentTemplateID)
         {
-            BLL.belbeVexTemplateVersion dal = new BLL.belbeVexTemplateVersion();
-            return dal.GetByBelbeVexTemplateID(belbeVexTemplateID);
+            BLL.eDocumentTemplateVersion dal = new BLL.eDocumentTemplateVersion();
+            return dal.GetByEDocumentTemplateID(eDocumentTemplateID);
         }
 
         /// <summary>
@@ -352,10 +352,10 @@ namespace belbeVex.Server
         /// <param name="belbeVexTemplateVersionID">The ID of the EDocumenetTemplateVersion.</param>
         /// <returns>A byte stream representing the binary.</returns>
         [WebMethod]
-        public byte[] GetBelbeVexTemplateVersionBinary(Guid belbeVexTemplateVersionID)
+        public byte[] GetEDocumentTemplateVersionBinary(Guid eDocumentTemplateVersionID)
         {
-            BLL.belbeVexTemplateVersion dal = new BLL.belbeVexTemplateVersion();
-            return dal.GetBinary(belbeVexTemplateVersionID);
+            BLL.eDocumentTemplateVersion dal = new BLL.eDocumentTemplateVersion();
+            return dal.GetBinary(eDocumentTemplateVersionID);
         }
 
         /// <summary>
@@ -364,10 +364,10 @@ namespace belbeVex.Server
         /// <param name="belbeVexTemplateVersionID">Identifier of a template version</param>
         /// <returns></returns>
         [WebMethod]
-        public string GetBelbeVexTemplateVersionXmlResponseExample(Guid belbeVexTemplateVersionID)
+        public string GetEDocumentTemplateVersionXmlResponseExample(Guid eDocumentTemplateVersionID)
         {
-            BLL.belbeVexTemplateVersion dal = new BLL.belbeVexTemplateVersion();
-            return dal.GetXmlResponseExample(belbeVexTemplateVersionID);
+            BLL.eDocumentTemplateVersion dal = new BLL.eDocumentTemplateVersion();
+            return dal.GetXmlResponseExample(eDocumentTemplateVersionID);
         }
 
         /// <summary>
@@ -376,10 +376,10 @@ namespace belbeVex.Server
         /// <param name="belbeVexTemplateVersionID">The ID of the EDocumenetTemplateVersion.</param>
         /// <returns>The xsd as a string.</returns>
         [WebMethod]
-        public string GetBelbeVexTemplateVersionXsd(Guid belbeVexTemplateVersionID)
+        public string GetEDocumentTemplateVersionXsd(Guid eDocumentTemplateVersionID)
         {
-            BLL.belbeVexTemplateVersion dal = new BLL.belbeVexTemplateVersion();
-            return dal.GetXsd(belbeVexTemplateVersionID);
+            BLL.eDocumentTemplateVersion dal = new BLL.eDocumentTemplateVersion();
+            return dal.GetXsd(eDocumentTemplateVersionID);
         }
 
         /// <summary>
@@ -388,35 +388,35 @@ namespace belbeVex.Server
         /// <param name="belbeVexTemplateID">The ID of the BelbeVexTemplate.</param>
         /// <returns>A list of BelbeVexTemplateVersions.</returns>
         [WebMethod]
-        public virtual belbeVexDataSet GetCurrentBelbeVexTemplateVersion(Guid belbeVexTemplateID)
+        public virtual eDocumentDataSet GetCurrentEDocumentTemplateVersion(Guid eDocumentTemplateID)
         {
-            BLL.belbeVexTemplate dal = new BLL.belbeVexTemplate();
-            return dal.GetCurrentBelbeVexTemplateVersion(belbeVexTemplateID);
+            BLL.eDocumentTemplate dal = new BLL.eDocumentTemplate();
+            return dal.GetCurrentEDocumentTemplateVersion(eDocumentTemplateID);
         }
 
         [WebMethod]
-        public belbeVexDataSet GetBelbeVexTemplateVersionByBelbeVexTemplateVersionID(Guid belbeVexTemplateVersionID)
+        public eDocumentDataSet GetEDocumentTemplateVersionByEDocumentTemplateVersionID(Guid eDocumentTemplateVersionID)
         {
-            BLL.belbeVexTemplateVersion dal = new BLL.belbeVexTemplateVersion();
-            belbeVexDataSet.belbeVexTemplateVersionRow priroro = dal.GetByBelbeVexTemplateVersionID(belbeVexTemplateVersionID);
+            BLL.eDocumentTemplateVersion dal = new BLL.eDocumentTemplateVersion();
+            eDocumentDataSet.eDocumentTemplateVersionRow priroro = dal.GetByEDocumentTemplateVersionID(eDocumentTemplateVersionID);
             if (priroro == null) return null;
 
-            return (belbeVexDataSet)priroro.Table.DataSet;
+            return (eDocumentDataSet)priroro.Table.DataSet;
         }
         [WebMethod]
-        public belbeVexDataSet GetBelbeVexViewers(Guid consumerID)
+        public eDocumentDataSet GetEDocumentViewers(Guid consumerID)
         {
-            DAL.belbeVexViewer dal = new DAL.belbeVexViewer();
+            DAL.eDocumentViewer dal = new DAL.eDocumentViewer();
             return dal.GetByConsumerID(consumerID);
         }
         [WebMethod]
-        public belbeVexDataSet GetBelbeVexViewerByBelbeVexViewerID(Guid belbeVexViewerID)
+        public eDocumentDataSet GetEDocumentViewerByEDocumentViewerID(Guid eDocumentViewerID)
         {
-            DAL.belbeVexViewer dal = new DAL.belbeVexViewer();
-            belbeVexDataSet.belbeVexViewerRow priroro = dal.GetByBelbeVexViewerID(belbeVexViewerID);
+            DAL.eDocumentViewer dal = new DAL.eDocumentViewer();
+            eDocumentDataSet.eDocumentViewerRow priroro = dal.GetByEDocumentViewerID(eDocumentViewerID);
             if (priroro == null) return null;
 
-            return (belbeVexDataSet)priroro.Table.DataSet;
+            return (eDocumentDataSet)priroro.Table.DataSet;
         }
 
         #endregion
@@ -429,7 +429,7 @@ namespace belbeVex.Server
         /// <param name="consumerID">Identifier of the consumer</param>
         /// <returns>DataSet with all actions</returns>
         [WebMethod]
-        public belbeVexDataSet GetActions(Guid consumerID)
+        public eDocumentDataSet GetActions(Guid consumerID)
         {
             BLL.Action action = new BLL.Action();
             return action.GetByConsumerID(consumerID);
@@ -441,7 +441,7 @@ namespace belbeVex.Server
         /// <param name="actionID">Identifier of the action</param>
         /// <returns>DataSet with action information</returns>
         [WebMethod]
-        public belbeVexDataSet GetActionByActionID(Guid actionID)
+        public eDocumentDataSet GetActionByActionID(Guid actionID)
         {
             BLL.Action action = new BLL.Action();
             return action.GetByActionID(actionID);
@@ -457,27 +457,27 @@ namespace belbeVex.Server
         /// <param name="consumerID">identifies the consumer</param>
         /// <returns>DataSet containing all processes</returns>
         [WebMethod]
-        public belbeVexDataSet GetProcesses(Guid consumerID)
+        public eDocumentDataSet GetProcesses(Guid consumerID)
         {
             BLL.Process process = new BLL.Process();
             return process.GetByConsumerID(consumerID);
         }
 
         [WebMethod]
-        public belbeVexDataSet GetProcessListItems(Guid consumerID)
+        public eDocumentDataSet GetProcessListItems(Guid consumerID)
         {
-            belbeVex.Server.DAL.Process dal = new belbeVex.Server.DAL.Process();
+            eDocument.Server.DAL.Process dal = new eDocument.Server.DAL.Process();
             return dal.GetProcessListItemByConsumerID(consumerID);
         }
 
         [WebMethod]
         public void DeleteProcess(Guid processId)
         {
-            belbeVex.Server.DAL.Process dal = new belbeVex.Server.DAL.Process();
-            belbeVexDataSet.ProcessRow p = dal.GetByProcessID(processId);
+            eDocument.Server.DAL.Process dal = new eDocument.Server.DAL.Process();
+            eDocumentDataSet.ProcessRow p = dal.GetByProcessID(processId);
             if (p == null) throw new ArgumentException("No process with id " + processId);
             p.Delete();
-            dal.Update(p.Table.DataSet as belbeVexDataSet);
+            dal.Update(p.Table.DataSet as eDocumentDataSet);
         }
 
         /// <summary>
@@ -486,13 +486,13 @@ namespace belbeVex.Server
         /// <param name="processID">Identifier of the process</param>
         /// <returns>A DataSet filled with the process and parameter given processID</returns>
         [WebMethod]
-        public belbeVexDataSet GetProcessByProcessID(Guid processID)
+        public eDocumentDataSet GetProcessByProcessID(Guid processID)
         {
             BLL.Process process = new BLL.Process();
-            belbeVexDataSet.ProcessRow x = process.GetByProcessID(processID);
+            eDocumentDataSet.ProcessRow x = process.GetByProcessID(processID);
             if (x == null) return null;
 
-            return (belbeVexDataSet)x.Table.DataSet;
+            return (eDocumentDataSet)x.Table.DataSet;
         }
 
         /// <summary>
@@ -501,41 +501,41 @@ namespace belbeVex.Server
         /// <param name="processID">Identifier of a Process</param>
         /// <returns>Dataset of ProcessActions connected the the given process.</returns>
         [WebMethod]
-        public belbeVexDataSet GetProcessActionsByProcessID(Guid processID)
+        public eDocumentDataSet GetProcessActionsByProcessID(Guid processID)
         {
             BLL.ProcessAction processAction = new BLL.ProcessAction();
             return processAction.GetByProcessID(processID);
         }
 
         [WebMethod]
-        public belbeVexDataSet GetProcessOnBelbeVexTemplateByBelbeVexTemplateID(Guid belbeVexTemplateID)
+        public eDocumentDataSet GetProcessOnEDocumentTemplateByEDocumentTemplateID(Guid eDocumentTemplateID)
         {
-            BLL.ProcessOnBelbeVexTemplate processOnBelbeVexTemplate = new BLL.ProcessOnBelbeVexTemplate();
-            return processOnBelbeVexTemplate.GetByBelbeVexTemplateID(belbeVexTemplateID);
+            BLL.ProcessOnEDocumentTemplate processOnEDocumentTemplate = new BLL.ProcessOnEDocumentTemplate();
+            return processOnEDocumentTemplate.GetByEDocumentTemplateID(eDocumentTemplateID);
         }
 
         [WebMethod]
-        public belbeVexDataSet GetProcessOnSubscriptionBySubscriptionID(Guid subscriptionID)
+        public eDocumentDataSet GetProcessOnSubscriptionBySubscriptionID(Guid subscriptionID)
         {
             BLL.ProcessOnSubscription processOnSubscription = new BLL.ProcessOnSubscription();
             return processOnSubscription.GetBySubscriptionID(subscriptionID);
         }
 
         [WebMethod]
-        public belbeVexDataSet GetPeriodsOnSubscriptionBySubscriptionId(Guid subscriptionId)
+        public eDocumentDataSet GetPeriodsOnSubscriptionBySubscriptionId(Guid subscriptionId)
         {
             DAL.PeriodOnSubscription dal = new DAL.PeriodOnSubscription();
-            belbeVexDataSet periods = dal.GetBySubscriptionId(subscriptionId);
+            eDocumentDataSet periods = dal.GetBySubscriptionId(subscriptionId);
             return periods;
         }
 
         [WebMethod]
-        public belbeVexDataSet GetPeriodOnSubscriptionByPeriodOnSubscriptionId(Guid periodOnSubscriptionId)
+        public eDocumentDataSet GetPeriodOnSubscriptionByPeriodOnSubscriptionId(Guid periodOnSubscriptionId)
         {
             DAL.PeriodOnSubscription dal = new DAL.PeriodOnSubscription();
-            belbeVexDataSet.PeriodOnSubscriptionRow item = dal.GetByPeriodOnSubscriptionId(periodOnSubscriptionId);
+            eDocumentDataSet.PeriodOnSubscriptionRow item = dal.GetByPeriodOnSubscriptionId(periodOnSubscriptionId);
             if (item != null)
-                return (belbeVexDataSet)item.Table.DataSet;
+                return (eDocumentDataSet)item.Table.DataSet;
             else
                 return null;
         }
@@ -556,7 +556,7 @@ namespace belbeVex.Server
         /// </summary>
         /// <returns>DataSet containing all action types</returns>
         [WebMethod]
-        public belbeVexDataSet GetAllActionTypes()
+        public eDocumentDataSet GetAllActionTypes()
         {
             DAL.ActionType actionType = new DAL.ActionType();
             return actionType.GetAllActionTypes();
@@ -567,36 +567,36 @@ namespace belbeVex.Server
         #region Flow
 
         [WebMethod]
-        public belbeVexDataSet GetAllFlowProcesses()
+        public eDocumentDataSet GetAllFlowProcesses()
         {
-            belbeVex.Server.DAL.Flow.FlowProcess dal = new belbeVex.Server.DAL.Flow.FlowProcess();
+            eDocument.Server.DAL.Flow.FlowProcess dal = new eDocument.Server.DAL.Flow.FlowProcess();
             return dal.GetAll();
         }
 
         [WebMethod]
-        public belbeVexDataSet GetFlowProcessByFlowProcessID(Guid flowProcessID)
+        public eDocumentDataSet GetFlowProcessByFlowProcessID(Guid flowProcessID)
         {
-            belbeVex.Server.DAL.Flow.FlowProcess dal = new belbeVex.Server.DAL.Flow.FlowProcess();
-            belbeVexDataSet.FlowProcessRow flowProcess = dal.GetByFlowProcessID(flowProcessID);
+            eDocument.Server.DAL.Flow.FlowProcess dal = new eDocument.Server.DAL.Flow.FlowProcess();
+            eDocumentDataSet.FlowProcessRow flowProcess = dal.GetByFlowProcessID(flowProcessID);
             if (flowProcess != null)
             {
-                return (belbeVexDataSet)flowProcess.Table.DataSet;
+                return (eDocumentDataSet)flowProcess.Table.DataSet;
             }
             return null;
         }
 
         [WebMethod]
-        public belbeVexDataSet GetFlowProcessesByConsumerID(Guid consumerID)
+        public eDocumentDataSet GetFlowProcessesByConsumerID(Guid consumerID)
         {
-            belbeVex.Server.DAL.Flow.FlowProcess dal = new belbeVex.Server.DAL.Flow.FlowProcess();
+            eDocument.Server.DAL.Flow.FlowProcess dal = new eDocument.Server.DAL.Flow.FlowProcess();
             return dal.GetByConsumerID(consumerID);
         }
 
         [WebMethod]
         public void DeleteProcessOnFlowRule(Guid processOnFlowRuleID)
         {
-            belbeVex.Server.DAL.Flow.ProcessOnFlowRule dal = new belbeVex.Server.DAL.Flow.ProcessOnFlowRule();
-            belbeVexDataSet ds = dal.GetByProcessOnFlowRuleID(processOnFlowRuleID);
+            eDocument.Server.DAL.Flow.ProcessOnFlowRule dal = new eDocument.Server.DAL.Flow.ProcessOnFlowRule();
+            eDocumentDataSet ds = dal.GetByProcessOnFlowRuleID(processOnFlowRuleID);
             if (ds.ProcessOnFlowRule != null)
             {
                 ds.ProcessOnFlowRule[0].Delete();
@@ -607,9 +607,9 @@ namespace belbeVex.Server
         [WebMethod]
         public void DeleteFlowStatus(Guid flowStatusID)
         {
-            belbeVex.Server.DAL.Flow.FlowStatus dal = new belbeVex.Server.DAL.Flow.FlowStatus();
-            belbeVexDataSet.FlowStatusRow flowStatus = dal.GetByFlowStatusID(flowStatusID);
-            belbeVexDataSet ds = (belbeVexDataSet)flowStatus.Table.DataSet;
+            eDocument.Server.DAL.Flow.FlowStatus dal = new eDocument.Server.DAL.Flow.FlowStatus();
+            eDocumentDataSet.FlowStatusRow flowStatus = dal.GetByFlowStatusID(flowStatusID);
+            eDocumentDataSet ds = (eDocumentDataSet)flowStatus.Table.DataSet;
             if (ds.FlowStatus != null)
             {
                 ds.FlowStatus[0].Delete();
@@ -620,9 +620,9 @@ namespace belbeVex.Server
         [WebMethod]
         public void DeleteFlowEndpoint(Guid flowEndpointID)
         {
-            belbeVex.Server.DAL.Flow.FlowEndpoint dal = new belbeVex.Server.DAL.Flow.FlowEndpoint();
-            belbeVexDataSet.FlowEndpointRow flowEndpoint = dal.GetByFlowEndpointID(flowEndpointID);
-            belbeVexDataSet ds = (belbeVexDataSet)flowEndpoint.Table.DataSet;
+            eDocument.Server.DAL.Flow.FlowEndpoint dal = new eDocument.Server.DAL.Flow.FlowEndpoint();
+            eDocumentDataSet.FlowEndpointRow flowEndpoint = dal.GetByFlowEndpointID(flowEndpointID);
+            eDocumentDataSet ds = (eDocumentDataSet)flowEndpoint.Table.DataSet;
             if (ds.FlowEndpoint != null)
             {
                 ds.FlowEndpoint[0].Delete();
@@ -633,9 +633,9 @@ namespace belbeVex.Server
         [WebMethod]
         public void DeleteFlowRule(Guid flowRuleID)
         {
-            belbeVex.Server.DAL.Flow.FlowRule dal = new belbeVex.Server.DAL.Flow.FlowRule();
-            belbeVexDataSet.FlowRuleRow flowRule = dal.GetByFlowRuleID(flowRuleID);
-            belbeVexDataSet ds = (belbeVexDataSet)flowRule.Table.DataSet;
+            eDocument.Server.DAL.Flow.FlowRule dal = new eDocument.Server.DAL.Flow.FlowRule();
+            eDocumentDataSet.FlowRuleRow flowRule = dal.GetByFlowRuleID(flowRuleID);
+            eDocumentDataSet ds = (eDocumentDataSet)flowRule.Table.DataSet;
             if (ds.FlowRule != null)
             {
                 ds.FlowRule[0].Delete();
@@ -644,75 +644,75 @@ namespace belbeVex.Server
         }
 
         [WebMethod]
-        public belbeVexDataSet GetFlowStatusesByFlowProcessID(Guid flowProcessID)
+        public eDocumentDataSet GetFlowStatusesByFlowProcessID(Guid flowProcessID)
         {
-            belbeVex.Server.DAL.Flow.FlowStatus dal = new belbeVex.Server.DAL.Flow.FlowStatus();
-            belbeVexDataSet ds = dal.GetVIEWByFlowProcessID(flowProcessID);
+            eDocument.Server.DAL.Flow.FlowStatus dal = new eDocument.Server.DAL.Flow.FlowStatus();
+            eDocumentDataSet ds = dal.GetVIEWByFlowProcessID(flowProcessID);
             ds.Merge(dal.GetByFlowProcessID(flowProcessID));
             return ds;
         }
 
         [WebMethod]
-        public belbeVexDataSet getFlowRulesOnFlowProcessByFlowProcessID(Guid flowProcessID)
+        public eDocumentDataSet getFlowRulesOnFlowProcessByFlowProcessID(Guid flowProcessID)
         {
-            belbeVex.Server.DAL.Flow.FlowRuleView dal = new belbeVex.Server.DAL.Flow.FlowRuleView();
+            eDocument.Server.DAL.Flow.FlowRuleView dal = new eDocument.Server.DAL.Flow.FlowRuleView();
             return dal.GetByFlowProcessID(flowProcessID);
         }
 
         [WebMethod]
-        public belbeVexDataSet GetFlowStatusByFlowStatusID(Guid flowStatusID)
+        public eDocumentDataSet GetFlowStatusByFlowStatusID(Guid flowStatusID)
         {
-            belbeVex.Server.DAL.Flow.FlowStatus dal = new belbeVex.Server.DAL.Flow.FlowStatus();
-            belbeVexDataSet.FlowStatusRow flowStatus = dal.GetByFlowStatusID(flowStatusID);
+            eDocument.Server.DAL.Flow.FlowStatus dal = new eDocument.Server.DAL.Flow.FlowStatus();
+            eDocumentDataSet.FlowStatusRow flowStatus = dal.GetByFlowStatusID(flowStatusID);
             if (flowStatus != null)
             {
-                return (belbeVexDataSet)flowStatus.Table.DataSet;
+                return (eDocumentDataSet)flowStatus.Table.DataSet;
             }
             return null;
         }
 
         [WebMethod]
-        public belbeVexDataSet GetFlowRuleByFlowRuleID(Guid flowRuleID)
+        public eDocumentDataSet GetFlowRuleByFlowRuleID(Guid flowRuleID)
         {
-            belbeVex.Server.DAL.Flow.FlowRule dal = new belbeVex.Server.DAL.Flow.FlowRule();
-            belbeVexDataSet.FlowRuleRow flowRule = dal.GetByFlowRuleID(flowRuleID);
+            eDocument.Server.DAL.Flow.FlowRule dal = new eDocument.Server.DAL.Flow.FlowRule();
+            eDocumentDataSet.FlowRuleRow flowRule = dal.GetByFlowRuleID(flowRuleID);
             if (flowRule != null)
             {
-                return (belbeVexDataSet)flowRule.Table.DataSet;
+                return (eDocumentDataSet)flowRule.Table.DataSet;
             }
             return null;
         }
 
         [WebMethod]
-        public belbeVexDataSet GetFlowEndpointByFlowEndpointID(Guid flowEndpointID)
+        public eDocumentDataSet GetFlowEndpointByFlowEndpointID(Guid flowEndpointID)
         {
-            belbeVex.Server.DAL.Flow.FlowEndpoint dal = new belbeVex.Server.DAL.Flow.FlowEndpoint();
-            belbeVexDataSet.FlowEndpointRow flowEndpoint = dal.GetByFlowEndpointID(flowEndpointID);
+            eDocument.Server.DAL.Flow.FlowEndpoint dal = new eDocument.Server.DAL.Flow.FlowEndpoint();
+            eDocumentDataSet.FlowEndpointRow flowEndpoint = dal.GetByFlowEndpointID(flowEndpointID);
             if (flowEndpoint != null)
             {
-                return (belbeVexDataSet)flowEndpoint.Table.DataSet;
+                return (eDocumentDataSet)flowEndpoint.Table.DataSet;
             }
             return null;
         }
 
         [WebMethod]
-        public belbeVexDataSet GetFlowEndpointsByFlowProcessID(Guid flowProcessID)
+        public eDocumentDataSet GetFlowEndpointsByFlowProcessID(Guid flowProcessID)
         {
-            belbeVex.Server.DAL.Flow.FlowEndpoint dal = new belbeVex.Server.DAL.Flow.FlowEndpoint();
+            eDocument.Server.DAL.Flow.FlowEndpoint dal = new eDocument.Server.DAL.Flow.FlowEndpoint();
             return dal.GetByFlowProcessID(flowProcessID);
         }
 
         [WebMethod]
-        public belbeVexDataSet GetProcessesOnFlowRuleByFlowRuleID(Guid flowRuleID)
+        public eDocumentDataSet GetProcessesOnFlowRuleByFlowRuleID(Guid flowRuleID)
         {
-            belbeVex.Server.DAL.Flow.ProcessOnFlowRule dal = new belbeVex.Server.DAL.Flow.ProcessOnFlowRule();
+            eDocument.Server.DAL.Flow.ProcessOnFlowRule dal = new eDocument.Server.DAL.Flow.ProcessOnFlowRule();
             return dal.GetViewByFlowRuleID(flowRuleID);
         }
 
         [WebMethod]
-        public belbeVexDataSet GetWorkFlowProcessesByConsumerID(Guid consumerID)
+        public eDocumentDataSet GetWorkFlowProcessesByConsumerID(Guid consumerID)
         {
-            belbeVex.Server.DAL.Flow.FlowProcess dal = new belbeVex.Server.DAL.Flow.FlowProcess();
+            eDocument.Server.DAL.Flow.FlowProcess dal = new eDocument.Server.DAL.Flow.FlowProcess();
             return dal.GetByConsumerID(consumerID);
         }
 
@@ -721,83 +721,83 @@ namespace belbeVex.Server
         #region DestinationSystem
 
         [WebMethod]
-        public belbeVexDataSet GetDestinationSystemByConsumerID(Guid consumerID)
+        public eDocumentDataSet GetDestinationSystemByConsumerID(Guid consumerID)
         {
-            return new belbeVex.Server.DAL.DestinationSystem().GetByConsumerID(consumerID);
+            return new eDocument.Server.DAL.DestinationSystem().GetByConsumerID(consumerID);
         }
 
         [WebMethod]
-        public belbeVexDataSet GetDestinationSystemByXsl(Guid xslID)
+        public eDocumentDataSet GetDestinationSystemByXsl(Guid xslID)
         {
-            return new belbeVex.Server.DAL.DestinationSystem().GetByXslID(xslID);
+            return new eDocument.Server.DAL.DestinationSystem().GetByXslID(xslID);
         }
 
         [WebMethod]
-        public belbeVexDataSet GetProcessByDestinationSystemID(Guid destinationSystemID)
+        public eDocumentDataSet GetProcessByDestinationSystemID(Guid destinationSystemID)
         {
-            return new belbeVex.Server.DAL.Process().GetByDestinationSystemID(destinationSystemID);
+            return new eDocument.Server.DAL.Process().GetByDestinationSystemID(destinationSystemID);
         }
 
         [WebMethod]
-        public belbeVexDataSet GetXslByDestinationSystemID(Guid destinationSystemID)
+        public eDocumentDataSet GetXslByDestinationSystemID(Guid destinationSystemID)
         {
-            return new belbeVex.Server.DAL.Xsl().GetByDestinationSystemID(destinationSystemID);
+            return new eDocument.Server.DAL.Xsl().GetByDestinationSystemID(destinationSystemID);
         }
 
         [WebMethod]
-        public belbeVexDataSet GetXslByTemplateID(Guid templateID)
+        public eDocumentDataSet GetXslByTemplateID(Guid templateID)
         {
-            return new belbeVex.Server.DAL.Xsl().GetByTemplateID(templateID);
+            return new eDocument.Server.DAL.Xsl().GetByTemplateID(templateID);
         }
 
         [WebMethod]
-        public belbeVexDataSet GetTemplateByXslID(Guid xslID)
+        public eDocumentDataSet GetTemplateByXslID(Guid xslID)
         {
-            return new belbeVex.Server.DAL.belbeVexTemplate().GetByXslID(xslID);
+            return new eDocument.Server.DAL.eDocumentTemplate().GetByXslID(xslID);
         }
 
         [WebMethod]
         public void DeleteXslOnTemplate(Guid xslID, Guid templateID)
         {
-            new belbeVex.Server.DAL.XslOnTemplate().Delete(xslID, templateID);
+            new eDocument.Server.DAL.XslOnTemplate().Delete(xslID, templateID);
         }
 
         [WebMethod]
         public void DeleteXslOnDestinationSystem(Guid xslID, Guid destinationSystemID)
         {
-            new belbeVex.Server.DAL.XslOnDestinationSystem().Delete(xslID, destinationSystemID);
+            new eDocument.Server.DAL.XslOnDestinationSystem().Delete(xslID, destinationSystemID);
         }
 
         [WebMethod]
         public void DeleteProcessOnDestinationSystem(Guid processID, Guid destinationSystemID)
         {
-            new belbeVex.Server.DAL.ProcessOnDestinationSystem().Delete(processID, destinationSystemID);
+            new eDocument.Server.DAL.ProcessOnDestinationSystem().Delete(processID, destinationSystemID);
         }
 
         [WebMethod]
         public void DeleteDestinationSystem(Guid destinationSystemID)
         {
-            new belbeVex.Server.DAL.DestinationSystem().Delete(destinationSystemID);
+            new eDocument.Server.DAL.DestinationSystem().Delete(destinationSystemID);
         }
 
         #endregion
 
         #region Xsl
         [WebMethod]
-        public belbeVexDataSet GetXsl(Guid consumerID)
+        public eDocumentDataSet GetXsl(Guid consumerID)
         {
             BLL.Xsl bll = new BLL.Xsl();
             return bll.GetByConsumerID(consumerID);
         }
 
         [WebMethod]
-        public belbeVexDataSet GetXslByXslID(Guid xslID)
+        public eDocumentDataSet GetXslByXslID(Guid xslID)
         {
             BLL.Xsl bll = new BLL.Xsl();
-            belbeVexDataSet.XslRow x = bll.GetByXslID(xslID);
+            eDocumentDataSet.XslRow x = bll.GetByXslID(xslID);
             if (x == null)
                 return null;
-            return (belbeVexDataSet)x.Table.DataSet;
+            return (eDocumentDataSet)x.Table.DataSet;
         }
 
         [WebMethod]
@@ -816,20 +816,20 @@ namespace belbeVex.Server
         /// <param name="consumerID">The ID of the consumer.</param>
         /// <returns>A DataSet with FileSystemDirectories accompanying the parameters given to the method.</returns>
         [WebMethod]
-        public belbeVexDataSet GetFileSystemDirectories(Guid consumerID)
+        public eDocumentDataSet GetFileSystemDirectories(Guid consumerID)
         {
             BLL.FileSystemDirectory fileSystemDirectory = new BLL.FileSystemDirectory();
             return fileSystemDirectory.GetByConsumerID(consumerID);
         }
 
         [WebMethod]
-        public belbeVexDataSet GetFileSystemDirectoryByFileSystemDirectoryID(Guid fileSystemDirectoryID)
+        public eDocumentDataSet GetFileSystemDirectoryByFileSystemDirectoryID(Guid fileSystemDirectoryID)
         {
             BLL.FileSystemDirectory dal = new BLL.FileSystemDirectory();
-            belbeVexDataSet.FileSystemDirectoryRow fileSystemDirectory = dal.GetByFileSystemDirectoryID(fileSystemDirectoryID);
+            eDocumentDataSet.FileSystemDirectoryRow fileSystemDirectory = dal.GetByFileSystemDirectoryID(fileSystemDirectoryID);
             if (fileSystemDirectory == null) return null;
 
-            return (belbeVexDataSet)fileSystemDirectory.Table.DataSet;
+            return (eDocumentDataSet)fileSystemDirectory.Table.DataSet;
         }
 
         /// <summary>
@@ -851,7 +851,7 @@ namespace belbeVex.Server
         /// <param name="actionTypeID">Identifier of the action</param>
         /// <returns>DataSet with all ResponseItemTypes related to the action</returns>
         [WebMethod]
-        public belbeVexDataSet GetResponseItemTypes(Guid actionTypeID)
+        public eDocumentDataSet GetResponseItemTypes(Guid actionTypeID)
         {
             ResponseItemTypeResolver dal = new ResponseItemTypeResolver();
             return dal.ConverToDataSet(dal.GetByActionTypeID(actionTypeID));
@@ -879,7 +879,7 @@ namespace belbeVex.Server
                 List<ActionPropertyWithItems> list = new List<ActionPropertyWithItems>();
                 ActionPropertyReflector reflectorx = new ActionPropertyReflector();
 
-                belbeVexDataSet.ActionTypeRow action = new DAL.ActionType().GetByActionTypeID(actionTypeID);
+                eDocumentDataSet.ActionTypeRow action = new DAL.ActionType().GetByActionTypeID(actionTypeID);
                 log.DebugFormat("\tFound action {0}", action.Name);
 
                 reflectorx.ReflectActionProperties(Type.GetType(action.TypeName, true), actionProperty =>
@@ -895,7 +895,7 @@ namespace belbeVex.Server
                                                                                            {
                                                                                                string actionPropertyKey = actionProperty.Attribute.Name ?? actionProperty.Property.Name;
                                                                                                // find parameter from database (last resort)
-                                                                                               belbeVexDataSet.ParameterRow parameter = new DAL.Parameter().GetByActionTypeIDAndName(actionTypeID, actionPropertyKey);
+                                                                                               eDocumentDataSet.ParameterRow parameter = new DAL.Parameter().GetByActionTypeIDAndName(actionTypeID, actionPropertyKey);
                                                                                                if (parameter == null)
                                                                                                    throw new ApplicationException(string.Format("Unable to resolve parameterID from database for actionTypeId={0}, actionTypeName={1}, propertyName={2}", actionTypeID, action.TypeName, actionPropertyKey));
                                                                                                actionProperty.Attribute.ParameterID = parameter.ParameterID.ToString();
@@ -926,7 +926,7 @@ namespace belbeVex.Server
         /// <param name="consumerID">Identifier of the consumer</param>
         /// <returns>DataSet with a list of aborted processes</returns>
         [WebMethod]
-        public belbeVexDataSet GetAbortedProcesses(Guid consumerID)
+        public eDocumentDataSet GetAbortedProcesses(Guid consumerID)
         {
             DAL.AbortedProcess dal = new DAL.AbortedProcess();
             return dal.GetByConsumerID(consumerID);
@@ -938,7 +938,7 @@ namespace belbeVex.Server
         /// <param name="processID">Identifier for the process</param>
         /// <returns>DataSet containing the given process</returns>
         [WebMethod]
-        public belbeVexDataSet GetAbortedProcessesByProcessID(Guid processID)
+        public eDocumentDataSet GetAbortedProcessesByProcessID(Guid processID)
         {
             DAL.AbortedProcess dal = new DAL.AbortedProcess();
             return dal.GetByProcessID(processID);
@@ -950,13 +950,13 @@ namespace belbeVex.Server
         /// <param name="abortedProcessID">Identifier of the aborted process</param>
         /// <returns>DataSet containing the given AbortedProcess</returns>
         [WebMethod]
-        public belbeVexDataSet GetAbortedProcessByAbortedProcessID(Guid abortedProcessID)
+        public eDocumentDataSet GetAbortedProcessByAbortedProcessID(Guid abortedProcessID)
         {
             DAL.AbortedProcess dal = new DAL.AbortedProcess();
-            belbeVexDataSet.AbortedProcessRow abortedProcess = dal.GetByAbortedProcessID(abortedProcessID);
+            eDocumentDataSet.AbortedProcessRow abortedProcess = dal.GetByAbortedProcessID(abortedProcessID);
             if (abortedProcess != null)
             {
-                return (belbeVexDataSet)abortedProcess.Table.DataSet;
+                return (eDocumentDataSet)abortedProcess.Table.DataSet;
             }
             return null;
         }
@@ -1004,13 +1004,13 @@ namespace belbeVex.Server
             {
                 try
                 {
-                    belbeVexDataSet.AbortedProcessRow theAbortedProcess = dal.GetByAbortedProcessID(aProcessID);
+                    eDocumentDataSet.AbortedProcessRow theAbortedProcess = dal.GetByAbortedProcessID(aProcessID);
 
                     // Cancel the current process
                     this.CancelAbortecProcess(aProcessID);
 
                     // Execute the new process
-                    ExecuteProcessOnInstanceByInstanceIDAndProcessID(theAbortedProcess.belbeVexInstanceID, newProcessID);
+                    ExecuteProcessOnInstanceByInstanceIDAndProcessID(theAbortedProcess.eDocumentInstanceID, newProcessID);
 
                 }
                 catch (Exception)
@@ -1026,14 +1026,14 @@ namespace belbeVex.Server
         /// </summary>
         /// <returns>A DataSet containing the AbortedProcessListItems.</returns>
         [WebMethod]
-        public belbeVexDataSet GetAbortedProcessListItems()
+        public eDocumentDataSet GetAbortedProcessListItems()
         {
             DAL.AbortedProcessListItem dal = new DAL.AbortedProcessListItem();
             return dal.GetAll();
         }
 
         [WebMethod]
-        public belbeVexDataSet GetAbortedProcessListItemsByProcessID(Guid processID, Guid invokerConsumerID)
+        public eDocumentDataSet GetAbortedProcessListItemsByProcessID(Guid processID, Guid invokerConsumerID)
         {
             DAL.AbortedProcessListItem dal = new DAL.AbortedProcessListItem();
             return dal.GetByProcessID(processID, invokerConsumerID);
@@ -1047,7 +1047,7 @@ namespace belbeVex.Server
         /// <param name="referenceNumber">Reference number to search for</param>
         /// <returns>Dataset containing exectedProcesses with the given referenceNr</returns>
         [WebMethod]
-        public belbeVexDataSet GetExecutedProcessListItemsByReferenceNumber(string referenceNumber)
+        public eDocumentDataSet GetExecutedProcessListItemsByReferenceNumber(string referenceNumber)
         {
             BLL.ExecutedProcessListItem dal = new BLL.ExecutedProcessListItem();
             return dal.GetByReferenceNumber(referenceNumber);
@@ -1072,7 +1072,7 @@ namespace belbeVex.Server
         /// </summary>
         /// <returns>DataSet containing all instnaces with no exceuted processes</returns>
         [WebMethod]
-        public belbeVexDataSet GetAllInstanceWithNoExecutedProcessListItems()
+        public eDocumentDataSet GetAllInstanceWithNoExecutedProcessListItems()
         {
             DAL.InstanceWithNoExecutedProcessListItem dal = new DAL.InstanceWithNoExecutedProcessListItem();
             return dal.GetAll();
@@ -1088,9 +1088,9 @@ namespace belbeVex.Server
         /// <param name="belbeVexInstanceID">Instance ID to execute on</param>
         /// <param name="processID">Process ID to execute</param>
         [WebMethod]
-        public void ExecuteProcessOnInstanceByInstanceIDAndProcessID(Guid belbeVexInstanceID, Guid processID)
+        public void ExecuteProcessOnInstanceByInstanceIDAndProcessID(Guid eDocumentInstanceID, Guid processID)
         {
-            belbeVex.Server.Model.belbeVexDataSet.belbeVexInstanceRow instance = new belbeVex.Server.BLL.belbeVexInstance().GetByBelbeVexInstanceID(belbeVexInstanceID);
+            eDocument.Server.Model.eDocumentDataSet.eDocumentInstanceRow instance = new eDocument.Server.BLL.eDocumentInstance().GetByEDocumentInstanceID(eDocumentInstanceID);
             // The process Request IS reusable, but will not be in this case since we are not losing the instance - just executing instance on a new process
             ProcessRequest request = new ProcessRequest(instance, null, ProcessModes.Normal);
             request.ProcessID = processID;
@@ -1106,12 +1106,12 @@ namespace belbeVex.Server
         /// </summary>
         /// <param name="belbeVexInstanceID">ID of an BelbeVextemplate.</param>
         [WebMethod]
-        public void DeletevlaRenInstanceByBelbeVexInstanceID(Guid belbeVexInstanceID)
+        public void DeletevlaRenInstanceByEDocumentInstanceID(Guid eDocumentInstanceID)
         {
             try
             {
-                belbeVex.Server.BLL.belbeVexInstance dal = new belbeVex.Server.BLL.belbeVexInstance();
-                dal.Delete(belbeVexInstanceID);
+                eDocument.Server.BLL.eDocumentInstance dal = new eDocument.Server.BLL.eDocumentInstance();
+                dal.Delete(eDocumentInstanceID);
             }
             catch (Exception ex)
             {
@@ -1127,15 +1127,15 @@ namespace belbeVex.Server
         /// </summary>
         /// <param name="referenceNumber">ref number to serach for</param>
         /// <returns>Returns a PriroRoInstance ID with the given referencenumber, but if it don't exist Guid.Empty is returned. </returns>
-        public Guid GetBelbeVexInstanceIDByReferenceNumber(string referenceNumber)
+        public Guid GetEDocumentInstanceIDByReferenceNumber(string referenceNumber)
         {
             try
             {
-                belbeVex.Server.BLL.belbeVexInstance dal = new belbeVex.Server.BLL.belbeVexInstance();
-                belbeVexDataSet.belbeVexInstanceRow row = dal.GetByReferenceNumber(referenceNumber);
+                eDocument.Server.BLL.eDocumentInstance dal = new eDocument.Server.BLL.eDocumentInstance();
+                eDocumentDataSet.eDocumentInstanceRow row = dal.GetByReferenceNumber(referenceNumber);
                 if (row != null)
                 {
-                    return row.belbeVexInstanceID;
+                    return row.eDocumentInstanceID;
                 }
                 else
                 {
@@ -1153,47 +1153,47 @@ namespace belbeVex.Server
         #region MailAddress
 
         [WebMethod]
-        public belbeVexDataSet GetMailAdresses(Guid consumerID)
+        public eDocumentDataSet GetMailAdresses(Guid consumerID)
         {
             BLL.MailAddress bll = new BLL.MailAddress();
             return bll.GetByConsumerID(consumerID);
         }
 
         [WebMethod]
-        public belbeVexDataSet GetMailAddressByMailAddressID(Guid mailAddressID)
+        public eDocumentDataSet GetMailAddressByMailAddressID(Guid mailAddressID)
         {
             BLL.MailAddress bll = new BLL.MailAddress();
-            belbeVexDataSet.MailAddressRow x = bll.GetByMailAddressID(mailAddressID);
+            eDocumentDataSet.MailAddressRow x = bll.GetByMailAddressID(mailAddressID);
             if (x == null)
                 return null;
-            return (belbeVexDataSet)x.Table.DataSet;
+            return (eDocumentDataSet)x.Table.DataSet;
         }
         #endregion
 
         #region MailDistributionList
 
         [WebMethod]
-        public belbeVexDataSet GetMailDistributionLists(Guid consumerID)
+        public eDocumentDataSet GetMailDistributionLists(Guid consumerID)
         {
             BLL.MailDistributionListService bll = new BLL.MailDistributionListService();
             return bll.GetByConsumerID(consumerID);
         }
 
         [WebMethod]
-        public belbeVexDataSet GetMailDistributionListByMailDistributionListID(Guid mailDistributionListID)
+        public eDocumentDataSet GetMailDistributionListByMailDistributionListID(Guid mailDistributionListID)
         {
             BLL.MailDistributionListService bll = new BLL.MailDistributionListService();
-            belbeVexDataSet.MailDistributionListRow x = bll.GetByMailDistributionListID(mailDistributionListID);
+            eDocumentDataSet.MailDistributionListRow x = bll.GetByMailDistributionListID(mailDistributionListID);
             if (x == null)
                 return null;
-            return (belbeVexDataSet)x.Table.DataSet;
+            return (eDocumentDataSet)x.Table.DataSet;
         }
         #endregion
 
         #region MailAddressOnMailDistributionList
 
         [WebMethod]
-        public belbeVexDataSet GetMailAddressOnMailDistributionListByMailDistributionListID(Guid mailDistributionListID)
+        public eDocumentDataSet GetMailAddressOnMailDistributionListByMailDistributionListID(Guid mailDistributionListID)
         {
             BLL.MailAddressOnMailDistributionList bll = new BLL.MailAddressOnMailDistributionList();
             return bll.GetByMailDistributionListID(mailDistributionListID);
@@ -1203,7 +1203,7 @@ namespace belbeVex.Server
         #region MimelioBlankett
 
         [WebMethod]
-        public belbeVexDataSet GetMimelioBlanketter(Guid consumerID)
+        public eDocumentDataSet GetMimelioBlanketter(Guid consumerID)
         {
             BLL.MimelioBlankett bll = new BLL.MimelioBlankett();
             return bll.GetByConsumerID(consumerID);
@@ -1217,13 +1217,13 @@ namespace belbeVex.Server
         }
 
         [WebMethod]
-        public belbeVexDataSet GetMimelioBlankettByMimelioBlankettID(Guid mimelioBlankettID)
+        public eDocumentDataSet GetMimelioBlankettByMimelioBlankettID(Guid mimelioBlankettID)
         {
             BLL.MimelioBlankett bll = new BLL.MimelioBlankett();
-            belbeVexDataSet.MimelioBlankettRow x = bll.GetByMimelioBlankettID(mimelioBlankettID);
+            eDocumentDataSet.MimelioBlankettRow x = bll.GetByMimelioBlankettID(mimelioBlankettID);
             if (x == null)
                 return null;
-            return (belbeVexDataSet)x.Table.DataSet;
+            return (eDocumentDataSet)x.Table.DataSet;
         }
 
         #endregion
@@ -1236,7 +1236,7 @@ namespace belbeVex.Server
         /// <param name="consumerID">ID of the given consumer</param>
         /// <returns></returns>
         [WebMethod]
-        public belbeVexDataSet GetSubscriptionListItemsCreatedByConsumer(Guid consumerID)
+        public eDocumentDataSet GetSubscriptionListItemsCreatedByConsumer(Guid consumerID)
         {
             BLL.SubscriptionListItem bll = new BLL.SubscriptionListItem();
             return bll.GetByConsumerID(consumerID);
@@ -1248,7 +1248,7 @@ namespace belbeVex.Server
         /// <param name="consumerID">ID of the given consumer</param>
         /// <returns>A list of subscriptions the given consumer have subscribed to</returns>
         [WebMethod]
-        public belbeVexDataSet GetSubscriptionListItemsSubscribedByConsumer(Guid consumerID)
+        public eDocumentDataSet GetSubscriptionListItemsSubscribedByConsumer(Guid consumerID)
         {
             BLL.SubscriptionListItem bll = new BLL.SubscriptionListItem();
             return bll.GetBySubscribedByConsumerID(consumerID);
@@ -1260,7 +1260,7 @@ namespace belbeVex.Server
         /// <param name="templateId">TemplateId to search by</param>
         /// <returns>Dataset with subscription created based on the give templateId</returns>
         [WebMethod]
-        public belbeVexDataSet GetSubscriptionListItemsByTemplate(Guid templateId)
+        public eDocumentDataSet GetSubscriptionListItemsByTemplate(Guid templateId)
         {
             DAL.SubscriptionListItem dal = new DAL.SubscriptionListItem();
             return dal.GetByTemplateID(templateId);
@@ -1275,13 +1275,13 @@ namespace belbeVex.Server
         /// <param name="subscriptionID">Identifier of the given subscription</param>
         /// <returns>A DataSet containing the given subscription</returns>
         [WebMethod]
-        public belbeVexDataSet GetSubscriptionBySubscriptionID(Guid subscriptionID)
+        public eDocumentDataSet GetSubscriptionBySubscriptionID(Guid subscriptionID)
         {
             BLL.Subscription bll = new BLL.Subscription();
-            belbeVexDataSet.SubscriptionRow x = bll.GetBySubscriptionID(subscriptionID);
+            eDocumentDataSet.SubscriptionRow x = bll.GetBySubscriptionID(subscriptionID);
             if (x == null)
                 return null;
-            return (belbeVexDataSet)x.Table.DataSet;
+            return (eDocumentDataSet)x.Table.DataSet;
         }
 
         /// <summary>
@@ -1292,11 +1292,11 @@ namespace belbeVex.Server
         public void DeleteSubscription(Guid subscriptionID)
         {
             BLL.Subscription dal = new BLL.Subscription();
-            belbeVexDataSet.SubscriptionRow s = dal.GetBySubscriptionID(subscriptionID);
+            eDocumentDataSet.SubscriptionRow s = dal.GetBySubscriptionID(subscriptionID);
             if (s != null)
             {
                 s.Delete();
-                dal.Update((belbeVexDataSet)s.Table.DataSet);
+                dal.Update((eDocumentDataSet)s.Table.DataSet);
             }
         }
 
@@ -1309,9 +1309,9 @@ namespace belbeVex.Server
         /// </summary>
         /// <returns>A DataSet that contains all PKI methods in the database</returns>
         [WebMethod]
-        public belbeVexDataSet GetAllPkiMethods()
+        public eDocumentDataSet GetAllPkiMethods()
         {
-            belbeVex.Server.DAL.PkiMethod dal = new belbeVex.Server.DAL.PkiMethod();
+            eDocument.Server.DAL.PkiMethod dal = new eDocument.Server.DAL.PkiMethod();
             return dal.GetAll();
         }
 
@@ -1325,10 +1325,10 @@ namespace belbeVex.Server
         /// <param name="belbeVexTemplateID">The template ID</param>
         /// <returns>A list of PKIMethods related to the template with the given belbeVexTemplateID</returns>
         [WebMethod]
-        public belbeVexDataSet GetPkiMethodOnBelbeVexTemplateByBelbeVexTemplateID(Guid belbeVexTemplateID)
+        public eDocumentDataSet GetPkiMethodOnEDocumentTemplateByEDocumentTemplateID(Guid eDocumentTemplateID)
         {
-            belbeVex.Server.DAL.PkiMethodOnBelbeVexTemplate dal = new belbeVex.Server.DAL.PkiMethodOnBelbeVexTemplate();
-            return dal.GetByBelbeVexTemplateID(belbeVexTemplateID);
+            eDocument.Server.DAL.PkiMethodOnEDocumentTemplate dal = new eDocument.Server.DAL.PkiMethodOnEDocumentTemplate();
+            return dal.GetByEDocumentTemplateID(eDocumentTemplateID);
         }
 
         #endregion
@@ -1341,9 +1341,9 @@ namespace belbeVex.Server
         /// <param name="subscriptionID">The subscription ID</param>
         /// <returns>A list of PKIMethods creted for the given subscription</returns>
         [WebMethod]
-        public belbeVexDataSet GetPkiMethodOnSubscriptionBySubscriptionID(Guid subscriptionID)
+        public eDocumentDataSet GetPkiMethodOnSubscriptionBySubscriptionID(Guid subscriptionID)
         {
-            belbeVex.Server.DAL.PkiMethodOnSubscription dal = new belbeVex.Server.DAL.PkiMethodOnSubscription();
+            eDocument.Server.DAL.PkiMethodOnSubscription dal = new eDocument.Server.DAL.PkiMethodOnSubscription();
             return dal.GetBySubscriptionID(subscriptionID);
         }
 
@@ -1357,9 +1357,9 @@ namespace belbeVex.Server
         /// <param name="consumerID">The identifier of the consumer.</param>
         /// <returns>A DataSet filled with BelbeVexTemplateCategories rows.</returns>
         [WebMethod]
-        public belbeVexDataSet GetBelbeVexTemplateCategories(Guid consumerID)
+        public eDocumentDataSet GetEDocumentTemplateCategories(Guid consumerID)
         {
-            BLL.belbeVexTemplateCategory dal = new BLL.belbeVexTemplateCategory();
+            BLL.eDocumentTemplateCategory dal = new BLL.eDocumentTemplateCategory();
             return dal.GetByConsumerID(consumerID, false);
         }
 
@@ -1369,13 +1369,13 @@ namespace belbeVex.Server
         /// <param name="belbeVexTemplateCategoryID">The identifier of the requested BelbeVexTemplateCategory</param>
         /// <returns>A dataset containing the BelbeVexTemplateCategory or null if no category was found.</returns>
         [WebMethod]
-        public belbeVexDataSet GetBelbeVexTemplateCategoryByBelbeVexTemplateCategoryID(Guid belbeVexTemplateCategoryID)
+        public eDocumentDataSet GetEDocumentTemplateCategoryByEDocumentTemplateCategoryID(Guid eDocumentTemplateCategoryID)
         {
-            BLL.belbeVexTemplateCategory dal = new BLL.belbeVexTemplateCategory();
-            belbeVexDataSet.belbeVexTemplateCategoryRow belbeVexTemplateCategory = dal.GetByBelbeVexTemplateCategoryID(belbeVexTemplateCategoryID);
-            if (belbeVexTemplateCategory != null)
+            BLL.eDocumentTemplateCategory dal = new BLL.eDocumentTemplateCategory();
+            eDocumentDataSet.eDocumentTemplateCategoryRow eDocumentTemplateCategory = dal.GetByEDocumentTemplateCategoryID(eDocumentTemplateCategoryID);
+            if (eDocumentTemplateCategory != null)
             {
-                return (belbeVexDataSet)belbeVexTemplateCategory.Table.DataSet;
+                return (eDocumentDataSet)eDocumentTemplateCategory.Table.DataSet;
             }
             return null;
         }
@@ -1384,27 +1384,27 @@ namespace belbeVex.Server
         #region ConsumerOnBelbeVexTemplateCategory
 
         [WebMethod]
-        public belbeVexDataSet GetConsumerOnBelbeVexTemplateCategoryListItem(Guid createdByConsumerID)
+        public eDocumentDataSet GetConsumerOnEDocumentTemplateCategoryListItem(Guid createdByConsumerID)
         {
-            DAL.ConsumerOnBelbeVexTemplateCategoryListItem dal = new DAL.ConsumerOnBelbeVexTemplateCategoryListItem();
+            DAL.ConsumerOnEDocumentTemplateCategoryListItem dal = new DAL.ConsumerOnEDocumentTemplateCategoryListItem();
             return dal.GetByCreatedByConsumerID(createdByConsumerID);
         }
 
         [WebMethod]
-        public belbeVexDataSet GetConsumerOnBelbeVexTemplateCategory(Guid createdByConsumerID)
+        public eDocumentDataSet GetConsumerOnEDocumentTemplateCategory(Guid createdByConsumerID)
         {
-            DAL.ConsumerOnBelbeVexTemplateCategory dal = new DAL.ConsumerOnBelbeVexTemplateCategory();
+            DAL.ConsumerOnEDocumentTemplateCategory dal = new DAL.ConsumerOnEDocumentTemplateCategory();
             return dal.GetByCreatedByConsumerID(createdByConsumerID);
         }
 
         [WebMethod]
-        public belbeVexDataSet GetConsumerOnBelbeVexCategoryByConsumerOnBelbeVexTemplateCategoryID(Guid consumerOnBelbeVexTemplateCategoryID)
+        public eDocumentDataSet GetConsumerOnEDocumentCategoryByConsumerOnEDocumentTemplateCategoryID(Guid consumerOnEDocumentTemplateCategoryID)
         {
-            DAL.ConsumerOnBelbeVexTemplateCategory dal = new DAL.ConsumerOnBelbeVexTemplateCategory();
-            belbeVexDataSet.ConsumerOnBelbeVexTemplateCategoryRow consumerOnBelbeVexTemplateCategory = dal.GetByConsumerOnBelbeVexTemplateCategoryID(consumerOnBelbeVexTemplateCategoryID);
-            if (consumerOnBelbeVexTemplateCategory != null)
+            DAL.ConsumerOnEDocumentTemplateCategory dal = new DAL.ConsumerOnEDocumentTemplateCategory();
+            eDocumentDataSet.ConsumerOnEDocumentTemplateCategoryRow consumerOnEDocumentTemplateCategory = dal.GetByConsumerOnEDocumentTemplateCategoryID(consumerOnEDocumentTemplateCategoryID);
+            if (consumerOnEDocumentTemplateCategory != null)
             {
-                return (belbeVexDataSet)consumerOnBelbeVexTemplateCategory.Table.DataSet;
+                return (eDocumentDataSet)consumerOnEDocumentTemplateCategory.Table.DataSet;
             }
             return null;
         }
@@ -1418,10 +1418,10 @@ namespace belbeVex.Server
         /// <param name="belbeVexTemplateID">The belbeVexTemplateID.</param>
         /// <returns>A list of BelbeVexTemplateOnBelbeVexTemplateCategories.</returns>
         [WebMethod]
-        public belbeVexDataSet GetBelbeVexTemplateOnBelbeVexTemplateCategoryByBelbeVexTemplateID(Guid belbeVexTemplateID)
+        public eDocumentDataSet GetEDocumentTemplateOnEDocumentTemplateCategoryByEDocumentTemplateID(Guid eDocumentTemplateID)
         {
-            BLL.belbeVexTemplateOnBelbeVexTemplateCategory dal = new BLL.belbeVexTemplateOnBelbeVexTemplateCategory();
-            return dal.GetByBelbeVexTemplateID(belbeVexTemplateID);
+            BLL.eDocumentTemplateOnEDocumentTemplateCategory dal = new BLL.eDocumentTemplateOnEDocumentTemplateCategory();
+            return dal.GetByEDocumentTemplateID(eDocumentTemplateID);
         }
 
         /// <summary>
@@ -1430,10 +1430,10 @@ namespace belbeVex.Server
         /// <param name="belbeVexTemplateCategoryID">The belbeVexTemplateCategoryID.</param>
         /// <returns>A list of BelbeVexTemplateOnBelbeVexTemplateCategories.</returns>
         [WebMethod]
-        public belbeVexDataSet GetBelbeVexTemplateOnBelbeVexTemplateCategoryByBelbeVexTemplateCategoryID(Guid belbeVexTemplateCategoryID)
+        public eDocumentDataSet GetEDocumentTemplateOnEDocumentTemplateCategoryByEDocumentTemplateCategoryID(Guid eDocumentTemplateCategoryID)
         {
-            BLL.belbeVexTemplateOnBelbeVexTemplateCategory dal = new BLL.belbeVexTemplateOnBelbeVexTemplateCategory();
-            return dal.GetByBelbeVexTemplateCategoryID(belbeVexTemplateCategoryID);
+            BLL.eDocumentTemplateOnEDocumentTemplateCategory dal = new BLL.eDocumentTemplateOnEDocumentTemplateCategory();
+            return dal.GetByEDocumentTemplateCategoryID(eDocumentTemplateCategoryID);
         }
         #endregion
 
@@ -1445,9 +1445,9 @@ namespace belbeVex.Server
         /// <param name="consumerID">The identifier of the consumer.</param>
         /// <returns>A list of BelbeVexTemplateSubmittedInstanceCountListItems.</returns>
         [WebMethod]
-        public belbeVexDataSet GetBelbeVexTemplateSubmittedInstanceCountListItem(Guid consumerID)
+        public eDocumentDataSet GetEDocumentTemplateSubmittedInstanceCountListItem(Guid consumerID)
         {
-            DAL.belbeVexTemplateSubmittedInstanceCountListItem dal = new DAL.belbeVexTemplateSubmittedInstanceCountListItem();
+            DAL.eDocumentTemplateSubmittedInstanceCountListItem dal = new DAL.eDocumentTemplateSubmittedInstanceCountListItem();
             return dal.GetByConsumerID(consumerID);
         }
 
@@ -1457,10 +1457,10 @@ namespace belbeVex.Server
         /// <param name="belbeVexTemplateID">The priroro template ID.</param>
         /// <returns>DataSet containing the selected priroRoTemplate</returns>
         [WebMethod]
-        public belbeVexDataSet GetSubmittedBelbeVexInstanceListItemByBelbeVexTemplateID(Guid belbeVexTemplateID)
+        public eDocumentDataSet GetSubmittedEDocumentInstanceListItemByEDocumentTemplateID(Guid eDocumentTemplateID)
         {
-            belbeVex.Server.DAL.SubmittedBelbeVexInstanceListItem dal = new belbeVex.Server.DAL.SubmittedBelbeVexInstanceListItem();
-            return dal.GetByBelbeVexTemplateID(belbeVexTemplateID);
+            eDocument.Server.DAL.SubmittedEDocumentInstanceListItem dal = new eDocument.Server.DAL.SubmittedEDocumentInstanceListItem();
+            return dal.GetByEDocumentTemplateID(eDocumentTemplateID);
         }
 
         [WebMethod]
@@ -1478,10 +1478,10 @@ namespace belbeVex.Server
         }
 
         [WebMethod]
-        public belbeVexDataSet GetSubmittedBelbeVexTemplateVersionListItemByBelbeVexTemplateID(Guid belbeVexTemplateID)
+        public eDocumentDataSet GetSubmittedEDocumentTemplateVersionListItemByEDocumentTemplateID(Guid eDocumentTemplateID)
         {
-            belbeVex.Server.DAL.SubmittedBelbeVexTemplateVersionListItem dal = new belbeVex.Server.DAL.SubmittedBelbeVexTemplateVersionListItem();
-            return dal.GetByBelbeVexTemplateID(belbeVexTemplateID);
+            eDocument.Server.DAL.SubmittedEDocumentTemplateVersionListItem dal = new eDocument.Server.DAL.SubmittedEDocumentTemplateVersionListItem();
+            return dal.GetByEDocumentTemplateID(eDocumentTemplateID);
         }
 
         #endregion
@@ -1489,13 +1489,13 @@ namespace belbeVex.Server
         #region BelbeVexInstance
 
         [WebMethod]
-        public belbeVexDataSet GetBelbeVexInstanceByBelbeVexInstanceID(Guid belbeVexInstanceID)
+        public eDocumentDataSet GetEDocumentInstanceByEDocumentInstanceID(Guid eDocumentInstanceID)
         {
-            BLL.belbeVexInstance dal = new BLL.belbeVexInstance();
-            belbeVexDataSet.belbeVexInstanceRow x = dal.GetByBelbeVexInstanceID(belbeVexInstanceID);
+            BLL.eDocumentInstance dal = new BLL.eDocumentInstance();
+            eDocumentDataSet.eDocumentInstanceRow x = dal.GetByEDocumentInstanceID(eDocumentInstanceID);
             if (x == null)
                 return null;
-            return (belbeVexDataSet)x.Table.DataSet;
+            return (eDocumentDataSet)x.Table.DataSet;
         }
         
         /// <summary>
@@ -1505,10 +1505,10 @@ namespace belbeVex.Server
         /// <returns>Aggregated xml response as a string</returns>
         [WebMethod]
         [Obsolete("No longer supported", true)]
-        public string GetAggregatedXmlResponseAsString(Guid belbeVexTemplateVersionID)
+        public string GetAggregatedXmlResponseAsString(Guid eDocumentTemplateVersionID)
         {
             XmlAggregator xann = new XmlAggregator();
-            return xann.AggregatevlaRenTemplateVersionAsString(belbeVexTemplateVersionID);
+            return xann.AggregatevlaRenTemplateVersionAsString(eDocumentTemplateVersionID);
         }
 
         /// <summary>
@@ -1518,10 +1518,10 @@ namespace belbeVex.Server
         /// <returns>Aggregated flat xml response as a string</returns>
         [WebMethod]
         [Obsolete("No longer supported", true)]
-        public string GetAggregatedFlatXmlResponseAsString(Guid belbeVexTemplateVersionID)
+        public string GetAggregatedFlatXmlResponseAsString(Guid eDocumentTemplateVersionID)
         {
             XmlAggregator xann = new XmlAggregator();
-            return xann.AggregatevlaRenTemplateVersionFlatAsString(belbeVexTemplateVersionID);
+            return xann.AggregatevlaRenTemplateVersionFlatAsString(eDocumentTemplateVersionID);
         }
 
         /// <summary>
@@ -1531,10 +1531,10 @@ namespace belbeVex.Server
         /// <returns>Aggregated xsd as a string</returns>
         [WebMethod]
         [Obsolete("No longer supported", true)]
-        public string GetAggregatedXSDAsString(Guid belbeVexTemplateVersionID)
+        public string GetAggregatedXSDAsString(Guid eDocumentTemplateVersionID)
         {
             XmlAggregator xann = new XmlAggregator();
-            return xann.GetAggregatedDocumentXSDefinitionAsString(belbeVexTemplateVersionID);
+            return xann.GetAggregatedDocumentXSDefinitionAsString(eDocumentTemplateVersionID);
         }
 
         /// <summary>
@@ -1543,10 +1543,10 @@ namespace belbeVex.Server
         /// <param name="belbeVexInstanceID">Instance ID</param>
         /// <returns>DataSet with BelbeVexInstance created from the given Process</returns>
         [WebMethod]
-        public belbeVexDataSet GetExecutedProcessByBelbeVexInstanceID(Guid belbeVexInstanceID)
+        public eDocumentDataSet GetExecutedProcessByEDocumentInstanceID(Guid eDocumentInstanceID)
         {
             DAL.ExecutedProcess dal = new DAL.ExecutedProcess();
-            return dal.GetByBelbeVexInstanceID(belbeVexInstanceID);
+            return dal.GetByEDocumentInstanceID(eDocumentInstanceID);
         }
 
         #endregion
@@ -1593,13 +1593,13 @@ namespace belbeVex.Server
         {
             try
             {
-                belbeVexDataSet.ConsumerRow consumer = new DAL.Consumer().GetByConsumerID(consumerID);
+                eDocumentDataSet.ConsumerRow consumer = new DAL.Consumer().GetByConsumerID(consumerID);
                 if (consumer == null) throw new Exception("no consumer with given id");
 
-                belbeVexDataSet edcs = new DAL.belbeVexTemplate().GetAll();
+                eDocumentDataSet edcs = new DAL.eDocumentTemplate().GetAll();
                 StringBuilder results = new StringBuilder();
 
-                foreach (belbeVexDataSet.belbeVexTemplateRow template in edcs.belbeVexTemplate)
+                foreach (eDocumentDataSet.eDocumentTemplateRow template in edcs.eDocumentTemplate)
                 {
                     try
                     {
@@ -1612,7 +1612,7 @@ namespace belbeVex.Server
                     }
                 }
 
-                new DAL.belbeVexTemplate().Update(edcs);
+                new DAL.eDocumentTemplate().Update(edcs);
                 return results.ToString();
             }
             catch (Exception e)
@@ -1622,12 +1622,12 @@ namespace belbeVex.Server
             }
         }
 
-        internal static void SetCultures(belbeVexDataSet.belbeVexTemplateRow template)
+        internal static void SetCultures(eDocumentDataSet.eDocumentTemplateRow template)
         {
             //extracting resource information
             List<CultureInfo> cultures = new ResourceRepository().GetSupportedCultures(
                 ConfigurationSettings.Instance.ResourceFolder,
-                String.Format("{0}#{1}", template.belbeVexTemplateID, template.CurrentBelbeVexTemplateVersionID)).ConvertAll<CultureInfo>(input =>
+                String.Format("{0}#{1}", template.eDocumentTemplateID, template.CurrentEDocumentTemplateVersionID)).ConvertAll<CultureInfo>(input =>
                 new CultureInfo(input));
 
             //set supported cultures on template
@@ -1636,114 +1636,114 @@ namespace belbeVex.Server
                 template.AvailableCultures = String.Join(",", cultures.Select(resource => resource.Name));
             }
 
-            byte[] xmlBinary = new BLL.belbeVexTemplateVersion().GetBinary(template.CurrentBelbeVexTemplateVersionID);
+            byte[] xmlBinary = new BLL.eDocumentTemplateVersion().GetBinary(template.CurrentEDocumentTemplateVersionID);
             if (xmlBinary == null) throw new Exception("Fant ikke priroro fil på filsystemet.");
-            template.DefaultCulture = belbeVex.Core.BinaryDeserializer.Deserialize(xmlBinary).DefaultCulture.Name;
+            template.DefaultCulture = eDocument.Core.BinaryDeserializer.Deserialize(xmlBinary).DefaultCulture.Name;
         }
 
         [WebMethod]
-        public belbeVexDataSet GetEnhetsregisteretConsumerByConsumerID(Guid consumerID)
+        public eDocumentDataSet GetEnhetsregisteretConsumerByConsumerID(Guid consumerID)
         {
             DAL.EnhetsregisteretConsumer dal = new DAL.EnhetsregisteretConsumer();
-            belbeVexDataSet.EnhetsregisteretConsumerRow ec = dal.GetByConsumerID(consumerID);
+            eDocumentDataSet.EnhetsregisteretConsumerRow ec = dal.GetByConsumerID(consumerID);
             if (ec != null)
             {
-                return (belbeVexDataSet)ec.Table.DataSet;
+                return (eDocumentDataSet)ec.Table.DataSet;
             }
             return null;
         }
 
         [WebMethod]
-        public belbeVexDataSet GetOppadConsumerByConsumerID(Guid consumerID)
+        public eDocumentDataSet GetOppadConsumerByConsumerID(Guid consumerID)
         {
             DAL.OppadConsumer dal = new DAL.OppadConsumer();
             var row = dal.GetByConsumerID(consumerID);
-            return row?.Table.DataSet as belbeVexDataSet;
+            return row?.Table.DataSet as eDocumentDataSet;
         }
 
         [WebMethod]
-        public belbeVexDataSet GetFtpConsumerByConsumerID(Guid consumerID)
+        public eDocumentDataSet GetFtpConsumerByConsumerID(Guid consumerID)
         {
             DAL.FtpConsumer dal = new DAL.FtpConsumer();
             var ec = dal.GetByConsumerID(consumerID);
             if (ec != null)
-                return (belbeVexDataSet)ec.Table.DataSet;
+                return (eDocumentDataSet)ec.Table.DataSet;
             return null;
         }
 
         [WebMethod]
-        public belbeVexDataSet GetDsfConsumerByConsumerID(Guid consumerID)
+        public eDocumentDataSet GetDsfConsumerByConsumerID(Guid consumerID)
         {
             DAL.DsfConsumer dal = new DAL.DsfConsumer();
-            belbeVexDataSet.DsfConsumerRow dc = dal.GetByConsumerID(consumerID);
+            eDocumentDataSet.DsfConsumerRow dc = dal.GetByConsumerID(consumerID);
             if (dc != null)
             {
-                return (belbeVexDataSet)dc.Table.DataSet;
+                return (eDocumentDataSet)dc.Table.DataSet;
             }
             return null;
         }
 
         [WebMethod]
-        public belbeVexDataSet GetIsiConsumerByConsumerID(Guid consumerID)
+        public eDocumentDataSet GetIsiConsumerByConsumerID(Guid consumerID)
         {
             DAL.IsiConsumer dal = new DAL.IsiConsumer();
-            belbeVexDataSet.IsiConsumerRow dc = dal.GetByConsumerID(consumerID);
+            eDocumentDataSet.IsiConsumerRow dc = dal.GetByConsumerID(consumerID);
             if (dc != null)
             {
-                return (belbeVexDataSet)dc.Table.DataSet;
+                return (eDocumentDataSet)dc.Table.DataSet;
             }
             return null;
         }
 
         [WebMethod]
-        public belbeVexDataSet GetResponseItemTypeOnActionListItemByActionID(Guid actionID)
+        public eDocumentDataSet GetResponseItemTypeOnActionListItemByActionID(Guid actionID)
         {
             DAL.ResponseItemTypeOnActionListItem dal = new DAL.ResponseItemTypeOnActionListItem();
             return dal.GetByActionID(actionID);
         }
 
         [WebMethod]
-        public belbeVexDataSet GetReadMoreOnBelbeVexTemplateListItemByBelbeVexTemplateID(Guid belbeVexTemplateID)
+        public eDocumentDataSet GetReadMoreOnEDocumentTemplateListItemByEDocumentTemplateID(Guid eDocumentTemplateID)
         {
-            DAL.ReadMoreOnBelbeVexTemplateListItem dal = new DAL.ReadMoreOnBelbeVexTemplateListItem();
-            return dal.GetByBelbeVexTemplateID(belbeVexTemplateID);
+            DAL.ReadMoreOnEDocumentTemplateListItem dal = new DAL.ReadMoreOnEDocumentTemplateListItem();
+            return dal.GetByEDocumentTemplateID(eDocumentTemplateID);
         }
 
         [WebMethod]
-        public belbeVexDataSet GetReadMoreOnSubscriptionListItemBySubscriptionID(Guid subscriptionID)
+        public eDocumentDataSet GetReadMoreOnSubscriptionListItemBySubscriptionID(Guid subscriptionID)
         {
             DAL.ReadMoreOnSubscriptionListItem dal = new DAL.ReadMoreOnSubscriptionListItem();
             return dal.GetBySubscriptionID(subscriptionID);
         }
 
         [WebMethod]
-        public belbeVexDataSet GetReadMoreByReadMoreID(Guid readMoreID)
+        public eDocumentDataSet GetReadMoreByReadMoreID(Guid readMoreID)
         {
             DAL.ReadMore dal = new DAL.ReadMore();
-            belbeVexDataSet.ReadMoreRow rm = dal.GetByReadMoreID(readMoreID);
+            eDocumentDataSet.ReadMoreRow rm = dal.GetByReadMoreID(readMoreID);
             if (rm != null)
             {
-                return (belbeVexDataSet)rm.Table.DataSet;
+                return (eDocumentDataSet)rm.Table.DataSet;
             }
             return null;
         }
 
         [WebMethod]
-        public belbeVexDataSet GetReadMoreOnBelbeVexTemplateByBelbeVexTemplateID(Guid belbeVexTemplateID)
+        public eDocumentDataSet GetReadMoreOnEDocumentTemplateByEDocumentTemplateID(Guid eDocumentTemplateID)
         {
-            DAL.ReadMoreOnBelbeVexTemplate dal = new DAL.ReadMoreOnBelbeVexTemplate();
-            return dal.GetByBelbeVexTemplateID(belbeVexTemplateID);
+            DAL.ReadMoreOnEDocumentTemplate dal = new DAL.ReadMoreOnEDocumentTemplate();
+            return dal.GetByEDocumentTemplateID(eDocumentTemplateID);
         }
 
         [WebMethod]
-        public void Update(belbeVexDataSet ds)
+        public void Update(eDocumentDataSet ds)
         {
             try
             {
                 DAL.Administrator dalAdministrator = new DAL.Administrator();
-                BLL.belbeVexTemplate dalBelbeVexTemplate = new BLL.belbeVexTemplate();
-                BLL.belbeVexTemplateVersion dalBelbeVexTemplateVersion = new BLL.belbeVexTemplateVersion();
-                DAL.belbeVexViewer dalBelbeVexViewer = new DAL.belbeVexViewer();
+                BLL.eDocumentTemplate dalEDocumentTemplate = new BLL.eDocumentTemplate();
+                BLL.eDocumentTemplateVersion dalEDocumentTemplateVersion = new BLL.eDocumentTemplateVersion();
+                DAL.eDocumentViewer dalEDocumentViewer = new DAL.eDocumentViewer();
                 BLL.Xsl dalXsl = new BLL.Xsl();
                 BLL.Action dalAction = new BLL.Action();
                 BLL.ParameterOnAction dalParameterOnAction = new BLL.ParameterOnAction();
@@ -1751,7 +1751,7 @@ namespace belbeVex.Server
                 BLL.FileSystemDirectory dalFileSystemDirectory = new BLL.FileSystemDirectory();
                 BLL.Process dalProcess = new BLL.Process();
                 BLL.ProcessAction dalProcessAction = new BLL.ProcessAction();
-                BLL.ProcessOnBelbeVexTemplate dalProcessOnBelbeVexTemplate = new BLL.ProcessOnBelbeVexTemplate();
+                BLL.ProcessOnEDocumentTemplate dalProcessOnEDocumentTemplate = new BLL.ProcessOnEDocumentTemplate();
                 BLL.MailAddress dalMailAddress = new BLL.MailAddress();
                 BLL.MailDistributionListService dalMailDistributionList = new BLL.MailDistributionListService();
                 BLL.MailAddressOnMailDistributionList dalMailAddressOnMailDistributionList = new BLL.MailAddressOnMailDistributionList();
@@ -1761,23 +1761,23 @@ namespace belbeVex.Server
                 BLL.ProcessOnSubscription dalProcessOnSubscription = new BLL.ProcessOnSubscription();
                 BLL.PeriodOnSubscription dalPeriodOnSubscription = new BLL.PeriodOnSubscription();
                 DAL.AbortedProcess dalAbortedProcess = new DAL.AbortedProcess();
-                DAL.PkiMethodOnBelbeVexTemplate dalPkiMethodOnBelbeVexTemplate = new DAL.PkiMethodOnBelbeVexTemplate();
+                DAL.PkiMethodOnEDocumentTemplate dalPkiMethodOnEDocumentTemplate = new DAL.PkiMethodOnEDocumentTemplate();
                 DAL.PkiMethodOnSubscription dalPkiMethodOnSubscription = new DAL.PkiMethodOnSubscription();
-                BLL.belbeVexTemplateCategory dalBelbeVexTemplateCategory = new BLL.belbeVexTemplateCategory();
-                BLL.belbeVexTemplateOnBelbeVexTemplateCategory dalBelbeVexTemplateOnBelbeVexTemplateCategory = new BLL.belbeVexTemplateOnBelbeVexTemplateCategory();
+                BLL.eDocumentTemplateCategory dalEDocumentTemplateCategory = new BLL.eDocumentTemplateCategory();
+                BLL.eDocumentTemplateOnEDocumentTemplateCategory dalEDocumentTemplateOnEDocumentTemplateCategory = new BLL.eDocumentTemplateOnEDocumentTemplateCategory();
                 DAL.EnhetsregisteretConsumer dalEnhetsregisteretConsumer = new DAL.EnhetsregisteretConsumer();
-                DAL.ConsumerOnBelbeVexTemplateCategory dalConsumerOnBelbeVexTemplateCategory = new DAL.ConsumerOnBelbeVexTemplateCategory();
+                DAL.ConsumerOnEDocumentTemplateCategory dalConsumerOnEDocumentTemplateCategory = new DAL.ConsumerOnEDocumentTemplateCategory();
                 DAL.ReadMore dalReadMore = new DAL.ReadMore();
-                DAL.ReadMoreOnBelbeVexTemplate dalReadMoreOnBelbeVexTemplate = new DAL.ReadMoreOnBelbeVexTemplate();
+                DAL.ReadMoreOnEDocumentTemplate dalReadMoreOnEDocumentTemplate = new DAL.ReadMoreOnEDocumentTemplate();
                 DAL.ReadMoreOnSubscription dalReadMoreOnSubscription = new DAL.ReadMoreOnSubscription();
                 DAL.DsfConsumer dalDsfConsumer = new DAL.DsfConsumer();
                 DAL.IsiConsumer dalIsiConsumer = new DAL.IsiConsumer();
-                belbeVex.Server.DAL.Flow.FlowProcess dalFlowProcess = new belbeVex.Server.DAL.Flow.FlowProcess();
-                belbeVex.Server.DAL.Flow.FlowStatus dalFlowStatus = new belbeVex.Server.DAL.Flow.FlowStatus();
-                belbeVex.Server.DAL.Flow.FlowEndpoint dalFlowEndpoint = new belbeVex.Server.DAL.Flow.FlowEndpoint();
-                belbeVex.Server.DAL.Flow.FlowRule dalFlowRule = new belbeVex.Server.DAL.Flow.FlowRule();
-                belbeVex.Server.DAL.Flow.ProcessOnFlowRule dalProcessOnFlowRule = new belbeVex.Server.DAL.Flow.ProcessOnFlowRule();
-                belbeVex.Server.DAL.SystemdefinedMailAddress dalSystemdefinedMailAddress = new belbeVex.Server.DAL.SystemdefinedMailAddress();
+                eDocument.Server.DAL.Flow.FlowProcess dalFlowProcess = new eDocument.Server.DAL.Flow.FlowProcess();
+                eDocument.Server.DAL.Flow.FlowStatus dalFlowStatus = new eDocument.Server.DAL.Flow.FlowStatus();
+                eDocument.Server.DAL.Flow.FlowEndpoint dalFlowEndpoint = new eDocument.Server.DAL.Flow.FlowEndpoint();
+                eDocument.Server.DAL.Flow.FlowRule dalFlowRule = new eDocument.Server.DAL.Flow.FlowRule();
+                eDocument.Server.DAL.Flow.ProcessOnFlowRule dalProcessOnFlowRule = new eDocument.Server.DAL.Flow.ProcessOnFlowRule();
+                eDocument.Server.DAL.SystemdefinedMailAddress dalSystemdefinedMailAddress = new eDocument.Server.DAL.SystemdefinedMailAddress();
 
                 //Resolve foreign keys by name
                 dalXsl.CheckParameterValueReference(ds);
@@ -1786,9 +1786,9 @@ namespace belbeVex.Server
                 dalMailDistributionList.CheckParameterValueReference(ds);
 
                 dalAdministrator.Update(ds);
-                dalBelbeVexTemplate.Update(ds);
-                dalBelbeVexTemplateVersion.Update(ds);
-                dalBelbeVexViewer.Update(ds);
+                dalEDocumentTemplate.Update(ds);
+                dalEDocumentTemplateVersion.Update(ds);
+                dalEDocumentViewer.Update(ds);
                 dalXsl.Update(ds);
                 dalAction.Update(ds);
                 dalParameterOnAction.Update(ds);
@@ -1796,7 +1796,7 @@ namespace belbeVex.Server
                 dalFileSystemDirectory.Update(ds);
                 dalProcess.Update(ds);
                 dalProcessAction.Update(ds);
-                dalProcessOnBelbeVexTemplate.Update(ds);
+                dalProcessOnEDocumentTemplate.Update(ds);
                 dalMimelioBlankett.Update(ds);
                 dalSubscription.Update(ds);
                 dalConsumer.Update(ds);
@@ -1807,14 +1807,14 @@ namespace belbeVex.Server
                 dalProcessOnSubscription.Update(ds);
                 dalPeriodOnSubscription.Update(ds);
                 dalAbortedProcess.Update(ds);
-                dalPkiMethodOnBelbeVexTemplate.Update(ds);
+                dalPkiMethodOnEDocumentTemplate.Update(ds);
                 dalPkiMethodOnSubscription.Update(ds);
-                dalBelbeVexTemplateCategory.Update(ds);
-                dalBelbeVexTemplateOnBelbeVexTemplateCategory.Update(ds);
+                dalEDocumentTemplateCategory.Update(ds);
+                dalEDocumentTemplateOnEDocumentTemplateCategory.Update(ds);
                 dalEnhetsregisteretConsumer.Update(ds);
-                dalConsumerOnBelbeVexTemplateCategory.Update(ds);
+                dalConsumerOnEDocumentTemplateCategory.Update(ds);
                 dalReadMore.Update(ds);
-                dalReadMoreOnBelbeVexTemplate.Update(ds);
+                dalReadMoreOnEDocumentTemplate.Update(ds);
                 dalReadMoreOnSubscription.Update(ds);
                 dalDsfConsumer.Update(ds);
                 dalIsiConsumer.Update(ds);
@@ -1972,14 +1972,14 @@ namespace belbeVex.Server
         /// <param name="consumerID">ID of given consumer</param>
         /// <returns>DataSet containing the consumerdeleteprofile for the given consumer</returns>
         [WebMethod]
-        public belbeVexDataSet GetConsumerDeleteProfileByCreatedByConsumerID(Guid consumerID)
+        public eDocumentDataSet GetConsumerDeleteProfileByCreatedByConsumerID(Guid consumerID)
         {
             DAL.ConsumerDeleteProfile dal = new DAL.ConsumerDeleteProfile();
-            belbeVexDataSet.ConsumerDeleteProfileRow cdp = dal.GetByConsumerID(consumerID);
+            eDocumentDataSet.ConsumerDeleteProfileRow cdp = dal.GetByConsumerID(consumerID);
 
             if (cdp != null)
             {
-                return cdp.Table.DataSet as belbeVexDataSet;
+                return cdp.Table.DataSet as eDocumentDataSet;
             }
 
             return null;
@@ -1991,7 +1991,7 @@ namespace belbeVex.Server
         /// <param name="consumerID">ID of given consumer</param>
         /// <returns>DataSet containing the consumerdeleteprofile for the given consumer</returns>
         [WebMethod]
-        public belbeVexDataSet GetConsumerDeleteProfileListItemByCreatedByConsumerID(Guid consumerID)
+        public eDocumentDataSet GetConsumerDeleteProfileListItemByCreatedByConsumerID(Guid consumerID)
         {
             DAL.ConsumerDeleteProfile dal = new DAL.ConsumerDeleteProfile();
             return dal.GetListItemByCreatedByConsumerID(consumerID);
@@ -2000,23 +2000,23 @@ namespace belbeVex.Server
         [WebMethod]
         public bool IsNewInstallation()
         {
-            belbeVexDataSet cds = new DAL.Consumer().GetAll();
+            eDocumentDataSet cds = new DAL.Consumer().GetAll();
             return cds == null || cds.Consumer == null || cds.Consumer.Count == 0;
         }
 
         [WebMethod]
-        public belbeVexDataSet GetByParentTemplateId(Guid parentTemplateId)
+        public eDocumentDataSet GetByParentTemplateId(Guid parentTemplateId)
         {
             DAL.SubTemplate dal = new DAL.SubTemplate();
 
-            belbeVexDataSet temp = dal.GetByParentTemplateId(parentTemplateId);
+            eDocumentDataSet temp = dal.GetByParentTemplateId(parentTemplateId);
             return temp;
         }
 
         [WebMethod]
         public ConsumerWithPostUrlResponse GetConsumerWithPostUrl(Guid consumerID)
         {
-            belbeVexDataSet ds = new belbeVex.Server.BLL.Consumer().GetByCreatedByConsumerID(consumerID);
+            eDocumentDataSet ds = new eDocument.Server.BLL.Consumer().GetByCreatedByConsumerID(consumerID);
             var consumers = new List<ConsumerWithPostUrl>();
 
             ManualResetEvent signal = new ManualResetEvent(false);

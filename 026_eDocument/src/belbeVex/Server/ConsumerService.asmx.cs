@@ -1,9 +1,9 @@
 using System;
 using System.Web.Services;
 
-using belbeVex.Server.Model;
+using eDocument.Server.Model;
 
-namespace belbeVex.Server {
+namespace eDocument.Server {
     [WebService(Namespace="http://forms.example/")]
     public class ConsumerService : System.Web.Services.WebService {
         static Common.Logging.ILog log = Common.Logging.LogManager.GetLogger( typeof(ConsumerService).FullName );
@@ -27,20 +27,20 @@ namespace belbeVex.Server {
 		#region Update belbeVexInstance.StatusID
 
 		[WebMethod]
-        public void UpdatevlaRenInstanceStatus(string consumerUsername, string consumerPassword, Guid belbeVexInstanceID, bool isSubmitted, bool isSaved) {
+        public void UpdatevlaRenInstanceStatus(string consumerUsername, string consumerPassword, Guid eDocumentInstanceID, bool isSubmitted, bool isSaved) {
 			try {
                 VerifyInput( "ConsumerService.UpdatevlaRenInstanceStatus()", "consumerUsername", consumerUsername, false );
                 VerifyInput( "ConsumerService.UpdatevlaRenInstanceStatus()", "consumerPassword", consumerPassword, false );
 
                 BLL.Consumer consumer = new BLL.Consumer();
-                belbeVex.Model.Customer customer = consumer.Get( consumerUsername, consumerPassword );
+                eDocument.Model.Customer customer = consumer.Get( consumerUsername, consumerPassword );
 
 				if (customer == null) {
                     throw new System.Exception( "Consumer was not authenticated." );
 				}
 
-                BLL.belbeVexInstance documentInstance = new BLL.belbeVexInstance();
-				documentInstance.UpdatevlaRenInstanceStatus(belbeVexInstanceID, isSaved, isSubmitted);
+                BLL.eDocumentInstance documentInstance = new BLL.eDocumentInstance();
+				documentInstance.UpdatevlaRenInstanceStatus(eDocumentInstanceID, isSaved, isSubmitted);
 			}
 			catch ( System.Exception ex ) {
                 log.Error( "Error in UpdatevlaRenInstanceStatus(): " + ex.Message, ex );
@@ -62,13 +62,13 @@ namespace belbeVex.Server {
         /// <param name="submitUserUsername">belbeVex Server submit user's username</param>
         /// <returns>Dataset containing record(s) of saved belbeVex instance(s)</returns>
 		[WebMethod]
-        public Model.belbeVexDataSet GetSavedBelbeVexInstancesByUsername(string consumerUsername, string consumerPassword, string submitUserUsername) {
+        public Model.eDocumentDataSet GetSavedEDocumentInstancesByUsername(string consumerUsername, string consumerPassword, string submitUserUsername) {
 			try {
 				VerifyInput( "ConsumerService.GetSavedBelbeVexInstances()", "consumerUsername", consumerUsername, false );
 				VerifyInput( "ConsumerService.GetSavedBelbeVexInstances()", "consumerPassword", consumerPassword, false );
 				VerifyInput( "ConsumerService.GetSavedBelbeVexInstances()", "submitUserUsername", submitUserUsername, false );
 
-				BLL.SavedBelbeVexInstance BLL = new BLL.SavedBelbeVexInstance();
+				BLL.SavedEDocumentInstance BLL = new BLL.SavedEDocumentInstance();
 				return BLL.GetByUsername( consumerUsername, consumerPassword, submitUserUsername );
 			}
 			catch ( System.Exception ex ) {
@@ -79,13 +79,13 @@ namespace belbeVex.Server {
 
 		[WebMethod]
 		[Obsolete( "From 7.0, username is unique and shared among all consumers. Namespace is phased out.", true )]
-        public Model.belbeVexDataSet GetSavedBelbeVexInstancesByNamespace(string consumerUsername, string consumerPassword, string submitUserNamespace) {
+        public Model.eDocumentDataSet GetSavedEDocumentInstancesByNamespace(string consumerUsername, string consumerPassword, string submitUserNamespace) {
 			try {
 				VerifyInput( "ConsumerService.GetSavedBelbeVexInstances()", "consumerUsername", consumerUsername, false );
 				VerifyInput( "ConsumerService.GetSavedBelbeVexInstances()", "consumerPassword", consumerPassword, false );
 				VerifyInput( "ConsumerService.GetSavedBelbeVexInstances()", "submitUserNamespace", submitUserNamespace, false );
 
-				BLL.SavedBelbeVexInstance BLL = new BLL.SavedBelbeVexInstance();
+				BLL.SavedEDocumentInstance BLL = new BLL.SavedEDocumentInstance();
 				return BLL.GetByNamespace( consumerUsername, consumerPassword, submitUserNamespace );
 			}
 			catch ( System.Exception ex ) {
@@ -96,14 +96,14 @@ namespace belbeVex.Server {
 
 		[WebMethod]
 		[Obsolete( "From 7.0, username is unique and shared among all consumers. Namespace is phased out.", true )]
-        public Model.belbeVexDataSet GetSavedBelbeVexInstancesByUsernameAndNamespace(string consumerUsername, string consumerPassword, string submitUserUsername, string submitUserNamespace) {
+        public Model.eDocumentDataSet GetSavedEDocumentInstancesByUsernameAndNamespace(string consumerUsername, string consumerPassword, string submitUserUsername, string submitUserNamespace) {
 			try {
 				VerifyInput( "ConsumerService.GetSavedBelbeVexInstances()", "consumerUsername", consumerUsername, false );
 				VerifyInput( "ConsumerService.GetSavedBelbeVexInstances()", "consumerPassword", consumerPassword, false );
 				VerifyInput( "ConsumerService.GetSavedBelbeVexInstances()", "submitUserUsername", submitUserUsername, false );
 				VerifyInput( "ConsumerService.GetSavedBelbeVexInstances()", "submitUserNamespace", submitUserNamespace, false );
 
-				BLL.SavedBelbeVexInstance BLL = new BLL.SavedBelbeVexInstance();
+				BLL.SavedEDocumentInstance BLL = new BLL.SavedEDocumentInstance();
 				return BLL.GetByUsernameAndNamespace( consumerUsername, consumerPassword, submitUserUsername, submitUserNamespace );
 			}
 			catch ( System.Exception ex ) {
@@ -114,14 +114,14 @@ namespace belbeVex.Server {
 
 		[WebMethod]
 		[Obsolete( "From 7.0, username is unique and shared among all consumers. Namespace is phased out.", true )]
-        public Model.belbeVexDataSet GetSavedBelbeVexInstancesByUsernameOrNamespace(string consumerUsername, string consumerPassword, string submitUserUsername, string submitUserNamespace){
+        public Model.eDocumentDataSet GetSavedEDocumentInstancesByUsernameOrNamespace(string consumerUsername, string consumerPassword, string submitUserUsername, string submitUserNamespace){
 			try {
 				VerifyInput( "ConsumerService.GetSavedBelbeVexInstances()", "consumerUsername", consumerUsername, false );
 				VerifyInput( "ConsumerService.GetSavedBelbeVexInstances()", "consumerPassword", consumerPassword, false );
 				VerifyInput( "ConsumerService.GetSavedBelbeVexInstances()", "submitUserUsername", submitUserUsername, false );
 				VerifyInput( "ConsumerService.GetSavedBelbeVexInstances()", "submitUserNamespace", submitUserNamespace, false );
 
-				BLL.SavedBelbeVexInstance BLL = new BLL.SavedBelbeVexInstance();
+				BLL.SavedEDocumentInstance BLL = new BLL.SavedEDocumentInstance();
 				return BLL.GetByUsernameOrNamespace( consumerUsername, consumerPassword, submitUserUsername, submitUserNamespace );
 			}
 			catch ( System.Exception ex ) {
@@ -131,13 +131,13 @@ namespace belbeVex.Server {
 		}
 
 		[WebMethod]
-        public Model.belbeVexDataSet GetSavedBelbeVexInstancesByUsernameAndNamespaceAndConsumerID(string consumerUsername, string consumerPassword, string submitUserUsername, string submitUserNamespace, Guid consumerID) {
+        public Model.eDocumentDataSet GetSavedEDocumentInstancesByUsernameAndNamespaceAndConsumerID(string consumerUsername, string consumerPassword, string submitUserUsername, string submitUserNamespace, Guid consumerID) {
 			VerifyInput( "ConsumerService.GetSavedBelbeVexInstancesForSubmitUserByConsumerID()", "consumerUsername", consumerUsername, false );
 			VerifyInput( "ConsumerService.GetSavedBelbeVexInstancesForSubmitUserByConsumerID()", "consumerPassword", consumerPassword, false );
 			VerifyInput( "ConsumerService.GetSavedBelbeVexInstancesForSubmitUserByConsumerID()", "submitUserUsername", submitUserUsername, false );
             VerifyInput("ConsumerService.GetSavedBelbeVexInstancesForSubmitUserByConsumerID()", "submitUserNamespace", submitUserNamespace, true);
 
-			BLL.SavedBelbeVexInstance BLL = new BLL.SavedBelbeVexInstance();
+			BLL.SavedEDocumentInstance BLL = new BLL.SavedEDocumentInstance();
 			return BLL.GetByUsernameAndNamespaceAndConsumerID( consumerUsername, consumerPassword, submitUserUsername, submitUserNamespace, consumerID );
 		}
 
@@ -150,13 +150,13 @@ namespace belbeVex.Server {
         /// <returns></returns>
 		[WebMethod]
         [Obsolete("Use CoreService.DeleteInstance()", true)]
-        public bool DeleteSavedBelbeVexInstance(string consumerUsername, string consumerPassword, Guid belbeVexInstanceID) {
+        public bool DeleteSavedEDocumentInstance(string consumerUsername, string consumerPassword, Guid eDocumentInstanceID) {
 			try {
 				VerifyInput( "ConsumerService.DeleteSavedBelbeVexInstance()", "consumerUsername", consumerUsername, false);
 				VerifyInput( "ConsumerService.DeleteSavedBelbeVexInstance()", "consumerPassword", consumerPassword, false);
 
-				BLL.SavedBelbeVexInstance BLL = new BLL.SavedBelbeVexInstance();
-				return BLL.Delete( consumerUsername, consumerPassword, belbeVexInstanceID );
+				BLL.SavedEDocumentInstance BLL = new BLL.SavedEDocumentInstance();
+				return BLL.Delete( consumerUsername, consumerPassword, eDocumentInstanceID );
 			}
 			catch ( System.Exception ex ) {
 				log.Error( "Error in DeleteSavedBelbeVexInstance(): " + ex.Message, ex );
@@ -177,13 +177,13 @@ namespace belbeVex.Server {
         /// <param name="submitUserUsername">belbeVex Server submit user's username</param>
         /// <returns>Dataset containing record(s) of submitted belbeVex instance(s)</returns>
 		[WebMethod]
-        public Model.belbeVexDataSet GetSubmittedBelbeVexInstancesByUsername(string consumerUsername, string consumerPassword, string submitUserUsername) {
+        public Model.eDocumentDataSet GetSubmittedEDocumentInstancesByUsername(string consumerUsername, string consumerPassword, string submitUserUsername) {
             try {
 		        VerifyInput( "ConsumerService.GetSubmittedBelbeVexInstances()", "consumerUsername", consumerUsername, false );
 				VerifyInput( "ConsumerService.GetSubmittedBelbeVexInstances()", "consumerPassword", consumerPassword, false );
                 VerifyInput("ConsumerService.GetSubmittedBelbeVexInstances()", "submitUserUsername", submitUserUsername, true);
 
-                BLL.SubmittedBelbeVexInstance BLL = new BLL.SubmittedBelbeVexInstance();
+                BLL.SubmittedEDocumentInstance BLL = new BLL.SubmittedEDocumentInstance();
 				return BLL.GetByUsername( consumerUsername, consumerPassword, submitUserUsername );
 			}
 			catch ( System.Exception ex ) {
@@ -198,13 +198,13 @@ namespace belbeVex.Server {
         /// </summary>
 		[WebMethod]
 		[Obsolete( "From 7.0, username is unique and shared among all consumers. Namespace is phased out.", true )]
-        public Model.belbeVexDataSet GetSubmittedBelbeVexInstancesByNamespace(string consumerUsername, string consumerPassword, string submitUserNamespace) {
+        public Model.eDocumentDataSet GetSubmittedEDocumentInstancesByNamespace(string consumerUsername, string consumerPassword, string submitUserNamespace) {
 			try {
 				VerifyInput( "ConsumerService.GetSubmittedBelbeVexInstances()", "consumerUsername", consumerUsername, false );
 				VerifyInput( "ConsumerService.GetSubmittedBelbeVexInstances()", "consumerPassword", consumerPassword, false );
 				VerifyInput( "ConsumerService.GetSubmittedBelbeVexInstances()", "submitUserNamespace", submitUserNamespace, false );
 
-				BLL.SubmittedBelbeVexInstance BLL = new BLL.SubmittedBelbeVexInstance();
+				BLL.SubmittedEDocumentInstance BLL = new BLL.SubmittedEDocumentInstance();
 				return BLL.GetByNamespace( consumerUsername, consumerPassword, submitUserNamespace );
 			}
 			catch ( System.Exception ex ) {
@@ -215,14 +215,14 @@ namespace belbeVex.Server {
 
 		[WebMethod]
 		[Obsolete( "From 7.0, username is unique and shared among all consumers. Namespace is phased out.", true )]
-        public Model.belbeVexDataSet GetSubmittedBelbeVexInstancesByUsernameAndNamespace(string consumerUsername, string consumerPassword, string submitUserUsername, string submitUserNamespace) {
+        public Model.eDocumentDataSet GetSubmittedEDocumentInstancesByUsernameAndNamespace(string consumerUsername, string consumerPassword, string submitUserUsername, string submitUserNamespace) {
 			try {
 				VerifyInput( "ConsumerService.GetSubmittedBelbeVexInstances()", "consumerUsername", consumerUsername, false );
 				VerifyInput( "ConsumerService.GetSubmittedBelbeVexInstances()", "consumerPassword", consumerPassword, false );
 				VerifyInput( "ConsumerService.GetSubmittedBelbeVexInstances()", "submitUserUsername", submitUserUsername, false );
 				VerifyInput( "ConsumerService.GetSubmittedBelbeVexInstances()", "submitUserNamespace", submitUserNamespace, false );
 
-				BLL.SubmittedBelbeVexInstance BLL = new BLL.SubmittedBelbeVexInstance();
+				BLL.SubmittedEDocumentInstance BLL = new BLL.SubmittedEDocumentInstance();
 				return BLL.GetByUsernameAndNamespace( consumerUsername, consumerPassword, submitUserUsername, submitUserNamespace );
 			}
 			catch ( System.Exception ex ) {
@@ -233,14 +233,14 @@ namespace belbeVex.Server {
 
 		[WebMethod]
 		[Obsolete( "From 7.0, username is unique and shared among all consumers. Namespace is phased out.", true )]
-        public Model.belbeVexDataSet GetSubmittedBelbeVexInstancesByUsernameOrNamespace(string consumerUsername, string consumerPassword, string submitUserUsername, string submitUserNamespace) {
+        public Model.eDocumentDataSet GetSubmittedEDocumentInstancesByUsernameOrNamespace(string consumerUsername, string consumerPassword, string submitUserUsername, string submitUserNamespace) {
 			try {
 				VerifyInput( "ConsumerService.GetSubmittedBelbeVexInstances()", "consumerUsername", consumerUsername, false );
 				VerifyInput( "ConsumerService.GetSubmittedBelbeVexInstances()", "consumerPassword", consumerPassword, false );
 				VerifyInput( "ConsumerService.GetSubmittedBelbeVexInstances()", "submitUserUsername", submitUserUsername, false );
 				VerifyInput( "ConsumerService.GetSubmittedBelbeVexInstances()", "submitUserNamespace", submitUserNamespace, false );
 
-				BLL.SubmittedBelbeVexInstance BLL = new BLL.SubmittedBelbeVexInstance();
+				BLL.SubmittedEDocumentInstance BLL = new BLL.SubmittedEDocumentInstance();
 				return BLL.GetByUsernameOrNamespace( consumerUsername, consumerPassword, submitUserUsername, submitUserNamespace );
 			}
 			catch ( System.Exception ex ) {
@@ -251,14 +251,14 @@ namespace belbeVex.Server {
 
 		[WebMethod]
 		[Obsolete( "From 7.0, username is unique and shared among all consumers. Namespace is phased out.", true )]
-        public Model.belbeVexDataSet GetSubmittedBelbeVexInstancesByUsernameAndNamespaceAndConsumerID(string consumerUsername, string consumerPassword, string submitUserUsername, string submitUserNamespace, Guid consumerID) {
+        public Model.eDocumentDataSet GetSubmittedEDocumentInstancesByUsernameAndNamespaceAndConsumerID(string consumerUsername, string consumerPassword, string submitUserUsername, string submitUserNamespace, Guid consumerID) {
 			try {
 				VerifyInput( "ConsumerService.GetSubmittedBelbeVexInstances()", "consumerUsername", consumerUsername, false );
 				VerifyInput( "ConsumerService.GetSubmittedBelbeVexInstances()", "consumerPassword", consumerPassword, false );
 				VerifyInput( "ConsumerService.GetSubmittedBelbeVexInstances()", "submitUserUsername", submitUserUsername, false );
 				VerifyInput( "ConsumerService.GetSubmittedBelbeVexInstances()", "submitUserNamespace", submitUserNamespace, true );
 
-				BLL.SubmittedBelbeVexInstance BLL = new BLL.SubmittedBelbeVexInstance();
+				BLL.SubmittedEDocumentInstance BLL = new BLL.SubmittedEDocumentInstance();
 				return BLL.GetByUsernameAndNamespaceAndConsumerID( consumerUsername, consumerPassword, submitUserUsername, submitUserNamespace, consumerID );
 			}
 			catch ( System.Exception ex ) {
@@ -277,13 +277,13 @@ namespace belbeVex.Server {
         /// <returns></returns>
 		[WebMethod]
         [Obsolete("Use CoreService.DeleteInstance()", true)]
-        public bool DeleteSubmittedBelbeVexInstance(string consumerUsername, string consumerPassword, Guid belbeVexInstanceID) {
+        public bool DeleteSubmittedEDocumentInstance(string consumerUsername, string consumerPassword, Guid eDocumentInstanceID) {
 			try {
 				VerifyInput( "ConsumerService.DeleteSubmittedBelbeVexInstance()", "consumerUsername", consumerUsername, false);
 				VerifyInput( "ConsumerService.DeleteSubmittedBelbeVexInstance()", "consumerPassword", consumerPassword, false);
 
-				BLL.SubmittedBelbeVexInstance BLL = new BLL.SubmittedBelbeVexInstance();
-				return BLL.Delete( consumerUsername, consumerPassword, belbeVexInstanceID );
+				BLL.SubmittedEDocumentInstance BLL = new BLL.SubmittedEDocumentInstance();
+				return BLL.Delete( consumerUsername, consumerPassword, eDocumentInstanceID );
 			}
 			catch ( System.Exception ex ) {
 				log.Error( "Error in DeleteSubmittedBelbeVexInstance(): " + ex.Message, ex );
@@ -300,14 +300,14 @@ namespace belbeVex.Server {
 		/// </summary>
 		/// <param name="referenceNumber">The reference number.</param>
 		[WebMethod]
-        public Model.belbeVexDataSet GetBelbevexInstanceByReferenceNumber(string referenceNumber) {
+        public Model.eDocumentDataSet GetEdocumentInstanceByReferenceNumber(string referenceNumber) {
 
             try
             {
                 VerifyInput("ConsumerService.GetByReferenceNumber()", "referenceNumber", referenceNumber, false);
-                BLL.belbeVexInstance BLL = new BLL.belbeVexInstance();
-                belbeVexDataSet retVal = new Model.belbeVexDataSet();
-                retVal.belbeVexInstance.ImportRow(BLL.GetByReferenceNumber(referenceNumber));
+                BLL.eDocumentInstance BLL = new BLL.eDocumentInstance();
+                eDocumentDataSet retVal = new Model.eDocumentDataSet();
+                retVal.eDocumentInstance.ImportRow(BLL.GetByReferenceNumber(referenceNumber));
                 return retVal;
             }
             catch (System.Exception ex)
@@ -327,12 +327,12 @@ namespace belbeVex.Server {
         /// <param name="belbeVexInstanceID">The e document instance ID.</param>
         /// <returns></returns>
 		[WebMethod]
-		public string GetBelbevexTemplateNameByBelbevexInstanceID(Guid belbeVexInstanceID) {
+		public string GetEdocumentTemplateNameByEdocumentInstanceID(Guid eDocumentInstanceID) {
 			try {
-				VerifyInput( "ConsumerService.GetBelbevexTemplateNameByBelbevexInstanceID()", "belbeVexInstanceID", belbeVexInstanceID.ToString(), false );
+				VerifyInput( "ConsumerService.GetBelbevexTemplateNameByBelbevexInstanceID()", "belbeVexInstanceID", eDocumentInstanceID.ToString(), false );
 				
-				BLL.belbeVexTemplate BLL = new BLL.belbeVexTemplate();
-				return BLL.GetByBelbeVexInstanceID(belbeVexInstanceID).Name;
+				BLL.eDocumentTemplate BLL = new BLL.eDocumentTemplate();
+				return BLL.GetByEDocumentInstanceID(eDocumentInstanceID).Name;
 			}
 			catch ( System.Exception ex ) {
 				log.Error( "Error in GetBelbevexTemplateNameByBelbevexInstanceID(): " + ex.Message, ex );
@@ -350,11 +350,11 @@ namespace belbeVex.Server {
         /// <param name="belbeVexInstanceID">The e document instance ID.</param>
         /// <returns></returns>
 		[WebMethod]
-		public Guid GetBelbevexTemplateIDByBelbevexInstanceID(Guid belbeVexInstanceID) {
-			VerifyInput( "ConsumerService.GetBelbevexTemplateNameByBelbevexInstanceID()", "belbeVexInstanceID", belbeVexInstanceID.ToString(), false );
+		public Guid GetEdocumentTemplateIDByEdocumentInstanceID(Guid eDocumentInstanceID) {
+			VerifyInput( "ConsumerService.GetBelbevexTemplateNameByBelbevexInstanceID()", "belbeVexInstanceID", eDocumentInstanceID.ToString(), false );
 				
-			BLL.belbeVexTemplate template = new BLL.belbeVexTemplate();
-			return template.GetByBelbeVexInstanceID(belbeVexInstanceID).belbeVexTemplateID;
+			BLL.eDocumentTemplate template = new BLL.eDocumentTemplate();
+			return template.GetByEDocumentInstanceID(eDocumentInstanceID).eDocumentTemplateID;
 		}
 		#endregion
 
@@ -367,12 +367,12 @@ namespace belbeVex.Server {
 		/// <param name="belbeVexInstanceID"></param>
 		/// <returns></returns>
 		[WebMethod]
-		public string GetReferenceNumberByBelbevexInstanceID(Guid belbeVexInstanceID) {
-			VerifyInput("ConsumerService.GetReferenceNumberByBelbevexInstanceID()", "belbeVexInstanceID", belbeVexInstanceID.ToString(), false);
+		public string GetReferenceNumberByEdocumentInstanceID(Guid eDocumentInstanceID) {
+			VerifyInput("ConsumerService.GetReferenceNumberByBelbevexInstanceID()", "belbeVexInstanceID", eDocumentInstanceID.ToString(), false);
 
-			BLL.belbeVexInstance belbeVexInstanceBLL = new BLL.belbeVexInstance();
-			Model.belbeVexDataSet.belbeVexInstanceRow belbeVexInstance = belbeVexInstanceBLL.GetByBelbeVexInstanceID(belbeVexInstanceID);
-			return belbeVexInstance.ReferenceNumber;
+			BLL.eDocumentInstance eDocumentInstanceBLL = new BLL.eDocumentInstance();
+			Model.eDocumentDataSet.eDocumentInstanceRow eDocumentInstance = eDocumentInstanceBLL.GetByEDocumentInstanceID(eDocumentInstanceID);
+			return eDocumentInstance.ReferenceNumber;
 		}
 		#endregion
 
@@ -385,14 +385,14 @@ namespace belbeVex.Server {
         /// <param name="consumerUsername">The consumer username.</param>
         /// <param name="consumerPassword">The consumer password.</param>
 		[WebMethod]
-        public Model.belbeVexDataSet GetPublishedBelbeVexTemplates(string consumerUsername, string consumerPassword) {
+        public Model.eDocumentDataSet GetPublishedEDocumentTemplates(string consumerUsername, string consumerPassword) {
             try
             {
                  VerifyInput("ConsumerService.GetPublishedBelbeVexTemplates()", "consumerUsername", consumerUsername, false);
                 VerifyInput("ConsumerService.GetPublishedBelbeVexTemplates()", "consumerPassword", consumerPassword, false);
 
-                BLL.PublishedBelbeVexTemplate consumerOnSubscribedBelbeVexTemplateBLL = new BLL.PublishedBelbeVexTemplate();
-                return consumerOnSubscribedBelbeVexTemplateBLL.GetByConsumerUsernameAndPassword(consumerUsername, consumerPassword);
+                BLL.PublishedEDocumentTemplate consumerOnSubscribedEDocumentTemplateBLL = new BLL.PublishedEDocumentTemplate();
+                return consumerOnSubscribedEDocumentTemplateBLL.GetByConsumerUsernameAndPassword(consumerUsername, consumerPassword);
             }
             catch (System.Exception ex)
             {
@@ -409,14 +409,14 @@ namespace belbeVex.Server {
         /// <param name="belbeVexTemplateCategoryID">The e document template category ID.</param>
         /// <returns></returns>
         [WebMethod]
-        public Model.belbeVexDataSet GetPublishedBelbeVexTemplatesInBelbeVexTemplateCategoryByBelbeVexTemplateCategoryID(string consumerUsername, string consumerPassword, Guid belbeVexTemplateCategoryID) {
+        public Model.eDocumentDataSet GetPublishedEDocumentTemplatesInEDocumentTemplateCategoryByEDocumentTemplateCategoryID(string consumerUsername, string consumerPassword, Guid eDocumentTemplateCategoryID) {
             try
             {
                 VerifyInput("ConsumerService.GetPublishedBelbeVexTemplatesInBelbeVexTemplateCategoryByBelbeVexTemplateCategoryID()", "consumerUsername", consumerUsername, false);
                 VerifyInput("ConsumerService.GetPublishedBelbeVexTemplatesInBelbeVexTemplateCategoryByBelbeVexTemplateCategoryID()", "consumerPassword", consumerPassword, false);
 
-                BLL.PublishedBelbeVexTemplate consumerOnSubscribedBelbeVexTemplateBLL = new BLL.PublishedBelbeVexTemplate();
-                return consumerOnSubscribedBelbeVexTemplateBLL.GetByConsumerUsernameAndPasswordAndBelbeVexTemplateCategoryID(consumerUsername, consumerPassword, belbeVexTemplateCategoryID);
+                BLL.PublishedEDocumentTemplate consumerOnSubscribedEDocumentTemplateBLL = new BLL.PublishedEDocumentTemplate();
+                return consumerOnSubscribedEDocumentTemplateBLL.GetByConsumerUsernameAndPasswordAndEDocumentTemplateCategoryID(consumerUsername, consumerPassword, eDocumentTemplateCategoryID);
             }
             catch (System.Exception ex)
             {
@@ -434,12 +434,12 @@ namespace belbeVex.Server {
         /// <param name="belbeVexTemplateCategoryCode">The e document template category code.</param>
 		/// <returns></returns>
 		[WebMethod]
-        public Model.belbeVexDataSet GetPublishedBelbeVexTemplatesInBelbeVexTemplateCategoryByBelbeVexTemplateCategoryCode(string consumerUsername, string consumerPassword, string belbeVexTemplateCategoryCode) {
+        public Model.eDocumentDataSet GetPublishedEDocumentTemplatesInEDocumentTemplateCategoryByEDocumentTemplateCategoryCode(string consumerUsername, string consumerPassword, string eDocumentTemplateCategoryCode) {
 			VerifyInput( "ConsumerService.GetPublishedBelbeVexTemplatesInBelbeVexTemplateCategoryByBelbeVexTemplateCategoryCode()", "consumerUsername", consumerUsername, false );
 			VerifyInput( "ConsumerService.GetPublishedBelbeVexTemplatesInBelbeVexTemplateCategoryByBelbeVexTemplateCategoryCode()", "consumerPassword", consumerPassword, false );
 
-			BLL.PublishedBelbeVexTemplate consumerOnSubscribedBelbeVexTemplateBLL = new BLL.PublishedBelbeVexTemplate();
-            return consumerOnSubscribedBelbeVexTemplateBLL.GetByConsumerUsernameAndPasswordAndBelbeVexTemplateCategoryCode(consumerUsername, consumerPassword,belbeVexTemplateCategoryCode );
+			BLL.PublishedEDocumentTemplate consumerOnSubscribedEDocumentTemplateBLL = new BLL.PublishedEDocumentTemplate();
+            return consumerOnSubscribedEDocumentTemplateBLL.GetByConsumerUsernameAndPasswordAndEDocumentTemplateCategoryCode(consumerUsername, consumerPassword,eDocumentTemplateCategoryCode );
 		}
 
         /// <summary>
@@ -448,8 +448,8 @@ namespace belbeVex.Server {
         /// <param name="subscriptionId">The subscription id.</param>
         /// <returns></returns>
         [WebMethod]
-        public Model.belbeVexDataSet GetSubscription(Guid subscriptionId) {
-            return new BLL.Subscription().GetBySubscriptionID(subscriptionId).Table.DataSet as Model.belbeVexDataSet;
+        public Model.eDocumentDataSet GetSubscription(Guid subscriptionId) {
+            return new BLL.Subscription().GetBySubscriptionID(subscriptionId).Table.DataSet as Model.eDocumentDataSet;
         }
 
         /// <summary>
@@ -459,18 +459,18 @@ namespace belbeVex.Server {
         /// <param name="password">Password</param>
         /// <param name="dataset">Dataset containing subscription. Only the row for "Store Data" is modifiable at this point.</param>
         [WebMethod]
-        public void UpdateSubscription(string username, string password, Model.belbeVexDataSet dataset) {
+        public void UpdateSubscription(string username, string password, Model.eDocumentDataSet dataset) {
             if (username == null) throw new ArgumentNullException("username");
             if (password == null) throw new ArgumentNullException("password");
 
-            belbeVex.Model.Customer consumer = new BLL.Consumer().GetByUsername(username);
+            eDocument.Model.Customer consumer = new BLL.Consumer().GetByUsername(username);
 
             if (consumer == null) throw new ArgumentException("no consumer with given username");
             if (string.Compare(consumer.Password, password, true, System.Globalization.CultureInfo.InvariantCulture) != 0) throw new ArgumentException("wrong password");
 
             if (dataset.Subscription.Count != 1) throw new ArgumentException("can only update 1 subscription at a time");
 
-            Model.belbeVexDataSet.SubscriptionRow subscriptionToUpdate = new BLL.Subscription().GetBySubscriptionID(dataset.Subscription[0].SubscriptionID);
+            Model.eDocumentDataSet.SubscriptionRow subscriptionToUpdate = new BLL.Subscription().GetBySubscriptionID(dataset.Subscription[0].SubscriptionID);
   
             if (subscriptionToUpdate.SubscribedByConsumerID != consumer.ConsumerID) throw new ArgumentException("consumer not authorized");
 
@@ -478,18 +478,18 @@ namespace belbeVex.Server {
         }
 
         [WebMethod]
-        public Model.belbeVexDataSet GetSubscribedBelbeVexTemplates(string consumerUsername, string consumerPassword, bool includeChildConsumers) {
+        public Model.eDocumentDataSet GetSubscribedEDocumentTemplates(string consumerUsername, string consumerPassword, bool includeChildConsumers) {
             VerifyInput( "ConsumerService.GetSubscribedBelbeVexTemplates()", "consumerUsername", consumerUsername, false );
 			VerifyInput( "ConsumerService.GetSubscribedBelbeVexTemplates()", "consumerPassword", consumerPassword, false );
 
-            BLL.SubscribedBelbeVexTemplate BLL = new BLL.SubscribedBelbeVexTemplate();
+            BLL.SubscribedEDocumentTemplate BLL = new BLL.SubscribedEDocumentTemplate();
             return BLL.GetBySubscribedByConsumerUsernameAndPassword(consumerUsername, consumerPassword, includeChildConsumers);
 		}
 
 
         [WebMethod]
-        public Model.belbeVexDataSet GetSubscribedBelbeVexTemplatesByConsumerID(Guid consumerID, bool includeChildConsumers) {
-            BLL.SubscribedBelbeVexTemplate BLL = new BLL.SubscribedBelbeVexTemplate();
+        public Model.eDocumentDataSet GetSubscribedEDocumentTemplatesByConsumerID(Guid consumerID, bool includeChildConsumers) {
+            BLL.SubscribedEDocumentTemplate BLL = new BLL.SubscribedEDocumentTemplate();
 			return BLL.GetBySubscribedByConsumerID(consumerID, includeChildConsumers, Guid.Empty);
 		}
 
@@ -499,20 +499,20 @@ namespace belbeVex.Server {
         /// <param name="consumerID">ID of the consumer</param>
         /// <param name="belbeVexTemplateCategoryID">ID of the BelbeVexTemplateCategory</param>
         [WebMethod]
-        public Model.belbeVexDataSet GetSubscribedBelbeVexTemplatesInBelbeVexTemplateCategoryByConsumerIDBelbeVexTemplateCategoryID(Guid consumerID, Guid belbeVexTemplateCategoryID, bool includeChildConsumers) {
-            BLL.SubscribedBelbeVexTemplate BLL = new BLL.SubscribedBelbeVexTemplate();
-            return BLL.GetBySubscribedByConsumerID(consumerID, includeChildConsumers, belbeVexTemplateCategoryID);
+        public Model.eDocumentDataSet GetSubscribedEDocumentTemplatesInEDocumentTemplateCategoryByConsumerIDEDocumentTemplateCategoryID(Guid consumerID, Guid eDocumentTemplateCategoryID, bool includeChildConsumers) {
+            BLL.SubscribedEDocumentTemplate BLL = new BLL.SubscribedEDocumentTemplate();
+            return BLL.GetBySubscribedByConsumerID(consumerID, includeChildConsumers, eDocumentTemplateCategoryID);
 		}
 
         [WebMethod]
-        public Model.belbeVexDataSet GetBelbeVexTemplateCategoryByBelbeVexTemplateCategory(Guid categoryID) {
+        public Model.eDocumentDataSet GetEDocumentTemplateCategoryByEDocumentTemplateCategory(Guid categoryID) {
             try
             {
-                belbeVexDataSet retVal = null;
-                Model.belbeVexDataSet.belbeVexTemplateCategoryRow row = new BLL.belbeVexTemplateCategory().GetByBelbeVexTemplateCategoryID(categoryID);
+                eDocumentDataSet retVal = null;
+                Model.eDocumentDataSet.eDocumentTemplateCategoryRow row = new BLL.eDocumentTemplateCategory().GetByEDocumentTemplateCategoryID(categoryID);
                 if (row != null)
                 {
-                    retVal = (belbeVexDataSet)row.Table.DataSet;
+                    retVal = (eDocumentDataSet)row.Table.DataSet;
                 }
                 return retVal;
             } catch (System.Exception ex) {
@@ -527,39 +527,39 @@ namespace belbeVex.Server {
         /// <param name="consumerUsername">The consumer's username.</param>
         /// <param name="consumerPassword">The consumer's password.</param>
 		[WebMethod]
-        public Model.belbeVexDataSet GetBelbeVexTemplateCategories(string consumerUsername, string consumerPassword, bool excludeEmptyCategories, bool includeChildConsumers) {
+        public Model.eDocumentDataSet GetEDocumentTemplateCategories(string consumerUsername, string consumerPassword, bool excludeEmptyCategories, bool includeChildConsumers) {
 			VerifyInput("ConsumerService.GetBelbeVexTemplateCategories()", "consumerUsername", consumerUsername, false);
 			VerifyInput("ConsumerService.GetBelbeVexTemplateCategories()", "consumerPassword", consumerPassword, false);
 
             BLL.Consumer consumerBLL = new BLL.Consumer();
-            belbeVex.Model.Customer consumer = consumerBLL.Get(consumerUsername, consumerPassword);
+            eDocument.Model.Customer consumer = consumerBLL.Get(consumerUsername, consumerPassword);
 
             if (consumer == null) {
                 throw new System.Exception("Consumer was not authenticated.");
             }
 
-            BLL.belbeVexTemplateCategory BLL = new BLL.belbeVexTemplateCategory();
+            BLL.eDocumentTemplateCategory BLL = new BLL.eDocumentTemplateCategory();
             return BLL.GetAvailableCategories(consumer.ConsumerID, includeChildConsumers);
 		}
 
         [WebMethod]
-        public Model.belbeVexDataSet GetBelbeVexTemplateCategoriesAndTemplates(Guid consumerID, bool includeChildConsumers) {
+        public Model.eDocumentDataSet GetEDocumentTemplateCategoriesAndTemplates(Guid consumerID, bool includeChildConsumers) {
             try
             {
-                belbeVexDataSet categoryResultSet = GetBelbeVexTemplateCategoriesByConsumerID(consumerID, includeChildConsumers);
+                eDocumentDataSet categoryResultSet = GetEDocumentTemplateCategoriesByConsumerID(consumerID, includeChildConsumers);
 
-                belbeVexDataSet templateResultSet = new belbeVexDataSet();
+                eDocumentDataSet templateResultSet = new eDocumentDataSet();
                 templateResultSet.EnforceConstraints = false;
 
-                if (categoryResultSet!=null && categoryResultSet.belbeVexTemplateCategory != null && categoryResultSet.belbeVexTemplateCategory.Count != 0)
+                if (categoryResultSet!=null && categoryResultSet.eDocumentTemplateCategory != null && categoryResultSet.eDocumentTemplateCategory.Count != 0)
                 {
-                    BLL.SubscribedBelbeVexTemplate templateResultSetBLL = new BLL.SubscribedBelbeVexTemplate();
-                    for (int i = 0; i < categoryResultSet.belbeVexTemplateCategory.Count; i++)
+                    BLL.SubscribedEDocumentTemplate templateResultSetBLL = new BLL.SubscribedEDocumentTemplate();
+                    for (int i = 0; i < categoryResultSet.eDocumentTemplateCategory.Count; i++)
                     {
-                        log.Debug("Retrieving templates for category = " + categoryResultSet.belbeVexTemplateCategory[i].Name);
-                        templateResultSet = templateResultSetBLL.GetBySubscribedByConsumerIDAndBelbeVexTemplateCategoryIDFast(consumerID, categoryResultSet.belbeVexTemplateCategory[i].belbeVexTemplateCategoryID);
-                        log.Debug("Found " + templateResultSet.SubscribedBelbeVexTemplate.Count.ToString() + " templates");
-                        if (templateResultSet.SubscribedBelbeVexTemplate.Count != 0)
+                        log.Debug("Retrieving templates for category = " + categoryResultSet.eDocumentTemplateCategory[i].Name);
+                        templateResultSet = templateResultSetBLL.GetBySubscribedByConsumerIDAndEDocumentTemplateCategoryIDFast(consumerID, categoryResultSet.eDocumentTemplateCategory[i].eDocumentTemplateCategoryID);
+                        log.Debug("Found " + templateResultSet.SubscribedEDocumentTemplate.Count.ToString() + " templates");
+                        if (templateResultSet.SubscribedEDocumentTemplate.Count != 0)
                         {
                             categoryResultSet.Merge(templateResultSet);
                         }
@@ -576,8 +576,8 @@ namespace belbeVex.Server {
         }
 
         [WebMethod]
-        public Model.belbeVexDataSet GetBelbeVexTemplateCategoriesByConsumerID(Guid consumerID, bool includeChildConsumers) {
-			BLL.belbeVexTemplateCategory BLL = new BLL.belbeVexTemplateCategory();
+        public Model.eDocumentDataSet GetEDocumentTemplateCategoriesByConsumerID(Guid consumerID, bool includeChildConsumers) {
+			BLL.eDocumentTemplateCategory BLL = new BLL.eDocumentTemplateCategory();
 			return BLL.GetAvailableCategories(consumerID, includeChildConsumers);
 		}
 
@@ -605,8 +605,8 @@ namespace belbeVex.Server {
         #region Consumer's Templates
 
         [WebMethod]
-        public belbeVexDataSet GetBelbeVexTemplateListItems(Guid consumerID) {
-            DAL.belbeVexTemplateListItem dal = new belbeVex.Server.DAL.belbeVexTemplateListItem();
+        public eDocumentDataSet GetEDocumentTemplateListItems(Guid consumerID) {
+            DAL.eDocumentTemplateListItem dal = new eDocument.Server.DAL.eDocumentTemplateListItem();
             return dal.GetByUploadedByConsumerID(consumerID, false);
         }
         #endregion
@@ -616,9 +616,9 @@ namespace belbeVex.Server {
         #region KommuneSkjema
 
         [WebMethod]
-        public void UpdateKommuneSkjema(belbeVex.Server.Model.KommuneSkjema skjema) {
-            Server.DAL.KommuneSkjema DAL = new belbeVex.Server.DAL.KommuneSkjema();
-            belbeVex.Server.Model.belbeVexDataSet.KommuneSkjemaRow row = DAL.GetByKommuneSkjemaID(skjema.KommuneSkjemaID);
+        public void UpdateKommuneSkjema(eDocument.Server.Model.KommuneSkjema skjema) {
+            Server.DAL.KommuneSkjema DAL = new eDocument.Server.DAL.KommuneSkjema();
+            eDocument.Server.Model.eDocumentDataSet.KommuneSkjemaRow row = DAL.GetByKommuneSkjemaID(skjema.KommuneSkjemaID);
 
             if (row != null) {
                 if (skjema.Comment != null) row.Comment = skjema.Comment;
@@ -627,21 +627,21 @@ namespace belbeVex.Server {
                 if (skjema.URL != null) row.Url = skjema.URL;
                 if (skjema.FileType != null) row.FileType = skjema.FileType;
 
-                DAL.Update((belbeVexDataSet)row.Table.DataSet);
+                DAL.Update((eDocumentDataSet)row.Table.DataSet);
             } else {
                 DAL.Update(skjema);
             }
         }
 
         [WebMethod]
-        public belbeVexDataSet GetKommuneSkjemaByConsumerIDAndCategoryID(Guid consumerID, Guid categoryID) {
-            Server.DAL.KommuneSkjema DAL = new belbeVex.Server.DAL.KommuneSkjema();
+        public eDocumentDataSet GetKommuneSkjemaByConsumerIDAndCategoryID(Guid consumerID, Guid categoryID) {
+            Server.DAL.KommuneSkjema DAL = new eDocument.Server.DAL.KommuneSkjema();
             return DAL.GetByConsumerIDAndCategoryID(consumerID, categoryID);
         }
 
         [WebMethod]
         public void DeleteKommuneSkjema(Guid kommuneSkjemaID) {
-            Server.DAL.KommuneSkjema DAL = new belbeVex.Server.DAL.KommuneSkjema();
+            Server.DAL.KommuneSkjema DAL = new eDocument.Server.DAL.KommuneSkjema();
             DAL.Delete(kommuneSkjemaID);
         }
         #endregion
@@ -650,9 +650,9 @@ namespace belbeVex.Server {
         #region belbeVexTemplate
 
 		[WebMethod]
-		public byte[] GetBelbeVexByBelbeVexTemplateID(string username, string password, Guid belbeVexTemplateID){
-			BLL.belbeVexTemplate BLL = new BLL.belbeVexTemplate();
-			return BLL.ConsumerService_GetCurrentBelbeVexTemplateVersion(belbeVexTemplateID);
+		public byte[] GetEDocumentByEDocumentTemplateID(string username, string password, Guid eDocumentTemplateID){
+			BLL.eDocumentTemplate BLL = new BLL.eDocumentTemplate();
+			return BLL.ConsumerService_GetCurrentEDocumentTemplateVersion(eDocumentTemplateID);
 		}
 		#endregion
 
@@ -660,7 +660,7 @@ namespace belbeVex.Server {
 		#region Process
 
         [WebMethod]
-        public belbeVexDataSet GetProcessByConsumerID(Guid consumerID) {
+        public eDocumentDataSet GetProcessByConsumerID(Guid consumerID) {
             BLL.Process BLL = new BLL.Process();
             return BLL.GetByConsumerID( consumerID );
         }
@@ -670,49 +670,49 @@ namespace belbeVex.Server {
         #region ConsumerOnBelbeVexTemplateCategory
 
         [WebMethod]
-        public belbeVexDataSet GetConsumerOnBelbeVexTemplateCategoryByConsumerIDAndBelbeVexTemplateCategoryID(Guid consumerID, Guid belbeVexTemplateCategoryID) {
-            belbeVexDataSet resultSet = null;
-            DAL.ConsumerOnBelbeVexTemplateCategory BLL = new DAL.ConsumerOnBelbeVexTemplateCategory();
-            belbeVexDataSet.ConsumerOnBelbeVexTemplateCategoryRow row = BLL.GetByConsumerIDAndBelbeVexTemplateCategoryID(consumerID, belbeVexTemplateCategoryID);
+        public eDocumentDataSet GetConsumerOnEDocumentTemplateCategoryByConsumerIDAndEDocumentTemplateCategoryID(Guid consumerID, Guid eDocumentTemplateCategoryID) {
+            eDocumentDataSet resultSet = null;
+            DAL.ConsumerOnEDocumentTemplateCategory BLL = new DAL.ConsumerOnEDocumentTemplateCategory();
+            eDocumentDataSet.ConsumerOnEDocumentTemplateCategoryRow row = BLL.GetByConsumerIDAndEDocumentTemplateCategoryID(consumerID, eDocumentTemplateCategoryID);
             if (row != null) {
-                resultSet = (belbeVexDataSet)row.Table.DataSet;
+                resultSet = (eDocumentDataSet)row.Table.DataSet;
             }
             return resultSet;
         }
 
         [WebMethod]
-        public void UpdateConsumerOnBelbeVexTemplateCategory(Guid consumerID, Guid belbeVexTemplateCategoryID, string caption, string comment, string imageUrl) {
-            Server.DAL.ConsumerOnBelbeVexTemplateCategory DAL = new belbeVex.Server.DAL.ConsumerOnBelbeVexTemplateCategory();
-            belbeVexDataSet.ConsumerOnBelbeVexTemplateCategoryRow row = DAL.GetByConsumerIDAndBelbeVexTemplateCategoryID(consumerID, belbeVexTemplateCategoryID);
-            belbeVexDataSet dataset = null;
+        public void UpdateConsumerOnEDocumentTemplateCategory(Guid consumerID, Guid eDocumentTemplateCategoryID, string caption, string comment, string imageUrl) {
+            Server.DAL.ConsumerOnEDocumentTemplateCategory DAL = new eDocument.Server.DAL.ConsumerOnEDocumentTemplateCategory();
+            eDocumentDataSet.ConsumerOnEDocumentTemplateCategoryRow row = DAL.GetByConsumerIDAndEDocumentTemplateCategoryID(consumerID, eDocumentTemplateCategoryID);
+            eDocumentDataSet dataset = null;
 
             if (row == null) {
-                dataset = new belbeVex.Server.Model.belbeVexDataSet();
+                dataset = new eDocument.Server.Model.eDocumentDataSet();
                 dataset.EnforceConstraints = false;
-                row = dataset.ConsumerOnBelbeVexTemplateCategory.NewConsumerOnBelbeVexTemplateCategoryRow();
+                row = dataset.ConsumerOnEDocumentTemplateCategory.NewConsumerOnEDocumentTemplateCategoryRow();
                 row.ConsumerID = consumerID;
                 row.CreatedByConsumerID = consumerID;
                 row.CreatedOn = DateTime.Now;
-                row.ConsumerOnBelbeVexTemplateCategoryID = Guid.NewGuid();
-                row.belbeVexTemplateCategoryID = belbeVexTemplateCategoryID;
-                dataset.ConsumerOnBelbeVexTemplateCategory.AddConsumerOnBelbeVexTemplateCategoryRow( row );
+                row.ConsumerOnEDocumentTemplateCategoryID = Guid.NewGuid();
+                row.eDocumentTemplateCategoryID = eDocumentTemplateCategoryID;
+                dataset.ConsumerOnEDocumentTemplateCategory.AddConsumerOnEDocumentTemplateCategoryRow( row );
             }
 
             row.Caption = caption;
             row.Comment = comment;
             row.ImageUrl = imageUrl;
 
-            DAL.Update((belbeVexDataSet)row.Table.DataSet);
+            DAL.Update((eDocumentDataSet)row.Table.DataSet);
         }
 
         [WebMethod]
-        public void DeleteConsumerOnBelbeVexTemplateCategory(Guid consumerID, Guid belbeVexTemplateCategoryID) {
-            Server.DAL.ConsumerOnBelbeVexTemplateCategory DAL = new belbeVex.Server.DAL.ConsumerOnBelbeVexTemplateCategory();
-            belbeVexDataSet.ConsumerOnBelbeVexTemplateCategoryRow row = DAL.GetByConsumerIDAndBelbeVexTemplateCategoryID(consumerID, belbeVexTemplateCategoryID);
+        public void DeleteConsumerOnEDocumentTemplateCategory(Guid consumerID, Guid eDocumentTemplateCategoryID) {
+            Server.DAL.ConsumerOnEDocumentTemplateCategory DAL = new eDocument.Server.DAL.ConsumerOnEDocumentTemplateCategory();
+            eDocumentDataSet.ConsumerOnEDocumentTemplateCategoryRow row = DAL.GetByConsumerIDAndEDocumentTemplateCategoryID(consumerID, eDocumentTemplateCategoryID);
 
             if (row != null) {
                 row.Delete();
-                DAL.Update((belbeVexDataSet)row.Table.DataSet);
+                DAL.Update((eDocumentDataSet)row.Table.DataSet);
             }
         }
         #endregion
@@ -720,17 +720,17 @@ namespace belbeVex.Server {
 
         #region ReadMoreOnSubscription
         [WebMethod]
-        public belbeVexDataSet GetReadMoreOnSubscriptionListItemBySubscriptionID(Guid subscriptionID) {
-            Server.DAL.ReadMoreOnSubscriptionListItem BLL = new belbeVex.Server.DAL.ReadMoreOnSubscriptionListItem();
+        public eDocumentDataSet GetReadMoreOnSubscriptionListItemBySubscriptionID(Guid subscriptionID) {
+            Server.DAL.ReadMoreOnSubscriptionListItem BLL = new eDocument.Server.DAL.ReadMoreOnSubscriptionListItem();
             return BLL.GetBySubscriptionID(subscriptionID);
         }
 
         [WebMethod]
         public void AddReadMoreLinkBySubscriptionID(Guid subscriptionID, Guid createdByConsumerID, string caption, string url, int sequence) {
-            belbeVexDataSet dataset = new belbeVexDataSet();
+            eDocumentDataSet dataset = new eDocumentDataSet();
             dataset.EnforceConstraints = false;
 
-            belbeVexDataSet.ReadMoreRow readMoreRow = dataset.ReadMore.NewReadMoreRow();
+            eDocumentDataSet.ReadMoreRow readMoreRow = dataset.ReadMore.NewReadMoreRow();
             dataset.ReadMore.AddReadMoreRow( readMoreRow );
 
             readMoreRow.ReadMoreID = Guid.NewGuid();
@@ -753,10 +753,10 @@ namespace belbeVex.Server {
             readMoreRow.ReadMoreItemMode = 1;
             readMoreRow.Url = url;
             
-            Server.DAL.ReadMore readMoreDAL = new belbeVex.Server.DAL.ReadMore();
+            Server.DAL.ReadMore readMoreDAL = new eDocument.Server.DAL.ReadMore();
             readMoreDAL.Update(dataset);
 
-            belbeVexDataSet.ReadMoreOnSusbscriptionRow readMoreOnSusbscriptionRow = dataset.ReadMoreOnSusbscription.NewReadMoreOnSusbscriptionRow();
+            eDocumentDataSet.ReadMoreOnSusbscriptionRow readMoreOnSusbscriptionRow = dataset.ReadMoreOnSusbscription.NewReadMoreOnSusbscriptionRow();
             dataset.ReadMoreOnSusbscription.AddReadMoreOnSusbscriptionRow(readMoreOnSusbscriptionRow);
 
             readMoreOnSusbscriptionRow.ReadMoreOnSusbscriptionID = Guid.NewGuid();
@@ -764,14 +764,14 @@ namespace belbeVex.Server {
             readMoreOnSusbscriptionRow.SubscriptionID = subscriptionID;
             readMoreOnSusbscriptionRow.Sequence = sequence;
 
-            Server.DAL.ReadMoreOnSubscription readMoreOnSubscriptionDAL = new belbeVex.Server.DAL.ReadMoreOnSubscription();
+            Server.DAL.ReadMoreOnSubscription readMoreOnSubscriptionDAL = new eDocument.Server.DAL.ReadMoreOnSubscription();
             readMoreOnSubscriptionDAL.Update(dataset);
         }
 
         [WebMethod]
         public void UpdateReadMoreLinkByReadMoreID(Guid readMoreID, Guid subscriptionID, string caption, string url, int sequence) {
-            Server.DAL.ReadMore readMoreDAL = new belbeVex.Server.DAL.ReadMore();
-            belbeVexDataSet.ReadMoreRow readMoreRow = readMoreDAL.GetByReadMoreID(readMoreID);
+            Server.DAL.ReadMore readMoreDAL = new eDocument.Server.DAL.ReadMore();
+            eDocumentDataSet.ReadMoreRow readMoreRow = readMoreDAL.GetByReadMoreID(readMoreID);
 
             if (readMoreRow != null) {
                 if (caption != null && caption.Length!=0) {
@@ -781,11 +781,11 @@ namespace belbeVex.Server {
                     readMoreRow.Url = url;
                 }
 
-                readMoreDAL.Update((belbeVexDataSet)readMoreRow.Table.DataSet);
+                readMoreDAL.Update((eDocumentDataSet)readMoreRow.Table.DataSet);
 
                 if (sequence != -1) {
-                    Server.DAL.ReadMoreOnSubscription readMoreOnSubscriptionDAL = new belbeVex.Server.DAL.ReadMoreOnSubscription();
-                    belbeVexDataSet readMoreOnSubscriptionDataset = readMoreOnSubscriptionDAL.GetByReadMoreAndSubscriptionID(subscriptionID, readMoreID);
+                    Server.DAL.ReadMoreOnSubscription readMoreOnSubscriptionDAL = new eDocument.Server.DAL.ReadMoreOnSubscription();
+                    eDocumentDataSet readMoreOnSubscriptionDataset = readMoreOnSubscriptionDAL.GetByReadMoreAndSubscriptionID(subscriptionID, readMoreID);
 
                     if (readMoreOnSubscriptionDataset.ReadMoreOnSusbscription.Count != 0) {
                         for (int i = 0; i < readMoreOnSubscriptionDataset.ReadMoreOnSusbscription.Count; i++) {
@@ -800,12 +800,12 @@ namespace belbeVex.Server {
         [WebMethod]
         public void DeleteReadMoreLinkByReadMoreID(Guid readMoreID, Guid subscriptionID) {
             try {
-                Server.DAL.ReadMore readMoreDAL = new belbeVex.Server.DAL.ReadMore();
-                belbeVex.Server.Model.belbeVexDataSet.ReadMoreRow readMoreRow = readMoreDAL.GetByReadMoreID(readMoreID);
+                Server.DAL.ReadMore readMoreDAL = new eDocument.Server.DAL.ReadMore();
+                eDocument.Server.Model.eDocumentDataSet.ReadMoreRow readMoreRow = readMoreDAL.GetByReadMoreID(readMoreID);
 
                 if (readMoreRow != null) {
-                    Server.DAL.ReadMoreOnSubscription readMoreOnSubscriptionDAL = new belbeVex.Server.DAL.ReadMoreOnSubscription();
-                    belbeVexDataSet readMoreOnSubscriptionDataset = readMoreOnSubscriptionDAL.GetByReadMoreAndSubscriptionID(subscriptionID, readMoreID);
+                    Server.DAL.ReadMoreOnSubscription readMoreOnSubscriptionDAL = new eDocument.Server.DAL.ReadMoreOnSubscription();
+                    eDocumentDataSet readMoreOnSubscriptionDataset = readMoreOnSubscriptionDAL.GetByReadMoreAndSubscriptionID(subscriptionID, readMoreID);
 
                     if (readMoreOnSubscriptionDataset.ReadMoreOnSusbscription.Count != 0) {
                         for (int i = 0; i < readMoreOnSubscriptionDataset.ReadMoreOnSusbscription.Count; i++) {
@@ -815,7 +815,7 @@ namespace belbeVex.Server {
                     }
 
                     readMoreRow.Delete();
-                    readMoreDAL.Update((belbeVexDataSet)readMoreRow.Table.DataSet);
+                    readMoreDAL.Update((eDocumentDataSet)readMoreRow.Table.DataSet);
                 }
             } catch (Exception ex) {
                 log.Error( ex.Message, ex );
@@ -825,24 +825,24 @@ namespace belbeVex.Server {
 
         #region ReturnUrlOnSubscription
         [WebMethod]
-        public belbeVexDataSet GetReturnUrlOnSubscriptionBySubscriptionID(Guid subscriptionID) {
-            belbeVexDataSet resultSet = null;
-            Server.DAL.ReturnUrlOnSubscription BLL = new belbeVex.Server.DAL.ReturnUrlOnSubscription();
-            belbeVexDataSet.ReturnUrlOnSubscriptionRow validationRow = BLL.GetBySubscriptionID(subscriptionID);
+        public eDocumentDataSet GetReturnUrlOnSubscriptionBySubscriptionID(Guid subscriptionID) {
+            eDocumentDataSet resultSet = null;
+            Server.DAL.ReturnUrlOnSubscription BLL = new eDocument.Server.DAL.ReturnUrlOnSubscription();
+            eDocumentDataSet.ReturnUrlOnSubscriptionRow validationRow = BLL.GetBySubscriptionID(subscriptionID);
             if (validationRow != null) {
-                resultSet = (belbeVexDataSet)validationRow.Table.DataSet;
+                resultSet = (eDocumentDataSet)validationRow.Table.DataSet;
             }
             return resultSet;
         }
 
         [WebMethod]
         public void UpdateReturnUrlOnSubscription(Guid subscriptionID, string sendUrl, string abortUrl, string saveUrl) {
-            Server.DAL.ReturnUrlOnSubscription DAL = new belbeVex.Server.DAL.ReturnUrlOnSubscription();
-            belbeVexDataSet.ReturnUrlOnSubscriptionRow validationRow = DAL.GetBySubscriptionID(subscriptionID);
-            belbeVexDataSet dataset = null;
+            Server.DAL.ReturnUrlOnSubscription DAL = new eDocument.Server.DAL.ReturnUrlOnSubscription();
+            eDocumentDataSet.ReturnUrlOnSubscriptionRow validationRow = DAL.GetBySubscriptionID(subscriptionID);
+            eDocumentDataSet dataset = null;
 
             if (validationRow == null) {
-                dataset = new belbeVex.Server.Model.belbeVexDataSet();
+                dataset = new eDocument.Server.Model.eDocumentDataSet();
                 dataset.EnforceConstraints = false;
                 validationRow = dataset.ReturnUrlOnSubscription.NewReturnUrlOnSubscriptionRow();
                 validationRow.SubscriptionID = subscriptionID;
@@ -852,7 +852,7 @@ namespace belbeVex.Server {
             validationRow.SendUrl = sendUrl;
             validationRow.AbortUrl = abortUrl;
             validationRow.SaveUrl = saveUrl;
-            DAL.Update((belbeVexDataSet)validationRow.Table.DataSet);
+            DAL.Update((eDocumentDataSet)validationRow.Table.DataSet);
         }
         #endregion
 
@@ -860,12 +860,12 @@ namespace belbeVex.Server {
         #region ReturnUrlOnConsumer
 
         [WebMethod]
-        public belbeVexDataSet GetReturnUrlOnConsumerByConsumerID(System.Guid consumerID) {
-            belbeVexDataSet resultSet = null;
-            Server.DAL.ReturnUrlOnConsumer BLL = new belbeVex.Server.DAL.ReturnUrlOnConsumer();
-            belbeVexDataSet.ReturnUrlOnConsumerRow row = BLL.GetByConsumerID(consumerID);
+        public eDocumentDataSet GetReturnUrlOnConsumerByConsumerID(System.Guid consumerID) {
+            eDocumentDataSet resultSet = null;
+            Server.DAL.ReturnUrlOnConsumer BLL = new eDocument.Server.DAL.ReturnUrlOnConsumer();
+            eDocumentDataSet.ReturnUrlOnConsumerRow row = BLL.GetByConsumerID(consumerID);
             if (row != null) {
-                resultSet = (belbeVexDataSet)row.Table.DataSet;
+                resultSet = (eDocumentDataSet)row.Table.DataSet;
             }
             return resultSet;
         }
@@ -873,12 +873,12 @@ namespace belbeVex.Server {
 
         [WebMethod]
         public void UpdateReturnUrlOnConsumer(Guid consumerID, string sendUrl, string abortUrl, string saveUrl) {
-            Server.DAL.ReturnUrlOnConsumer DAL = new belbeVex.Server.DAL.ReturnUrlOnConsumer();
-            belbeVexDataSet.ReturnUrlOnConsumerRow row = DAL.GetByConsumerID(consumerID);
-            belbeVexDataSet dataset = null;
+            Server.DAL.ReturnUrlOnConsumer DAL = new eDocument.Server.DAL.ReturnUrlOnConsumer();
+            eDocumentDataSet.ReturnUrlOnConsumerRow row = DAL.GetByConsumerID(consumerID);
+            eDocumentDataSet dataset = null;
 
             if (row == null) {
-                dataset = new belbeVex.Server.Model.belbeVexDataSet();
+                dataset = new eDocument.Server.Model.eDocumentDataSet();
                 dataset.EnforceConstraints = false;
                 row = dataset.ReturnUrlOnConsumer.NewReturnUrlOnConsumerRow();
                 row.ConsumerID = consumerID;
@@ -889,16 +889,16 @@ namespace belbeVex.Server {
             row.AbortUrl = abortUrl;
             row.SaveUrl = saveUrl;
 
-            DAL.Update((belbeVexDataSet)row.Table.DataSet);
+            DAL.Update((eDocumentDataSet)row.Table.DataSet);
         }
         #endregion
 
 
         #region FieldRelation
         [WebMethod]
-        public belbeVexDataSet GetFieldRelationsByBelbeVexTemplateID(Guid belbeVexTemplateID) {
-            Server.DAL.FieldRelation fieldRelationDAL = new belbeVex.Server.DAL.FieldRelation();
-            return fieldRelationDAL.GetByBelbeVexTemplateID(belbeVexTemplateID);
+        public eDocumentDataSet GetFieldRelationsByEDocumentTemplateID(Guid eDocumentTemplateID) {
+            Server.DAL.FieldRelation fieldRelationDAL = new eDocument.Server.DAL.FieldRelation();
+            return fieldRelationDAL.GetByEDocumentTemplateID(eDocumentTemplateID);
         }
         #endregion
 
@@ -910,9 +910,9 @@ namespace belbeVex.Server {
         /// </summary>
         /// <param name="request"></param>
         [WebMethod]
-        public void DuplicateFieldValues(belbeVex.Server.Model.Requests.DuplicateFieldValuesRequest request) {
+        public void DuplicateFieldValues(eDocument.Server.Model.Requests.DuplicateFieldValuesRequest request) {
             try {
-                BLL.Components.IntegrationItem BLL = new belbeVex.Server.BLL.Components.IntegrationItem();
+                BLL.Components.IntegrationItem BLL = new eDocument.Server.BLL.Components.IntegrationItem();
                 BLL.Duplicate(request);
             } catch (Exception ex) {
                 log.Error( "Error in DuplicateFieldValues(): " + ex.Message, ex );
@@ -925,9 +925,9 @@ namespace belbeVex.Server {
         /// </summary>
         /// <param name="request"></param>
         [WebMethod]
-        public void CreateIntegrationItem(belbeVex.Server.Model.Requests.CreateIntegrationItemRequest request) {
+        public void CreateIntegrationItem(eDocument.Server.Model.Requests.CreateIntegrationItemRequest request) {
             try {
-                BLL.Components.IntegrationItem BLL = new belbeVex.Server.BLL.Components.IntegrationItem();
+                BLL.Components.IntegrationItem BLL = new eDocument.Server.BLL.Components.IntegrationItem();
                 if (request.IntegrationItem != null && request.IntegrationItem.Length != 0) {
                     for (int i = 0; i < request.IntegrationItem.Length; i++) {
                         if (request.IntegrationItem[i] != null) {
@@ -946,9 +946,9 @@ namespace belbeVex.Server {
         /// </summary>
         /// <param name="request"></param>
         [WebMethod]
-        public void UpdateIntegrationItem(belbeVex.Server.Model.Requests.UpdateIntegrationItemRequest request) {
+        public void UpdateIntegrationItem(eDocument.Server.Model.Requests.UpdateIntegrationItemRequest request) {
             try {
-                BLL.Components.IntegrationItem BLL = new belbeVex.Server.BLL.Components.IntegrationItem();
+                BLL.Components.IntegrationItem BLL = new eDocument.Server.BLL.Components.IntegrationItem();
                 if (request.IntegrationItem != null && request.IntegrationItem.Length != 0) {
                     for (int i = 0; i < request.IntegrationItem.Length; i++) {
                         if (request.IntegrationItem[i] != null) {
@@ -967,9 +967,9 @@ namespace belbeVex.Server {
         /// </summary>
         /// <param name="request"></param>
         [WebMethod]
-        public void UpdateXmlAdapter( belbeVex.Server.Model.Requests.UpdateXmlAdapterRequest request ) {
+        public void UpdateXmlAdapter( eDocument.Server.Model.Requests.UpdateXmlAdapterRequest request ) {
             try {
-                BLL.Components.XmlAdapter BLL = new belbeVex.Server.BLL.Components.XmlAdapter();
+                BLL.Components.XmlAdapter BLL = new eDocument.Server.BLL.Components.XmlAdapter();
                 BLL.Update( request.XmlAdapter );
             } catch ( Exception ex ) {
                 log.Error( "Error in UpdateXmlAdapter(): " + ex.Message, ex );
@@ -982,9 +982,9 @@ namespace belbeVex.Server {
         /// </summary>
         /// <param name="request"></param>
         [WebMethod]
-        public void DeleteIntegrationItem(belbeVex.Server.Model.Requests.DeleteIntegrationItemRequest request) {
+        public void DeleteIntegrationItem(eDocument.Server.Model.Requests.DeleteIntegrationItemRequest request) {
             try {
-                BLL.Components.IntegrationItem BLL = new belbeVex.Server.BLL.Components.IntegrationItem();
+                BLL.Components.IntegrationItem BLL = new eDocument.Server.BLL.Components.IntegrationItem();
                 if (request.IntegrationItem != null && request.IntegrationItem.Length != 0) {
                     for (int i = 0; i < request.IntegrationItem.Length; i++) {
                         if (request.IntegrationItem[i] != null && request.IntegrationItem[i].KeyValue!=null) {
@@ -1003,9 +1003,9 @@ namespace belbeVex.Server {
         /// </summary>
         /// <param name="request"></param>
         [WebMethod]
-        public void DeleteXmlAdapter(belbeVex.Server.Model.Requests.DeleteXmlAdapterRequest request) {
+        public void DeleteXmlAdapter(eDocument.Server.Model.Requests.DeleteXmlAdapterRequest request) {
             try {
-                BLL.Components.XmlAdapter BLL = new belbeVex.Server.BLL.Components.XmlAdapter();
+                BLL.Components.XmlAdapter BLL = new eDocument.Server.BLL.Components.XmlAdapter();
                 if (request.XmlIntegrationDataAdapterID != Guid.Empty) {
                     BLL.Delete(request.XmlIntegrationDataAdapterID);
                 }
@@ -1020,7 +1020,7 @@ namespace belbeVex.Server {
         /// </summary>
         /// <param name="ds"></param>
         [WebMethod]
-        public void CreateXmlIntegrationAdapter(belbeVex.Server.Model.belbeVexDataSet ds) {
+        public void CreateXmlIntegrationAdapter(eDocument.Server.Model.eDocumentDataSet ds) {
             try {
                 new BLL.Integration.XmlIntegrationDataApdater().Update(ds);
                 new BLL.Integration.XmlIntegrationDependentFieldValue().Update(ds);
@@ -1036,7 +1036,7 @@ namespace belbeVex.Server {
         /// <param name="subscriptionID"></param>
         /// <param name="fieldRelationName"></param>
         [WebMethod]
-        public belbeVex.Controls.FieldRelations.IntegrationItem[] GetIntegrationItemsBySubscriptionIDAndFieldRelationName(Guid subscriptionID, string fieldRelationName) {
+        public eDocument.Controls.FieldRelations.IntegrationItem[] GetIntegrationItemsBySubscriptionIDAndFieldRelationName(Guid subscriptionID, string fieldRelationName) {
             return GetIntegrationItemsBySubscriptionIDAndFieldRelationNameAndParentKeyValueID(subscriptionID, fieldRelationName, Guid.Empty);
         }
 
@@ -1047,9 +1047,9 @@ namespace belbeVex.Server {
         /// <param name="fieldRelationName"></param>
         /// <param name="parentKeyValueID"></param>
         [WebMethod]
-        public belbeVex.Controls.FieldRelations.IntegrationItem[] GetIntegrationItemsBySubscriptionIDAndFieldRelationNameAndParentKeyValueID(Guid subscriptionID, string fieldRelationName, Guid parentKeyValueID) {
+        public eDocument.Controls.FieldRelations.IntegrationItem[] GetIntegrationItemsBySubscriptionIDAndFieldRelationNameAndParentKeyValueID(Guid subscriptionID, string fieldRelationName, Guid parentKeyValueID) {
             try {
-                BLL.Components.IntegrationItem BLL = new belbeVex.Server.BLL.Components.IntegrationItem();
+                BLL.Components.IntegrationItem BLL = new eDocument.Server.BLL.Components.IntegrationItem();
                 return BLL.GetIntegrationItemsBySubscriptionIDAndFieldRelationName(subscriptionID, fieldRelationName, parentKeyValueID);
             } catch (Exception ex) {
                 log.Error("Error in GetIntegrationItemsBySubscriptionIDAndFieldRelationName(): " + ex.Message, ex);
@@ -1058,9 +1058,9 @@ namespace belbeVex.Server {
         }
 
         [WebMethod]
-        public belbeVex.Server.Model.XmlAdapter[] GetXmlAdaptersBySubscriptionIDAndFieldRelationName(Guid subscriptionID, string fieldRelationName) {
+        public eDocument.Server.Model.XmlAdapter[] GetXmlAdaptersBySubscriptionIDAndFieldRelationName(Guid subscriptionID, string fieldRelationName) {
             try {
-                BLL.Components.XmlAdapter BLL = new belbeVex.Server.BLL.Components.XmlAdapter();
+                BLL.Components.XmlAdapter BLL = new eDocument.Server.BLL.Components.XmlAdapter();
                 return BLL.GetXmlAdaptersBySubscriptionIDAndFieldRelationName(subscriptionID, fieldRelationName);
             } catch (Exception ex) {
                 log.Error("Error in GetXmlAdaptersBySubscriptionIDAndFieldRelationName(): " + ex.Message, ex);
@@ -1073,9 +1073,9 @@ namespace belbeVex.Server {
 
         [WebMethod]
         [Obsolete("From 7.0, username is unique and shared among all consumers. Namespace is phased out.", true)]
-        public belbeVexDataSet GetSubmitUser(string username, string _namespace) {
-            BLL.SubmitUser BLL = new belbeVex.Server.BLL.SubmitUser();
-            belbeVexDataSet ds = BLL.GetByUsernameAndNamespace( username, _namespace );
+        public eDocumentDataSet GetSubmitUser(string username, string _namespace) {
+            BLL.SubmitUser BLL = new eDocument.Server.BLL.SubmitUser();
+            eDocumentDataSet ds = BLL.GetByUsernameAndNamespace( username, _namespace );
             if (ds != null && ds.SubmitUser != null && ds.SubmitUser.Count != 0) {
                 return ds;
             } else {
@@ -1085,17 +1085,17 @@ namespace belbeVex.Server {
 
         [WebMethod]
         public void CreateSubmitUser(string username, string _namespace, Guid consumerID) {
-            belbeVexDataSet ds = new belbeVexDataSet();
+            eDocumentDataSet ds = new eDocumentDataSet();
             ds.EnforceConstraints = false;
 
-            belbeVexDataSet.SubmitUserRow row = ds.SubmitUser.NewSubmitUserRow();
+            eDocumentDataSet.SubmitUserRow row = ds.SubmitUser.NewSubmitUserRow();
             row.Username = username;
             row.Namespace = _namespace;
             row.ConsumerID = consumerID;
             row.SubmitUserID = Guid.NewGuid();
             row.CreatedOn = DateTime.Now;
 
-            BLL.SubmitUser BLL = new belbeVex.Server.BLL.SubmitUser();
+            BLL.SubmitUser BLL = new eDocument.Server.BLL.SubmitUser();
             BLL.Update(ds);
         }
 
@@ -1103,8 +1103,8 @@ namespace belbeVex.Server {
         [Obsolete("From 7.0, username is unique and shared among all consumers. Namespace is phased out.", true)]
         public void DeleteSubmituser(string username, string _namespace) {
             try {
-                BLL.SubmitUser BLL = new belbeVex.Server.BLL.SubmitUser();
-                belbeVexDataSet ds = BLL.GetByUsernameAndNamespace(username, _namespace);
+                BLL.SubmitUser BLL = new eDocument.Server.BLL.SubmitUser();
+                eDocumentDataSet ds = BLL.GetByUsernameAndNamespace(username, _namespace);
                 if (ds != null && ds.SubmitUser != null && ds.SubmitUser.Count != 0) {
                     ds.SubmitUser[0].Delete();
                     BLL.Update( ds );

@@ -1,13 +1,13 @@
-using belbeVex.Api.Common;
-using belbeVex.Core.Model;
-using belbeVex.Core.Web;
-using belbeVex.Model;
-using belbeVex.Model.Helpers;
+using eDocument.Api.Common;
+using eDocument.Core.Model;
+using eDocument.Core.Web;
+using eDocument.Model;
+using eDocument.Model.Helpers;
 using Quartz;
 using System.Diagnostics;
 using System.Dynamic;
 
-namespace belbeVex.Server
+namespace eDocument.Server
 {
     public partial class ReminderScheduler : IApiService
     {

@@ -1,10 +1,10 @@
-using belbeVex.Api.Common;
-using belbeVex.Core.Model;
-using belbeVex.Core.Web;
-using belbeVex.Model;
-using belbeVex.Server.BLL.AbstractionLayer;
-using belbeVex.Server.BLL.Flow;
-using belbeVex.Server.Migration;
+using eDocument.Api.Common;
+using eDocument.Core.Model;
+using eDocument.Core.Web;
+using eDocument.Model;
+using eDocument.Server.BLL.AbstractionLayer;
+using eDocument.Server.BLL.Flow;
+using eDocument.Server.Migration;
 using Quartz;
 using System;
 using System.Collections.Generic;
@@ -12,7 +12,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Threading.Tasks;
 
-namespace belbeVex.Server
+namespace eDocument.Server
 {
     public class WorkflowTimeoutScheduler : IApiService
     {

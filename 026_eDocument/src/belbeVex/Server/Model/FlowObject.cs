@@ -3,7 +3,7 @@ using System.Runtime.Serialization;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
 
-namespace belbeVex.Server.Model
+namespace eDocument.Server.Model
 {
     /// <summary>
     /// Current position of one instance in its flow, as a status and an endpoint.
@@ -15,7 +15,7 @@ namespace belbeVex.Server.Model
         public Guid FlowObjectID { get; set; }
 
         [DataMember]
-        public Guid belbeVexInstanceID { get; set; }
+        public Guid eDocumentInstanceID { get; set; }
 
         [DataMember]
         public Guid CurrentFlowStatusID { get; set; }

@@ -3,11 +3,11 @@ using System.Data.Entity;
 using System.Linq;
 using System.Runtime.Serialization;
 using Brevity;
-using belbeVex.Core.Model;
-using belbeVex.Server.BLL;
-using belbeVex.Server.BLL.AbstractionLayer;
+using eDocument.Core.Model;
+using eDocument.Server.BLL;
+using eDocument.Server.BLL.AbstractionLayer;
 
-namespace belbeVex.Server.Model
+namespace eDocument.Server.Model
 {
     /// <summary>
     /// Instance summary sent to clients, built from database rows by Fill.
@@ -43,7 +43,7 @@ namespace belbeVex.Server.Model
         public string Name { get; set; }
 
         [DataMember]
-        public Guid belbeVexInstanceID { get; set; }
+        public Guid eDocumentInstanceID { get; set; }
 
         [DataMember]
         public string ExternalReferenceId { get; set; }
@@ -91,14 +91,14 @@ namespace belbeVex.Server.Model
         /// Loads a fresh untracked copy of the row and runs the full Fill first. The fields below
         /// then overwrite most of its results with values from the given row.
         /// </summary>
-        internal void Fill(belbeVex.Model.Instance row, ICoreModelRepository coreModelRepository, TemplateRepository templateRepositoryBll, belbeVex.Model.PriroroContext db)
+        internal void Fill(eDocument.Model.Instance row, ICoreModelRepository coreModelRepository, TemplateRepository templateRepositoryBll, eDocument.Model.PriroroContext db)
         {
             // Single throws if the id no longer exists in the database.
             var instanceRow = db.Instances.AsNoTracking().Single(i => i.Id == row.Id);
             Fill(instanceRow, coreModelRepository, db);
 
             CreatedOn = row.CreatedOn;
-            belbeVexInstanceID = row.Id;
+            eDocumentInstanceID = row.Id;
             IsSaved = row.IsSaved;
             IsSubmitted = row.IsSubmitted;
             ReferenceNumber = row.RefId;
@@ -131,7 +131,7 @@ namespace belbeVex.Server.Model
             // meta leaves the property unchanged.
             if (IsSaved)
             {
-                var coreModel = coreModelRepository.GetCoreModelAsObject(belbeVexInstanceID);
+                var coreModel = coreModelRepository.GetCoreModelAsObject(eDocumentInstanceID);
                 if (coreModel != null)
                 {
                     IField authInfo = coreModel.GetField(new FieldIdentificator("priroro:AuthInfo"));
@@ -150,10 +150,10 @@ namespace belbeVex.Server.Model
         /// Copies an instance row and adds its template and customer data. Each Single throws when
         /// the template version or the customer is missing.
         /// </summary>
-        public void Fill(belbeVex.Model.Instance instanceRow, ICoreModelRepository coreModelRepository, belbeVex.Model.PriroroContext db)
+        public void Fill(eDocument.Model.Instance instanceRow, ICoreModelRepository coreModelRepository, eDocument.Model.PriroroContext db)
         {
             CreatedOn = instanceRow.CreatedOn;
-            belbeVexInstanceID = instanceRow.Id;
+            eDocumentInstanceID = instanceRow.Id;
             IsSaved = instanceRow.IsSaved;
             IsSubmitted = instanceRow.IsSubmitted;
             ReferenceNumber = instanceRow.RefId;
@@ -192,7 +192,7 @@ namespace belbeVex.Server.Model
 
             if (IsSaved)
             {
-                var coreModel = coreModelRepository.GetCoreModelAsObject(belbeVexInstanceID);
+                var coreModel = coreModelRepository.GetCoreModelAsObject(eDocumentInstanceID);
                 if (coreModel != null)
                 {
                     IField authInfo = coreModel.GetField(new FieldIdentificator("priroro:AuthInfo"));

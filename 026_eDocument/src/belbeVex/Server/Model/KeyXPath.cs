@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace belbeVex.Server.Model
+namespace eDocument.Server.Model
 {
     /// <summary>
     /// XPath used to pick an item's key, with a caption for display.

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace belbeVex.Server.Model
+namespace eDocument.Server.Model
 {
     /// <summary>
     /// Municipal form entry given either as a URL or as a stored binary with a file type, filed
@@ -39,7 +39,7 @@ namespace belbeVex.Server.Model
         public bool OpenInNewWindow { get; set; }
 
         [DataMember]
-        public Guid belbeVexTemplateCategoryID { get; set; }
+        public Guid eDocumentTemplateCategoryID { get; set; }
     }
 
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace belbeVex.Server.Model
+namespace eDocument.Server.Model
 {
    /// <summary>
    /// "Read more" link item. The JavaScript* members describe the popup window that is opened.

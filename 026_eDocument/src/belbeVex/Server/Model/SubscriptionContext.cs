@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
-using belbeVex.Controls;
-using belbeVex.Controls.FieldRelations;
+using eDocument.Controls;
+using eDocument.Controls.FieldRelations;
 
-namespace belbeVex.Server.Model
+namespace eDocument.Server.Model
 {
     /// <summary>
     /// Describes an actual subscription
@@ -61,7 +61,7 @@ namespace belbeVex.Server.Model
                         // and a list, sized by the total item count.
                         string key = item.KeyValue.FieldRelationName;
                         if (!_values.DependentValues.ContainsKey(key))
-                            _values.DependentValues[key] = new Dictionary<string, belbeVex.Controls.FieldRelations.FieldRelation.DependentValue[]>(IntegrationItems.Length);
+                            _values.DependentValues[key] = new Dictionary<string, eDocument.Controls.FieldRelations.FieldRelation.DependentValue[]>(IntegrationItems.Length);
                         // A duplicate FieldValue under one relation overwrites the earlier entry
                         // in both dictionaries, but the KeyValues list keeps both.
                         _values.DependentValues[key][item.KeyValue.FieldValue] = item.DependentValue;

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace belbeVex.Server.Model
+namespace eDocument.Server.Model
 {
    /// <summary>
    /// The contract name "Template" differs from the class name, and clients depend on that wire

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace belbeVex.Server.Model
+namespace eDocument.Server.Model
 {
     /// <summary>
     /// Template version payload given as a binary, as JSON, or as both.

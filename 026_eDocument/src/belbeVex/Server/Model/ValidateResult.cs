@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace belbeVex.Server.Model
+namespace eDocument.Server.Model
 {
     /// <summary>
     /// Outcome of a validation. The implicit bool conversion lets callers write if (result).

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace belbeVex.Server.Model
+namespace eDocument.Server.Model
 {
    /// <summary>
    /// Settings for pulling key and dependent values from an XML source by XPath.

@@ -1,9 +1,9 @@
 using System;
 using System.Runtime.Serialization;
-using belbeVex.DOM;
+using eDocument.DOM;
 using Newtonsoft.Json.Linq;
 
-namespace belbeVex.Server.Model
+namespace eDocument.Server.Model
 {
    /// <summary>
    /// Preview payload for a form. It carries the form object, its model XML, a JSON rendering and
@@ -11,12 +11,12 @@ namespace belbeVex.Server.Model
    /// </summary>
    [Serializable]
    [DataContract(Namespace = "http://www.belbeVex.example/belbeVexService")]
-   public sealed class belbeVexPreview
+   public sealed class eDocumentPreview
    {
       [DataMember]
       public Resource[] Resources { get; set; }
       [DataMember]
-      public Guid belbeVexPreviewID { get; set; }
+      public Guid eDocumentPreviewID { get; set; }
       [DataMember]
       public priroRo Form { get; set; }
       [DataMember]

@@ -1,9 +1,9 @@
 using System;
 using System.Runtime.Serialization;
-using belbeVex.Core;
-using belbeVex.Core.Actions;
+using eDocument.Core;
+using eDocument.Core.Actions;
 
-namespace belbeVex.Server.Model
+namespace eDocument.Server.Model
 {
     /// <summary>
     /// Published template as sent to clients. It belongs to a category and may carry an approval
@@ -11,7 +11,7 @@ namespace belbeVex.Server.Model
     /// </summary>
     [Serializable()]
     [DataContract(Namespace = "http://www.belbeVex.example/belbeVexService", Name = "belbeVexTemplate")]
-    public sealed class belbeVexTemplate : ITemplate
+    public sealed class eDocumentTemplate : ITemplate
     {
         [DataMember]
         public FlowProcess2 Flow { get; set; }
@@ -45,20 +45,20 @@ namespace belbeVex.Server.Model
         /// <summary>
         /// Backing field for belbeVexTemplateID. Id reads the same field, so the two always agree.
         /// </summary>
-        Guid _belbeVexTemplateID;
+        Guid _eDocumentTemplateID;
 
         [DataMember]
-        public Guid belbeVexTemplateID
+        public Guid eDocumentTemplateID
         {
-            get { return _belbeVexTemplateID; }
-            set { _belbeVexTemplateID = value; }
+            get { return _eDocumentTemplateID; }
+            set { _eDocumentTemplateID = value; }
         }
 
         [DataMember]
         public string FormId { get; set; }
 
         [DataMember]
-        public Guid belbeVexTemplateVersionID { get; set; }
+        public Guid eDocumentTemplateVersionID { get; set; }
 
         DateTime createdOn;
         [DataMember]
@@ -72,12 +72,12 @@ namespace belbeVex.Server.Model
         /// The version currently published for the template. This can differ from
         /// belbeVexTemplateVersionID.
         /// </summary>
-        Guid currentBelbeVexTemplateVersionID;
+        Guid currentEDocumentTemplateVersionID;
         [DataMember]
-        public Guid CurrentBelbeVexTemplateVersionID
+        public Guid CurrentEDocumentTemplateVersionID
         {
-            get { return currentBelbeVexTemplateVersionID; }
-            set { currentBelbeVexTemplateVersionID = value; }
+            get { return currentEDocumentTemplateVersionID; }
+            set { currentEDocumentTemplateVersionID = value; }
         }
 
         Guid uploadedByConsumerID;
@@ -118,7 +118,7 @@ namespace belbeVex.Server.Model
         /// <summary>
         /// Read-only alias of belbeVexTemplateID. It has no DataMember attribute, so it is not sent.
         /// </summary>
-        public Guid Id => _belbeVexTemplateID;
+        public Guid Id => _eDocumentTemplateID;
 
         bool isPublished;
         private string _templateRepositoryUrl;

@@ -1,16 +1,16 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace belbeVex.Server.Model
+namespace eDocument.Server.Model
 {
     /// <summary>
     /// Template category shown with a caption and an image.
     /// </summary>
     [Serializable] [DataContract(Namespace = "http://www.belbeVex.example/belbeVexService", Name = "belbeVexTemplateCategory")]
-   public sealed class belbeVexTemplateCategory
+   public sealed class eDocumentTemplateCategory
    {
       [DataMember]
-      public Guid belbeVexTemplateCategoryID { get; set; }
+      public Guid eDocumentTemplateCategoryID { get; set; }
       [DataMember]
       public string Description { get; set; }
       [DataMember]

@@ -1,4 +1,4 @@
-using belbeVex.Server.Properties;
+using eDocument.Server.Properties;
 using System;
 using System.CodeDom.Compiler;
 using System.ComponentModel;
@@ -7,7 +7,7 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 using System.Xml.Serialization;
 
-namespace belbeVex.Server.ServerServiceProxy
+namespace eDocument.Server.ServerServiceProxy
 {
     /// <remarks/>
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -28,7 +28,7 @@ namespace belbeVex.Server.ServerServiceProxy
         /// <remarks/>
         public ServerService()
         {
-            this.Url = global::belbeVex.Server.Properties.Settings.Default.belbeVex_Server_ServerServiceProxy_ServerService;
+            this.Url = global::eDocument.Server.Properties.Settings.Default.eDocument_Server_ServerServiceProxy_ServerService;
             if ((this.IsLocalFileSystemWebService(this.Url) == true))
             {
                 this.UseDefaultCredentials = true;

@@ -1,4 +1,4 @@
-namespace belbeVex.Server.ServerServiceProxy {
+namespace eDocument.Server.ServerServiceProxy {
     using System.Diagnostics;
     using System.Xml.Serialization;
     

@@ -1,4 +1,4 @@
-namespace belbeVex.Server.Services
+namespace eDocument.Server.Services
 {
     using System;
     using Model;

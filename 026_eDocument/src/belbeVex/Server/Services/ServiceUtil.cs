@@ -1,4 +1,4 @@
-namespace belbeVex.Server.Services
+namespace eDocument.Server.Services
 {
     using System;
     using System.Globalization;
@@ -79,7 +79,7 @@ namespace belbeVex.Server.Services
                         {
                             handler.Request = request;
                             handler.ServicgalneLin = scope;
-                            handler.DbFactory = scope.Resolve<belbeVex.Model.IDbFactory>();
+                            handler.DbFactory = scope.Resolve<eDocument.Model.IDbFactory>();
                             handler.ConsumerRepository = scope.Resolve<IConsumerRepository>();
                             handler.InstanceAccessHelper = scope.Resolve<InstanceAccessHelper>();
                             // When authentication fails, the handler's own response is returned

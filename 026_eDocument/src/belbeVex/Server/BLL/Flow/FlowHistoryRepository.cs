@@ -1,13 +1,13 @@
 using System;
-using belbeVex.Api.Common;
-using belbeVex.Core.Model;
-using belbeVex.Model;
+using eDocument.Api.Common;
+using eDocument.Core.Model;
+using eDocument.Model;
 using System.Collections.Generic;
 using System.Linq;
-using Action = belbeVex.Model.Action;
-using FlowHistory = belbeVex.Core.Model.FlowHistory;
+using Action = eDocument.Model.Action;
+using FlowHistory = eDocument.Core.Model.FlowHistory;
 
-namespace belbeVex.Server.BLL.Flow
+namespace eDocument.Server.BLL.Flow
 {
     public class FlowHistoryRepository : IApiService
     {

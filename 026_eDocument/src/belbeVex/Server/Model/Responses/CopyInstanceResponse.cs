@@ -2,7 +2,7 @@ using System;
 using System.Runtime.Serialization;
 
 
-namespace belbeVex.Server.Model.Responses
+namespace eDocument.Server.Model.Responses
 {
     /// <summary>
     /// Returns the model XML of the copied instance.

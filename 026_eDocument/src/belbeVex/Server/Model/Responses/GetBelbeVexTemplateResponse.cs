@@ -1,20 +1,20 @@
 using System;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
-using belbeVex.DOM;
+using eDocument.DOM;
 using Newtonsoft.Json;
 
-namespace belbeVex.Server.Model.Responses
+namespace eDocument.Server.Model.Responses
 {
     /// <summary>
     /// Template together with its subscription context.
     /// </summary>
     [Serializable]
     [DataContract(Namespace = "http://www.belbeVex.example/belbeVexService", Name = "Response.GetBelbeVexTemplate")]
-    public sealed class GetBelbeVexTemplateResponse : GetTemplateResponseBase
+    public sealed class GetEDocumentTemplateResponse : GetTemplateResponseBase
     {
         [DataMember]
-        public belbeVexTemplate belbeVexTemplate { get; set; }
+        public eDocumentTemplate eDocumentTemplate { get; set; }
 
         [DataMember]
         public SubscriptionContext SubscriptionContext { get; set; }
@@ -23,7 +23,7 @@ namespace belbeVex.Server.Model.Responses
         /// Null when no template is set, so callers must check before reading.
         /// </summary>
         public override Resource[] Resources =>
-            belbeVexTemplate != null ? belbeVexTemplate.Resources : null;
+            eDocumentTemplate != null ? eDocumentTemplate.Resources : null;
 
         /// <summary>
         /// Kept on the server only, and excluded from every serializer.

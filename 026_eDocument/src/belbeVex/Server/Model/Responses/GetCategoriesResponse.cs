@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace belbeVex.Server.Model.Responses
+namespace eDocument.Server.Model.Responses
 {
     /// <summary>
     /// All categories returned by the call.
@@ -11,6 +11,6 @@ namespace belbeVex.Server.Model.Responses
     public class GetCategoriesResponse : Response
     {
         [DataMember]
-        public belbeVexTemplateCategory[] Categories { get; set; }
+        public eDocumentTemplateCategory[] Categories { get; set; }
     }
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace belbeVex.Server.Model.Responses
+namespace eDocument.Server.Model.Responses
 {
     /// <summary>
     /// Returns the database entity itself, not the Instance summary.
@@ -11,6 +11,6 @@ namespace belbeVex.Server.Model.Responses
     public class GetInstanceResponse : Response
     {
         [DataMember]
-        public belbeVex.Model.Instance Instance { get; set; }
+        public eDocument.Model.Instance Instance { get; set; }
     }
 }

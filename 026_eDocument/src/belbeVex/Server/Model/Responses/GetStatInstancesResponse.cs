@@ -1,8 +1,8 @@
 using System;
 using System.Runtime.Serialization;
-using belbeVex.Server.Model.Requests.StatisticsService;
+using eDocument.Server.Model.Requests.StatisticsService;
 
-namespace belbeVex.Server.Model.Responses
+namespace eDocument.Server.Model.Responses
 {
     /// <summary>
     /// Submitted-instance statistics rows.

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace belbeVex.Server.Model.Responses
+namespace eDocument.Server.Model.Responses
 {
     /// <summary>
     /// The constructor creates an empty context, so SubscriptionContext is not null right after

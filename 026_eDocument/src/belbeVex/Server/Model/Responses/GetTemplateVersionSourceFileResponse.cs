@@ -1,6 +1,6 @@
 using System.Runtime.Serialization;
 
-namespace belbeVex.Server.Model.Responses
+namespace eDocument.Server.Model.Responses
 {
     /// <summary>
     /// Source file of a template version, given as a binary or as JSON.

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace belbeVex.Server.Model.Responses
+namespace eDocument.Server.Model.Responses
 {
     /// <summary>
     /// Template list items.
@@ -11,6 +11,6 @@ namespace belbeVex.Server.Model.Responses
     public class GetTemplatesResponse : Response
     {
         [DataMember]
-        public belbeVexTemplateListItem[] Templates { get; set; }
+        public eDocumentTemplateListItem[] Templates { get; set; }
     }
 }

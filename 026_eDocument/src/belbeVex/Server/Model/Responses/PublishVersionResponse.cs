@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace belbeVex.Server.Model.Responses
+namespace eDocument.Server.Model.Responses
 {
     /// <summary>
     /// The wire name is "Response.Subscribe", not PublishVersion. Clients depend on it.

@@ -1,12 +1,12 @@
 using System;
 using System.Linq;
 using Common.Logging;
-using belbeVex.Api.Common;
-using belbeVex.Core.Actions;
-using belbeVex.Model;
+using eDocument.Api.Common;
+using eDocument.Core.Actions;
+using eDocument.Model;
 using Newtonsoft.Json.Linq;
 
-namespace belbeVex.Server.BLL.Processing.Actions
+namespace eDocument.Server.BLL.Processing.Actions
 {
 	public sealed class ActionFactory : IActionFactory, IApiService
     {

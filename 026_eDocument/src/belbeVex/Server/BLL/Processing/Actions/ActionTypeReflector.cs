@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using Common.Logging;
-using belbeVex.Core.Actions;
-using belbeVex.Server.BLL.Processing.Actions;
-using belbeVex.Server.Model.belbeVexDataSetTableAdapters;
-using belbeVex.Server.Model;
+using eDocument.Core.Actions;
+using eDocument.Server.BLL.Processing.Actions;
+using eDocument.Server.Model.eDocumentDataSetTableAdapters;
+using eDocument.Server.Model;
 
-namespace belbeVex.Server.BLL.Processing.Actions {
+namespace eDocument.Server.BLL.Processing.Actions {
 	/// <summary>
 	/// Finds every type marked with ActionAttribute, keeps a matching ActionType row in the
 	/// database for each, registers it with Autofac, then removes rows whose type no longer loads
@@ -19,7 +19,7 @@ namespace belbeVex.Server.BLL.Processing.Actions {
 		private static readonly ILog _log = LogManager.GetLogger( typeof(ActionTypeReflector).FullName );
 
 		public ActionTypeReflector()
-							: this ( new belbeVex.Server.DAL.ActionType() ) {}
+							: this ( new eDocument.Server.DAL.ActionType() ) {}
 		public ActionTypeReflector( IActionTypeRepository actionTypeRepository ) {
 			_actionTypeRepository = actionTypeRepository;
 			_loadedTypes = new Dictionary<string, Type>();
@@ -33,7 +33,7 @@ namespace belbeVex.Server.BLL.Processing.Actions {
             // A fixed ActionTypeID in the attribute takes priority, so the row is still found
             // after the type is renamed or moved. Without one, the lookup falls back to the type
             // name, and a rename then yields a new row.
-            belbeVexDataSet.ActionTypeRow row = string.IsNullOrEmpty( attribute.ActionTypeID )
+            eDocumentDataSet.ActionTypeRow row = string.IsNullOrEmpty( attribute.ActionTypeID )
 			                                     	? _actionTypeRepository.GetByActionTypeName( action.AssemblyQualifiedName )
                                                     : _actionTypeRepository.GetByActionTypeID( new Guid( attribute.ActionTypeID ) );
 			if ( row == null )
@@ -50,20 +50,20 @@ namespace belbeVex.Server.BLL.Processing.Actions {
 			new ActionPropertyReflector().Reflect( row, action );
 		}
 
-		private static belbeVexDataSet.ActionTypeRow CreateAction( ActionAttribute attribute, Type type ) {
-			var dataSet = new belbeVexDataSet();
+		private static eDocumentDataSet.ActionTypeRow CreateAction( ActionAttribute attribute, Type type ) {
+			var dataSet = new eDocumentDataSet();
 			// A throwaway dataset with constraints off, so a lone new row can be added without its
 			// related tables. It is written to the database only by the UpdateActionType call in
 			// ProcessAction.
 			dataSet.EnforceConstraints = false;
-			belbeVexDataSet.ActionTypeRow row = dataSet.ActionType.NewActionTypeRow();
+			eDocumentDataSet.ActionTypeRow row = dataSet.ActionType.NewActionTypeRow();
 			row.ActionTypeID = string.IsNullOrEmpty( attribute.ActionTypeID ) ? Guid.NewGuid() : new Guid( attribute.ActionTypeID );
 			dataSet.ActionType.AddActionTypeRow( row );
 			_log.Info( $"Created ActionType: {type.AssemblyQualifiedName}" );
 			return row;
 		}
 
-		private static void CopyProperties( belbeVexDataSet.ActionTypeRow row, ActionAttribute attribute, Type action ) {
+		private static void CopyProperties( eDocumentDataSet.ActionTypeRow row, ActionAttribute attribute, Type action ) {
 			row.Comment = attribute.Description ?? string.Empty;
 			row.TransferToRemoteServer = attribute.TransferToRemoteServer;
 			// An empty or null caption falls back to the bare class name, for example
@@ -86,10 +86,10 @@ namespace belbeVex.Server.BLL.Processing.Actions {
 			_log.Debug( $"Finish searching for missing responseItems." );
 		}
 		private void FindMissing() {
-			List<belbeVexDataSet.ActionTypeRow> dbTypes = _actionTypeRepository.GetAll();
+			List<eDocumentDataSet.ActionTypeRow> dbTypes = _actionTypeRepository.GetAll();
 			// Find all instances in the database, where the Type was not found in the appdomain, so we can delete it from the database
 			// Under normal circumstances we shouldn't find any missing types, because we delete it if it isn't used by an Action
-			foreach ( belbeVexDataSet.ActionTypeRow row in dbTypes ) {
+			foreach ( eDocumentDataSet.ActionTypeRow row in dbTypes ) {
 				// Find instances of ActionType in the database without a TypeName - not an issue - this is so we can log those that are not
 				if ( string.IsNullOrEmpty( row.TypeName ) ) {
 					_log.Warn( $"Found ActionType without TypeName set: {row.Name}" );
@@ -124,13 +124,13 @@ namespace belbeVex.Server.BLL.Processing.Actions {
 			private static readonly ILog _log = LogManager.GetLogger( typeof (ActionPropertyReflector).FullName );
 			readonly IParameterRepository _parameterRepository;
 			private readonly Dictionary<string, PropertyInfo> _loadedProperties;
-			private belbeVexDataSet.ActionTypeRow _actionTypeRow;
+			private eDocumentDataSet.ActionTypeRow _actionTypeRow;
 
 			public ActionPropertyReflector() {
-				_parameterRepository = new belbeVex.Server.DAL.Parameter();
+				_parameterRepository = new eDocument.Server.DAL.Parameter();
 				_loadedProperties = new Dictionary<string, PropertyInfo>();
 			}
-			public void Reflect( belbeVexDataSet.ActionTypeRow actionTypeRow, Type type ) {
+			public void Reflect( eDocumentDataSet.ActionTypeRow actionTypeRow, Type type ) {
 				_log.DebugFormat( "Reflect(actionType={0}) start", actionTypeRow.Name );
 				_actionTypeRow = actionTypeRow;
 				ReflectActionProperties( type, ProcessActionProperty );
@@ -139,7 +139,7 @@ namespace belbeVex.Server.BLL.Processing.Actions {
 
 			private void FindMissingActionParameters() {
 				var parameterRows = _parameterRepository.GetByActionTypeID( _actionTypeRow.ActionTypeID);
-				foreach (belbeVexDataSet.ParameterRow parameterRow in parameterRows)
+				foreach (eDocumentDataSet.ParameterRow parameterRow in parameterRows)
 				{
 					// Matches on the stored parameter name, which is the attribute Name or else
 					// the property name. Renaming a property without a fixed name therefore
@@ -174,7 +174,7 @@ namespace belbeVex.Server.BLL.Processing.Actions {
 				// Throws if two properties map to the same parameter name.
 				_loadedProperties.Add( actionProperty.Attribute.Name ?? actionProperty.Property.Name, actionProperty.Property );
 				// As with action types, a fixed ParameterID wins over the lookup by type and name.
-				belbeVexDataSet.ParameterRow row = string.IsNullOrEmpty( actionProperty.Attribute.ParameterID )
+				eDocumentDataSet.ParameterRow row = string.IsNullOrEmpty( actionProperty.Attribute.ParameterID )
 				                                    	? _parameterRepository.GetByActionTypeIDAndName( _actionTypeRow.ActionTypeID, actionProperty.Attribute.Name ?? actionProperty.Property.Name)
 				                                    	: _parameterRepository.GetByParameterID( new Guid( actionProperty.Attribute.ParameterID ) );
 				if ( row == null ) row = CreateParameter( actionProperty );
@@ -185,10 +185,10 @@ namespace belbeVex.Server.BLL.Processing.Actions {
 				if ( actionProperty.Attribute.ItemRepository != null ) AutofacFacade.RegisterType( actionProperty.Attribute.ItemRepository );
 			}
 
-			private belbeVexDataSet.ParameterRow CreateParameter( ActionProperty actionProperty ) {
-				var dataSet = new belbeVexDataSet();
+			private eDocumentDataSet.ParameterRow CreateParameter( ActionProperty actionProperty ) {
+				var dataSet = new eDocumentDataSet();
 				dataSet.EnforceConstraints = false;
-				belbeVexDataSet.ParameterRow row = dataSet.Parameter.NewParameterRow();
+				eDocumentDataSet.ParameterRow row = dataSet.Parameter.NewParameterRow();
 				row.ParameterID = string.IsNullOrEmpty( actionProperty.Attribute.ParameterID )
 									? Guid.NewGuid()
 				                  	: new Guid( actionProperty.Attribute.ParameterID );

@@ -1,7 +1,7 @@
 using System.IO;
-using belbeVex.Core.Actions;
+using eDocument.Core.Actions;
 
-namespace belbeVex.Server.BLL.Processing.Actions {
+namespace eDocument.Server.BLL.Processing.Actions {
 	internal class FileService : IFileService {
 		public DirectoryInfo EnsureDirectory( string path )
 			=> Directory.CreateDirectory( path );

@@ -6,13 +6,13 @@ using System.Net.Sockets;
 using System.Web;
 using System.Xml;
 using Common.Logging;
-using belbeVex.Core.Actions;
-using belbeVex.Core.Dsl;
+using eDocument.Core.Actions;
+using eDocument.Core.Dsl;
 using System.Collections.Generic;
-using belbeVex.Server.BLL.Processing.ResponseItems;
+using eDocument.Server.BLL.Processing.ResponseItems;
 using Brevity;
 
-namespace belbeVex.Server.BLL.Processing.Actions {
+namespace eDocument.Server.BLL.Processing.Actions {
 	/// <summary>
 	/// The fixed ActionTypeID and ParameterID keep the database rows stable across renames.
 	/// </summary>
@@ -109,7 +109,7 @@ namespace belbeVex.Server.BLL.Processing.Actions {
 
 			rootElement = xmlDocument.CreateElement("Respons");
 			XmlAttribute fileNameAttr = xmlDocument.CreateAttribute("FileName");
-			fileNameAttr.InnerText = context.CoreModel.belbeVexInstanceID.ToString();
+			fileNameAttr.InnerText = context.CoreModel.eDocumentInstanceID.ToString();
 			rootElement.Attributes.Append(fileNameAttr);
 
 			XmlAttribute templateNameAttr = xmlDocument.CreateAttribute("TemplateName");

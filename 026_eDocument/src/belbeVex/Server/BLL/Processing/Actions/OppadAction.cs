@@ -2,12 +2,12 @@ using System;
 using System.Xml;
 using Autofac;
 using Common.Logging;
-using belbeVex.Core.Actions;
-using belbeVex.Integration.Oppad;
-using belbeVex.Server.DAL;
-using belbeVex.Server.Model;
+using eDocument.Core.Actions;
+using eDocument.Integration.Oppad;
+using eDocument.Server.DAL;
+using eDocument.Server.Model;
 
-namespace belbeVex.Server.BLL.Processing.Actions {
+namespace eDocument.Server.BLL.Processing.Actions {
 	/// <summary>
 	/// Needs an XmlResponseItem; only that item is read in CreateRequest.
 	/// </summary>
@@ -17,7 +17,7 @@ namespace belbeVex.Server.BLL.Processing.Actions {
 		IsSendAction = true,
 		Caption = "Send til Oppad",
 		TransferToRemoteServer = true)]
-	[belbeVex.Core.Dsl.DslAttribute("oppad")]
+	[eDocument.Core.Dsl.DslAttribute("oppad")]
 	class OppadAction : IAction {
 		private const string ParameteridOppadServiceurl = "56F23851-A942-4E7C-B00A-1E21E1A8899E";
 		private const string ParameteridOppadPassword = "57F23851-A942-4E7C-B00A-1E21E1A8899E";
@@ -61,7 +61,7 @@ namespace belbeVex.Server.BLL.Processing.Actions {
 		public virtual void SetPropertiesFromOppadConsumer( IActionContext context ) {
 			// Fills only the values the action leaves empty. If the consumer has no row, nothing
 			// changes and Execute then fails on the missing info.
-			belbeVexDataSet.OppadConsumerRow row = _oppadConsumer.GetByConsumerID(context.InvokerConsumer.ConsumerID);
+			eDocumentDataSet.OppadConsumerRow row = _oppadConsumer.GetByConsumerID(context.InvokerConsumer.ConsumerID);
 			if (row != null) {
 				if (String.IsNullOrEmpty(_serviceUrl)) {
 					// The URL depends on the form: each of the three known formIds maps to its own
@@ -129,12 +129,12 @@ namespace belbeVex.Server.BLL.Processing.Actions {
 		public Result Execute( IActionContext context ) {
 			var responseItem = context.GetResponseItem<XmlResponseItem>();
 			XmlDocument xmlDocument = responseItem.GetData(context);
-			Guid belbeVexInstanceID = context.CoreModel.belbeVexInstanceID;
-			var flowObject = new belbeVex.Server.BLL.Flow.FlowObject();
+			Guid eDocumentInstanceID = context.CoreModel.eDocumentInstanceID;
+			var flowObject = new eDocument.Server.BLL.Flow.FlowObject();
 
-			if (flowObject.HasFlowObject(belbeVexInstanceID)) {
-				var flowObjectRow = flowObject.GetByBelbevexInstanceID(belbeVexInstanceID);
-				var flowObjectMeta = new belbeVex.Server.DAL.Flow.FlowObjectMeta();
+			if (flowObject.HasFlowObject(eDocumentInstanceID)) {
+				var flowObjectRow = flowObject.GetByEdocumentInstanceID(eDocumentInstanceID);
+				var flowObjectMeta = new eDocument.Server.DAL.Flow.FlowObjectMeta();
 				var dataSet = flowObjectMeta.GetByFlowObjectID(flowObjectRow.FlowObjectID);
 
 				if (dataSet.FlowObjectMeta != null && dataSet.FlowObjectMeta.Count > 0) {
@@ -178,7 +178,7 @@ namespace belbeVex.Server.BLL.Processing.Actions {
 					} else {
 						// Fails only when there are meta values to write but no Meta element. The
 						// message includes the whole XML.
-						string failedMsg = String.Format("No meta element found in generated xml for instance {0}: {1}", context.CoreModel.belbeVexInstanceID, xmlDocument.InnerXml);
+						string failedMsg = String.Format("No meta element found in generated xml for instance {0}: {1}", context.CoreModel.eDocumentInstanceID, xmlDocument.InnerXml);
 						return Result.Failed(failedMsg);
 					}
 				}

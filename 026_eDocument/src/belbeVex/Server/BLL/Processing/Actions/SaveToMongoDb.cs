@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using MongoDB.Driver;
 using Newtonsoft.Json.Linq;
 using Common.Logging;
-using belbeVex.Core.Actions;
-using belbeVex.Core.Dsl;
+using eDocument.Core.Actions;
+using eDocument.Core.Dsl;
 
-namespace belbeVex.Server.BLL.Processing.Actions {
+namespace eDocument.Server.BLL.Processing.Actions {
 	/// <summary>
 	/// Requires a JsonResponseItem. It is hidden from selection and runs locally, because
 	/// TransferToRemoteServer is false.

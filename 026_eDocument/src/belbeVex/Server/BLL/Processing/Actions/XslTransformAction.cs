@@ -10,14 +10,14 @@ using System.Xml;
 using System.Xml.Xsl;
 using Common.Logging;
 using Brevity;
-using belbeVex.Core.Actions;
-using belbeVex.Core.Dsl;
-using belbeVex.Core.Integration;
-using belbeVex.Core.Model;
-using belbeVex.Model;
+using eDocument.Core.Actions;
+using eDocument.Core.Dsl;
+using eDocument.Core.Integration;
+using eDocument.Core.Model;
+using eDocument.Model;
 using Newtonsoft.Json.Linq;
 
-namespace belbeVex.Server.BLL.Processing.Actions
+namespace eDocument.Server.BLL.Processing.Actions
 {
 	/// <summary>
 	/// Transforms the response's XML with a stylesheet taken from XslFilePath, XslID, the
@@ -80,13 +80,13 @@ namespace belbeVex.Server.BLL.Processing.Actions
 			public string GetBase64(string fileId)
 			{
 				var coreModel = _context.CoreModel;
-				var binary = _attachmentRepository.GetBinary(coreModel.belbeVexInstanceID, fileId);
+				var binary = _attachmentRepository.GetBinary(coreModel.eDocumentInstanceID, fileId);
 				var base64 = Convert.ToBase64String(binary);
 
 				// Convert.ToBase64String returns an empty string for a zero-length binary, so an
 				// empty attachment fails here.
 				if (string.IsNullOrEmpty(base64))
-					throw new ArgumentException(string.Format("No attachment for file with id {0} on instance {1}/{2}", fileId, coreModel.belbeVexInstanceID, coreModel.ReferenceNumber));
+					throw new ArgumentException(string.Format("No attachment for file with id {0} on instance {1}/{2}", fileId, coreModel.eDocumentInstanceID, coreModel.ReferenceNumber));
 
 				//Remove the attachment as a response so that it's not delivered by the delivery protocol
 				var attachmentResponseItems = _context.GetGlobalResponseItem<AttachmentResponseItems>();
@@ -242,7 +242,7 @@ namespace belbeVex.Server.BLL.Processing.Actions
 			}
 
 			var xslArg = new XsltArgumentList();
-			var actionTextReplacer = new belbeVex.Core.Actions.ActionTextReplacer();
+			var actionTextReplacer = new eDocument.Core.Actions.ActionTextReplacer();
 			foreach (var key in xslParams.Keys)
 			{
 				// Text replacement runs on every value, including subscription values, before it
