@@ -1,18 +1,18 @@
-using belbeVex.Core.Web;
-using belbeVex.Model;
+using eDocument.Core.Web;
+using eDocument.Model;
 using System;
 using System.Linq;
 using System.Net.Mail;
 using System.Web;
 using System.Web.UI;
-using belbeVex.Server.Administrator.Common;
-using belbeVex.Server.Administrator.FormBox;
-using belbeVex.Server.Administrator.VaultAdmin;
-using belbeVex.Server.Administrator.User;
+using eDocument.Server.Administrator.Common;
+using eDocument.Server.Administrator.FormBox;
+using eDocument.Server.Administrator.VaultAdmin;
+using eDocument.Server.Administrator.User;
 using Common.Logging;
-using belbeVex.Server.Administrator.VapourClients;
+using eDocument.Server.Administrator.VapourClients;
 
-namespace belbeVex.Server.Administrator.Consumer
+namespace eDocument.Server.Administrator.Consumer
 {
     public partial class Create2 : System.Web.UI.Page
     {

@@ -7,11 +7,11 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using belbeVex.Model;
+using eDocument.Model;
 using System.Data;
-using belbeVex.Core.Web;
+using eDocument.Core.Web;
 
-namespace belbeVex.Server.Administrator.Consumer
+namespace eDocument.Server.Administrator.Consumer
 {
     public partial class CustomerAdministration : Page
     {

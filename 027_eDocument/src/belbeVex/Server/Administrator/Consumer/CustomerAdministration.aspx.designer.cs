@@ -1,4 +1,4 @@
-namespace belbeVex.Server.Administrator.Consumer
+namespace eDocument.Server.Administrator.Consumer
 {
     public partial class CustomerAdministration
     {

@@ -6,11 +6,11 @@ using System.Security.Cryptography;
 using System.Web;
 using System.Web.SessionState;
 using Common.Logging;
-using belbeVex.Model;
-using belbeVex.Server.Administrator.VaultAdmin;
-using belbeVex.Vault.Common;
+using eDocument.Model;
+using eDocument.Server.Administrator.VaultAdmin;
+using eDocument.Vault.Common;
 
-namespace belbeVex.Server.Administrator.User
+namespace eDocument.Server.Administrator.User
 {
     public class AzureAdAuthHandler : IHttpHandler, IRequiresSessionState
     {

@@ -7,10 +7,10 @@ using System.Security.Claims;
 using System.Web;
 using System.Web.UI.WebControls;
 using Brevity;
-using belbeVex.Model;
-using belbeVex.Server.Administrator.Common;
+using eDocument.Model;
+using eDocument.Server.Administrator.Common;
 
-namespace belbeVex.Server.Administrator.User
+namespace eDocument.Server.Administrator.User
 {
 	public class ConnectOrganization : System.Web.UI.Page
 	{
@@ -162,7 +162,7 @@ namespace belbeVex.Server.Administrator.User
         {
             var addresses = (from adminUsers in db.AdminUsers.AsNoTracking()
                     join adminUserOnCustomer in db.AdminUserOnCustomer on adminUsers.Id equals adminUserOnCustomer.AdminUserId
-                    where adminUserOnCustomer.Roles.Contains(belbeVex.Core.Web.UserRoles.Super) && adminUserOnCustomer.CustomerId == orgId
+                    where adminUserOnCustomer.Roles.Contains(eDocument.Core.Web.UserRoles.Super) && adminUserOnCustomer.CustomerId == orgId
                     select new { adminUsers.Id, adminUsers.Email, adminUsers.Username });
             if (addresses.Any())
             {

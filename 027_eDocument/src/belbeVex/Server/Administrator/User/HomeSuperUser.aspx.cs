@@ -1,12 +1,12 @@
-using belbeVex.Core.Web;
-using belbeVex.Model;
+using eDocument.Core.Web;
+using eDocument.Model;
 using System;
 using System.Data.Entity;
 using System.Linq;
 using System.Web;
 using System.Web.UI.WebControls;
 
-namespace belbeVex.Server.Administrator.User
+namespace eDocument.Server.Administrator.User
 {
     public class HomeSuperUser : System.Web.UI.Page
     {

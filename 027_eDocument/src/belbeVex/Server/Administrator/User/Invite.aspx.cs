@@ -4,14 +4,14 @@ using System.Data.Entity.Validation;
 using System.Linq;
 using System.Net.Mail;
 using System.Text;
-using belbeVex.Core.Web;
-using belbeVex.Model;
+using eDocument.Core.Web;
+using eDocument.Model;
 using System.Web;
 using System.Web.UI.WebControls;
 using Newtonsoft.Json;
 using Brevity.Exceptions;
 
-namespace belbeVex.Server.Administrator.User
+namespace eDocument.Server.Administrator.User
 {
 
     public partial class Invite : System.Web.UI.Page

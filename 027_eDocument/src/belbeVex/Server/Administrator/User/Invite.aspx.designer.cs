@@ -1,4 +1,4 @@
-namespace belbeVex.Server.Administrator.User
+namespace eDocument.Server.Administrator.User
 {
 
     public partial class Invite

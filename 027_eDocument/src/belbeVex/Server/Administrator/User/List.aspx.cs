@@ -4,12 +4,12 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using belbeVex.Core.Web;
-using belbeVex.Model;
+using eDocument.Core.Web;
+using eDocument.Model;
 using System.Text.RegularExpressions;
 using Brevity.Exceptions;
 
-namespace belbeVex.Server.Administrator.User
+namespace eDocument.Server.Administrator.User
 {
     public class AdminUserWithCustomerRoles
     {

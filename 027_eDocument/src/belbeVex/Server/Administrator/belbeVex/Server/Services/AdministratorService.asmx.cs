@@ -1,4 +1,4 @@
-namespace belbeVex.Server.Administrator.belbeVex.Server.Services {
+namespace eDocument.Server.Administrator.eDocument.Server.Services {
     using System.Diagnostics;
     using System;
     using System.Web.Services;
@@ -25,9 +25,9 @@ namespace belbeVex.Server.Administrator.belbeVex.Server.Services {
         
         private System.Threading.SendOrPostCallback GetTemplateVersionSourceFileOperationCompleted;
         
-        private System.Threading.SendOrPostCallback GetBelbeVexTemplateVersionXsdOperationCompleted;
+        private System.Threading.SendOrPostCallback GetEDocumentTemplateVersionXsdOperationCompleted;
         
-        private System.Threading.SendOrPostCallback GetBelbeVexTemplateVersionByBelbeVexTemplateVersionIDOperationCompleted;
+        private System.Threading.SendOrPostCallback GetEDocumentTemplateVersionByEDocumentTemplateVersionIDOperationCompleted;
         
         private System.Threading.SendOrPostCallback GetXslFileAsStringOperationCompleted;
         
@@ -97,7 +97,7 @@ namespace belbeVex.Server.Administrator.belbeVex.Server.Services {
         
         /// <remarks/>
         public AdministratorService() {
-            this.Url = global::belbeVex.Server.Administrator.Properties.Settings.Default.belbeVex_Server_Administrator_belbeVex_Server_Services_AdministratorService;
+            this.Url = global::eDocument.Server.Administrator.Properties.Settings.Default.eDocument_Server_Administrator_eDocument_Server_Services_AdministratorService;
             if ((this.IsLocalFileSystemWebService(this.Url) == true)) {
                 this.UseDefaultCredentials = true;
                 this.useDefaultCredentialsSetExplicitly = false;
@@ -144,10 +144,10 @@ namespace belbeVex.Server.Administrator.belbeVex.Server.Services {
         public event GetTemplateVersionSourceFileCompletedEventHandler GetTemplateVersionSourceFileCompleted;
         
         /// <remarks/>
-        public event GetBelbeVexTemplateVersionXsdCompletedEventHandler GetBelbeVexTemplateVersionXsdCompleted;
+        public event GetEDocumentTemplateVersionXsdCompletedEventHandler GetEDocumentTemplateVersionXsdCompleted;
         
         /// <remarks/>
-        public event GetBelbeVexTemplateVersionByBelbeVexTemplateVersionIDCompletedEventHandler GetBelbeVexTemplateVersionByBelbeVexTemplateVersionIDCompleted;
+        public event GetEDocumentTemplateVersionByEDocumentTemplateVersionIDCompletedEventHandler GetEDocumentTemplateVersionByEDocumentTemplateVersionIDCompleted;
         
         /// <remarks/>
         public event GetXslFileAsStringCompletedEventHandler GetXslFileAsStringCompleted;
@@ -247,15 +247,15 @@ namespace belbeVex.Server.Administrator.belbeVex.Server.Services {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/DryDeletevlaRenTemplate", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public void DryDeletevlaRenTemplate(System.Guid belbeVexTemplateID) {
+        public void DryDeletevlaRenTemplate(System.Guid eDocumentTemplateID) {
             this.Invoke("DryDeletevlaRenTemplate", new object[] {
-                        belbeVexTemplateID});
+                        eDocumentTemplateID});
         }
         
         /// <remarks/>
-        public System.IAsyncResult BeginDryDeletevlaRenTemplate(System.Guid belbeVexTemplateID, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginDryDeletevlaRenTemplate(System.Guid eDocumentTemplateID, System.AsyncCallback callback, object asyncState) {
             return this.BeginInvoke("DryDeletevlaRenTemplate", new object[] {
-                        belbeVexTemplateID}, callback, asyncState);
+                        eDocumentTemplateID}, callback, asyncState);
         }
         
         /// <remarks/>
@@ -264,17 +264,17 @@ namespace belbeVex.Server.Administrator.belbeVex.Server.Services {
         }
         
         /// <remarks/>
-        public void DryDeletevlaRenTemplateAsync(System.Guid belbeVexTemplateID) {
-            this.DryDeletevlaRenTemplateAsync(belbeVexTemplateID, null);
+        public void DryDeletevlaRenTemplateAsync(System.Guid eDocumentTemplateID) {
+            this.DryDeletevlaRenTemplateAsync(eDocumentTemplateID, null);
         }
         
         /// <remarks/>
-        public void DryDeletevlaRenTemplateAsync(System.Guid belbeVexTemplateID, object userState) {
+        public void DryDeletevlaRenTemplateAsync(System.Guid eDocumentTemplateID, object userState) {
             if ((this.DryDeletevlaRenTemplateOperationCompleted == null)) {
                 this.DryDeletevlaRenTemplateOperationCompleted = new System.Threading.SendOrPostCallback(this.OnDryDeletevlaRenTemplateOperationCompleted);
             }
             this.InvokeAsync("DryDeletevlaRenTemplate", new object[] {
-                        belbeVexTemplateID}, this.DryDeletevlaRenTemplateOperationCompleted, userState);
+                        eDocumentTemplateID}, this.DryDeletevlaRenTemplateOperationCompleted, userState);
         }
         
         private void OnDryDeletevlaRenTemplateOperationCompleted(object arg) {
@@ -286,15 +286,15 @@ namespace belbeVex.Server.Administrator.belbeVex.Server.Services {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/RestorevlaRenTemplate", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public void RestorevlaRenTemplate(System.Guid belbeVexTemplateID) {
+        public void RestorevlaRenTemplate(System.Guid eDocumentTemplateID) {
             this.Invoke("RestorevlaRenTemplate", new object[] {
-                        belbeVexTemplateID});
+                        eDocumentTemplateID});
         }
         
         /// <remarks/>
-        public System.IAsyncResult BeginRestorevlaRenTemplate(System.Guid belbeVexTemplateID, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginRestorevlaRenTemplate(System.Guid eDocumentTemplateID, System.AsyncCallback callback, object asyncState) {
             return this.BeginInvoke("RestorevlaRenTemplate", new object[] {
-                        belbeVexTemplateID}, callback, asyncState);
+                        eDocumentTemplateID}, callback, asyncState);
         }
         
         /// <remarks/>
@@ -303,17 +303,17 @@ namespace belbeVex.Server.Administrator.belbeVex.Server.Services {
         }
         
         /// <remarks/>
-        public void RestorevlaRenTemplateAsync(System.Guid belbeVexTemplateID) {
-            this.RestorevlaRenTemplateAsync(belbeVexTemplateID, null);
+        public void RestorevlaRenTemplateAsync(System.Guid eDocumentTemplateID) {
+            this.RestorevlaRenTemplateAsync(eDocumentTemplateID, null);
         }
         
         /// <remarks/>
-        public void RestorevlaRenTemplateAsync(System.Guid belbeVexTemplateID, object userState) {
+        public void RestorevlaRenTemplateAsync(System.Guid eDocumentTemplateID, object userState) {
             if ((this.RestorevlaRenTemplateOperationCompleted == null)) {
                 this.RestorevlaRenTemplateOperationCompleted = new System.Threading.SendOrPostCallback(this.OnRestorevlaRenTemplateOperationCompleted);
             }
             this.InvokeAsync("RestorevlaRenTemplate", new object[] {
-                        belbeVexTemplateID}, this.RestorevlaRenTemplateOperationCompleted, userState);
+                        eDocumentTemplateID}, this.RestorevlaRenTemplateOperationCompleted, userState);
         }
         
         private void OnRestorevlaRenTemplateOperationCompleted(object arg) {
@@ -407,83 +407,83 @@ namespace belbeVex.Server.Administrator.belbeVex.Server.Services {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetBelbeVexTemplateVersionXsd", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public string GetBelbeVexTemplateVersionXsd(System.Guid belbeVexTemplateVersionID) {
+        public string GetEDocumentTemplateVersionXsd(System.Guid eDocumentTemplateVersionID) {
             object[] results = this.Invoke("GetBelbeVexTemplateVersionXsd", new object[] {
-                        belbeVexTemplateVersionID});
+                        eDocumentTemplateVersionID});
             return ((string)(results[0]));
         }
         
         /// <remarks/>
-        public System.IAsyncResult BeginGetBelbeVexTemplateVersionXsd(System.Guid belbeVexTemplateVersionID, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetEDocumentTemplateVersionXsd(System.Guid eDocumentTemplateVersionID, System.AsyncCallback callback, object asyncState) {
             return this.BeginInvoke("GetBelbeVexTemplateVersionXsd", new object[] {
-                        belbeVexTemplateVersionID}, callback, asyncState);
+                        eDocumentTemplateVersionID}, callback, asyncState);
         }
         
         /// <remarks/>
-        public string EndGetBelbeVexTemplateVersionXsd(System.IAsyncResult asyncResult) {
+        public string EndGetEDocumentTemplateVersionXsd(System.IAsyncResult asyncResult) {
             object[] results = this.EndInvoke(asyncResult);
             return ((string)(results[0]));
         }
         
         /// <remarks/>
-        public void GetBelbeVexTemplateVersionXsdAsync(System.Guid belbeVexTemplateVersionID) {
-            this.GetBelbeVexTemplateVersionXsdAsync(belbeVexTemplateVersionID, null);
+        public void GetEDocumentTemplateVersionXsdAsync(System.Guid eDocumentTemplateVersionID) {
+            this.GetEDocumentTemplateVersionXsdAsync(eDocumentTemplateVersionID, null);
         }
         
         /// <remarks/>
-        public void GetBelbeVexTemplateVersionXsdAsync(System.Guid belbeVexTemplateVersionID, object userState) {
-            if ((this.GetBelbeVexTemplateVersionXsdOperationCompleted == null)) {
-                this.GetBelbeVexTemplateVersionXsdOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetBelbeVexTemplateVersionXsdOperationCompleted);
+        public void GetEDocumentTemplateVersionXsdAsync(System.Guid eDocumentTemplateVersionID, object userState) {
+            if ((this.GetEDocumentTemplateVersionXsdOperationCompleted == null)) {
+                this.GetEDocumentTemplateVersionXsdOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetEDocumentTemplateVersionXsdOperationCompleted);
             }
             this.InvokeAsync("GetBelbeVexTemplateVersionXsd", new object[] {
-                        belbeVexTemplateVersionID}, this.GetBelbeVexTemplateVersionXsdOperationCompleted, userState);
+                        eDocumentTemplateVersionID}, this.GetEDocumentTemplateVersionXsdOperationCompleted, userState);
         }
         
-        private void OnGetBelbeVexTemplateVersionXsdOperationCompleted(object arg) {
-            if ((this.GetBelbeVexTemplateVersionXsdCompleted != null)) {
+        private void OnGetEDocumentTemplateVersionXsdOperationCompleted(object arg) {
+            if ((this.GetEDocumentTemplateVersionXsdCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetBelbeVexTemplateVersionXsdCompleted(this, new GetBelbeVexTemplateVersionXsdCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetEDocumentTemplateVersionXsdCompleted(this, new GetEDocumentTemplateVersionXsdCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetBelbeVexTemplateVersionByBelbeVexTemplateVersionID", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public TemplateVersion GetBelbeVexTemplateVersionByBelbeVexTemplateVersionID(System.Guid belbeVexTemplateVersionID) {
+        public TemplateVersion GetEDocumentTemplateVersionByEDocumentTemplateVersionID(System.Guid eDocumentTemplateVersionID) {
             object[] results = this.Invoke("GetBelbeVexTemplateVersionByBelbeVexTemplateVersionID", new object[] {
-                        belbeVexTemplateVersionID});
+                        eDocumentTemplateVersionID});
             return ((TemplateVersion)(results[0]));
         }
         
         /// <remarks/>
-        public System.IAsyncResult BeginGetBelbeVexTemplateVersionByBelbeVexTemplateVersionID(System.Guid belbeVexTemplateVersionID, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetEDocumentTemplateVersionByEDocumentTemplateVersionID(System.Guid eDocumentTemplateVersionID, System.AsyncCallback callback, object asyncState) {
             return this.BeginInvoke("GetBelbeVexTemplateVersionByBelbeVexTemplateVersionID", new object[] {
-                        belbeVexTemplateVersionID}, callback, asyncState);
+                        eDocumentTemplateVersionID}, callback, asyncState);
         }
         
         /// <remarks/>
-        public TemplateVersion EndGetBelbeVexTemplateVersionByBelbeVexTemplateVersionID(System.IAsyncResult asyncResult) {
+        public TemplateVersion EndGetEDocumentTemplateVersionByEDocumentTemplateVersionID(System.IAsyncResult asyncResult) {
             object[] results = this.EndInvoke(asyncResult);
             return ((TemplateVersion)(results[0]));
         }
         
         /// <remarks/>
-        public void GetBelbeVexTemplateVersionByBelbeVexTemplateVersionIDAsync(System.Guid belbeVexTemplateVersionID) {
-            this.GetBelbeVexTemplateVersionByBelbeVexTemplateVersionIDAsync(belbeVexTemplateVersionID, null);
+        public void GetEDocumentTemplateVersionByEDocumentTemplateVersionIDAsync(System.Guid eDocumentTemplateVersionID) {
+            this.GetEDocumentTemplateVersionByEDocumentTemplateVersionIDAsync(eDocumentTemplateVersionID, null);
         }
         
         /// <remarks/>
-        public void GetBelbeVexTemplateVersionByBelbeVexTemplateVersionIDAsync(System.Guid belbeVexTemplateVersionID, object userState) {
-            if ((this.GetBelbeVexTemplateVersionByBelbeVexTemplateVersionIDOperationCompleted == null)) {
-                this.GetBelbeVexTemplateVersionByBelbeVexTemplateVersionIDOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetBelbeVexTemplateVersionByBelbeVexTemplateVersionIDOperationCompleted);
+        public void GetEDocumentTemplateVersionByEDocumentTemplateVersionIDAsync(System.Guid eDocumentTemplateVersionID, object userState) {
+            if ((this.GetEDocumentTemplateVersionByEDocumentTemplateVersionIDOperationCompleted == null)) {
+                this.GetEDocumentTemplateVersionByEDocumentTemplateVersionIDOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetEDocumentTemplateVersionByEDocumentTemplateVersionIDOperationCompleted);
             }
             this.InvokeAsync("GetBelbeVexTemplateVersionByBelbeVexTemplateVersionID", new object[] {
-                        belbeVexTemplateVersionID}, this.GetBelbeVexTemplateVersionByBelbeVexTemplateVersionIDOperationCompleted, userState);
+                        eDocumentTemplateVersionID}, this.GetEDocumentTemplateVersionByEDocumentTemplateVersionIDOperationCompleted, userState);
         }
         
-        private void OnGetBelbeVexTemplateVersionByBelbeVexTemplateVersionIDOperationCompleted(object arg) {
-            if ((this.GetBelbeVexTemplateVersionByBelbeVexTemplateVersionIDCompleted != null)) {
+        private void OnGetEDocumentTemplateVersionByEDocumentTemplateVersionIDOperationCompleted(object arg) {
+            if ((this.GetEDocumentTemplateVersionByEDocumentTemplateVersionIDCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.GetBelbeVexTemplateVersionByBelbeVexTemplateVersionIDCompleted(this, new GetBelbeVexTemplateVersionByBelbeVexTemplateVersionIDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetEDocumentTemplateVersionByEDocumentTemplateVersionIDCompleted(this, new GetEDocumentTemplateVersionByEDocumentTemplateVersionIDCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -779,17 +779,17 @@ namespace belbeVex.Server.Administrator.belbeVex.Server.Services {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/ExecuteProcessOnInstanceByInstanceIDAndProcessID", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public Task ExecuteProcessOnInstanceByInstanceIDAndProcessID(System.Guid belbeVexInstanceID, System.Guid processID) {
+        public Task ExecuteProcessOnInstanceByInstanceIDAndProcessID(System.Guid eDocumentInstanceID, System.Guid processID) {
             object[] results = this.Invoke("ExecuteProcessOnInstanceByInstanceIDAndProcessID", new object[] {
-                        belbeVexInstanceID,
+                        eDocumentInstanceID,
                         processID});
             return ((Task)(results[0]));
         }
         
         /// <remarks/>
-        public System.IAsyncResult BeginExecuteProcessOnInstanceByInstanceIDAndProcessID(System.Guid belbeVexInstanceID, System.Guid processID, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginExecuteProcessOnInstanceByInstanceIDAndProcessID(System.Guid eDocumentInstanceID, System.Guid processID, System.AsyncCallback callback, object asyncState) {
             return this.BeginInvoke("ExecuteProcessOnInstanceByInstanceIDAndProcessID", new object[] {
-                        belbeVexInstanceID,
+                        eDocumentInstanceID,
                         processID}, callback, asyncState);
         }
         
@@ -800,17 +800,17 @@ namespace belbeVex.Server.Administrator.belbeVex.Server.Services {
         }
         
         /// <remarks/>
-        public void ExecuteProcessOnInstanceByInstanceIDAndProcessIDAsync(System.Guid belbeVexInstanceID, System.Guid processID) {
-            this.ExecuteProcessOnInstanceByInstanceIDAndProcessIDAsync(belbeVexInstanceID, processID, null);
+        public void ExecuteProcessOnInstanceByInstanceIDAndProcessIDAsync(System.Guid eDocumentInstanceID, System.Guid processID) {
+            this.ExecuteProcessOnInstanceByInstanceIDAndProcessIDAsync(eDocumentInstanceID, processID, null);
         }
         
         /// <remarks/>
-        public void ExecuteProcessOnInstanceByInstanceIDAndProcessIDAsync(System.Guid belbeVexInstanceID, System.Guid processID, object userState) {
+        public void ExecuteProcessOnInstanceByInstanceIDAndProcessIDAsync(System.Guid eDocumentInstanceID, System.Guid processID, object userState) {
             if ((this.ExecuteProcessOnInstanceByInstanceIDAndProcessIDOperationCompleted == null)) {
                 this.ExecuteProcessOnInstanceByInstanceIDAndProcessIDOperationCompleted = new System.Threading.SendOrPostCallback(this.OnExecuteProcessOnInstanceByInstanceIDAndProcessIDOperationCompleted);
             }
             this.InvokeAsync("ExecuteProcessOnInstanceByInstanceIDAndProcessID", new object[] {
-                        belbeVexInstanceID,
+                        eDocumentInstanceID,
                         processID}, this.ExecuteProcessOnInstanceByInstanceIDAndProcessIDOperationCompleted, userState);
         }
         

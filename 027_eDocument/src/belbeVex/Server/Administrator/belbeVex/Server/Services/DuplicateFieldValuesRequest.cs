@@ -5,7 +5,7 @@ using System.Diagnostics;
 using System.Xml;
 using System.Xml.Serialization;
 
-namespace belbeVex.Server.Administrator.belbeVex.Server.Services {
+namespace eDocument.Server.Administrator.eDocument.Server.Services {
   [GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
   [SerializableAttribute()]
   [DebuggerStepThroughAttribute()]
@@ -17,7 +17,7 @@ namespace belbeVex.Server.Administrator.belbeVex.Server.Services {
 
     private System.Guid oldSubscriptionIDField;
 
-    private System.Guid newBelbeVexTemplateIDField;
+    private System.Guid newEDocumentTemplateIDField;
 
     private System.Guid newSubscriptionIDField;
 
@@ -43,12 +43,12 @@ namespace belbeVex.Server.Administrator.belbeVex.Server.Services {
       }
     }
 
-    public System.Guid NewBelbeVexTemplateID {
+    public System.Guid NewEDocumentTemplateID {
       get {
-        return this.newBelbeVexTemplateIDField;
+        return this.newEDocumentTemplateIDField;
       }
       set {
-        this.newBelbeVexTemplateIDField = value;
+        this.newEDocumentTemplateIDField = value;
       }
     }
 

@@ -5,7 +5,7 @@ using System.Diagnostics;
 using System.Xml;
 using System.Xml.Serialization;
 
-namespace belbeVex.Server.Administrator.belbeVex.Server.Services {
+namespace eDocument.Server.Administrator.eDocument.Server.Services {
   [GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
   [SerializableAttribute()]
   [DebuggerStepThroughAttribute()]

@@ -5,7 +5,7 @@ using System.Diagnostics;
 using System.Xml;
 using System.Xml.Serialization;
 
-namespace belbeVex.Server.Administrator.belbeVex.Server.Services {
+namespace eDocument.Server.Administrator.eDocument.Server.Services {
   [GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
   [SerializableAttribute()]
   [DebuggerStepThroughAttribute()]
@@ -30,7 +30,7 @@ namespace belbeVex.Server.Administrator.belbeVex.Server.Services {
 
     private System.Guid createdByConsumerIDField;
 
-    private System.Guid belbeVexTemplateIDField;
+    private System.Guid eDocumentTemplateIDField;
 
     private System.Guid subscriptionIDField;
 
@@ -117,12 +117,12 @@ namespace belbeVex.Server.Administrator.belbeVex.Server.Services {
       }
     }
 
-    public System.Guid belbeVexTemplateID {
+    public System.Guid eDocumentTemplateID {
       get {
-        return this.belbeVexTemplateIDField;
+        return this.eDocumentTemplateIDField;
       }
       set {
-        this.belbeVexTemplateIDField = value;
+        this.eDocumentTemplateIDField = value;
       }
     }
 
