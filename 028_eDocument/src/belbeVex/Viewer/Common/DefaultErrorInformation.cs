@@ -1,8 +1,8 @@
-using belbeVex.Viewer.Controls.Fields;
-using belbeVex.Core.Services.Service;
+using eDocument.Viewer.Controls.Fields;
+using eDocument.Core.Services.Service;
 using Common.Logging;
 
-namespace belbeVex.Viewer.Common
+namespace eDocument.Viewer.Common
 {
     /// <summary>
     /// Microscopic class responsible for reporting errors, logging

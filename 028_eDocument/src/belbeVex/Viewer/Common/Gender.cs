@@ -1,4 +1,4 @@
-namespace belbeVex.Viewer.Common
+namespace eDocument.Viewer.Common
 {
     /// <summary>
     /// Received by STING document

@@ -1,4 +1,4 @@
-namespace belbeVex.Viewer.Common
+namespace eDocument.Viewer.Common
 {
     /// <summary>
     /// Central location for documenting perforance codes used throughout

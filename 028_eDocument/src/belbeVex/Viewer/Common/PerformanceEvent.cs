@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using Common.Logging;
 
-namespace belbeVex.Viewer.Common
+namespace eDocument.Viewer.Common
 {
     /// <summary>
     /// Microscopic class responsible for controlling performance

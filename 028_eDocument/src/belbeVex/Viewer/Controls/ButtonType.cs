@@ -1,4 +1,4 @@
-namespace belbeVex.Viewer.Controls
+namespace eDocument.Viewer.Controls
 {
     public enum ButtonType
     {

@@ -2,22 +2,22 @@ using System;
 using System.Linq;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using common = belbeVex.Viewer.Common;
+using common = eDocument.Viewer.Common;
 using DescriptionAttribute = System.ComponentModel.DescriptionAttribute;
 using System.ComponentModel;
-using belbeVex.Controls;
-using belbeVex.Viewer.Common;
-using belbeVex.Viewer.Controls.Designers;
-using belbeVex.Viewer.Model;
-using belbeVex.Viewer.Model.Context;
-using belbeVex.Viewer.Resources;
-using belbeVex.Viewer.Services;
-using belbeVex.Viewer.Util;
+using eDocument.Controls;
+using eDocument.Viewer.Common;
+using eDocument.Viewer.Controls.Designers;
+using eDocument.Viewer.Model;
+using eDocument.Viewer.Model.Context;
+using eDocument.Viewer.Resources;
+using eDocument.Viewer.Services;
+using eDocument.Viewer.Util;
 using Common.Logging;
-using belbeVex.DOM;
-using MoveDirection = belbeVex.DOM.MoveDirection;
+using eDocument.DOM;
+using MoveDirection = eDocument.DOM.MoveDirection;
 
-namespace belbeVex.Viewer.Controls
+namespace eDocument.Viewer.Controls
 {
 	/// <summary>
 	/// This button will work as a Link or Image button. It has different states that are based on the span of sections. The states for moving forward and submitting are ShowSummaryPage, MoveNext and Submit.
@@ -25,7 +25,7 @@ namespace belbeVex.Viewer.Controls
 	[global::System.ComponentModel.Designer("belbeVex.Viewer.Controls.Designers.ForwardSummarySubmitNavigatorButtonDesign, belbeVex.Viewer")]
 	public sealed class ForwardSummarySubmitNavigatorButton : BaseNavigatorButton, INamingContainer
 	{
-		private static readonly global::Common.Logging.ILog log = global::Common.Logging.LogManager.GetLogger(typeof(global::belbeVex.Viewer.Controls.ForwardSummarySubmitNavigatorButton).FullName);
+		private static readonly global::Common.Logging.ILog log = global::Common.Logging.LogManager.GetLogger(typeof(global::eDocument.Viewer.Controls.ForwardSummarySubmitNavigatorButton).FullName);
 
 		private global::System.String nextText;
 		private global::System.String summaryPageText;

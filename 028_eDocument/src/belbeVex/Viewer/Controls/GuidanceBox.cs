@@ -4,12 +4,12 @@ using System.Drawing;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Common.Logging;
-using belbeVex.Viewer.Controls.Designers;
-using belbeVex.Viewer.Model;
-using belbeVex.Viewer.Resources;
-using belbeVex.Viewer.Util;
+using eDocument.Viewer.Controls.Designers;
+using eDocument.Viewer.Model;
+using eDocument.Viewer.Resources;
+using eDocument.Viewer.Util;
 
-namespace belbeVex.Viewer.Controls
+namespace eDocument.Viewer.Controls
 {
 	/// <summary>
 	/// This control is responsible of laying out the guidance box. Errors, help, 
@@ -25,11 +25,11 @@ namespace belbeVex.Viewer.Controls
 	[global::System.ComponentModel.Designer("belbeVex.Viewer.Controls.Designers.GuidanceBoxDesign, belbeVex.Viewer")]
 	public sealed class GuidanceBox : ViewerPanel
 	{
-		private static readonly global::Common.Logging.ILog log = global::Common.Logging.LogManager.GetLogger(typeof(global::belbeVex.Viewer.Controls.GuidanceBox).FullName);
+		private static readonly global::Common.Logging.ILog log = global::Common.Logging.LogManager.GetLogger(typeof(global::eDocument.Viewer.Controls.GuidanceBox).FullName);
 
-		private global::belbeVex.Viewer.Controls.FieldHelp fieldHelp = null;
-		private global::belbeVex.Viewer.Controls.SectionHelp sectionHelp = null;
-		private global::belbeVex.Viewer.Controls.SectionErrors sectionErrors = null;
+		private global::eDocument.Viewer.Controls.FieldHelp fieldHelp = null;
+		private global::eDocument.Viewer.Controls.SectionHelp sectionHelp = null;
+		private global::eDocument.Viewer.Controls.SectionErrors sectionErrors = null;
 		private bool displayErrors;
 
 		private global::System.Web.UI.WebControls.Style sectionErrorsStyle = null;
@@ -50,7 +50,7 @@ namespace belbeVex.Viewer.Controls
 		/// <value>
 		/// The FieldHelp object.
 		/// </value>
-		internal global::belbeVex.Viewer.Controls.FieldHelp FieldHelp
+		internal global::eDocument.Viewer.Controls.FieldHelp FieldHelp
 		{
 			get { return fieldHelp; }
 			set { fieldHelp = value; }
@@ -63,7 +63,7 @@ namespace belbeVex.Viewer.Controls
 		/// <value>
 		/// The SectionHelp object.
 		/// </value>
-		internal global::belbeVex.Viewer.Controls.SectionHelp SectionHelp
+		internal global::eDocument.Viewer.Controls.SectionHelp SectionHelp
 		{
 			get { return sectionHelp; }
 			set { sectionHelp = value; }
@@ -76,7 +76,7 @@ namespace belbeVex.Viewer.Controls
 		/// <value>
 		/// The SectionErrors object.
 		/// </value>
-		internal global::belbeVex.Viewer.Controls.SectionErrors SectionErrors
+		internal global::eDocument.Viewer.Controls.SectionErrors SectionErrors
 		{
 			get { return sectionErrors; }
 			set { sectionErrors = value; }

@@ -1,6 +1,6 @@
 using System;
 
-namespace belbeVex.Viewer.Controls
+namespace eDocument.Viewer.Controls
 {
     /// <summary>
     /// Actions supported by Button under viewer/Controls.

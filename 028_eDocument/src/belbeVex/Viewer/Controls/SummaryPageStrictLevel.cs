@@ -1,4 +1,4 @@
-namespace belbeVex.Viewer.Controls
+namespace eDocument.Viewer.Controls
 {
     /// <summary>
     /// Different levels of how strictly the summary

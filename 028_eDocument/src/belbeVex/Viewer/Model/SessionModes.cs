@@ -1,7 +1,7 @@
 using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
 
-namespace belbeVex.Viewer.Model
+namespace eDocument.Viewer.Model
 {
     public enum SessionModes
     {

@@ -1,6 +1,6 @@
-using belbeVex.Viewer.Model;
+using eDocument.Viewer.Model;
 
-namespace belbeVex.Viewer.Parsers
+namespace eDocument.Viewer.Parsers
 {
     /// <summary>
     /// Interface for parser system. Used for legacy reasons. Only one single

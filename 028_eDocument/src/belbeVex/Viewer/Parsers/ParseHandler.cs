@@ -1,8 +1,8 @@
 using System.Text;
 using System.Collections;
-using belbeVex.Viewer.Model;
+using eDocument.Viewer.Model;
 
-namespace belbeVex.Viewer.Parsers {
+namespace eDocument.Viewer.Parsers {
     /// <summary>
     /// Replaces brace-marked placeholders in form text, first from query values, then from the
     /// current user's name, and returns the result.

@@ -1,9 +1,9 @@
 using System;
 using System.Text;
 using Common.Logging;
-using belbeVex.Viewer.Model;
+using eDocument.Viewer.Model;
 
-namespace belbeVex.Viewer.Parsers {
+namespace eDocument.Viewer.Parsers {
 	internal abstract class Parser : IParser {
 		private StringBuilder text;
 		private string[] blocks;

@@ -1,9 +1,9 @@
 using System;
 using System.Text;
 using System.Web;
-using belbeVex.Viewer.Model;
+using eDocument.Viewer.Model;
 
-namespace belbeVex.Viewer.Parsers {
+namespace eDocument.Viewer.Parsers {
 	internal sealed class SessionDataParser : Parser {
 		public SessionDataParser(StringBuilder text) : base(text) {}
 		

@@ -1,4 +1,4 @@
-namespace belbeVex.Viewer.Services {
+namespace eDocument.Viewer.Services {
     using System.Xml.Serialization;
     
     

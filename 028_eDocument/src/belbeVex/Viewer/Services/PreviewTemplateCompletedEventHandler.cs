@@ -1,6 +1,6 @@
 using System.CodeDom.Compiler;
 
-namespace belbeVex.Viewer.Services
+namespace eDocument.Viewer.Services
 {
     /// <summary>
     /// Defines the event handler for PreviewTemplate method.

@@ -1,11 +1,11 @@
-namespace belbeVex.Viewer.Services {
+namespace eDocument.Viewer.Services {
     using System;
     using System.Web.Services;
     using System.Diagnostics;
     using System.Xml.Serialization;
     using System.ComponentModel;
     using System.Web.Services.Protocols;
-    using belbeVex.Controls;
+    using eDocument.Controls;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
@@ -13,7 +13,7 @@ namespace belbeVex.Viewer.Services {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://belbevex.no/")]
-    public class OppadConsumer : belbeVex.Controls.IPrefillSourceCredentials {
+    public class OppadConsumer : eDocument.Controls.IPrefillSourceCredentials {
         
         private string passwordField;
         
@@ -66,17 +66,17 @@ namespace belbeVex.Viewer.Services {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PreviewBelbeVexTemplateRequest))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PreviewEDocumentTemplateRequest))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetSubscriptionContextRequest))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetZipCodesRequest))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(SaveAttachmentRequest))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(ResumevlaRenInstanceRequest))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetPrefillDataRequest))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetBelbeVexTemplateRequest))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetEDocumentTemplateRequest))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetConsumerContextRequest))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(CopyInstanceRequest))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PersistBelbeVexInstanceRequest))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(SubmitBelbeVexInstanceRequest))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PersistEDocumentInstanceRequest))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(SubmitEDocumentInstanceRequest))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(SavevlaRenInstanceRequest))]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://belbevex.no/")]
     public abstract class ViewerRequest : Request {
@@ -147,17 +147,17 @@ namespace belbeVex.Viewer.Services {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetDevicesForTemplateRequest))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(ViewerRequest))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PreviewBelbeVexTemplateRequest))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PreviewEDocumentTemplateRequest))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetSubscriptionContextRequest))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetZipCodesRequest))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(SaveAttachmentRequest))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(ResumevlaRenInstanceRequest))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetPrefillDataRequest))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetBelbeVexTemplateRequest))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetEDocumentTemplateRequest))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetConsumerContextRequest))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(CopyInstanceRequest))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PersistBelbeVexInstanceRequest))]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(SubmitBelbeVexInstanceRequest))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(PersistEDocumentInstanceRequest))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(SubmitEDocumentInstanceRequest))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(SavevlaRenInstanceRequest))]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://belbevex.no/")]
     public abstract class Request {

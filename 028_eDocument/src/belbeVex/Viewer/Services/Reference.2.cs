@@ -1,4 +1,4 @@
-namespace belbeVex.Viewer.Services {
+namespace eDocument.Viewer.Services {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -75,11 +75,11 @@ namespace belbeVex.Viewer.Services {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://belbevex.no/")]
-    public partial class belbeVexPreview {
+    public partial class eDocumentPreview {
         
         private Resource[] resourcesField;
         
-        private System.Guid belbeVexPreviewIDField;
+        private System.Guid eDocumentPreviewIDField;
         
         private ValidationModes forwardValidationModeField;
         
@@ -98,12 +98,12 @@ namespace belbeVex.Viewer.Services {
             }
         }
         
-        public System.Guid belbeVexPreviewID {
+        public System.Guid eDocumentPreviewID {
             get {
-                return this.belbeVexPreviewIDField;
+                return this.eDocumentPreviewIDField;
             }
             set {
-                this.belbeVexPreviewIDField = value;
+                this.eDocumentPreviewIDField = value;
             }
         }
         
@@ -474,7 +474,7 @@ namespace belbeVex.Viewer.Services {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://belbevex.no/")]
-    public partial class DependentValue : belbeVex.Controls.FieldRelations.FieldRelation.IDependentValue {
+    public partial class DependentValue : eDocument.Controls.FieldRelations.FieldRelation.IDependentValue {
         
         private System.Guid dependentValueIDField;
         
@@ -542,7 +542,7 @@ namespace belbeVex.Viewer.Services {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://belbevex.no/")]
-    public partial class KeyValue : belbeVex.Controls.FieldRelations.FieldRelation.IKeyValue {
+    public partial class KeyValue : eDocument.Controls.FieldRelations.FieldRelation.IKeyValue {
         
         private System.Guid keyValueIDField;
         
@@ -560,7 +560,7 @@ namespace belbeVex.Viewer.Services {
         
         private System.Guid createdByConsumerIDField;
         
-        private System.Guid belbeVexTemplateIDField;
+        private System.Guid eDocumentTemplateIDField;
         
         private System.Guid subscriptionIDField;
         
@@ -640,12 +640,12 @@ namespace belbeVex.Viewer.Services {
             }
         }
         
-        public System.Guid belbeVexTemplateID {
+        public System.Guid eDocumentTemplateID {
             get {
-                return this.belbeVexTemplateIDField;
+                return this.eDocumentTemplateIDField;
             }
             set {
-                this.belbeVexTemplateIDField = value;
+                this.eDocumentTemplateIDField = value;
             }
         }
         
@@ -750,7 +750,7 @@ namespace belbeVex.Viewer.Services {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://belbevex.no/")]
-    public partial class SubscriptionContext : belbeVex.Controls.ISubscription {
+    public partial class SubscriptionContext : eDocument.Controls.ISubscription {
         
         private string availableCulturesField;
         
@@ -910,7 +910,7 @@ namespace belbeVex.Viewer.Services {
 
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         [System.Xml.Serialization.SoapIgnoreAttribute()]
-        public belbeVex.Controls.Values Values { get; set; }
+        public eDocument.Controls.Values Values { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
@@ -1167,7 +1167,7 @@ namespace belbeVex.Viewer.Services {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://belbevex.no/")]
-    public partial class belbeVexTemplate : belbeVex.Core.Actions.ITemplate {
+    public partial class eDocumentTemplate : eDocument.Core.Actions.ITemplate {
         
         private FlowProcess2 flowField;
         
@@ -1179,15 +1179,15 @@ namespace belbeVex.Viewer.Services {
         
         private System.Guid subscribedByConsumerIDField;
         
-        private System.Guid belbeVexTemplateIDField;
+        private System.Guid eDocumentTemplateIDField;
         
         private string formIDField;
         
-        private System.Guid belbeVexTemplateVersionIDField;
+        private System.Guid eDocumentTemplateVersionIDField;
         
         private System.DateTime createdOnField;
         
-        private System.Guid currentBelbeVexTemplateVersionIDField;
+        private System.Guid currentEDocumentTemplateVersionIDField;
         
         private System.Guid uploadedByConsumerIDField;
         
@@ -1276,12 +1276,12 @@ namespace belbeVex.Viewer.Services {
             }
         }
         
-        public System.Guid belbeVexTemplateID {
+        public System.Guid eDocumentTemplateID {
             get {
-                return this.belbeVexTemplateIDField;
+                return this.eDocumentTemplateIDField;
             }
             set {
-                this.belbeVexTemplateIDField = value;
+                this.eDocumentTemplateIDField = value;
             }
         }
         
@@ -1294,12 +1294,12 @@ namespace belbeVex.Viewer.Services {
             }
         }
         
-        public System.Guid belbeVexTemplateVersionID {
+        public System.Guid eDocumentTemplateVersionID {
             get {
-                return this.belbeVexTemplateVersionIDField;
+                return this.eDocumentTemplateVersionIDField;
             }
             set {
-                this.belbeVexTemplateVersionIDField = value;
+                this.eDocumentTemplateVersionIDField = value;
             }
         }
         
@@ -1312,12 +1312,12 @@ namespace belbeVex.Viewer.Services {
             }
         }
         
-        public System.Guid CurrentBelbeVexTemplateVersionID {
+        public System.Guid CurrentEDocumentTemplateVersionID {
             get {
-                return this.currentBelbeVexTemplateVersionIDField;
+                return this.currentEDocumentTemplateVersionIDField;
             }
             set {
-                this.currentBelbeVexTemplateVersionIDField = value;
+                this.currentEDocumentTemplateVersionIDField = value;
             }
         }
         
@@ -1519,7 +1519,7 @@ namespace belbeVex.Viewer.Services {
         
         public System.Guid TemplateID {
             get {
-                return belbeVexTemplateID;
+                return eDocumentTemplateID;
             }
         }
         

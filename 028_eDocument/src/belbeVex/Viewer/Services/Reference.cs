@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace belbeVex.Viewer.Services {
+namespace eDocument.Viewer.Services {
     using System;
     using System.Web.Services;
     using System.Diagnostics;
@@ -243,31 +243,31 @@ namespace belbeVex.Viewer.Services {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetTemplate", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public GetBelbeVexTemplateResponse GetTemplate(GetBelbeVexTemplateRequest request) {
+        public GetEDocumentTemplateResponse GetTemplate(GetEDocumentTemplateRequest request) {
             object[] results = this.Invoke("GetTemplate", new object[] {
                         request});
-            return ((GetBelbeVexTemplateResponse)(results[0]));
+            return ((GetEDocumentTemplateResponse)(results[0]));
         }
         
         /// <remarks/>
-        public System.IAsyncResult BeginGetTemplate(GetBelbeVexTemplateRequest request, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginGetTemplate(GetEDocumentTemplateRequest request, System.AsyncCallback callback, object asyncState) {
             return this.BeginInvoke("GetTemplate", new object[] {
                         request}, callback, asyncState);
         }
         
         /// <remarks/>
-        public GetBelbeVexTemplateResponse EndGetTemplate(System.IAsyncResult asyncResult) {
+        public GetEDocumentTemplateResponse EndGetTemplate(System.IAsyncResult asyncResult) {
             object[] results = this.EndInvoke(asyncResult);
-            return ((GetBelbeVexTemplateResponse)(results[0]));
+            return ((GetEDocumentTemplateResponse)(results[0]));
         }
         
         /// <remarks/>
-        public void GetTemplateAsync(GetBelbeVexTemplateRequest request) {
+        public void GetTemplateAsync(GetEDocumentTemplateRequest request) {
             this.GetTemplateAsync(request, null);
         }
         
         /// <remarks/>
-        public void GetTemplateAsync(GetBelbeVexTemplateRequest request, object userState) {
+        public void GetTemplateAsync(GetEDocumentTemplateRequest request, object userState) {
             if ((this.GetTemplateOperationCompleted == null)) {
                 this.GetTemplateOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetTemplateOperationCompleted);
             }
@@ -366,31 +366,31 @@ namespace belbeVex.Viewer.Services {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/SubmitInstance", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public SubmitBelbeVexInstanceResponse SubmitInstance(SubmitBelbeVexInstanceRequest request) {
+        public SubmitEDocumentInstanceResponse SubmitInstance(SubmitEDocumentInstanceRequest request) {
             object[] results = this.Invoke("SubmitInstance", new object[] {
                         request});
-            return ((SubmitBelbeVexInstanceResponse)(results[0]));
+            return ((SubmitEDocumentInstanceResponse)(results[0]));
         }
         
         /// <remarks/>
-        public System.IAsyncResult BeginSubmitInstance(SubmitBelbeVexInstanceRequest request, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginSubmitInstance(SubmitEDocumentInstanceRequest request, System.AsyncCallback callback, object asyncState) {
             return this.BeginInvoke("SubmitInstance", new object[] {
                         request}, callback, asyncState);
         }
         
         /// <remarks/>
-        public SubmitBelbeVexInstanceResponse EndSubmitInstance(System.IAsyncResult asyncResult) {
+        public SubmitEDocumentInstanceResponse EndSubmitInstance(System.IAsyncResult asyncResult) {
             object[] results = this.EndInvoke(asyncResult);
-            return ((SubmitBelbeVexInstanceResponse)(results[0]));
+            return ((SubmitEDocumentInstanceResponse)(results[0]));
         }
         
         /// <remarks/>
-        public void SubmitInstanceAsync(SubmitBelbeVexInstanceRequest request) {
+        public void SubmitInstanceAsync(SubmitEDocumentInstanceRequest request) {
             this.SubmitInstanceAsync(request, null);
         }
         
         /// <remarks/>
-        public void SubmitInstanceAsync(SubmitBelbeVexInstanceRequest request, object userState) {
+        public void SubmitInstanceAsync(SubmitEDocumentInstanceRequest request, object userState) {
             if ((this.SubmitInstanceOperationCompleted == null)) {
                 this.SubmitInstanceOperationCompleted = new System.Threading.SendOrPostCallback(this.OnSubmitInstanceOperationCompleted);
             }
@@ -530,31 +530,31 @@ namespace belbeVex.Viewer.Services {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/PreviewTemplate", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public PreviewBelbeVexTemplateResponse PreviewTemplate(PreviewBelbeVexTemplateRequest request) {
+        public PreviewEDocumentTemplateResponse PreviewTemplate(PreviewEDocumentTemplateRequest request) {
             object[] results = this.Invoke("PreviewTemplate", new object[] {
                         request});
-            return ((PreviewBelbeVexTemplateResponse)(results[0]));
+            return ((PreviewEDocumentTemplateResponse)(results[0]));
         }
         
         /// <remarks/>
-        public System.IAsyncResult BeginPreviewTemplate(PreviewBelbeVexTemplateRequest request, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginPreviewTemplate(PreviewEDocumentTemplateRequest request, System.AsyncCallback callback, object asyncState) {
             return this.BeginInvoke("PreviewTemplate", new object[] {
                         request}, callback, asyncState);
         }
         
         /// <remarks/>
-        public PreviewBelbeVexTemplateResponse EndPreviewTemplate(System.IAsyncResult asyncResult) {
+        public PreviewEDocumentTemplateResponse EndPreviewTemplate(System.IAsyncResult asyncResult) {
             object[] results = this.EndInvoke(asyncResult);
-            return ((PreviewBelbeVexTemplateResponse)(results[0]));
+            return ((PreviewEDocumentTemplateResponse)(results[0]));
         }
         
         /// <remarks/>
-        public void PreviewTemplateAsync(PreviewBelbeVexTemplateRequest request) {
+        public void PreviewTemplateAsync(PreviewEDocumentTemplateRequest request) {
             this.PreviewTemplateAsync(request, null);
         }
         
         /// <remarks/>
-        public void PreviewTemplateAsync(PreviewBelbeVexTemplateRequest request, object userState) {
+        public void PreviewTemplateAsync(PreviewEDocumentTemplateRequest request, object userState) {
             if ((this.PreviewTemplateOperationCompleted == null)) {
                 this.PreviewTemplateOperationCompleted = new System.Threading.SendOrPostCallback(this.OnPreviewTemplateOperationCompleted);
             }
@@ -635,7 +635,7 @@ namespace belbeVex.Viewer.Services {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://belbevex.no/")]
-    public class SavevlaRenInstanceRequest : PersistBelbeVexInstanceRequest {
+    public class SavevlaRenInstanceRequest : PersistEDocumentInstanceRequest {
     }
     
     /// <remarks/>
@@ -644,9 +644,9 @@ namespace belbeVex.Viewer.Services {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://belbevex.no/")]
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(SubmitBelbeVexInstanceRequest))]
+    [System.Xml.Serialization.XmlIncludeAttribute(typeof(SubmitEDocumentInstanceRequest))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(SavevlaRenInstanceRequest))]
-    public abstract class PersistBelbeVexInstanceRequest : ViewerRequest {
+    public abstract class PersistEDocumentInstanceRequest : ViewerRequest {
 
         private string metaField;
 
@@ -656,7 +656,7 @@ namespace belbeVex.Viewer.Services {
 
         private System.Guid subscriberConsumerIDField;
 
-        private System.Guid belbeVexTemplateVersionIDField;
+        private System.Guid eDocumentTemplateVersionIDField;
 
         private string formIdField;
 
@@ -670,7 +670,7 @@ namespace belbeVex.Viewer.Services {
 
         private SubmitUser submitUserField;
 
-        private System.Guid belbeVexInstanceIDField;
+        private System.Guid eDocumentInstanceIDField;
 
         private string modelXmlField;
 
@@ -715,12 +715,12 @@ namespace belbeVex.Viewer.Services {
             }
         }
 
-        public System.Guid belbeVexTemplateVersionID {
+        public System.Guid eDocumentTemplateVersionID {
             get {
-                return this.belbeVexTemplateVersionIDField;
+                return this.eDocumentTemplateVersionIDField;
             }
             set {
-                this.belbeVexTemplateVersionIDField = value;
+                this.eDocumentTemplateVersionIDField = value;
             }
         }
 
@@ -778,12 +778,12 @@ namespace belbeVex.Viewer.Services {
             }
         }
 
-        public System.Guid belbeVexInstanceID {
+        public System.Guid eDocumentInstanceID {
             get {
-                return this.belbeVexInstanceIDField;
+                return this.eDocumentInstanceIDField;
             }
             set {
-                this.belbeVexInstanceIDField = value;
+                this.eDocumentInstanceIDField = value;
             }
         }
 

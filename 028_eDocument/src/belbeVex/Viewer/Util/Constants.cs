@@ -1,6 +1,6 @@
 using System;
 
-namespace belbeVex.Viewer.Util
+namespace eDocument.Viewer.Util
 {
     /// <summary>
     /// Common constants shared throuhout belbeVex.Viewer.
@@ -13,10 +13,10 @@ namespace belbeVex.Viewer.Util
         internal const string SESSION_KEY_VIEWER_MODE =
             "_____belbevex.editor.viewermode";
         
-        public const string DEFAULT_HTTPREQUEST_KEY_BELBEVEX_TEMPLATE_ID =
+        public const string DEFAULT_HTTPREQUEST_KEY_EDOCUMENT_TEMPLATE_ID =
             "belbeVexTemplateID";
 
-        public const string DEFAULT_HTTPREQUEST_KEY_BELBEVEX_TEMPLATE_VERSION_NUMBER =
+        public const string DEFAULT_HTTPREQUEST_KEY_EDOCUMENT_TEMPLATE_VERSION_NUMBER =
             "Version";
 
         /// <summary>
@@ -26,17 +26,17 @@ namespace belbeVex.Viewer.Util
         public const string DEFAULT_HTTPREQUEST_KEY_COPY_INSTANCE_ID =
             "CopyInstanceID";
 
-        public const string DEFAULT_HTTPREQUEST_KEY_BELBEVEX_SHORT_NAME =
+        public const string DEFAULT_HTTPREQUEST_KEY_EDOCUMENT_SHORT_NAME =
             "ShortName";
 
-        public const string DEFAULT_HTTPREQUEST_KEY_BELBEVEX_INSTANCE_ID =
+        public const string DEFAULT_HTTPREQUEST_KEY_EDOCUMENT_INSTANCE_ID =
             "belbeVexInstanceID";
 
-        public const string DEFAULT_HTTPREQUEST_KEY_BELBEVEX_REFERENCE_ID =
+        public const string DEFAULT_HTTPREQUEST_KEY_EDOCUMENT_REFERENCE_ID =
             "ReferenceID";
-        public const string DEFAULT_HTTPREQUEST_KEY_BELBEVEX_PREVIEW_ID =
+        public const string DEFAULT_HTTPREQUEST_KEY_EDOCUMENT_PREVIEW_ID =
             "belbeVexPreviewID";
-        public const string DEFAULT_HTTPREQUEST_KEY_BELBEVEX_COPY_INSTANCE_ID =
+        public const string DEFAULT_HTTPREQUEST_KEY_EDOCUMENT_COPY_INSTANCE_ID =
             "CopyInstanceID";
         public const string DEFAULT_HTTPREQUEST_KEY_SUBSCRIBERCONSUMERID =
             "SubscriberConsumerID";

@@ -1,4 +1,4 @@
-namespace belbeVex.Viewer.Util
+namespace eDocument.Viewer.Util
 {
     internal enum JavaScriptEvent
     {

@@ -1,7 +1,7 @@
 using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
 
-namespace belbeVex.Viewer.Util
+namespace eDocument.Viewer.Util
 {
     public enum OverflowMode
     {

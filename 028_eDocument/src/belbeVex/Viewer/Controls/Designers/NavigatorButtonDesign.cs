@@ -5,7 +5,7 @@ using System.Web.UI;
 using System.Web.UI.Design;
 using System.IO;
 
-namespace belbeVex.Viewer.Controls.Designers
+namespace eDocument.Viewer.Controls.Designers
 {
 	/// <summary>
 	/// Previews NavigatorButton using its Text property, unlike the forward buttons, which use

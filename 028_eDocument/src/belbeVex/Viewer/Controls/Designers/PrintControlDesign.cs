@@ -4,7 +4,7 @@ using System.Web.UI;
 using System.Web.UI.Design;
 using System.IO;
 
-namespace belbeVex.Viewer.Controls.Designers
+namespace eDocument.Viewer.Controls.Designers
 {
 	public class PrintControlDesign : ControlDesigner
 	{

@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace belbeVex.Viewer.Controls.Fields
+namespace eDocument.Viewer.Controls.Fields
 {
     /// <summary>
     /// Through IConditionable, every field also exposes its core conditionable.
@@ -10,13 +10,13 @@ namespace belbeVex.Viewer.Controls.Fields
         /// <summary>
         /// The corresponding priroRo.Control.Field.
         /// </summary>
-        belbeVex.Controls.Field CoreField { get; }
+        eDocument.Controls.Field CoreField { get; }
 
         /// <summary>
         /// Constructs qualified belbeVex.Viewer.Controls.Field.
         /// priroRo.Control.Fields throuh inside Section instance.
         /// </summary>
-        void Construct(belbeVex.Controls.Field field);
+        void Construct(eDocument.Controls.Field field);
 
         /// <summary>
         /// The parent fieldContainer to which this field is attached.
@@ -32,7 +32,7 @@ namespace belbeVex.Viewer.Controls.Fields
         /// The container which owns corresponding field. It may or may not 
         /// belbeVex.Viewer.Controls.Field is located inside its "field container".
         /// </summary>
-        belbeVex.Core.Model.IFieldIdentificator ContainerIdentificator
+        eDocument.Core.Model.IFieldIdentificator ContainerIdentificator
         {
             // This is kept apart from ParentFieldContainer, because the owning container need not
             // be the one the field sits in within the viewer hierarchy.

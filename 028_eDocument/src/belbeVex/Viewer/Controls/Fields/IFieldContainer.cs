@@ -1,4 +1,4 @@
-namespace belbeVex.Viewer.Controls.Fields
+namespace eDocument.Viewer.Controls.Fields
 {
     /// <summary>
     /// The root container for all fields. A fieldContainer act as root and may 

@@ -1,4 +1,4 @@
-namespace belbeVex.Viewer.Controls.Fields
+namespace eDocument.Viewer.Controls.Fields
 {
     /// <summary>
     /// IConditionable and IFocusable already come through IField and IValidationable. Listing them
@@ -9,8 +9,8 @@ namespace belbeVex.Viewer.Controls.Fields
         /// <summary>
         /// Return corresponding input field.
         /// </summary>
-        belbeVex.Controls.InputField CoreInputField { get; }
-        belbeVex.Controls.IInput IInput { get; }
+        eDocument.Controls.InputField CoreInputField { get; }
+        eDocument.Controls.IInput IInput { get; }
 
         /// <summary>
         /// Returns true if corresponding InputField is eanble (enabled=true

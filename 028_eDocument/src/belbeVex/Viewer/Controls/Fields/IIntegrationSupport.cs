@@ -1,4 +1,4 @@
-namespace belbeVex.Viewer.Controls.Fields
+namespace eDocument.Viewer.Controls.Fields
 {
     internal interface IIntegrationSupport
     {

@@ -1,4 +1,4 @@
-namespace belbeVex.Viewer.Controls.Fields
+namespace eDocument.Viewer.Controls.Fields
 {
     /// <summary>
     /// Kept apart from IValidationable, so types that do not validate can still save a value.

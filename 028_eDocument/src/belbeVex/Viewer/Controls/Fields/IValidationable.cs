@@ -1,11 +1,11 @@
-namespace belbeVex.Viewer.Controls.Fields
+namespace eDocument.Viewer.Controls.Fields
 {
     /// <summary>
     /// Extends IFocusable, so every validated item also reports whether it can take focus.
     /// </summary>
     internal interface IValidationable : IFocusable
     {
-        belbeVex.Controls.ValidateResult Validate();
+        eDocument.Controls.ValidateResult Validate();
 
         /// <summary>
         /// The innerguid of the field which should get

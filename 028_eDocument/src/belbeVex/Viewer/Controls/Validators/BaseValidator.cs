@@ -1,8 +1,8 @@
-using belbeVex.Controls;
-using belbeVex.Viewer.Controls.Fields;
-using belbeVex.Viewer.Model;
+using eDocument.Controls;
+using eDocument.Viewer.Controls.Fields;
+using eDocument.Viewer.Model;
 
-namespace belbeVex.Viewer.Controls.Validators
+namespace eDocument.Viewer.Controls.Validators
 {
     internal class BaseValidator
     {

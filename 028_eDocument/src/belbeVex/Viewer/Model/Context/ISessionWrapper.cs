@@ -1,4 +1,4 @@
-namespace belbeVex.Viewer.Model.Context
+namespace eDocument.Viewer.Model.Context
 {
     public interface ISessionWrapper
     {

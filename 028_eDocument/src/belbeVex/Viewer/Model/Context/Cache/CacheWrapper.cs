@@ -1,7 +1,7 @@
 using System;
 using System.Web;
 
-namespace belbeVex.Viewer.Model.Context.Cache
+namespace eDocument.Viewer.Model.Context.Cache
 {
     /// <summary>
     /// Provides cache implementation that stores objects in HttpContext.Current Cache object.

@@ -1,11 +1,11 @@
 using System;
-using belbeVex.Viewer.Common;
-using belbeVex.Viewer.Services;
-using belbeVex.Viewer.Model.FieldRelation;
+using eDocument.Viewer.Common;
+using eDocument.Viewer.Services;
+using eDocument.Viewer.Model.FieldRelation;
 using ILog = Common.Logging.ILog;
 using LogManager = Common.Logging.LogManager;
 
-namespace belbeVex.Viewer.Model.Context.Cache
+namespace eDocument.Viewer.Model.Context.Cache
 {
     /// <summary>
     /// Caches consumer contexts per subscriber consumer ID or per requesting user name, fetching

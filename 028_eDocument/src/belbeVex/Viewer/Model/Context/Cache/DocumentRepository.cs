@@ -4,18 +4,18 @@ using System.Globalization;
 using System.IO;
 using System.Resources;
 using System.Text;
-using belbeVex.Controls;
-using belbeVex.Core;
-using belbeVex.Core.Model;
-using belbeVex.Core.Resources;
-using belbeVex.DOM;
-using belbeVex.Viewer.Common;
-using belbeVex.Viewer.Services;
+using eDocument.Controls;
+using eDocument.Core;
+using eDocument.Core.Model;
+using eDocument.Core.Resources;
+using eDocument.DOM;
+using eDocument.Viewer.Common;
+using eDocument.Viewer.Services;
 
 using ILog = Common.Logging.ILog;
 using LogManager = Common.Logging.LogManager;
 
-namespace belbeVex.Viewer.Model.Context.Cache
+namespace eDocument.Viewer.Model.Context.Cache
 {
     // .NET is not thread safe by default, however here we are handling multiple threads well enough
     // to let the worst case be a redundant deserialization of the document and resource sets.
@@ -51,7 +51,7 @@ namespace belbeVex.Viewer.Model.Context.Cache
         /// <param name="model"><see cref="ICoreModel"/></param>
         /// <param name="availableCultures">All available cultures.</param>
         /// <returns><see cref="IDocument"/></returns>
-        public priroRo GetDocument(belbeVexTemplate template, ICoreModel model, ICollection<string> availableCultures)
+        public priroRo GetDocument(eDocumentTemplate template, ICoreModel model, ICollection<string> availableCultures)
         {
             if (template == null) throw new ArgumentNullException("template");
             if (model == null) throw new ArgumentNullException("model");
@@ -61,12 +61,12 @@ namespace belbeVex.Viewer.Model.Context.Cache
             // turn a mismatch into a miss.
             if (template.Resources == null || template.Resources.Length == 0)
             {
-                var document = _cache.Get(template.belbeVexTemplateVersionID.ToString()) as priroRo;
+                var document = _cache.Get(template.eDocumentTemplateVersionID.ToString()) as priroRo;
 
                 if (document == null)
                 {
                     document = BinaryDeserializer.Deserialize(template.VersionBinary);
-                    _cache.Insert(template.belbeVexTemplateVersionID.ToString(), document, DateTime.Now.AddMinutes(_configuration.CacheTemplate), System.Web.Caching.Cache.NoSlidingExpiration, System.Web.Caching.CacheItemPriority.AboveNormal);
+                    _cache.Insert(template.eDocumentTemplateVersionID.ToString(), document, DateTime.Now.AddMinutes(_configuration.CacheTemplate), System.Web.Caching.Cache.NoSlidingExpiration, System.Web.Caching.CacheItemPriority.AboveNormal);
                 }
 
                 // No culture resolution is done here; the document's default culture always
@@ -81,7 +81,7 @@ namespace belbeVex.Viewer.Model.Context.Cache
                 // because the default culture is read from it first.
                 var document = BinaryDeserializer.Deserialize(template.VersionBinary);
 
-                var cachedDocuments = Step1_EnsureCachedDocuments(template.belbeVexTemplateVersionID, template.Resources, document.DefaultCulture);
+                var cachedDocuments = Step1_EnsureCachedDocuments(template.eDocumentTemplateVersionID, template.Resources, document.DefaultCulture);
 
                 // hasResources is always true on this branch, since the guard above excluded null
                 // or empty resources.

@@ -1,7 +1,7 @@
 using System;
 using System.Web.Caching;
 
-namespace belbeVex.Viewer.Model.Context.Cache
+namespace eDocument.Viewer.Model.Context.Cache
 {
     public interface ICacheWrapper
     {

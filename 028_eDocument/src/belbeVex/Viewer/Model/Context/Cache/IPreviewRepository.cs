@@ -1,10 +1,10 @@
 using System;
 
 using System.Web.Caching;
-using belbeVex.Viewer.Services;
-using belbeVex.Viewer.Common;
+using eDocument.Viewer.Services;
+using eDocument.Viewer.Common;
 
-namespace belbeVex.Viewer.Model.Context.Cache
+namespace eDocument.Viewer.Model.Context.Cache
 {
     public interface IPreviewRepository
     {
@@ -12,7 +12,7 @@ namespace belbeVex.Viewer.Model.Context.Cache
         /// Both lookups take the same preview ID, and each reports failure through its own out
         /// parameter.
         /// </summary>
-        belbeVexTemplate GetTemplate(Guid previewID, out DefaultErrorInformation info);
-        belbeVexPreview GetPreview(Guid previewID, out DefaultErrorInformation info);
+        eDocumentTemplate GetTemplate(Guid previewID, out DefaultErrorInformation info);
+        eDocumentPreview GetPreview(Guid previewID, out DefaultErrorInformation info);
     }
 }

@@ -1,10 +1,10 @@
 using System;
 
 using System.Web.Caching;
-using belbeVex.Viewer.Services;
-using belbeVex.Viewer.Common;
+using eDocument.Viewer.Services;
+using eDocument.Viewer.Common;
 
-namespace belbeVex.Viewer.Model.Context.Cache
+namespace eDocument.Viewer.Model.Context.Cache
 {
     public interface ISubscriptionRepository
     {

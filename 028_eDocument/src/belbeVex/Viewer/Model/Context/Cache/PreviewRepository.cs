@@ -1,10 +1,10 @@
 using System;
-using belbeVex.Viewer.Common;
-using belbeVex.Viewer.Services;
+using eDocument.Viewer.Common;
+using eDocument.Viewer.Services;
 using ILog = Common.Logging.ILog;
 using LogManager = Common.Logging.LogManager;
 
-namespace belbeVex.Viewer.Model.Context.Cache
+namespace eDocument.Viewer.Model.Context.Cache
 {
     /// <summary>
     /// Caches previews for a fixed hour under a "prev_" key; failures are not cached.
@@ -29,10 +29,10 @@ namespace belbeVex.Viewer.Model.Context.Cache
             _updateRequest = updateRequest;
         }
 
-        public belbeVexPreview GetPreview(Guid previewID, out DefaultErrorInformation info)
+        public eDocumentPreview GetPreview(Guid previewID, out DefaultErrorInformation info)
         {
             log.Debug("GetPreview() start");
-            belbeVexPreview preview = GetCachedPreview(previewID);
+            eDocumentPreview preview = GetCachedPreview(previewID);
 
             if (preview == null)
             {
@@ -47,17 +47,17 @@ namespace belbeVex.Viewer.Model.Context.Cache
             return preview;
         }
 
-        public belbeVexTemplate GetTemplate(Guid previewID, out DefaultErrorInformation info)
+        public eDocumentTemplate GetTemplate(Guid previewID, out DefaultErrorInformation info)
         {
             // gets preview object
-            belbeVexPreview preview = GetPreview(previewID, out info);
+            eDocumentPreview preview = GetPreview(previewID, out info);
 
             // without a preview object there is no template.
             if (preview == null)
                 return null;
 
             // creates a belbeVexTemplate object from belbeVexPreview object.
-            belbeVexTemplate version = new belbeVexTemplate();
+            eDocumentTemplate version = new eDocumentTemplate();
             version.BackwardValidationMode = preview.BackwardValidationMode;
             version.ForwardValidationMode = preview.ForwardValidationMode;
             version.Comment = string.Empty;
@@ -66,39 +66,39 @@ namespace belbeVex.Viewer.Model.Context.Cache
             version.CreatedOn = DateTime.Now;
             version.VersionBinary = preview.Binary;
             version.Resources = preview.Resources;
-            version.belbeVexTemplateID = preview.belbeVexPreviewID;
+            version.eDocumentTemplateID = preview.eDocumentPreviewID;
             // The preview ID serves as both template and version ID, so the document cache keys
             // these copies by preview ID.
-            version.belbeVexTemplateVersionID = preview.belbeVexPreviewID;
+            version.eDocumentTemplateVersionID = preview.eDocumentPreviewID;
             return version;
         }
 
-        private belbeVexPreview GetCachedPreview(Guid previewID)
+        private eDocumentPreview GetCachedPreview(Guid previewID)
         {
-            belbeVexPreview preview = _cache.Get("prev_" + previewID.ToString()) as belbeVexPreview;
+            eDocumentPreview preview = _cache.Get("prev_" + previewID.ToString()) as eDocumentPreview;
             return preview;
         }
 
-        private void AddCachedPreview(Guid previewID, belbeVexPreview preview)
+        private void AddCachedPreview(Guid previewID, eDocumentPreview preview)
         {
             _cache.Insert("prev_" + previewID.ToString(), preview, GetAbsoluteExpiration(), System.Web.Caching.Cache.NoSlidingExpiration, System.Web.Caching.CacheItemPriority.Normal);
         }
 
-        private belbeVexPreview GetPreviewFromServer(Guid previewID, out DefaultErrorInformation info)
+        private eDocumentPreview GetPreviewFromServer(Guid previewID, out DefaultErrorInformation info)
         {
-            var request = ViewerModel.CreateRequest<PreviewBelbeVexTemplateRequest>(_configuration, _updateRequest);
-            request.belbeVexPreviewID = previewID;
+            var request = ViewerModel.CreateRequest<PreviewEDocumentTemplateRequest>(_configuration, _updateRequest);
+            request.eDocumentPreviewID = previewID;
 
             ViewerService service = _configuration.GetService();
             PerformanceEvent p = new PerformanceEvent();
-            PreviewBelbeVexTemplateResponse response = service.PreviewTemplate(request);
+            PreviewEDocumentTemplateResponse response = service.PreviewTemplate(request);
             p.Log(response.IsSuccess ? "17" : "18", log);
 
             if (response.IsSuccess)
             {
-                AddCachedPreview(request.belbeVexPreviewID, response.belbeVexPreview);
+                AddCachedPreview(request.eDocumentPreviewID, response.eDocumentPreview);
                 info = null;
-                return response.belbeVexPreview;
+                return response.eDocumentPreview;
             }
             else
             {
