@@ -1,0 +1,27 @@
+#!/usr/bin/env bash
+# Builds the whole solution, then runs every test assembly under Mono with xunit.runner.console.
+# The last line is "N passed, N failed"; the exit code is 0 only when the build and every test pass.
+set -u
+cd "$(dirname "$0")/.."
+if ! dotnet build eDocument.sln -clp:NoSummary -v:q -nologo; then
+  echo "build failed"
+  echo "0 passed, 1 failed"
+  exit 1
+fi
+packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
+runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+mkdir -p tests/results
+passed=0; failed=0
+for dll in bin/*.Tests/Debug/*.Tests.dll; do
+  xml="tests/results/$(basename "$dll" .dll).xml"
+  rm -f "$xml"
+  MONO_IOMAP=all mono "$runner" "$dll" -noshadow -xml "$xml"
+  if [ -f "$xml" ]; then
+    counts=$(python3 -c "import sys,xml.etree.ElementTree as E; a=E.parse(sys.argv[1]).getroot().find('assembly'); print(int(a.get('passed')), int(a.get('failed'))+int(a.get('errors')))" "$xml")
+    passed=$((passed + ${counts% *})); failed=$((failed + ${counts#* }))
+  else
+    failed=$((failed + 1))
+  fi
+done
+echo "$passed passed, $failed failed"
+[ "$failed" -eq 0 ]
