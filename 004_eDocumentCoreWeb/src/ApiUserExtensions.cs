@@ -16,7 +16,7 @@ namespace eDocument.Core.Web
             return !string.IsNullOrEmpty(args.reservasjon) && args.reservasjon?.ToUpperInvariant() == "NEI";
         }
 
-        public static ApiUser FromIdPortenAuthenticatedArgs(AuthenticatedArgs args)
+        public static ApiUser FromIdPortenAuthenticatedArgs(this AuthenticatedArgs args)
         {
             if (args == null) throw new ArgumentNullException("args");
             var userId = args.uid;

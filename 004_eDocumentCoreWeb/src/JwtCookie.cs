@@ -13,7 +13,7 @@ namespace eDocument.Core.Web
         public const string DefaultTokenCookieName = "token";
         public const string DefaultAdminTokenCookieName = "admin-token";
 
-        public static void Remove(string cookieName, string cookieDomain, bool secure)
+        public static void Remove(string cookieName, string cookieDomain, bool secure = false)
         {
             var currentCookie = HttpContext.Current.Request.Cookies.Get(cookieName);
             // Nothing is written when the request carries no such cookie.
@@ -28,15 +28,17 @@ namespace eDocument.Core.Web
             response.SetCookie(cookie);
         }
 
-        public static HttpCookie Create(ApiUser apiUser, int idleTimeoutMinutes, string key, string cookieName, string domain, bool secure)
+        public static HttpCookie Create(ApiUser apiUser, int idleTimeoutMinutes, string key, string cookieName, string domain, bool secure = false)
         {
             // The token expires idleTimeoutMinutes from now in local time, e.g. 20 gives now plus
             // 20 minutes.
             var newToken = apiUser.ToToken(DateTime.Now.AddMinutes(idleTimeoutMinutes), key);
             return Create(newToken, cookieName, domain, secure);
         }
-        public static HttpCookie Create(string token, string cookieName, string domain, bool secure)
+        public static HttpCookie Create(string token, string cookieName, string domain, bool sameSiteNone = false)
         {
+            // A SameSite=None cookie must also be Secure, so the one flag sets both.
+            var secure = sameSiteNone;
             // With no domain given the request host is used; outside a request the domain stays
             // empty.
             if (string.IsNullOrWhiteSpace(domain))

@@ -8,37 +8,8 @@ using System.Security.Cryptography;
 
 namespace eDocument.Core.Web
 {
-    public static class JwtManager
+    public static partial class JwtManager
     {
-        /// <summary>
-        /// Returns null only when the string is not a JWT. Failed validation throws from
-        /// ValidateToken instead. Issuer and audience are not checked, so any token signed with
-        /// this key and carrying an expiry is accepted.
-        /// </summary>
-        internal static ClaimsPrincipal GetPrincipal(string token, string symmetricKey) {
-            JwtSecurityTokenHandler tokenHandler = new JwtSecurityTokenHandler();
-            JwtSecurityToken jwtToken = tokenHandler.ReadToken(token) as JwtSecurityToken;
-
-            if (jwtToken == null)
-                return null;
-
-            // The key must be Base64 text, or FormatException is thrown.
-            byte[] symmetricKeyAsByte = Convert.FromBase64String(symmetricKey);
-
-            var validationParameters = new TokenValidationParameters() {
-                RequireExpirationTime = true,
-                ValidateIssuer = false,
-                ValidateAudience = false,
-                IssuerSigningKey = new SymmetricSecurityKey(symmetricKeyAsByte)
-            };
-
-            SecurityToken securityToken;
-            var principal = tokenHandler.ValidateToken(token, validationParameters, out securityToken);
-
-            return principal;
-        }
-
-
         /// <summary>
         /// Returns true if the user has permission to distribute PID, eMail etc.
         /// </summary>

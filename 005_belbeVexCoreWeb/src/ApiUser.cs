@@ -322,6 +322,15 @@ namespace eDocument.Core.Web
             return json;
         }
 
+        /// <summary>
+        /// The same as ToJson(DateTime.Now, includeIdHashed). An ApiUser carries no roles (its
+        /// principal has none), so includeRoles adds nothing.
+        /// </summary>
+        public JObject ToJson(bool includeIdHashed = false, bool includeRoles = false)
+        {
+            return ToJson(DateTime.Now, includeIdHashed);
+        }
+
         public static ApiUser FromJson(JObject json)
         {
             string idHashed = null;

@@ -6,7 +6,7 @@ using Microsoft.IdentityModel.Tokens;
 
 namespace eDocument.Core.Web
 {
-    public static class JwtManager
+    public static partial class JwtManager
     {
         /// <summary>
         /// The token carries only the session GUID as its "id" claim, signed with HMAC-SHA256 using

@@ -31,6 +31,28 @@ namespace eDocument.Core.Web
         }
 
         /// <summary>
+        /// Token for an administrator signed in with the directory (AD): the user is an AD user,
+        /// at the security level the admin tokens carry.
+        /// </summary>
+        public static string CreateAdminToken(string username, string displayName, string email, int idleTimeoutMinutes, string key)
+        {
+            if (username == null) throw new ArgumentNullException(nameof(username));
+            if (key == null) throw new ArgumentNullException(nameof(key));
+
+            var apiUser = new ApiUser(username)
+            {
+                Id = username,
+                DisplayName = displayName,
+                EMail = email,
+                SecurityLevel = 1,
+                IdleTimeoutMinutes = idleTimeoutMinutes,
+                IsAd = true,
+                IdentityProvider = "AD"
+            };
+            return apiUser.ToToken(DateTime.Now.AddMinutes(idleTimeoutMinutes), key);
+        }
+
+        /// <summary>
         /// Brukes når brukeren er autentisert med ad, eid eller et annet eksternt system.
         /// </summary>
         public static string CreateUserToken(

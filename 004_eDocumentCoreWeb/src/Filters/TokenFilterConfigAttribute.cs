@@ -13,7 +13,19 @@ namespace eDocument.Core.Web.Filters
             IsAdmin = isAdmin;
         }
 
+        /// <summary>
+        /// Names the cookies the token is read from, tried in the given order; naming the admin
+        /// cookie makes the endpoint an admin endpoint.
+        /// </summary>
+        public TokenFilterConfigAttribute(params string[] cookieNames)
+        {
+            CookieNames = cookieNames;
+            IsAdmin = Array.IndexOf(cookieNames, JwtCookie.DefaultAdminTokenCookieName) >= 0;
+        }
+
         public bool IsAdmin { get; set; }
+
+        public string[] CookieNames { get; private set; }
 
     }
 }
