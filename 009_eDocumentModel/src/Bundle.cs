@@ -4,7 +4,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
-using eDocument.Core.Vault.Models;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

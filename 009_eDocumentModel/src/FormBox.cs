@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Data.Entity;
-using eDocument.Core.Api;
 using eDocument.Core.Web;
 
 namespace eDocument.Model

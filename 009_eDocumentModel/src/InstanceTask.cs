@@ -4,7 +4,6 @@ using System.ComponentModel.DataAnnotations.Schema;
 using System.Runtime.CompilerServices;
 using Common.Logging;
 using eDocument.Core;
-using eDocument.Core.Api;
 using eDocument.Core.Web;
 
 namespace eDocument.Model

@@ -223,5 +223,21 @@ namespace eDocument.Model
 		public DbSet<AdminUserLog> AdminUserLog { get; set; }
 
 		public DbSet<AdminUserInvitation> AdminUserInvitations { get; set; }
+
+		public DbSet<Messages.MessageThread> MessageThreads { get; set; }
+		public DbSet<Messages.Message> Messages { get; set; }
+		public DbSet<Messages.UserOnMessage> UserOnMessage { get; set; }
+		public DbSet<Messages.UserOnMessageThread> UserOnMessageThread { get; set; }
+		public DbSet<SectionNote> SectionNotes { get; set; }
+		public DbSet<InstanceToken> InstanceToken { get; set; }
+
+		public DbSet<Permission> Permissions { get; set; }
+		public DbSet<AdminGroup> AdminGroups { get; set; }
+		public DbSet<AdminUser2AdminUserGroup> AdminUser2AdminUserGroup { get; set; }
+		public DbSet<AdminUserGroupOnPermission> AdminUserGroupOnPermission { get; set; }
+		public DbSet<AdminUserOnCase> AdminUserOnCase { get; set; }
+		public DbSet<AdminUserOnCasePermission> AdminUserOnCasePermission { get; set; }
+		public DbSet<AdminUserGroupOnUserOnCase> AdminUserGroupOnUserOnCase { get; set; }
+		public DbSet<AdminUserGroupOnPermissionOnCase> AdminUserGroupOnPermissionOnCase { get; set; }
 	}
 }
