@@ -5,6 +5,7 @@ using eDocument.Model;
 
 using System.Configuration;
 using System.Net.Mail;
+using MailAddress = System.Net.Mail.MailAddress;
 using System.Threading.Tasks;
 using Common.Logging;
 using HandlebarsDotNet;
@@ -15,7 +16,7 @@ using System.Text;
 
 namespace eDocument.Api.Common
 {
-    public class CaseHandler
+    public class CaseHandler : ICaseHandler, IApiService
     {
         private static readonly ILog Log = LogManager.GetLogger(typeof(CaseHandler).FullName);
 
@@ -120,6 +121,88 @@ namespace eDocument.Api.Common
                    .Where(h => h.user.Id == userId)
                    .Select(h => h.userOnEndpoint.FlowEndpointId)
                    .ToArray();
+        }
+
+        ICoreModel ICaseHandler.ApplyTasks(ICoreModel model, Guid? stopAtTaskIdInclusive, bool commitedOnly)
+        {
+            return ApplyTasks(model, stopAtTaskIdInclusive, commitedOnly);
+        }
+
+        bool ICaseHandler.HasReadPermission(object permission) => HasReadPermission(permission);
+        bool ICaseHandler.HasWritePermission(object permission) => HasWritePermission(permission);
+        bool ICaseHandler.HasExecutePermission(object permission) => HasExecutePermission(permission);
+
+        /// <summary>
+        /// The case without a user's permissions; null when there is no such case.
+        /// </summary>
+        public CaseInfo GetCaseHelper(Guid caseId)
+        {
+            using (var db = new PriroroContext())
+                return GetCaseInfo(db, caseId, null);
+        }
+
+        /// <summary>
+        /// The case with the permissions the admin user has on the endpoint it stands in; null
+        /// when there is no such case.
+        /// </summary>
+        public ICaseInfo GetCaseHelper(Guid caseId, Guid adminUserId)
+        {
+            using (var db = new PriroroContext())
+                return GetCaseInfo(db, caseId, adminUserId);
+        }
+
+        private static CaseInfo GetCaseInfo(PriroroContext db, Guid caseId, Guid? adminUserId)
+        {
+            var @case = db.Cases.SingleOrDefault(c => c.Id == caseId);
+            if (@case == null) return null;
+
+            var status = db.FlowStatuses.Single(s => s.Id == @case.FlowStatusId);
+            var endpoint = db.FlowEndpoints.Single(e => e.Id == status.ParentEndpointId);
+            var flowProcess = db.FlowProcesses.Single(f => f.Id == status.FlowProcessId);
+            var instance = db.Instances.Single(i => i.Id == @case.InstanceId);
+            var template = db.TemplateVersions.Where(v => v.Id == instance.TemplateVersionId).Select(v => v.Template).Single();
+            var customer = db.Customers.Single(c => c.Id == instance.CustomerId);
+
+            return new CaseInfo
+            {
+                Case = @case,
+                Status = status,
+                Endpoint = endpoint,
+                Workflow = new FlowProcessInfo { Id = flowProcess.Id, Name = flowProcess.Name, AuthorizationType = flowProcess.AuthorizationType },
+                Instance = new InstanceInfo
+                {
+                    Id = instance.Id, RefId = instance.RefId, CreatedOn = instance.CreatedOn,
+                    SavedOn = instance.SavedOn, SubmittedOn = instance.SubmittedOn
+                },
+                Template = template,
+                Customer = new CustomerInfo { Id = customer.Id, Username = customer.Username, Address1 = customer.Address1, Address2 = customer.Address2 },
+                SubmitUser = db.SubmitUsers.Where(u => u.Id == instance.SubmitUserId)
+                               .Select(u => new SubmitUserInfo { Id = u.Id, Username = u.Username }).SingleOrDefault(),
+                Assignee = @case.AssignedUserId == null ? null : db.AdminUsers.SingleOrDefault(u => u.Id == @case.AssignedUserId),
+                Permissions = adminUserId == null
+                    ? null
+                    : db.AdminUsersOnFlowEndpoint.Where(u => u.AdminUserId == adminUserId && u.FlowEndpointId == endpoint.Id)
+                        .Select(u => u.Permissions).FirstOrDefault()
+            };
+        }
+
+        /// <summary>
+        /// Assigns the case to the admin user and sends the assignee the "case assigned" mail of
+        /// the workflow.
+        /// </summary>
+        public AdminUser AssignCase(Guid caseId, Guid userId, Guid? assignedById = null)
+        {
+            using (var db = new PriroroContext())
+            {
+                var assignee = db.AdminUsers.Single(u => u.Id == userId);
+                var @case = db.Cases.Single(c => c.Id == caseId);
+                @case.AssignedUserId = userId;
+                db.SaveChanges();
+
+                var message = GetAssignedMessage(db, GetCaseInfo(db, caseId, null));
+                SendEmailNotification(assignee, message.Item1, message.Item2);
+                return assignee;
+            }
         }
 
         private Tuple<string, string> GetAssignedMessage(PriroroContext db, CaseInfo caseInfo)
