@@ -7,6 +7,8 @@ using eDocument.ValnoTec.Data;
 using eDocument.ValnoTec.Schemes.hentOpplTilknRegister;
 
 namespace eDocument.ValnoTec.Schemes {
+	using Exception = System.Exception;
+
 	/// <summary>
 	/// Summary description for HentOpplTilknRegisterWebMethodResult
 	/// </summary>

@@ -347,4 +347,101 @@ namespace eDocument.ValnoTec.Schemes.hentEnBedriftVirksomhet {
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public int rekkefolge;
     }
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    public partial class grunndataResponseHeader {
+        public int orgnr;
+        public int hovedStatus;
+        [System.Xml.Serialization.XmlArrayItemAttribute("underStatusMelding", IsNullable=false)]
+        public grunndataResponseHeaderUnderStatusMelding[] underStatus;
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType="date")]
+        public System.DateTime prossessDato;
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string tjeneste;
+    }
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    public partial class grunndataResponseHeaderUnderStatusMelding {
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public int kode;
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value;
+    }
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    public partial class grunndataMeldingBedriftVirksomhetOrganisasjonsform {
+        public string orgform;
+        public string orgformBeskrivelse;
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType="date")]
+        public System.DateTime registreringsDato;
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool registreringsDatoSpecified;
+    }
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    public partial class grunndataMeldingBedriftVirksomhetVirksomhetsNavn {
+        public string navn1;
+        public string navn2;
+        public string navn3;
+        public string navn4;
+        public string navn5;
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType="date")]
+        public System.DateTime registreringsDato;
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool registreringsDatoSpecified;
+    }
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    public partial class grunndataMeldingBedriftVirksomhetAnsatte {
+        public int antall;
+        [System.Xml.Serialization.XmlElementAttribute(DataType="date")]
+        public System.DateTime gjelderFra;
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool gjelderFraSpecified;
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType="date")]
+        public System.DateTime registreringsDato;
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool registreringsDatoSpecified;
+    }
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    public partial class grunndataMeldingBedriftVirksomhetStatus {
+        public string paategning;
+        [System.Xml.Serialization.XmlElementAttribute("tekstLinje")]
+        public string[] tekstLinje;
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string statuskode;
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType="date")]
+        public System.DateTime registreringsDato;
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool registreringsDatoSpecified;
+    }
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    public partial class grunndataMeldingBedriftVirksomhetTelefonnummer {
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType="date")]
+        public System.DateTime registreringsDato;
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool registreringsDatoSpecified;
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value;
+    }
+
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    public partial class grunndataMeldingBedriftVirksomhetTelefaksnummer {
+        [System.Xml.Serialization.XmlAttributeAttribute(DataType="date")]
+        public System.DateTime registreringsDato;
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool registreringsDatoSpecified;
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value;
+    }
 }
