@@ -3,7 +3,7 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 using System.Xml.Serialization;
 
-namespace Logira.ServiceV2 {
+namespace eDocument.Server.Jira {
 public partial class JiraSoapServiceService : System.Web.Services.Protocols.SoapHttpClientProtocol {
     
     /// <summary>

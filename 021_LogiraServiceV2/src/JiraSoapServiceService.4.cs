@@ -1,4 +1,4 @@
-namespace Logira.ServiceV2 {
+namespace eDocument.Server.Jira {
     using System.Web.Services;
     using System.ComponentModel;
     using System.Web.Services.Protocols;

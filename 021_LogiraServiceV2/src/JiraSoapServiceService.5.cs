@@ -1,4 +1,4 @@
-namespace Logira.ServiceV2 {
+namespace eDocument.Server.Jira {
     using System.Diagnostics;
     using System.Web.Services;
     using System.ComponentModel;
@@ -6,17 +6,6 @@ namespace Logira.ServiceV2 {
     using System.Xml.Serialization;
     
     
-    /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="jirasoapservice-v2SoapBinding", Namespace="https://support.tracker.example/jira/rpc/soap/jirasoapservic" +
-        "e-v2")]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(RemoteCustomFieldValue))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(RemoteRoleActor))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(RemoteFieldValue))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(RemotePermissionMapping))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(AbstractRemoteEntity))]
     public partial class JiraSoapServiceService : System.Web.Services.Protocols.SoapHttpClientProtocol {
         /// <remarks/>
         [System.Web.Services.Protocols.SoapRpcMethodAttribute("", RequestNamespace="http://soap.rpc.jira.atlassian.com", ResponseNamespace="https://support.tracker.example/jira/rpc/soap/jirasoapservice-v2")]

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace Logira.ServiceV2 {
+namespace eDocument.Server.Jira {
     using System.Web.Services;
     using System.Diagnostics;
     using System.Web.Services.Protocols;
