@@ -117,7 +117,7 @@ namespace ALDEFEN.MinID
             }
 
             // Log
-            EventLogger.Log(EventLogger.Action.SSOResponse, response.IsSuccess() ? EventLogger.Result.Success : EventLogger.Result.Failure, Session.SessionIndex, response.Status);
+            EventLogger.Log(EventLogger.Action.SSOResponse, response.IsSuccess() ? EventLogger.Result.Success : EventLogger.Result.Failed, Session.SessionIndex, response.Status);
 
 
             HttpContext ctx = HttpContext.Current;

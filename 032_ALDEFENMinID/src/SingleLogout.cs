@@ -137,7 +137,7 @@ namespace ALDEFEN.MinID
             //get redirect path and redirect
             var retVal = relayStore.Remove(relayState);
 
-            EventLogger.Log(EventLogger.Action.SLOResponse, logoutResponse.IsSuccess() ? EventLogger.Result.Success : EventLogger.Result.Error,
+            EventLogger.Log(EventLogger.Action.SLOResponse, logoutResponse.IsSuccess() ? EventLogger.Result.Success : EventLogger.Result.Failed,
                 sessionIndex, logoutResponse.Status);
 
             return retVal.ResourceURL;
