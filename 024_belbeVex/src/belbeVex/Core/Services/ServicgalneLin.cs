@@ -19,9 +19,9 @@ namespace eDocument.Core.Services
         /// <param name="url">The base url for services. (e.g. https://belbevex.no/demo/api/)</param>
         /// <param name="matchVersion">True to add version to the path, indicating which version of the service API the client expects.</param>
         /// <returns>The core service client.</returns>
-        public static CoreService GetService(string url, bool matchVersion, int? timeoutMilliseconds = null)
+        public static Service.CoreService GetService(string url, bool matchVersion, int? timeoutMilliseconds = null)
         {
-            CoreService service = new CoreService();
+            Service.CoreService service = new Service.CoreService();
             // Without a value the client keeps its default timeout.
             if (timeoutMilliseconds.HasValue)
                 service.Timeout = timeoutMilliseconds.Value;

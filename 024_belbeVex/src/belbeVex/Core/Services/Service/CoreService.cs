@@ -11,7 +11,7 @@ namespace eDocument.Core.Services.Service {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.4084.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="CoreServiceSoap", Namespace="http://belbevex.no/")]
+    [System.Web.Services.WebServiceBindingAttribute(Name="CoreServiceSoap", Namespace="http://docservice.example/")]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(Request))]
     public class CoreService : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
@@ -271,7 +271,7 @@ namespace eDocument.Core.Services.Service {
         public event GetSubscriptionContextCompletedEventHandler GetSubscriptionContextCompleted;
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetInstancePdf", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetInstancePdf", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetInstancePdfResponse GetInstancePdf(GetInstancePdfRequest request) {
             object[] results = this.Invoke("GetInstancePdf", new object[] {
                         request});
@@ -312,7 +312,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetInstanceFriendlyPdf", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetInstanceFriendlyPdf", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetInstanceFriendlyPdfResponse GetInstanceFriendlyPdf(GetInstanceFriendlyPdfRequest request) {
             object[] results = this.Invoke("GetInstanceFriendlyPdf", new object[] {
                         request});
@@ -353,7 +353,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetTemplatePdf", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetTemplatePdf", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetTemplatePdfResponse GetTemplatePdf(GetTemplatePdfRequest request) {
             object[] results = this.Invoke("GetTemplatePdf", new object[] {
                         request});
@@ -394,7 +394,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetInstanceHtml", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetInstanceHtml", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetInstanceHtmlResponse GetInstanceHtml(GetInstanceHtmlRequest request) {
             object[] results = this.Invoke("GetInstanceHtml", new object[] {
                         request});
@@ -435,7 +435,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetInstanceSignObjects", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetInstanceSignObjects", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetInstanceSignObjectsResponse GetInstanceSignObjects(GetInstanceSignObjectsRequest request) {
             object[] results = this.Invoke("GetInstanceSignObjects", new object[] {
                         request});
@@ -476,7 +476,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetInstanceAttachment", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetInstanceAttachment", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetInstanceAttachmentResponse GetInstanceAttachment(GetInstanceAttachmentRequest request) {
             object[] results = this.Invoke("GetInstanceAttachment", new object[] {
                         request});
@@ -517,7 +517,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetTemplates", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetTemplates", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetTemplatesResponse GetTemplates(GetTemplatesRequest request) {
             object[] results = this.Invoke("GetTemplates", new object[] {
                         request});
@@ -558,7 +558,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetBelbeVexTemplate", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetBelbeVexTemplate", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetEDocumentTemplateResponse GetEDocumentTemplate(GetEDocumentTemplateRequest request) {
             object[] results = this.Invoke("GetBelbeVexTemplate", new object[] {
                         request});
@@ -599,7 +599,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetCategories", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetCategories", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetCategoriesResponse GetCategories(GetCategoriesRequest request) {
             object[] results = this.Invoke("GetCategories", new object[] {
                         request});
@@ -640,7 +640,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetInstances", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetInstances", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetInstancesResponse GetInstances(GetInstancesRequest request) {
             object[] results = this.Invoke("GetInstances", new object[] {
                         request});
@@ -681,7 +681,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/DeleteInstance", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/DeleteInstance", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public DeleteInstanceResponse DeleteInstance(DeleteInstanceRequest request) {
             object[] results = this.Invoke("DeleteInstance", new object[] {
                         request});
@@ -722,7 +722,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetConsumerContext", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetConsumerContext", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetConsumerContextResponse GetConsumerContext(GetConsumerContextRequest request) {
             object[] results = this.Invoke("GetConsumerContext", new object[] {
                         request});
@@ -763,7 +763,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/DeleteSubmitUserData", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/DeleteSubmitUserData", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public DeleteSubmitUserDataResponse DeleteSubmitUserData(DeleteSubmitUserDataRequest request) {
             object[] results = this.Invoke("DeleteSubmitUserData", new object[] {
                         request});
@@ -804,7 +804,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/AuthenticateConsumer", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/AuthenticateConsumer", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public AuthenticateConsumerResponse AuthenticateConsumer(AuthenticateConsumerRequest request) {
             object[] results = this.Invoke("AuthenticateConsumer", new object[] {
                         request});
@@ -845,7 +845,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/SetPrefillData", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/SetPrefillData", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public SetPrefillDataResponse SetPrefillData(SetPrefillDataRequest request) {
             object[] results = this.Invoke("SetPrefillData", new object[] {
                         request});
@@ -886,7 +886,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetInstanceXml", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetInstanceXml", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetInstanceXmlResponse GetInstanceXml(GetInstanceXmlRequest request) {
             object[] results = this.Invoke("GetInstanceXml", new object[] {
                         request});
@@ -927,7 +927,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/ChangeInstanceOwner", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/ChangeInstanceOwner", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public ChangeInstanceOwnerResponse ChangeInstanceOwner(ChangeInstanceOwnerRequest request) {
             object[] results = this.Invoke("ChangeInstanceOwner", new object[] {
                         request});
@@ -968,7 +968,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/SetExternalReference", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/SetExternalReference", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public SetExternalReferenceResponse SetExternalReference(SetExternalReferenceRequest request) {
             object[] results = this.Invoke("SetExternalReference", new object[] {
                         request});
@@ -1009,7 +1009,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetInstanceMeta", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetInstanceMeta", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetInstanceMetaResponse GetInstanceMeta(GetInstanceMetaRequest request) {
             object[] results = this.Invoke("GetInstanceMeta", new object[] {
                         request});
@@ -1050,7 +1050,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetInstance", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetInstance", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetInstanceResponse GetInstance(GetInstanceRequest request) {
             object[] results = this.Invoke("GetInstance", new object[] {
                         request});
@@ -1091,7 +1091,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/Preview", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/Preview", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public PreviewResponse Preview(PreviewRequest request) {
             object[] results = this.Invoke("Preview", new object[] {
                         request});
@@ -1132,7 +1132,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetXslParams", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetXslParams", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetXslParamsResponse GetXslParams(GetXslParamsRequest request) {
             object[] results = this.Invoke("GetXslParams", new object[] {
                         request});
@@ -1173,7 +1173,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/SetXslParams", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/SetXslParams", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public Response SetXslParams(SetXslParamsRequest request) {
             object[] results = this.Invoke("SetXslParams", new object[] {
                         request});
@@ -1214,7 +1214,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetFlowRules", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetFlowRules", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetFlowRulesResponse GetFlowRules(GetFlowRulesRequest request) {
             object[] results = this.Invoke("GetFlowRules", new object[] {
                         request});
@@ -1255,7 +1255,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetFlowEndpoint", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetFlowEndpoint", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetFlowEndpointResponse GetFlowEndpoint(GetFlowEndpointRequest request) {
             object[] results = this.Invoke("GetFlowEndpoint", new object[] {
                         request});
@@ -1296,7 +1296,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetFlowRule", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetFlowRule", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetFlowRuleResponse GetFlowRule(GetFlowRuleRequest request) {
             object[] results = this.Invoke("GetFlowRule", new object[] {
                         request});
@@ -1337,7 +1337,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetActiveDirectoryUserProperties", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetActiveDirectoryUserProperties", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetActiveDirectoryUserPropertiesResponse GetActiveDirectoryUserProperties(GetActiveDirectoryUserPropertiesRequest request) {
             object[] results = this.Invoke("GetActiveDirectoryUserProperties", new object[] {
                         request});
@@ -1378,7 +1378,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetFlowEndpointsByFlowProcess", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetFlowEndpointsByFlowProcess", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetFlowEndpointsByFlowProcessResponse GetFlowEndpointsByFlowProcess(GetFlowEndpointsByFlowProcessRequest request) {
             object[] results = this.Invoke("GetFlowEndpointsByFlowProcess", new object[] {
                         request});
@@ -1419,7 +1419,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/EnsureForm", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/EnsureForm", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public EnsureTemplateResponse EnsureForm(EnsureTemplateRequest request) {
             object[] results = this.Invoke("EnsureForm", new object[] {
                         request});
@@ -1460,7 +1460,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/SearchInstanceContent", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/SearchInstanceContent", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public SearchInstanceContentResponse SearchInstanceContent(SearchInstanceContentRequest request) {
             object[] results = this.Invoke("SearchInstanceContent", new object[] {
                         request});
@@ -1501,7 +1501,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetServerVersion", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetServerVersion", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetServerVersionResponse GetServerVersion(GetServerVersionRequest request) {
             object[] results = this.Invoke("GetServerVersion", new object[] {
                         request});
@@ -1542,7 +1542,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetRequiredSecurityLevel", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetRequiredSecurityLevel", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetRequiredSecurityLevelResponse GetRequiredSecurityLevel(GetRequiredSecurityLevelRequest request) {
             object[] results = this.Invoke("GetRequiredSecurityLevel", new object[] {
                         request});
@@ -1583,7 +1583,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetDevicesForTemplate", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetDevicesForTemplate", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetDevicesForTemplateResponse GetDevicesForTemplate(GetDevicesForTemplateRequest request) {
             object[] results = this.Invoke("GetDevicesForTemplate", new object[] {
                         request});
@@ -1624,7 +1624,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetAllDevices", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetAllDevices", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetAllDevicesResponse GetAllDevices(GetAllDevicesRequest request) {
             object[] results = this.Invoke("GetAllDevices", new object[] {
                         request});
@@ -1665,7 +1665,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/PublishVersion", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/PublishVersion", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public PublishVersionResponse PublishVersion(PublishVersionRequest request) {
             object[] results = this.Invoke("PublishVersion", new object[] {
                         request});
@@ -1706,7 +1706,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/PublishTemplate", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/PublishTemplate", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public PublishTemplateResponse PublishTemplate(PublishTemplateRequest request) {
             object[] results = this.Invoke("PublishTemplate", new object[] {
                         request});
@@ -1747,7 +1747,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetTemplatesWithDevice", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetTemplatesWithDevice", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetTemplatesWithDeviceResponse GetTemplatesWithDevice(GetTemplatesWithDeviceRequest request) {
             object[] results = this.Invoke("GetTemplatesWithDevice", new object[] {
                         request});
@@ -1788,7 +1788,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetKommuneByZipCode", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetKommuneByZipCode", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetZipCodesResponse GetKommuneByZipCode(GetZipCodesRequest request) {
             object[] results = this.Invoke("GetKommuneByZipCode", new object[] {
                         request});
@@ -1829,7 +1829,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetKommuneByKommuneNr", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetKommuneByKommuneNr", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetZipCodesResponse GetKommuneByKommuneNr(GetZipCodesRequest request) {
             object[] results = this.Invoke("GetKommuneByKommuneNr", new object[] {
                         request});
@@ -1870,7 +1870,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/PreviewTemplate", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/PreviewTemplate", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public PreviewEDocumentTemplateResourceContainerResponse PreviewTemplate(PreviewEDocumentTemplateRequest request) {
             object[] results = this.Invoke("PreviewTemplate", new object[] {
                         request});
@@ -1911,7 +1911,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetZipCodes", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetZipCodes", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetZipCodesResponse GetZipCodes(GetZipCodesRequest request) {
             object[] results = this.Invoke("GetZipCodes", new object[] {
                         request});
@@ -1952,7 +1952,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetSubmitUserData", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetSubmitUserData", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetSubmitUserDataResponse GetSubmitUserData(GetSubmitUserDataRequest request) {
             object[] results = this.Invoke("GetSubmitUserData", new object[] {
                         request});
@@ -1993,7 +1993,7 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetSubscriptionContext", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetSubscriptionContext", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetSubscriptionContextResponse GetSubscriptionContext(GetSubscriptionContextRequest request) {
             object[] results = this.Invoke("GetSubscriptionContext", new object[] {
                         request});

@@ -3,7 +3,7 @@ namespace eDocument.Core.Services.Service {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://belbevex.no/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docservice.example/")]
     public class SubscriptionContext {
         
         private string availableCulturesField;

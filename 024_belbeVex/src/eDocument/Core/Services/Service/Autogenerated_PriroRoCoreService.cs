@@ -17,7 +17,7 @@ namespace eDocument.Core.Services.Service {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetInstanceHtmlRequest))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetInstanceFriendlyPdfRequest))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetInstancePdfRequest))]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://edocument.no/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docservice.example/")]
     public abstract class GetInstanceDataGenericRequest : CoreServiceRequest {
         
         private string coreModelField;
@@ -147,7 +147,7 @@ namespace eDocument.Core.Services.Service {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://edocument.no/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docservice.example/")]
     public class SubmitUser {
         
         private string usernameField;
@@ -166,7 +166,7 @@ namespace eDocument.Core.Services.Service {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://edocument.no/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docservice.example/")]
     public class ZipCode {
         
         private string zipField;
@@ -218,7 +218,7 @@ namespace eDocument.Core.Services.Service {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://edocument.no/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docservice.example/")]
     public class TemplateWithDevice {
         
         private string shortNameField;
@@ -315,7 +315,7 @@ namespace eDocument.Core.Services.Service {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://edocument.no/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docservice.example/")]
     public class Device {
         
         private string nameField;
@@ -356,7 +356,7 @@ namespace eDocument.Core.Services.Service {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://edocument.no/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docservice.example/")]
     public class SearchResult {
         
         private System.Guid instanceIDField;
@@ -474,7 +474,7 @@ namespace eDocument.Core.Services.Service {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://edocument.no/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docservice.example/")]
     public class FlowEndpoint {
         
         private System.Guid flowEndpointIDField;
@@ -548,7 +548,7 @@ namespace eDocument.Core.Services.Service {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://edocument.no/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docservice.example/")]
     public class eDocumentInstance {
         
         private System.Guid eDocumentInstanceIDField;
@@ -756,7 +756,7 @@ namespace eDocument.Core.Services.Service {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://edocument.no/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docservice.example/")]
     public class ReturnUrlOnConsumer {
         
         private System.Guid consumerIDField;
@@ -808,7 +808,7 @@ namespace eDocument.Core.Services.Service {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://edocument.no/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docservice.example/")]
     public class DeleteProfile {
         
         private System.Guid idField;
@@ -921,7 +921,7 @@ namespace eDocument.Core.Services.Service {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://edocument.no/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docservice.example/")]
     public class Consumer {
         
         private string availableCulturesField;
@@ -1305,7 +1305,7 @@ namespace eDocument.Core.Services.Service {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://edocument.no/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docservice.example/")]
     public class ConsumerContext {
         
         private Consumer consumerField;

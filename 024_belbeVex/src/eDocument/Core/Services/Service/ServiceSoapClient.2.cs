@@ -8,7 +8,7 @@ namespace eDocument.Core.Services.Service
 
     [GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
     [SerializableAttribute()]
-    [XmlTypeAttribute(Namespace="http://edocument.no/")]
+    [XmlTypeAttribute(Namespace="http://docservice.example/")]
     public enum Mode {
         
         Design,
@@ -18,7 +18,7 @@ namespace eDocument.Core.Services.Service
 
     [GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
     [SerializableAttribute()]
-    [XmlTypeAttribute(Namespace="http://edocument.no/")]
+    [XmlTypeAttribute(Namespace="http://docservice.example/")]
     public enum IntegrationItemSource {
         
         UserInput,
@@ -28,7 +28,7 @@ namespace eDocument.Core.Services.Service
 
     [GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
     [SerializableAttribute()]
-    [XmlTypeAttribute(Namespace="http://edocument.no/")]
+    [XmlTypeAttribute(Namespace="http://docservice.example/")]
     public enum PkiProvider {
         
         Undefined,
@@ -40,7 +40,7 @@ namespace eDocument.Core.Services.Service
 
     [GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
     [SerializableAttribute()]
-    [XmlTypeAttribute(Namespace="http://edocument.no/")]
+    [XmlTypeAttribute(Namespace="http://docservice.example/")]
     public enum SignModes {
         
         Undefined,
@@ -52,7 +52,7 @@ namespace eDocument.Core.Services.Service
 
     [GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
     [SerializableAttribute()]
-    [XmlTypeAttribute(Namespace="http://edocument.no/")]
+    [XmlTypeAttribute(Namespace="http://docservice.example/")]
     public enum SignObjects {
         
         Undefined,
@@ -68,7 +68,7 @@ namespace eDocument.Core.Services.Service
 
     [GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
     [SerializableAttribute()]
-    [XmlTypeAttribute(Namespace="http://edocument.no/")]
+    [XmlTypeAttribute(Namespace="http://docservice.example/")]
     public enum ValidationModes {
         
         Undefined,

@@ -13,7 +13,7 @@ namespace eDocument.Core.Services.Service {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://edocument.no/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docservice.example/")]
     public class GetInstanceResponse : Response {
         private eDocumentInstance instanceField;
         
@@ -33,7 +33,7 @@ namespace eDocument.Core.Services.Service {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://edocument.no/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docservice.example/")]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(PreviewEDocumentTemplateResourceContainerResponse))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetEDocumentTemplateResponse))]
     public abstract class GetTemplateResponseBase : Response {
@@ -55,7 +55,7 @@ namespace eDocument.Core.Services.Service {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://edocument.no/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docservice.example/")]
     public class PreviewEDocumentTemplateResourceContainerResponse : GetTemplateResponseBase {
         private eDocumentPreview eDocumentPreviewField;
 
@@ -75,7 +75,7 @@ namespace eDocument.Core.Services.Service {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://edocument.no/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docservice.example/")]
     public class ApiUser {
         
         private bool hasGivenConscentField;
@@ -301,7 +301,7 @@ namespace eDocument.Core.Services.Service {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://edocument.no/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docservice.example/")]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetSubmitUserDataRequest))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(GetTemplatesWithDeviceRequest))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(PublishResourcesRequest))]
@@ -403,7 +403,7 @@ namespace eDocument.Core.Services.Service {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://edocument.no/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docservice.example/")]
     public class GetSubmitUserDataRequest : Request {
         private SubmitUser submitUserField;
 
