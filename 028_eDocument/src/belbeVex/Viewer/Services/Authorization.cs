@@ -5,7 +5,7 @@ namespace eDocument.Viewer.Services {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://belbevex.no/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docservice.example/")]
     public enum Authorization {
         
         /// <remarks/>

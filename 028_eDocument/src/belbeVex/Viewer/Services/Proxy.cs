@@ -12,7 +12,7 @@ namespace eDocument.Viewer.Services {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://belbevex.no/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docservice.example/")]
     public class OppadConsumer : eDocument.Controls.IPrefillSourceCredentials {
         
         private string passwordField;
@@ -78,7 +78,7 @@ namespace eDocument.Viewer.Services {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(PersistEDocumentInstanceRequest))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(SubmitEDocumentInstanceRequest))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(SavevlaRenInstanceRequest))]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://belbevex.no/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docservice.example/")]
     public abstract class ViewerRequest : Request {
         
         private string sessionIdField;
@@ -159,7 +159,7 @@ namespace eDocument.Viewer.Services {
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(PersistEDocumentInstanceRequest))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(SubmitEDocumentInstanceRequest))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(SavevlaRenInstanceRequest))]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://belbevex.no/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docservice.example/")]
     public abstract class Request {
         
         private string requestIDField;

@@ -13,7 +13,7 @@ namespace eDocument.Viewer.Services {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.4084.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="ViewerServiceSoap", Namespace="http://belbevex.no/")]
+    [System.Web.Services.WebServiceBindingAttribute(Name="ViewerServiceSoap", Namespace="http://docservice.example/")]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(Response))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(Request))]
     public class ViewerService : System.Web.Services.Protocols.SoapHttpClientProtocol {
@@ -117,7 +117,7 @@ namespace eDocument.Viewer.Services {
         public event GetDevicesForTemplateCompletedEventHandler GetDevicesForTemplateCompleted;
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/SaveInstance", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/SaveInstance", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public SavevlaRenInstanceResponse SaveInstance(SavevlaRenInstanceRequest request) {
             object[] results = this.Invoke("SaveInstance", new object[] {
                         request});
@@ -158,7 +158,7 @@ namespace eDocument.Viewer.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/CopyInstance", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/CopyInstance", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public CopyInstanceResponse CopyInstance(CopyInstanceRequest request) {
             object[] results = this.Invoke("CopyInstance", new object[] {
                         request});
@@ -201,7 +201,7 @@ namespace eDocument.Viewer.Services {
 
 
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetConsumerContext", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetConsumerContext", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetConsumerContextResponse GetConsumerContext(GetConsumerContextRequest request) {
             object[] results = this.Invoke("GetConsumerContext", new object[] {
                         request});
@@ -242,7 +242,7 @@ namespace eDocument.Viewer.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetTemplate", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetTemplate", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetEDocumentTemplateResponse GetTemplate(GetEDocumentTemplateRequest request) {
             object[] results = this.Invoke("GetTemplate", new object[] {
                         request});
@@ -283,7 +283,7 @@ namespace eDocument.Viewer.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetPrefillData", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetPrefillData", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetPrefillDataResponse GetPrefillData(GetPrefillDataRequest request) {
             object[] results = this.Invoke("GetPrefillData", new object[] {
                         request});
@@ -324,7 +324,7 @@ namespace eDocument.Viewer.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/ResumeInstance", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/ResumeInstance", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public ResumevlaRenInstanceResponse ResumeInstance(ResumevlaRenInstanceRequest request) {
             object[] results = this.Invoke("ResumeInstance", new object[] {
                         request});
@@ -365,7 +365,7 @@ namespace eDocument.Viewer.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/SubmitInstance", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/SubmitInstance", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public SubmitEDocumentInstanceResponse SubmitInstance(SubmitEDocumentInstanceRequest request) {
             object[] results = this.Invoke("SubmitInstance", new object[] {
                         request});
@@ -406,7 +406,7 @@ namespace eDocument.Viewer.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/SaveAttachment", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/SaveAttachment", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public SaveAttachmentResponse SaveAttachment(SaveAttachmentRequest request) {
             object[] results = this.Invoke("SaveAttachment", new object[] {
                         request});
@@ -447,7 +447,7 @@ namespace eDocument.Viewer.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetZipCodes", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetZipCodes", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetZipCodesResponse GetZipCodes(GetZipCodesRequest request) {
             object[] results = this.Invoke("GetZipCodes", new object[] {
                         request});
@@ -488,7 +488,7 @@ namespace eDocument.Viewer.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetSubscriptionContext", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetSubscriptionContext", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetSubscriptionContextResponse GetSubscriptionContext(GetSubscriptionContextRequest request) {
             object[] results = this.Invoke("GetSubscriptionContext", new object[] {
                         request});
@@ -529,7 +529,7 @@ namespace eDocument.Viewer.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/PreviewTemplate", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/PreviewTemplate", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public PreviewEDocumentTemplateResponse PreviewTemplate(PreviewEDocumentTemplateRequest request) {
             object[] results = this.Invoke("PreviewTemplate", new object[] {
                         request});
@@ -570,7 +570,7 @@ namespace eDocument.Viewer.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetDevicesForTemplate", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetDevicesForTemplate", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetDevicesForTemplateResponse GetDevicesForTemplate(GetDevicesForTemplateRequest request) {
             object[] results = this.Invoke("GetDevicesForTemplate", new object[] {
                         request});
@@ -634,7 +634,7 @@ namespace eDocument.Viewer.Services {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://belbevex.no/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docservice.example/")]
     public class SavevlaRenInstanceRequest : PersistEDocumentInstanceRequest {
     }
     
@@ -643,7 +643,7 @@ namespace eDocument.Viewer.Services {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://belbevex.no/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docservice.example/")]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(SubmitEDocumentInstanceRequest))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(SavevlaRenInstanceRequest))]
     public abstract class PersistEDocumentInstanceRequest : ViewerRequest {

@@ -8,12 +8,11 @@ namespace eDocument.Viewer.Controls
     using System.Web.UI.WebControls;
     using isc = System.Web.UI.WebControls;
 
-    using Common.Logging;
+    using global::Common.Logging;
     using DOM = eDocument.DOM;
     using Core = eDocument.Core;
 
     using Controls = eDocument.Controls;
-    using CustomResources = eDocument.Resources.LocalizableResources;
 
     using Viewer = eDocument.Viewer;
     using Model = eDocument.Viewer.Model;
@@ -1053,9 +1052,8 @@ namespace eDocument.Viewer.Controls
 
     using Controls = eDocument.Controls;
     using DOM = eDocument.DOM;
-    using CustomResources = eDocument.Resources.LocalizableResources;
 
-	using Common.Logging;
+	using global::Common.Logging;
 	using Core = eDocument.Core;
     using Viewer = eDocument.Viewer;
     using Fields = eDocument.Viewer.Controls.Fields;

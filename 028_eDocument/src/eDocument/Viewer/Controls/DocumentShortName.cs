@@ -10,7 +10,7 @@ namespace eDocument.Viewer.Controls
     using eDocument.DOM;
     using eDocument.Viewer.Model;
 
-    using Common.Logging;
+    using global::Common.Logging;
 
     using eDocument.Viewer.Model.Context;
 

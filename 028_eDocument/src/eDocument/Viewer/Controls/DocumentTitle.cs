@@ -8,7 +8,7 @@ namespace eDocument.Viewer.Controls
     using eDocument.DOM;
     using eDocument.Viewer.Model;
 
-    using Common.Logging;
+    using global::Common.Logging;
 
     /// <summary>
     /// This control will should the caption of the document

@@ -12,7 +12,7 @@ namespace eDocument.Viewer.Controls
 
     using eDocument.Viewer.Model;
 
-    using Common.Logging;
+    using global::Common.Logging;
 
     /// <summary>
     /// Explanation is a placeholder for displaying an explanation to the current question.

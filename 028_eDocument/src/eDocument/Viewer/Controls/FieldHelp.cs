@@ -13,7 +13,7 @@ namespace eDocument.Viewer.Controls
     using eDocument.DOM;
     using eDocument.Viewer.Model;
 
-    using Common.Logging;
+    using global::Common.Logging;
 
     /// <summary>
     /// Context sensitive help text placeholder.

@@ -14,7 +14,7 @@ namespace eDocument.Viewer.Controls
 
     using eDocument.DOM;
 
-    using Common.Logging;
+    using global::Common.Logging;
 
     /// <summary>
     /// A navigation button that navigates between questions by presenting the next question to the user (on client side postback).

@@ -6,7 +6,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Common.Logging;
 using eDocument.DOM;
-using eDocument.Viewer.Configuration;
 using eDocument.Viewer.Util;
 
 namespace eDocument.Viewer.Controls

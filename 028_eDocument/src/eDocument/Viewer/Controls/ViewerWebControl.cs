@@ -95,7 +95,7 @@ namespace eDocument.Viewer.Controls
          }
       }
 
-      private static Common.Logging.ILog log = Common.Logging.LogManager.GetLogger( typeof( ViewerWebControl ).FullName );
+      private static global::Common.Logging.ILog log = global::Common.Logging.LogManager.GetLogger( typeof( ViewerWebControl ).FullName );
       private Model.ViewerModel viewerModel;
    }
 }

@@ -1,4 +1,3 @@
-using eDocument.Class;
 using eDocument.Core.Model;
 using eDocument.DOM;
 using eDocument.Viewer.Common;

@@ -2,7 +2,6 @@ namespace eDocument.Viewer.Services
 {
     using System.Data.SqlTypes;
     using System.Xml.Serialization;
-    using eDocument.Integration.WorkFlow;
 
 
     /// <remarks/>
@@ -10,7 +9,7 @@ namespace eDocument.Viewer.Services
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://edocument.no/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docservice.example/")]
     public class CopyInstanceRequest : ViewerRequest {
         
         private SubmitUser submitUserField;

@@ -1010,6 +1010,8 @@ namespace eDocument.Core.Services.Service {
             }
         }
         
+        // The server's consumer names its ID Id.
+        [System.Xml.Serialization.XmlElementAttribute("Id")]
         public System.Guid ConsumerID {
             get {
                 return this.consumerIDField;

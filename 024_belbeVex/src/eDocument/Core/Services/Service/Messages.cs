@@ -144,6 +144,8 @@ namespace eDocument.Core.Services.Service {
         public string SubscriberUsername { get; set; }
         public Guid TemplateVersionID { get; set; }
         public Guid TemplateID { get; set; }
+        // The server's request names the template's short name FormId.
+        [XmlElement("FormId")]
         public string ShortName { get; set; }
         public bool LoadJson { get; set; }
     }

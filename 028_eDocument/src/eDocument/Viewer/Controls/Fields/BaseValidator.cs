@@ -5,7 +5,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using eDocument.Controls.Validators;
 using eDocument.Controls;
-using eDocument.Core.Model.Context;
 using eDocument.Core.Model;
 
 namespace eDocument.Viewer.Controls.Fields

@@ -11,11 +11,9 @@ using eDocument.DOM;
 using eDocument.Viewer.Controls.Validators;
 using eDocument.Viewer.Model;
 using eDocument.Viewer.Model.Context;
-using eDocument.Viewer.Presentation.Client.Utilities;
 using eDocument.Viewer.Resources;
 using TextBox = eDocument.Viewer.Controls.Fields.TextBox;
 using eDocument.Core.Model;
-using eDocument.Core.Formula;
 
 namespace eDocument.Viewer.Controls.Fields
 {

@@ -4,7 +4,6 @@ using systemDrawing = System.Drawing;
 using Common.Logging;
 using eDocument.Viewer.Controls.Fields;
 using eDocument.Controls;
-using ObroLio.DSO;
 using eDocument.Viewer.Model;
 
 namespace eDocument.Viewer.Controls.Fields

@@ -5,8 +5,6 @@ using systemDrawing = System.Drawing;
 using Common.Logging;
 using eDocument.Viewer.Controls.Fields;
 using eDocument.Controls;
-using ObroLio.DSO;
-using eDocument.Viewer.Presentation.Client;
 using eDocument.Viewer.Model;
 using DateCalendarBoxBase = eDocument.Controls.DateCalendarBox;
  

@@ -3,7 +3,6 @@ using sweb = System.Web.UI.WebControls;
 using systemweb = System.Web;
 using eDocument.Viewer.Controls.Fields;
 using eDocument.Controls;
-using ObroLio.DSO;
 using eDocument.Viewer.Model;
 
 namespace eDocument.Viewer.Controls.Fields

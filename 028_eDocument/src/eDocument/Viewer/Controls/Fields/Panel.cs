@@ -5,7 +5,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Common.Logging;
-using eDocument.Controls.PageMerger;
 using eDocument.Viewer.Model.Context;
 
 

@@ -7,7 +7,7 @@ namespace eDocument.Viewer.Controls.Fields
     using System;
     using System.Collections.Generic;
     using System.Web.Caching;
-    using Common.Logging;
+    using global::Common.Logging;
 
     /// <summary>
     /// Caches prefill source credentials per consumer and per credential type; the mapping takes an

@@ -15,7 +15,7 @@ namespace eDocument.Viewer.Controls.Fields
 	/// </summary>
 	internal sealed class ValueTransferer : Field, IDelayCreateChildControls, ISaveableField
 	{
-		private static Common.Logging.ILog log = Common.Logging.LogManager.GetLogger(typeof(ValueTransferer).FullName);
+		private static global::Common.Logging.ILog log = global::Common.Logging.LogManager.GetLogger(typeof(ValueTransferer).FullName);
 
 		private bool shouldTransfer = false;
 

@@ -2,7 +2,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using eDocument.Controls;
 using eDocument.Core.Model;
-using eDocument.Core.Model.Context;
 using eDocument.DOM;
 
 namespace eDocument.Viewer.Controls.Fields

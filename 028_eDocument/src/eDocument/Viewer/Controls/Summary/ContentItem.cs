@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.UI.WebControls;
 using System.Web.UI;
 using Common.Logging;
-using eDocument.Util;
 using eDocument.Viewer.Model;
 using eDocument.Viewer.Util;
 using eDocument.Controls;

@@ -3,11 +3,9 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Collections;
 using eDocument.DOM;
-using eDocument.Util;
 using eDocument.Viewer.Model;
 using eDocument.Viewer.Util;
 using eDocument.Viewer.Parsers;
-using eDocument.Configuration;
 
 namespace eDocument.Viewer.Controls.Summary
 {

@@ -2,7 +2,6 @@ using System;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using eDocument.Core.Model;
-using eDocument.Core.Service;
 using eDocument.Viewer.Model;
 
 namespace eDocument.Viewer.Controls.Summary

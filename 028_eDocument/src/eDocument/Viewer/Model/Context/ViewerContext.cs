@@ -4,7 +4,7 @@ namespace eDocument.Viewer.Model.Context {
 	using System.Globalization;
 	using System.Web;
 	using Brevity;
-	using Common.Logging;
+	using global::Common.Logging;
 	using Controls;
 	using eDocument.Integration.Dibs;
 	using Services;

@@ -6,7 +6,6 @@ using eDocument.Core;
 using eDocument.Controls.FieldRelations;
 using eDocument.Controls.Values;
 using eDocument.Core.Model;
-using eDocument.Controls.Properties;
 using eDocument.Viewer.Services;
 using Common.Logging;
 

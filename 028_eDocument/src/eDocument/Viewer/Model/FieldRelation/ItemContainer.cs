@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using eDocument.Viewer.Services;
 using eDocument.Core;
-using eDocument.Core.ApplicationModel;
 using eDocument.Controls.FieldRelations;
 using eDocument.Controls.Values;
 using Common.Logging;

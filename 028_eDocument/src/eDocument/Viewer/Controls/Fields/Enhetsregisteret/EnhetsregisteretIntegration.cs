@@ -8,12 +8,10 @@ using System.Web.UI.HtmlControls;
 using eDocument.Viewer.Model;
 using eDocument.Viewer.Controls.Designers;
 using eDocument.Viewer.Model.Context;
-using eDocument.Core.Context;
 using eDocument.Controls.Enhetsregisteret;
 using eDocument.Controls;
 using eDocument.DOM;
 using eDocument.Core.Model;
-using eDocument.Core.Model.Context;
 using eDocument.Viewer.Controls;
 
 namespace eDocument.Viewer.Controls.Fields.Enhetsregisteret
@@ -24,7 +22,7 @@ namespace eDocument.Viewer.Controls.Fields.Enhetsregisteret
 	/// </summary>
 	internal class EnhetsregisteretIntegration : eDocument.Viewer.Controls.Fields.Field, IEventListener
 	{
-		private static Common.Logging.ILog log = Common.Logging.LogManager.GetLogger(typeof(EnhetsregisteretIntegration).FullName);
+		private static global::Common.Logging.ILog log = global::Common.Logging.LogManager.GetLogger(typeof(EnhetsregisteretIntegration).FullName);
 
 		private eDocument.Viewer.Controls.Fields.Field fieldToListenTo;
 

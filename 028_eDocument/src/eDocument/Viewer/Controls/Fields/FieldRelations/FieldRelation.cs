@@ -1,7 +1,6 @@
 using eDocument.Viewer.Controls;
 using eDocument.Viewer.Model;
 using eDocument.Core.Model;
-using eDocument.Core.Model.Context;
 
 namespace eDocument.Viewer.Controls.Fields.FieldRelations
 {

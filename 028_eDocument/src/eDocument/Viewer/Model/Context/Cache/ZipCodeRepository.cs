@@ -1,4 +1,3 @@
-using eDocument.Class;
 using eDocument.Viewer.Common;
 using eDocument.Viewer.Services;
 using System;

@@ -1,0 +1,202 @@
+namespace eDocument.Viewer.Services {
+    using System;
+    using System.Xml.Serialization;
+
+    // Request, response and data classes of the ViewerService SOAP client (the rest of Reference.cs,
+    // Reference.2.cs and Proxy.cs). They carry the members the viewer uses, under the element names
+    // of the server's models (026 eDocument.Server.Model.Requests/Responses).
+
+    [Serializable, XmlType(Namespace="http://docservice.example/")]
+    public class Credentials {
+        public string Username { get; set; }
+        public string Password { get; set; }
+    }
+
+    [Serializable, XmlType(Namespace="http://docservice.example/")]
+    public class GetEDocumentTemplateRequest : ViewerRequest {
+        public string SubscriberUsername { get; set; }
+        public Guid TemplateVersionID { get; set; }
+        public Guid TemplateID { get; set; }
+        [XmlElement(IsNullable=true)]
+        public Guid? InstanceID { get; set; }
+        public string ReferenceNumber { get; set; }
+        // The server's request names the template's short name FormId.
+        [XmlElement("FormId")]
+        public string ShortName { get; set; }
+        [XmlElement(IsNullable=true)]
+        public int? Version { get; set; }
+        [XmlElement(IsNullable=true)]
+        public Guid? DeviceId { get; set; }
+    }
+
+    [Serializable, XmlType(Namespace="http://docservice.example/")]
+    public class GetConsumerContextRequest : ViewerRequest {
+        public Guid ConsumerID { get; set; }
+    }
+
+    [Serializable, XmlType(Namespace="http://docservice.example/")]
+    public class GetPrefillDataRequest : ViewerRequest {
+        public SubmitUser SubmitUser { get; set; }
+        public Guid TemplateID { get; set; }
+        [XmlElement("FormId")]
+        public string ShortName { get; set; }
+        public Guid SubscriberConsumerID { get; set; }
+        public ConsumerShareMode ConsumerShareMode { get; set; }
+    }
+
+    [Serializable, XmlType(Namespace="http://docservice.example/")]
+    public class ResumevlaRenInstanceRequest : ViewerRequest {
+        public SubmitUser SubmitUser { get; set; }
+        public bool IgnoreIsSubmitted { get; set; }
+        public bool IgnoreSubmitUser { get; set; }
+        public Guid eDocumentInstanceID { get; set; }
+        public string ReferenceNumber { get; set; }
+        public Guid SubscriberConsumerID { get; set; }
+        public ConsumerShareMode ConsumerShareMode { get; set; }
+        public string ExternalReferenceID { get; set; }
+    }
+
+    [Serializable, XmlType(Namespace="http://docservice.example/")]
+    public class SaveAttachmentRequest : ViewerRequest {
+        public Guid eDocumentInstanceID { get; set; }
+        public string AttachmentID { get; set; }
+        public string Base64Binary { get; set; }
+    }
+
+    [Serializable, XmlType(Namespace="http://docservice.example/")]
+    public class GetZipCodesRequest : ViewerRequest {
+    }
+
+    [Serializable, XmlType(Namespace="http://docservice.example/")]
+    public class GetSubscriptionContextRequest : ViewerRequest {
+        public Guid TemplateID { get; set; }
+        public Guid SubscriberConsumerID { get; set; }
+    }
+
+    [Serializable, XmlType(Namespace="http://docservice.example/")]
+    public class PreviewEDocumentTemplateRequest : ViewerRequest {
+        public Guid eDocumentPreviewID { get; set; }
+    }
+
+    [Serializable, XmlType(Namespace="http://docservice.example/")]
+    public class GetDevicesForTemplateRequest : Request {
+        public Guid TemplateID { get; set; }
+        public string ShortName { get; set; }
+    }
+
+    [Serializable, XmlType(Namespace="http://docservice.example/")]
+    public class Response {
+        public string ErrorCode { get; set; }
+        public string ErrorResource { get; set; }
+        public bool IsSuccess { get; set; }
+        public string ErrorReference { get; set; }
+        public string Message { get; set; }
+        public string ServerVersion { get; set; }
+    }
+
+    [Serializable, XmlType(Namespace="http://docservice.example/")]
+    public class SavevlaRenInstanceResponse : Response {
+        public string UpdatedReferenceNumber { get; set; }
+        public string UpdatedFlowStatusName { get; set; }
+        public string UpdatedFlowEndpointName { get; set; }
+    }
+
+    [Serializable, XmlType(Namespace="http://docservice.example/")]
+    public class SubmitEDocumentInstanceResponse : SavevlaRenInstanceResponse {
+        public DateTime SubmittedOn { get; set; }
+    }
+
+    [Serializable, XmlType(Namespace="http://docservice.example/")]
+    public class CopyInstanceResponse : Response {
+        public string ModelXml { get; set; }
+    }
+
+    [Serializable, XmlType(Namespace="http://docservice.example/")]
+    public class GetPrefillDataResponse : Response {
+        public string ModelXml { get; set; }
+    }
+
+    [Serializable, XmlType(Namespace="http://docservice.example/")]
+    public class ResumevlaRenInstanceResponse : Response {
+        public string ModelXml { get; set; }
+    }
+
+    [Serializable, XmlType(Namespace="http://docservice.example/")]
+    public class SaveAttachmentResponse : Response {
+    }
+
+    [Serializable, XmlType(Namespace="http://docservice.example/")]
+    public class GetConsumerContextResponse : Response {
+        public ConsumerContext ConsumerContext { get; set; }
+    }
+
+    [Serializable, XmlType(Namespace="http://docservice.example/")]
+    public class GetEDocumentTemplateResponse : Response {
+        public eDocumentTemplate eDocumentTemplate { get; set; }
+        public SubscriptionContext SubscriptionContext { get; set; }
+    }
+
+    [Serializable, XmlType(Namespace="http://docservice.example/")]
+    public class GetSubscriptionContextResponse : Response {
+        public SubscriptionContext SubscriptionContext { get; set; }
+    }
+
+    [Serializable, XmlType(Namespace="http://docservice.example/")]
+    public class PreviewEDocumentTemplateResponse : Response {
+        public eDocumentPreview eDocumentPreview { get; set; }
+    }
+
+    [Serializable, XmlType(Namespace="http://docservice.example/")]
+    public class GetZipCodesResponse : Response {
+        public ZipCode[] ZipCodes { get; set; }
+    }
+
+    [Serializable, XmlType(Namespace="http://docservice.example/")]
+    public class GetDevicesForTemplateResponse : Response {
+        public Device[] Devices { get; set; }
+    }
+
+    [Serializable, XmlType(Namespace="http://docservice.example/")]
+    public class ConsumerContext {
+        public Consumer Consumer { get; set; }
+        public DsfConsumer DsfConsumer { get; set; }
+        public EnhetsregisteretConsumer EnhetsregisteretConsumer { get; set; }
+        public ReturnUrlOnConsumer ReturnUrlOnConsumer { get; set; }
+    }
+
+    [Serializable, XmlType(Namespace="http://docservice.example/")]
+    public class Consumer {
+        // The server's consumer names its ID Id.
+        [XmlElement("Id")]
+        public Guid ConsumerID { get; set; }
+        public string Username { get; set; }
+        public string Name { get; set; }
+        public string AvailableCultures { get; set; }
+    }
+
+    [Serializable, XmlType(Namespace="http://docservice.example/")]
+    public class DsfConsumer {
+        public string Username { get; set; }
+        public string Password { get; set; }
+        public bool IsTest { get; set; }
+    }
+
+    [Serializable, XmlType(Namespace="http://docservice.example/")]
+    public class EnhetsregisteretConsumer {
+        public string Username { get; set; }
+        public string Password { get; set; }
+    }
+
+    public partial class eDocumentTemplate {
+        [XmlElement(IsNullable=true)]
+        public Guid? PdfTemplateId { get; set; }
+
+        Guid eDocument.Core.Actions.ITemplate.Id {
+            get { return this.eDocumentTemplateID; }
+        }
+
+        string eDocument.Core.Actions.ITemplate.FormId {
+            get { return this.FormID; }
+        }
+    }
+}
