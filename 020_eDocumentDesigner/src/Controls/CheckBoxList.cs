@@ -6,7 +6,6 @@ using eDocument.Controls;
 using eDocument.Designer.Interfaces;
 using eDocument.Designer.Model;
 using eDocument.Designer.PropertyGridObjects;
-using DotNetMagic.Forms;
 
 namespace eDocument.Designer.Controls
 {

@@ -1,9 +1,6 @@
 using System;
 using System.Drawing;
-using Crownwood.DotNetMagic.Common;
 using Crownwood.DotNetMagic.Controls;
-using Crownwood.DotNetMagic.Docking;
-using Crownwood.DotNetMagic.Collections;
 using eDocument.Designer.Model;
 
 namespace eDocument.Designer.Controls

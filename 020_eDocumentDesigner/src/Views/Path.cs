@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using Crownwood.DotNetMagic.Controls;
-using Crownwood.DotNetMagic.Docking;
 
 using eDocument.DOM;
 using eDocument.Designer.Common;

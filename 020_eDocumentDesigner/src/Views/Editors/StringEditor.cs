@@ -1,7 +1,5 @@
 using System;
-using Crownwood.DotNetMagic.Common;
 using Crownwood.DotNetMagic.Controls;
-using Crownwood.DotNetMagic.Docking;
 using Crownwood.DotNetMagic.Controls.Command;
 using System.Windows.Forms;
 using System.ComponentModel;

@@ -1,5 +1,4 @@
 using Brevity;
-using DotNetMagic.Controls;
 using System;
 using System.Windows.Forms;
 using eDocument.Designer.Common;
