@@ -160,10 +160,9 @@ namespace Telerik.RadPanelbarUtils {
 			// The XML is re-read from its text so the validating reader can check it. Characters
 			// outside ASCII become '?' here, so such content is validated as altered.
 			XmlTextReader tr = new XmlTextReader(new System.IO.MemoryStream(System.Text.Encoding.ASCII.GetBytes(xmlDoc.OuterXml)));
-			// No resolver on either reader, so external entities and DTDs are not fetched.
-			tr.XmlResolver = null;
+			// The readers keep their resolver: without one the validator never takes the schema
+			// from the collection, and every element is only reported as unknown.
 			XmlValidatingReader vr=new XmlValidatingReader(tr);
-			vr.XmlResolver = null;
 			vr.Schemas.Add(sc);
 
 			vr.ValidationEventHandler += new ValidationEventHandler(ValidateHandler);

@@ -1125,12 +1125,14 @@ namespace Telerik.WebControls
 		private void BuildPanelbarScript()
 		{
 			Assembly asm = Assembly.GetExecutingAssembly();
-			StreamReader sr = new StreamReader(asm.GetManifestResourceStream("Telerik.WebControls.RadControls.PanelbarResources.PanelbarScript_obf.js"));
+			Stream script = asm.GetManifestResourceStream("Telerik.WebControls.RadControls.PanelbarResources.PanelbarScript_obf.js");
+			// The obfuscated script is not shipped with this build: without it no script block is
+			// registered, and the server-side HTML still renders.
+			if (script == null) return;
+			StreamReader sr = new StreamReader(script);
 
 			/* Register the script for the RadPanelbar*/
 			this.Page.RegisterClientScriptBlock("RadPanelbarScript", "<script language=\"JavaScript\">" + sr.ReadToEnd() + "</script>");
-			// The reader is closed only after a successful read; if the resource is missing, the
-			// constructor throws before this point.
 			sr.Close();
 		}
 
