@@ -145,7 +145,7 @@ namespace SqlServer
                 {
                     if (tok.Is("END") && cases > 0) cases--;
                     else if (tok.Is("ELSE") && cases > 0) { }
-                    else if (!Continues(tok, head, prev, seenSet, seenValues, seenSelect)) break;
+                    else if (!Continues(tok, i + 1 < t.Count ? t[i + 1] : null, head, prev, seenSet, seenValues, seenSelect)) break;
                 }
                 if (tok.Is("SET")) seenSet = true;
                 if (tok.Is("VALUES")) seenValues = true;
@@ -157,7 +157,7 @@ namespace SqlServer
             return list;
         }
 
-        private static bool Continues(Token tok, Token head, Token prev, bool seenSet, bool seenValues, bool seenSelect)
+        private static bool Continues(Token tok, Token next, Token head, Token prev, bool seenSet, bool seenValues, bool seenSelect)
         {
             if (head == null) return true;
             if (prev != null && prev.Is("UNION", "ALL", "EXCEPT", "INTERSECT") && tok.Is("SELECT")) return true;
@@ -167,7 +167,9 @@ namespace SqlServer
             if (tok.Is("SET") && head.Is("UPDATE") && !seenSet) return true;
             if (tok.Is("SET") && prev != null && prev.Is("DELETE", "UPDATE")) return true; // ON DELETE SET NULL
             if (tok.Is("DELETE", "UPDATE") && prev != null && prev.Is("ON")) return true;
-            if (tok.Is("SET", "DROP", "ALTER") && head.Is("ALTER")) return true;
+            if (head.Is("ALTER") && (tok.Is("SET") || (tok.Is("ALTER") && next != null && next.Is("COLUMN"))
+                                     || (tok.Is("DROP") && next != null && !next.Is("TABLE", "VIEW", "PROC", "PROCEDURE", "INDEX", "DATABASE", "FUNCTION", "TRIGGER", "SCHEMA"))))
+                return true;
             if (tok.Is("IF") && prev != null && prev.Is("TABLE", "VIEW", "PROCEDURE", "PROC", "INDEX", "CONSTRAINT", "COLUMN")) return true;
             if (tok.Is("WITH")) return true;
             if (tok.Is("INSERT", "UPDATE", "DELETE") && head.Is("CREATE", "ALTER") && prev != null && (prev.IsSymbol(",") || prev.Is("FOR", "AFTER", "OF"))) return true;

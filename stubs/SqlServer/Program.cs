@@ -41,7 +41,16 @@ namespace SqlServer
                     default: scripts.Add(args[k]); break;
                 }
             }
-            if (run != null) return RunScripts(run, scripts);
+            if (run != null)
+            {
+                try { RunScripts(run, scripts); }
+                catch (SqlError e)
+                {
+                    Console.Error.WriteLine("Msg " + e.Number + ": " + e.Message);
+                    return 1;
+                }
+                return 0;
+            }
             var server = Server.Start(port, DataDirectory);
             Console.WriteLine("SQL Server stand-in listening on 127.0.0.1:" + server.Port + ", data in " + Path.GetFullPath(DataDirectory));
             Thread.Sleep(Timeout.Infinite);
@@ -49,7 +58,7 @@ namespace SqlServer
         }
 
         /// <summary>What sqlcmd does with a script: each batch between GO lines runs in turn; the first error stops it.</summary>
-        public static int RunScripts(string database, IEnumerable<string> files)
+        public static void RunScripts(string database, IEnumerable<string> files)
         {
             if (!File.Exists(DatabaseFile(database))) DatabaseCommand("CREATE", database);
             using (var engine = new Engine())
@@ -62,14 +71,10 @@ namespace SqlServer
                         if (batch.Trim().Length == 0) continue;
                         var errors = engine.Batch(batch, new TokenWriter());
                         if (errors.Count > 0)
-                        {
-                            Console.Error.WriteLine(file + ": Msg " + errors[0].Number + ": " + errors[0].Message + "\n" + batch.Trim());
-                            return 1;
-                        }
+                            throw new SqlError(errors[0].Number, file + ": " + errors[0].Message);
                     }
                 }
             }
-            return 0;
         }
 
         public static string DatabaseFile(string name)

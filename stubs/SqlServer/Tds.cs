@@ -154,8 +154,9 @@ namespace SqlServer
                 case 0x3C: p.Type = SqlType.Money; p.Value = Wire.ReadMoney(Bytes(8)); return;
                 case 0x7A: p.Type = SqlType.Money; p.Value = Wire.ReadMoney(Bytes(4)); return;
                 case 0x26: // INTN
-                    Byte(); len = Byte();
+                    len = Byte();
                     p.Type = len == 1 ? SqlType.TinyInt : len == 2 ? SqlType.SmallInt : len == 4 ? SqlType.Int : SqlType.BigInt;
+                    len = Byte();
                     p.Value = len == 0 ? null : len == 1 ? Byte() : len == 2 ? BitConverter.ToInt16(Bytes(2), 0) : len == 4 ? Int() : (object)Long();
                     if (p.Value != null) p.Value = Convert.ToInt64(p.Value);
                     return;

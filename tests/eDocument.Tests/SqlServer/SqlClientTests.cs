@@ -1,0 +1,122 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using Xunit;
+
+namespace eDocument.Tests.SqlServer
+{
+    /// <summary>Mono's own SqlClient against the SQL Server stand-in.</summary>
+    public class SqlClientTests
+    {
+        private static SqlConnection Open()
+        {
+            var connection = new SqlConnection(StandIn.CreateDatabase());
+            connection.Open();
+            return connection;
+        }
+
+        private static void Run(SqlConnection connection, string sql)
+        {
+            using (var cmd = new SqlCommand(sql, connection)) cmd.ExecuteNonQuery();
+        }
+
+        [Fact]
+        public void A_parameterised_insert_reads_back_with_its_types()
+        {
+            using (var connection = Open())
+            {
+                Run(connection, "CREATE TABLE [dbo].[Item] ([Id] [uniqueidentifier] NOT NULL, [Name] [nvarchar](max), [Count] [int] NOT NULL, [IsActive] [bit] NOT NULL, "
+                                + "[CreatedOn] [datetime] NOT NULL, [Price] [decimal](18, 2), [Data] [varbinary](max), [Note] [varchar](50), CONSTRAINT [PK_dbo.Item] PRIMARY KEY ([Id]))");
+                var id = Guid.NewGuid();
+                var created = new DateTime(2021, 3, 4, 5, 6, 7, 890);
+                using (var insert = new SqlCommand("INSERT INTO [dbo].[Item] ([Id], [Name], [Count], [IsActive], [CreatedOn], [Price], [Data], [Note]) VALUES (@id, @name, @count, @active, @created, @price, @data, @note)", connection))
+                {
+                    insert.Parameters.Add("@id", SqlDbType.UniqueIdentifier).Value = id;
+                    insert.Parameters.Add("@name", SqlDbType.NVarChar, -1).Value = "Skjema æøå";
+                    insert.Parameters.Add("@count", SqlDbType.Int).Value = 42;
+                    insert.Parameters.Add("@active", SqlDbType.Bit).Value = true;
+                    insert.Parameters.Add("@created", SqlDbType.DateTime).Value = created;
+                    insert.Parameters.Add("@price", SqlDbType.Decimal).Value = 12.5m;
+                    insert.Parameters.Add("@data", SqlDbType.VarBinary, -1).Value = new byte[] { 1, 2, 3 };
+                    insert.Parameters.Add("@note", SqlDbType.VarChar, 50).Value = DBNull.Value;
+                    Assert.Equal(1, insert.ExecuteNonQuery());
+                }
+                using (var select = new SqlCommand("SELECT TOP (1) [Id], [Name] + N'!' AS [Title], [Count], [IsActive], [CreatedOn], [Price], [Data], [Note], COUNT(1) OVER () AS [Total] "
+                                                   + "FROM [dbo].[Item] WHERE [Id] = @id AND [Name] LIKE @pattern ORDER BY [CreatedOn] DESC", connection))
+                {
+                    select.Parameters.AddWithValue("@id", id);
+                    select.Parameters.AddWithValue("@pattern", "SKJEMA%");
+                    using (var r = select.ExecuteReader())
+                    {
+                        Assert.True(r.Read());
+                        Assert.Equal(id, r.GetGuid(0));
+                        Assert.Equal("Skjema æøå!", r.GetString(1));
+                        Assert.Equal(42, r.GetInt32(2));
+                        Assert.True(r.GetBoolean(3));
+                        Assert.Equal(created, r.GetDateTime(4));
+                        Assert.Equal(12.5m, r.GetDecimal(5));
+                        Assert.Equal(new byte[] { 1, 2, 3 }, (byte[])r.GetValue(6));
+                        Assert.True(r.IsDBNull(7));
+                        Assert.Equal(1, r.GetInt32(8));
+                        Assert.False(r.Read());
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public void A_stored_procedure_returns_its_rows_output_parameter_and_status()
+        {
+            using (var connection = Open())
+            {
+                Run(connection, "CREATE TABLE [dbo].[Code] ([CodeID] [uniqueidentifier] NOT NULL PRIMARY KEY, [Code] [nvarchar](50) NOT NULL)");
+                Run(connection, "CREATE PROCEDURE [dbo].[Code_Insert] @CodeID uniqueidentifier, @Code nvarchar(50), @Prefix nvarchar(10) = N'X-', @Count int OUTPUT\r\n"
+                                + "AS\r\nBEGIN\r\n  SET NOCOUNT ON;\r\n  INSERT INTO [Code] ([CodeID], [Code]) VALUES (@CodeID, @Prefix + @Code)\r\n"
+                                + "  SELECT @Count = COUNT(*) FROM [Code]\r\n  IF @Count > 1 RETURN 2\r\n  SELECT [CodeID], [Code] FROM [Code] WHERE [CodeID] = @CodeID\r\n  RETURN 1\r\nEND");
+                var id = Guid.NewGuid();
+                using (var call = new SqlCommand("dbo.Code_Insert", connection) { CommandType = CommandType.StoredProcedure })
+                {
+                    call.Parameters.Add("@RETURN_VALUE", SqlDbType.Int).Direction = ParameterDirection.ReturnValue;
+                    call.Parameters.Add("@CodeID", SqlDbType.UniqueIdentifier).Value = id;
+                    call.Parameters.Add("@Code", SqlDbType.NVarChar, 50).Value = "A1";
+                    call.Parameters.Add("@Count", SqlDbType.Int).Direction = ParameterDirection.Output;
+                    var table = new DataTable();
+                    new SqlDataAdapter(call).Fill(table);
+                    Assert.Equal(1, table.Rows.Count);
+                    Assert.Equal(id, table.Rows[0]["CodeID"]);
+                    Assert.Equal("X-A1", table.Rows[0]["Code"]);
+                    Assert.Equal(1, call.Parameters["@Count"].Value);
+                    Assert.Equal(1, call.Parameters["@RETURN_VALUE"].Value);
+                }
+            }
+        }
+
+        [Fact]
+        public void A_T_SQL_error_comes_back_as_a_SqlException_and_the_transaction_is_rolled_back()
+        {
+            using (var connection = Open())
+            {
+                Run(connection, "CREATE TABLE [dbo].[eDocumentInstance] ([Id] [uniqueidentifier] NOT NULL PRIMARY KEY, [ReferenceNumber] [nvarchar](20))");
+                Run(connection, "CREATE UNIQUE INDEX [IX_eDocumentInstance_ReferenceNumber] ON [dbo].[eDocumentInstance]([ReferenceNumber])");
+                Run(connection, "INSERT [dbo].[eDocumentInstance] VALUES (NEWID(), N'ABC123')");
+                using (var transaction = connection.BeginTransaction())
+                {
+                    Run2(connection, transaction, "INSERT [dbo].[eDocumentInstance] VALUES (NEWID(), N'DEF456')");
+                    var duplicate = Assert.Throws<SqlException>(() => Run2(connection, transaction, "INSERT [dbo].[eDocumentInstance] VALUES (NEWID(), N'abc123')"));
+                    Assert.Equal(2601, duplicate.Number);
+                    Assert.Contains("IX_eDocumentInstance_ReferenceNumber", duplicate.Message);
+                    transaction.Rollback();
+                }
+                var missing = Assert.Throws<SqlException>(() => Run(connection, "SELECT * FROM [dbo].[NoSuchTable]"));
+                Assert.Equal(208, missing.Number);
+                using (var count = new SqlCommand("SELECT COUNT(*) FROM [dbo].[eDocumentInstance]", connection))
+                    Assert.Equal(1, (int)count.ExecuteScalar());
+            }
+        }
+
+        private static void Run2(SqlConnection connection, SqlTransaction transaction, string sql)
+        {
+            using (var cmd = new SqlCommand(sql, connection, transaction)) cmd.ExecuteNonQuery();
+        }
+    }
+}
