@@ -318,7 +318,7 @@ namespace SqlServer
             var sample = rows.Select(row => row[k]).FirstOrDefault(v => !(v is DBNull));
             if (type == null)
             {
-                var hint = tr.TypeOf(name);
+                var hint = tr.TypeAt(k) ?? tr.TypeOf(name);
                 if (hint != null && Fits(hint.Type, sample)) { type = hint.Type; precision = hint.Precision; scale = hint.Scale; }
             }
             if (type == null)

@@ -35,9 +35,48 @@ namespace SqlServer
 
         public string Translate(List<Token> tokens)
         {
-            t = tokens;
+            t = Apply.Rewrite(tokens);
             CollectTypes();
+            CollectPositions();
             return Range(0, t.Count);
+        }
+
+        private List<Column> positions;
+
+        /// <summary>The type of the statement's n-th result column as its select list tells it, if it does.</summary>
+        public Column TypeAt(int n)
+        {
+            return positions != null && n < positions.Count ? positions[n] : null;
+        }
+
+        /// <summary>The types of the items of the statement's outer select list, in order (none when it has a *).</summary>
+        private void CollectPositions()
+        {
+            int depth = 0, k = 0;
+            for (; k < t.Count && !(depth == 0 && t[k].Is("SELECT")); k++)
+            {
+                if (t[k].IsSymbol("(")) depth++;
+                else if (t[k].IsSymbol(")")) depth--;
+            }
+            if (k >= t.Count) return;
+            k++;
+            if (k < t.Count && t[k].Is("DISTINCT", "ALL")) k++;
+            if (k < t.Count && t[k].Is("TOP")) k += t[k + 1].IsSymbol("(") ? Match(k + 1) - k + 1 : 2;
+            int end = k;
+            for (depth = 0; end < t.Count; end++)
+            {
+                if (t[end].IsSymbol("(")) depth++;
+                else if (t[end].IsSymbol(")")) depth--;
+                else if (depth == 0 && t[end].Is("FROM", "INTO", "WHERE", "UNION", "ORDER", "GROUP")) break;
+            }
+            var list = new List<Column>();
+            foreach (var item in Engine.Split(t, k, end))
+            {
+                if (t[item.Value - 1].IsSymbol("*")) return;
+                if (item.Value - item.Key >= 2 && t[item.Value - 2].Is("AS")) list.Add(TypeOf(t[item.Value - 1].Value));
+                else list.Add(Infer(item.Key, item.Value));
+            }
+            positions = list;
         }
 
         /// <summary>The SQL Server type of a result column that SQLite gives no declared type for, when the SQL tells it.</summary>
@@ -402,7 +441,20 @@ namespace SqlServer
                 if (tok.IsName) return TypeOf(tok.Value);
                 return null;
             }
-            if (tok.IsSymbol("(") && Match(s) == e - 1) return Infer(s + 1, e - 1);
+            if (tok.IsSymbol("(") && Match(s) == e - 1)
+            {
+                if (!t[s + 1].Is("SELECT")) return Infer(s + 1, e - 1);
+                // A scalar subquery: the type of its one column.
+                int start = s + 2, depth = 0, end = start;
+                if (t[start].Is("TOP")) start += t[start + 1].IsSymbol("(") ? 4 : 2;
+                for (end = start; end < e - 1; end++)
+                {
+                    if (t[end].IsSymbol("(")) depth++;
+                    else if (t[end].IsSymbol(")")) depth--;
+                    else if (depth == 0 && (t[end].Is("FROM", "AS") || t[end].IsSymbol(","))) break;
+                }
+                return Infer(start, end);
+            }
             if (tok.Is("CASE"))
             {
                 int depth = 0;
