@@ -29,6 +29,8 @@ public static class Generate
         return 0;
     }
 
+    private static readonly string[] Views = { "ExecutedProcessListItem" };
+
     private static void Write(SqlServer.Server server, Assembly model, string contextName, string configurationName, string database, string file, string what)
     {
         SqlServer.Program.DatabaseCommand("CREATE", database);
@@ -45,6 +47,10 @@ public static class Generate
         scripting.ContextKey = configuration.ContextKey;
         scripting.TargetDatabase = target;
         var script = new MigratorScriptingDecorator(new DbMigrator(scripting)).ScriptUpdate(null, null);
+
+        // Entities that read a view of the database (db/dal.sql) are no tables of it.
+        foreach (var view in Views)
+            script = Regex.Replace(script, @"CREATE TABLE \[dbo\]\.\[" + view + @"\] \(.*?\r?\n\)\r?\n", "", RegexOptions.Singleline);
 
         var history = Regex.Match(script, @"INSERT \[dbo\]\.\[__MigrationHistory\].*?VALUES \(N'[^']*', N'[^']*', *(0x[0-9A-F]+) *, N'([^']*)'\)", RegexOptions.Singleline);
         var sql = new StringBuilder();

@@ -452,33 +452,6 @@ CREATE TABLE [dbo].[ExecutedProcess] (
     [ProcessName] [nvarchar](max),
     CONSTRAINT [PK_dbo.ExecutedProcess] PRIMARY KEY ([ExecutedProcessID])
 )
-CREATE TABLE [dbo].[ExecutedProcessListItem] (
-    [ExecutedProcessID] [uniqueidentifier] NOT NULL,
-    [ExecutionRequestedByConsumerID] [uniqueidentifier] NOT NULL,
-    [ProcessOwnerConsumerID] [uniqueidentifier] NOT NULL,
-    [eDocumentInstanceID] [uniqueidentifier] NOT NULL,
-    [ProcessID] [uniqueidentifier],
-    [ResponseItemLoadingEndedOn] [datetime] NOT NULL,
-    [ResponseItemLoadingStartedOn] [datetime] NOT NULL,
-    [ProcessStartedOn] [datetime] NOT NULL,
-    [ProcessEndedOn] [datetime] NOT NULL,
-    [ActionExecutionStartedOn] [datetime] NOT NULL,
-    [ActionExecutionEndedOn] [datetime] NOT NULL,
-    [ProcessName] [nvarchar](max),
-    [ProcessComment] [nvarchar](max),
-    [ConsumerUsername] [nvarchar](max),
-    [ConsumerName] [nvarchar](max),
-    [eDocumentTemplateVersionID] [uniqueidentifier] NOT NULL,
-    [eDocumentTemplateID] [uniqueidentifier] NOT NULL,
-    [eDocumentTemplateName] [nvarchar](max),
-    [eDocumentInstanceCreatedOn] [datetime],
-    [eDocumentInstanceSavedOn] [datetime],
-    [eDocumentInstanceSubmittedOn] [datetime],
-    [eDocumentInstanceReferenceNumber] [nvarchar](max),
-    [eDocumentTemplateVersionVersion] [float] NOT NULL,
-    [Text] [nvarchar](max),
-    CONSTRAINT [PK_dbo.ExecutedProcessListItem] PRIMARY KEY ([ExecutedProcessID])
-)
 CREATE TABLE [dbo].[FieldRelation] (
     [FieldRelationID] [uniqueidentifier] NOT NULL,
     [ConsumerID] [uniqueidentifier] NOT NULL,

@@ -15,7 +15,7 @@ namespace eDocument.Tests.SqlServer
         [Fact]
         public void The_migrator_finds_a_fresh_database_current()
         {
-            var configuration = new Configuration { TargetDatabase = new DbConnectionInfo(StandIn.CreateDatabase("eDocument.sql", "procedures/*.sql"), "System.Data.SqlClient") };
+            var configuration = new Configuration { TargetDatabase = new DbConnectionInfo(StandIn.CreateDatabase("eDocument.sql", "dal.sql", "procedures/*.sql"), "System.Data.SqlClient") };
             var migrator = new DbMigrator(configuration);
             Assert.Empty(migrator.GetPendingMigrations());
             // What MigrateDatabaseToLatestVersion does at the Api's start; it throws when the model differs from the database's.
@@ -25,7 +25,7 @@ namespace eDocument.Tests.SqlServer
         [Fact]
         public void PriroroContext_adds_a_customer_with_templates_and_reads_the_latest_back()
         {
-            var connectionString = StandIn.CreateDatabase("eDocument.sql", "procedures/*.sql");
+            var connectionString = StandIn.CreateDatabase("eDocument.sql", "dal.sql", "procedures/*.sql");
             var customerId = Guid.NewGuid();
             using (var db = new PriroroContext(connectionString))
             {
