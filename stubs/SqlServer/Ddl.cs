@@ -336,7 +336,20 @@ namespace SqlServer
                 engine.Exec("DROP INDEX [" + parts[0] + "$" + parts[1] + "]");
                 engine.Exec(sql.Replace("[" + parts[0] + "$" + parts[1] + "]", "[" + parts[0] + "$" + newName + "]"));
             }
-            else engine.Exec("ALTER TABLE [" + parts[0] + "] RENAME TO [" + newName + "]");
+            else
+            {
+                engine.Exec("ALTER TABLE [" + parts[0] + "] RENAME TO [" + newName + "]");
+                // The table's indexes carry its name ("table$index"): they follow it.
+                var indexes = new List<KeyValuePair<string, string>>();
+                using (var cmd = engine.Command("SELECT name, sql FROM sqlite_master WHERE type = 'index' AND sql IS NOT NULL AND tbl_name = " + Translator.Quote(newName), new string[0]))
+                using (var r = cmd.ExecuteReader())
+                    while (r.Read()) indexes.Add(new KeyValuePair<string, string>(r.GetString(0), r.GetString(1)));
+                foreach (var index in indexes.Where(i => i.Key.StartsWith(parts[0] + "$", StringComparison.OrdinalIgnoreCase)))
+                {
+                    engine.Exec("DROP INDEX [" + index.Key + "]");
+                    engine.Exec(index.Value.Replace("[" + index.Key + "]", "[" + newName + index.Key.Substring(parts[0].Length) + "]"));
+                }
+            }
         }
 
         /// <summary>The SQL Server name of the unique index over exactly these columns; null for the primary key.</summary>

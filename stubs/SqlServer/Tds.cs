@@ -458,7 +458,8 @@ namespace SqlServer
                     {
                         if (v == null) { Fixed(null); break; }
                         var b = new byte[5];
-                        Wire.WriteTime(b, 0, v is TimeSpan ? (TimeSpan)v : TimeSpan.Parse(Convert.ToString(v, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture));
+                        Wire.WriteTime(b, 0, v is TimeSpan ? (TimeSpan)v : v is DateTime ? ((DateTime)v).TimeOfDay
+                            : TimeSpan.Parse(Convert.ToString(v, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture));
                         Fixed(b);
                         break;
                     }
