@@ -10,6 +10,13 @@ namespace SqlServer
         /// <summary>Internal table holding the text of each stored procedure.</summary>
         public const string Procedures = "[$procedures]";
 
+        /// <summary>What a new database file gets: write-ahead logging (readers and one writer at a time) and the procedures' table.</summary>
+        public static readonly string[] NewDatabase =
+        {
+            "PRAGMA journal_mode = WAL",
+            "CREATE TABLE " + Procedures + " (name TEXT PRIMARY KEY COLLATE NOCASE, definition TEXT NOT NULL)"
+        };
+
         private static readonly string[] Legacy = { "sysobjects", "sysindexes", "syscolumns", "sysdatabases" };
 
         public static bool IsLegacyView(string name) { return Legacy.Contains(name.ToLowerInvariant()); }
@@ -27,7 +34,6 @@ namespace SqlServer
             string db = Translator.Quote(database);
             return new[]
             {
-                "CREATE TABLE IF NOT EXISTS main." + Procedures + " (name TEXT PRIMARY KEY COLLATE NOCASE, definition TEXT NOT NULL)",
                 "CREATE TEMP VIEW [sys.OBJECTS] AS SELECT rowid AS object_id, name, 1 AS schema_id, 0 AS parent_object_id, "
                 + "CASE type WHEN 'table' THEN 'U' WHEN 'view' THEN 'V' ELSE 'IT' END AS type, "
                 + "CASE type WHEN 'table' THEN 'USER_TABLE' WHEN 'view' THEN 'VIEW' ELSE 'INTERNAL_TABLE' END AS type_desc "

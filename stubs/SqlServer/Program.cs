@@ -102,7 +102,8 @@ namespace SqlServer
                 using (var c = new SqliteConnection("Data Source=" + file + ";Pooling=False"))
                 {
                     c.Open();
-                    using (var cmd = new SqliteCommand("PRAGMA journal_mode = WAL", c)) cmd.ExecuteNonQuery();
+                    foreach (var sql in Catalog.NewDatabase)
+                        using (var cmd = new SqliteCommand(sql, c)) cmd.ExecuteNonQuery();
                 }
             }
             else if (verb.Equals("DROP", StringComparison.OrdinalIgnoreCase))
