@@ -7,7 +7,6 @@ using System;
 
 using DOMSection = eDocument.DOM.Section;
 using eDocument.DOM;
-using eDocument.DOM.Impl;
 using Antlr4.StringTemplate;
 
 namespace eDocument.Core.Asserts {

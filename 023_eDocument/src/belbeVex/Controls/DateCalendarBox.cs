@@ -6,14 +6,13 @@ using System.Security.Permissions;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using DotNetMagic.Common;
 using eDocument.Core.JsonSerializer;
 using eDocument.Core.Model;
 using eDocument.Core.Resources;
 using eDocument.Core.ResponseGen.Json;
-using eDocument.Core.Security;
 using eDocument.Core.Util;
 using Newtonsoft.Json;
+using Localizable = eDocument.Core.Resources.LocalizableAttribute;
 
 
 namespace eDocument.Controls

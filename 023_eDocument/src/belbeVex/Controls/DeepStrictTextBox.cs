@@ -3,10 +3,9 @@ using System.ComponentModel;
 using eDocument.Core.JsonSerializer;
 using eDocument.Core.Model;
 using eDocument.Core.Resources;
-using eDocument.DAO;
-using eDocument.DAO.Value;
 using eDocument.DOM;
 using eDocument.Core.Util;
+using Localizable = eDocument.Core.Resources.LocalizableAttribute;
 
 namespace eDocument.Controls
 {

@@ -1,3 +1,5 @@
+using eDocument.Core;
+using eDocument.DOM;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -9,10 +11,8 @@ using System.Xml;
 using System.Xml.Schema;
 using eDocument.Core.Model;
 using eDocument.Core.ResponseGen.Json;
-using eDocument.DAO;
 using Newtonsoft.Json;
 using eDocument.Core.Util;
-using eDocument.Core.Request;
 using System.Data;
 using System.Linq;
 using eDocument.Core.JsonSerializer;

@@ -7,7 +7,6 @@ using System.Reflection;
 using System.Security.Permissions;
 using System.Web;
 using System.Web.UI;
-using DotNetMagic.Common;
 using Newtonsoft.Json.Linq;
 using eDocument.Core.JsonSerializer;
 using eDocument.DOM;

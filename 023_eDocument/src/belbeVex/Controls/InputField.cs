@@ -9,7 +9,6 @@ using eDocument.Core.Model;
 using eDocument.DOM;
 using eDocument.Core.Fluent;
 using eDocument.Core.ResponseGen.Json;
-using eDocument.Core.Util.Json;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using eDocument.Core.Resources;
@@ -142,8 +141,8 @@ namespace eDocument.Controls
         [JsonSerializable(JsonProperty_SummaryPageHidden, JsonSerializeContext.Mode.Designer | JsonSerializeContext.Mode.Viewer)]
 		public bool HideOnSummaryPage
         {
-            get { return _hideOnSummaryPage; }
-            set { _hideOnSummaryPage = value; }
+            get { return Core.PropertyLayer.PropertyLayerAttribute.Get(this, _hideOnSummaryPage); }
+            set { if (!Core.PropertyLayer.PropertyLayerAttribute.Set(this, value)) _hideOnSummaryPage = value; }
         }
 
         [Localizable("Caption.SummaryPage", DefaultsToProperty = "Caption")]
@@ -479,10 +478,11 @@ namespace eDocument.Controls
                 // An unset value (null) means enabled, so fields are enabled unless explicitly
                 // disabled.
                 var wrapper = GetPropertyValue("Enabled");
-                return wrapper == null || Convert.ToBoolean((GetPropertyValue("Enabled")));
+                return Core.PropertyLayer.PropertyLayerAttribute.Get(this, wrapper == null || Convert.ToBoolean((GetPropertyValue("Enabled"))));
             }
             set
             {
+                if (Core.PropertyLayer.PropertyLayerAttribute.Set(this, value)) return;
                 SetPropertyValue("Enabled", value);
             }
         }

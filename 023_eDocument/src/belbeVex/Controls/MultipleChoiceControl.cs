@@ -7,12 +7,10 @@ using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using eDocument.Core;
-using eDocument.Core.FieldProperty;
 using eDocument.Core.JsonSerializer;
 using eDocument.Core.Model;
 using eDocument.Core.Resources;
 using eDocument.DOM;
-using eDocument.DOM.Model;
 
 namespace eDocument.Controls
 {

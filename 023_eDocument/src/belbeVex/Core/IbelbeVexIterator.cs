@@ -8,6 +8,7 @@ using eDocument.Core.Model;
 
 namespace eDocument.Core
 {
+    using SectionLocation = eDocument.DOM.SectionLocation;
 	/// <summary>
 	/// Moves through the pages of a form; moves take the model because rules and selected paths can
 	/// hide pages.

@@ -1,12 +1,13 @@
 using System.Collections.Generic;
 using eDocument.Controls;
 using eDocument.Core;
-using eDocument.Core.Fluent.Conditionally;
+using static eDocument.Core.Fluent.Conditionally;
 using eDocument.Core.JsonSerializer;
 using eDocument.Core.Model;
 using eDocument.Core.Model.Common;
 using Newtonsoft.Json.Linq;
 using System.Web.UI;
+using Field = eDocument.Controls.Field;
 
 namespace eDocument.DOM
 {

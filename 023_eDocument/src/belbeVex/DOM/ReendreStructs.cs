@@ -2,6 +2,7 @@ using eDocument.Controls;
 using eDocument.DOM;
 using eDocument.Core;
 using eDocument.Core.Model;
+using Field = eDocument.Controls.Field;
 
 
 namespace eDocument.DOM

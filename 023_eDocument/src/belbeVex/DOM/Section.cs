@@ -11,15 +11,12 @@ using eDocument.Controls;
 using eDocument.Controls.Calculation;
 using eDocument.Controls.Validators;
 using eDocument.Core;
-using eDocument.Core.Fluent.Conditionally;
-using eDocument.Core.Logging;
+using static eDocument.Core.Fluent.Conditionally;
 using eDocument.Core.Model;
-using eDocument.Core.Paths;
 using eDocument.Core.PropertyLayer;
 using eDocument.Core.Resources;
 using eDocument.Core.Util;
 using Newtonsoft.Json.Linq;
-using PostSharp.Patterns.Model;
 using Field = eDocument.Controls.Field;
 
 namespace eDocument.DOM
@@ -128,7 +125,8 @@ namespace eDocument.DOM
         /// </value>
         /// <since>5.0</since>
         [PropertyLayer]
-        public bool IsHidden { get; set; }
+        public bool IsHidden { get => PropertyLayerAttribute.Get(this, _isHidden); set { if (!PropertyLayerAttribute.Set(this, value)) _isHidden = value; } }
+        private bool _isHidden;
 
 		/// <summary>
 		/// Determines whether the specified instance is enabled.
@@ -144,10 +142,10 @@ namespace eDocument.DOM
 			{
 				// Never set means enabled.
 				if (!_enabled.HasValue)
-					return true;
-				return _enabled.Value;
+					return PropertyLayerAttribute.Get(this, true);
+				return PropertyLayerAttribute.Get(this, _enabled.Value);
 			}
-			set { _enabled = value; }
+			set { if (!PropertyLayerAttribute.Set(this, value)) _enabled = value; }
 		}
 
 		/// <summary>
@@ -570,6 +568,62 @@ namespace eDocument.DOM
 		public override string ToString()
 		{
 			return caption;
+		}
+		#endregion
+
+		#region ISection Members
+		// The older page interface that field constructors take: its members map onto this page.
+
+		Hashtable ISection.Hashtable
+		{
+			get { return Hashtable; }
+			set { Hashtable = value; }
+		}
+
+		FieldCollection ISection.Fields
+		{
+			get { return fields; }
+			set { fields = value; }
+		}
+
+		ArrayList ISection.ConditionCollections
+		{
+			get { return conditionCollections; }
+			set { conditionCollections = value; }
+		}
+
+		bool ISection.Visited
+		{
+			get { return Hashtable["Visited"] as bool? ?? false; }
+			set { Hashtable["Visited"] = value; }
+		}
+
+		int ISection.LocationIndex
+		{
+			get { return Hashtable["LocationIndex"] as int? ?? 0; }
+			set { Hashtable["LocationIndex"] = value; }
+		}
+
+		int ISection.Height
+		{
+			get { return Hashtable["Height"] as int? ?? 0; }
+			set { Hashtable["Height"] = value; }
+		}
+
+		bool ISection.HasSelectedSubPath
+		{
+			get { return Hashtable["HasSelectedSubPath"] as bool? ?? false; }
+			set { Hashtable["HasSelectedSubPath"] = value; }
+		}
+
+		XmlElement ISection.GetXMLData(XmlDocument xml)
+		{
+			return GetXmlData(new GetXMLDataRequest { XmlDocument = xml });
+		}
+
+		XmlSchemaElement ISection.GetXSDefinition()
+		{
+			return GetXsdDefinition();
 		}
 		#endregion
 

@@ -5,7 +5,7 @@ using eDocument.Controls.FieldRelations;
 using eDocument.Controls.Validators;
 using eDocument.Core;
 using eDocument.Core.Fluent;
-using eDocument.Core.Fluent.Conditionally;
+using static eDocument.Core.Fluent.Conditionally;
 using eDocument.Core.Model;
 using eDocument.Core.PropertyLayer;
 using eDocument.Core.Resources;
@@ -24,6 +24,10 @@ using System.Xml.Schema;
 using System.Xml.Serialization;
 using eDocument.Core.ResponseGen.FriendlyPdf;
 using eDocument.Core.Util;
+using Field = eDocument.Controls.Field;
+using DataGrid = eDocument.Controls.DataGrid;
+using MultipleChoiceControl = eDocument.Controls.MultipleChoiceControl;
+using Panel = eDocument.Controls.Panel;
 
 
 namespace eDocument.DOM
@@ -204,9 +208,9 @@ namespace eDocument.DOM
 		public string DifiSignTitle
 		{
             [Core.PropertyLayer.PropertyLayer(null)]
-            get { return _difiSignTitle; }
+            get { return PropertyLayerAttribute.Get(this, _difiSignTitle); }
             [Core.PropertyLayer.PropertyLayer(null)]
-            set { _difiSignTitle = value; }
+            set { if (!PropertyLayerAttribute.Set(this, value)) _difiSignTitle = value; }
 		}
 
 		/// <summary>
@@ -216,9 +220,9 @@ namespace eDocument.DOM
 		public string DifiSignMessage
 		{
             [Core.PropertyLayer.PropertyLayer(null)]
-            get { return _difiSignMessage; }
+            get { return PropertyLayerAttribute.Get(this, _difiSignMessage); }
             [Core.PropertyLayer.PropertyLayer(null)]
-            set { _difiSignMessage = value; }
+            set { if (!PropertyLayerAttribute.Set(this, value)) _difiSignMessage = value; }
 		}
 
 	    /// <summary>

@@ -1,6 +1,4 @@
 using System.Web.UI;
-using eDocument.Controls.DataSources;
-using eDocument.Util;
 
 namespace eDocument.Controls
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing.Design;
 using System.Xml.Serialization;
-using ValueType = eDocument.Controls.DataSources.ValueType;
 
 namespace eDocument.Controls
 {

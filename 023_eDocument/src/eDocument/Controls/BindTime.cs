@@ -4,11 +4,6 @@ using System.Drawing.Design;
 using System.Security.Permissions;
 using System.Web;
 using System.Web.UI;
-using eDocument.Util;
-using eDocument.Controls.DataSources;
-using ValueType = eDocument.Controls.DataSources.ValueType;
-using eDocument.Util.Logging;
-using eDocument.Util.Validation;
 using System.Web.UI.Design;
 
 namespace eDocument.Controls

@@ -1,4 +1,3 @@
-using eDocument.Controls.Navigation.NavigationRules;
 using System.Drawing.Design;
 using System.Xml.Serialization;
 using System.Security.Permissions;
@@ -6,11 +5,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.Design;
 using System.Web.UI.WebControls;
-using eDocument.Util;
-using eDocument.Util.Logging;
-using eDocument.Controls.Navigation;
 using eDocument.Controls.Calculation;
-using eDocument.Controls.Navigation.NavigationTargetResolver;
 
 namespace eDocument.Controls
 {

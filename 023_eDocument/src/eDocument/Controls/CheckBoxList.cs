@@ -1,3 +1,4 @@
+using eDocument.Core;
 using System;
 using System.Collections;
 using System.Text;
@@ -18,7 +19,6 @@ using eDocument.Core.Resources;
 using eDocument.Core.Util;
 
 using eDocument.DOM;
-using eDocument.ModuleInterface;
 
 namespace eDocument.Controls
 {

@@ -1,10 +1,9 @@
 using Newtonsoft.Json.Linq;
 using eDocument.Controls.Validators;
 using eDocument.Core;
-using eDocument.Core.Fluent.Conditionally;
+using static eDocument.Core.Fluent.Conditionally;
 using eDocument.Core.Model;
 using eDocument.DOM;
-using eDocument.DOM.ConditionEvaluators;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,13 +1,8 @@
 using System;
 
-using DotNetMagic.Common;
-using DotNetMagic.Controls;
-using DotNetMagic.Controls.Improved;
 
 using eDocument.Core;
 using eDocument.Core.Model;
-using eDocument.Core.FieldExecution;
-using eDocument.Core.Repeater;
 
 namespace eDocument.Controls
 {

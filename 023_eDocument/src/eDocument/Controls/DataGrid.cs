@@ -8,7 +8,6 @@ using System.Linq;
 using System.Text;
 using System.Xml;
 using System.Xml.Schema;
-using DataGridControl;
 using eDocument.Core;
 using eDocument.Core.JsonSerializer;
 using eDocument.Core.Model;
@@ -16,7 +15,6 @@ using eDocument.Core.PropertyLayer;
 using eDocument.Core.Resources;
 using eDocument.Core.ResponseGen.Json;
 using eDocument.DOM;
-using eDocument.Validation;
 using Antlr4.StringTemplate;
 using Brevity;
 using Brevity.StringTemplate;
@@ -27,7 +25,7 @@ namespace eDocument.Controls {
 	/// Represents a data grid.
 	/// </summary>
 	[Serializable]
-	public class DataGrid : InputField, ITable {
+	public class DataGrid : InputField {
 		private const string JsonProperty_InitialRows = "initialRows";
 		private const string JsonProperty_RowCaption = "rowCaption";
 		private const string JsonProperty_RequiredRowCount = "requiredRowCount";
@@ -304,8 +302,8 @@ namespace eDocument.Controls {
 		[PropertyLayer]
 		[JsonSerializable("enableAdd", JsonSerializeContext.Mode.Designer, SerializeDefault = true)]
 		public bool EnableAdd {
-			get { return this.enableAdd; }
-			set { this.enableAdd = value; }
+			get { return PropertyLayerAttribute.Get(this, this.enableAdd); }
+			set { if (!PropertyLayerAttribute.Set(this, value)) this.enableAdd = value; }
 		}
 
 		/// <summary>
@@ -454,8 +452,8 @@ namespace eDocument.Controls {
 		[PropertyLayer]
 		[JsonSerializable("enableDelete", JsonSerializeContext.Mode.Designer, SerializeDefault = true)]
 		public bool EnableDelete {
-			get { return this.enableDelete; }
-			set { this.enableDelete = value; }
+			get { return PropertyLayerAttribute.Get(this, this.enableDelete); }
+			set { if (!PropertyLayerAttribute.Set(this, value)) this.enableDelete = value; }
 		}
 
 		/// <summary>

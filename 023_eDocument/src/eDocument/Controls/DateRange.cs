@@ -1,8 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using System.Web;
-using eDocument.Controls.DataSources;
-using eDocument.Util;
 
 namespace eDocument.Controls
 {

@@ -1,7 +1,4 @@
 using eDocument.Controls.Calculation;
-using eDocument.Controls.DataSources;
-using eDocument.Controls.Navigation;
-using eDocument.Util;
 using System.Drawing.Design;
 using System.Security.Permissions;
 using System.Web.UI;

@@ -1,6 +1,4 @@
-using eDocument.Controls.Collections;
 using eDocument.Controls.FieldRelations;
-using eDocument.Controls.ValueAssignment;
 using eDocument.Core;
 using eDocument.Core.Fluent;
 using eDocument.Core.JsonSerializer;
@@ -15,7 +13,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using System.Linq.Dynamic;
 using System.Reflection;
 
 namespace eDocument.Controls

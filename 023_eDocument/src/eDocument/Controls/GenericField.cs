@@ -1,18 +1,10 @@
 using System;
 using System.Collections.Generic;
 
-using DotNetMagic.Common;
-using DotNetMagic.Controls;
-using DotNetMagic.Controls.Improved;
 
 using eDocument.DOM;
 using eDocument.Core;
 using eDocument.Core.Model;
-using eDocument.Core.PrintActions;
-using eDocument.Core.FieldExecution;
-using eDocument.Core.Repeater;
-using eDocument.Core.Serialization;
-using eDocument.Core.eFormidling;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 

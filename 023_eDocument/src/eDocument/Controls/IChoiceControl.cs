@@ -1,4 +1,3 @@
-using eDocument.Controls.DataSources;
 using System.Collections.Generic;
 using eDocument.Core.Model;
 using eDocument.DOM;

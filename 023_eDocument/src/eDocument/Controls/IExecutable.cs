@@ -1,10 +1,7 @@
 using eDocument.Core.PrefillExecution;
-using eDocument.Util.PostSharp;
 using Newtonsoft.Json.Linq;
 using System.Threading.Tasks;
 using eDocument.Core.Model;
-using eDocument.Core.Model.Context;
-using eDocument.Security;
 using eDocument.Controls.Enhetsregisteret;
 using eDocument.ValnoTec;
 

@@ -2,15 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Web.UI.WebControls;
 using eDocument.Controls.Calculation.ExpressionEvaluation;
-using eDocument.Controls.DataSources;
-using eDocument.Controls.Navigation.NavigationRules;
-using eDocument.Controls.Navigation.NavigationTargetResolver;
-using eDocument.Controls.Resources;
 using eDocument.DOM;
-using eDocument.DOM.Sequences;
-using eDocument.DOM.Validation;
-using eDocument.Util.Validation;
-using eDocument.Core.RelationEngine;
 using eDocument.Core.Resources;
 
 namespace eDocument.Controls

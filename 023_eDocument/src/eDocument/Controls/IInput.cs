@@ -1,15 +1,7 @@
 using System;
-using eDocument.Controls.DataSources;
-using eDocument.Controls.Navigation.NavigationRules;
-using eDocument.Controls.Navigation.NavigationTargetResolver;
-using eDocument.Controls.Resources;
 using eDocument.DOM;
-using eDocument.DOM.Sequences;
-using eDocument.DOM.Validation;
-using eDocument.Util.Validation;
 using eDocument.Core;
 using eDocument.Core.Model;
-using ValueType = eDocument.Controls.DataSources.ValueType;
 
 namespace eDocument.Controls
 {

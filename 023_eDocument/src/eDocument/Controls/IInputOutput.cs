@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using eDocument.Core.Identity;
 using eDocument.Core.Model;
 
 namespace eDocument.Controls

@@ -1,4 +1,3 @@
-using eDocument.Controls.DataSources;
 
 namespace eDocument.Controls
 {

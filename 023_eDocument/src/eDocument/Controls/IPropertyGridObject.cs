@@ -1,8 +1,5 @@
 using eDocument.Core;
-using eDocument.Core.Model.Context;
 using eDocument.Core.Resources;
-using eDocument.Preview.ObjectsRegister;
-using eDocument.Preview.Util;
 
 namespace eDocument.Controls
 {

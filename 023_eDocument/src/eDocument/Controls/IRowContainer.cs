@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using eDocument.Core;
 using eDocument.Core.Model;
-using eDocument.Core.Identity;
 using eDocument.Core.Resources;
 
 namespace eDocument.Controls

@@ -1,14 +1,5 @@
-using DotNetMagic.Common;
-using DotNetMagic.Controls;
-using DotNetMagic.Controls.Improved;
-using eDocument.Core.Extensions;
 using eDocument.Core.Model;
-using eDocument.Core.Serialization;
-using eDocument.Core.Repeater;
-using eDocument.DataService.CodeLists;
 using System.Windows.Forms;
-using eDocument.Core.SchemaAdapter;
-using eDocument.Core.XSAuthoring.XMLHelper;
 
 namespace eDocument.Controls
 {
@@ -32,7 +23,7 @@ namespace eDocument.Controls
     /// <summary>
     /// A bindable fed from an XML source, with name and caption taken through the given paths.
     /// </summary>
-    public interface IXMLBindable : IBindable
+    public interface IXMLBindable
     {
         string NamePath { get; set; }
         string CaptionPath { get; set; }

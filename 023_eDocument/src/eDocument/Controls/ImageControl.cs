@@ -1,6 +1,5 @@
 using eDocument.Core;
 using eDocument.Core.JsonSerializer;
-using eDocument.Core.Localization;
 using eDocument.Core.Model;
 using eDocument.Core.Resources;
 using eDocument.DOM;

@@ -1,3 +1,4 @@
+using eDocument.DOM;
 using eDocument.Core;
 using Newtonsoft.Json;
 using System;

@@ -1,5 +1,4 @@
 using eDocument.Core.JsonSerializer;
-using eDocument.Core.Localization;
 using eDocument.Core.Model;
 using eDocument.Core.Resources;
 using eDocument.DOM;

@@ -1,19 +1,13 @@
-using eDocument.Controls.DataSources;
 using System;
 using System.Drawing.Design;
-using eDocument.Util;
 using System.Web.UI.Design;
-using eDocument.Util.Logging;
 using eDocument.Controls.Calculation;
 using eDocument.Controls.Calculation.ExpressionEvaluation;
-using eDocument.Controls.Calculation.Functions;
 using System.Xml.Serialization;
 using System.Xml.XPath;
 using System.Web.UI;
 using System.Web;
 using eDocument.DOM;
-using ValueType = eDocument.Controls.DataSources.ValueType;
-using eDocument.Controls.Resources;
 
 namespace eDocument.Controls
 {

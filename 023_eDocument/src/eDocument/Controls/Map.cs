@@ -14,7 +14,6 @@ using eDocument.DOM;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-using Brevity.StringExtensions;
 using System.Web;
 using Brevity.StringTemplate;
 

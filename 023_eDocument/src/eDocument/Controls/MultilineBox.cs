@@ -1,6 +1,5 @@
 using Common.Logging;
 using eDocument.DOM;
-using eDocument.Core.Exceptions;
 using eDocument.Core.JsonSerializer;
 using eDocument.Core.Model;
 using eDocument.Core.Resources;
@@ -10,7 +9,6 @@ using System.Linq;
 using Brevity;
 using Brevity.StringTemplate;
 using Newtonsoft.Json.Linq;
-using eDocument.DOM.Json;
 using System.Text.RegularExpressions;
 using System.Web;
 

@@ -8,7 +8,6 @@ using eDocument.Core;
 using eDocument.Core.Fluent;
 using eDocument.Core.JsonSerializer;
 using eDocument.Core.Model;
-using eDocument.Core.Controls;
 using eDocument.Core.Resources;
 using eDocument.DOM;
 using CalculationNumber = eDocument.Controls.Calculation.Number;

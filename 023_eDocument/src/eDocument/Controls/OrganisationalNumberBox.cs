@@ -1,7 +1,6 @@
 using eDocument.DOM;
 using eDocument.Core.JsonSerializer;
 using eDocument.Core.Model;
-using eDocument.Core.Exceptions;
 using eDocument.Core.Resources;
 
 namespace eDocument.Controls

@@ -9,8 +9,6 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using eDocument.Core.Util;
-using eDocument.Core.Common;
-using eDocument.Core.Exceptions;
 using eDocument.Core;
 using eDocument.Core.Model;
 using eDocument.Core.ResponseGen.Json;

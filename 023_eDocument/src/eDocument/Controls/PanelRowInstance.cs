@@ -164,7 +164,7 @@ namespace eDocument.Controls
 
 				var identificator = new eDocument.Core.Model.FieldIdentificator(RowInstanceID);
 
-				eDocument.Core.ResponseGen.Json.WriteField(inputField, model, identificator, writer, options);
+				eDocument.Core.ResponseGen.Json.JsonExtension.WriteField(inputField, model, identificator, writer, options);
 			}
 
 			writer.WriteEndObject();

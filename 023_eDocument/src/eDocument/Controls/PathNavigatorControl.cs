@@ -4,7 +4,6 @@ using System.Linq;
 using System.Collections.Generic;
 using Common.Logging;
 using eDocument.DOM;
-using eDocument.Web.Response;
 using eDocument.Core.Web;
 using eDocument.Core.JsonSerializer;
 using eDocument.Core.Util;

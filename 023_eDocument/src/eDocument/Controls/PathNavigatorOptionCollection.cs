@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using eDocument.Core.System;
 
 namespace eDocument.Controls
 {

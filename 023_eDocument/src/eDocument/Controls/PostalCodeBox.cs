@@ -1,6 +1,5 @@
 using eDocument.Core.JsonSerializer;
 using eDocument.Core.Resources;
-using eDocument.Draw;
 using System;
 using System.Collections.Generic;
 using System.Xml.Schema;

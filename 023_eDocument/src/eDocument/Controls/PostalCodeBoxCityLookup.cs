@@ -3,7 +3,6 @@ using eDocument.Core.JsonSerializer;
 using eDocument.Core.Model;
 using eDocument.Core.PrefillExecution;
 using eDocument.Core.Resources;
-using eDocument.Draw;
 using System;
 using System.Collections.Generic;
 using System.Text;

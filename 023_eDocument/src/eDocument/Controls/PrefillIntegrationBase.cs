@@ -61,10 +61,11 @@ namespace eDocument.Controls
         public bool IsExecutableDisabled
         {
             [eDocument.Core.PropertyLayer.PropertyLayer(null)]
-            get;
+            get => eDocument.Core.PropertyLayer.PropertyLayerAttribute.Get(this, _isExecutableDisabled);
             [eDocument.Core.PropertyLayer.PropertyLayer(null)]
-            set;
+            set { if (!eDocument.Core.PropertyLayer.PropertyLayerAttribute.Set(this, value)) _isExecutableDisabled = value; }
         }
+        private bool _isExecutableDisabled;
 
         protected PrefillIntegrationBase() : base()
         {

@@ -1,8 +1,9 @@
+using eDocument.Core;
+using eDocument.DOM;
 using System;
 using System.Xml;
 using System.Xml.Schema;
 using eDocument.Core.Model;
-using eDocument.Core.Expressions;
 using eDocument.Core.ResponseGen.Html;
 using eDocument.Core.Util;
 

@@ -1,7 +1,5 @@
 using System;
 using System.Text.RegularExpressions;
-using eDocument.Core.Expressions;
-using eDocument.Web.UI.WebControls;
 using eDocument.Core.Resources;
 using eDocument.Controls;
 

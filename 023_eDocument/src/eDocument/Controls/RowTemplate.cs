@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.Xml.Schema;
 using System.Windows.Forms;
-using Neos.IdPorten;
 using eDocument.Core;
 using eDocument.Core.Util;
 

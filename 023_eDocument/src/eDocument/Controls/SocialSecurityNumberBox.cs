@@ -10,8 +10,6 @@ using eDocument.Core.JsonSerializer;
 using eDocument.Core.PropertyLayer;
 using eDocument.Core.Resources;
 using eDocument.Core.Util;
-using Neos;
-using Neos.IdPorten;
 
 namespace eDocument.Controls
 {
@@ -183,12 +181,12 @@ namespace eDocument.Controls
             [PropertyLayer(null)]
             get
             {
-                return isSignerSync;
+                return PropertyLayerAttribute.Get(this, isSignerSync);
             }
             [PropertyLayer(null)]
             set
             {
-                isSignerSync = value;
+                if (!PropertyLayerAttribute.Set(this, value)) isSignerSync = value;
             }
         }
 

@@ -7,19 +7,14 @@ using System.Linq;
 using System.Xml;
 using Brevity.StringTemplate;
 using eDocument.Core;
-using eDocument.Core.GetTextRequest;
 using eDocument.Core.JsonSerializer;
-using eDocument.Core.Localization;
 using eDocument.Core.Model;
 using eDocument.Core.PropertyLayer;
 using eDocument.Core.ResponseGen.Json;
-using eDocument.Core.Validation;
 using eDocument.DOM;
-using eDocument.DOM.Validators;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using PostSharp.Patterns.Diagnostics;
-using PostSharp.Patterns.Diagnostics.CorrelationIds;
 
 #endregion
 
@@ -87,11 +82,12 @@ namespace eDocument.Controls
                     }
                 }
 
-                return _enabled.Value;
+                return PropertyLayerAttribute.Get(this, _enabled.Value);
             }
             [PropertyLayer]
             set
             {
+                if (PropertyLayerAttribute.Set(this, value)) return;
                 _enabled = value;
                 // Clears the property-layer value so the cached field is the only source from now
                 // on.

@@ -1,6 +1,5 @@
 using eDocument.Core.Model;
 using eDocument.DOM;
-using eDocument.Resources;
 
 namespace eDocument.Controls
 {

@@ -1,8 +1,6 @@
 namespace eDocument.Controls
 {
     using eDocument.DOM;
-    using PostSharp.Patterns.Model;
-    using PostSharp.Reflection;
     using System;
     using System.Collections.Generic;
     using System.Linq;
@@ -14,7 +12,6 @@ namespace eDocument.Controls
     using eDocument.Core.JsonSerializer;
     using eDocument.Core.PrefillExecution;
     using eDocument.Core.PropertyLayer;
-    using eDocument.DOM.Definition.Localizations;
     using Newtonsoft.Json.Linq;
     using eDocument.Controls.Validators;
 
@@ -199,9 +196,9 @@ namespace eDocument.Controls
         public bool IsExecutableDisabled
         {
             [PropertyLayer(typeof(ExecutablePropertyLayerLength))]
-            get => isExecutableDisabled ?? false;
+            get => PropertyLayerAttribute.Get(this, isExecutableDisabled ?? false);
             [PropertyLayer(typeof(ExecutablePropertyLayerLength))]
-            set => isExecutableDisabled = value;
+            set { if (!PropertyLayerAttribute.Set(this, value)) isExecutableDisabled = value; }
         }
         #endregion
 

@@ -1,3 +1,5 @@
+using eDocument.Core;
+using eDocument.DOM;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -5,6 +5,7 @@ using System.Xml.Schema;
 using eDocument.Controls;
 using eDocument.Core.Model;
 using eDocument.DOM;
+using Field = eDocument.Controls.Field;
 
 namespace eDocument.Core
 {

@@ -5,6 +5,7 @@ using eDocument.DOM;
 
 namespace eDocument.Core
 {
+    using SectionLocation = eDocument.DOM.SectionLocation;
 	/// <summary>
 	/// Walks the sections of an priroRo in reading order. The position is an index into
 	/// document.PathList plus a section index into that path. Section index -1 means no section has

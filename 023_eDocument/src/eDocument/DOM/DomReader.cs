@@ -4,6 +4,7 @@ using eDocument.DOM;
 using eDocument.Controls;
 using eDocument.Core.Model;
 using System.Linq;
+using Field = eDocument.Controls.Field;
 
 public delegate void ReadField(Field field, IFieldIdentificator containter);
 public delegate void ReadSection(Section field, IFieldIdentificator containter);

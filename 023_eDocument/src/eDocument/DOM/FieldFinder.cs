@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 
 using eDocument.Controls;
 using eDocument.Core.Model;
+using Field = eDocument.Controls.Field;
 
 namespace eDocument.DOM
 {

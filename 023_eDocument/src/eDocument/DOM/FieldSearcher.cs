@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using System.Linq;
 using eDocument.Core.Model;
 using eDocument.Controls;
+using Field = eDocument.Controls.Field;
+using IField = eDocument.Core.Model.IField;
 
 namespace eDocument.DOM
 {

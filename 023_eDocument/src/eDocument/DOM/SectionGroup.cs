@@ -9,6 +9,7 @@ using eDocument.Core.Model;
 using eDocument.Core.Resources;
 using Newtonsoft.Json.Linq;
 using static System.String;
+using Field = eDocument.Controls.Field;
 
 namespace eDocument.DOM
 {

@@ -1,6 +1,5 @@
 using System;
 using eDocument.Core.Dsl;
-using eDocument.Core.FileSystemRepository;
 
 namespace eDocument.Core.Actions
 {

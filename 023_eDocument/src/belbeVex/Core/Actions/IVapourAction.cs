@@ -10,4 +10,11 @@ namespace eDocument.Core.Actions
 		JObject JsonSerialize();
 		void JsonDeserialize(JObject json);
 	}
+
+	/// <summary>
+	/// A Vapour action that processes response items of a given data type.
+	/// </summary>
+	public interface IVapourAction<T> : IVapourAction, IActionAsync<T> where T : class
+	{
+	}
 }

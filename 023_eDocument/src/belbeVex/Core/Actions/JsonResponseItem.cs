@@ -1,7 +1,8 @@
+using System.IO;
 using System.Text;
+using System.Threading.Tasks;
 using Brevity;
 using eDocument.Core.Dsl;
-using eDocument.NetFw;
 
 namespace eDocument.Core.Actions {
     /// <summary>
@@ -20,13 +21,21 @@ namespace eDocument.Core.Actions {
         }
 
         /// <summary>
+        /// Writes the text built by Load as UTF-8, so Load must run first.
+        /// </summary>
+        public override Task CopyToStreamAsync(Stream destinationStream) {
+            var data = Encoding.UTF8.GetBytes(_json);
+            return destinationStream.WriteAsync(data, 0, data.Length);
+        }
+
+        /// <summary>
         /// Builds the JSON content from the document and model of the context
         /// </summary>
         /// <param name="context"></param>
         /// <returns></returns>
         public override Result Load(IActionContext context) {
             // Each call rebuilds the text from the current document and model.
-            _json = ResponseGen.Json.ToJson(context.Document, context.CoreModel);
+            _json = ResponseGen.Json.JsonExtension.ToJson(context.Document, context.CoreModel);
             return Result.Ok;
         }
     }

@@ -3,7 +3,6 @@ using System.Configuration;
 using System.IO;
 using System.Xml;
 using eDocument.Core.Dsl;
-using eDocument.NetFw;
 
 namespace eDocument.Core.Actions {
     /// <summary>

@@ -1,4 +1,4 @@
-using eDocument.Core.Fluent.Conditionally;
+using static eDocument.Core.Fluent.Conditionally;
 using System;
 
 

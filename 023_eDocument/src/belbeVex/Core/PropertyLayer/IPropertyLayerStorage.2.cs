@@ -7,10 +7,8 @@ namespace eDocument.Core.PropertyLayer
     /// Stores property values per layer and target object, so one control can hold different values
     /// per layer.
     /// </summary>
-    public interface IPropertyLayerStorage
+    public partial interface IPropertyLayerStorage
     {
-        void SetLayerProperty(string layer, object target, string property, object value);
-        object GetLayerProperty(string layer, object target, string property);
         /// <summary>
         /// Drops all values stored for a target in every layer.
         /// </summary>

@@ -4,7 +4,7 @@ namespace eDocument.Core.PropertyLayer
     /// Storage for per-layer property overrides, keyed by layer name, target object and property
     /// name.
     /// </summary>
-    public interface IPropertyLayerStorage
+    public partial interface IPropertyLayerStorage
     {
         /// <summary>
         /// Sets a property on a target object (could be a section, a field, etc) inside a layer.

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Concurrent;
+using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using Brevity;
 using Common.Logging;
@@ -35,6 +38,52 @@ namespace eDocument.Core.PropertyLayer
         public PropertyLayerAttribute(string propertyName = null)
         {
             _propertyName = propertyName;
+        }
+
+        /// <summary>
+        /// The form other versions of the aspect were applied in (PropertyLayer(true),
+        /// PropertyLayer(typeof(...))): the property is layered under its own name.
+        /// </summary>
+        public PropertyLayerAttribute(object option)
+        {
+        }
+
+        private static readonly ConcurrentDictionary<Tuple<Type, string, bool>, Tuple<PropertyLayerAttribute, MethodInfo>> Accessors =
+            new ConcurrentDictionary<Tuple<Type, string, bool>, Tuple<PropertyLayerAttribute, MethodInfo>>();
+
+        /// <summary>
+        /// Runs the aspect where PostSharp wove it into a property getter: returns the layered
+        /// value when the current layer holds one, else the value the getter found.
+        /// </summary>
+        public static T Get<T>(object instance, T value, [CallerMemberName] string property = null)
+        {
+            var args = Run(instance, property, true, null);
+            return args != null && args.FlowBehavior == FlowBehavior.Return ? (T)args.ReturnValue : value;
+        }
+
+        /// <summary>
+        /// Runs the aspect where PostSharp wove it into a property setter: true when the value went
+        /// into the current layer, so the setter must not set the real value.
+        /// </summary>
+        public static bool Set(object instance, object value, [CallerMemberName] string property = null)
+        {
+            var args = Run(instance, property, false, value);
+            return args != null && args.FlowBehavior == FlowBehavior.Return;
+        }
+
+        private static MethodExecutionArgs Run(object instance, string property, bool isGet, object value)
+        {
+            var accessor = Accessors.GetOrAdd(Tuple.Create(instance.GetType(), property, isGet), key =>
+            {
+                var info = key.Item1.GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                    .First(p => p.Name == key.Item2);
+                var method = key.Item3 ? info.GetGetMethod(true) : info.GetSetMethod(true);
+                var aspect = info.GetCustomAttribute<PropertyLayerAttribute>(true) ?? method.GetCustomAttribute<PropertyLayerAttribute>(true) ?? new PropertyLayerAttribute();
+                return Tuple.Create(aspect, method);
+            });
+            var args = new MethodExecutionArgs(instance, isGet ? new Arguments() : new Arguments(value)) { Method = accessor.Item2 };
+            accessor.Item1.OnEntry(args);
+            return args;
         }
 
         public override void OnEntry(MethodExecutionArgs args)

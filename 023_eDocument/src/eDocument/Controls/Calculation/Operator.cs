@@ -5,7 +5,6 @@ namespace eDocument.Controls.Calculation
 
 	using System.Windows.Forms;
 
-    using DotNetMagic.Controls;
 
 	using eDocument.Core;
 	using eDocument.Core.Model;

@@ -3,10 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using eDocument.Controls.Resources;
 using eDocument.DOM;
-using eDocument.DOM.Resources;
-using eDocument.DOM.XBRL.Tag;
 using eDocument.Core.Model;
 using eDocument.Core.PrefillExecution;
 using eDocument.ValnoTec;
@@ -14,7 +11,6 @@ using eDocument.ValnoTec.WebMethods;
 using eDocument.ValnoTec.Schemes;
 using eDocument.ValnoTec.Data;
 using eDocument.Core;
-using eDocument.Core.PrefillExecution.Model;
 using Newtonsoft.Json.Linq;
 using System.Threading.Tasks;
 

@@ -3,7 +3,6 @@ namespace eDocument.Controls.Enhetsregisteret
     using System;
     using System.Collections;
     using System.Xml.Serialization;
-    using DotNetMagic.Controls;
 
     using eDocument.ValnoTec.Data;
     using eDocument.Core;

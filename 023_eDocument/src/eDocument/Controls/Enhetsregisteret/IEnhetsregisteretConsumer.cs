@@ -1,10 +1,8 @@
 using eDocument.ValnoTec;
 using eDocument.Core;
-using eDocument.Util;
 using System.Web;
 using System.Net.Configuration;
 using Newtonsoft.Json.Linq;
-using eDocument.Core.Model.Context;
 using eDocument.Core.Resources;
 
 namespace eDocument.Controls.Enhetsregisteret

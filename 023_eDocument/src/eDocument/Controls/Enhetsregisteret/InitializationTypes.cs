@@ -1,13 +1,10 @@
 using eDocument.ValnoTec;
 using eDocument.Core;
-using eDocument.Util;
 using System;
 using System.Web;
 using System.Net.Configuration;
 using Newtonsoft.Json.Linq;
-using eDocument.Core.Model.Context;
 using eDocument.Core.Resources;
-using eDocument.Util.Logging;
 
 namespace eDocument.Controls.Enhetsregisteret
 {

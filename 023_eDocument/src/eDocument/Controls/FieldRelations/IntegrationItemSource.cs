@@ -1,4 +1,3 @@
-using eDocument.DOM.Sequences;
 
 namespace eDocument.Controls.FieldRelations
 {

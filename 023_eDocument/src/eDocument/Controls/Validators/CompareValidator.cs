@@ -3,6 +3,7 @@ namespace eDocument.Controls.Validators
     using eDocument.Core;
     using eDocument.Core.JsonSerializer;
     using eDocument.Core.Model;
+    using Field = eDocument.Controls.Field;
     using eDocument.Core.Resources;
     using Newtonsoft.Json.Linq;
     using System;

@@ -7,7 +7,6 @@ using Brevity.StringTemplate;
 using eDocument.Core.Resources;
 using eDocument.Core.Model;
 using eDocument.DOM;
-using eDocument.DOM.Resources;
 
 namespace eDocument.Controls.Validators
 {

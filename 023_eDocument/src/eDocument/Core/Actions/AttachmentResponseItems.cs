@@ -5,6 +5,7 @@ using Brevity;
 using System.Globalization;
 using eDocument.Controls;
 using LogManager = Common.Logging.LogManager;
+using IField = eDocument.Core.Model.IField;
 
 namespace eDocument.Core.Actions
 {

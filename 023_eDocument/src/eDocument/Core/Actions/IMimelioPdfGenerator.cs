@@ -1,8 +1,5 @@
-using declXfa.evalFunctions;
 using eDocument.Controls;
-using eDocument.Controls.Improved.Eval;
 using eDocument.Core.Actions;
-using eDocument.Core.FieldExecution;
 
 namespace eDocument.Core.Actions
 {

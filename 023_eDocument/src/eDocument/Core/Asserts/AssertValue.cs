@@ -2,6 +2,7 @@ using System.Text;
 using eDocument.Controls;
 using eDocument.Core.Model;
 using NUnit.Framework;
+using Field = eDocument.Controls.Field;
 
 namespace eDocument.Core.Asserts
 {

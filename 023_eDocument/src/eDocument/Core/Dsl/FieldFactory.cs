@@ -91,6 +91,18 @@ namespace eDocument.Core.Dsl
             return field;
         }
 
+        /// <summary>
+        /// Creates a field of the given type with its parameterless constructor.
+        /// </summary>
+        public virtual Field Create(Type type)
+        {
+            if (type == null) throw new ArgumentNullException(nameof(type));
+            var field = Activator.CreateInstance(type) as Field;
+            if (field == null)
+                throw new ArgumentException("failed to convert object to field " + type.FullName, nameof(type));
+            return field;
+        }
+
         internal delegate void FoundType<in T>(Type field, T attribute) where T : class;
 
         /// <summary>

@@ -2,12 +2,12 @@ using eDocument.Controls;
 using eDocument.Core.Model;
 using eDocument.Core.PropertyLayer;
 using eDocument.DOM;
-using eDocument.DOM.Serialization;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using Field = eDocument.Controls.Field;
 
 namespace eDocument.Core.Fluent
 {

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
+using Field = eDocument.Controls.Field;
 
 namespace eDocument.Core.Fluent
 {

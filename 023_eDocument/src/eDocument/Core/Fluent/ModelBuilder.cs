@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using eDocument.Controls;
 using eDocument.Core.Model;
 using eDocument.DOM;
+using Field = eDocument.Controls.Field;
 
 namespace eDocument.Core.Fluent
 {

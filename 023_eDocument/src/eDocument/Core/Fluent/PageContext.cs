@@ -188,6 +188,21 @@ namespace eDocument.Core.Fluent
         }
 
         /// <summary>
+        /// Adds a given number field to the page under a name, and hands it back.
+        /// </summary>
+        public IFieldContext<T> Field<T>(string name, out T outField, T inField) where T : NumberBox, new()
+        {
+            if (name == null) throw new ArgumentNullException(nameof(name));
+            if (inField == null) throw new ArgumentNullException(nameof(inField));
+
+            AddFieldInput(name, null, inField);
+
+            outField = inField;
+
+            return new FieldContext<T>(Builder);
+        }
+
+        /// <summary>
         /// Adds a field to the page. If the form is mounted and there exists a field
         /// with the corresponding name, we use that instead.
         /// </summary>

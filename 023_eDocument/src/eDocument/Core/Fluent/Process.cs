@@ -112,7 +112,7 @@ namespace eDocument.Core.Fluent
         ///  Document: the document that is to be processed. Do not specify this if it has been passed to ProcessBuilder.Using().
         ///  CoreModel: The model to use when executing. Do not specify this if it has been passed to ProcessBuilder.Using().
         /// </summary>
-        public ProcessResult Execute(Action<ActionContext> actionContext = null)
+        public ProcessResult Execute(System.Action<ActionContext> actionContext = null)
         {
             Log.DebugFormat($"Execute() start");
 

@@ -2141,7 +2141,7 @@ namespace eDocument.Core.Model
                                 selector = selector.Insert(0, fName);
 
                         var p = Expression.Parameter(typeof (double), fName);
-                        var linqResultExpression = System.Linq.Dynamic.DynamicExpression.ParseLambda(new[] {p}, typeof (bool), selector);
+                        var linqResultExpression = System.Linq.Dynamic.Core.DynamicExpressionParser.ParseLambda(new[] {p}, typeof (bool), selector);
                         var linqResultDelegate = linqResultExpression.Compile();
                         match = (bool) linqResultDelegate.DynamicInvoke(dVal);
                     }

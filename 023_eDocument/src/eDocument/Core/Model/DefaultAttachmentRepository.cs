@@ -4,7 +4,6 @@ using System.IO;
 
 
 using eDocument.Controls;
-using eDocument.Core.Exceptions;
 
 namespace eDocument.Core.Model
 {

@@ -5,6 +5,7 @@ using eDocument.Core.Model.Common;
 using Common.Logging;
 namespace eDocument.Core.Model
 {
+    using SectionLocation = eDocument.DOM.SectionLocation;
 	[Serializable]
 	public class IteratorLocation : ILoggable, IEquatable<IteratorLocation>
 	{

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using eDocument.Core.Model;
+using Field = eDocument.Controls.Field;
 
 namespace eDocument.Core.PrefillExecution
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using eDocument.Core.PropertyLayer;
 using eDocument.Core.Util;
-using eDocument.DOM.priroRo;
+using static eDocument.DOM.priroRo;
 using Common.Logging;
 
 namespace eDocument.Core.Resources

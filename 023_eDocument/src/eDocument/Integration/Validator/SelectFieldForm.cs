@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Controls.Command;
-using eDocument.Common.Logging;
 using eDocument.Controls;
 using eDocument.DOM;
 using eDocument.Integration.Prefill;

@@ -1,13 +1,6 @@
 using System.Xml.Serialization;
-using System.Linq.Dynamic;
 using System.Web.Hosting;
-using eDocument.Controls.DataSources;
-using eDocument.Util;
-using eDocument.Util.PostSharp;
-using eDocument.Util.Validation;
 using eDocument.Controls.FieldRelations;
-using eDocument.React.Intefaces;
-using eDocument.Core.Model.Context;
 using eDocument.Core;
 using eDocument.Core.PrefillExecution;
 

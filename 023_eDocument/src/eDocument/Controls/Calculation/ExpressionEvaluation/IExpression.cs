@@ -1,9 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using System.Linq.Dynamic;
-using eDocument.Controls.DataSources;
-using eDocument.Util;
-using eDocument.Util.Validation;
 
 namespace eDocument.Controls.Calculation.ExpressionEvaluation
 {

@@ -1,16 +1,6 @@
 using System;
 using System.Collections.Generic;
 using eDocument.ValnoTec;
-using eDocument.Core.ControlFields;
-using eDocument.Core.Controls;
-using eDocument.Core.Controls.Address;
-using eDocument.Core.Controls.ControlFields;
-using eDocument.Core.Controls.Grid;
-using eDocument.Core.Controls.Party;
-using eDocument.Core.Extensions;
-using eDocument.Core.FriendlyXmlParse;
-using eDocument.Core.FriendlyXmlParse.Functions;
-using eDocument.Core.Singleton;
 using Function = eDocument.Core.FriendlyXmlParse.Functions.Function;
 using Messages = eDocument.Core.Resources.Messages;
 using iTextSharp.text;

@@ -11,6 +11,8 @@ using Newtonsoft.Json.Linq;
 using System.Linq;
 using System.Collections.Generic;
 using eDocument.Controls.FieldRelations;
+using Field = eDocument.Controls.Field;
+using IField = eDocument.Controls.IField;
 
 namespace eDocument.Core.ResponseGen.FriendlyPdf
 {

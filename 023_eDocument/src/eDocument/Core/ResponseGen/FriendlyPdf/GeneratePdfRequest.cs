@@ -4,6 +4,7 @@ using eDocument.Controls;
 using eDocument.DOM;
 using System.Collections.Generic;
 using System;
+using ISubscription = eDocument.Controls.ISubscription;
 
 namespace eDocument.Core.ResponseGen.FriendlyPdf
 {

@@ -1,4 +1,3 @@
-using eDocument.Core.ControlFields;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System.Collections;

@@ -1,6 +1,3 @@
-using eDocument.Core.Controls.ControlFields;
-using eDocument.Core.FriendlyXmlParse;
-using eDocument.Core.FriendlyXmlParse.Functions;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using MessageResources = eDocument.Core.Resources.Messages;

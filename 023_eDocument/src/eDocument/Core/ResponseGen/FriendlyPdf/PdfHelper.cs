@@ -1,11 +1,7 @@
-using eDocument.Core.Helpers;
 using eDocument.Core.Model;
-using eDocument.Core.MustacheElementProvider;
 using eDocument.DOM;
-using eDocument.DOM.EntityObjects;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using Stg.StringTemplateSlim;
 
 namespace eDocument.Core.ResponseGen.FriendlyPdf
 {

@@ -5,7 +5,6 @@ using System.Web.UI.WebControls;
 using Common.Logging;
 
 using eDocument.Controls;
-using eDocument.DOM.Fields;
 
 namespace eDocument.Core.ResponseGen.Html
 {

@@ -6,6 +6,7 @@ using eDocument.DOM;
 
 namespace eDocument.Core.ResponseGen.Html
 {
+    using SectionLocation = eDocument.DOM.SectionLocation;
 	/// <summary>
 	/// One captioned section of the summary: a title row, the field rows, then a 10px spacer row.
 	/// </summary>

@@ -7,9 +7,6 @@ using System.Text;
 using System.Xml;
 using eDocument.Controls;
 using eDocument.DOM;
-using eDocument.DOM.Attributes;
-using eDocument.DOM.PdfHandlers;
-using eDocument.DOM.PdfHandlers.Attributes;
 
 using Common.Logging;
 

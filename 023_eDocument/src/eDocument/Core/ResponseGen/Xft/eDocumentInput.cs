@@ -1,8 +1,6 @@
 using eDocument.Controls;
 using eDocument.Core.Model;
 using eDocument.DOM;
-using eDocument.QuickIntellisense;
-using eDocument.QuickIntellisense.Dependencies.Model;
 using System;
 using System.Collections;
 using System.Text;

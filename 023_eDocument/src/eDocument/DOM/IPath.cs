@@ -1,0 +1,9 @@
+namespace eDocument.DOM
+{
+    /// <summary>
+    /// A path: a sequence of pages the user goes through.
+    /// </summary>
+    public interface IPath
+    {
+    }
+}
