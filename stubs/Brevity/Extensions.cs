@@ -1,13 +1,75 @@
 // Stand-in for Brevity's general helpers (called members only).
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Text;
+using System.Xml;
 
 namespace Brevity
 {
     public static class FormatExtensions
     {
+        /// <summary>The text with the suffix added unless it already ends with it.</summary>
+        public static string EnsureTrailing(this string text, string suffix)
+        {
+            if (text == null) return suffix;
+            return text.EndsWith(suffix, StringComparison.Ordinal) ? text : text + suffix;
+        }
+
+        /// <summary>The text with every occurrence of each of the given strings taken out.</summary>
+        public static string Remove(this string text, string[] values)
+        {
+            if (text == null) return null;
+            foreach (var value in values)
+                if (!String.IsNullOrEmpty(value))
+                    text = text.Replace(value, String.Empty);
+            return text;
+        }
+
+        /// <summary>The text as a whole number (invariant culture); throws when it is none.</summary>
+        public static int ToInt(this string text)
+        {
+            return Int32.Parse(text, NumberStyles.Integer, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>The text as a whole number (invariant culture), or the default when it is none.</summary>
+        public static int ToInt(this string text, int defaultValue)
+        {
+            int result;
+            return Int32.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out result) ? result : defaultValue;
+        }
+
+        public static byte[] ToBinary(this string text, Encoding encoding)
+        {
+            return text == null ? null : encoding.GetBytes(text);
+        }
+
+        /// <summary>The XML document the text holds.</summary>
+        public static XmlDocument ToXml(this string text)
+        {
+            var document = new XmlDocument();
+            document.LoadXml(text);
+            return document;
+        }
+
+        /// <summary>The items' texts joined with the separator.</summary>
+        public static string Join<T>(this IEnumerable<T> items, string separator)
+        {
+            return String.Join(separator, items);
+        }
+
+        /// <summary>True for null or for a sequence with no items.</summary>
+        public static bool IsNullOrEmpty(this IEnumerable items)
+        {
+            if (items == null) return true;
+            var collection = items as ICollection;
+            if (collection != null) return collection.Count == 0;
+            return !items.GetEnumerator().MoveNext();
+        }
+
         /// <summary>string.Format with the current culture.</summary>
         public static string FormatWith(this string format, params object[] args)
         {

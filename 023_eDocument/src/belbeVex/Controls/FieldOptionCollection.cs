@@ -17,8 +17,16 @@ namespace eDocument.Controls
     /// Option list that also shows each option as its own entry in a property grid.
     /// </summary>
     [Serializable]
-    public class FieldOptionCollection : CollectionBase, ICustomTypeDescriptor, IJsonSerializable
+    public class FieldOptionCollection : CollectionBase, ICustomTypeDescriptor, IJsonSerializable, System.Collections.Generic.IEnumerable<FieldOption>
     {
+        /// <summary>
+        /// Enumerates the items typed, as SectionCollection does.
+        /// </summary>
+        public new System.Collections.Generic.IEnumerator<FieldOption> GetEnumerator()
+        {
+            return System.Linq.Enumerable.Cast<FieldOption>(InnerList).GetEnumerator();
+        }
+
         #region Json
         public JToken JsonSerialize(JsonSerializeContext context)
         {

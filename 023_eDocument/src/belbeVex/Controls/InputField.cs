@@ -23,7 +23,7 @@ namespace eDocument.Controls
     /// state, and performs server-side validation of mandatory input.
     /// </summary>
     [Serializable]
-    public abstract class InputField : Field, IInput
+    public abstract class InputField : Field, IInput, IValidationable
     {
         private string code;
 		private string helpText;
@@ -334,14 +334,14 @@ namespace eDocument.Controls
             // has the value been pre-validated on the client and determined that something has gone awry?
             var result = GetValidationErrorResult(request);
 
-            // True only in Mandatory mode; together with Generic mode, these are the two modes in
+            // True only in Mandatory mode; together with Strict mode, these are the two modes in
             // which the server checks that the field is filled.
             Boolean isClientResponsibleForValidatingMandatoryFields = (request.ValidationMode == ValidationMode.Mandatory);
 
             if (result.IsValid)
             {
                 if (// client has all the responsibility, or we need to verify this field isn't empty..
-                    (request.ValidationMode == ValidationMode.Generic || isClientResponsibleForValidatingMandatoryFields)
+                    (request.ValidationMode == ValidationMode.Strict || isClientResponsibleForValidatingMandatoryFields)
                     // is this field required by regular Required property or conditional Require-condition?
                     && EvaluateRequired(request.Model, request.ContainerIdentificator)
                     && (!request.IsPartOfWorkflow || EvaluateEnabled(request.Model, request.ContainerIdentificator))
@@ -505,7 +505,7 @@ namespace eDocument.Controls
 		/// </summary>
 		/// <returns>False if field is locked (disabled) or any parent (i.e. a containing section or parent container field) is disabled (locked). Otherwise true.</returns>
 		/// <param name="model"></param>
-		public bool EvaluateEnabled(ICoreModel model, IFieldIdentificator container)
+		public bool EvaluateEnabled(ICoreModel model, IFieldIdentificator container = null)
 		{
             // Checks run in this order: own Enabled flag, parent section, containing input field
             // (recursively), then the lock condition.

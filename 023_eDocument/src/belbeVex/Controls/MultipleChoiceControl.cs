@@ -1,5 +1,6 @@
 using Newtonsoft.Json.Linq;
 using System;
+using Brevity;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -312,7 +313,7 @@ namespace eDocument.Controls
         /// <param name="model">Core model containing the field</param>
         /// <param name="containerIdentificator">Ensures that the field is contained in the FormField</param>
         /// <returns>Array of selected options. Returns null if no options is selected.</returns>
-        public IFieldOption[] GetSelectedOptions(ICoreModel model, IFieldIdentificator containerIdentificator)
+        public IFieldOption[] GetSelectedOptions(ICoreModel model, IFieldIdentificator containerIdentificator = null)
         {
             if (model == null) throw new ArgumentNullException("model");
 
@@ -383,7 +384,7 @@ namespace eDocument.Controls
         /// <param name="optionIndex">Index of selected option.</param>
         /// <param name="model">Core model containing the field</param>
         /// <param name="containerIdentificator">Ensures that the field is contained in the FormField</param>
-        public void SetSelected(int optionIndex, ICoreModel model, IFieldIdentificator containerIdentificator)
+        public void SetSelected(int optionIndex, ICoreModel model, IFieldIdentificator containerIdentificator = null)
         {
             if (model == null) throw new ArgumentNullException("model");
 
@@ -401,7 +402,7 @@ namespace eDocument.Controls
         /// <param name="option">The option.</param>
         /// <param name="model">Core model containing the field</param>
         /// <param name="containerIdentificator">Ensures that the field is contained in the FormField</param>
-        public void SetSelected(IFieldOption option, ICoreModel model, IFieldIdentificator containerIdentificator)
+        public void SetSelected(IFieldOption option, ICoreModel model, IFieldIdentificator containerIdentificator = null)
         {
             if (option == null)
                 throw new ArgumentNullException("option");
@@ -513,7 +514,7 @@ namespace eDocument.Controls
         /// <returns>
         /// 	<c>true</c> if the specified option is selected; otherwise, <c>false</c>.
         /// </returns>
-        public virtual bool IsSelected(IFieldOption option, ICoreModel model, IFieldIdentificator container)
+        public virtual bool IsSelected(IFieldOption option, ICoreModel model, IFieldIdentificator container = null)
         {
             if (model == null) throw new ArgumentNullException("model");
             bool optionSelected = false;
@@ -554,7 +555,7 @@ namespace eDocument.Controls
             // do not lose entries.
             lock (model)
             {
-                IField oldField = model.GetField(optionIdentificator);
+                var oldField = model.GetField(optionIdentificator);
                 string newValue = null;
 
                 if (oldField != null && !oldField.IsEmpty())
@@ -610,7 +611,7 @@ namespace eDocument.Controls
             List<IFieldOption> optionList = new List<IFieldOption>();
             IFieldIdentificator optionIdentificator = this.GetOptionIdentificator(containerIdentificator);
 
-            IField oldField = model.GetField(optionIdentificator);
+            var oldField = model.GetField(optionIdentificator);
 
             // Returns an empty array, never null, when no model options are stored.
             if (oldField != null && !oldField.IsEmpty() && !string.IsNullOrEmpty(oldField.Value))

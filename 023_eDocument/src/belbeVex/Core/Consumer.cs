@@ -1,6 +1,7 @@
 namespace eDocument.Core
 {
     using System;
+    using eDocument.Core.Actions;
 
     /// <summary>
     /// Details of a client organisation using the service: contacts, callback address, modules and

@@ -15,6 +15,6 @@ namespace eDocument.Core
 		/// <summary>
 		/// Evaluates whether or not this control is visible based on the rules that determines visiblity, and the form data from the underlying model.
 		/// </summary>
-		bool EvaluateVisible(ICoreModel model, IFieldIdentificator containerIdentificator, bool checkIsHiddenProperty = true, bool checkParentVisible = true);
+		bool EvaluateVisible(ICoreModel model, IFieldIdentificator containerIdentificator = null, bool checkIsHiddenProperty = true, bool checkParentVisible = true);
 	}
 }

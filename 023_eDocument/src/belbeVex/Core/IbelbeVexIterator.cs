@@ -8,7 +8,6 @@ using eDocument.Core.Model;
 
 namespace eDocument.Core
 {
-    using SectionLocation = eDocument.DOM.SectionLocation;
 	/// <summary>
 	/// Moves through the pages of a form; moves take the model because rules and selected paths can
 	/// hide pages.
@@ -26,7 +25,7 @@ namespace eDocument.Core
 		Section CurrentSection { get; }
 		Path CurrentPath { get; }
 		bool CanMoveNext(ICoreModel model);
-		DOM.Section GetSection(SectionLocation sectionLocation);
+		DOM.Section GetSection(DOM.SectionLocation sectionLocation);
 		bool MoveNext(ICoreModel model);
 		bool MovePrevious(ICoreModel model);
 		void MoveFirst(ICoreModel model);

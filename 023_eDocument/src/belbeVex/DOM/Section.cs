@@ -1216,7 +1216,7 @@ namespace eDocument.DOM
 
         #region XML Methods 
 
-        public virtual bool EvaluateVisible(ICoreModel model, IFieldIdentificator containerIdentificator, bool checkIsHiddenProperty = true,
+        public virtual bool EvaluateVisible(ICoreModel model, IFieldIdentificator containerIdentificator = null, bool checkIsHiddenProperty = true,
             bool checkParentVisible = true)
         {
             {
@@ -1626,7 +1626,7 @@ namespace eDocument.DOM
         {
             // The new section already has a fresh Guid id from its constructor.
             Section result = new Section();
-            priroRo.JsonRead(JsonProperty_Id, value => result.Id = value, sectionJson);
+            priroRo.JsonRead<string>(JsonProperty_Id, value => result.Id = value, sectionJson);
             result.Caption = sectionJson[JsonProperty_Caption]?.Value<string>();
             result.Name = sectionJson[JsonProperty_Name]?.Value<string>();
             result.Explanation = sectionJson[JsonProperty_HelpClick]?.Value<string>();

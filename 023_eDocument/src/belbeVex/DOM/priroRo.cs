@@ -349,7 +349,7 @@ namespace eDocument.DOM
 		/// </summary>
 		/// <value>The PDF signatures.</value>
 		[Localizable]
-		public List<Signature> PdfSignatures
+		public List<Core.ResponseGen.FriendlyPdf.Signature> PdfSignatures
         {
 			get { return _pdfSignatures; }
 			set { _pdfSignatures = value; }
@@ -938,7 +938,7 @@ namespace eDocument.DOM
                 var pcon = iField as PathNavigatorControl;
                 if (pcon != null)
                 {
-                    foreach (var option in pcon.Options)
+                    foreach (PathNavigatorOption option in pcon.Options)
                     {
                         // ParentField is set on every option before IsSelected is asked. Only the
                         // paths of selected options are walked for more PDF fields.
@@ -1038,7 +1038,7 @@ namespace eDocument.DOM
             // Container.
             if (dataGrid.FooterRow != null && dataGrid.FooterRow.FooterColumns != null)
             {
-                foreach (var fooC in dataGrid.FooterRow.FooterColumns) // Footer
+                foreach (FooterColumn fooC in dataGrid.FooterRow.FooterColumns) // Footer
                 {
                     var qq = fooC.Field as IInput;
                     if (qq != null)
@@ -3033,7 +3033,7 @@ namespace eDocument.DOM
                 var foundFooterRow = grid.FooterRow;
                 if (foundFooterRow != null)
                 {
-                    foreach (var foundColumn in foundFooterRow.FooterColumns)
+                    foreach (FooterColumn foundColumn in foundFooterRow.FooterColumns)
                     {
                         if (foundColumn.Field == null)
                         {
@@ -3235,7 +3235,7 @@ namespace eDocument.DOM
 
          private string _resourceKey;
          private List<ICondition> _conditions;
-         private List<Signature> _pdfSignatures;
+         private List<Core.ResponseGen.FriendlyPdf.Signature> _pdfSignatures;
          private string _pdfHelpText, _pdfFooterText;
          private string _deserializedFrom;
 

@@ -194,7 +194,7 @@ namespace eDocument.Controls
 				IFieldOption[] selectedOptions = GetSelectedOptions(request.Model, request.ContainerIdentificator);
 				if (selectedOptions != null)
 				{
-					foreach (eDocument.Core.FieldOption option in selectedOptions)
+					foreach (eDocument.Controls.FieldOption option in selectedOptions)
 					{
 						sbOptions.Append(NamingUtil.Instance.GetAttributteValue(option.Name) + ";");
 						sbOptionCaptions.Append(NamingUtil.Instance.GetAttributteValue(option.Caption) + ";");
@@ -213,7 +213,7 @@ namespace eDocument.Controls
 				{
 					for (int i = 0; i < Options.Count; i++)
 					{
-						eDocument.Core.FieldOption option = (eDocument.Core.FieldOption)Options[i];
+						eDocument.Controls.FieldOption option = (eDocument.Controls.FieldOption)Options[i];
 						option.ParentField = this;
 						if (option.IsSelected(request.Model, request.ContainerIdentificator))
 						{
@@ -385,7 +385,7 @@ namespace eDocument.Controls
 			ValidateResult result = base.Validate(request);
 			// The range check runs only in server or Elmer validation, and only when the base
 			// checks passed.
-			if (result.IsValid && (request.ValidationMode == ValidationMode.Server || request.ValidationMode == ValidationMode.Elmer))
+			if (result.IsValid && (request.ValidationMode == ValidationMode.Strict || request.ValidationMode == ValidationMode.Elmer))
 			{
 				// An empty field skips the count check, so a minimum is not enforced when nothing
 				// is ticked.

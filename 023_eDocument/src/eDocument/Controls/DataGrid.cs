@@ -25,7 +25,7 @@ namespace eDocument.Controls {
 	/// Represents a data grid.
 	/// </summary>
 	[Serializable]
-	public class DataGrid : InputField {
+	public class DataGrid : InputField, IRowContainer {
 		private const string JsonProperty_InitialRows = "initialRows";
 		private const string JsonProperty_RowCaption = "rowCaption";
 		private const string JsonProperty_RequiredRowCount = "requiredRowCount";
@@ -903,7 +903,7 @@ namespace eDocument.Controls {
 		/// Gets the series of row data instances from the model.
 		/// </summary>
 		/// <param name="model">The model.</param>
-		public RowInstance[] GetRowInstances(ICoreModel model, IFieldIdentificator containerIdentificator, bool initializeRows = true) {
+		public RowInstance[] GetRowInstances(ICoreModel model, IFieldIdentificator containerIdentificator = null, bool initializeRows = true) {
 			if (initializeRows) this.EnsureInitialRows(model, containerIdentificator);
 
 			RowInstance[] rowInstances = null;
@@ -937,7 +937,7 @@ namespace eDocument.Controls {
 		/// Gets the number of row instances.
 		/// </summary>
 		/// <returns></returns>
-		public int GetRowInstanceCount(ICoreModel model, IFieldIdentificator containerIdentificator) {
+		public int GetRowInstanceCount(ICoreModel model, IFieldIdentificator containerIdentificator = null) {
 			this.EnsureInitialRows(model, containerIdentificator);
 
 			int rowCount = 0;
@@ -1164,9 +1164,9 @@ namespace eDocument.Controls {
 		public override ValidateResult Validate(IValidateRequest request) {
 			ValidateResult result = base.Validate(request);
 			if (result.IsValid) {
-				// The row count is checked only in OnlyChanged or Mandatory mode, only when base
+				// The row count is checked only in Strict or Mandatory mode, only when base
 				// validation passed, and only when the field evaluates as required.
-				if ((request.ValidationMode == ValidationMode.OnlyChanged) || (request.ValidationMode == ValidationMode.Mandatory)) {
+				if ((request.ValidationMode == ValidationMode.Strict) || (request.ValidationMode == ValidationMode.Mandatory)) {
 					if (this.EvaluateRequired(request.Model, request.ContainerIdentificator)) {
 						// Validation counts rows with any data, while HasRequiredData counts rows
 						// that pass the row's HasRequiredData. Both compare their count against

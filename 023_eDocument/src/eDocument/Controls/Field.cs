@@ -364,7 +364,7 @@ namespace eDocument.Controls
         /// Gets the string value of the field from the model
         /// </summary>
         public virtual string GetStringValue(
-            ICoreModel model, IFieldIdentificator containerIdentificator)
+            ICoreModel model, IFieldIdentificator containerIdentificator = null)
         {
             if (model == null)
             {
@@ -684,7 +684,7 @@ namespace eDocument.Controls
         /// </summary>
         public bool EvaluateVisible(
             ICoreModel model, 
-            IFieldIdentificator containerIdentificator,
+            IFieldIdentificator containerIdentificator = null,
             bool checkIsHiddenProperty = true,
             bool checkParentVisible = true)
         {

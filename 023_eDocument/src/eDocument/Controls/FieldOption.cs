@@ -350,7 +350,7 @@ namespace eDocument.Controls
             return new List<IFieldIdentificator>() { container };
         }
 
-        public bool IsSelected(ICoreModel model, IFieldIdentificator containerIdentificator)
+        public bool IsSelected(ICoreModel model, IFieldIdentificator containerIdentificator = null)
         {
             if (this.ParentField == null)
             {

@@ -15,6 +15,7 @@ using eDocument.DOM;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Brevity;
+using Brevity.StringTemplate;
 
 namespace eDocument.Controls
 {
@@ -354,7 +355,7 @@ namespace eDocument.Controls
 
       // Each character that Path.GetInvalidFileNameChars lists becomes "_", e.g. "a:b" becomes
       // "a_b".
-      var invalidChars = new string(Path.GetInvalidFileNameChars());
+      var invalidChars = new string(System.IO.Path.GetInvalidFileNameChars());
       var regex = new Regex("[" + Regex.Escape(invalidChars) + "]");
       var newFilename = regex.Replace(filename, "_");
 

@@ -33,8 +33,8 @@ namespace eDocument.Controls
             /// <summary>
             /// Selects the option at this index within the options of this container.
             /// </summary>
-            void SetSelected(int optionIndex, ICoreModel model, IFieldIdentificator containerIdentificator);
-            void SetSelected(IFieldOption option, ICoreModel model, IFieldIdentificator containerIdentificator);
+            void SetSelected(int optionIndex, ICoreModel model, IFieldIdentificator containerIdentificator = null);
+            void SetSelected(IFieldOption option, ICoreModel model, IFieldIdentificator containerIdentificator = null);
             bool IsEmpty(ICoreModel model, IFieldIdentificator containerIdentificator);
             /// <summary>
             /// When setEmpty is true the value is marked as explicitly empty rather than just

@@ -4,7 +4,7 @@ namespace eDocument.Controls
         /// <summary>
         /// Represents a class that conform to the new standards in fields prefilled from remote sources
         /// </summary>
-        public interface IPrefillIntegration : IField
+        public interface IPrefillIntegration : IField, eDocument.Core.ICaptionable
         {
             bool IsExecutableDisabled { get; set; }
             /// <summary>

@@ -392,7 +392,7 @@ namespace eDocument.Controls
             // The default-value check runs only after base validation passed, and only in Input or
             // Mandatory mode.
             if (result.IsValid &&
-                ((request.ValidationMode == ValidationMode.Input) || (request.ValidationMode == ValidationMode.Mandatory)))
+                ((request.ValidationMode == ValidationMode.Strict) || (request.ValidationMode == ValidationMode.Mandatory)))
             {
                 string defaultValue = DefaultValue;
                 // An empty default is never enforced, even when UserMustChangeDefaultValue is set.

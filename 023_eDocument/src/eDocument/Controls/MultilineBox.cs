@@ -272,10 +272,10 @@ namespace eDocument.Controls
         {
             ValidateResult result = base.Validate(request);
 
-            // Lengths are checked only when base validation passed and the mode is Endpoint or
+            // Lengths are checked only when base validation passed and the mode is Strict or
             // Elmer.
             if (result.IsValid &&
-                ((request.ValidationMode == ValidationMode.Endpoint) ||
+                ((request.ValidationMode == ValidationMode.Strict) ||
                 (request.ValidationMode == ValidationMode.Elmer)))
             {
                 // only validate char length if the field is not marked as empty

@@ -37,7 +37,7 @@ namespace eDocument.Controls
                 var inputs = InputFields;
                 // Projects each link to its field; entries whose field failed to resolve show up
                 // as null.
-                return inputs == null ? null : inputs.Select(prefillIntegrationInputField => prefillIntegrationInputField.Field).ToList();
+                return inputs == null ? null : inputs.Select(prefillIntegrationInputField => (Field)prefillIntegrationInputField.Field).ToList();
             }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using Brevity.StringTemplate;
 using System.Globalization;
 using System.Xml;
 using System.Xml.Schema;
@@ -434,10 +435,10 @@ namespace eDocument.Controls
             // Delegate control validation to the base
             var valid = base.Validate(request);
 
-            // The number is checked only in Complete and Elmer modes, and only after base
+            // The number is checked only in Strict and Elmer modes, and only after base
             // validation has passed. Empty fields are not checked here.
             if (valid.IsValid &&
-                (request.ValidationMode == ValidationMode.Complete || request.ValidationMode == ValidationMode.Elmer))
+                (request.ValidationMode == ValidationMode.Strict || request.ValidationMode == ValidationMode.Elmer))
             {
                 if (!IsEmpty(request.Model, request.ContainerIdentificator))
                 {
@@ -447,12 +448,12 @@ namespace eDocument.Controls
 
                     if (success)
                     {
-                        // Infinity is reported with the division-by-zero message. Complete mode
+                        // Infinity is reported with the division-by-zero message. Strict mode
                         // always reports it; Elmer mode does so only when
                         // ValidateInfinityOnCurrentPage is set.
                         if (Double.IsInfinity(doubleValue))
                         {
-                            if (request.ValidationMode == ValidationMode.Complete ||
+                            if (request.ValidationMode == ValidationMode.Strict ||
                                 ValidateInfinityOnCurrentPage)
                             {
                                 valid.IsValid = false;

@@ -1113,8 +1113,8 @@ namespace eDocument.Controls
         {
             ValidateResult result = base.Validate(request);
             // The row and field count checks run only when the base validation passed and the mode
-            // is Default or Mandatory.
-            if (result.IsValid && (request.ValidationMode == ValidationMode.Default
+            // is Strict or Mandatory.
+            if (result.IsValid && (request.ValidationMode == ValidationMode.Strict
                 || request.ValidationMode == ValidationMode.Mandatory))
             {
                 // note: required is checked on the fields that are in panel this is just a quick count
@@ -1263,8 +1263,8 @@ namespace eDocument.Controls
                     {
                         JsonValue.AccessLevel accessLevel = 
                             JsonValue.GetAccessLevel(model, field, containerIdentificator, false);
-                        // Unspecified access is treated the same as read access.
-                        bool readOnlyFlag = accessLevel == JsonValue.AccessLevel.Unspecified || accessLevel == JsonValue.AccessLevel.ReadAccess;
+                        // No access is treated the same as read access.
+                        bool readOnlyFlag = accessLevel == JsonValue.AccessLevel.NoAccess || accessLevel == JsonValue.AccessLevel.ReadAccess;
                         
                         InputField inputField = field as InputField;
                         bool hasDefaultValue = inputField != null && !string.IsNullOrWhiteSpace(inputField.DefaultValue);

@@ -56,6 +56,8 @@ namespace eDocument.Controls
 		/// Gets or sets the id.
 		/// </summary>
 		/// <value>The id.</value>
+		public string OuterGuid => Id;
+
 		public string Id
 		{
 			get

@@ -72,7 +72,7 @@ namespace eDocument.Controls
                             {
                                 // Only sections visible for the current model are exported. Hidden
                                 // sections, and sections that return null, add nothing.
-                                if (s.EvaluateVisible(request.Model, null, dynamic: true, executeElementRules: true))
+                                if (s.EvaluateVisible(request.Model, null, true, true))
                                 {
                                     XmlElement e = s.GetXmlData(request);
                                     if (e != null)

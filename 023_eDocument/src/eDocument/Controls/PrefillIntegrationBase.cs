@@ -19,7 +19,7 @@ namespace eDocument.Controls
     /// for.
     /// </summary>
     [Serializable()]
-    public abstract class PrefillIntegrationBase<TOutputEnum> : Field, IPrefillIntegration where TOutputEnum : struct
+    public abstract class PrefillIntegrationBase<TOutputEnum> : Field, IPrefillIntegration, IExecutable where TOutputEnum : struct
     {
         private static ILog Log = LogManager.GetLogger("eDocument.Controls.PrefillIntegrationBase");
 

@@ -39,6 +39,8 @@ namespace eDocument.Controls
 	    /// Id and RowInstanceID read the same field; CompareTo and every model lookup depend on
 	    /// this one value.
 	    /// </summary>
+	    public string OuterGuid => Id;
+
 	    public string Id
 	    {
 	        get
@@ -270,7 +272,7 @@ namespace eDocument.Controls
         
 	    public string GetStringValue(RowColumn rowColumn, ICoreModel model)
 	    {
-	        IField field = model.GetField(new FieldIdentificator(RowInstanceID + "_" + rowColumn.Field.Id));
+	        var field = model.GetField(new FieldIdentificator(RowInstanceID + "_" + rowColumn.Field.Id));
 	        if (field != null)
 	        {
                 return field.Value;
@@ -290,7 +292,7 @@ namespace eDocument.Controls
         public bool IsModified(ICoreModel model, IFieldIdentificator containerIdentificator)
         {
             string initialState = null;
-            IField field = model.GetField(new FieldIdentificator(RowInstanceID + "_initialState"));
+            var field = model.GetField(new FieldIdentificator(RowInstanceID + "_initialState"));
             if (field != null) initialState = field.Value;
 
             // With no saved snapshot, any value in the row counts as a change.

@@ -253,7 +253,7 @@ namespace eDocument.Controls
             // Elmer mode; a designer-mode check skips them all.
             if (result.IsValid)
             {
-                if ((request.ValidationMode == DOM.ValidationMode.Viewer || request.ValidationMode == DOM.ValidationMode.Elmer))
+                if ((request.ValidationMode == DOM.ValidationMode.Strict || request.ValidationMode == DOM.ValidationMode.Elmer))
                 {
                     if (!IsEmpty(request.Model, request.ContainerIdentificator))
                     {

@@ -36,7 +36,7 @@ namespace eDocument.Controls
             return true;
         }
 
-        public StrictTextBox(ISection parent) : base(ObjectNames.StrictTextBox, parent) { }
+        public StrictTextBox(ISection parent) : base("StrictTextBox", parent) { }
 
         public StrictTextBox() { }
         public StrictTextBox(string name, ISection parent) : base(name, parent) { }
@@ -65,7 +65,7 @@ namespace eDocument.Controls
             {
                 // The pattern is checked only in Full or Elmer mode, and only after base
                 // validation has passed.
-                if (request.ValidationMode == ValidationMode.Full || request.ValidationMode == DOM.ValidationMode.Elmer)
+                if (request.ValidationMode == ValidationMode.Strict || request.ValidationMode == DOM.ValidationMode.Elmer)
                 {
                     // Empty values skip the pattern, so required-ness stays a separate check.
                     if (!IsEmpty(request.Model, request.ContainerIdentificator))

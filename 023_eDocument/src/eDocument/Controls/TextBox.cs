@@ -363,9 +363,9 @@ namespace eDocument.Controls
         public override ValidateResult Validate(IValidateRequest request)
         {
             var validateResult = base.Validate(request);
-            // The default-value check runs only after base validation passes, and only in All or
+            // The default-value check runs only after base validation passes, and only in Strict or
             // Mandatory mode.
-            if (validateResult.IsValid && (request.ValidationMode == ValidationMode.All ||
+            if (validateResult.IsValid && (request.ValidationMode == ValidationMode.Strict ||
                                            (request.ValidationMode == ValidationMode.Mandatory)))
             {
                 var defaultValue = DefaultValue;
@@ -478,7 +478,7 @@ namespace eDocument.Controls
 
                 // This local shadows the width field. It is written with no decimals in the
                 // invariant culture, so 96.4 gives "96".
-                float? width = GetJsonWidth(Width, viewWidth: 160);
+                float? width = GetJsonWidth(Width, 160);
                 if (width != null)
                 {
                     json[JsonProperty_Width] = width.Value.ToString("0", CultureInfo.InvariantCulture);

@@ -67,7 +67,7 @@ namespace eDocument.Controls
 
             if (!result.IsValid) return result;
 
-            if (request.ValidationMode == ValidationMode.Form ||
+            if (request.ValidationMode == ValidationMode.Strict ||
                 request.ValidationMode == ValidationMode.Elmer)
             {
                 if (!IsEmpty(request.Model, request.ContainerIdentificator))

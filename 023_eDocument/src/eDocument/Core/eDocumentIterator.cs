@@ -2,10 +2,10 @@ using System;
 using eDocument.Controls;
 using eDocument.Core.Model;
 using eDocument.DOM;
+using Field = eDocument.Controls.Field;
 
 namespace eDocument.Core
 {
-    using SectionLocation = eDocument.DOM.SectionLocation;
 	/// <summary>
 	/// Walks the sections of an priroRo in reading order. The position is an index into
 	/// document.PathList plus a section index into that path. Section index -1 means no section has
@@ -223,7 +223,7 @@ namespace eDocument.Core
 		/// <summary>
 		/// Unlike CurrentSection, the indices are neither checked nor wrapped here.
 		/// </summary>
-		public Section GetSection(SectionLocation sectionLocation){
+		public Section GetSection(DOM.SectionLocation sectionLocation){
 			Path path = this.document.PathList[sectionLocation.PathIndex];
 			Section section = path.Sections[sectionLocation.SectionIndex];
 			return section;

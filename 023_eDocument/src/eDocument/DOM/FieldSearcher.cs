@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using eDocument.Core;
 using eDocument.Core.Model;
 using eDocument.Controls;
 using Field = eDocument.Controls.Field;
@@ -141,7 +142,7 @@ namespace eDocument.DOM
 			return fields;
 		}
 
-		public static IField[] GetFieldsWithEmailRecipient(priroRo document, ICoreModel model, int max)
+		public static IField[] GetFieldsWithEmailRecipient(priroRo document, ICoreModel model, int max = -1)
 		{
 			IFieldIdentificator[] fieldIdentificators = GetFieldIdentificatorsWithEmailRecipient(document, model, max);
 			IField[] fields = GetFields(fieldIdentificators, model);

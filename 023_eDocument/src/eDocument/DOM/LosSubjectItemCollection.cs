@@ -4,8 +4,16 @@ using System.Collections;
 namespace eDocument.DOM
 {
     [Serializable]
-    public class LosSubjectItemCollection : System.Collections.CollectionBase
+    public class LosSubjectItemCollection : System.Collections.CollectionBase, System.Collections.Generic.IEnumerable<LosSubjectItem>
     {
+        /// <summary>
+        /// Enumerates the items typed, as SectionCollection does.
+        /// </summary>
+        public new System.Collections.Generic.IEnumerator<LosSubjectItem> GetEnumerator()
+        {
+            return System.Linq.Enumerable.Cast<LosSubjectItem>(InnerList).GetEnumerator();
+        }
+
         public void Sort()
         {
             // Sorts in place by caption, comparing as strings.

@@ -5,6 +5,7 @@ using eDocument.Controls;
 using eDocument.Core;
 using eDocument.Core.Model;
 using Newtonsoft.Json.Linq;
+using Field = eDocument.Controls.Field;
 
 namespace eDocument.DOM
 {
@@ -203,7 +204,7 @@ namespace eDocument.DOM
 		/// route's option chosen in the model; false when the option's field is not a
 		/// PathNavigatorControl. Deep: the same test on every ancestor up to the root.
 		/// </summary>
-		public bool IsSelected(Core.Model.ICoreModel model, bool deep)
+		public bool IsSelected(Core.Model.ICoreModel model, bool deep = true)
 		{
 			if(!deep)
 			{

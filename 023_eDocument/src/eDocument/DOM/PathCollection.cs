@@ -7,8 +7,16 @@ namespace eDocument.DOM
 	/// PathCollection is a strongly-typed collection of Path objects.
 	/// </summary>
 	[Serializable()]
-	public class PathCollection : CollectionBase
+	public class PathCollection : CollectionBase, System.Collections.Generic.IEnumerable<Path>
 	{
+        /// <summary>
+        /// Enumerates the items typed, as SectionCollection does.
+        /// </summary>
+        public new System.Collections.Generic.IEnumerator<Path> GetEnumerator()
+        {
+            return System.Linq.Enumerable.Cast<Path>(InnerList).GetEnumerator();
+        }
+
 		/// <summary>
 		/// Adds an instance of type Path to the end of this PathCollection.
 		/// </summary>

@@ -149,8 +149,16 @@ namespace eDocument.DOM
 	/// ReadMoreItemCollection is a collection of ReadMoreItems.
 	/// </summary>
 	[Serializable()] 
-	public class ReadMoreItemCollection : CollectionBase
+	public class ReadMoreItemCollection : CollectionBase, System.Collections.Generic.IEnumerable<ReadMoreItem>
 	{
+        /// <summary>
+        /// Enumerates the items typed, as SectionCollection does.
+        /// </summary>
+        public new System.Collections.Generic.IEnumerator<ReadMoreItem> GetEnumerator()
+        {
+            return System.Linq.Enumerable.Cast<ReadMoreItem>(InnerList).GetEnumerator();
+        }
+
 		/// <summary>
 		/// Adds an instance of type ReadMoreItem to the end of this ReadMoreItemCollection.
 		/// </summary>

@@ -5,6 +5,7 @@ using System.Linq;
 using eDocument.Controls;
 using eDocument.Core.Model;
 using eDocument.Core.PropertyLayer;
+using Field = eDocument.Controls.Field;
 // ReSharper disable CheckNamespace
 
 namespace eDocument.DOM

@@ -14,7 +14,7 @@ using Field = eDocument.Controls.Field;
 namespace eDocument.DOM
 {
     [Serializable]
-    public class SectionGroup : Section, ISectionContainer
+    public class SectionGroup : Section, ISectionContainer, IJsonSerializableObject
     {
         [Localizable("Caption.RemoveGroup")]
         public string RemoveGroupCaption { get; set; }
@@ -100,6 +100,14 @@ namespace eDocument.DOM
 
         }
         /// <summary>
+        /// Sets a meta value on the group's value in the model, for the given container.
+        /// </summary>
+        public void SetMeta(string metaName, string metaValue, ICoreModel model, IFieldIdentificator container)
+        {
+            model.SetMeta(GetFieldIdentificator(container), metaName, metaValue);
+        }
+
+        /// <summary>
         /// The model argument is not used; the salt is extended only when the container has a
         /// non-empty Id, for example Salt + "|c=row1".
         /// </summary>
@@ -159,7 +167,7 @@ namespace eDocument.DOM
             IFieldIdentificator
                 identificator = GetFieldIdentificator(containerIdentificator);
 
-            IField field = model.GetField(identificator);
+            var field = model.GetField(identificator);
             if (field != null && field.Value != null)
             {
                 value = field.Value;
@@ -176,7 +184,7 @@ namespace eDocument.DOM
         {
             if (model == null) throw new ArgumentNullException("model");
             IFieldIdentificator identificator = GetFieldIdentificator(containerIdentificator);
-            model.SetField(new Field(identificator, value, returnOnlyIfExists: true, setEmpty: setEmpty));
+            model.SetField(new eDocument.Core.Model.Field(identificator, value, true, setEmpty));
         }
 
         /// <summary>
@@ -197,7 +205,7 @@ namespace eDocument.DOM
         /// </summary>
         /// <param name="containerIdentificator"></param>
         /// <returns></returns>
-        public string AddGroup(ICoreModel model, IFieldIdentificator containerIdentificator)
+        public string AddGroup(ICoreModel model, IFieldIdentificator containerIdentificator = null)
         {
             // Seeding must come first, otherwise the first added row would replace the initial
             // rows instead of following them.

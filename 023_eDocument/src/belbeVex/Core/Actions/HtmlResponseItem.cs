@@ -26,7 +26,7 @@ namespace eDocument.Core.Actions
 
             // The generator is told to use UTF-8, and the bytes below are encoded with the same
             // encoding.
-            var html = gen.GenerateHtml(context.Document, context.CoreModel, subscription: null, isHtmlDocument: true, encoding:  Encoding.UTF8);
+            var html = gen.GenerateHtml(context.Document, context.CoreModel, itemNoValueText: null, cssUrl: null, isSubmitted: false, encoding:  Encoding.UTF8);
             _binary = Encoding.UTF8.GetBytes(html);
             return Result.Ok; 
         }

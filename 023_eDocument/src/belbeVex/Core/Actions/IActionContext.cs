@@ -5,7 +5,7 @@ using eDocument.Core.Model;
 using eDocument.Core.ResponseGen.FriendlyPdf;
 using eDocument.DOM;
 using Newtonsoft.Json.Linq;
-using Signature = eDocument.DOM.Signature;
+using Signature = eDocument.Core.ResponseGen.FriendlyPdf.Signature;
 
 namespace eDocument.Core.Actions
 {

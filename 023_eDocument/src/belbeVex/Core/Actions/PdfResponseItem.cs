@@ -86,10 +86,9 @@ namespace eDocument.Core.Actions
                         context.Document,
                         context.CoreModel,
                         context.InvokerConsumer,
-                        subscription: null,
+                        subscriptionContext: null,
                         template: context.Template,
-                        externalPath: null,
-                        attachmentFileNames: null,
+                        culture: null,
                         signatures: signerInfo)
                     {
                         FlowHistory = history

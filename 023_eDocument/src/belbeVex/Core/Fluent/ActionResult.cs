@@ -1,6 +1,7 @@
 using eDocument.Core.Actions;
 using System;
 using Antlr4.StringTemplate;
+using Template = Antlr4.StringTemplate.Template;
 
 namespace eDocument.Core.Fluent
 {

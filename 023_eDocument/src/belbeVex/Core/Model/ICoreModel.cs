@@ -300,6 +300,10 @@ namespace eDocument.Core.Model
     public interface IFieldIdentificator : IComparable
     {
         string Id { get; set; }
+        /// <summary>
+        /// The identifier under which the model stores the field (the same as Id).
+        /// </summary>
+        string OuterGuid { get; }
     }
 
     /// <summary>

@@ -200,7 +200,7 @@ namespace eDocument.Controls.Validators
         /// </summary>
         private bool CanValidate(IValidateRequest request, IFieldIdentificator rightInputFieldIdentificator, IFieldIdentificator leftInputFieldIdentificator)
         {
-            bool CompareValidConfiguration = this.RightInput != null && this.LeftInput != null && this.ComparisonOperator != ComparisonOperators.None;
+            bool CompareValidConfiguration = this.RightInput != null && this.LeftInput != null && this.ComparisonOperator != ComparisonOperators.Undefined;
 
             if (CompareValidConfiguration)
             {
@@ -268,7 +268,7 @@ namespace eDocument.Controls.Validators
                 bool shouldValidateBasedOwningPageAndMode = false;
 
                 // Currently priroRo only support validation against form level will validation outside form has to performe manualy
-                if (request.ValidationMode != ValidationMode.SingleField || this.ValidateOnCurrentPage)
+                if (request.ValidationMode != DOM.ValidationMode.None || this.ValidateOnCurrentPage)
                 {
                     shouldValidateBasedOwningPageAndMode = true;
                 }

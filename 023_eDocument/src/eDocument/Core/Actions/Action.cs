@@ -125,7 +125,7 @@ namespace eDocument.Core.Actions
             StringBuilder resultText = new StringBuilder();
 
             Result result = await _inner.InitAsync(context).ConfigureAwait(false);
-            if (result == null) return Result.Failed(string.Format(ERROR_METHOD_RETURNED_NULL, nameof(IAction<T>.Init)));
+            if (result == null) return Result.Failed(string.Format(ERROR_METHOD_RETURNED_NULL, "Init"));
             if (result.IsSuccess == false) return result;
             if (string.IsNullOrEmpty(result.Message) == false) resultText.Append("Init(): '" + result.Message + "' ");
 
@@ -148,7 +148,7 @@ namespace eDocument.Core.Actions
             // The finish step calls the inner ExecuteAsync, yet a null result is reported under
             // the name Finish.
             result = await _inner.ExecuteAsync(context).ConfigureAwait(false);
-            if (result == null) return Result.Failed(string.Format(ERROR_METHOD_RETURNED_NULL, nameof(IAction<T>.Finish)));
+            if (result == null) return Result.Failed(string.Format(ERROR_METHOD_RETURNED_NULL, "Finish"));
             if (result.IsSuccess == false) return result;
             if (string.IsNullOrEmpty(result.Message) == false) resultText.Append("Finish(): '" + result.Message + "' ");
 

@@ -33,7 +33,7 @@ namespace eDocument.Core.Dsl
             var errors = new StringBuilder();
             foreach (var msg in tree.ParserMessages)
             {
-                if (msg.Level == ParserErrorLevel.Error)
+                if (msg.Level == Irony.ErrorLevel.Error)
                 {
                     errors.AppendLine(String.Format("{0}: {1}", msg.Location, msg.Message));
                 }
@@ -169,7 +169,7 @@ namespace eDocument.Core.Dsl
             {
                 foreach (var child in treeNode.ChildNodes[1].ChildNodes[0].ChildNodes)
                 {
-                    AddChild(String.Empty, child.LastChild);
+                    AddChild(String.Empty, child.ChildNodes[child.ChildNodes.Count - 1]);
                 }
             }
 

@@ -635,7 +635,7 @@ namespace eDocument.Core.Fluent
         {
             private readonly FieldOption _option;
             internal OptionConditionBuilder(ExpressionBuilder expressionBuilder,
-                FieldOption option) : base(expressionBuilder, option.ParentField)
+                FieldOption option) : base(expressionBuilder, (InputField)option.ParentField)
             {
                 _option = option;
             }

@@ -279,6 +279,22 @@ namespace eDocument.Core.Fluent
         }
 
         /// <summary>
+        /// Creates a footer field of the column's type for the given column and adds it to the
+        /// grid's footer row (created when the grid has none). Footer fields take the grid's parent
+        /// as their parent, as when a footer is read from JSON.
+        /// </summary>
+        private static void CreateAndAddFooter<T>(string name, out T footerField, DataGrid dataGrid, RowColumn column) where T : NumberBox, INameable, new()
+        {
+            footerField = new T();
+            if (name != null)
+                footerField.Name = name;
+            footerField.Parent = dataGrid.Parent;
+            if (dataGrid.FooterRow == null)
+                dataGrid.FooterRow = new FooterRow();
+            dataGrid.FooterRow.FooterColumns.Add(new FooterColumn { Field = footerField, RowColumn = column });
+        }
+
+        /// <summary>
         /// Adds a column with a newly created field.
         /// </summary>
         /// <returns><see cref="IDataGridContext"/></returns>

@@ -151,7 +151,7 @@ namespace eDocument.Core.Fluent
 		/// <returns></returns>
 		public PrefillBuilderOutput<TOutput> Output(TOutput type, DataGrid dataGrid, bool append)
 		{
-			return Output(type, dataGrid, null, append ? PrefillIntegrationSetMode.Append : PrefillIntegrationSetMode.SetValue);
+			return Output(type, dataGrid, null, append ? PrefillIntegrationSetMode.Append : PrefillIntegrationSetMode.Replace);
 		}
 
     /// <summary>
@@ -206,7 +206,7 @@ namespace eDocument.Core.Fluent
       outputField.LockMode = lockMode;
 	    // When no set mode is given, the output replaces the existing value rather than appending
 	    // to it.
-	    outputField.SetMode = setMode ?? PrefillIntegrationSetMode.SetValue;
+	    outputField.SetMode = setMode ?? PrefillIntegrationSetMode.Replace;
 	    _prefill.OutputFields.Add(outputField);
 
       return this;

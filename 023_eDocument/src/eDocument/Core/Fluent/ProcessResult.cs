@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using eDocument.Core.Actions;
 using Antlr4.StringTemplate;
+using Template = Antlr4.StringTemplate.Template;
 
 namespace eDocument.Core.Fluent
 {

@@ -1859,7 +1859,7 @@ namespace eDocument.Core.Model
 
                     jsonValueForFields.Read(coreField, model, container, isTransient);
                 },
-                    groupContainer: null, sectionGroup: sectionGroup =>
+                    sectionGroup: sectionGroup =>
                     {            
                         jsonValueForFields.Read(sectionGroup, model, null, false);
                     });

@@ -74,6 +74,36 @@ namespace eDocument.Core.Model
 			return o != null;
 		}
 
+		public bool FileExists(Guid instanceId, string attachmentId)
+		{
+			return FileExists(instanceId, attachmentId, null);
+		}
+
+		public void SetBinary(Guid instanceId, string attachmentId, byte[] binary)
+		{
+			SetBinaryAsBase64(instanceId, attachmentId, binary == null ? null : Convert.ToBase64String(binary));
+		}
+
+		/// <summary>
+		/// Removes every attachment of the instance; returns how many were removed.
+		/// </summary>
+		public int DeleteFile(Guid instanceId)
+		{
+			var prefix = instanceId.ToString() + "_";
+			var keys = new ArrayList();
+			foreach (string key in _attachments.Keys)
+				if (key.StartsWith(prefix))
+					keys.Add(key);
+			foreach (string key in keys)
+				_attachments.Remove(key);
+			return keys.Count;
+		}
+
+		public void DeleteFile(Guid instanceId, string attachmentId)
+		{
+			_attachments.Remove(GetKey(instanceId, attachmentId));
+		}
+
 		private static string GetKey(Guid eDocumentInstanceID, string attachmentId)
 		{
 			// Example: instance guid G and attachment "a1" give "G_a1".

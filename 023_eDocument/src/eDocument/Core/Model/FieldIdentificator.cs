@@ -33,6 +33,11 @@ namespace eDocument.Core.Model
 			get { return _outerGuid; }
 		}
 
+		public string OuterGuid
+		{
+			get { return _outerGuid; }
+		}
+
 		#endregion
 		#region Methods (2)
 		// Public methods (2) 

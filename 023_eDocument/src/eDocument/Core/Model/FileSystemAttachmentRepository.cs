@@ -5,7 +5,7 @@ namespace eDocument.Core.Model
     using System.Text;
 
     using Brevity;
-    using Common.Logging;
+    using global::Common.Logging;
 
     public class FileSystemAttachmentRepository : IAttachmentRepository
     {
@@ -86,6 +86,43 @@ namespace eDocument.Core.Model
         public bool FileExists(Guid eDocumentInstanceID, string attachmentId, string multiFileId = null) {
             var savePath = multiFileId == null ? GetSavePath(eDocumentInstanceID, attachmentId) : GetSavePath(eDocumentInstanceID, attachmentId, multiFileId);
             return File.Exists(savePath);
+        }
+
+        public bool FileExists(Guid instanceId, string attachmentId) {
+            return FileExists(instanceId, attachmentId, null);
+        }
+
+        /// <summary>
+        /// Writes the attachment as the file GetBinary and GetStream read; null removes it.
+        /// </summary>
+        public void SetBinary(Guid instanceId, string attachmentId, byte[] binary) {
+            var savePath = GetSavePath(instanceId, attachmentId);
+            if (binary != null) {
+                File.WriteAllBytes(savePath, binary);
+                Log.DebugFormat("Saved: {0} ", savePath);
+            } else {
+                File.Delete(savePath);
+                Log.DebugFormat("Deleted: {0} ", savePath);
+            }
+        }
+
+        /// <summary>
+        /// Deletes every attachment file of the instance; returns how many were deleted.
+        /// </summary>
+        public int DeleteFile(Guid instanceId) {
+            if (!Directory.Exists(_path)) return 0;
+            var files = Directory.GetFiles(_path, instanceId + "_*");
+            foreach (var file in files) {
+                File.Delete(file);
+                Log.DebugFormat("Deleted: {0} ", file);
+            }
+            return files.Length;
+        }
+
+        public void DeleteFile(Guid instanceId, string attachmentId) {
+            var savePath = GetSavePath(instanceId, attachmentId);
+            File.Delete(savePath);
+            Log.DebugFormat("Deleted: {0} ", savePath);
         }
 
         #endregion

@@ -7,6 +7,7 @@ using System.Linq;
 using eDocument.Core.Model;
 using eDocument.Controls;
 using eDocument.DOM;
+using Field = eDocument.Controls.Field;
 
 namespace eDocument.Core.ResponseGen.AcroPdf
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using eDocument.ValnoTec;
-using Function = eDocument.Core.FriendlyXmlParse.Functions.Function;
 using Messages = eDocument.Core.Resources.Messages;
 using iTextSharp.text;
 
@@ -74,7 +73,7 @@ namespace eDocument.Core.ResponseGen.FriendlyPdf
                         // With the soft mask off and a white background, any transparency in the
                         // logo is drawn against white.
                         image.Smask = false;
-                        image.BackgroundColor = BaseColor.WHITE;
+                        image.BackgroundColor = BaseColor.White;
 
                         // Resize the image
                         image.ScaleAbsoluteHeight((float)(image.Height / 1.58));

@@ -203,7 +203,7 @@ namespace eDocument.Core.ResponseGen.FriendlyPdf
 			if(_model != null)
 			{
 				DocumentReader documentReader = new DocumentReader(_document, _model, false);
-				documentReader.Read(null, new ReadSection((section, containerId) =>
+				documentReader.Read(null, new DOM.ReadSection((section, containerId) =>
 				{
 					Page page = CreatePage(section, containerId);
 					// Sections that produce no rows add no page.
@@ -218,7 +218,7 @@ namespace eDocument.Core.ResponseGen.FriendlyPdf
 				DocumentReader documentReader = new DocumentReader(_document, null, true);
 				// Blank form: every field is evaluated as included. Hidden sections are skipped in
 				// FoundSection.
-				documentReader.Read(new ReadField(FoundField), new ReadSection(FoundSection), new ReaderEvaluateField(Evaluate), null);
+				documentReader.Read(new DOM.ReadField(FoundField), new DOM.ReadSection(FoundSection), new DOM.ReaderEvaluateField(Evaluate), null);
 			}
 		}
 
@@ -979,7 +979,7 @@ namespace eDocument.Core.ResponseGen.FriendlyPdf
 					// Looks for the footer column bound to this same field instance. If none
 					// matches, an empty TextBox stands in, so the footer keeps one cell per data
 					// column and stays aligned.
-					foreach(var fc in dataGrid.FooterRow.FooterColumns)
+					foreach(eDocument.Controls.FooterColumn fc in dataGrid.FooterRow.FooterColumns)
 					{
 						var footerColumnTemp = fc;
 						if(footerColumnTemp.RowColumn != null

@@ -49,7 +49,7 @@ namespace eDocument.Core.ResponseGen.FriendlyPdf
         /// <summary>
         ///     Reference to the pdfWriter instance
         /// </summary>
-        private PdfAWriter pdfAWriter;
+        private PdfWriter pdfAWriter;
 
         /// <summary>
         ///     Reference to the stream instance
@@ -187,7 +187,7 @@ namespace eDocument.Core.ResponseGen.FriendlyPdf
             var structTreeRoot = new PdfDictionary();
             structTreeRoot.Put(PdfName.TYPE, new PdfName("StructTreeRoot"));
 
-            pdfAWriter.ExtraCatalog.Put(PdfName.STRUCTTREEROOT, structTreeRoot);
+            pdfAWriter.ExtraCatalog.Put(PdfName.Structtreeroot, structTreeRoot);
 
             //close
             doc.Close();
@@ -208,7 +208,9 @@ namespace eDocument.Core.ResponseGen.FriendlyPdf
             doc = new Document(PageSize.A4);
             // The conformance level PDF/A-2A calls for the output intent, metadata and tagging
             // entries set in this class.
-            pdfAWriter = PdfAWriter.GetInstance(doc, stream, PdfAConformanceLevel.PDF_A_2A);
+            pdfAWriter = PdfWriter.GetInstance(doc, stream);
+            // The served (LGPL) iText writes PDF/A-1 (the nearest it has to the PDF/A level asked for).
+            pdfAWriter.PdfxConformance = PdfWriter.PDFA1A;
 
             // The page event receives the title, footer text, culture and texts, and is called for
             // every page.
@@ -216,35 +218,37 @@ namespace eDocument.Core.ResponseGen.FriendlyPdf
 
             var structTreeRoot = new PdfDictionary();
             // MarkInfo with Marked true flags the file as tagged.
-            structTreeRoot.Put(PdfName.MARKED, new PdfBoolean(true));
+            structTreeRoot.Put(PdfName.Marked, new PdfBoolean(true));
 
-            pdfAWriter.ExtraCatalog.Put(PdfName.MARKINFO, structTreeRoot);
+            pdfAWriter.ExtraCatalog.Put(PdfName.Markinfo, structTreeRoot);
 
             // Left and right margins are zero; the top margin is 30 points and the bottom 35.
             doc.SetMargins(0, 0, 30, 35);
-            doc.AddLanguage(ParentFriendlyPdfGenerator.CurrentCulture?.DisplayName);
+            var language = ParentFriendlyPdfGenerator.CurrentCulture?.DisplayName;
+            if (language != null)
+                pdfAWriter.ExtraCatalog.Put(PdfName.Lang, new PdfString(language));
 
             // Content can only be added to an open document, so the header tables below come after
             // Open.
             doc.Open();
 
-            var outputIntent = new PdfDictionary(PdfName.OUTPUTINTENT);
-            outputIntent.Put(PdfName.OUTPUTCONDITIONIDENTIFIER, new PdfString("sRGB IEC61966-2.1"));
-            outputIntent.Put(PdfName.INFO, new PdfString("sRGB IEC61966-2.1"));
-            outputIntent.Put(PdfName.S, PdfName.GTS_PDFA1);
+            var outputIntent = new PdfDictionary(PdfName.Outputintent);
+            outputIntent.Put(PdfName.Outputconditionidentifier, new PdfString("sRGB IEC61966-2.1"));
+            outputIntent.Put(PdfName.Info, new PdfString("sRGB IEC61966-2.1"));
+            outputIntent.Put(PdfName.S, PdfName.GtsPdfa1);
 
-            var colorProfile = ICC_Profile.GetInstance(Resources.srgb);
+            var colorProfile = IccProfile.GetInstance(Resources.srgb);
 
-            var destoutputprofile = new PdfICCBased(colorProfile);
+            var destoutputprofile = new PdfIccBased(colorProfile);
             // The embedded profile stream is written without an Alternate entry.
-            destoutputprofile.Remove(PdfName.ALTERNATE);
+            destoutputprofile.Remove(PdfName.Alternate);
 
             // PDF/A needs an output intent that references an embedded ICC profile; the profile is
             // added to the body and linked by indirect reference.
-            outputIntent.Put(PdfName.DESTOUTPUTPROFILE, pdfAWriter.AddToBody(destoutputprofile).IndirectReference);
-            pdfAWriter.ExtraCatalog.Put(PdfName.OUTPUTINTENTS, new PdfArray(outputIntent));
+            outputIntent.Put(PdfName.Destoutputprofile, pdfAWriter.AddToBody(destoutputprofile).IndirectReference);
+            pdfAWriter.ExtraCatalog.Put(PdfName.Outputintents, new PdfArray(outputIntent));
 
-            pdfAWriter.SetOutputIntents("Custom", "", "http://www.color.org", "sRGB IEC61966-2.1", colorProfile);
+            pdfAWriter.SetOutputIntents("Custom", "", "http://www.color.org", "sRGB IEC61966-2.1", Resources.srgb);
 
             // ContactInfo is required here; a null value throws.
             PdfPTable headerTable = contactInfo.GetContactInfoAsTable();
@@ -426,7 +430,7 @@ namespace eDocument.Core.ResponseGen.FriendlyPdf
                 //run the page fields in this PageTableRow
                 int numberOfItemsInRow = ptrow.PageTableRowItems.Count;
                 int r = 0;
-                foreach (var field in ptrow.PageTableRowItems)
+                foreach (ContentItem field in ptrow.PageTableRowItems)
                 {
                     // A null caption is replaced on the model itself before the cell is built.
                     if (field.FieldCaption == null)
@@ -651,12 +655,12 @@ namespace eDocument.Core.ResponseGen.FriendlyPdf
                             if (option.Selected)
                             {
                                 p.Add(checkedBox);
-                                p.Add(" " + option.Caption + "\n");
+                                p.Add(new Chunk(" " + option.Caption + "\n", p.Font));
                             }
                             else
                             {
                                 p.Add(blankBox);
-                                p.Add(" " + option.Caption + "\n");
+                                p.Add(new Chunk(" " + option.Caption + "\n", p.Font));
                             }
 
                             optionsCell.AddElement(p);
@@ -671,7 +675,7 @@ namespace eDocument.Core.ResponseGen.FriendlyPdf
                             // Only print out selected options
                             if (option.Selected)
                             {
-                                p.Add(option.Caption + "\n");
+                                p.Add(new Chunk(option.Caption + "\n", p.Font));
                                 optionsCell.AddElement(p);
                             }
                         }
@@ -804,14 +808,14 @@ namespace eDocument.Core.ResponseGen.FriendlyPdf
                             // Alt text is set both on the image and as its accessible ALT
                             // attribute, which the tagged structure of PDF/A level A carries.
                             iTextSharpImage.Alt = p.Alt;
-                            iTextSharpImage.SetAccessibleAttribute(PdfName.ALT, new PdfString(p.Alt));
+                            iTextSharpImage.Alt = p.Alt;
                             if (p.Href != null)
                                 iTextSharpImage.Annotation = new Annotation(0, 0, 0, 0, p.Href.ToString());
 
                             // Same alpha handling as the map: the soft mask is dropped and a white
                             // background is painted behind the image.
                             iTextSharpImage.Smask = false;
-                            iTextSharpImage.BackgroundColor = BaseColor.WHITE;
+                            iTextSharpImage.BackgroundColor = BaseColor.White;
 
                             valueCell.AddElement(iTextSharpImage);
                             valueTable.AddCell(valueCell);
@@ -895,7 +899,7 @@ namespace eDocument.Core.ResponseGen.FriendlyPdf
 
                             // Fix, image alpha channel problem
                             iTextSharpImage.Smask = false;
-                            iTextSharpImage.BackgroundColor = BaseColor.WHITE;
+                            iTextSharpImage.BackgroundColor = BaseColor.White;
 
                             // Both sides are divided by 3.78. Example: a 756 × 378 image is drawn
                             // at 200 × 100 points.

@@ -9,6 +9,7 @@ using eDocument.Core.Actions;
 using eDocument.Core.Model;
 using eDocument.Controls;
 using eDocument.DOM;
+using Field = eDocument.Controls.Field;
 
 namespace eDocument.Core.ResponseGen.Html
 {

@@ -77,7 +77,7 @@ namespace eDocument.Core.ResponseGen.Pdf
                     // Disabling the soft mask and giving the image a white background keeps
                     // transparent logos off a dark backdrop.
                     logo.Smask = false;
-                    logo.BackgroundColor = BaseColor.WHITE;
+                    logo.BackgroundColor = BaseColor.White;
                     // Shrinks both sides by the same factor, keeping the aspect ratio. For
                     // example, 158 by 79 becomes 100 by 50.
                     logo.ScaleAbsoluteHeight((float)(logo.Height / 1.58));

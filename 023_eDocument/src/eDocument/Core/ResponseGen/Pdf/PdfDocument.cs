@@ -44,7 +44,7 @@ namespace eDocument.Core.ResponseGen.Pdf
         /// <summary>
         /// Pdf document we're writing to.
         /// </summary>
-        private PdfAWriter writer;
+        private PdfWriter writer;
 
         /// <summary>
         /// The output stream.
@@ -184,7 +184,9 @@ namespace eDocument.Core.ResponseGen.Pdf
             this.doc = new Document(PageSize.A4);
 
             // Open Pdf Document.
-            writer = PdfAWriter.GetInstance(doc, this.stream, PdfAConformanceLevel.PDF_A_1B);
+            writer = PdfWriter.GetInstance(doc, this.stream);
+            // The served (LGPL) iText writes PDF/A-1 (the nearest it has to the PDF/A level asked for).
+            writer.PdfxConformance = PdfWriter.PDFA1B;
             // The page events get the title, a null second argument and the nb-NO culture.
             writer.PageEvent = new PdfPageEvents(this.title, null, new System.Globalization.CultureInfo("nb-NO"));
 
@@ -194,18 +196,18 @@ namespace eDocument.Core.ResponseGen.Pdf
 
             //XPdf override for PdfANonTransparentSRGBColor
             //See http://forums.editorsoft.de/viewtopic.php?id=4275
-            var darken = new PdfDictionary(PdfName.OUTPUTINTENT);
-            darken.Put(PdfName.OUTPUTCONDITIONIDENTIFIER, new PdfString("sRGB IEC61966-2.1"));
-            darken.Put(PdfName.INFO, new PdfString("sRGB IEC61966-2.1"));
-            darken.Put(PdfName.S, PdfName.GTS_PDFA1);
-            var icc = ICC_Profile.GetInstance(Resources.srgb);
-            var stream = new PdfICCBased(icc);
+            var darken = new PdfDictionary(PdfName.Outputintent);
+            darken.Put(PdfName.Outputconditionidentifier, new PdfString("sRGB IEC61966-2.1"));
+            darken.Put(PdfName.Info, new PdfString("sRGB IEC61966-2.1"));
+            darken.Put(PdfName.S, PdfName.GtsPdfa1);
+            var icc = IccProfile.GetInstance(Resources.srgb);
+            var stream = new PdfIccBased(icc);
             // The embedded profile stream is written without an Alternate entry.
-            stream.Remove(PdfName.ALTERNATE);
-            darken.Put(PdfName.DESTOUTPUTPROFILE, writer.AddToBody(stream).IndirectReference);
-            this.writer.ExtraCatalog.Put(PdfName.OUTPUTINTENTS, new PdfArray(darken));
+            stream.Remove(PdfName.Alternate);
+            darken.Put(PdfName.Destoutputprofile, writer.AddToBody(stream).IndirectReference);
+            this.writer.ExtraCatalog.Put(PdfName.Outputintents, new PdfArray(darken));
             //XPdf override for PdfANonTransparentSRGBColor
-            writer.SetOutputIntents("Custom", "", "http://www.color.org", "sRGB IEC61966-2.1", icc);
+            writer.SetOutputIntents("Custom", "", "http://www.color.org", "sRGB IEC61966-2.1", Resources.srgb);
 
             // The logo table is optional; the contact block table is always added.
             PdfPTable contactLogoTable = this.contactInfo.GetContactLogoAsTable();
