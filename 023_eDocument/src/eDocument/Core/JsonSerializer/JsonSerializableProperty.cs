@@ -508,8 +508,9 @@ namespace eDocument.Core.JsonSerializer
             Dictionary<string, JsonSerializableProperty> props = new Dictionary<string, JsonSerializableProperty>();
             foreach (PropertyInfo property in properties)
             {
-                // Get our attribue on property
-                List<JsonSerializableAttribute> attributes = property.GetCustomAttributes<JsonSerializableAttribute>().Where(x => x.Mode.HasFlag(serializeMode)).ToList();
+                // Get our attribue on property (Mono lists the attribute of a property declared in a
+                // base class once for each class it is looked up through, hence Distinct)
+                List<JsonSerializableAttribute> attributes = property.GetCustomAttributes<JsonSerializableAttribute>().Distinct().Where(x => x.Mode.HasFlag(serializeMode)).ToList();
                 if (!attributes.Any())
                 {
                     continue;

@@ -13,15 +13,16 @@ namespace eDocument.Core.ResponseGen.FriendlyPdf
     {
         public GeneratorSettings()
         {
-            // Fonts are loaded from the Windows fonts folder via SystemRoot, so this only works on
-            // Windows hosts with these files installed; a missing variable yields a relative path.
-            BaseFontArial = iTextSharp.text.pdf.BaseFont.CreateFont(System.Environment.GetEnvironmentVariable("SystemRoot") + "\\fonts\\arial.ttf", iTextSharp.text.pdf.BaseFont.IDENTITY_H, iTextSharp.text.pdf.BaseFont.EMBEDDED);
-            BaseFontArialBold = iTextSharp.text.pdf.BaseFont.CreateFont(System.Environment.GetEnvironmentVariable("SystemRoot") + "\\fonts\\arialbd.ttf", iTextSharp.text.pdf.BaseFont.IDENTITY_H, iTextSharp.text.pdf.BaseFont.EMBEDDED);
-            BaseFontTimesRoman = iTextSharp.text.pdf.BaseFont.CreateFont(System.Environment.GetEnvironmentVariable("SystemRoot") + "\\fonts\\times.ttf", iTextSharp.text.pdf.BaseFont.IDENTITY_H, iTextSharp.text.pdf.BaseFont.EMBEDDED);
+            // Fonts are loaded from the fonts folder under SystemRoot (the Windows folder there; on
+            // other hosts the variable names a folder whose fonts folder holds these files); a
+            // missing variable yields a relative path.
+            BaseFontArial = iTextSharp.text.pdf.BaseFont.CreateFont(System.IO.Path.Combine(System.Environment.GetEnvironmentVariable("SystemRoot") ?? "", "fonts", "arial.ttf"), iTextSharp.text.pdf.BaseFont.IDENTITY_H, iTextSharp.text.pdf.BaseFont.EMBEDDED);
+            BaseFontArialBold = iTextSharp.text.pdf.BaseFont.CreateFont(System.IO.Path.Combine(System.Environment.GetEnvironmentVariable("SystemRoot") ?? "", "fonts", "arialbd.ttf"), iTextSharp.text.pdf.BaseFont.IDENTITY_H, iTextSharp.text.pdf.BaseFont.EMBEDDED);
+            BaseFontTimesRoman = iTextSharp.text.pdf.BaseFont.CreateFont(System.IO.Path.Combine(System.Environment.GetEnvironmentVariable("SystemRoot") ?? "", "fonts", "times.ttf"), iTextSharp.text.pdf.BaseFont.IDENTITY_H, iTextSharp.text.pdf.BaseFont.EMBEDDED);
             // IDENTITY_H with EMBEDDED embeds the glyphs, so symbol characters from Wingdings
             // render the same on machines without the font.
-            BaseFontWingding = iTextSharp.text.pdf.BaseFont.CreateFont(System.Environment.GetEnvironmentVariable("SystemRoot") + "\\fonts\\wingding.ttf", iTextSharp.text.pdf.BaseFont.IDENTITY_H, iTextSharp.text.pdf.BaseFont.EMBEDDED);
-            BaseFontWingding2 = iTextSharp.text.pdf.BaseFont.CreateFont(System.Environment.GetEnvironmentVariable("SystemRoot") + "\\fonts\\wingdng2.ttf", iTextSharp.text.pdf.BaseFont.IDENTITY_H, iTextSharp.text.pdf.BaseFont.EMBEDDED);
+            BaseFontWingding = iTextSharp.text.pdf.BaseFont.CreateFont(System.IO.Path.Combine(System.Environment.GetEnvironmentVariable("SystemRoot") ?? "", "fonts", "wingding.ttf"), iTextSharp.text.pdf.BaseFont.IDENTITY_H, iTextSharp.text.pdf.BaseFont.EMBEDDED);
+            BaseFontWingding2 = iTextSharp.text.pdf.BaseFont.CreateFont(System.IO.Path.Combine(System.Environment.GetEnvironmentVariable("SystemRoot") ?? "", "fonts", "wingdng2.ttf"), iTextSharp.text.pdf.BaseFont.IDENTITY_H, iTextSharp.text.pdf.BaseFont.EMBEDDED);
 
             Arial7 = new iTextSharp.text.Font(BaseFontArial, 7);
             Arial8 = new iTextSharp.text.Font(BaseFontArial, 8);

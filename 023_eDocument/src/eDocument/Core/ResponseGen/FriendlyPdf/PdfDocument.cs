@@ -147,11 +147,12 @@ namespace eDocument.Core.ResponseGen.FriendlyPdf
             this.title = title;
             PdfTexts = pdfTexts;
 
-            // Arial is loaded from the Windows fonts folder built from SystemRoot, and every new
+            // Arial is loaded from the fonts folder under SystemRoot and registered under the name
+            // "arial" that the HTML styles ask for, whatever the file's own font name; every new
             // instance registers it again.
-            string fontfolder = Environment.GetEnvironmentVariable("SystemRoot") + "\\fonts\\arial.ttf";
+            string fontfolder = System.IO.Path.Combine(Environment.GetEnvironmentVariable("SystemRoot") ?? "", "fonts", "arial.ttf");
 
-            FontFactory.Register(fontfolder);
+            FontFactory.Register(fontfolder, "arial");
         }
 
         /// <summary>

@@ -46,10 +46,10 @@ namespace eDocument.Core.ResponseGen.Pdf
         
         public GeneratorSettings()
         {
-		    // The path comes from SystemRoot, so this needs Windows with arial.ttf in its fonts
-		    // folder, or the constructor throws. CP1252 limits text to that code page, and the
+		    // The path comes from SystemRoot (the Windows folder there; on other hosts a folder
+		    // whose fonts folder holds arial.ttf), or the constructor throws. CP1252 limits text to that code page, and the
 		    // true flag embeds the font in the PDF. Every new instance reads the font file again.
-		    BaseFontArial = BaseFont.CreateFont(Environment.GetEnvironmentVariable("SystemRoot") + "\\fonts\\arial.ttf", BaseFont.CP1252, true);
+		    BaseFontArial = BaseFont.CreateFont(System.IO.Path.Combine(Environment.GetEnvironmentVariable("SystemRoot") ?? "", "fonts", "arial.ttf"), BaseFont.CP1252, true);
 
             // Sizes are in points and all four fonts share the one embedded base font.
             Arial7 = new Font(BaseFontArial, 7);

@@ -1,0 +1,217 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using eDocument.Controls;
+using eDocument.Core.Dsl;
+using eDocument.Core.Fluent;
+using eDocument.Core.Model;
+using eDocument.Core.ResponseGen.FriendlyPdf;
+using eDocument.Core.ResponseGen.Html;
+using eDocument.DOM;
+using Newtonsoft.Json.Linq;
+using Xunit;
+using TextBox = eDocument.Controls.TextBox;
+
+namespace eDocument.Tests.Core
+{
+    public class FormEngineTests
+    {
+        private static priroRo BuildForm(out TextBox name, out NumberBox age)
+        {
+            priroRo form;
+            new FormBuilder(FormBuilder.ModelIdentifier.FieldName)
+                .Form(out form)
+                    .Page("person", "Person")
+                        .Field("name", out name)
+                        .Field("age", out age);
+            name.Caption = "Name";
+            age.Caption = "Age";
+            return form;
+        }
+
+        [Fact]
+        public void FluentFormRoundTripsThroughJsonXmlAndBinary()
+        {
+            TextBox name;
+            NumberBox age;
+            var form = BuildForm(out name, out age);
+            var model = new ModelBuilder().SetValue(name, "Kari Nordmann").SetValue(age, 42).Model;
+
+            var fromJson = priroRo.JsonDeserialize(form.JsonSerialize(JsonSerializeContext.Designer));
+            var fromBinary = priroRo.BinaryDeserialize(form.BinarySerialize());
+            foreach (var copy in new[] { fromJson, fromBinary })
+            {
+                var field = (TextBox)copy.GetFieldWithName("name");
+                Assert.Equal("Name", field.Caption);
+                Assert.Equal("Kari Nordmann", field.GetStringValue(model, null));
+            }
+
+            var reloaded = new CoreModel();
+            reloaded.LoadXml(model.ExtractXml(false, false, false));
+            Assert.Equal("Kari Nordmann", name.GetStringValue(reloaded, null));
+            Assert.Equal("42", age.GetStringValue(reloaded, null));
+        }
+
+        [Fact]
+        public void FieldValidationRejectsBadValueAcceptsGoodAndRequiresInput()
+        {
+            TextBox name;
+            NumberBox age;
+            BuildForm(out name, out age);
+            name.Required = true;
+
+            Func<ICoreModel, ValidateResult> validateName = m => name.Validate(new ValidateRequest(ValidationMode.Strict, m, null));
+            Func<ICoreModel, ValidateResult> validateAge = m => age.Validate(new ValidateRequest(ValidationMode.Strict, m, null));
+
+            var empty = new ModelBuilder().Model;
+            var missing = validateName(empty);
+            Assert.False(missing.IsValid);
+            Assert.Contains("Name", missing.ErrorMessage);
+
+            Assert.True(validateName(new ModelBuilder().SetValue(name, "Kari").Model).IsValid);
+            Assert.False(validateAge(new ModelBuilder().SetValue(age, "not a number").Model).IsValid);
+            Assert.True(validateAge(new ModelBuilder().SetValue(age, 42).Model).IsValid);
+        }
+
+        [Fact]
+        public void CalculationEvaluatesIntoItsOutput()
+        {
+            priroRo form;
+            NumberBox a, b, sum;
+            new FormBuilder(FormBuilder.ModelIdentifier.FieldName)
+                .Form(out form)
+                    .Page("p")
+                        .Field("a", out a)
+                        .Field("b", out b)
+                        .Field("sum", out sum);
+            Calculate.Into(sum).From(a + b * 2);
+
+            var model = new ModelBuilder().SetValue(a, 3).SetValue(b, 4).Model;
+            ExecutionRunnerRun(form, model, b);
+
+            Assert.Equal("11", sum.GetStringValue(model, null));
+        }
+
+        private static void ExecutionRunnerRun(priroRo form, ICoreModel model, eDocument.Controls.Field trigger)
+        {
+            eDocument.Core.PrefillExecution.ExecutionRunner.Run(form, model, trigger).GetAwaiter().GetResult();
+        }
+
+        [Fact]
+        public void HtmlSummaryAndPdfOfFilledInstanceHoldTheValues()
+        {
+            TextBox name;
+            NumberBox age;
+            var form = BuildForm(out name, out age);
+            var model = new ModelBuilder().SetValue(name, "Kari Nordmann").SetValue(age, 42).Model;
+
+            var html = new HtmlGenerator().GenerateHtml(form, model, null, null, false, Encoding.UTF8);
+            Assert.Contains("Kari Nordmann", html);
+
+            UseFontFolder();
+            var pdf = new FriendlyPdfGenerator().GeneratePdf(new GeneratePdfRequest(form, model, null, null, null, "nb-NO"));
+            Assert.StartsWith("%PDF", Encoding.ASCII.GetString(pdf, 0, 4));
+            Assert.Contains("Kari Nordmann", PdfText(pdf));
+        }
+
+        // The PDF generators read their fonts from SystemRoot's fonts folder (arial.ttf ...): one
+        // made here from the installed DejaVu fonts.
+        private static void UseFontFolder()
+        {
+            var root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "edocument-fonts");
+            var fonts = Directory.CreateDirectory(System.IO.Path.Combine(root, "fonts")).FullName;
+            var installed = Directory.GetFiles("/usr/share/fonts", "*.ttf", SearchOption.AllDirectories);
+            Func<string, string> pick = name => installed.FirstOrDefault(f => System.IO.Path.GetFileName(f) == name) ?? installed.First();
+            foreach (var font in new[] { "arial.ttf", "arialbd.ttf", "times.ttf", "wingding.ttf", "wingdng2.ttf" })
+                File.Copy(pick(font == "arialbd.ttf" ? "DejaVuSans-Bold.ttf" : font == "times.ttf" ? "DejaVuSerif.ttf" : "DejaVuSans.ttf"), System.IO.Path.Combine(fonts, font), true);
+            Environment.SetEnvironmentVariable("SystemRoot", root);
+        }
+
+        // The text a PDF shows: its content streams' glyph strings (two-byte glyph ids, as
+        // iText writes Unicode fonts) read through each font's ToUnicode map.
+        private static string PdfText(byte[] pdf)
+        {
+            var latin1 = Encoding.GetEncoding("ISO-8859-1");
+            var raw = latin1.GetString(pdf);
+            var streams = new System.Collections.Generic.List<string>();
+            foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(raw, "stream\r?\n"))
+            {
+                int start = m.Index + m.Length, end = raw.IndexOf("endstream", start, StringComparison.Ordinal);
+                if (end < 0 || (m.Index >= 3 && raw.Substring(m.Index - 3, 3) == "end")) continue;
+                try
+                {
+                    using (var inflate = new System.IO.Compression.DeflateStream(new MemoryStream(pdf, start + 2, end - start - 2), System.IO.Compression.CompressionMode.Decompress))
+                    using (var reader = new StreamReader(inflate, latin1))
+                        streams.Add(reader.ReadToEnd());
+                }
+                catch (IOException)
+                {
+                    streams.Add(raw.Substring(start, end - start));
+                }
+            }
+            var hex = "<([0-9A-Fa-f]+)>";
+            var maps = streams.Where(t => t.Contains("begincmap")).Select(cmap =>
+            {
+                var map = new System.Collections.Generic.Dictionary<int, char>();
+                foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(cmap, hex + "\\s*" + hex + "\\s*" + hex))
+                    map[Convert.ToInt32(m.Groups[1].Value, 16)] = (char)Convert.ToInt32(m.Groups[3].Value, 16);
+                return map;
+            }).ToList();
+            var text = new StringBuilder();
+            foreach (var content in streams.Where(t => !t.Contains("begincmap")))
+                foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(content, "\\(((?:\\\\.|[^\\\\)])*)\\)\\s*Tj"))
+                {
+                    var literal = System.Text.RegularExpressions.Regex.Replace(m.Groups[1].Value, "\\\\([0-7]{1,3}|.)",
+                        e => e.Groups[1].Value.Length > 0 && char.IsDigit(e.Groups[1].Value[0]) ? ((char)Convert.ToInt32(e.Groups[1].Value, 8)).ToString()
+                            : e.Groups[1].Value == "n" ? "\n" : e.Groups[1].Value == "r" ? "\r" : e.Groups[1].Value);
+                    text.Append(literal).Append('\n');
+                    foreach (var map in maps)
+                    {
+                        for (int i = 0; i + 1 < literal.Length; i += 2)
+                        {
+                            char c;
+                            text.Append(map.TryGetValue(literal[i] * 256 + literal[i + 1], out c) ? c : '?');
+                        }
+                        text.Append('\n');
+                    }
+                }
+            return text.ToString();
+        }
+
+        [Fact]
+        public void DslParsesASmallForm()
+        {
+            var form = new FormParser().Parse("form application \"Application\" page contact \"Contact\" TextBox email \"E-mail\"", CultureInfo.InvariantCulture);
+
+            var page = form.GetAllSections().Cast<Section>().Single();
+            Assert.Equal("contact", page.Name);
+            var field = Assert.IsType<TextBox>(page.GetFields().Single());
+            Assert.Equal("email", field.Name);
+            Assert.Equal("E-mail", field.Caption);
+        }
+
+        [Fact]
+        public void ModelIsSealedAndATamperedLockedValueIsDetected()
+        {
+            TextBox name;
+            NumberBox age;
+            var form = BuildForm(out name, out age);
+            name.Enabled = false;
+            var model = new ModelBuilder().SetValue(name, "locked").SetValue(age, 42).Model;
+            model.eDocumentInstanceID = Guid.NewGuid();
+
+            using (var key = new RSACryptoServiceProvider(2048))
+            {
+                var json = model.JsonSerialize(form, key);
+                Assert.Equal("locked", name.GetStringValue(CoreModel.JsonDeserialize((JObject)json.DeepClone(), form, key), null));
+
+                Assert.NotNull(json["fields"]["name"]["value"]["h"]);
+                json["fields"]["name"]["value"]["v"] = "changed";
+                Assert.Throws<CoreModelTamperedException>(() => CoreModel.JsonDeserialize(json, form, key));
+            }
+        }
+    }
+}
