@@ -80,6 +80,8 @@ namespace eDocument.Tests.Integrations
                 domain.SetData(".appVPath", "/");
                 domain.SetData(".appId", "minid-test");
                 domain.DoCallBack(LoginFlow);
+                var failure = (string)domain.GetData("failure");
+                Assert.True(failure == null, failure);
             }
             finally
             {
@@ -89,72 +91,80 @@ namespace eDocument.Tests.Integrations
 
         private static void LoginFlow()
         {
-            string pfxPath = Path.Combine(Path.GetTempPath(), "minid-sp-" + Guid.NewGuid() + ".pfx");
-            File.WriteAllBytes(pfxPath, Convert.FromBase64String(SpPfx));
-            int port = FreePort();
-            var idp = new HttpListener();
-            idp.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            idp.Start();
+            // Failures travel back as text: assertion exceptions do not cross application domains.
             try
             {
-                var sp = new X509Certificate2(pfxPath, "test");
-                string resolveRequest = null;
-                var server = Task.Run(() =>
+                string pfxPath = Path.Combine(Path.GetTempPath(), "minid-sp-" + Guid.NewGuid() + ".pfx");
+                File.WriteAllBytes(pfxPath, Convert.FromBase64String(SpPfx));
+                int port = FreePort();
+                var idp = new HttpListener();
+                idp.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                idp.Start();
+                try
                 {
-                    var ctx = idp.GetContext();
-                    resolveRequest = new StreamReader(ctx.Request.InputStream).ReadToEnd();
-                    byte[] answer = Encoding.UTF8.GetBytes(ArtifactResponse(sp));
-                    ctx.Response.ContentType = "text/xml";
-                    ctx.Response.OutputStream.Write(answer, 0, answer.Length);
-                    ctx.Response.Close();
-                });
+                    var sp = new X509Certificate2(pfxPath, "test");
+                    string resolveRequest = null;
+                    var server = Task.Run(() =>
+                    {
+                        var ctx = idp.GetContext();
+                        resolveRequest = new StreamReader(ctx.Request.InputStream).ReadToEnd();
+                        byte[] answer = Encoding.UTF8.GetBytes(ArtifactResponse(sp));
+                        ctx.Response.ContentType = "text/xml";
+                        ctx.Response.OutputStream.Write(answer, 0, answer.Length);
+                        ctx.Response.Close();
+                    });
 
-                Use("http://sp.test/skjema", "");
-                Config.Init(c =>
+                    Use("http://sp.test/skjema", "");
+                    Config.Init(c =>
+                    {
+                        c.EventLogFileName = "minid.log";
+                        c.EntityID = "sp-test";
+                        c.AssertionConsumerService = "http://sp.test/minid/acs";
+                        c.CertificateFileName = pfxPath;
+                        c.CertificatePassword = "test";
+                        c.ArtifactResolverUrl = "http://127.0.0.1:" + port + "/ar";
+                        c.SSORedirectUrl = "http://127.0.0.1:" + port + "/sso";
+                        c.SLRedirectUrl = "http://127.0.0.1:" + port + "/slo";
+                        c.SSORedirectUrlFeide = "http://127.0.0.1:" + port + "/feide/sso";
+                        c.SLRedirectUrlFeide = "http://127.0.0.1:" + port + "/feide/slo";
+                        c.SymAlgKey = Convert.ToBase64String(Encoding.ASCII.GetBytes("0123456789abcdef0123456789abcdef"));
+                        c.SymAlgIV = Convert.ToBase64String(Encoding.ASCII.GetBytes("fedcba9876543210"));
+                    });
+                    AuthenticatedArgs authenticated = null;
+                    Manager.Instance.Authenticated += (s, e) => authenticated = e;
+                    Manager.Instance.SignedOut += (s, e) => { };
+
+                    var returnUrl = new Uri("https://skjema.test/form?id=7&step=2");
+                    Manager.Instance.Authenticate(returnUrl, 3, null, "app-state");
+                    string location = HttpContext.Current.Response.RedirectLocation;
+                    string relayState = HttpUtility.ParseQueryString(new Uri(location).Query)["RelayState"];
+                    Assert.StartsWith("http://127.0.0.1:" + port + "/sso?SAMLRequest=", location);
+                    Assert.DoesNotContain("skjema.test", relayState);
+                    Assert.DoesNotContain("skjema.test", HttpUtility.UrlDecode(relayState));
+
+                    Use("http://sp.test/minid/acs", "SAMLart=AAQAAart&RelayState=" + HttpUtility.UrlEncode(relayState));
+                    AuthenticatedArgs result = ALDEFEN.MinID.AssertionConsumer.Instance.PerformLoginByHTTPArtifact(HttpContext.Current.Request);
+                    Assert.True(server.Wait(5000));
+
+                    Assert.Contains("AAQAAart", resolveRequest);
+                    Assert.True(result.Success);
+                    Assert.Same(result, authenticated);
+                    Assert.Equal("24078812345", result.uid);
+                    Assert.Equal(4, result.securitylevel);
+                    Assert.Equal("s-77", result.sessionIndex);
+                    Assert.Equal(returnUrl.ToString(), result.returnUrl);
+                    Assert.Equal("app-state", result.RelayState);
+                }
+                finally
                 {
-                    c.EventLogFileName = "minid.log";
-                    c.EntityID = "sp-test";
-                    c.AssertionConsumerService = "http://sp.test/minid/acs";
-                    c.CertificateFileName = pfxPath;
-                    c.CertificatePassword = "test";
-                    c.ArtifactResolverUrl = "http://127.0.0.1:" + port + "/ar";
-                    c.SSORedirectUrl = "http://127.0.0.1:" + port + "/sso";
-                    c.SLRedirectUrl = "http://127.0.0.1:" + port + "/slo";
-                    c.SSORedirectUrlFeide = "http://127.0.0.1:" + port + "/feide/sso";
-                    c.SLRedirectUrlFeide = "http://127.0.0.1:" + port + "/feide/slo";
-                    c.SymAlgKey = Convert.ToBase64String(Encoding.ASCII.GetBytes("0123456789abcdef0123456789abcdef"));
-                    c.SymAlgIV = Convert.ToBase64String(Encoding.ASCII.GetBytes("fedcba9876543210"));
-                });
-                AuthenticatedArgs authenticated = null;
-                Manager.Instance.Authenticated += (s, e) => authenticated = e;
-                Manager.Instance.SignedOut += (s, e) => { };
-
-                var returnUrl = new Uri("https://skjema.test/form?id=7&step=2");
-                Manager.Instance.Authenticate(returnUrl, 3, null, "app-state");
-                string location = HttpContext.Current.Response.RedirectLocation;
-                string relayState = HttpUtility.ParseQueryString(new Uri(location).Query)["RelayState"];
-                Assert.StartsWith("http://127.0.0.1:" + port + "/sso?SAMLRequest=", location);
-                Assert.DoesNotContain("skjema.test", relayState);
-                Assert.DoesNotContain("skjema.test", HttpUtility.UrlDecode(relayState));
-
-                Use("http://sp.test/minid/acs", "SAMLart=AAQAAart&RelayState=" + HttpUtility.UrlEncode(relayState));
-                AuthenticatedArgs result = ALDEFEN.MinID.AssertionConsumer.Instance.PerformLoginByHTTPArtifact(HttpContext.Current.Request);
-                Assert.True(server.Wait(5000));
-
-                Assert.Contains("AAQAAart", resolveRequest);
-                Assert.True(result.Success);
-                Assert.Same(result, authenticated);
-                Assert.Equal("24078812345", result.uid);
-                Assert.Equal(4, result.securitylevel);
-                Assert.Equal("s-77", result.sessionIndex);
-                Assert.Equal(returnUrl.ToString(), result.returnUrl);
-                Assert.Equal("app-state", result.RelayState);
+                    idp.Close();
+                    File.Delete(pfxPath);
+                    HttpContext.Current = null;
+                }
             }
-            finally
+            catch (Exception ex)
             {
-                idp.Close();
-                File.Delete(pfxPath);
-                HttpContext.Current = null;
+                AppDomain.CurrentDomain.SetData("failure", ex.ToString());
             }
         }
     }

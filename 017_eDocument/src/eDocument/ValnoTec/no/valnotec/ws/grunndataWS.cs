@@ -42,7 +42,8 @@ namespace eDocument.ValnoTec.no.valnotec.ws {
         
         /// <remarks/>
         public ErFrService() {
-            this.Url = "http://ws.valnotec.no:80/grunndataWS/";
+            // The setting "valnotec.url" points the client at another address (a test or local stand-in).
+            this.Url = System.Configuration.ConfigurationManager.AppSettings["valnotec.url"] ?? "http://ws.valnotec.no:80/grunndataWS/";
             if ((this.IsLocalFileSystemWebService(this.Url) == true)) {
                 this.UseDefaultCredentials = true;
                 this.useDefaultCredentialsSetExplicitly = false;
