@@ -12,14 +12,14 @@ namespace eDocument.Integration.Common.Maskinporten.Client
             string tokenEndpoint,
             string issuer,
             int numberOfSecondsLeftBeforeExpire,
-            X509Certificate2 certificate,
+            X509Certificate2 signingKey,
             string consumerOrg = "")
         {
             Audience = audience;
             TokenEndpoint = tokenEndpoint;
             Issuer = issuer;
             NumberOfSecondsLeftBeforeExpire = numberOfSecondsLeftBeforeExpire;
-            Certificate = certificate;
+            Certificate = signingKey;
             ConsumerOrg = consumerOrg;
         }
         public string ConsumerOrg { get; set; }
