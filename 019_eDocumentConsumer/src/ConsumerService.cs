@@ -3,7 +3,6 @@ namespace eDocument.Consumer
     using System;
     using System.Web;
     using System.Data;
-    using eDocument.Consumer.Common;
     using eDocument.Consumer.Service;
 
     /// <summary>
@@ -108,8 +107,8 @@ namespace eDocument.Consumer
             // The caller supplies only the template ID. The consumer's username and password are
             // read from configuration on every call.
             return consumerService.GetEDocumentByEDocumentTemplateID(
-                eDocument.Consumer.Common.ConfigurationSettings.Instance.ConsumerUsername,
-                eDocument.Consumer.Common.ConfigurationSettings.Instance.ConsumerPassword,
+                eDocument.Core.Services.Properties.Settings.Default.ConsumerUsername,
+                eDocument.Core.Services.Properties.Settings.Default.ConsumerPassword,
                 eDocumentTemplateID);
         }
 
@@ -413,11 +412,11 @@ namespace eDocument.Consumer
             // A new proxy is built for each call, so no proxy state is shared between requests or
             // threads. Every public method in ConsumerService gets its proxy from here.
             Service.ConsumerService consumerService = new Service.ConsumerService();
-            consumerService.Url = ConfigurationSettings.Instance.eDocumentServerUrl + "/Services/ConsumerService.asmx";
+            consumerService.Url = eDocument.Core.Services.Properties.Settings.Default.eDocumentServerUrl + "/Services/ConsumerService.asmx";
             // The timeout is in milliseconds and is read from configuration on every call, so a
             // change to the setting reaches the next request without rebuilding anything. A call
             // that runs past it fails with a WebException instead of returning.
-            consumerService.Timeout = ConfigurationSettings.Instance.eDocumentServerTimeoutMilliseconds;
+            consumerService.Timeout = eDocument.Core.Services.Properties.Settings.Default.eDocumentServerTimeoutMilliseconds;
 
             return consumerService;
         }
