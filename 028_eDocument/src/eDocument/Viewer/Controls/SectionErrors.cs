@@ -8,6 +8,7 @@ using eDocument.Viewer.Controls.Validators;
 using eDocument.Viewer.Events;
 using eDocument.Viewer.Model;
 using eDocument.Viewer.Model.Context;
+using BaseValidator = eDocument.Viewer.Controls.Validators.BaseValidator;
 
 namespace eDocument.Viewer.Controls
 {

@@ -37,6 +37,7 @@ using SubscriptionContext=eDocument.Viewer.Services.SubscriptionContext;
 using Section = eDocument.Viewer.Controls.Section;
 using ValidatorCollection = eDocument.Viewer.Controls.Validators.ValidatorCollection;
 using BaseValidator = eDocument.Viewer.Controls.Validators.BaseValidator;
+using ReadMore = eDocument.Viewer.Controls.ReadMore;
 
 namespace eDocument.Viewer.Model
 {

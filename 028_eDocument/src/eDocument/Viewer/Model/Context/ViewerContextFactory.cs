@@ -27,6 +27,10 @@ namespace eDocument.Viewer.Model.Context
 
     using eDocument.Viewer.Model.Integration;
     using eDocument.Integration.Dsf;
+    using Device = eDocument.Core.Services.Service.Device;
+    using SubmitUser = eDocument.Viewer.Services.SubmitUser;
+    using ConsumerContext = eDocument.Viewer.Services.ConsumerContext;
+    using ViewerRequest = eDocument.Viewer.Services.ViewerRequest;
 
 
     /// <summary>

@@ -5,6 +5,7 @@ using eDocument.Viewer.Common;
 using eDocument.Viewer.Services;
 using eDocument.DOM;
 using eDocument.Core.Services.Service;
+using Device = eDocument.Core.Services.Service.Device;
 
 namespace eDocument.Viewer.Model.Context.Cache
 {
