@@ -2666,13 +2666,36 @@ namespace eDocument.Viewer.Model
             {
                 get
                 {
+                    // A layer set for this request (see CreateScope) wins over the model's endpoint.
+                    if (HttpContext.Current.Items.Contains(CurrentLayerKey)) return (string)HttpContext.Current.Items[CurrentLayerKey];
                     var model = HttpContext.Current.Session["____coremodel"] as ICoreModel;
                     if (model == null) return null;
                     else return model.GetMeta("priroro:Workflow.CurrentEndpoint");
                 }
+                set { HttpContext.Current.Items[CurrentLayerKey] = value; }
             }
 
+            private const string CurrentLayerKey = "____propertylayer";
+
             public bool CheckLayerOnly { get; set; }
+
+            /// <summary>
+            /// Sets the layer for the rest of the request until the scope is disposed, which puts the
+            /// layer seen at creation back.
+            /// </summary>
+            public IDisposable CreateScope(string endpointName)
+            {
+                string preserved = CurrentLayer;
+                CurrentLayer = endpointName;
+                return new LayerScope(() => CurrentLayer = preserved);
+            }
+
+            private sealed class LayerScope : IDisposable
+            {
+                private readonly Action _restore;
+                public LayerScope(Action restore) { _restore = restore; }
+                public void Dispose() { _restore(); }
+            }
         }
 
         #endregion
