@@ -356,6 +356,8 @@ namespace eDocument.Core.Services.Service {
 
     [Serializable, XmlType(Namespace="http://docservice.example/")]
     public class GetEDocumentTemplateResponse : GetTemplateResponseBase {
+        // The template as JSON, when the request asked for it (LoadJson).
+        public string Json { get; set; }
     }
 
     [Serializable, XmlType(Namespace="http://docservice.example/")]
