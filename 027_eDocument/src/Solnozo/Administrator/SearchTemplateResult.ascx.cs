@@ -54,6 +54,45 @@ namespace Solnozo.Administrator
             _abortedOrMissingCount = 0;
         }
 
+        /// <summary>
+        /// Counts the submitted, processed and failed instances per template for the criteria. A
+        /// template's stored form data can be downloaded when the customer has the vault and
+        /// instances of it still hold their data.
+        /// </summary>
+        public void Update()
+        {
+            AdministratorService srv = ServicgalneLin.GetService();
+            GetStatInstanceCountRequest request = new GetStatInstanceCountRequest();
+            request.Credentials = new Credentials();
+            request.Credentials.Username = SessionData.Consumer.Username;
+            request.Credentials.Password = SessionData.Consumer.Password;
+            request.RequestID = Guid.NewGuid().ToString();
+            request.ConsumerID = SessionData.Consumer.Id;
+            request.FilterCriteria = this.SearchCriteria.GetFilterCriteria();
+
+            GetStatInstanceCountResponse response = srv.GetStatInstanceCount(request);
+            lblMessage.Text = response.IsSuccess ? string.Empty : response.Message;
+
+            _userHasVaultAccess = VaultAdmin.Util.IsVaultConfigured
+                && (SessionData.Consumer.AdditionalModules ?? string.Empty).Contains("priroro-vault");
+            using (PriroroContext ctx = new PriroroContext())
+            {
+                Guid customerId = SessionData.Consumer.Id;
+                _templatesWithCoremodel = (from instance in ctx.Instances
+                                           join version in ctx.TemplateVersions on instance.TemplateVersionId equals version.Id
+                                           join template in ctx.Templates on version.TemplateId equals template.Id
+                                           where instance.CustomerId == customerId && instance.IsSubmitted && !instance.IsCoreModelDeleted
+                                           select template.FormId)
+                    .Distinct()
+                    .ToList()
+                    .Select(formId => new TemplatesWithCoremodel { FormId = formId })
+                    .ToList();
+            }
+
+            gridCountPerTemplate.DataSource = response.IsSuccess ? response.SubmittedCountPerTemplate : null;
+            gridCountPerTemplate.DataBind();
+        }
+
         protected void gridCountPerTemplate_RowBound(object sender, GridViewRowEventArgs e)
         {
             if (e.Row.RowType == DataControlRowType.DataRow)

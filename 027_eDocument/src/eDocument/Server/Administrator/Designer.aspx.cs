@@ -8,8 +8,6 @@ using System.Web.UI.HtmlControls;
 
 using Newtonsoft.Json;
 
-using eDocument.Util;
-using eDocument.Server.Administrator.fieldrelation;
 
 namespace eDocument.Server.Administrator
 {

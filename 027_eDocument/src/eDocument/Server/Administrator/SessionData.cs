@@ -93,6 +93,16 @@ public class SessionData
         set { HttpContext.Current.Session[Constants.KEY_IS_CONSUMER_LOGGED_IN] = value; }
     }
 
+    public static bool IsAdministratorLoggedIn
+    {
+        get
+        {
+            object o = HttpContext.Current.Session[Constants.KEY_IS_ADMINISTRATOR_LOGGED_IN];
+            return o != null ? Convert.ToBoolean(o) : false;
+        }
+        set { HttpContext.Current.Session[Constants.KEY_IS_ADMINISTRATOR_LOGGED_IN] = value; }
+    }
+
     public static Guid ConsumerID
     {
         get

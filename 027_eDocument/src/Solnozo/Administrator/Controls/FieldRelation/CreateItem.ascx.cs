@@ -12,7 +12,7 @@ namespace Solnozo.Administrator.Controls.FieldRelation
   using eDocument.Server.Administrator.eDocument.Server.Services;
   using System.Xml;
   using System.Collections.Generic;
-  using Common.Logging;
+  using global::Common.Logging;
   using eDocument.Core.Util;
   using System.Web.UI.HtmlControls;
 

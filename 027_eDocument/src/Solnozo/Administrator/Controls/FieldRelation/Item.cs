@@ -9,7 +9,7 @@ namespace Solnozo.Administrator.Controls.FieldRelation
 {
 	internal sealed class Item : TableRow, INamingContainer
 	{
-		private static Common.Logging.ILog log = Common.Logging.LogManager.GetLogger(typeof(Item).FullName);
+		private static global::Common.Logging.ILog log = global::Common.Logging.LogManager.GetLogger(typeof(Item).FullName);
 
 		public event EventHandler ItemUpdated;
 		public event EventHandler ItemDeleted;

@@ -27,4 +27,6 @@ namespace Solnozo.Administrator.Controls.FieldRelation
 			_message = message;
 		}
 	}
+
+	internal delegate void ItemEventHandler(object sender, ItemEventArgs e);
 }

@@ -13,6 +13,7 @@ using eDocument.Core.Web;
 
 namespace eDocument.Server.Administrator.Consumer
 {
+    using Subscription = global::eDocument.Model.Subscription;
     public partial class CustomerAdministration : Page
     {
         private List<ConsumerOnTemplateCatalog> _consumerOnCatalogs;

@@ -158,7 +158,7 @@ namespace eDocument.Server.Administrator.User
             }
         }
 
-        private static IEnumerable<string> GetMailToAddresses(Model.PriroroContext db, Guid orgId)
+        private static IEnumerable<string> GetMailToAddresses(global::eDocument.Model.PriroroContext db, Guid orgId)
         {
             var addresses = (from adminUsers in db.AdminUsers.AsNoTracking()
                     join adminUserOnCustomer in db.AdminUserOnCustomer on adminUsers.Id equals adminUserOnCustomer.AdminUserId

@@ -8,6 +8,7 @@ using Process = eDocument.Model.Process;
 
 namespace eDocument.Server.Administrator.AbortedProcess
 {
+    using Process = global::eDocument.Model.Process;
     public partial class Details : System.Web.UI.Page
     {
         /// <summary>
@@ -15,7 +16,7 @@ namespace eDocument.Server.Administrator.AbortedProcess
         /// Page_Load of the same request. The command and button handlers read them, and they are
         /// still null if Page_Load returned early or BindGrid threw.
         /// </summary>
-        private List<Model.AbortedProcess> _abortedProcesses;
+        private List<global::eDocument.Model.AbortedProcess> _abortedProcesses;
         private AdministratorService service;
         private List<Process> _processes;
 

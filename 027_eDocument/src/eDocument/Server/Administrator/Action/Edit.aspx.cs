@@ -8,6 +8,7 @@ using Newtonsoft.Json.Linq;
 
 namespace eDocument.Server.Administrator.Action
 {
+    using Subscription = global::eDocument.Model.Subscription;
     public partial class Edit : System.Web.UI.Page
     {
         Subscription subscription;

@@ -36,7 +36,7 @@ namespace eDocument.Server.Administrator.Action
         {
         }
 
-        public void PopulateForAction(Model.Action action, JObject jsonActionParamsOnSubscription, Guid? destinationSystemId, JObject jsonActionParamsOnCustomer)
+        public void PopulateForAction(global::eDocument.Model.Action action, JObject jsonActionParamsOnSubscription, Guid? destinationSystemId, JObject jsonActionParamsOnCustomer)
         {
             bool actionParamsExists = false;
             _saveParamsOn = Request.QueryString["SaveParamsOn"]?.ToLower();
@@ -122,7 +122,7 @@ namespace eDocument.Server.Administrator.Action
         public class EditProperty : TableRow, INamingContainer
         {
             private readonly ActionPropertyWithItems _property;
-            private readonly Model.Action _action;
+            private readonly global::eDocument.Model.Action _action;
             private readonly JObject _jsonActionParamsOnSubscription;
             private readonly JObject _jsonActionParamsOnCustomer;
             private readonly Guid? _destinationSystemId;
@@ -136,7 +136,7 @@ namespace eDocument.Server.Administrator.Action
             private string _saveParamsOn;
             private AdminUser _adminUser;
 
-            public EditProperty(ActionPropertyWithItems actionPropertyAttribute, Model.Action action, JObject jsonActionParamsOnSubscription, 
+            public EditProperty(ActionPropertyWithItems actionPropertyAttribute, global::eDocument.Model.Action action, JObject jsonActionParamsOnSubscription, 
                 bool actionParamsExists, JObject jsonActionParamsOnCustomer, Guid? destinationSystemId, string saveParamsOn)
             {
                 _property = actionPropertyAttribute;

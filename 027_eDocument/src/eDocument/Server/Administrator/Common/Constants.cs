@@ -51,6 +51,7 @@ namespace eDocument.Server.Administrator.Common
         public static readonly string KEY_CURRENT_ADMINISTRATOR = "_____currentadministrator";
         public static readonly string KEY_CURRENT_CONSUMER = "_____currentconsumer";
         public static readonly string KEY_IS_CONSUMER_LOGGED_IN = "_____isconsumerloggedin";
+        public static readonly string KEY_IS_ADMINISTRATOR_LOGGED_IN = "_____isadministratorloggedin";
 
         /// <summary>
         /// Action type ids must match the rows stored in the database; changing one cuts the link

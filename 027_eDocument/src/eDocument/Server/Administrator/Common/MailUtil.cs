@@ -4,6 +4,7 @@ using System.Net.Mail;
 
 namespace eDocument.Server.Administrator.Common
 {
+    using MailAddress = System.Net.Mail.MailAddress;
     class MailUtil
     {
         internal static MailAddress GetFromAddress()

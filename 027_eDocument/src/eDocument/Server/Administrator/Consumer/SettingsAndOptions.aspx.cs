@@ -225,7 +225,7 @@ namespace eDocument.Server.Administrator.Consumer
             }
         }
 
-        private void SetVisibilityBasedOnLicenseInfo(Model.Customer customer)
+        private void SetVisibilityBasedOnLicenseInfo(global::eDocument.Model.Customer customer)
         {
             try
             {

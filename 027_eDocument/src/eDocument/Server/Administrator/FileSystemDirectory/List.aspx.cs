@@ -8,7 +8,7 @@ namespace eDocument.Server.Administrator.FileSystemDirectory
   using System.Web.UI;
   using System.Web.UI.WebControls;
   using System.Web.UI.HtmlControls;
-  using eDocument.Server.Administrator.eDocument.Server.Services;
+  using global::eDocument.Server.Administrator.eDocument.Server.Services;
 
   public class List : System.Web.UI.Page
   {
@@ -16,8 +16,8 @@ namespace eDocument.Server.Administrator.FileSystemDirectory
     protected System.Web.UI.WebControls.DataGrid dgFileSystemDirectories;
     protected System.Web.UI.WebControls.Label lblMessage;
 
-    private eDocument.Server.Administrator.eDocument.Server.Services.eDocumentDataSet ds;
-    private eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService service;
+    private global::eDocument.Server.Administrator.eDocument.Server.Services.eDocumentDataSet ds;
+    private global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService service;
     
     protected void Page_Load(object sender, System.EventArgs e)
     {

@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using eDocument.Server.Administrator.Audit;
 using eDocument.Model;
 using eDocument.Server.Administrator;
 
 namespace eDocument.Server.Administrator.InstanceWithNoProcess
 {
+    using Subscription = global::eDocument.Model.Subscription;
     public partial class List : Page
     {
         protected GridView dgInstanceWithNoProcess;

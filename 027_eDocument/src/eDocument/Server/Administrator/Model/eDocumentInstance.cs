@@ -109,7 +109,7 @@ namespace eDocument.Server.Administrator.Model
 		{
 		}
 
-		public void LoadProxy(eDocument.Server.Administrator.eDocument.Server.Services.eDocumentInstance proxy)
+		public void LoadProxy(global::eDocument.Server.Administrator.eDocument.Server.Services.eDocumentInstance proxy)
 		{
 			Binary = proxy.Binary;
  			CreatedOn = proxy.CreatedOn;

@@ -34,7 +34,7 @@ namespace eDocument.Server.Administrator.Process
         }
 
 		private Guid _processId;
-		private eDocument.Model.Process process;
+		private global::eDocument.Model.Process process;
 		private List<ActionOnProcess> _actionsOnProcess;
 		
 		protected void Page_Load(object sender, EventArgs e)
@@ -108,6 +108,10 @@ namespace eDocument.Server.Administrator.Process
 				// user's text stays escaped. This keeps line breaks and runs of spaces.
 				lblComment.Text = Server.HtmlEncode(this.process.Comment).Replace("\r\n", "<br/>").Replace(" ", "&nbsp;");
 				lblCreated.Text = this.process.CreatedOn.ToString();
+				// The owning customer's name; a process with no customer row leaves the label empty.
+				var customer = context.Customers.SingleOrDefault(c => c.Id == this.process.CustomerId);
+				if (customer != null)
+					lblCustomerName.Text = Server.HtmlEncode(customer.Name);
 				if (this.process.RestartAbortedProcessInterval.HasValue)
 				    lblRestartAbortedProcessInterval.Text = this.process.RestartAbortedProcessInterval.ToString();
 			}
@@ -273,6 +277,11 @@ namespace eDocument.Server.Administrator.Process
 		protected void btnEdit_Click(object sender, EventArgs e)
 		{
 			Response.Redirect("~/Process/Edit.aspx?ProcessID=" + Request.QueryString["ProcessID"]);
+		}
+
+		protected void btnShowProcessOnSubscription_OnClick(object sender, EventArgs e)
+		{
+			Response.Redirect("~/Subscription/Search.aspx?Process=" + _processId.ToString());
 		}
 
 		protected void btnAttatch_Click(object sender, EventArgs e)

@@ -10,6 +10,8 @@ namespace eDocument.Server.Administrator.Process
 		protected global::System.Web.UI.WebControls.Label lblRestartAbortedProcessInterval;
 		protected global::System.Web.UI.WebControls.Label Label1;
 		protected global::System.Web.UI.WebControls.Label lblCreated;
+		protected global::System.Web.UI.WebControls.Label lblCustomerName;
+		protected global::System.Web.UI.WebControls.Button btnShowProcessOnSubscription;
 		protected global::System.Web.UI.WebControls.HyperLink Hyperlink8;
 		protected global::System.Web.UI.WebControls.Button btnEdit;
 		protected global::System.Web.UI.WebControls.GridView dgActions;

@@ -49,8 +49,8 @@ namespace eDocument.Server.Administrator.ReadMore
 		protected System.Web.UI.WebControls.Button btnUpdate;
 		protected System.Web.UI.WebControls.Label lblMessage;
 		
-		private eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService service;
-		private eDocument.Server.Administrator.eDocument.Server.Services.eDocumentDataSet ds;
+		private global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService service;
+		private global::eDocument.Server.Administrator.eDocument.Server.Services.eDocumentDataSet ds;
 	
 		protected void Page_Load(object sender, System.EventArgs e)
 		{

@@ -21,7 +21,7 @@ namespace eDocument.Server.Administrator.Resources
         private static string _Privacy_Use_External_Url = "Privacy_Use_External_Url";
         private Customer _customer;
         private IQueryable<ResourceCulture> _resourceCultures;
-        private eDocument.Model.ResourceCategory _resourceCategory;
+        private global::eDocument.Model.ResourceCategory _resourceCategory;
         private string _resourceCategoryId;
         private List<ResourceKeyValue> _baseValues;
         private List<ResourceKeyValue> _customerValues;

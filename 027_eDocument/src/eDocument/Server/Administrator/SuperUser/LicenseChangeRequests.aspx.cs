@@ -2,10 +2,7 @@ using System;
 using System.Linq;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using eDocument.Administrator;
-using eDocument.Administrator.Mailing;
 using eDocument.Model;
-using eDocument.Model.Enums;
 
 namespace eDocument.Server.Administrator.SuperUser
 {

@@ -2,10 +2,7 @@ using System;
 using System.Web;
 using eDocument.Core;
 using eDocument.Core.Web;
-using eDocument.Core.Web.Api;
-using eDocument.Core.Web.UI;
 using eDocument.Model;
-using eDocument.Security;
 
 namespace eDocument.Server.Administrator.SuperUser {
   public class Licenses : System.Web.UI.Page {

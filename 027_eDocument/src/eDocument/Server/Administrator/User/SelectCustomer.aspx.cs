@@ -4,7 +4,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using eDocument.Model;
-using eDocument.Model.Enums;
 
 namespace eDocument.Server.Administrator.User
 {

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using eDocument.Administrator;
 using eDocument.Model;
 
 namespace eDocument.Server.Administrator.User

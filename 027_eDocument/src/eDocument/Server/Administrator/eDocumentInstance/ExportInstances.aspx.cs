@@ -13,6 +13,7 @@ using Ionic.Zip;
 
 namespace eDocument.Server.Administrator.eDocumentInstance
 {
+	using Services = global::eDocument.Server.Administrator.eDocument.Server.Services;
 	public class ExportInstances : System.Web.UI.Page
 	{
 		private Services.AdministratorService _adminService;

@@ -10,6 +10,7 @@ using System.Web.UI.HtmlControls;
 
 namespace eDocument.Server.Administrator.eDocumentInstance
 {
+	using Services = global::eDocument.Server.Administrator.eDocument.Server.Services;
 	public class List : System.Web.UI.Page
 	{
 		private Services.eDocumentDataSet ds;

@@ -11,6 +11,7 @@ using System.Text;
 
 namespace eDocument.Server.Administrator.eDocumentInstance
 {
+	using Services = global::eDocument.Server.Administrator.eDocument.Server.Services;
 	public class Search : System.Web.UI.Page
 	{
 		private int templateSelctedIndex;

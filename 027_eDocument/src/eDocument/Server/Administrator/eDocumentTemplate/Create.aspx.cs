@@ -5,7 +5,6 @@ using eDocument.Server.Administrator.eDocument.Server.Services;
 using eDocument.Server.Services;
 using eDocument.Model;
 using eDocument.Core.Web;
-using eDocument.Core.Security;
 using eDocument.Vault.Models;
 
 namespace eDocument.Server.Administrator.eDocumentTemplate

@@ -14,6 +14,7 @@ using eDocument.Server.Administrator.Util;
 using Configuration = System.Configuration;
 
 namespace eDocument.Server.Administrator.eDocumentTemplate {
+    using Subscription = global::eDocument.Model.Subscription;
     /// <summary>
     /// Details page for one template owned by the logged-in customer. It shows its versions and
     /// attached processes and lets staff set the current version, reorder processes and remove

@@ -8,11 +8,10 @@ using Common.Logging;
 using eDocument.Model;
 using System.Configuration;
 using eDocument.Server.Administrator.Common;
-using eDocument.Server.Administrator.priroro_designer.DragDrop;
-using eDocument.Server.Administrator.priroro_designer.RestClient;
 
 namespace eDocument.Server.Administrator.eDocumentTemplate
 {
+    using Subscription = global::eDocument.Model.Subscription;
     public partial class List : System.Web.UI.Page
     {
         private static readonly ILog Log = LogManager.GetLogger(typeof(priroro_designer.Index).FullName);

@@ -12,6 +12,7 @@ using eDocument.Server.Administrator.Consumer;
 
 namespace eDocument.Server.Administrator.eDocumentTemplate
 {
+    using TemplateCatalog = global::eDocument.Model.TemplateCatalog;
     public partial class TemplateCatalogEdit : System.Web.UI.Page
     {
         private Guid _templateCatalogId;

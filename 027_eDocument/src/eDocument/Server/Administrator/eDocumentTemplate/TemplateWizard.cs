@@ -13,6 +13,7 @@ using Action = eDocument.Model.Action;
 
 namespace eDocument.Server.Administrator.eDocumentTemplate
 {
+    using Subscription = global::eDocument.Model.Subscription;
     /// <summary>
     /// Data object serialized between steps in the publish wizard
     /// </summary>
@@ -236,8 +237,8 @@ namespace eDocument.Server.Administrator.eDocumentTemplate
             }
         }
 
-        private void SetProcessing(PriroroContext db, Model.Subscription subscription,
-            Model.Template template)
+        private void SetProcessing(PriroroContext db, global::eDocument.Model.Subscription subscription,
+            global::eDocument.Model.Template template)
         {
             // default process - just store everything for now.
             Process process = new Process("Wizard process for " + template.FormId, SessionData.ConsumerID);
@@ -267,7 +268,7 @@ namespace eDocument.Server.Administrator.eDocumentTemplate
             db.ProcessesOnSubscriptions.Add(processOnSubscription);
         }
 
-        private void SetXsl(PriroroContext db, Model.Subscription subscription)
+        private void SetXsl(PriroroContext db, global::eDocument.Model.Subscription subscription)
         {
             // Check if no xsl is wanted.
             if (Processing.ImportToSystem == "other")
@@ -317,11 +318,11 @@ namespace eDocument.Server.Administrator.eDocumentTemplate
             }
         }
 
-        private void SetSaveProcessing(PriroroContext db, Model.Subscription subscription)
+        private void SetSaveProcessing(PriroroContext db, global::eDocument.Model.Subscription subscription)
         {
         }
 
-        private Model.Action CreateP360Action(PriroroContext db, Model.Subscription subscription, Model.Template template)
+        private global::eDocument.Model.Action CreateP360Action(PriroroContext db, global::eDocument.Model.Subscription subscription, global::eDocument.Model.Template template)
         {
 
             // the guid is the type of the action.

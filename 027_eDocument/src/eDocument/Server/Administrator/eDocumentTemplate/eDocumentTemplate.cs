@@ -9,7 +9,6 @@ using Newtonsoft.Json;
 using Ionic.Zip;
 
 using System.Web.Configuration;
-using eDocument.Server.Administrator.Helpers;
 using eDocument.Server.Administrator.eDocument.Server.Services;
 using eDocument.Server.Administrator;
 using System.Security.Principal;

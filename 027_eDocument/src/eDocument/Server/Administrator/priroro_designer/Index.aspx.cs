@@ -6,7 +6,6 @@ using System.Web.Security;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Common.Logging;
-using eDocument.Class;
 using eDocument.Model;
 using eDocument.Server.Administrator.ApiAdmin;
 using eDocument.Server.Administrator.Common;

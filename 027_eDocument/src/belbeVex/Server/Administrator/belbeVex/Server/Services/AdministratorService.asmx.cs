@@ -11,11 +11,11 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.4084.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="AdministratorServiceSoap", Namespace="http://belbevex.no/")]
+    [System.Web.Services.WebServiceBindingAttribute(Name="AdministratorServiceSoap", Namespace="http://belbevex.example/")]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(MemberInfo))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(Attribute))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(Request))]
-    public class AdministratorService : System.Web.Services.Protocols.SoapHttpClientProtocol {
+    public partial class AdministratorService : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         private System.Threading.SendOrPostCallback DryDeletevlaRenTemplateOperationCompleted;
         
@@ -246,7 +246,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         public event GetTemplatePdfCompletedEventHandler GetTemplatePdfCompleted;
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/DryDeletevlaRenTemplate", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/DryDeletevlaRenTemplate", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public void DryDeletevlaRenTemplate(System.Guid eDocumentTemplateID) {
             this.Invoke("DryDeletevlaRenTemplate", new object[] {
                         eDocumentTemplateID});
@@ -285,7 +285,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/RestorevlaRenTemplate", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/RestorevlaRenTemplate", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public void RestorevlaRenTemplate(System.Guid eDocumentTemplateID) {
             this.Invoke("RestorevlaRenTemplate", new object[] {
                         eDocumentTemplateID});
@@ -324,7 +324,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/SetCurrentTemplateVersion", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/SetCurrentTemplateVersion", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public Response SetCurrentTemplateVersion(SetCurrentTemplateVersionRequest request) {
             object[] results = this.Invoke("SetCurrentTemplateVersion", new object[] {
                         request});
@@ -365,7 +365,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetTemplateVersionSourceFile", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/GetTemplateVersionSourceFile", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetTemplateVersionSourceFileResponse GetTemplateVersionSourceFile(System.Guid versionId) {
             object[] results = this.Invoke("GetTemplateVersionSourceFile", new object[] {
                         versionId});
@@ -406,16 +406,16 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetBelbeVexTemplateVersionXsd", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/GetEDocumentTemplateVersionXsd", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string GetEDocumentTemplateVersionXsd(System.Guid eDocumentTemplateVersionID) {
-            object[] results = this.Invoke("GetBelbeVexTemplateVersionXsd", new object[] {
+            object[] results = this.Invoke("GetEDocumentTemplateVersionXsd", new object[] {
                         eDocumentTemplateVersionID});
             return ((string)(results[0]));
         }
         
         /// <remarks/>
         public System.IAsyncResult BeginGetEDocumentTemplateVersionXsd(System.Guid eDocumentTemplateVersionID, System.AsyncCallback callback, object asyncState) {
-            return this.BeginInvoke("GetBelbeVexTemplateVersionXsd", new object[] {
+            return this.BeginInvoke("GetEDocumentTemplateVersionXsd", new object[] {
                         eDocumentTemplateVersionID}, callback, asyncState);
         }
         
@@ -435,7 +435,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
             if ((this.GetEDocumentTemplateVersionXsdOperationCompleted == null)) {
                 this.GetEDocumentTemplateVersionXsdOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetEDocumentTemplateVersionXsdOperationCompleted);
             }
-            this.InvokeAsync("GetBelbeVexTemplateVersionXsd", new object[] {
+            this.InvokeAsync("GetEDocumentTemplateVersionXsd", new object[] {
                         eDocumentTemplateVersionID}, this.GetEDocumentTemplateVersionXsdOperationCompleted, userState);
         }
         
@@ -447,16 +447,16 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetBelbeVexTemplateVersionByBelbeVexTemplateVersionID", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/GetEDocumentTemplateVersionByEDocumentTemplateVersionID", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public TemplateVersion GetEDocumentTemplateVersionByEDocumentTemplateVersionID(System.Guid eDocumentTemplateVersionID) {
-            object[] results = this.Invoke("GetBelbeVexTemplateVersionByBelbeVexTemplateVersionID", new object[] {
+            object[] results = this.Invoke("GetEDocumentTemplateVersionByEDocumentTemplateVersionID", new object[] {
                         eDocumentTemplateVersionID});
             return ((TemplateVersion)(results[0]));
         }
         
         /// <remarks/>
         public System.IAsyncResult BeginGetEDocumentTemplateVersionByEDocumentTemplateVersionID(System.Guid eDocumentTemplateVersionID, System.AsyncCallback callback, object asyncState) {
-            return this.BeginInvoke("GetBelbeVexTemplateVersionByBelbeVexTemplateVersionID", new object[] {
+            return this.BeginInvoke("GetEDocumentTemplateVersionByEDocumentTemplateVersionID", new object[] {
                         eDocumentTemplateVersionID}, callback, asyncState);
         }
         
@@ -476,7 +476,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
             if ((this.GetEDocumentTemplateVersionByEDocumentTemplateVersionIDOperationCompleted == null)) {
                 this.GetEDocumentTemplateVersionByEDocumentTemplateVersionIDOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetEDocumentTemplateVersionByEDocumentTemplateVersionIDOperationCompleted);
             }
-            this.InvokeAsync("GetBelbeVexTemplateVersionByBelbeVexTemplateVersionID", new object[] {
+            this.InvokeAsync("GetEDocumentTemplateVersionByEDocumentTemplateVersionID", new object[] {
                         eDocumentTemplateVersionID}, this.GetEDocumentTemplateVersionByEDocumentTemplateVersionIDOperationCompleted, userState);
         }
         
@@ -488,7 +488,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetXslFileAsString", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/GetXslFileAsString", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string GetXslFileAsString(System.Guid xslID) {
             object[] results = this.Invoke("GetXslFileAsString", new object[] {
                         xslID});
@@ -529,7 +529,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetResponseItemTypes", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/GetResponseItemTypes", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public ResponseItemType[] GetResponseItemTypes(System.Guid actionTypeID) {
             object[] results = this.Invoke("GetResponseItemTypes", new object[] {
                         actionTypeID});
@@ -570,7 +570,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetActionPropertyAttributes", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/GetActionPropertyAttributes", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public ActionPropertyWithItems[] GetActionPropertyAttributes(System.Guid actionTypeID, System.Guid consumerId, System.Guid actionId) {
             object[] results = this.Invoke("GetActionPropertyAttributes", new object[] {
                         actionTypeID,
@@ -617,7 +617,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/RestartAbortedProcess", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/RestartAbortedProcess", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public void RestartAbortedProcess(System.Guid abortedProcessID) {
             this.Invoke("RestartAbortedProcess", new object[] {
                         abortedProcessID});
@@ -656,7 +656,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/ResumeAbortedProcess", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/ResumeAbortedProcess", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public void ResumeAbortedProcess(System.Guid abortedProcessID) {
             this.Invoke("ResumeAbortedProcess", new object[] {
                         abortedProcessID});
@@ -695,7 +695,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/CancelAbortedProcessAndExecuteOther", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/CancelAbortedProcessAndExecuteOther", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public Task CancelAbortedProcessAndExecuteOther(System.Guid[] abortedProcessID, System.Guid newProcessID) {
             object[] results = this.Invoke("CancelAbortedProcessAndExecuteOther", new object[] {
                         abortedProcessID,
@@ -739,7 +739,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/ResendExecutedProcess", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/ResendExecutedProcess", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public void ResendExecutedProcess(System.Guid executedProcessID) {
             this.Invoke("ResendExecutedProcess", new object[] {
                         executedProcessID});
@@ -778,7 +778,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/ExecuteProcessOnInstanceByInstanceIDAndProcessID", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/ExecuteProcessOnInstanceByInstanceIDAndProcessID", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public Task ExecuteProcessOnInstanceByInstanceIDAndProcessID(System.Guid eDocumentInstanceID, System.Guid processID) {
             object[] results = this.Invoke("ExecuteProcessOnInstanceByInstanceIDAndProcessID", new object[] {
                         eDocumentInstanceID,
@@ -822,7 +822,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetPdfTemplateBinary", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/GetPdfTemplateBinary", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
         public byte[] GetPdfTemplateBinary(System.Guid pdfTemplateId) {
             object[] results = this.Invoke("GetPdfTemplateBinary", new object[] {
@@ -864,7 +864,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/DeletePdfTemplateBinary", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/DeletePdfTemplateBinary", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public void DeletePdfTemplateBinary(System.Guid pdfTemplateId) {
             this.Invoke("DeletePdfTemplateBinary", new object[] {
                         pdfTemplateId});
@@ -903,7 +903,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/SavePdfTemplateBinary", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/SavePdfTemplateBinary", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public void SavePdfTemplateBinary(System.Guid pdfTemplateId, [System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] binary) {
             this.Invoke("SavePdfTemplateBinary", new object[] {
                         pdfTemplateId,
@@ -945,7 +945,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/DeleteXslBinary", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/DeleteXslBinary", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public void DeleteXslBinary(System.Guid xslId) {
             this.Invoke("DeleteXslBinary", new object[] {
                         xslId});
@@ -984,7 +984,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/SaveXslBinary", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/SaveXslBinary", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool SaveXslBinary(System.Guid xslId, [System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] binary) {
             object[] results = this.Invoke("SaveXslBinary", new object[] {
                         xslId,
@@ -1028,7 +1028,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/SyncTemplateRepository", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/SyncTemplateRepository", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public void SyncTemplateRepository(System.Guid consumerID) {
             this.Invoke("SyncTemplateRepository", new object[] {
                         consumerID});
@@ -1067,7 +1067,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/ExecuteProcess", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/ExecuteProcess", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public ExecuteProcessResponse ExecuteProcess(ExecuteProcessRequest request) {
             object[] results = this.Invoke("ExecuteProcess", new object[] {
                         request});
@@ -1108,7 +1108,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetStatInstanceCount", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/GetStatInstanceCount", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetStatInstanceCountResponse GetStatInstanceCount(GetStatInstanceCountRequest request) {
             object[] results = this.Invoke("GetStatInstanceCount", new object[] {
                         request});
@@ -1149,7 +1149,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetStatInstances", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/GetStatInstances", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetStatInstancesResponse GetStatInstances(GetStatInstancesRequest request) {
             object[] results = this.Invoke("GetStatInstances", new object[] {
                         request});
@@ -1190,7 +1190,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetTemplateSourceFile", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/GetTemplateSourceFile", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetTemplateVersionSourceFileResponse GetTemplateSourceFile(System.Guid templateId) {
             object[] results = this.Invoke("GetTemplateSourceFile", new object[] {
                         templateId});
@@ -1231,7 +1231,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/DuplicateFieldValues", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/DuplicateFieldValues", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public void DuplicateFieldValues(DuplicateFieldValuesRequest request) {
             this.Invoke("DuplicateFieldValues", new object[] {
                         request});
@@ -1270,7 +1270,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/CreateIntegrationItem", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/CreateIntegrationItem", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public void CreateIntegrationItem(CreateIntegrationItemRequest request) {
             this.Invoke("CreateIntegrationItem", new object[] {
                         request});
@@ -1309,7 +1309,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/UpdateIntegrationItem", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/UpdateIntegrationItem", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public void UpdateIntegrationItem(UpdateIntegrationItemRequest request) {
             this.Invoke("UpdateIntegrationItem", new object[] {
                         request});
@@ -1348,7 +1348,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/UpdateXmlAdapter", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/UpdateXmlAdapter", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public void UpdateXmlAdapter(UpdateXmlAdapterRequest request) {
             this.Invoke("UpdateXmlAdapter", new object[] {
                         request});
@@ -1387,7 +1387,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/DeleteIntegrationItem", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/DeleteIntegrationItem", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public void DeleteIntegrationItem(DeleteIntegrationItemRequest request) {
             this.Invoke("DeleteIntegrationItem", new object[] {
                         request});
@@ -1426,7 +1426,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/DeleteXmlAdapter", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/DeleteXmlAdapter", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public void DeleteXmlAdapter(DeleteXmlAdapterRequest request) {
             this.Invoke("DeleteXmlAdapter", new object[] {
                         request});
@@ -1465,8 +1465,8 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetIntegrationItemsBySubscriptionIDAndFieldRelationNameAndP" +
-            "arentKeyValueID", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/GetIntegrationItemsBySubscriptionIDAndFieldRelationNameAndP" +
+            "arentKeyValueID", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public IntegrationItem[] GetIntegrationItemsBySubscriptionIDAndFieldRelationNameAndParentKeyValueID(System.Guid subscriptionID, string fieldRelationName, System.Guid parentKeyValueID) {
             object[] results = this.Invoke("GetIntegrationItemsBySubscriptionIDAndFieldRelationNameAndParentKeyValueID" +
                     "", new object[] {
@@ -1515,7 +1515,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetXmlAdaptersBySubscriptionIDAndFieldRelationName", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/GetXmlAdaptersBySubscriptionIDAndFieldRelationName", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public XmlAdapter[] GetXmlAdaptersBySubscriptionIDAndFieldRelationName(System.Guid subscriptionID, string fieldRelationName) {
             object[] results = this.Invoke("GetXmlAdaptersBySubscriptionIDAndFieldRelationName", new object[] {
                         subscriptionID,
@@ -1559,7 +1559,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetXslParams", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/GetXslParams", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetXslParamsResponse GetXslParams(GetXslParamsRequest request) {
             object[] results = this.Invoke("GetXslParams", new object[] {
                         request});
@@ -1600,7 +1600,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/SetXslParams", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/SetXslParams", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public Response SetXslParams(SetXslParamsRequest request) {
             object[] results = this.Invoke("SetXslParams", new object[] {
                         request});
@@ -1641,7 +1641,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/PublishVersion", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/PublishVersion", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public PublishVersionResponse PublishVersion(PublishVersionRequest request) {
             object[] results = this.Invoke("PublishVersion", new object[] {
                         request});
@@ -1682,7 +1682,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/PublishTemplate", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/PublishTemplate", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public PublishTemplateResponse PublishTemplate(PublishTemplateRequest request) {
             object[] results = this.Invoke("PublishTemplate", new object[] {
                         request});
@@ -1723,7 +1723,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetTemplates", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/GetTemplates", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetTemplatesResponse GetTemplates(GetTemplatesRequest request) {
             object[] results = this.Invoke("GetTemplates", new object[] {
                         request});
@@ -1764,7 +1764,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.no/GetTemplatePdf", RequestNamespace="http://belbevex.no/", ResponseNamespace="http://belbevex.no/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/GetTemplatePdf", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetTemplatePdfResponse GetTemplatePdf(GetTemplatePdfRequest request) {
             object[] results = this.Invoke("GetTemplatePdf", new object[] {
                         request});

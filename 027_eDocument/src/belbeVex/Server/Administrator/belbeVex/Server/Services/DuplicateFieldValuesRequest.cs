@@ -10,7 +10,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
   [SerializableAttribute()]
   [DebuggerStepThroughAttribute()]
   [DesignerCategoryAttribute("code")]
-  [XmlTypeAttribute(Namespace="http://belbevex.no/")]
+  [XmlTypeAttribute(Namespace="http://belbevex.example/")]
   public class DuplicateFieldValuesRequest {
 
     private string oldFieldRelationNameField;

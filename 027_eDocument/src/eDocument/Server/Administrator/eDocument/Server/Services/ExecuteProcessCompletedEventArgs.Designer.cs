@@ -13,10 +13,10 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
         
         /// <remarks/>
-        public eDocument.Server.Administrator.eDocument.Server.Services.ExecuteProcessResponse Result {
+        public global::eDocument.Server.Administrator.eDocument.Server.Services.ExecuteProcessResponse Result {
             get {
                 this.RaiseExceptionIfNecessary();
-                return ((eDocument.Server.Administrator.eDocument.Server.Services.ExecuteProcessResponse)(this.results[0]));
+                return ((global::eDocument.Server.Administrator.eDocument.Server.Services.ExecuteProcessResponse)(this.results[0]));
             }
         }
     }

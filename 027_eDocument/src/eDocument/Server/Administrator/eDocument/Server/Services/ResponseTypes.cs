@@ -7,7 +7,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services
 	[System.CodeDom.Compiler.GeneratedCode("System.Xml", "4.8.4084.0")]
 	[System.Diagnostics.DebuggerStepThrough]
 	[System.ComponentModel.DesignerCategory("code")]
-	[System.Xml.Serialization.XmlType(Namespace = "http://edocument.no/")]
+	[System.Xml.Serialization.XmlType(Namespace = "http://belbevex.example/")]
 	public class SetWorkflowStatusResponse
 	{
 		private int updatedCountField;
@@ -44,7 +44,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services
 	[System.CodeDom.Compiler.GeneratedCode("System.Xml", "4.8.4084.0")]
 	[System.Diagnostics.DebuggerStepThrough]
 	[System.ComponentModel.DesignerCategory("code")]
-	[System.Xml.Serialization.XmlType(Namespace = "http://edocument.no/")]
+	[System.Xml.Serialization.XmlType(Namespace = "http://belbevex.example/")]
 	public class UpdateReceiveDataResult
 	{
 		private Guid consumerIDField;
