@@ -136,7 +136,8 @@ namespace eDocument.Server.DAL {
                                 new global::System.Data.Common.DataColumnMapping("ParameterOnActionID", "ParameterOnActionID"),
                                 new global::System.Data.Common.DataColumnMapping("ParameterID", "ParameterID"),
                                 new global::System.Data.Common.DataColumnMapping("ActionID", "ActionID"),
-                                new global::System.Data.Common.DataColumnMapping("ParameterValue", "ParameterValue")})});
+                                new global::System.Data.Common.DataColumnMapping("ParameterValue", "ParameterValue")}),
+                        new global::System.Data.Common.DataTableMapping("Table1", "Action")});
             // sqlSelectCommand3
             this.sqlSelectCommand3.CommandText = "[ParameterOnAction_GetByParameterValue]";
             this.sqlSelectCommand3.CommandType = System.Data.CommandType.StoredProcedure;
