@@ -1,5 +1,6 @@
 using eDocument.Core.Actions;
 using eDocument.Integration.Dsf.Model;
+using Result = eDocument.Integration.Dsf.Model.Result;
 
 namespace eDocument.Integration.Dsf
 {

@@ -15,6 +15,7 @@ using eDocument.Integration.Properties;
 using eDocument.Model;
 using Newtonsoft.Json;
 using IsoNames;
+using Result = eDocument.Integration.Dsf.Model.Result;
 
 
 namespace eDocument.Integration.Dsf.Freg {
