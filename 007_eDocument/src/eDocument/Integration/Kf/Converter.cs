@@ -1,6 +1,7 @@
 using Brevity;
 using eDocument.Controls;
 using eDocument.Core.Fluent;
+using eDocument.Vapour.Actions;
 using System;
 using System.Globalization;
 using System.Xml;
