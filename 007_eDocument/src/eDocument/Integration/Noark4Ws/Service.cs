@@ -1,7 +1,7 @@
 namespace eDocument.Integration.Noark4Ws {
 
     public sealed class Service {
-        private static Common.Logging.ILog log = Common.Logging.LogManager.GetLogger(typeof(Service).FullName);
+        private static global::Common.Logging.ILog log = global::Common.Logging.LogManager.GetLogger(typeof(Service).FullName);
 
         /// <summary>
         /// Lagrer nytt journalpost, dokument, dokumentversjon og tilhørende filer.<br/><br/>
@@ -159,6 +159,45 @@ namespace eDocument.Integration.Noark4Ws {
             log.Debug("GetSak() end");
 
             return outputResponse;
+        }
+
+        /// <summary>
+        /// Lagrer en sak (noarksak) med eksterne data. The case counts as stored when the archive
+        /// returns no status messages.
+        /// </summary>
+        public Noark4WsResponse PutSak(PutSakRequest request) {
+
+            log.Debug("PutSak() start");
+
+            if (request == null) {
+                throw new System.ArgumentNullException("request");
+            }
+
+            request.Log();
+            request.Validate();
+
+            KS_Noark4_WebService.noark4ws client = GetServiceProxy(request);
+
+            KS_Noark4_WebService.PutNoarksakRequestType webserviceRequest = new KS_Noark4_WebService.PutNoarksakRequestType();
+            webserviceRequest.noarksak = request.Noarksak;
+            webserviceRequest.eksternData = request.EksternData;
+
+            KS_Noark4_WebService.PutNoarksakResponseType webserviceResponse = client.PutNoarksak(webserviceRequest);
+
+            LogResponse(webserviceResponse);
+
+            Noark4WsResponse response = new Noark4WsResponse();
+            if (webserviceResponse != null && webserviceResponse.status != null) {
+                response.IsSuccess = IsSuccess(webserviceResponse);
+                response.ErrorMessages = string.Format("Status.Type={0} ", webserviceResponse.status.type);
+            } else {
+                response.IsSuccess = false;
+                response.ErrorMessages = "PutNoarksakResponse is null. ";
+            }
+
+            log.Debug("PutSak() end");
+
+            return response;
         }
 
         private bool IsSuccess(KS_Noark4_WebService.PutNoarksakResponseType response) {

@@ -1,4 +1,4 @@
-namespace eDocument.Integration.Oppad.Schemes {
+namespace eDocument.Integration.KS_Noark4_WebService {
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.42")]
