@@ -558,16 +558,16 @@ namespace eDocument.Core.Services.Service {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetBelbeVexTemplate", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://docservice.example/GetEDocumentTemplate", RequestNamespace="http://docservice.example/", ResponseNamespace="http://docservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public GetEDocumentTemplateResponse GetEDocumentTemplate(GetEDocumentTemplateRequest request) {
-            object[] results = this.Invoke("GetBelbeVexTemplate", new object[] {
+            object[] results = this.Invoke("GetEDocumentTemplate", new object[] {
                         request});
             return ((GetEDocumentTemplateResponse)(results[0]));
         }
         
         /// <remarks/>
         public System.IAsyncResult BeginGetEDocumentTemplate(GetEDocumentTemplateRequest request, System.AsyncCallback callback, object asyncState) {
-            return this.BeginInvoke("GetBelbeVexTemplate", new object[] {
+            return this.BeginInvoke("GetEDocumentTemplate", new object[] {
                         request}, callback, asyncState);
         }
         
@@ -587,7 +587,7 @@ namespace eDocument.Core.Services.Service {
             if ((this.GetEDocumentTemplateOperationCompleted == null)) {
                 this.GetEDocumentTemplateOperationCompleted = new System.Threading.SendOrPostCallback(this.OnGetEDocumentTemplateOperationCompleted);
             }
-            this.InvokeAsync("GetBelbeVexTemplate", new object[] {
+            this.InvokeAsync("GetEDocumentTemplate", new object[] {
                         request}, this.GetEDocumentTemplateOperationCompleted, userState);
         }
         
