@@ -628,13 +628,13 @@ namespace eDocument.Viewer.Model
             set { _viewerContext = value; }
         }
 
-        Session Session
+        SessionWrapper Session
         {
             get
             {
                 if (_session == null)
                 {
-                    _session = new Session();
+                    _session = new SessionWrapper();
                 }
                 return _session;
             }
@@ -2492,7 +2492,7 @@ namespace eDocument.Viewer.Model
         private Configuration _configuration;
 
         private eDocument.Viewer.Model.Context.ViewerContext _viewerContext;
-        private Session _session;
+        private SessionWrapper _session;
         private JavaScriptRepository javaScriptRepository;
         private ValidatorCollection validators;
         private bool restrictSubmitToLastPage;
