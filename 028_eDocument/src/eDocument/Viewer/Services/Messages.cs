@@ -132,8 +132,19 @@ namespace eDocument.Viewer.Services {
 
     [Serializable, XmlType(Namespace="http://docservice.example/")]
     public class GetEDocumentTemplateResponse : Response {
-        public eDocumentTemplate eDocumentTemplate { get; set; }
+        private eDocumentTemplate template;
+
+        // The server sends the template version's binary beside the template (Binary); the viewer
+        // reads it from the template (VersionBinary).
+        public eDocumentTemplate eDocumentTemplate {
+            get {
+                if (template != null && template.VersionBinary == null) template.VersionBinary = Binary;
+                return template;
+            }
+            set { template = value; }
+        }
         public SubscriptionContext SubscriptionContext { get; set; }
+        public byte[] Binary { get; set; }
     }
 
     [Serializable, XmlType(Namespace="http://docservice.example/")]
