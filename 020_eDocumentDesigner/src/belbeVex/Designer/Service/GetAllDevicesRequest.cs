@@ -9,7 +9,7 @@ namespace eDocument.Designer.Service
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://belbevex.no/")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://docservice.example/")]
 	public class GetAllDevicesRequest : Request
 	{
 	}

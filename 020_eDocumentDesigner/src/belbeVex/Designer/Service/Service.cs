@@ -8,7 +8,7 @@ namespace eDocument.Designer.Service {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://belbevex.no/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docservice.example/")]
     public class eDocumentTemplateCategory {
         
         private System.Guid eDocumentTemplateCategoryIDField;
@@ -75,7 +75,7 @@ namespace eDocument.Designer.Service {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://belbevex.no/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docservice.example/")]
     public class Box {
         
         private string nameField;
@@ -109,7 +109,7 @@ namespace eDocument.Designer.Service {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://belbevex.no/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docservice.example/")]
     public class eDocumentTemplateListItem {
         
         private string[] supportedCulturesField;
@@ -354,7 +354,7 @@ namespace eDocument.Designer.Service {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://belbevex.no/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docservice.example/")]
     public class Viewer {
         
         private string urlField;
@@ -399,7 +399,7 @@ namespace eDocument.Designer.Service {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://belbevex.no/")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://docservice.example/")]
     public class Customer {
         
         private string usernameField;
