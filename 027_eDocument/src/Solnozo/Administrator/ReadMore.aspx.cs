@@ -360,6 +360,28 @@ namespace Solnozo.Administrator
         }
 
         /// <summary>
+        /// Lists the subscription's links in their order (caption, url, sequence; keyed by the link's
+        /// id) and keeps the next free sequence number in MaxIndex for a new link.
+        /// </summary>
+        private void LoadReadMoresOnSubscription()
+        {
+            using (PriroroContext dbContext = new PriroroContext())
+            {
+                var subscriptionID = SessionData.SubscriptionID;
+                var readMores = (from onSubscription in dbContext.ReadMoreOnSubscriptions.AsNoTracking()
+                                 join readMore in dbContext.ReadMores.AsNoTracking() on onSubscription.ReadMoreID equals readMore.ReadMoreID
+                                 where onSubscription.SubscriptionID == subscriptionID
+                                 orderby onSubscription.Sequence
+                                 select new { readMore.ReadMoreID, readMore.Caption, readMore.Url, onSubscription.Sequence }).ToList();
+
+                this.MaxIndex = readMores.Count == 0 ? 0 : readMores.Max(r => r.Sequence) + 1;
+                this.dgReadMoresOnEDocumentTemplate.DataKeyField = "ReadMoreID";
+                this.dgReadMoresOnEDocumentTemplate.DataSource = readMores;
+                this.dgReadMoresOnEDocumentTemplate.DataBind();
+            }
+        }
+
+        /// <summary>
         /// Hämtar "Sekvenstalet" för länken som skickats med som parameter i en dataGridItem
         /// </summary>
         /// <param name="item">Rad i tabellen som visas med lästermer</param>

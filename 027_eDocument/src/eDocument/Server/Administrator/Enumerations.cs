@@ -64,4 +64,11 @@ namespace eDocument.Server.Administrator
 		public const int ShowForAffiliated = 1;
 		public const int ShowForAll = 2;
 	}
+
+	/// <summary>Template visibility as the subscription search asks for it: Shared is visible to all.</summary>
+	public enum TemplateVisibilities
+	{
+		Private = eDocumentTemplateVisibility.Private,
+		Shared = eDocumentTemplateVisibility.ShowForAll
+	}
 }

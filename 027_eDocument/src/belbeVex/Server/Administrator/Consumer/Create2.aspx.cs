@@ -14,6 +14,7 @@ using eDocument.Server.Administrator.VapourClients;
 
 namespace eDocument.Server.Administrator.Consumer
 {
+    using Util = global::eDocument.Server.Administrator.VaultAdmin.Util;
     public partial class Create2 : System.Web.UI.Page
     {
         protected void Page_Load(object sender, EventArgs e)

@@ -160,6 +160,28 @@ namespace eDocument.Server.Administrator.Consumer
             }
         }
 
+        /// <summary>
+        /// The templates of the system source customer that single subscriptions can be made to,
+        /// by category and name.
+        /// </summary>
+        private List<TemplateWithCategory> GetTemplatesWithCategories(PriroroContext db)
+        {
+            var ownerId = _aldefenOrg.Id;
+            return (from template in db.Templates.AsNoTracking()
+                    join subscription in db.Subscriptions.AsNoTracking() on template.Id equals subscription.TemplateId
+                    join category in db.Category.AsNoTracking() on subscription.CategoryId equals (Guid?)category.Id into categories
+                    from category in categories.DefaultIfEmpty()
+                    where template.CustomerId == ownerId && subscription.SubscribedByCustomerId == ownerId && !template.IsDeleted
+                    orderby (category == null ? string.Empty : category.Caption), template.Name
+                    select new TemplateWithCategory
+                    {
+                        templateId = template.Id,
+                        templateName = template.Name,
+                        categoryName = category == null ? string.Empty : category.Caption,
+                        formId = template.FormId
+                    }).ToList();
+        }
+
         private void BindGrid()
         {
             using (var db = new PriroroContext())

@@ -25,7 +25,7 @@ namespace eDocument.Server.Administrator.User
 
         protected void Page_Load(object sender, EventArgs e)
         {
-			if (!Authorizor.IsAuthorized(onlyAdmin: false, onlySuperAdmin: false))
+			if (!Authorizor.IsAuthorized(false, false))
 				return;
 			
 			LicenseChangeRequests();

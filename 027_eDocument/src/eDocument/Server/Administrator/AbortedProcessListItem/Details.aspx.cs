@@ -99,6 +99,49 @@ namespace eDocument.Server.Administrator.AbortedProcessListItem
         /// </summary>
         /// <param name="item">The specidied item. Either a regualr row or an alternate row.</param>
         /// <returns>Returns the Aborted Process ID.</returns>
+        /// <summary>
+        /// The aborted runs of the instance with the reference number that the invoking customer
+        /// started, newest first; IsTemplateOwner tells whether the customer owns the template.
+        /// </summary>
+        private List<AbortedProcessInfo> GetAbortedProcessInfos()
+        {
+            var refId = GetRefId();
+            var invokerId = GetInvokerConsumerID();
+            var customerId = SessionData.ConsumerID;
+            using (var db = new PriroroContext())
+            {
+                return (from abort in db.AbortedProcesses.AsNoTracking()
+                        join instance in db.Instances.AsNoTracking() on abort.InstanceId equals instance.Id
+                        join version in db.TemplateVersions.AsNoTracking() on instance.TemplateVersionId equals version.Id
+                        join template in db.Templates.AsNoTracking() on version.TemplateId equals template.Id
+                        join invoker in db.Customers.AsNoTracking() on abort.InvokerCustomerId equals invoker.Id
+                        join subscription in db.Subscriptions.AsNoTracking()
+                            on new { TemplateId = template.Id, CustomerId = abort.InvokerCustomerId } equals new { subscription.TemplateId, CustomerId = subscription.SubscribedByCustomerId } into subscriptions
+                        from subscription in subscriptions.DefaultIfEmpty()
+                        where instance.RefId == refId && abort.InvokerCustomerId == invokerId
+                        orderby abort.AbortedOn descending
+                        select new AbortedProcessInfo
+                        {
+                            AbortedProcessID = abort.Id,
+                            eDocumentInstanceID = instance.Id,
+                            eDocumentTemplateName = template.Name,
+                            eDocumentTemplateID = template.Id,
+                            eDocumentTemplateVersionVersion = version.Version,
+                            EventLogItemDescription = abort.Description,
+                            AbortedProcessAbortedOn = abort.AbortedOn,
+                            eDocumentInstanceReferenceNumber = instance.RefId,
+                            ConsumerName = invoker.Name,
+                            AbortedProcessInvokerConsumerID = abort.InvokerCustomerId,
+                            eDocumentInstanceCreatedOn = instance.CreatedOn,
+                            eDocumentInstanceSubmittedOn = instance.SubmittedOn,
+                            EventLogItemStackTrace = abort.StackTrace,
+                            ProcessID = abort.ProcessId,
+                            SubscriptionID = subscription == null ? Guid.Empty : subscription.Id,
+                            IsTemplateOwner = template.CustomerId == customerId
+                        }).ToList();
+            }
+        }
+
         private Guid GetAbortedProcessID(DataGridItem item)
         {
             var abortedProcessID = new Guid(item.Cells[0].Text);

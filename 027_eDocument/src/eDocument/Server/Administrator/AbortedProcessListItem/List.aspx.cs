@@ -92,6 +92,50 @@ namespace eDocument.Server.Administrator.AbortedProcessListItem
         }
 
         /// <summary>
+        /// The process's aborted runs that the customer owns or invoked, newest first, with their
+        /// instance, template version, invoking customer and that customer's subscription.
+        /// </summary>
+        private List<AbortedProcessListItem> GetAbortedProcessListItems(Guid processId)
+        {
+            var customerId = SessionData.ConsumerID;
+            using (var db = new PriroroContext())
+            {
+                var items = (from abort in db.AbortedProcesses.AsNoTracking()
+                             join instance in db.Instances.AsNoTracking() on abort.InstanceId equals instance.Id
+                             join version in db.TemplateVersions.AsNoTracking() on instance.TemplateVersionId equals version.Id
+                             join template in db.Templates.AsNoTracking() on version.TemplateId equals template.Id
+                             join invoker in db.Customers.AsNoTracking() on abort.InvokerCustomerId equals invoker.Id
+                             join subscription in db.Subscriptions.AsNoTracking()
+                                 on new { TemplateId = template.Id, CustomerId = abort.InvokerCustomerId } equals new { subscription.TemplateId, CustomerId = subscription.SubscribedByCustomerId } into subscriptions
+                             from subscription in subscriptions.DefaultIfEmpty()
+                             where abort.ProcessId == processId && (abort.CustomerId == customerId || abort.InvokerCustomerId == customerId)
+                             orderby abort.AbortedOn descending
+                             select new AbortedProcessListItem
+                             {
+                                 AbortedProcessID = abort.Id,
+                                 eDocumentInstanceID = instance.Id,
+                                 eDocumentTemplateName = template.Name,
+                                 eDocumentTemplateID = template.Id,
+                                 eDocumentTemplateVersionVersion = version.Version,
+                                 EventLogItemDescription = abort.Description,
+                                 AbortedProcessAbortedOn = abort.AbortedOn,
+                                 eDocumentInstanceReferenceNumber = instance.RefId,
+                                 ConsumerName = invoker.Name,
+                                 AbortedProcessInvokerConsumerID = abort.InvokerCustomerId,
+                                 eDocumentInstanceCreatedOn = instance.CreatedOn,
+                                 eDocumentInstanceSubmittedOn = instance.SubmittedOn,
+                                 EventLogItemStackTrace = abort.StackTrace,
+                                 ProcessID = abort.ProcessId,
+                                 SubscriptionID = subscription == null ? Guid.Empty : subscription.Id
+                             }).ToList();
+                foreach (var item in items)
+                    item.DetailsUrl = string.Format("~/AbortedProcessListItem/Details.aspx?refId={0}&InvokerConsumerID={1}",
+                        HttpUtility.UrlEncode(item.eDocumentInstanceReferenceNumber), item.AbortedProcessInvokerConsumerID);
+                return items;
+            }
+        }
+
+        /// <summary>
         /// Gets the Aborted Process ID shown in grid cell at "ProcessID" (#1) for specifed item.
         /// </summary>
         /// <param name="item">The specidied item. Either a regualr row or an alternate row.</param>

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Web;
 using System.Web.UI.WebControls;
 using eDocument.Core.Web;
@@ -10,6 +11,7 @@ using eDocument.Server.Administrator.VapourClients;
 
 namespace eDocument.Server.Administrator.Consumer
 {
+    using Util = global::eDocument.Server.Administrator.VaultAdmin.Util;
     public partial class CreateAdConsumer : System.Web.UI.Page
     {
         #region Form'en
@@ -126,7 +128,7 @@ namespace eDocument.Server.Administrator.Consumer
             if (Util.IsVaultConfigured)
             {
                 string Title = "Mottak 1";
-                VapourClient client = Create.CreateClient(db, customer, Title, username);
+                VapourClient client = VapourClients.Create.CreateClient(db, customer, Title, username);
 
                 Guid NewBoxId = FormBoxUtil.CreateBox(db, Title, client, customer, username);
             }

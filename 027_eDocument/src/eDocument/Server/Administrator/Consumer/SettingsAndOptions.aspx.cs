@@ -22,7 +22,7 @@ namespace eDocument.Server.Administrator.Consumer
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (!Authorizor.IsAuthorized(writeRights: false, adminOnly: true))
+            if (!Authorizor.IsAuthorized(false, true))
                 Response.Redirect("~/Forbidden.aspx");
 
             lblMessage.Text = "";

@@ -22,7 +22,7 @@ namespace eDocument.Server.Administrator.Consumer
             // Cleared first so a message from an earlier postback is not shown again.
             lblMessage.Text = "";
             HideMimelioOnlyInput();
-            if (!Authorizor.IsAuthorized(blockAnonymous: false, blockNonAdmins: true))
+            if (!Authorizor.IsAuthorized(false, true))
                 this.Response.Redirect("~/Forbidden.aspx");
             var currentConsumerID = GetConsumerId();
 			// A second check on the organisation itself: being an admin is not enough, the user
@@ -148,10 +148,10 @@ namespace eDocument.Server.Administrator.Consumer
                     // The vault setup uses the administrator's password as held in session.
                     var vaultPassword = Session["pwd"] as string;
 					if (string.IsNullOrWhiteSpace(vaultPassword))
-                        Authorizor.IsAuthorized(blockAnonymous: false, blockNonAdmins: true);
+                        Authorizor.IsAuthorized(false, true);
 
                     var adminUser = entities.AdminUsers.Single(u => u.Username == this.Page.User.Identity.Name);
-                    eDocument.Server.Administrator.VaultAdmin.Util.CreateInitialCustomerAndUser(
+                    global::eDocument.Server.Administrator.VaultAdmin.Util.CreateInitialCustomerAndUser(
 						consumer.Username,
 						consumer.Name,
 						adminUser.Email,
@@ -162,7 +162,7 @@ namespace eDocument.Server.Administrator.Consumer
                 // Runs after the first-time setup above, so a customer enabled and renamed in the
                 // same save gets both calls.
                 if (profileChanged && (consumer.AdditionalModules ?? string.Empty).Contains("priroro-vault"))
-                    eDocument.Server.Administrator.VaultAdmin.Util.UpdateCustomerProfile(oldCustomerId, consumer.Username, consumer.Name);
+                    global::eDocument.Server.Administrator.VaultAdmin.Util.UpdateCustomerProfile(oldCustomerId, consumer.Username, consumer.Name);
 
                 // Only on-premise installations validate and store a licence key; cloud saves
                 // leave it unchanged.

@@ -53,7 +53,7 @@ namespace eDocument.Server.Administrator.DestinationSystem
         {
             using (var c = new PriroroContext())
             {
-                var ds = new Model.DestinationSystem
+                var ds = new global::eDocument.Model.DestinationSystem
                 {
                     CustomerId = SessionData.ConsumerID,
                     Description = txtDestionationSystemDescription.Text,

@@ -130,6 +130,26 @@ namespace eDocument.Server.Administrator.ExecutedProcess
             dgExecutedProcess.ItemCommand += new DataGridCommandEventHandler(dgExecutedProcess_ItemCommand);
         }
 
+        /// <summary>
+        /// Shows who submitted the instance, its template and when it was created and submitted.
+        /// </summary>
+        private void BindLabels(Guid instanceId)
+        {
+            using (var db = new PriroroContext())
+            {
+                var row = (from instance in db.Instances.AsNoTracking()
+                           join version in db.TemplateVersions.AsNoTracking() on instance.TemplateVersionId equals version.Id
+                           join template in db.Templates.AsNoTracking() on version.TemplateId equals template.Id
+                           join customer in db.Customers.AsNoTracking() on instance.CustomerId equals customer.Id
+                           where instance.Id == instanceId
+                           select new { instance.CreatedOn, instance.SubmittedOn, TemplateName = template.Name, CustomerName = customer.Name }).Single();
+                lblConsumer.Text = Server.HtmlEncode(row.CustomerName);
+                lblTemplate.Text = Server.HtmlEncode(row.TemplateName);
+                lblCreated.Text = row.CreatedOn.ToString();
+                lblSubmitted.Text = row.SubmittedOn.HasValue ? row.SubmittedOn.Value.ToString() : string.Empty;
+            }
+        }
+
         private void BindGrid(Guid instanceId)
         {
             using (var db = new PriroroContext())

@@ -14,7 +14,7 @@ namespace eDocument.Server.Administrator.FormBox
             // create vault key
             var keyInstance = VaultAdmin.Util.CreateVaultKey(vapourClient, customer.Username, adminUsername);
 
-            var box = new Model.FormBox()
+            var box = new global::eDocument.Model.FormBox()
             {
                 Name = boxName,
                 CustomerId = customer.Id,

@@ -26,6 +26,51 @@ namespace eDocument.Server.Administrator.InstanceWithNoProcess
             BindGrid();
         }
 
+        /// <summary>
+        /// The customer's submitted instances that no process has run for, newest first, with how
+        /// often a process was aborted on them and the customer's subscription to their template.
+        /// </summary>
+        private void BindGrid()
+        {
+            var customerId = SessionData.ConsumerID;
+            using (var db = new PriroroContext())
+            {
+                var rows = (from instance in db.Instances.AsNoTracking()
+                            join version in db.TemplateVersions.AsNoTracking() on instance.TemplateVersionId equals version.Id
+                            join template in db.Templates.AsNoTracking() on version.TemplateId equals template.Id
+                            where instance.CustomerId == customerId && instance.IsSubmitted && !instance.IsDeleted
+                                  && !db.ExecutedProcess.Any(p => p.InstanceId == instance.Id)
+                            orderby instance.SubmittedOn descending
+                            select new
+                            {
+                                instance.Id,
+                                instance.RefId,
+                                instance.SubmittedOn,
+                                instance.CreatedOn,
+                                TemplateName = template.Name,
+                                TemplateId = template.Id,
+                                AbortedCount = db.AbortedProcesses.Count(p => p.InstanceId == instance.Id)
+                            }).ToList();
+                var templateIds = rows.Select(r => r.TemplateId).Distinct().ToList();
+                var subscriptions = db.Subscriptions.AsNoTracking()
+                    .Where(s => s.SubscribedByCustomerId == customerId && templateIds.Contains(s.TemplateId))
+                    .ToList();
+
+                dgInstanceWithNoProcess.DataSource = rows.Select(r => new InstanceWithNoProcess
+                {
+                    InstanceId = r.Id,
+                    InstanceRefId = r.RefId,
+                    SubmittedOn = r.SubmittedOn ?? r.CreatedOn,
+                    TemplateName = r.TemplateName,
+                    TemplateId = r.TemplateId,
+                    AbortedCount = r.AbortedCount,
+                    ExecutedCount = 0,
+                    Subscription = subscriptions.FirstOrDefault(s => s.TemplateId == r.TemplateId)
+                }).ToList();
+                dgInstanceWithNoProcess.DataBind();
+            }
+        }
+
         protected override void OnInit(EventArgs e)
         {
             InitializeComponent();

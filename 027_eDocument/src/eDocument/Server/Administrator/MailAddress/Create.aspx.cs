@@ -58,7 +58,7 @@ namespace eDocument.Server.Administrator.MailAddress
 
             using (var context = new PriroroContext())
             {
-                var newMailAddress = new Model.MailAddress();
+                var newMailAddress = new global::eDocument.Model.MailAddress();
                 newMailAddress.MailAddressID = Guid.NewGuid();
                 newMailAddress.Name = txtName.Text;
                 newMailAddress.Address = txtAddress.Text;

@@ -252,7 +252,7 @@ namespace eDocument.Server.Administrator.Process
             using (var context = new PriroroContext())
             {
                 Guid actionId = data.ActionId;
-                eDocument.Model.Action action = context.Actions.Single(a => a.Id == actionId);
+                global::eDocument.Model.Action action = context.Actions.Single(a => a.Id == actionId);
                 ActionType actionType = context.ActionTypes.Single(t => t.Id == action.ActionTypeId);
 
                 e.Row.Cells[2].Text = Server.HtmlEncode(action.Name);

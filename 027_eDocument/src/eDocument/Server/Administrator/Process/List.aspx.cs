@@ -40,8 +40,8 @@ namespace eDocument.Server.Administrator.Process
                         ConsumerID = process.CustomerId,
                         ActionCount = (from x in db.ActionOnProcesses where x.ProcessId == process.Id select x.Id).Count(),
                         SubscriptionCount = (from x in db.ProcessesOnSubscriptions where x.ProcessId == process.Id select x.Id).Count(),
-                        FlowRuleCount = (from x in db.ProcessesOnFlowRules where x.ProcessID == process.Id select x.ID).Count(),
-                        DestinationSystemCount = (from x in db.ProcessesOnDestinationSystems where x.ProcessId == process.Id select x.Id).Count(),
+                        FlowRuleCount = (from x in db.ProcessesOnFlowRules where x.ProcessID == process.Id select x.ProcessOnFlowRuleID).Count(),
+                        DestinationSystemCount = (from x in db.ProcessesOnDestinationSystems where x.ProcessId == process.Id select x.DestinationSystemId).Count(),
                         TemplateCount = (from x in db.ProcessOnTemplate where x.ProcessId == process.Id select x.Id).Count()
                     };
                 // Materialise while the context is open; binding the deferred query after disposal

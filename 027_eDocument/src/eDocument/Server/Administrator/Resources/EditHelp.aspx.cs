@@ -99,6 +99,35 @@ namespace eDocument.Server.Administrator.Resources
         }
 
         /// <summary>
+        /// Loads the text category and, for the selected language, its shared base texts and the
+        /// customer's own texts (the language-independent ones too, such as the external-link flag).
+        /// </summary>
+        private void GetData()
+        {
+            using (var db = new PriroroContext())
+            {
+                var categoryId = new Guid(_resourceCategoryId);
+                var cultureId = new Guid(rblCultures.SelectedValue);
+                _customer = db.Customers.AsNoTracking().Single(c => c.Id == SessionData.ConsumerID);
+                var customerId = _customer.Id;
+                _resourceCategory = db.ResourceCategory.AsNoTracking().Single(c => c.Id == categoryId);
+                var values = from key in db.ResourceKey.AsNoTracking()
+                             join value in db.ResourceValue.AsNoTracking() on key.Id equals value.ResourceKeyId
+                             where key.ResourceCategoryId == categoryId
+                             select new { key.Key, value };
+                _baseValues = values
+                    .Where(x => x.value.IsBaseValue && x.value.ResourceCultureId == cultureId)
+                    .Select(x => new ResourceKeyValue { Key = x.Key, Value = x.value.Value })
+                    .ToList();
+                _customerValues = values
+                    .Where(x => !x.value.IsBaseValue && x.value.CustomerId == customerId
+                                && (x.value.ResourceCultureId == cultureId || x.value.ResourceCultureId == Guid.Empty))
+                    .Select(x => new ResourceKeyValue { Key = x.Key, Value = x.value.Value })
+                    .ToList();
+            }
+        }
+
+        /// <summary>
         /// Binds controls
         /// </summary>
         private void BindControls(bool addExtraRow)

@@ -58,7 +58,7 @@ namespace eDocument.Server.Administrator.Resources
                 }
 
                 // This throws if the id is not a Guid or no category has it.
-                eDocument.Model.ResourceCategory resourceCategory = db.ResourceCategory.AsNoTracking().Single(p => p.Id == new Guid(resourceCategoryId));
+                global::eDocument.Model.ResourceCategory resourceCategory = db.ResourceCategory.AsNoTracking().Single(p => p.Id == new Guid(resourceCategoryId));
 
                 // Vis header med kategorinavn.
                 lblHeader.Text = resourceCategory.Caption ?? "";
@@ -80,6 +80,32 @@ namespace eDocument.Server.Administrator.Resources
             }
         }
         
+        /// <summary>
+        /// Lists the category's texts: each key with its shared Bokmål text and its shared text in
+        /// the language chosen in ddlCultures, which SetValue edits.
+        /// </summary>
+        private void BindControls(global::eDocument.Model.ResourceCategory resourceCategory, PriroroContext db, ResourceCulture resourceCultureBokmål)
+        {
+            var cultureId = new Guid(ddlCultures.SelectedValue);
+            var bokmålId = resourceCultureBokmål.Id;
+            var keys = db.ResourceKey.AsNoTracking()
+                .Where(k => k.ResourceCategoryId == resourceCategory.Id)
+                .OrderBy(k => k.Key)
+                .ToList();
+            var keyIds = keys.Select(k => k.Id).ToList();
+            var baseValues = db.ResourceValue.AsNoTracking()
+                .Where(v => keyIds.Contains(v.ResourceKeyId) && v.IsBaseValue && (v.ResourceCultureId == bokmålId || v.ResourceCultureId == cultureId))
+                .ToList();
+            gvResourceKeys.DataSource = keys.Select(k => new SystemTextValue
+            {
+                ResourceKeyId = k.Id.ToString(),
+                Key = k.Key,
+                BaseValue = baseValues.FirstOrDefault(v => v.ResourceKeyId == k.Id && v.ResourceCultureId == bokmålId)?.Value,
+                CultureValue = baseValues.FirstOrDefault(v => v.ResourceKeyId == k.Id && v.ResourceCultureId == cultureId)?.Value
+            }).ToList();
+            gvResourceKeys.DataBind();
+        }
+
         protected void ddlCultures_OnSelectedIndexChanged(object sender, EventArgs e)
         {
 

@@ -101,6 +101,24 @@ namespace eDocument.Server.Administrator.Resources
             }
         }
 
+        /// <summary>
+        /// Loads the text category and its shared base texts in the selected language.
+        /// </summary>
+        private void GetData()
+        {
+            using (var db = new PriroroContext())
+            {
+                var categoryId = new Guid(_resourceCategoryId);
+                var cultureId = new Guid(rblCultures.SelectedValue);
+                _resourceCategory = db.ResourceCategory.AsNoTracking().Single(c => c.Id == categoryId);
+                _baseValues = (from key in db.ResourceKey.AsNoTracking()
+                               join value in db.ResourceValue.AsNoTracking() on key.Id equals value.ResourceKeyId
+                               where key.ResourceCategoryId == categoryId && value.IsBaseValue && value.ResourceCultureId == cultureId
+                               select new ResKeyValue { Key = key.Key, Value = value.Value })
+                    .ToList();
+            }
+        }
+
         private void BindControls()
         {
             // Caption may be null and is shown as an empty header.

@@ -20,14 +20,14 @@ namespace eDocument.Server.Administrator.Subscription
         protected void Page_Load(object sender, EventArgs e)
         {
             lblMessage.Text = "";
-            if (!Authorizor.IsAuthorized(readonlyException: false))
+            if (!Authorizor.IsAuthorized(false))
             {
                 Response.Redirect("~/Forbidden.aspx");
             }
 
             //Check License
 
-            eDocument.Core.Web.LicenseInfo licenseInfo = eDocument.Server.Administrator.ApiWrapper.GetLicenseInfo(User);
+            global::eDocument.Core.Web.LicenseInfo licenseInfo = global::eDocument.Server.Administrator.ApiWrapper.GetLicenseInfo(User);
             if (licenseInfo.HasReachedMaxTemplates())
             {
                 divMaxTemplateCountReached.Visible = true;
@@ -88,7 +88,7 @@ namespace eDocument.Server.Administrator.Subscription
         protected void btnSubscribe_OnClick(object sender, CommandEventArgs e)
         {
             // get license
-            var licenseInfo = eDocument.Server.Administrator.ApiWrapper.GetLicenseInfo(User);
+            var licenseInfo = global::eDocument.Server.Administrator.ApiWrapper.GetLicenseInfo(User);
 
             //check max count
             if (licenseInfo.HasReachedMaxTemplates())
@@ -103,7 +103,7 @@ namespace eDocument.Server.Administrator.Subscription
                     var templateId = new Guid((string)e.CommandArgument);
                     var subscribedByCustomerId = (Guid)Session["customerId"];
                     var template = context.Templates.Single(t => t.Id == templateId);
-                    var subscription = new Model.Subscription();
+                    var subscription = new global::eDocument.Model.Subscription();
                     subscription.Id = Guid.NewGuid();
                     subscription.SubscribedByCustomerId = subscribedByCustomerId;
                     subscription.CreatedOn = DateTime.Now;
@@ -127,6 +127,44 @@ namespace eDocument.Server.Administrator.Subscription
                     Response.Redirect("~/Subscription/SubscriberDetails.aspx?SubscriptionID=" + subscription.Id.ToString());
                 }
             }
+        }
+    }
+
+    public partial class Find
+    {
+        /// <summary>
+        /// The subscriber's category linked to the category the publisher files the template under,
+        /// made as a copy of it when the subscriber has none yet; null when the publisher files it
+        /// under no category.
+        /// </summary>
+        private static Guid? CreateLinkedCategory(PriroroContext context, Template template, Guid subscribedByCustomerId)
+        {
+            var publisherCategoryId = context.Subscriptions
+                .Where(s => s.TemplateId == template.Id && s.SubscribedByCustomerId == template.CustomerId)
+                .Select(s => s.CategoryId)
+                .FirstOrDefault();
+            if (!publisherCategoryId.HasValue)
+                return null;
+
+            var linked = context.Category.FirstOrDefault(c => c.CustomerId == subscribedByCustomerId && c.LinkedCategoryId == publisherCategoryId);
+            if (linked != null)
+                return linked.Id;
+
+            var publisherCategory = context.Category.Single(c => c.Id == publisherCategoryId.Value);
+            linked = new Category
+            {
+                Id = Guid.NewGuid(),
+                Code = publisherCategory.Code,
+                Name = publisherCategory.Name,
+                Caption = publisherCategory.Caption,
+                Description = publisherCategory.Description,
+                ImageUrl = publisherCategory.ImageUrl,
+                CustomerId = subscribedByCustomerId,
+                CreatedOn = DateTime.Now,
+                LinkedCategoryId = publisherCategory.Id
+            };
+            context.Category.Add(linked);
+            return linked.Id;
         }
     }
 

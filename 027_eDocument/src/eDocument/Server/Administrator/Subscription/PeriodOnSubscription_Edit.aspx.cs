@@ -38,7 +38,7 @@ namespace eDocument.Server.Administrator.Subscription
             lblMessage.Text = "";
             try
             {
-                if (!Authorizor.IsAuthorized(readonlyException: false)) return;
+                if (!Authorizor.IsAuthorized(false)) return;
 
                 subscriptionId = new Guid(Request.QueryString["SubscriptionId"]);
                 periodOnSubscriptionId = new Guid(Request.QueryString["PeriodOnSubscriptionId"]);

@@ -8,6 +8,7 @@ using eDocument.Server.Administrator.Common;
 
 namespace eDocument.Server.Administrator.SuperUser
 {
+    using MailAddress = System.Net.Mail.MailAddress;
     public partial class ProcessLicenseChangeRequest : Page
     {
         protected void Page_Load(object sender, EventArgs e)
@@ -30,7 +31,7 @@ namespace eDocument.Server.Administrator.SuperUser
 
                 var requestorEmail = GetRequestorEmail(request, db);
 
-                var license = Core.Web.ApiWrapper.GetLicenseInfo(User, customer.Id);
+                var license = ApiWrapper.GetLicenseInfo(User, customer.Id);
 
                 lblCustomerName.Text = Server.HtmlEncode(customer.Name);
                 lblAdminUserEmail.Text = Server.HtmlEncode(requestorEmail);

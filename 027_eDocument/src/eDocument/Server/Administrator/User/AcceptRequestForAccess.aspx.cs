@@ -14,6 +14,8 @@ using System.Web.UI.WebControls;
 
 namespace eDocument.Server.Administrator.User
 {
+    using MailAddress = System.Net.Mail.MailAddress;
+    using Util = global::eDocument.Server.Administrator.VaultAdmin.Util;
     /// <summary>
     /// Code-behind for approving or rejecting a user's request to join an organisation. The request
     /// is identified by the token in query string parameter "t", which is reread on every postback.
@@ -44,7 +46,7 @@ namespace eDocument.Server.Administrator.User
         {
             // The licence is not validated here because the licence limits are read per customer
             // from the invitation below.
-            if (!Authorizor.IsAuthorized(validateLicense: false, validateRoles: true)) return;
+            if (!Authorizor.IsAuthorized(false, true)) return;
 
             // On postback the click handlers repeat the token lookup and permission checks
             // themselves rather than relying on this block.

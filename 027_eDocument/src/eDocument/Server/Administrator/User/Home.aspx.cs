@@ -16,6 +16,7 @@ using Util = eDocument.Server.Administrator.VaultAdmin.Util;
 
 namespace eDocument.Server.Administrator.User
 {
+    using Util = global::eDocument.Server.Administrator.VaultAdmin.Util;
     public partial class Home : Page
     {
         private class TemplateSubmittedCount
@@ -367,6 +368,39 @@ namespace eDocument.Server.Administrator.User
                 returnValue += $"{timespan.Hours} timer";
             }
             return returnValue;
+        }
+
+        /// <summary>
+        /// How many instances the customer received in the last thirty days, and per template, the
+        /// templates with most first; only the first ten templates are listed, and the clipped
+        /// message tells when there are more.
+        /// </summary>
+        private void SetSubmittedPerTemplateLastMonth(Guid customerId)
+        {
+            const int maxTemplates = 10;
+            pnlInstancesStat.Visible = true;
+            pnlInstancesStatCol.Visible = true;
+
+            var since = DateTime.Now.AddDays(-30);
+            using (var db = new PriroroContext())
+            {
+                var counts = (from instance in db.Instances.AsNoTracking()
+                              join version in db.TemplateVersions.AsNoTracking() on instance.TemplateVersionId equals version.Id
+                              where instance.CustomerId == customerId && instance.IsSubmitted && instance.SubmittedOn >= since
+                              group instance by version.TemplateId into perTemplate
+                              select new { TemplateId = perTemplate.Key, Count = perTemplate.Count() })
+                    .OrderByDescending(x => x.Count)
+                    .ToList();
+                var shownIds = counts.Take(maxTemplates).Select(x => x.TemplateId).ToList();
+                var templates = db.Templates.AsNoTracking().Where(t => shownIds.Contains(t.Id)).ToList();
+
+                lblSubmittedLastThirtyDaysCount.Text = counts.Sum(x => x.Count).ToString();
+                gridSubmittedPerTemplate.DataSource = counts.Take(maxTemplates)
+                    .Select(x => new TemplateSubmittedCount { Template = templates.Single(t => t.Id == x.TemplateId), InstanceCount = x.Count })
+                    .ToList();
+                gridSubmittedPerTemplate.DataBind();
+                lblSubmittedLastThirtyDaysClippedMessage.Visible = counts.Count > maxTemplates;
+            }
         }
 
         private void SetAborted(Guid customerId)

@@ -14,7 +14,7 @@ namespace eDocument.Server.Administrator.eDocumentTemplate
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
             lblMessage.Text = "";
-            if (!Authorizor.IsAuthorized(isSupportCallPossible: false, isShowDeletedPossible: false))
+            if (!Authorizor.IsAuthorized(false, false))
             {
                 Response.Redirect("~/Forbidden.aspx");
             }
@@ -143,7 +143,7 @@ namespace eDocument.Server.Administrator.eDocumentTemplate
 
         protected void btnCreate_Click(object sender, System.EventArgs e)
         {
-            if (!Authorizor.IsAuthorized(isSupportCallPossible: false, isShowDeletedPossible: false))
+            if (!Authorizor.IsAuthorized(false, false))
             {
                 Response.Redirect("~/Forbidden.aspx");
             }

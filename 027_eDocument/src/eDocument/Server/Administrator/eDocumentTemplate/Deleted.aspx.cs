@@ -10,7 +10,7 @@ namespace eDocument.Server.Administrator.eDocumentTemplate
 	{
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
-            if (!Authorizor.IsAuthorized(isSupportCallPossible: false, isShowDeletedPossible: false))
+            if (!Authorizor.IsAuthorized(false, false))
             {
                 Response.Redirect("~/Forbidden.aspx");
             }

@@ -93,6 +93,53 @@ namespace eDocument.Server.Administrator.eDocumentTemplate
 
         }
 
+        /// <summary>
+        /// Binds the customer's templates that pass the two filters: the catalogue (own templates,
+        /// those from catalogues, own shared ones, or all, own first) and the status, where a
+        /// template's activity also follows its publishing dates.
+        /// </summary>
+        private void BindMyTemplatesGrid(string statusSelection, string catalogSelection)
+        {
+            using (var db = new PriroroContext())
+            {
+                var own = priroro_designer.DesignerHelper.GetTemplatesWithSubscription(db, SessionData.ConsumerID);
+                var fromCatalogs = priroro_designer.DesignerHelper.GetTemplatesFromCatalogs(db, SessionData.ConsumerID, IsSuperAdmin());
+
+                IEnumerable<TemplateWithSubscription> templates;
+                if (catalogSelection == CatalogSelection.My.ToString())
+                    templates = own;
+                else if (catalogSelection == CatalogSelection.Others.ToString())
+                    templates = fromCatalogs;
+                else if (catalogSelection == CatalogSelection.MyShared.ToString())
+                    templates = own.Where(t => t.Visibility != eDocumentTemplateVisibility.Private);
+                else
+                    templates = own.Concat(fromCatalogs).GroupBy(t => t.TemplateId).Select(g => g.First());
+
+                var rows = templates.ToList();
+                foreach (var template in rows)
+                {
+                    template.IsActive = IsActive(template);
+                    template.Status = priroro_designer.DesignerHelper.GetStatus(template.IsActive,
+                        priroro_designer.DesignerHelper.hasDraft(template.TemplateId),
+                        priroro_designer.DesignerHelper.IsFirstVersion(db, template.TemplateId));
+                }
+
+                if (statusSelection == StatusSelection.Active.ToString())
+                    rows = rows.Where(t => t.Status == priroro_designer.DesignerHelper.STATUS_ACTIVE).ToList();
+                else if (statusSelection == StatusSelection.InActive.ToString())
+                    rows = rows.Where(t => t.Status == priroro_designer.DesignerHelper.STATUS_INACTIVE).ToList();
+                else if (statusSelection == StatusSelection.InProcess.ToString())
+                    rows = rows.Where(t => t.Status == priroro_designer.DesignerHelper.STATUS_INPROGRESS).ToList();
+                else if (statusSelection == StatusSelection.Changed.ToString())
+                    rows = rows.Where(t => t.Status == priroro_designer.DesignerHelper.STATUS_CHANGED).ToList();
+                else if (statusSelection == StatusSelection.IsTimed.ToString())
+                    rows = rows.Where(t => t.IsTimed).ToList();
+
+                gvMyTemplates.DataSource = rows.OrderBy(t => t.Name).ToList();
+                gvMyTemplates.DataBind();
+            }
+        }
+
         private bool IsSuperAdmin()
         {
             using (var entities = new PriroroContext())

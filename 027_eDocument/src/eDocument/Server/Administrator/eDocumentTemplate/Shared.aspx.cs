@@ -28,6 +28,39 @@ public partial class Shared : Page
 
 
 
+    /// <summary>
+    /// The templates other customers share (visibility other than private, from customers with the
+    /// "templatesShare|" module), most recently published first, each with its current version,
+    /// from which a copy is made.
+    /// </summary>
+    private void LoadGrid()
+    {
+        using var context = new PriroroContext();
+        var customerId = SessionData.ConsumerID;
+        var sharedTemplates = (from template in context.Templates.AsNoTracking()
+                               join customer in context.Customers.AsNoTracking() on template.CustomerId equals customer.Id
+                               join version in context.TemplateVersions.AsNoTracking() on template.CurrentVersionId equals version.Id
+                               where template.Visibility != eDocumentTemplateVisibility.Private && !template.IsDeleted
+                                     && !customer.IsDeleted && template.CustomerId != customerId
+                               select new SharedTemplate
+                               {
+                                   FormId = template.FormId,
+                                   Name = template.Name,
+                                   UpdatedOn = version.CreatedOn,
+                                   CustomerName = customer.Name,
+                                   TemplateId = template.Id,
+                                   CustomerUsername = customer.Username,
+                                   TemplateVersionId = version.Id,
+                                   CustomerModules = customer.AdditionalModules
+                               })
+            .ToList()
+            .Where(t => (t.CustomerModules ?? string.Empty).Contains("templatesShare|"))
+            .OrderByDescending(t => t.UpdatedOn)
+            .ToList();
+        gvSharedTemplates.DataSource = sharedTemplates;
+        gvSharedTemplates.DataBind();
+    }
+
     private void UpdateTemplateCategoryDropDownList()
     {
         var codes = Edit.GetCategories();

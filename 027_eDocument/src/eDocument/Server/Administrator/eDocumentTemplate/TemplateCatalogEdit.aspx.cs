@@ -12,6 +12,7 @@ using eDocument.Server.Administrator.Consumer;
 
 namespace eDocument.Server.Administrator.eDocumentTemplate
 {
+    using Subscription = global::eDocument.Model.Subscription;
     using TemplateCatalog = global::eDocument.Model.TemplateCatalog;
     public partial class TemplateCatalogEdit : System.Web.UI.Page
     {
@@ -44,6 +45,33 @@ namespace eDocument.Server.Administrator.eDocumentTemplate
             using(var ctx = new PriroroContext()) {
                 _catalog = ctx.TemplateCatalog.Single(tc => tc.Id == _templateCatalogId);
                 _templatesOnCatalog = ctx.TemplateOnTemplateCatalog.Where(tOnCatalog => tOnCatalog.TemplateCatalogId == _catalog.Id).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Shows the catalogue's name and sharing, and lists the customer's templates by category
+        /// (the order Render relies on), checked where the template is on the catalogue.
+        /// </summary>
+        private void BindControls()
+        {
+            txtTemplateCatalogName.Text = _catalog.Name;
+            checkIsSharedWithSeveral.Checked = _catalog.IsSharedWithSeveral;
+            using(var ctx = new PriroroContext()) {
+                var customerId = SessionData.ConsumerID;
+                var templates = (from template in ctx.Templates.AsNoTracking()
+                                 join subscription in ctx.Subscriptions.AsNoTracking() on template.Id equals subscription.TemplateId
+                                 join category in ctx.Category.AsNoTracking() on subscription.CategoryId equals (Guid?)category.Id into categories
+                                 from category in categories.DefaultIfEmpty()
+                                 where template.CustomerId == customerId && subscription.SubscribedByCustomerId == customerId && !template.IsDeleted
+                                 orderby (category == null ? string.Empty : category.Caption), template.Name
+                                 select new TemplateWithCategory {
+                                     templateId = template.Id,
+                                     templateName = template.Name,
+                                     categoryName = category == null ? string.Empty : category.Caption,
+                                     formId = template.FormId
+                                 }).ToList();
+                gvTemplatesOnCatalog.DataSource = templates;
+                gvTemplatesOnCatalog.DataBind();
             }
         }
 

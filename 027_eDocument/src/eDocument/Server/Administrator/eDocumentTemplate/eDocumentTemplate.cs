@@ -67,7 +67,7 @@ namespace eDocument.Server.Administrator.eDocumentTemplate
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (!global::eDocument.Utilities.Authorization.Authorizor.IsAuthorized(false, false))
+            if (!Authorizor.IsAuthorized(false, false))
             {
                 // The one-argument Redirect ends the response, so an unauthorized request never
                 // reaches the restore below.

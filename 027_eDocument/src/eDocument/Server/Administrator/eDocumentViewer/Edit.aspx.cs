@@ -14,7 +14,7 @@ namespace eDocument.Server.Administrator.eDocumentViewer
             lblMessage.Text = "";
             try
             {
-                if (!Authorizor.IsAuthorized(isSupportCallPossible: false, isShowDeletedPossible: false))
+                if (!Authorizor.IsAuthorized(false, false))
                 {
                     Response.Redirect("~/Forbidden.aspx");
                 }

@@ -17,7 +17,7 @@ namespace eDocument.Server.Administrator.eDocumentViewer
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
             lblMessage.Text = "";
-            if (!Authorizor.IsAuthorized(isSupportCallPossible: false, isShowDeletedPossible: false))
+            if (!Authorizor.IsAuthorized(false, false))
             {
                 return;
             }

@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using eDocument.Model;
+using eDocument.Server.Administrator.eDocumentTemplate;
 
 namespace eDocument.Server.Administrator.priroro_designer
 {
+    using Subscription = global::eDocument.Model.Subscription;
     /// <summary>
     /// Static helpers that derive the version number, status and draft flag shown for each template
     /// row in the designer list.
@@ -183,6 +186,89 @@ namespace eDocument.Server.Administrator.priroro_designer
         {
             string name = db.AdminUsers.Where(adminuser => adminuser.Id == templateVersion.ActivatedByAdminUserId).Select(adminuser => adminuser.DisplayName).FirstOrDefault();
             return name;
+        }
+
+        /// <summary>
+        /// The customer's own templates (not deleted) with the customer's subscription to each.
+        /// </summary>
+        internal static List<TemplateWithSubscription> GetTemplatesWithSubscription(PriroroContext db, Guid customerId)
+        {
+            var rows = (from template in db.Templates.AsNoTracking()
+                        join subscription in db.Subscriptions.AsNoTracking() on template.Id equals subscription.TemplateId
+                        where template.CustomerId == customerId && subscription.SubscribedByCustomerId == customerId && !template.IsDeleted
+                        select new { template, subscription }).ToList();
+            return rows.Select(r => ToTemplateWithSubscription(db, r.template, r.subscription, customerId, false)).ToList();
+        }
+
+        /// <summary>
+        /// The templates of the catalogs the customer is linked to (for a super administrator also
+        /// of the catalogs the customer made) that the customer subscribes to.
+        /// </summary>
+        internal static List<TemplateWithSubscription> GetTemplatesFromCatalogs(PriroroContext db, Guid customerId, bool isSuperAdmin)
+        {
+            var catalogIds = db.ConsumerOnTemplateCatalog.AsNoTracking().Where(c => c.ConsumerId == customerId).Select(c => c.CatalogId).ToList();
+            if (isSuperAdmin)
+                catalogIds.AddRange(db.TemplateCatalog.AsNoTracking().Where(c => c.CreatedByConsumerId == customerId).Select(c => c.Id));
+            var rows = (from onCatalog in db.TemplateOnTemplateCatalog.AsNoTracking()
+                        join template in db.Templates.AsNoTracking() on onCatalog.TemplateId equals template.Id
+                        join subscription in db.Subscriptions.AsNoTracking() on template.Id equals subscription.TemplateId
+                        where catalogIds.Contains(onCatalog.TemplateCatalogId) && subscription.SubscribedByCustomerId == customerId && !template.IsDeleted
+                        select new { template, subscription }).ToList();
+            return rows
+                .GroupBy(r => r.template.Id)
+                .Select(g => ToTemplateWithSubscription(db, g.First().template, g.First().subscription, customerId, true))
+                .ToList();
+        }
+
+        /// <summary>
+        /// One list row: active when the publisher is active and the subscriber has not switched the
+        /// form off; the version shown and the status as the designer list gives them.
+        /// </summary>
+        private static TemplateWithSubscription ToTemplateWithSubscription(PriroroContext db, Template template, Subscription subscription, Guid customerId, bool isFromCatalog)
+        {
+            var isActive = subscription.PublisherIsActive && (!subscription.SubscriberIsActive.HasValue || subscription.SubscriberIsActive.Value);
+            var draft = hasDraft(template.Id);
+            var isFirstVersion = IsFirstVersion(db, template.Id);
+            var templateVersion = db.TemplateVersions.AsNoTracking().Where(v => v.TemplateId == template.Id && v.IsDraft).FirstOrDefault()
+                ?? db.TemplateVersions.AsNoTracking().Where(v => v.TemplateId == template.Id).OrderByDescending(v => v.Version).FirstOrDefault();
+            var owner = db.Customers.AsNoTracking().Single(c => c.Id == template.CustomerId);
+            var customer = db.Customers.AsNoTracking().Single(c => c.Id == customerId);
+
+            var row = new TemplateWithSubscription
+            {
+                TemplateId = template.Id,
+                FormId = template.FormId,
+                Name = template.Name,
+                CreatedOn = template.CreatedOn,
+                IsPublished = template.IsPublished,
+                CustomerUsername = customer.Username,
+                ViewerUrl = List.GetViewerUrl(),
+                SubscriptionId = subscription.Id,
+                HasFieldRelation = db.FieldRelations.AsNoTracking().Any(f => f.TemplateId == template.Id),
+                TemplateCreatedByCustomerName = owner.Name,
+                IsActive = isActive,
+                FromDate = subscription.FromDate,
+                ToDate = subscription.ToDate,
+                Visibility = template.Visibility,
+                IsTimed = subscription.FromDate.HasValue || subscription.ToDate.HasValue,
+                FormBoxId = subscription.FormBoxId,
+                DestinationSystemId = subscription.DestinationSystemId,
+                Subscription = subscription,
+                Status = GetStatus(isActive, draft, isFirstVersion),
+                HighestVersion = GetHighestVersion(db, template.Id),
+                IsMaintainedInWebDesigner = template.IsMaintainedInWebDesigner,
+                IsLockedBySuperAdmin = template.IsLockedBySuperAdmin,
+                CurrentlyEditedByAdminUserId = template.CurrentlyEditedByAdminUserId,
+                IsFromCatalog = isFromCatalog
+            };
+            if (templateVersion != null)
+            {
+                row.Version = GetVersion(templateVersion, db, template.Id, isActive, draft, isFirstVersion);
+                row.TemplateVersionId = templateVersion.Id.ToString();
+                row.LastChangedBy = GetLastSavedBy(templateVersion, db);
+                row.ActivatedBy = GetActivatedBy(templateVersion, db);
+            }
+            return row;
         }
     }
 }

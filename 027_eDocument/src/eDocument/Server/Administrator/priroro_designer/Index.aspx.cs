@@ -178,6 +178,56 @@ namespace eDocument.Server.Administrator.priroro_designer
         }
 
         /// <summary>
+        /// The designer list for a filter: "all" shows a super administrator everything and others
+        /// their own unlocked templates; "customer" the own unlocked templates; "superadmin" (only
+        /// for a super administrator) the locked ones and those from catalogues. Own templates come
+        /// before catalogue copies of the same template.
+        /// </summary>
+        private List<TemplateItem> GetFilteredTemplates(string templateFilter)
+        {
+            var filter = (templateFilter ?? "all").ToLower();
+            var items = new List<TemplateItem>();
+            using (var db = new PriroroContext())
+            {
+                var templates = DesignerHelper.GetTemplatesWithSubscription(db, SessionData.ConsumerID);
+                templates.AddRange(DesignerHelper.GetTemplatesFromCatalogs(db, SessionData.ConsumerID, this.IsSuperAdmin));
+
+                foreach (var template in templates.GroupBy(t => t.TemplateId).Select(g => g.First()))
+                {
+                    var isOwnUnlocked = !template.IsLockedBySuperAdmin && !template.IsFromCatalog;
+                    var shown = (filter == "all" && (this.IsSuperAdmin || isOwnUnlocked))
+                        || (filter == "customer" && isOwnUnlocked)
+                        || (filter == "superadmin" && this.IsSuperAdmin && !isOwnUnlocked);
+                    if (!shown)
+                        continue;
+
+                    var hasDraft = DesignerHelper.hasDraft(template.TemplateId);
+                    items.Add(new TemplateItem
+                    {
+                        ID = template.TemplateId.ToString(),
+                        Formid = template.FormId,
+                        Title = template.Name,
+                        Status = template.Status,
+                        LastChanged = this.GetLastChangedDate(hasDraft, db, template),
+                        LastChangedBy = template.LastChangedBy,
+                        ActivatedBy = template.ActivatedBy,
+                        Version = template.Version,
+                        Visibility = template.Visibility,
+                        shareMenuText = template.Visibility == 0 ? "Del skjema" : "Stopp deling",
+                        IsMaintainedInWebDesigner = template.IsMaintainedInWebDesigner,
+                        CurrentlyEditedByAdminUserId = template.CurrentlyEditedByAdminUserId,
+                        IsLockedBySuperAdmin = template.IsLockedBySuperAdmin,
+                        IsLockedByCurrentUser = this.CurrentAdministratorId == template.CurrentlyEditedByAdminUserId.ToString(),
+                        RowAction = template.IsMaintainedInWebDesigner ? "openFormInDesigner" : "convertToWebDesigner",
+                        CreateDraft = DesignerHelper.CreateDraft(template.Status, hasDraft),
+                        IsFromCatalog = template.IsFromCatalog
+                    });
+                }
+            }
+            return items;
+        }
+
+        /// <summary>
         /// The radio list value is passed straight through as the filter key, as with "all" and
         /// "customer" on first load.
         /// </summary>

@@ -79,6 +79,21 @@ namespace eDocument.Server.Administrator.priroro_designer
             }
         }
 
+        /// <summary>
+        /// Loads the sections of one group of the manual, in their order, into _sections.
+        /// </summary>
+        private void GetSectionData(Guid groupId)
+        {
+            using (var db = new PriroroContext())
+            {
+                _sections = db.UserManualSections.AsNoTracking()
+                    .Where(s => s.GroupId == groupId)
+                    .OrderBy(s => s.Sequence)
+                    .Select(s => new Section { Id = s.Id, Title = s.Title, Body = s.Body, Sequence = s.Sequence, GroupId = s.GroupId })
+                    .ToList();
+            }
+        }
+
         private void BindControls(bool addExtraRow = false, int index = 0)
         {
             litHeader.Text = _userManualTitle;

@@ -9,6 +9,7 @@ using System.Web;
 
 namespace eDocument.Server.Administrator.eDocumentMenu.edocmenu
 {
+	using Util = global::eDocument.Server.Administrator.VaultAdmin.Util;
 	public class MenuCreator
 	{
 		private Menu _menu;
