@@ -1,4 +1,5 @@
 using System;
+using eDocument.Api.Common;
 using System.Configuration;
 using System.IO;
 

@@ -45,6 +45,14 @@ namespace eDocument.Server.Common
 		public static readonly Guid MAILADDRESS_EDOCUMENTEMAILBOXRECEIVERS = Guid.Parse("22BDE759-C033-461F-9913-FACD7D70DCE5");
 		public static readonly Guid MAILADDRESS_UMSUSEROREDOCUMENTEMAILBOXRECEIVERS = Guid.Parse("32BDE759-C033-461F-9913-FACD7D70DCE5");
 
+		/// <summary>
+		/// appSettings keys that ConfigurationSettings reads.
+		/// </summary>
+		public const string CONFIG_PRIRORO_BASE_FOLDER = "eDocument.Server.BaseFolder";
+		public const string CONFIG_POSTEN_EPAB_URL = "eDocument.Server.PostenEpabUrl";
+		public const string CONFIG_TEMPLATEREPOSITORYSYNC_CRON = "eDocument.Server.TemplateRepositorySyncCron";
+		public const string CONFIG_UPDATE_PREFILLDATA_ON_SAVE = "eDocument.Server.UpdatePrefillDataOnSave";
+
 		public const string ADMANAGER = "ADMANAGER";
 		public const string ADGROUP = "ADGROUP";
 		public const string COMMENT = "COMMENT";

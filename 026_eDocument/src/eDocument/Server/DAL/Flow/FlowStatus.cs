@@ -1,0 +1,28 @@
+using System;
+using eDocument.Server.Model;
+
+namespace eDocument.Server.DAL.Flow
+{
+    /// <summary>
+    /// Reads and writes the table FlowStatus for the business layer and the services.
+    /// </summary>
+    public class FlowStatus : BaseComponent
+    {
+        private const string Select = "SELECT FlowStatusID, Name, ParentEndpointId, FlowProcessID, IsLocked, DefaultAssigneeId, Caption, Description FROM [FlowStatus]";
+
+        public void Update(eDocumentDataSet ds)
+        {
+            Update(ds, "FlowStatus");
+        }
+
+        public eDocumentDataSet.FlowStatusRow GetByFlowStatusID(Guid flowStatusID)
+        {
+            return FillRow<eDocumentDataSet.FlowStatusRow>("FlowStatus", Select + " WHERE FlowStatusID = @flowStatusID", P("@flowStatusID", flowStatusID));
+        }
+
+        public eDocumentDataSet GetByFlowProcessID(Guid flowProcessID)
+        {
+            return Fill("FlowStatus", Select + " WHERE FlowProcessID = @flowProcessID", P("@flowProcessID", flowProcessID));
+        }
+    }
+}
