@@ -20,20 +20,13 @@ using Common.Logging;
 using eDocument.Controls;
 using eDocument.Core;
 using eDocument.Core.Actions;
-using eDocument.Core.ComponentModel;
 using eDocument.Core.Model;
-using eDocument.Core.Model.xml;
 using eDocument.Core.PropertyLayer;
 using eDocument.Core.ResponseGen.Pdf;
-using eDocument.Core.Security;
 using eDocument.Core.Services;
-using eDocument.Core.Services.DynamicGridColumns;
 using eDocument.DOM;
 using eDocument.Viewer.Common;
-using eDocument.Viewer.Control;
 using eDocument.Viewer.Controls;
-using eDocument.Viewer.Controls.DynamicGridColumns;
-using eDocument.Viewer.Controls.InputField;
 using eDocument.Viewer.Controls.Validators;
 using eDocument.Viewer.Events;
 using eDocument.Viewer.Model.Context;
@@ -44,6 +37,7 @@ using SubscriptionContext=eDocument.Viewer.Services.SubscriptionContext;
 using Section = eDocument.Viewer.Controls.Section;
 using ValidatorCollection = eDocument.Viewer.Controls.Validators.ValidatorCollection;
 using BaseValidator = eDocument.Viewer.Controls.Validators.BaseValidator;
+using ReadMore = eDocument.Viewer.Controls.ReadMore;
 
 namespace eDocument.Viewer.Model
 {
@@ -2672,13 +2666,36 @@ namespace eDocument.Viewer.Model
             {
                 get
                 {
+                    // A layer set for this request (see CreateScope) wins over the model's endpoint.
+                    if (HttpContext.Current.Items.Contains(CurrentLayerKey)) return (string)HttpContext.Current.Items[CurrentLayerKey];
                     var model = HttpContext.Current.Session["____coremodel"] as ICoreModel;
                     if (model == null) return null;
                     else return model.GetMeta("priroro:Workflow.CurrentEndpoint");
                 }
+                set { HttpContext.Current.Items[CurrentLayerKey] = value; }
             }
 
+            private const string CurrentLayerKey = "____propertylayer";
+
             public bool CheckLayerOnly { get; set; }
+
+            /// <summary>
+            /// Sets the layer for the rest of the request until the scope is disposed, which puts the
+            /// layer seen at creation back.
+            /// </summary>
+            public IDisposable CreateScope(string endpointName)
+            {
+                string preserved = CurrentLayer;
+                CurrentLayer = endpointName;
+                return new LayerScope(() => CurrentLayer = preserved);
+            }
+
+            private sealed class LayerScope : IDisposable
+            {
+                private readonly Action _restore;
+                public LayerScope(Action restore) { _restore = restore; }
+                public void Dispose() { _restore(); }
+            }
         }
 
         #endregion
