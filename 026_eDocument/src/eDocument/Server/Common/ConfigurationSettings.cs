@@ -9,7 +9,7 @@ namespace eDocument.Server.Common
     /// Values are read from appSettings on every access. The folder getters create missing
     /// directories as a side effect.
     /// </summary>
-    public class ConfigurationSettings : IConfigurationSettings
+    public class ConfigurationSettings : ServerConfigurationSettings, IConfigurationSettings
     {
 
 

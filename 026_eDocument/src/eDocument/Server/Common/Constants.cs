@@ -46,12 +46,12 @@ namespace eDocument.Server.Common
 		public static readonly Guid MAILADDRESS_UMSUSEROREDOCUMENTEMAILBOXRECEIVERS = Guid.Parse("32BDE759-C033-461F-9913-FACD7D70DCE5");
 
 		/// <summary>
-		/// appSettings keys that ConfigurationSettings reads.
+		/// appSettings keys that ConfigurationSettings reads (the same keys as ServerConfigurationSettings).
 		/// </summary>
-		public const string CONFIG_PRIRORO_BASE_FOLDER = "eDocument.Server.BaseFolder";
-		public const string CONFIG_POSTEN_EPAB_URL = "eDocument.Server.PostenEpabUrl";
-		public const string CONFIG_TEMPLATEREPOSITORYSYNC_CRON = "eDocument.Server.TemplateRepositorySyncCron";
-		public const string CONFIG_UPDATE_PREFILLDATA_ON_SAVE = "eDocument.Server.UpdatePrefillDataOnSave";
+		public static readonly string CONFIG_PRIRORO_BASE_FOLDER = ServerConfigurationSettings.ConfigKeys.CONFIG_PRIRORO_BASE_FOLDER;
+		public static readonly string CONFIG_POSTEN_EPAB_URL = ServerConfigurationSettings.ConfigKeys.CONFIG_POSTEN_EPAB_URL;
+		public static readonly string CONFIG_TEMPLATEREPOSITORYSYNC_CRON = ServerConfigurationSettings.ConfigKeys.CONFIG_TEMPLATEREPOSITORYSYNC_CRON;
+		public static readonly string CONFIG_UPDATE_PREFILLDATA_ON_SAVE = ServerConfigurationSettings.ConfigKeys.CONFIG_UPDATE_PREFILLDATA_ON_SAVE;
 
 		public const string ADMANAGER = "ADMANAGER";
 		public const string ADGROUP = "ADGROUP";

@@ -6,6 +6,7 @@ using System.Configuration;
 using System.Linq;
 using System.Net;
 using System.Net.Mail;
+using MailAddress = System.Net.Mail.MailAddress;
 using System.Windows.Forms;
 
 namespace eDocument.Server.Common

@@ -4,7 +4,6 @@ namespace eDocument.Server.DAL
 	using System.Data;
 	using System.Data.SqlClient;
 	using eDocument.Server.Model;
-	using eDocument.Server.Utils;
 	
 	using System.ComponentModel;
 
