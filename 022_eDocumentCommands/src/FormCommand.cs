@@ -26,7 +26,7 @@ namespace eDocument.Commands
         {
             // A relative path is resolved against the PowerShell session's current location, not
             // the process working directory.
-            if (!System.IO.Path.IsPathRooted(Path)) Path = SessionState.Path.CurrentFileSystemLocation.Path + "\\" + Path;
+            if (!System.IO.Path.IsPathRooted(Path)) Path = System.IO.Path.Combine(SessionState.Path.CurrentFileSystemLocation.Path, Path);
 
             var fileInfo = new FileInfo(Path);
             if(!string.IsNullOrEmpty(fileInfo.Extension))

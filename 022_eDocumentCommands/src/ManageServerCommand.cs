@@ -50,7 +50,7 @@ namespace eDocument.Commands
             // session.
             if (Xml != null) return;
 
-            Path = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\eDocument\\ps-server.xml";
+            Path = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "eDocument", "ps-server.xml");
             
             Xml = new XmlDocument();
 
@@ -64,6 +64,7 @@ namespace eDocument.Commands
                 // A missing file is written at once with an empty servers root.
                 Servers = Xml.CreateElement("servers");
                 Xml.AppendChild(Servers);
+                Directory.CreateDirectory(System.IO.Path.GetDirectoryName(Path));
                 Save();
                 WriteDebug(string.Format("Created initial empty XML config to {0}", Path));
             }
