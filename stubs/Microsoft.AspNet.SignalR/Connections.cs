@@ -89,8 +89,8 @@ namespace Microsoft.AspNet.SignalR
 
     internal static class Connections
     {
-        public static readonly TimeSpan PollTimeout = TimeSpan.FromSeconds(30);
-        public static readonly TimeSpan DisconnectTimeout = TimeSpan.FromSeconds(30);
+        public static TimeSpan PollTimeout => GlobalHost.Configuration.ConnectionTimeout;
+        public static TimeSpan DisconnectTimeout => GlobalHost.Configuration.DisconnectTimeout;
 
         private static readonly ConcurrentDictionary<string, Connection> Live = new ConcurrentDictionary<string, Connection>();
         private static readonly Timer Heartbeat = new Timer(_ => EndSilentConnections(), null, TimeSpan.FromSeconds(10), TimeSpan.FromSeconds(10));
@@ -173,6 +173,24 @@ namespace Microsoft.AspNet.SignalR
         }
 
         public static IConnectionManager ConnectionManager => DependencyResolver.Resolve<IConnectionManager>();
+
+        /// <summary>How long a poll is held open and how long a silent connection lives.</summary>
+        public static Configuration.IConfigurationManager Configuration { get; } = new Configuration.DefaultConfigurationManager();
+    }
+}
+
+namespace Microsoft.AspNet.SignalR.Configuration
+{
+    public interface IConfigurationManager
+    {
+        TimeSpan ConnectionTimeout { get; set; }
+        TimeSpan DisconnectTimeout { get; set; }
+    }
+
+    internal class DefaultConfigurationManager : IConfigurationManager
+    {
+        public TimeSpan ConnectionTimeout { get; set; } = TimeSpan.FromSeconds(30);
+        public TimeSpan DisconnectTimeout { get; set; } = TimeSpan.FromSeconds(30);
     }
 }
 

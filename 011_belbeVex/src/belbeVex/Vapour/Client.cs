@@ -2,7 +2,7 @@ using Autofac;
 using Autofac.Extras.Quartz;
 using eDocument.Core.Actions;
 using eDocument.Integration.DifiSignering;
-using eDocument.Integration.DifiSignering.SignPoller;
+using static eDocument.Integration.DifiSignering.SignPoller;
 using Common.Logging;
 using Microsoft.AspNet.SignalR;
 using Microsoft.AspNet.SignalR.Client;
@@ -118,6 +118,7 @@ namespace eDocument.Vapour
             var container = builder.Build();
             var scheduler = container.Resolve<Quartz.IScheduler>();
             PortalSignScheduler.ScheduleJob(scheduler);
+            scheduler.Start().GetAwaiter().GetResult();
             Log.Debug($"Started scheduler");
         }
 #endregion
@@ -163,7 +164,9 @@ namespace eDocument.Vapour
                 vapourHubProxy.On("notifyAlreadyConnected", () => AlreadyConnected());
                 vapourHubProxy.On("notifyDisconnected", () => Disconnected());
 
-                await _hubConnection.Start(new WebSocketTransport()).ConfigureAwait(false);
+                // The automatic transport takes web sockets where the server offers them and falls back to
+                // long polling where it does not.
+                await _hubConnection.Start().ConfigureAwait(false);
                 // Error, Closed and reconnect handlers are attached only after a successful start.
                 // A failed attempt therefore never raises Closed, and the retry loop handles it
                 // instead.
