@@ -77,15 +77,6 @@ namespace Brevity
         }
     }
 
-    public static class StringEndExtensions
-    {
-        /// <summary>The text with the given ending, appended only when it does not end with it already.</summary>
-        public static string EnsureTrailing(this string text, string ending)
-        {
-            return text.EndsWith(ending, StringComparison.Ordinal) ? text : text + ending;
-        }
-    }
-
     public static class AssemblyExtensions
     {
         public static T GetCustomAttribute<T>(Assembly assembly) where T : Attribute
