@@ -13,6 +13,7 @@ using eDocument.Core.Web;
 
 namespace eDocument.Server.Administrator.Consumer
 {
+    using Subscription = global::eDocument.Model.Subscription;
     public partial class CustomerAdministration : Page
     {
         private List<ConsumerOnTemplateCatalog> _consumerOnCatalogs;
@@ -157,6 +158,28 @@ namespace eDocument.Server.Administrator.Consumer
                 // single-template list ignores others.
                 _allCustomerSubscriptions = db.Subscriptions.AsNoTracking().Where(s => s.CreatedByCustomerId == _aldefenOrg.Id && s.SubscribedByCustomerId == customerId).ToList();
             }
+        }
+
+        /// <summary>
+        /// The templates of the system source customer that single subscriptions can be made to,
+        /// by category and name.
+        /// </summary>
+        private List<TemplateWithCategory> GetTemplatesWithCategories(PriroroContext db)
+        {
+            var ownerId = _aldefenOrg.Id;
+            return (from template in db.Templates.AsNoTracking()
+                    join subscription in db.Subscriptions.AsNoTracking() on template.Id equals subscription.TemplateId
+                    join category in db.Category.AsNoTracking() on subscription.CategoryId equals (Guid?)category.Id into categories
+                    from category in categories.DefaultIfEmpty()
+                    where template.CustomerId == ownerId && subscription.SubscribedByCustomerId == ownerId && !template.IsDeleted
+                    orderby (category == null ? string.Empty : category.Caption), template.Name
+                    select new TemplateWithCategory
+                    {
+                        templateId = template.Id,
+                        templateName = template.Name,
+                        categoryName = category == null ? string.Empty : category.Caption,
+                        formId = template.FormId
+                    }).ToList();
         }
 
         private void BindGrid()
