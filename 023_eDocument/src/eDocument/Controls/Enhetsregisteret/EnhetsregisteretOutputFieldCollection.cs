@@ -5,8 +5,16 @@ using System.Xml.Serialization;
 namespace eDocument.Controls.Enhetsregisteret
 {
 	[Serializable]
-	public sealed class EnhetsregisteretOutputFieldCollection: CollectionBase
+	public sealed class EnhetsregisteretOutputFieldCollection: CollectionBase, System.Collections.Generic.IEnumerable<EnhetsregisteretOutputField>
 	{
+        /// <summary>
+        /// Enumerates the outputs typed, as SectionCollection does.
+        /// </summary>
+        public new System.Collections.Generic.IEnumerator<EnhetsregisteretOutputField> GetEnumerator()
+        {
+            return System.Linq.Enumerable.Cast<EnhetsregisteretOutputField>(InnerList).GetEnumerator();
+        }
+
 		#region Operations
 		
 		public int Add( EnhetsregisteretOutputField item )

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Crownwood.DotNetMagic.Controls;
 using eDocument.Controls;
 using Panel = System.Windows.Forms.Panel;
+using Font = System.Drawing.Font;
 
 namespace eDocument.Integration.Prefill
 {

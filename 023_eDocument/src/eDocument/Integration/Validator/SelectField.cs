@@ -23,7 +23,7 @@ namespace eDocument.Integration.Validator
             // document; then no fields are offered.
             if (validator.Parent != null && validator.Parent.Parent != null &&
                 validator.Parent.Parent.ParentEDocument != null)
-                return new ArrayList(validator.Parent.Parent.ParentEDocument.GetFieldsOfType<T>(false, true));
+                return new ArrayList(System.Linq.Enumerable.ToArray(validator.Parent.Parent.ParentEDocument.GetFieldsOfType<T>(false, true)));
             return new ArrayList();
         }
 

@@ -9,6 +9,7 @@ using eDocument.Controls;
 using eDocument.DOM;
 using eDocument.Integration.Prefill;
 using Panel = System.Windows.Forms.Panel;
+using Label = System.Windows.Forms.Label;
 
 namespace eDocument.Integration.Validator
 {
