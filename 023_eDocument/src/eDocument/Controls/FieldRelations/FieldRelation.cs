@@ -58,6 +58,24 @@ namespace eDocument.Controls.FieldRelations
             public string FieldValue { get; set; }
         }
 
+        /// <summary>
+        /// A key value as the services hand it out: its caption and its value.
+        /// </summary>
+        public interface IKeyValue
+        {
+            string Caption { get; }
+            string Value { get; }
+        }
+
+        /// <summary>
+        /// A dependent value as the services hand it out: the dependent field's name and its value.
+        /// </summary>
+        public interface IDependentValue
+        {
+            string Name { get; }
+            string Value { get; }
+        }
+
         public string Name { get; set; }
 
         /// <summary>The choice field whose value selects the dependent values.</summary>

@@ -20,6 +20,7 @@ using eDocument.Viewer.Model.Context;
 using Common.Logging;
 using Field = eDocument.Viewer.Controls.Fields.Field;
 using Panel = eDocument.Viewer.Controls.Fields.Panel;
+using IFieldContainer = eDocument.Viewer.Controls.Fields.IFieldContainer;
 
 namespace eDocument.Viewer.Controls
 {

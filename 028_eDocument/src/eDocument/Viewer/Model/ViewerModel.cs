@@ -3378,7 +3378,7 @@ namespace eDocument.Viewer.Model
         /// client address and the page URL, plus a new RequestID for each call. UiCultureString
         /// comes from the thread, not from EffectiveUICulture.
         /// </summary>
-        internal static TRequest CreateRequest<TRequest>(Configuration configuration, Action<ViewerRequest> updateRequest) where TRequest : ViewerRequest, new()
+        internal static TRequest CreateRequest<TRequest>(Configuration configuration, System.Action<ViewerRequest> updateRequest) where TRequest : ViewerRequest, new()
         {
             TRequest request = new TRequest();
 

@@ -1,6 +1,7 @@
 using eDocument.Controls;
 using eDocument.Viewer.Controls.Fields;
 using eDocument.Viewer.Model;
+using InputField = eDocument.Viewer.Controls.Fields.InputField;
 
 namespace eDocument.Viewer.Controls.Validators
 {

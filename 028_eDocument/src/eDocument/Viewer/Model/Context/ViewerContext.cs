@@ -5,8 +5,7 @@ namespace eDocument.Viewer.Model.Context {
 	using System.Web;
 	using Brevity;
 	using global::Common.Logging;
-	using Controls;
-	using eDocument.Integration.Dibs;
+	using eDocument.Controls;
 	using Services;
 	using Util;
 

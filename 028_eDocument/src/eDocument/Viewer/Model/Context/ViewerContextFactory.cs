@@ -42,13 +42,13 @@ namespace eDocument.Viewer.Model.Context
 
         private readonly ViewerModel.Configuration _configuration;
 
-        private readonly Action<ViewerRequest> _updateRequest;
+        private readonly System.Action<ViewerRequest> _updateRequest;
         
         private readonly Func<RequiresHigherSecurityLevelArgs, bool> _requiresHigherSecurityLevel;
 
-        private readonly Action<AuthorizeEventArgs> _resumeAuthorizationRequired;
+        private readonly System.Action<AuthorizeEventArgs> _resumeAuthorizationRequired;
 
-        private readonly Action<ViewerEventArgs> _resumeAuthenticationRequired;
+        private readonly System.Action<ViewerEventArgs> _resumeAuthenticationRequired;
 
         /// <summary>
         /// Creates a new instance of ViewerContextFactory
@@ -57,7 +57,7 @@ namespace eDocument.Viewer.Model.Context
         /// <param name="resumeAuthorizationRequired"></param>
         /// <param name="resumeAuthenticationRequired"></param>
         /// <param name="updateRequest"></param>
-        public ViewerContextFactory(ViewerModel.Configuration configuration, Func<RequiresHigherSecurityLevelArgs, bool> requiresHigherSecurityLevel, Action<AuthorizeEventArgs> resumeAuthorizationRequired, Action<ViewerEventArgs> resumeAuthenticationRequired, Action<ViewerRequest> updateRequest = null)
+        public ViewerContextFactory(ViewerModel.Configuration configuration, Func<RequiresHigherSecurityLevelArgs, bool> requiresHigherSecurityLevel, System.Action<AuthorizeEventArgs> resumeAuthorizationRequired, System.Action<ViewerEventArgs> resumeAuthenticationRequired, System.Action<ViewerRequest> updateRequest = null)
         {
             if (configuration == null) throw new ArgumentNullException("configuration");
 
@@ -137,7 +137,7 @@ namespace eDocument.Viewer.Model.Context
         public ViewerContext Create(ViewerMode viewerMode, bool initializeCoreModel, string submitUserUsername, string submitUserNamespace, 
             ConsumerShareMode consumerShareMode, CultureInfo preferredUICulture, RaiseError errorDelegate, object objectID, int? version, Guid subscriberConsumerID, 
             NotifyCultureChanged notifyCultureChanged, Uri url, CopySettings copySettings, bool ignoreSubmitUser, int? currentSecurityLevel, 
-            Device preferredDevice, Action<DeviceChangedEventArgs> onEffectiveDeviceChanged, 
+            Device preferredDevice, System.Action<DeviceChangedEventArgs> onEffectiveDeviceChanged, 
             string subscriberUsername= null,
             string workflowEndpointName = null)
         {
@@ -764,7 +764,7 @@ namespace eDocument.Viewer.Model.Context
 
 
         internal eDocumentTemplate Step5_GetTemplate(object objectID, int? version, bool initializeCoreModel, ViewerMode viewerMode, out DefaultErrorInformation error, Device preferredDevice, 
-            Action<DeviceChangedEventArgs> onPreferredDeviceChanged,
+            System.Action<DeviceChangedEventArgs> onPreferredDeviceChanged,
             string subscriberUsername)
         {
             eDocumentTemplate template;
