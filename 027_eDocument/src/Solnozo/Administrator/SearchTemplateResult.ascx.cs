@@ -1,5 +1,7 @@
 using eDocument.Model;
 using eDocument.Server.Administrator;
+using ApiAdmin = eDocument.Server.Administrator.ApiAdmin;
+using VaultAdmin = eDocument.Server.Administrator.VaultAdmin;
 using eDocument.Server.Administrator.eDocument.Server.Services;
 using Brevity;
 using Brevity.StringTemplate;

@@ -5,6 +5,7 @@ using eDocument.Server.Administrator.eDocument.Server.Services;
 
 namespace eDocument.Server.Administrator
 {
+using AdministratorService = global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
 public class ServicgalneLin
     {
         private static string _cachedVersion;

@@ -14,6 +14,7 @@ using eDocument.Server.Administrator.VapourClients;
 
 namespace eDocument.Server.Administrator.Consumer
 {
+    using MailAddress = System.Net.Mail.MailAddress;
     using Util = global::eDocument.Server.Administrator.VaultAdmin.Util;
     public partial class Create2 : System.Web.UI.Page
     {
@@ -24,7 +25,7 @@ namespace eDocument.Server.Administrator.Consumer
 
             if (User.Identity.Name != string.Empty)
             {
-                using (var db = new Model.PriroroContext())
+                using (var db = new global::eDocument.Model.PriroroContext())
                 {
                     var user = db.AdminUsers.Single(u => u.Username == User.Identity.Name);
 
@@ -66,7 +67,7 @@ namespace eDocument.Server.Administrator.Consumer
                     return;
             }
 
-            using (var db = new Model.PriroroContext())
+            using (var db = new global::eDocument.Model.PriroroContext())
             {
                 var customer = new Customer();
                 customer.Id = Guid.NewGuid();
@@ -264,7 +265,7 @@ namespace eDocument.Server.Administrator.Consumer
 
             try
             {
-                using (var db = new Model.PriroroContext())
+                using (var db = new global::eDocument.Model.PriroroContext())
                 {
                     var adminUser = db.AdminUsers.Single(u => u.Username == this.User.Identity.Name);
 

@@ -12,6 +12,7 @@ using eDocument.Server.Administrator.Common;
 
 namespace eDocument.Server.Administrator.User
 {
+	using MailAddress = System.Net.Mail.MailAddress;
 	public class ConnectOrganization : System.Web.UI.Page
 	{
 		protected Label lblHeader;
@@ -162,7 +163,7 @@ namespace eDocument.Server.Administrator.User
         {
             var addresses = (from adminUsers in db.AdminUsers.AsNoTracking()
                     join adminUserOnCustomer in db.AdminUserOnCustomer on adminUsers.Id equals adminUserOnCustomer.AdminUserId
-                    where adminUserOnCustomer.Roles.Contains(eDocument.Core.Web.UserRoles.Super) && adminUserOnCustomer.CustomerId == orgId
+                    where adminUserOnCustomer.Roles.Contains(global::eDocument.Core.Web.UserRoles.Super) && adminUserOnCustomer.CustomerId == orgId
                     select new { adminUsers.Id, adminUsers.Email, adminUsers.Username });
             if (addresses.Any())
             {

@@ -9,10 +9,10 @@ using eDocument.Model;
 using System.Web;
 using System.Web.UI.WebControls;
 using Newtonsoft.Json;
-using Brevity.Exceptions;
 
 namespace eDocument.Server.Administrator.User
 {
+    using MailAddress = System.Net.Mail.MailAddress;
 
     public partial class Invite : System.Web.UI.Page
     {

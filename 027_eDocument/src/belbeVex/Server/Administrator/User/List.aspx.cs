@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using eDocument.Core.Web;
 using eDocument.Model;
 using System.Text.RegularExpressions;
-using Brevity.Exceptions;
 
 namespace eDocument.Server.Administrator.User
 {

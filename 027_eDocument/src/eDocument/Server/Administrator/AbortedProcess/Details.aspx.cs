@@ -8,6 +8,7 @@ using Process = eDocument.Model.Process;
 
 namespace eDocument.Server.Administrator.AbortedProcess
 {
+    using AdministratorService = global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
     using Process = global::eDocument.Model.Process;
     public partial class Details : System.Web.UI.Page
     {
@@ -54,7 +55,7 @@ namespace eDocument.Server.Administrator.AbortedProcess
                 _processes = context.Processes.Where(p => p.CustomerId == SessionData.ConsumerID).ToList();
                 _abortedProcesses = _processes.Any(p => p.Id == processID)
                     ? context.AbortedProcesses.Where(x => x.ProcessId == processID).ToList()
-                    : new List<Model.AbortedProcess>();
+                    : new List<global::eDocument.Model.AbortedProcess>();
 
 
                 dgAbortedProcess.DataSource = _abortedProcesses;

@@ -119,12 +119,4 @@ namespace eDocument.Server.Administrator.AbortedProcess
             }
         }
     }
-
-    /// <summary>One row of the list: a process and how many of its runs are aborted.</summary>
-    public class AbortedProcessGroup
-    {
-        public Guid ProcessId { get; set; }
-        public string ProcessName { get; set; }
-        public int Count { get; set; }
-    }
 }

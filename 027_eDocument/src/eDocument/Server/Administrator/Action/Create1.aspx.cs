@@ -7,6 +7,7 @@ using eDocument.Server.Administrator.eDocument.Server.Services;
 
 namespace eDocument.Server.Administrator.Action
 {
+    using AdministratorService = global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
     public partial class Create1 : System.Web.UI.Page
     {
         protected void Page_Load(object sender, EventArgs e)

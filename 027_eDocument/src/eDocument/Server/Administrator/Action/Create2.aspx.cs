@@ -1,16 +1,19 @@
 using System;
+using System.Linq;
 using Newtonsoft.Json.Linq;
 using eDocument.Model;
 
 namespace eDocument.Server.Administrator.Action
 {
+    using Subscription = global::eDocument.Model.Subscription;
+    using Process = global::eDocument.Model.Process;
     public partial class Create2 : System.Web.UI.Page
     {
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!Authorizor.IsAuthorized(false, false)) return;
 
-            Model.Action action = (Model.Action)Session["action"];
+            global::eDocument.Model.Action action = (global::eDocument.Model.Action)Session["action"];
             if (!IsPostBack)
             {
                 EditResponseItems1.PopulateForAction(action);
@@ -41,7 +44,7 @@ namespace eDocument.Server.Administrator.Action
         {
             using (PriroroContext ctx = new PriroroContext())
             {
-                Model.Action action = (Model.Action)Session["action"];
+                global::eDocument.Model.Action action = (global::eDocument.Model.Action)Session["action"];
                 action.Id = Guid.NewGuid();
                 ctx.Actions.Add(action);
 

@@ -6,9 +6,11 @@ using Newtonsoft.Json.Linq;
 using System.Drawing;
 using System.Web.UI.WebControls;
 using System.Web;
+using System.Web.UI;
 
 namespace eDocument.Server.Administrator.Action
 {
+    using ActionPropertyWithItems = global::eDocument.Server.Administrator.eDocument.Server.Services.ActionPropertyWithItems;
     public partial class EditProperties : System.Web.UI.UserControl
     {
         private bool _isEmpty;
@@ -36,7 +38,7 @@ namespace eDocument.Server.Administrator.Action
         {
         }
 
-        public void PopulateForAction(global::eDocument.Model.Action action, JObject jsonActionParamsOnSubscription, Guid? destinationSystemId, JObject jsonActionParamsOnCustomer)
+        public void PopulateForAction(global::eDocument.Model.Action action, JObject jsonActionParamsOnSubscription, Guid? destinationSystemId = null, JObject jsonActionParamsOnCustomer = null)
         {
             bool actionParamsExists = false;
             _saveParamsOn = Request.QueryString["SaveParamsOn"]?.ToLower();
@@ -119,7 +121,7 @@ namespace eDocument.Server.Administrator.Action
             }
         }
 
-        public class EditProperty : TableRow, INamingContainer
+        public class EditProperty : TableRow, System.Web.UI.INamingContainer
         {
             private readonly ActionPropertyWithItems _property;
             private readonly global::eDocument.Model.Action _action;
@@ -149,7 +151,7 @@ namespace eDocument.Server.Administrator.Action
                 _isParametersOnCustomer = _saveParamsOn == SaveParamsOn.customer.ToString();
                 _isParametersOnSubscription = _saveParamsOn == SaveParamsOn.subscription.ToString();
 
-                using (var context = new Model.PriroroContext())
+                using (var context = new global::eDocument.Model.PriroroContext())
                 {
                     _adminUser = context.AdminUsers.Single(u => u.Username == HttpContext.Current.User.Identity.Name);
                 }
@@ -158,7 +160,7 @@ namespace eDocument.Server.Administrator.Action
 
             protected override void CreateChildControls()
             {
-                using (var context = new Model.PriroroContext())
+                using (var context = new global::eDocument.Model.PriroroContext())
                 {
 
                     VerticalAlign = VerticalAlign.Top;

@@ -12,6 +12,8 @@ using eDocument.Server.Administrator.eDocument.Server.Services;
 
 namespace eDocument.Server.Administrator.Consumer
 {
+    using AdministratorService = global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
+    using ConsumerWithPostUrlResponse = global::eDocument.Server.Administrator.eDocument.Server.Services.ConsumerWithPostUrlResponse;
     public class ConsumerWithHttpPostUrl : System.Web.UI.Page
     {
         protected System.Web.UI.HtmlControls.HtmlForm form1;

@@ -6,6 +6,7 @@ using System.Web.UI.HtmlControls;
 using eDocument.Server.Administrator.Common;
 
 namespace eDocument.Server.Administrator.Consumer {
+	using AdministratorService = global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
 	/// <summary>
 	/// Summary description for Create.
 	/// </summary>

@@ -9,6 +9,7 @@ using System.Web.UI.HtmlControls;
 using eDocument.Server.Administrator.eDocument.Server.Services;
 
 namespace eDocument.Server.Administrator.Consumer {
+	using AdministratorService = global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
 	/// <summary>
 	/// Summary description for List.
 	/// </summary>

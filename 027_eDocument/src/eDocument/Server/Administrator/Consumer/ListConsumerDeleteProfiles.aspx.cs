@@ -6,6 +6,7 @@ using eDocument.Server.Administrator.eDocument.Server.Services;
 using System.Web.UI.HtmlControls;
 
 namespace eDocument.Server.Administrator.Consumer {
+	using AdministratorService = global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
 	/// <summary>
 	/// Summary description for ListConsumerDeleteProfiles.
 	/// </summary>

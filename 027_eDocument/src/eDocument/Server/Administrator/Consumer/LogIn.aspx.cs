@@ -1,10 +1,12 @@
 using System;
+using System.Linq;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using eDocument.Server.Administrator.eDocument.Server.Services;
 using System.Web.UI.HtmlControls;
 
 namespace eDocument.Server.Administrator.Consumer {
+	using AdministratorService = global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
 	/// <summary>
 	/// Summary description for LogIn.
 	/// </summary>
@@ -57,7 +59,8 @@ namespace eDocument.Server.Administrator.Consumer {
 			eDocumentDataSet ds = Service.GetConsumer(txtUsername.Text, txtPassword.Text);
 
 			if(ds != null) {
-				SessionData.CurrentConsumer = ds.Consumer[0];
+				using (var db = new global::eDocument.Model.PriroroContext())
+					SessionData.CurrentConsumer = db.Customers.Single(c => c.Id == ds.Consumer[0].ConsumerID);
 				SessionData.IsConsumerLoggedIn = true;
 				SessionData.IsAdministratorLoggedIn = true;
 			}

@@ -16,6 +16,7 @@ using Newtonsoft.Json.Linq;
 
 namespace eDocument.Server.Administrator.Consumer
 {
+    using Constants = global::eDocument.Server.Administrator.Common.Constants;
     public partial class SettingsAndOptions : System.Web.UI.Page
     {
         protected bool hasDesigner;
@@ -624,7 +625,7 @@ namespace eDocument.Server.Administrator.Consumer
         {
             var systemId = new Guid((sender as LinkButton).CommandArgument);
 
-            Model.Action action = null;
+            global::eDocument.Model.Action action = null;
 
             using (var db = new PriroroContext())
             {

@@ -8,6 +8,7 @@ using System.Web.UI.WebControls;
 
 namespace eDocument.Server.Administrator.Consumer
 {
+    using UpdateReceiveDataResult = global::eDocument.Server.Administrator.eDocument.Server.Services.UpdateReceiveDataResult;
     public partial class UpdateHttpPost : System.Web.UI.Page
     {
         /// <summary>

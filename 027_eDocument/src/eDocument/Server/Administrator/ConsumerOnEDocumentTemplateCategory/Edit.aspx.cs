@@ -3,6 +3,7 @@ using System;
 
 namespace eDocument.Server.Administrator.ConsumerOnEDocumentTemplateCategory
 {
+    using AdministratorService = global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
     public partial class Edit : System.Web.UI.Page
     {
         eDocumentDataSet ds = null;

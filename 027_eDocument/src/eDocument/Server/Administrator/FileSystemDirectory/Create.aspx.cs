@@ -71,7 +71,7 @@ namespace eDocument.Server.Administrator.FileSystemDirectory
 			
 			ds.FileSystemDirectory.AddFileSystemDirectoryRow(fileSystemDirectoryRow);
 
-			eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService admService = ServicgalneLin.GetService();
+			global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService admService = ServicgalneLin.GetService();
 			
 			try
 			{

@@ -10,6 +10,7 @@ using System.Web.UI.HtmlControls;
 
 namespace eDocument.Server.Administrator.Mimelio
 {
+	using Services = global::eDocument.Server.Administrator.eDocument.Server.Services;
 	public class Tasks : System.Web.UI.Page
 	{
 		protected System.Web.UI.HtmlControls.HtmlForm Form1;

@@ -7,6 +7,7 @@ using eDocument.Server.Administrator.eDocument.Server.Services;
 
 namespace eDocument.Server.Administrator.MimelioBlankett
 {
+    using AdministratorService = global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
     public partial class Create : System.Web.UI.Page
     {
         protected System.Web.UI.WebControls.Label Label2;

@@ -12,6 +12,7 @@ using eDocument.Server.Administrator.eDocument.Server.Services;
 
 namespace eDocument.Server.Administrator.MimelioBlankett
 {
+    using AdministratorService = global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
     public partial class DownloadXft : System.Web.UI.Page
     {
         protected System.Web.UI.HtmlControls.HtmlForm Form1;

@@ -9,6 +9,7 @@ using System.Web;
 
 namespace eDocument.Server.Administrator.MimelioBlankett
 {
+    using AdministratorService = global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
     public partial class Edit : System.Web.UI.Page
     {
         protected System.Web.UI.WebControls.Label Label2;

@@ -11,6 +11,7 @@ using eDocument.Server.Administrator.priroro_sak;
 namespace eDocument.Server.Administrator.MimelioBlankett
 
 {
+    using AdministratorService = global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
     public partial class List : System.Web.UI.Page
     {
         protected System.Web.UI.WebControls.Button btnCreate;

@@ -1,5 +1,6 @@
 namespace eDocument.Server.Administrator.Process
 {
+	using AdministratorService = global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
 	using System;
 	using System.Collections.Generic;
 	using System.ComponentModel;

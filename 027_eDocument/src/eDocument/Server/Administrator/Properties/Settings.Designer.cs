@@ -1,4 +1,5 @@
 namespace eDocument.Server.Administrator.Properties {
+    using AdministratorService = global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
     
     
     /// <summary>

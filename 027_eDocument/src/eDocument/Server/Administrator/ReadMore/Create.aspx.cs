@@ -9,6 +9,7 @@ using eDocument.Server.Administrator.eDocument.Server.Services;
 
 namespace eDocument.Server.Administrator.ReadMore
 {
+	using AdministratorService = global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
 	public class Create : System.Web.UI.Page
 	{
 		protected System.Web.UI.HtmlControls.HtmlForm Form1;

@@ -110,7 +110,8 @@ namespace eDocument.Server.Administrator.Resources
                 var cultureId = new Guid(rblCultures.SelectedValue);
                 _customer = db.Customers.AsNoTracking().Single(c => c.Id == SessionData.ConsumerID);
                 var customerId = _customer.Id;
-                _resourceCategory = db.ResourceCategory.AsNoTracking().Single(c => c.Id == categoryId);
+                var category = db.ResourceCategory.AsNoTracking().Single(c => c.Id == categoryId);
+                _resourceCategory = new ResourceCategory { Id = category.Id, Name = category.Name, Caption = category.Caption };
                 var values = from key in db.ResourceKey.AsNoTracking()
                              join value in db.ResourceValue.AsNoTracking() on key.Id equals value.ResourceKeyId
                              where key.ResourceCategoryId == categoryId

@@ -11,6 +11,7 @@ using Newtonsoft.Json.Linq;
 
 namespace eDocument.Server.Administrator.Resources
 {
+    using Util = global::eDocument.Server.Administrator.ApiAdmin.Util;
 
     public partial class SystemTextList : Page
     {

@@ -1,4 +1,5 @@
 namespace eDocument.Server.Administrator.Subscription {
+	using AdministratorService = global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
 	using System;
 	using System.Globalization;
 	using System.Linq;

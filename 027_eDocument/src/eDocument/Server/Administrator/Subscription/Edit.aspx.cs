@@ -11,6 +11,7 @@ using Brevity;
 
 namespace eDocument.Server.Administrator.Subscription
 {
+	using AdministratorService = global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
 	public class Edit : System.Web.UI.Page
 	{
 		private AdministratorService		service;
@@ -143,14 +144,14 @@ namespace eDocument.Server.Administrator.Subscription
 			service = ServicgalneLin.GetService();
 			
 			ds = service.GetMimelioBlanketter(SessionData.ConsumerID);
-			if(SessionData.CurrentConsumer.IsCreatedByConsumerIDNull())
+			if(!SessionData.CurrentConsumer.CreatedByCustomerId.HasValue)
 			{
 				tds = service.GetConsumer(SessionData.CurrentConsumer.Username, SessionData.CurrentConsumer.Password);
 				tds.Merge(service.GetConsumers(SessionData.ConsumerID));
 			}
 			else
 			{
-				tds = service.GetConsumers(SessionData.CurrentConsumer.CreatedByConsumerID);
+				tds = service.GetConsumers(SessionData.CurrentConsumer.CreatedByCustomerId.Value);
 			}
 			
 			ds.Merge(tds);

@@ -8,6 +8,7 @@ using eDocument.Server.Administrator.eDocument.Server.Services;
 
 namespace eDocument.Server.Administrator.Subscription
 {
+	using AdministratorService = global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
 	public class Search : System.Web.UI.Page
 	{
 		private eDocumentDataSet ds;

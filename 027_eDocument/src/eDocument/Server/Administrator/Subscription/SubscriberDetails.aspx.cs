@@ -10,6 +10,7 @@ using System.Web.UI.WebControls.WebParts;
 using Service = eDocument.Server.Administrator.eDocument.Server.Services;
 namespace eDocument.Server.Administrator.Subscription
 {
+    using FormBox = global::eDocument.Model.FormBox;
     /// <summary>
     /// Shows one subscription, its return addresses and its ordered processing steps, and lets the
     /// administrator reorder or remove steps. The data is fetched again on every request, postbacks
@@ -147,10 +148,10 @@ namespace eDocument.Server.Administrator.Subscription
 
         private void LoadReturnUrls(Guid subscriptionId)
         {
-            Consumer.ConsumerService service = new Consumer.ConsumerService();
+            global::eDocument.Consumer.ConsumerService service = new global::eDocument.Consumer.ConsumerService();
             // Only the first return URL row is shown. With no rows, the three labels keep their
             // markup values.
-            Consumer.Service.eDocumentDataSet ds = service.GetReturnUrlOnSubscriptionBySubscriptionID(subscriptionId);
+            global::eDocument.Consumer.Service.eDocumentDataSet ds = service.GetReturnUrlOnSubscriptionBySubscriptionID(subscriptionId);
             if (ds != null && ds.ReturnUrlOnSubscription.Count != 0)
             {
                 lblReturnUrlSubmit.Text = ds.ReturnUrlOnSubscription[0].SendUrl;
@@ -192,8 +193,7 @@ namespace eDocument.Server.Administrator.Subscription
                 // would append it twice.
                 lnkCurrentXsd.NavigateUrl += edTempDS.eDocumentTemplate[0].CurrentEDocumentTemplateVersionID.ToString();
 
-                Service.eDocumentDataSet versionDS = service.GetEDocumentTemplateVersionByEDocumentTemplateVersionID(edTempDS.eDocumentTemplate[0].CurrentEDocumentTemplateVersionID);
-                Service.eDocumentDataSet.eDocumentTemplateVersionRow priroRoTemplateVersionRow = versionDS.eDocumentTemplateVersion[0];
+                Service.TemplateVersion priroRoTemplateVersionRow = service.GetEDocumentTemplateVersionByEDocumentTemplateVersionID(edTempDS.eDocumentTemplate[0].CurrentEDocumentTemplateVersionID);
                 // The version number is formatted with the invariant culture, so it reads the same
                 // for every viewer. The date uses the server culture.
                 lblVersionNumber.Text = string.Format("{0} ({1})",

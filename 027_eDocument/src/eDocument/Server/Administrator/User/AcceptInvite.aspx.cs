@@ -3,7 +3,6 @@ using eDocument.Model;
 using System;
 using System.Linq;
 using System.Web;
-using Brevity.Core.ExtensionMethods;
 
 namespace eDocument.Server.Administrator.User
 {

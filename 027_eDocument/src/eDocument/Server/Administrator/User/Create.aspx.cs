@@ -4,7 +4,6 @@ using Common.Logging;
 using System;
 using System.Linq;
 using System.Security.Cryptography;
-using Brevity.Core.ExtensionMethods;
 using Microsoft.AspNetCore.Cryptography.KeyDerivation;
 
 namespace eDocument.Server.Administrator.User

@@ -3,6 +3,7 @@ using eDocument.Server.Administrator.eDocument.Server.Services;
 
 namespace eDocument.Server.Administrator.Util
 {
+    using AdministratorService = global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
     /// <summary>
     /// A template's current and latest versions, as the AdministratorService returns them, and
     /// their version numbers as the template pages show them.

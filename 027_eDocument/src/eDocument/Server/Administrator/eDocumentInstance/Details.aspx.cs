@@ -10,6 +10,7 @@ using eDocument.Server.Administrator.eDocument.Server.Services;
 
 namespace eDocument.Server.Administrator.eDocumentInstance
 {
+	using AdministratorService = global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
 	/// <summary>
 	/// Summary description for Details.
 	/// </summary>

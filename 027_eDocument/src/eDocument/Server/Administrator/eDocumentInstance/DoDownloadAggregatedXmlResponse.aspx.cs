@@ -11,6 +11,7 @@ using Brevity;
 
 namespace eDocument.Server.Administrator.eDocumentInstance
 {
+	using AdministratorService = global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
 	/// <summary>
 	/// Summary description for DoDownloadAggregatedXmlResponse.
 	/// </summary>

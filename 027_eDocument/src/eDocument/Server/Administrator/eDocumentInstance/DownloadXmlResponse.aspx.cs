@@ -9,6 +9,7 @@ using System.Web.UI.HtmlControls;
 
 namespace eDocument.Server.Administrator.eDocumentInstance
 {
+	using Services = global::eDocument.Server.Administrator.eDocument.Server.Services;
 	public class DownloadXmlResponse : System.Web.UI.Page
 	{
 		protected System.Web.UI.HtmlControls.HtmlForm Form1;

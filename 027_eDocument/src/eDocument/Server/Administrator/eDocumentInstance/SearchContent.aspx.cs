@@ -8,6 +8,7 @@ using System.Web.UI.HtmlControls;
 
 namespace eDocument.Server.Administrator.eDocumentInstance
 {
+	using Services = global::eDocument.Server.Administrator.eDocument.Server.Services;
 	public class SearchContent : System.Web.UI.Page
 	{
 

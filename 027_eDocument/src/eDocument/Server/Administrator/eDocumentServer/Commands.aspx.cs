@@ -10,6 +10,7 @@ using Brevity;
 
 namespace eDocument.Server.Administrator.eDocumentServer
 {
+	using AdministratorService = global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
 	/// <summary>
 	/// Summary description for Commands.
 	/// </summary>

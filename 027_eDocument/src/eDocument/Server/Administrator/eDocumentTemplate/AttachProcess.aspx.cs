@@ -11,6 +11,7 @@ using eDocument.Server.Administrator.eDocument.Server.Services;
 
 namespace eDocument.Server.Administrator.eDocumentTemplate
 {
+	using AdministratorService = global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
 	/// <summary>
 	/// Summary description for Details.
 	/// </summary>

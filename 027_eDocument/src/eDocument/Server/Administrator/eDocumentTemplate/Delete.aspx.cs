@@ -6,6 +6,7 @@ using eDocument.Model;
 
 namespace eDocument.Server.Administrator.eDocumentTemplate
 {
+    using AdministratorService = global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
     public partial class Delete : System.Web.UI.Page
     {
         private AdministratorService service;

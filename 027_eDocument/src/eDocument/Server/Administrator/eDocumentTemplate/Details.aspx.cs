@@ -14,6 +14,8 @@ using eDocument.Server.Administrator.Util;
 using Configuration = System.Configuration;
 
 namespace eDocument.Server.Administrator.eDocumentTemplate {
+    using ConsumerService = global::eDocument.Consumer.ConsumerService;
+    using AdministratorService = global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
     using Subscription = global::eDocument.Model.Subscription;
     /// <summary>
     /// Details page for one template owned by the logged-in customer. It shows its versions and

@@ -9,6 +9,7 @@ using eDocument.Server.Administrator.eDocument.Server.Services;
 
 namespace eDocument.Server.Administrator.eDocumentTemplate
 {
+    using AdministratorService = global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
     public class Search : System.Web.UI.Page
     {
         eDocumentDataSet ds = null;

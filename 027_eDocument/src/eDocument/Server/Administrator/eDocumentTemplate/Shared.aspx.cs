@@ -7,6 +7,7 @@ using eDocument.Model;
 using eDocument.Server.Administrator.eDocument.Server.Services;
 
 namespace eDocument.Server.Administrator.eDocumentTemplate;
+using eDocumentTemplateCategory = global::eDocument.Server.Administrator.eDocument.Server.Services.eDocumentTemplateCategory;
 
 public partial class Shared : Page
 {

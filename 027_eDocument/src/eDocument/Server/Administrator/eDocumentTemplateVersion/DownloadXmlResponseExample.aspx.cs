@@ -4,6 +4,7 @@ using System.Web.UI.HtmlControls;
 
 namespace eDocument.Server.Administrator.eDocumentTemplateVersion
 {
+	using AdministratorService = global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
 	public class DownloadXmlResponseExample : System.Web.UI.Page
 	{
 		protected HtmlForm Form1;

@@ -14,6 +14,7 @@ using eDocument.Server.Administrator.eDocumentTemplate;
 
 namespace eDocument.Server.Administrator.priroro_designer
 {
+    using Util = global::eDocument.Server.Administrator.ApiAdmin.Util;
     public partial class Index : System.Web.UI.Page
     {
         private static readonly ILog Log = LogManager.GetLogger(typeof(Index).FullName);

@@ -7,6 +7,7 @@ using System.Linq;
 
 namespace eDocument.Server.Administrator.priroro_sak
 {
+	using Util = global::eDocument.Server.Administrator.ApiAdmin.Util;
 	public class PriroroSakBasePage : System.Web.UI.Page
 	{
 		public string ApiUrl { get; set; }
