@@ -6,7 +6,7 @@ using eDocument.Server.Model;
 namespace eDocument.Server {
     [WebService(Namespace="http://forms.example/")]
     public class ConsumerService : System.Web.Services.WebService {
-        static Common.Logging.ILog log = Common.Logging.LogManager.GetLogger( typeof(ConsumerService).FullName );
+        static global::Common.Logging.ILog log = global::Common.Logging.LogManager.GetLogger( typeof(ConsumerService).FullName );
 
         private System.ComponentModel.IContainer components = null;
 

@@ -2,7 +2,6 @@ using eDocument.Api.Common;
 using eDocument.Core.Model;
 using eDocument.Core.Web;
 using eDocument.Model;
-using eDocument.Model.Helpers;
 using Quartz;
 using System.Diagnostics;
 using System.Dynamic;
@@ -11,7 +10,7 @@ namespace eDocument.Server
 {
     public partial class ReminderScheduler : IApiService
     {
-        private static readonly Common.Logging.ILog log = Common.Logging.LogManager.GetLogger(typeof(ReminderScheduler));
+        private static readonly global::Common.Logging.ILog log = global::Common.Logging.LogManager.GetLogger(typeof(ReminderScheduler));
 
         /// <summary>
         /// Registers the daily reminder job with Quartz. Job and trigger keys are fixed, so calling

@@ -4,7 +4,6 @@ using eDocument.Core.Web;
 using eDocument.Model;
 using eDocument.Server.BLL.AbstractionLayer;
 using eDocument.Server.BLL.Flow;
-using eDocument.Server.Migration;
 using Quartz;
 using System;
 using System.Collections.Generic;
@@ -16,7 +15,7 @@ namespace eDocument.Server
 {
     public class WorkflowTimeoutScheduler : IApiService
     {
-        private static readonly Common.Logging.ILog Log = Common.Logging.LogManager.GetLogger(typeof(WorkflowTimeoutScheduler));
+        private static readonly global::Common.Logging.ILog Log = global::Common.Logging.LogManager.GetLogger(typeof(WorkflowTimeoutScheduler));
 
         /// <summary>
         /// Registers the hourly timeout check. Fixed job and trigger keys mean a second call on the

@@ -3,7 +3,7 @@ namespace eDocument.Server
     using Autofac;
     using Autofac.Builder;
     using Autofac.Configuration;
-    using Common.Logging;
+    using global::Common.Logging;
     using eDocument.Core.Actions;
     using eDocument.Integration.Mail;
     using eDocument.Server.BLL;

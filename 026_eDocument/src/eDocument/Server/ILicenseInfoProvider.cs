@@ -3,15 +3,7 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using Common.Logging;
 using eDocument.Api.Common;
-using eDocument.Core.Database;
-using eDocument.Core.Logging;
 using eDocument.Core.Web;
-using eDocument.Core.Web.Client;
-using eDocument.Server.Configuration;
-using eDocument.Server.Infrastructure.FileService;
-using eDocument.Server.Service;
-using eDocument.Server.Service.Backup;
-using eDocument.Server.Service.Cleanup;
 using Newtonsoft.Json;
 using TNode = eDocument.DOM.Node;
 

@@ -6,7 +6,7 @@ namespace eDocument.Server.Services
     using BLL.AbstractionLayer;
     using Brevity;
     using Brevity.StringTemplate;
-    using Common.Logging;
+    using global::Common.Logging;
     using Model;
     using Model.Requests;
     using Model.Responses;

@@ -6,7 +6,7 @@ namespace eDocument.Server.Services
     using System.Reflection;
     using Api.Common;
     using Brevity;
-    using Common.Logging;
+    using global::Common.Logging;
 
     static class StartupLogger
     {

@@ -1,6 +1,5 @@
 using eDocument.Api.Common;
 using eDocument.Core.Actions;
-using eDocument.Core.Helpers;
 using eDocument.Model;
 using System;
 using System.Collections.Generic;

@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using eDocument.DOM;
-using eDocument.Core.Database;
 using eDocument.Core.Fluent;
 using eDocument.Model;
-using eDocument.SignalWeb;
 using eDocument.Integration;
-using eDocument.Integration.Delivery;
 using eDocument.Api.Common;
 
 namespace eDocument.Server.BLL

@@ -7,7 +7,6 @@ using eDocument.Core;
 using eDocument.Core.Actions;
 using eDocument.Core.Model;
 using eDocument.Core.ResponseGen.Html;
-using eDocument.Core.ResponseGen.Sms;
 using eDocument.DOM;
 using eDocument.Server.Common;
 using eDocument.Server.Model;

@@ -12,7 +12,7 @@ namespace eDocument.Server.BLL
         private readonly IConfigurationSettings _configurationSettings;
         private readonly IDbFactory _dbFactory;
 
-        private static readonly Common.Logging.ILog Log = Common.Logging.LogManager.GetLogger(typeof(ZipCodeService));
+        private static readonly global::Common.Logging.ILog Log = global::Common.Logging.LogManager.GetLogger(typeof(ZipCodeService));
 
         public ZipCodeService(IConfigurationSettings configurationSettings, IDbFactory dbFactory)
         {

@@ -6,11 +6,6 @@ using System.Data;
 using System.Xml;
 using System.Web.Services.Protocols;
 using eDocument.Server.DAL;
-using eDocument.DOM.Elements;
-using eDocument.DOM.Control.Mapping;
-using eDocument.Core.Translator.Mapping;
-using eDocument.DOM.Common;
-using eDocument.DOM.Control;
 using eDocument.Core.Actions;
 using Common.Logging;
 

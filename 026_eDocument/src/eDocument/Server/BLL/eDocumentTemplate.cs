@@ -4,8 +4,6 @@ using eDocument.Server.BLL.AbstractionLayer;
 using eDocument.Server.Model;
 using System.Data;
 using eDocument.DOM;
-using eDocument.DOM.Common;
-using eDocument.DOM.FormLayout;
 using Common.Logging;
 
 namespace eDocument.Server.BLL

@@ -1,7 +1,6 @@
 using eDocument.Core.Actions;
 using eDocument.DOM;
 using eDocument.Core.Model;
-using eDocument.Core.Validation;
 using eDocument.Model;
 using System;
 

@@ -2,8 +2,6 @@ using System.Web;
 using System.Web.SessionState;
 using Common.Logging;
 using eDocument.Api.Common;
-using eDocument.Api.Common.Exceptions;
-using eDocument.Api.Common.Services;
 using eDocument.Core.Web.Filters;
 using eDocument.Core.Web.Token;
 

@@ -3,7 +3,6 @@ using System.IO.Abstractions;
 using System.Linq;
 using Brevity;
 using eDocument.Controls;
-using eDocument.Core.ExtensionMethods;
 using eDocument.Core.Model;
 using eDocument.Core.Web;
 using eDocument.DOM;

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
-using eDocument.Adapters;
 using eDocument.Api.Common;
 using eDocument.Core.Web;
 using eDocument.DOM;

@@ -10,7 +10,6 @@ using eDocument.Controls;
 using eDocument.Core.Model;
 using eDocument.DOM;
 using eDocument.Model;
-using eDocument.Server.BLL.SecurityLevelLayer.RepositoryLayer;
 using eDocument.Server.Common;
 using eDocument.Server.Model.Requests;
 using eDocument.Server.Model.Responses;

@@ -1,5 +1,3 @@
-using eDocument.Server.BLL.SecurityLevelLayer.RepositoryLayer;
-using eDocument.Server.Common.Bus;
 using eDocument.Server.Model.Requests;
 
 namespace eDocument.Server.BLL.AbstractionLayer

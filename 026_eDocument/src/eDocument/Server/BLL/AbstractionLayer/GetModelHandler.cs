@@ -7,12 +7,10 @@ using eDocument.Core.Model;
 using eDocument.Core.PropertyLayer;
 using eDocument.Core.Web;
 using eDocument.Model;
-using eDocument.Model.Extensions;
 using eDocument.Server.BLL.Flow;
 using eDocument.Server.Model;
 using eDocument.Server.Model.Requests;
 using eDocument.Server.Model.Responses;
-using eDocument.Server.Security;
 using Case = eDocument.Model.Case;
 
 namespace eDocument.Server.BLL.AbstractionLayer

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using eDocument.Model;
-using eDocument.Model.DbFactory;
 using eDocument.Server.Model;
 
 namespace eDocument.Server.BLL.AbstractionLayer

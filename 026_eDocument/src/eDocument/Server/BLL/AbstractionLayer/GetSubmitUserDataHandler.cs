@@ -1,7 +1,6 @@
 using eDocument.Core;
 using eDocument.Core.Model;
 using eDocument.Model;
-using eDocument.Model.DbFactory;
 using eDocument.Server.Model;
 using eDocument.Server.Model.Responses;
 using Newtonsoft.Json;

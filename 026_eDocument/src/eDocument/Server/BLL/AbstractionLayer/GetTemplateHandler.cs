@@ -1,7 +1,6 @@
 using eDocument.Api.Common;
 using eDocument.Controls;
 using eDocument.Core.Model;
-using eDocument.Core.Model.PropertyModel;
 using eDocument.Core.Util;
 using eDocument.DOM;
 using eDocument.Model;

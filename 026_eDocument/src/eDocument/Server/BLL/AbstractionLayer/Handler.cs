@@ -3,9 +3,6 @@ using eDocument.Server.Model.Requests;
 using eDocument.Server.Model.Responses;
 using eDocument.Api.Common;
 using eDocument.Model;
-using eDocument.Model.Factories;
-using eDocument.Server.BLL.Notification;
-using eDocument.Server.BLL.Processing.Descriptors;
 
 namespace eDocument.Server.BLL.AbstractionLayer
 {

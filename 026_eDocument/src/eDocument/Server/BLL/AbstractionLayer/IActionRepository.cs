@@ -1,6 +1,5 @@
 using System;
 using eDocument.Core.Actions;
-using eDocument.Core.Logging;
 using eDocument.Core.Model;
 using eDocument.Model;
 using eDocument.Api.Common;

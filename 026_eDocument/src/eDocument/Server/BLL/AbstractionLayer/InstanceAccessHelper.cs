@@ -1,7 +1,5 @@
 using System;
-using eDocument.Adapters;
 using eDocument.Api.Common;
-using eDocument.BLL.AbstractionLayer;
 using eDocument.Core.Actions;
 using eDocument.Core.Web;
 using eDocument.Model;

@@ -7,7 +7,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
     using System.Text;
     using System.Web.Services.Protocols;
     using Brevity;
-    using Common.Logging;
+    using global::Common.Logging;
     using eDocument.Core.Actions;
     using eDocument.Server.DAL;
     using eDocument.Server.Jira;

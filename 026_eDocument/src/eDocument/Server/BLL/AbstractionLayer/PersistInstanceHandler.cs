@@ -4,8 +4,6 @@ using System.Data.SqlClient;
 using eDocument.Core.Model;
 using eDocument.Core.Web;
 using eDocument.Model;
-using eDocument.Model.DbFactory;
-using eDocument.Server.Model.Exceptions;
 using eDocument.Server.Model.Requests;
 using eDocument.Server.Model.Responses;
 

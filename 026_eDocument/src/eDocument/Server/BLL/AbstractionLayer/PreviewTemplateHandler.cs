@@ -1,5 +1,4 @@
 using System.Linq;
-using eDocument.Adapters;
 using eDocument.Api.Common;
 using eDocument.Controls;
 using eDocument.Core.Actions;

@@ -1,13 +1,10 @@
 using System;
 using System.Linq;
-using eDocument.Adapters;
 using eDocument.Api.Common;
-using eDocument.Api.Common.Access;
 using eDocument.Model;
 using eDocument.Server.Model.Requests;
 using eDocument.Server.Model.Requests.DesignerService;
 using eDocument.Server.Model.Responses;
-using eDocument.Server.Model.Subscription;
 using eDocument.Core.Web;
 using Common.Logging;
 

@@ -1,9 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
-using eDocument.Adapters;
 using eDocument.Api.Common;
-using eDocument.Api.Common.Access;
 using eDocument.Core.Actions;
 using eDocument.Core.Web;
 using eDocument.Model;

@@ -1,9 +1,7 @@
 using eDocument.Core.Model;
-using eDocument.Model.DtoModel;
 using eDocument.Server.BLL;
 using eDocument.Server.BLL.Processing;
 using eDocument.Server.Common;
-using eDocument.Server.Model.Interfaces;
 using eDocument.Server.Model.Requests;
 using eDocument.Server.Model.Responses;
 using Newtonsoft.Json;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using eDocument.Model;
-using eDocument.Model.DbFactory;
 using eDocument.Server.Model.Responses;
 
 namespace eDocument.Server.BLL.AbstractionLayer

@@ -10,7 +10,6 @@ using eDocument.Core.Web;
 using eDocument.Core.Web.Token;
 using eDocument.Integration;
 using eDocument.Integration.KsFiks;
-using eDocument.Misc;
 using eDocument.Model;
 using eDocument.Server.BLL.Flow;
 using eDocument.Server.BLL.PrefillSupport;

@@ -2,10 +2,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 {
     using System.Web.Services.Protocols;
     using eDocument.Core.Dsl;
-    using eDocument.Core.Events;
     using eDocument.Core.Fluent;
-    using eDocument.Core.Logging;
-    using eDocument.Core.ResponseItems;
     using eDocument.DOM;
     using eDocument.Server.Model.Requests;
     using eDocument.Server.Model.Responses;

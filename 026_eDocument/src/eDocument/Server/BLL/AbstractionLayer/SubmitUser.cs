@@ -1,12 +1,10 @@
 using System;
 using eDocument.Server.BLL.Processing;
-using eDocument.Server.BLL.Util;
 using eDocument.Server.Common;
 using eDocument.Server.DAL;
 using eDocument.Server.Model;
 using eDocument.Server.Model.Requests;
 using eDocument.Server.Model.Responses;
-using eDocument.Server.Model.Security;
 using eDocument.Model;
 using IConsumerRepository = eDocument.Server.DAL.IConsumerRepository;
 

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using eDocument.Api.Common;
 using eDocument.Integration;
-using eDocument.Misc;
 using eDocument.Model;
 using eDocument.Server.Model.Requests;
 using eDocument.Server.Model.Responses;

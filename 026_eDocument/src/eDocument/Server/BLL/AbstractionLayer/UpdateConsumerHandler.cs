@@ -1,6 +1,5 @@
 namespace eDocument.Server.BLL.AbstractionLayer
 {
-    using eDocument.Core.Logging;
     using eDocument.Server.DAL;
     using eDocument.Server.Model;
     using eDocument.Server.Model.eDocumentDataSetTableAdapters;

@@ -5,18 +5,15 @@ using System.Linq;
 using System.Security.Cryptography;
 using Brevity;
 using eDocument.Api.Common;
-using eDocument.Integration.Completion.Actions;
 using eDocument.Model;
 using eDocument.Server.BLL.AbstractionLayer;
 using eDocument.Server.BLL.Processing;
 using eDocument.Core.Actions;
-using eDocument.Core.PluginBase;
 using eDocument.DOM;
 using Newtonsoft.Json;
 using eDocument.Core.Model;
 using eDocument.Core.PropertyLayer;
 using eDocument.Core.Web;
-using eDocument.Model.Enums;
 using Newtonsoft.Json.Linq;
 
 namespace eDocument.Server.BLL.Flow

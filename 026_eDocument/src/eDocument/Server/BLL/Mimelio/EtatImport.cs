@@ -4,7 +4,6 @@ using System;
 using System.Linq;
 using Dokument = eDocument.Server.Mimelio.Model.MimelioDataSet;
 using Priroro = eDocument.Server.Model.eDocumentDataSet;
-using eDocument.Server.Mimelio.Mapping;
 
 #endregion
 

@@ -20,8 +20,8 @@ namespace eDocument.Server.BLL.Mimelio
     /// The logger is named after ZipCodeService and not this class, so its entries show up under
     /// that logger name.
     /// </summary>
-    private static readonly Common.Logging.ILog log =
-      Common.Logging.LogManager.GetLogger(typeof(ZipCodeService));
+    private static readonly global::Common.Logging.ILog log =
+      global::Common.Logging.LogManager.GetLogger(typeof(ZipCodeService));
 
     private readonly KommuneImport kommuneImport;
     private readonly EtatImport etatImport;

@@ -5,7 +5,6 @@ using System.Linq;
 using eDocument.Server.Mimelio.Common;
 using Dokument = eDocument.Server.Mimelio.Model.MimelioDataSet;
 using Priroro = eDocument.Server.Model.eDocumentDataSet;
-using eDocument.Server.Mimelio.Mapping;
 
 #endregion
 

@@ -2,7 +2,6 @@ using Common.Logging;
 using eDocument.Api.Common;
 using eDocument.Core.Model;
 using eDocument.DOM;
-using eDocument.PriroroExceptions;
 using eDocument.Model;
 using System;
 using System.Threading;

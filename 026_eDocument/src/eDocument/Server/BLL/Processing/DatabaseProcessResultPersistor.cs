@@ -8,7 +8,6 @@ using System.Xml.Linq;
 
 using eDocument.Api.Common;
 using eDocument.Core.Actions;
-using eDocument.Core.Transform;
 using eDocument.Core.Web;
 using eDocument.Model;
 using eDocument.Server.BLL.AbstractionLayer;

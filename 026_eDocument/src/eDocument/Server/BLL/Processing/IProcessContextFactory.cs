@@ -1,4 +1,3 @@
-using eDocument.Core.Database;
 
 namespace eDocument.Server.BLL.Processing
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using eDocument.API.Model.Response;
 using eDocument.Api.Common;
 using eDocument.Core;
 using eDocument.Core.Actions;

@@ -7,7 +7,6 @@ using eDocument.Server.BLL.AbstractionLayer;
 using eDocument.Server.BLL.Processing.Actions;
 using Common.Logging;
 using eDocument.Api.Common;
-using eDocument.Core.Exceptions;
 using Process=eDocument.Model.Process;
 using eDocument.Model;
 using Action = eDocument.Model.Action;

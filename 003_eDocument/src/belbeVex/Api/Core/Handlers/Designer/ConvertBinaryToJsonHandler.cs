@@ -6,8 +6,6 @@ using eDocument.Controls.Validators;
 using eDocument.Integration.DifiIdPorten;
 using eDocument.Integration.DifiSignering;
 using eDocument.Integration.Dsf;
-using eDocument.Integration.EnhetsregOpenData;
-using eDocument.Integration.Feide;
 using eDocument.Integration.KommuneFraPostnr;
 using eDocument.Integration.Matrikkel;
 using eDocument.Model;

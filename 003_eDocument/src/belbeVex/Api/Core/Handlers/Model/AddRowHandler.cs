@@ -5,7 +5,6 @@ using System.Net;
 using System.Security.Cryptography;
 using System.Threading.Tasks;
 using eDocument.Api.Common;
-using eDocument.Api.Core.Handlers.Model.FieldValidation;
 using eDocument.Api.Core.Handlers.Processing;
 using eDocument.Controls;
 using eDocument.Controls.FieldRelations;

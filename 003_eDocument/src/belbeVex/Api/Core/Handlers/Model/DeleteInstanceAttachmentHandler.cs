@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using System.Web;
 using Common.Logging;
 using eDocument.Api.Common;
-using eDocument.Api.Core.Model.Responses;
 using eDocument.Core.Model;
 using eDocument.Core.Web;
 using eDocument.DOM;

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using System.Web;
 using Common.Logging;
 using eDocument.Api.Common;
-using eDocument.Controls.IO;
 using eDocument.Core.Model;
 using eDocument.Core.Web;
 using eDocument.DOM;

@@ -1,7 +1,6 @@
 using eDocument.Api.Common;
 using eDocument.Api.Core.Handlers.Instance;
 using eDocument.Api.Core.Handlers.Template;
-using eDocument.Api.Core.ViewModels.Case;
 using eDocument.Core.Model;
 using eDocument.Core.Web;
 using eDocument.Core.Web.Token;

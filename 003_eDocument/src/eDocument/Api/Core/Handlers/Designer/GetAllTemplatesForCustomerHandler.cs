@@ -1,10 +1,6 @@
 using Autofac;
 using eDocument.Api.Common;
 using eDocument.Model;
-using eDocument.Model.Localization;
-using eDocument.Model.ResultModels;
-using eDocument.Model.SearchModels;
-using eDocument.Server.DataProviders.ActiveFactProviders;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using Common.Logging;
 using eDocument.Model;
-using eDocument.Server.BLL.Log;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Data.Entity;

@@ -1,13 +1,8 @@
-using eDocument.Api.Core.Entities;
-using eDocument.Core.Contracts;
 using eDocument.Core.Web;
 using Newtonsoft.Json.Linq;
 using System.Threading.Tasks;
-using static eDocument.Api.Core.Handlers.Model.AddGroupHandler;
 using static eDocument.Api.Core.Handlers.Model.AddRowHandler;
-using static eDocument.Api.Core.Handlers.Model.RemoveGroupHandler;
 using static eDocument.Api.Core.Handlers.Model.RemoveRowHandler;
-using static eDocument.Api.Core.Handlers.Model.AutocompleteHandler;
 
 namespace eDocument.Api.Core.Handlers.Model
 {

@@ -6,7 +6,6 @@ using eDocument.Controls;
 using eDocument.Controls.Validators;
 using eDocument.Core.Model;
 using eDocument.Core.PropertyLayer;
-using eDocument.Core.Validation;
 using eDocument.DOM;
 using Newtonsoft.Json.Linq;
 

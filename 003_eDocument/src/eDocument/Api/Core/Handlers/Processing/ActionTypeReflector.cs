@@ -4,7 +4,6 @@
  using eDocument.Api.Core.Handlers.Processing;
  using eDocument.Core.Actions;
  using eDocument.Model;
- using eDocument.Server.BLL.Interfaces;
  using eDocument.Server.BLL.Processing.Actions;
  using System;
  using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using Common.Logging;
 using eDocument.Api.Common;
 using eDocument.Api.Core.Handlers.Customer;
-using eDocument.Api.Core.Handlers.Subscription;
 using eDocument.Core.Web;
 using eDocument.Server.BLL.Processing.Actions;
 using eDocument.Server.Model.Requests;

@@ -6,7 +6,6 @@ using Autofac;
 using eDocument.Core.Actions;
 using eDocument.Model;
 using eDocument.Server.BLL;
-using eDocument.Server.Handlers;
 
 namespace eDocument.Api.Core.Handlers.Processing;
 

@@ -5,7 +5,6 @@ namespace eDocument.Api.Core.Handlers.Resources
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
     using Server.BLL;
-    using Server.Util;
 
     public sealed class ResourceHandler
     {

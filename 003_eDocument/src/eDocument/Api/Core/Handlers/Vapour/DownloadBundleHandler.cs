@@ -2,25 +2,20 @@ using System;
 using System.Data.Entity;
 using System.Linq;
 using eDocument.Api.Common;
-using eDocument.Api.Core.Handlers.VaultVapour;
 using eDocument.Core.Model;
 using eDocument.Model;
 using eDocument.Server.BLL;
 using eDocument.Server.BLL.Processing;
 using eDocument.Server.BLL.Processing.Actions;
-using eDocument.Server.BLL.Xml;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using eDocument.Core.Exceptions;
 using Path = System.IO.Path;
 using SubscriptionXml = eDocument.Server.BLL.Xml.SubscriptionXml;
 using eDocument.Server.BLL.AbstractionLayer;
 using eDocument.Integration;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using eDocument.Server.BLL.Authorization.Customer;
 using eDocument.Core;
-using eDocument.Server.BLL.Custom;
 
 namespace eDocument.Api.Core.Handlers.Vapour
 {

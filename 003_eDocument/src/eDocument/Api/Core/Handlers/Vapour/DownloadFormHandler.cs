@@ -7,7 +7,6 @@ using eDocument.Api.Core.Handlers.Template;
 using eDocument.DOM;
 using eDocument.Model;
 using eDocument.Server.BLL;
-using eDocument.Server.BLL.Xml;
 
 namespace eDocument.Api.Core.Handlers.Vapour
 {

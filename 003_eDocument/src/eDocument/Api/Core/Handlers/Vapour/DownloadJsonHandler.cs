@@ -2,7 +2,6 @@ using System;
 using System.Data.Entity;
 using System.Linq;
 using eDocument.Api.Common;
-using eDocument.Api.Core.Handlers.VaultVapour;
 using eDocument.Model;
 using eDocument.Server.BLL;
 

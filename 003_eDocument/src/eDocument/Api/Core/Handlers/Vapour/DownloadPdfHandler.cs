@@ -3,7 +3,6 @@ using System.Data.Entity;
 using System.Linq;
 using eDocument.Api.Common;
 using eDocument.Api.Core.Handlers.Instance;
-using eDocument.Api.Core.Handlers.VaultVapour;
 using eDocument.Core.Model;
 using eDocument.Model;
 using eDocument.Server.BLL;

@@ -12,7 +12,6 @@ using Common.Logging;
 using Brevity;
 using eDocument.Core.Actions;
 using eDocument.Core.Dsl;
-using eDocument.Core.Integration;
 using eDocument.Core.Model;
 using eDocument.Model;
 using Newtonsoft.Json.Linq;

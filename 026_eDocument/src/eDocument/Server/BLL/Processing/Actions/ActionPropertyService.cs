@@ -5,7 +5,7 @@ namespace eDocument.Server.BLL.Processing.Actions
     using System.Collections.Generic;
     using System.Linq;
     using System.Reflection;
-    using Common.Logging;
+    using global::Common.Logging;
     using Newtonsoft.Json.Linq;
     using eDocument.Api.Common;
     using eDocument.Core.Actions;

@@ -4,7 +4,7 @@ namespace eDocument.Server.BLL.Processing.Actions
     using eDocument.Core.Actions;
     using eDocument.Core.Dsl;
     using Newtonsoft.Json.Linq;
-    using Common.Logging;
+    using global::Common.Logging;
     using System.IO.Abstractions;
     using System.Threading.Tasks;
 

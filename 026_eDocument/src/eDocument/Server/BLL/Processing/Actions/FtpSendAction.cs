@@ -12,7 +12,7 @@ namespace eDocument.Server.BLL.Processing.Actions
 	[LicenseRequired("ftp")]
 	public class FtpSendAction : Action<byte[]>
 	{
-		private static readonly Common.Logging.ILog Log = Common.Logging.LogManager.GetLogger(typeof(FtpSendAction).FullName);
+		private static readonly global::Common.Logging.ILog Log = global::Common.Logging.LogManager.GetLogger(typeof(FtpSendAction).FullName);
 
 		public const string ERROR_MISSING_URL_CONFIG = "Missing FTP server url config.";
 		public const string ERROR_MISSING_FILENAME_CONFIG = "Missing FTP server filename config.";

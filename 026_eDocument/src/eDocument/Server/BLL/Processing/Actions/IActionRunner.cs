@@ -1,6 +1,5 @@
 using System.Threading.Tasks;
 using eDocument.Core.Actions;
-using eDocument.Core.Logging;
 
 namespace eDocument.Server.BLL.Processing.Actions
 {

@@ -16,7 +16,7 @@ namespace eDocument.Server.BLL.Processing.Actions
     )]
     public class SendToVapourAction : IAction
     {
-        private static readonly Common.Logging.ILog Log = Common.Logging.LogManager.GetLogger(typeof(SendToVapourAction).FullName);
+        private static readonly global::Common.Logging.ILog Log = global::Common.Logging.LogManager.GetLogger(typeof(SendToVapourAction).FullName);
 
         public SendToVapourAction(
             DatabaseProcessResultPersistor databaseProcessResultPersistor,

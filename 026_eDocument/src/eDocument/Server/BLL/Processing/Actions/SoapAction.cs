@@ -1,6 +1,5 @@
 using eDocument.Core.Actions;
 using eDocument.Server.BLL.Processing.ResponseItems;
-using eDocument.Server.ReceiveHandler;
 using System;
 using System.Xml;
 using System.Text;

@@ -3,7 +3,6 @@ using eDocument.Core.Actions;
 using eDocument.DOM;
 using eDocument.Core.Model;
 using eDocument.Controls;
-using eDocument.Integration.Web;
 
 namespace eDocument.Server.BLL.Processing.ResponseItems
 {

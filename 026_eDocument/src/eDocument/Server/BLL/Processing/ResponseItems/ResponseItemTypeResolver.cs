@@ -155,7 +155,7 @@ namespace eDocument.Server.BLL.Processing.ResponseItems
 			return resultList;
 		}
 
-		private static readonly Common.Logging.ILog _log = Common.Logging.LogManager.GetLogger(typeof(ResponseItemTypeResolver).FullName);
+		private static readonly global::Common.Logging.ILog _log = global::Common.Logging.LogManager.GetLogger(typeof(ResponseItemTypeResolver).FullName);
 
 		/// <summary>
 		/// Returns null for closed declarations, so callers must treat null as "use the declared

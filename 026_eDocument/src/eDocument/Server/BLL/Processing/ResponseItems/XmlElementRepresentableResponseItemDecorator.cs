@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using eDocument.Core.Actions;
-using eDocument.Integration.Agresso;
 
 
 namespace eDocument.Server.BLL.Processing.ResponseItems
