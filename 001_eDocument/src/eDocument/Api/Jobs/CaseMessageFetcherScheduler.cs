@@ -42,15 +42,15 @@ namespace eDocument.Api.Jobs
                 .WithIdentity("CaseMessageFetcherScheduler", "CaseMessageFetcherScheduler")
                 .WithCronSchedule(cron)
                 .Build();
-            var scheduler = new StdSchedulerFactory().GetScheduler();
-            scheduler.Start();
-            scheduler.ScheduleJob(job, trigger);
+            var scheduler = new StdSchedulerFactory().GetScheduler().GetAwaiter().GetResult();
+            scheduler.Start().GetAwaiter().GetResult();
+            scheduler.ScheduleJob(job, trigger).GetAwaiter().GetResult();
             Log.Debug($"{nameof(CaseMessageFetcherScheduler)}.{nameof(Setup)}() end");
         }
 
         public class CaseMessageFetcherJob : IJob
         {
-            public void Execute(IJobExecutionContext context)
+            public async System.Threading.Tasks.Task Execute(IJobExecutionContext context)
             {
                 Log.Debug($"{nameof(CaseMessageFetcherJob)}.{nameof(Execute)}() start");
                 var host = ConfigurationSettings.AppSettings["eDocument.Api.Case.Imap.Host"];

@@ -45,9 +45,9 @@ namespace eDocument.Api.Jobs
                     .WithIdentity("paymentModelsTrigger", "paymentModelsTrigger")
                     .WithCronSchedule(cron)
                     .Build();
-                var scheduler = new StdSchedulerFactory().GetScheduler();
-                scheduler.Start();
-                scheduler.ScheduleJob(job, trigger);
+                var scheduler = new StdSchedulerFactory().GetScheduler().GetAwaiter().GetResult();
+                scheduler.Start().GetAwaiter().GetResult();
+                scheduler.ScheduleJob(job, trigger).GetAwaiter().GetResult();
                 Log.Debug("PaymentModelScheduler end");
             }
             catch (Exception ex)
@@ -61,10 +61,9 @@ namespace eDocument.Api.Jobs
         public class PaymentModelUpdater : IJob
         {
             /// <summary>
-            /// async void returns to Quartz at the first await, so the scheduler cannot see when
-            /// the run ends or whether it failed.
+            /// Quartz awaits the run; a file that fails is logged and the next one is processed.
             /// </summary>
-            public async void Execute(IJobExecutionContext context)
+            public async Task Execute(IJobExecutionContext context)
             {
                 Log.Debug("PaymentModel Execute() start");
                 var paymentModelFolder = ConfigurationSettings.Instance.PaymentModelFolder;

@@ -23,15 +23,15 @@ namespace eDocument.Api.Jobs
                 .WithIdentity("ZipCodeUpdater", "ZipCodeUpdater")
                 .WithCronSchedule(cron)
                 .Build();
-            var scheduler = new StdSchedulerFactory().GetScheduler();
-            scheduler.Start();
-            scheduler.ScheduleJob(job, trigger);
+            var scheduler = new StdSchedulerFactory().GetScheduler().GetAwaiter().GetResult();
+            scheduler.Start().GetAwaiter().GetResult();
+            scheduler.ScheduleJob(job, trigger).GetAwaiter().GetResult();
             Log.Debug("Setup() end");
         }
 
         class ZipCodeUpdater : IJob
         {
-            public void Execute(IJobExecutionContext context)
+            public async System.Threading.Tasks.Task Execute(IJobExecutionContext context)
             {
                 Log.Debug("Execute() start");
                 // Any exception thrown here goes to Quartz, and nothing in this method logs it.

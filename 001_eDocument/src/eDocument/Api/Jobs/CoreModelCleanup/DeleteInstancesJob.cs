@@ -35,7 +35,7 @@ namespace eDocument.Api.Jobs.CoreModelCleanup
 			return instancesWithCoreModelQuery.ToList();
 		}
 
-		public void Execute(IJobExecutionContext context)
+		public async System.Threading.Tasks.Task Execute(IJobExecutionContext context)
 		{
 			var runContext = GetType().Name;
 			try

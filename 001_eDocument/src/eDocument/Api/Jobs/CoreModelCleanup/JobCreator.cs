@@ -14,10 +14,10 @@ namespace eDocument.Api.Jobs.CoreModelCleanup
             try
             {
                 var schedulerFactory = new StdSchedulerFactory();
-                var scheduler = schedulerFactory.GetScheduler();
+                var scheduler = schedulerFactory.GetScheduler().GetAwaiter().GetResult();
                 CreateJobHelper(typeof(DeleteInstancesJob), scheduler);
 
-                scheduler.Start();
+                scheduler.Start().GetAwaiter().GetResult();
             }
             catch (Exception ex)
             {
@@ -51,7 +51,7 @@ namespace eDocument.Api.Jobs.CoreModelCleanup
                 .WithIdentity(jobName)
                 .Build();
 
-            scheduler.ScheduleJob(job, trigger);
+            scheduler.ScheduleJob(job, trigger).GetAwaiter().GetResult();
             Log.Info(string.Format("Created jobName [{0}] with repeatInterval [{1}] seconds", jobName,
                 repeatInterval.TotalSeconds));
         }
