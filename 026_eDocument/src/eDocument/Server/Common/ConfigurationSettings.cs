@@ -1,4 +1,5 @@
 using System;
+using eDocument.Api.Common;
 using System.Configuration;
 using System.IO;
 
@@ -8,7 +9,7 @@ namespace eDocument.Server.Common
     /// Values are read from appSettings on every access. The folder getters create missing
     /// directories as a side effect.
     /// </summary>
-    public class ConfigurationSettings : IConfigurationSettings
+    public class ConfigurationSettings : ServerConfigurationSettings, IConfigurationSettings
     {
 
 
