@@ -9,7 +9,6 @@ using eDocument.Core.Model;
 using eDocument.DOM;
 using eDocument.Core.Fluent;
 using eDocument.Core.ResponseGen.Json;
-using eDocument.Core.Util.Json;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using eDocument.Core.Resources;
@@ -24,7 +23,7 @@ namespace eDocument.Controls
     /// state, and performs server-side validation of mandatory input.
     /// </summary>
     [Serializable]
-    public abstract class InputField : Field, IInput
+    public abstract class InputField : Field, IInput, IValidationable
     {
         private string code;
 		private string helpText;
@@ -142,8 +141,8 @@ namespace eDocument.Controls
         [JsonSerializable(JsonProperty_SummaryPageHidden, JsonSerializeContext.Mode.Designer | JsonSerializeContext.Mode.Viewer)]
 		public bool HideOnSummaryPage
         {
-            get { return _hideOnSummaryPage; }
-            set { _hideOnSummaryPage = value; }
+            get { return Core.PropertyLayer.PropertyLayerAttribute.Get(this, _hideOnSummaryPage); }
+            set { if (!Core.PropertyLayer.PropertyLayerAttribute.Set(this, value)) _hideOnSummaryPage = value; }
         }
 
         [Localizable("Caption.SummaryPage", DefaultsToProperty = "Caption")]
@@ -335,14 +334,14 @@ namespace eDocument.Controls
             // has the value been pre-validated on the client and determined that something has gone awry?
             var result = GetValidationErrorResult(request);
 
-            // True only in Mandatory mode; together with Generic mode, these are the two modes in
+            // True only in Mandatory mode; together with Strict mode, these are the two modes in
             // which the server checks that the field is filled.
             Boolean isClientResponsibleForValidatingMandatoryFields = (request.ValidationMode == ValidationMode.Mandatory);
 
             if (result.IsValid)
             {
                 if (// client has all the responsibility, or we need to verify this field isn't empty..
-                    (request.ValidationMode == ValidationMode.Generic || isClientResponsibleForValidatingMandatoryFields)
+                    (request.ValidationMode == ValidationMode.Strict || isClientResponsibleForValidatingMandatoryFields)
                     // is this field required by regular Required property or conditional Require-condition?
                     && EvaluateRequired(request.Model, request.ContainerIdentificator)
                     && (!request.IsPartOfWorkflow || EvaluateEnabled(request.Model, request.ContainerIdentificator))
@@ -479,10 +478,11 @@ namespace eDocument.Controls
                 // An unset value (null) means enabled, so fields are enabled unless explicitly
                 // disabled.
                 var wrapper = GetPropertyValue("Enabled");
-                return wrapper == null || Convert.ToBoolean((GetPropertyValue("Enabled")));
+                return Core.PropertyLayer.PropertyLayerAttribute.Get(this, wrapper == null || Convert.ToBoolean((GetPropertyValue("Enabled"))));
             }
             set
             {
+                if (Core.PropertyLayer.PropertyLayerAttribute.Set(this, value)) return;
                 SetPropertyValue("Enabled", value);
             }
         }
@@ -505,7 +505,7 @@ namespace eDocument.Controls
 		/// </summary>
 		/// <returns>False if field is locked (disabled) or any parent (i.e. a containing section or parent container field) is disabled (locked). Otherwise true.</returns>
 		/// <param name="model"></param>
-		public bool EvaluateEnabled(ICoreModel model, IFieldIdentificator container)
+		public bool EvaluateEnabled(ICoreModel model, IFieldIdentificator container = null)
 		{
             // Checks run in this order: own Enabled flag, parent section, containing input field
             // (recursively), then the lock condition.

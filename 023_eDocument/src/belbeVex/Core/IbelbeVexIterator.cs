@@ -25,7 +25,7 @@ namespace eDocument.Core
 		Section CurrentSection { get; }
 		Path CurrentPath { get; }
 		bool CanMoveNext(ICoreModel model);
-		DOM.Section GetSection(SectionLocation sectionLocation);
+		DOM.Section GetSection(DOM.SectionLocation sectionLocation);
 		bool MoveNext(ICoreModel model);
 		bool MovePrevious(ICoreModel model);
 		void MoveFirst(ICoreModel model);

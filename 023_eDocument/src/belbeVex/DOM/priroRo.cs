@@ -5,7 +5,7 @@ using eDocument.Controls.FieldRelations;
 using eDocument.Controls.Validators;
 using eDocument.Core;
 using eDocument.Core.Fluent;
-using eDocument.Core.Fluent.Conditionally;
+using static eDocument.Core.Fluent.Conditionally;
 using eDocument.Core.Model;
 using eDocument.Core.PropertyLayer;
 using eDocument.Core.Resources;
@@ -24,6 +24,10 @@ using System.Xml.Schema;
 using System.Xml.Serialization;
 using eDocument.Core.ResponseGen.FriendlyPdf;
 using eDocument.Core.Util;
+using Field = eDocument.Controls.Field;
+using DataGrid = eDocument.Controls.DataGrid;
+using MultipleChoiceControl = eDocument.Controls.MultipleChoiceControl;
+using Panel = eDocument.Controls.Panel;
 
 
 namespace eDocument.DOM
@@ -204,9 +208,9 @@ namespace eDocument.DOM
 		public string DifiSignTitle
 		{
             [Core.PropertyLayer.PropertyLayer(null)]
-            get { return _difiSignTitle; }
+            get { return PropertyLayerAttribute.Get(this, _difiSignTitle); }
             [Core.PropertyLayer.PropertyLayer(null)]
-            set { _difiSignTitle = value; }
+            set { if (!PropertyLayerAttribute.Set(this, value)) _difiSignTitle = value; }
 		}
 
 		/// <summary>
@@ -216,9 +220,9 @@ namespace eDocument.DOM
 		public string DifiSignMessage
 		{
             [Core.PropertyLayer.PropertyLayer(null)]
-            get { return _difiSignMessage; }
+            get { return PropertyLayerAttribute.Get(this, _difiSignMessage); }
             [Core.PropertyLayer.PropertyLayer(null)]
-            set { _difiSignMessage = value; }
+            set { if (!PropertyLayerAttribute.Set(this, value)) _difiSignMessage = value; }
 		}
 
 	    /// <summary>
@@ -345,7 +349,7 @@ namespace eDocument.DOM
 		/// </summary>
 		/// <value>The PDF signatures.</value>
 		[Localizable]
-		public List<Signature> PdfSignatures
+		public List<Core.ResponseGen.FriendlyPdf.Signature> PdfSignatures
         {
 			get { return _pdfSignatures; }
 			set { _pdfSignatures = value; }
@@ -934,7 +938,7 @@ namespace eDocument.DOM
                 var pcon = iField as PathNavigatorControl;
                 if (pcon != null)
                 {
-                    foreach (var option in pcon.Options)
+                    foreach (PathNavigatorOption option in pcon.Options)
                     {
                         // ParentField is set on every option before IsSelected is asked. Only the
                         // paths of selected options are walked for more PDF fields.
@@ -1034,7 +1038,7 @@ namespace eDocument.DOM
             // Container.
             if (dataGrid.FooterRow != null && dataGrid.FooterRow.FooterColumns != null)
             {
-                foreach (var fooC in dataGrid.FooterRow.FooterColumns) // Footer
+                foreach (FooterColumn fooC in dataGrid.FooterRow.FooterColumns) // Footer
                 {
                     var qq = fooC.Field as IInput;
                     if (qq != null)
@@ -3029,7 +3033,7 @@ namespace eDocument.DOM
                 var foundFooterRow = grid.FooterRow;
                 if (foundFooterRow != null)
                 {
-                    foreach (var foundColumn in foundFooterRow.FooterColumns)
+                    foreach (FooterColumn foundColumn in foundFooterRow.FooterColumns)
                     {
                         if (foundColumn.Field == null)
                         {
@@ -3231,7 +3235,7 @@ namespace eDocument.DOM
 
          private string _resourceKey;
          private List<ICondition> _conditions;
-         private List<Signature> _pdfSignatures;
+         private List<Core.ResponseGen.FriendlyPdf.Signature> _pdfSignatures;
          private string _pdfHelpText, _pdfFooterText;
          private string _deserializedFrom;
 

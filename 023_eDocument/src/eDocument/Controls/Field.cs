@@ -1,6 +1,4 @@
-using eDocument.Controls.Collections;
 using eDocument.Controls.FieldRelations;
-using eDocument.Controls.ValueAssignment;
 using eDocument.Core;
 using eDocument.Core.Fluent;
 using eDocument.Core.JsonSerializer;
@@ -15,7 +13,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using System.Linq.Dynamic;
 using System.Reflection;
 
 namespace eDocument.Controls
@@ -367,7 +364,7 @@ namespace eDocument.Controls
         /// Gets the string value of the field from the model
         /// </summary>
         public virtual string GetStringValue(
-            ICoreModel model, IFieldIdentificator containerIdentificator)
+            ICoreModel model, IFieldIdentificator containerIdentificator = null)
         {
             if (model == null)
             {
@@ -687,7 +684,7 @@ namespace eDocument.Controls
         /// </summary>
         public bool EvaluateVisible(
             ICoreModel model, 
-            IFieldIdentificator containerIdentificator,
+            IFieldIdentificator containerIdentificator = null,
             bool checkIsHiddenProperty = true,
             bool checkParentVisible = true)
         {

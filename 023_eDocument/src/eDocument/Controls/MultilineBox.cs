@@ -1,6 +1,5 @@
 using Common.Logging;
 using eDocument.DOM;
-using eDocument.Core.Exceptions;
 using eDocument.Core.JsonSerializer;
 using eDocument.Core.Model;
 using eDocument.Core.Resources;
@@ -10,7 +9,6 @@ using System.Linq;
 using Brevity;
 using Brevity.StringTemplate;
 using Newtonsoft.Json.Linq;
-using eDocument.DOM.Json;
 using System.Text.RegularExpressions;
 using System.Web;
 
@@ -274,10 +272,10 @@ namespace eDocument.Controls
         {
             ValidateResult result = base.Validate(request);
 
-            // Lengths are checked only when base validation passed and the mode is Endpoint or
+            // Lengths are checked only when base validation passed and the mode is Strict or
             // Elmer.
             if (result.IsValid &&
-                ((request.ValidationMode == ValidationMode.Endpoint) ||
+                ((request.ValidationMode == ValidationMode.Strict) ||
                 (request.ValidationMode == ValidationMode.Elmer)))
             {
                 // only validate char length if the field is not marked as empty

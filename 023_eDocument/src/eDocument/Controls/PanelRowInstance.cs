@@ -56,6 +56,8 @@ namespace eDocument.Controls
 		/// Gets or sets the id.
 		/// </summary>
 		/// <value>The id.</value>
+		public string OuterGuid => Id;
+
 		public string Id
 		{
 			get
@@ -164,7 +166,7 @@ namespace eDocument.Controls
 
 				var identificator = new eDocument.Core.Model.FieldIdentificator(RowInstanceID);
 
-				eDocument.Core.ResponseGen.Json.WriteField(inputField, model, identificator, writer, options);
+				eDocument.Core.ResponseGen.Json.JsonExtension.WriteField(inputField, model, identificator, writer, options);
 			}
 
 			writer.WriteEndObject();

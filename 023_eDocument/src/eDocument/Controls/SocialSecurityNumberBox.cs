@@ -10,8 +10,6 @@ using eDocument.Core.JsonSerializer;
 using eDocument.Core.PropertyLayer;
 using eDocument.Core.Resources;
 using eDocument.Core.Util;
-using Neos;
-using Neos.IdPorten;
 
 namespace eDocument.Controls
 {
@@ -183,12 +181,12 @@ namespace eDocument.Controls
             [PropertyLayer(null)]
             get
             {
-                return isSignerSync;
+                return PropertyLayerAttribute.Get(this, isSignerSync);
             }
             [PropertyLayer(null)]
             set
             {
-                isSignerSync = value;
+                if (!PropertyLayerAttribute.Set(this, value)) isSignerSync = value;
             }
         }
 
@@ -255,7 +253,7 @@ namespace eDocument.Controls
             // Elmer mode; a designer-mode check skips them all.
             if (result.IsValid)
             {
-                if ((request.ValidationMode == DOM.ValidationMode.Viewer || request.ValidationMode == DOM.ValidationMode.Elmer))
+                if ((request.ValidationMode == DOM.ValidationMode.Strict || request.ValidationMode == DOM.ValidationMode.Elmer))
                 {
                     if (!IsEmpty(request.Model, request.ContainerIdentificator))
                     {

@@ -7,19 +7,14 @@ using System.Linq;
 using System.Xml;
 using Brevity.StringTemplate;
 using eDocument.Core;
-using eDocument.Core.GetTextRequest;
 using eDocument.Core.JsonSerializer;
-using eDocument.Core.Localization;
 using eDocument.Core.Model;
 using eDocument.Core.PropertyLayer;
 using eDocument.Core.ResponseGen.Json;
-using eDocument.Core.Validation;
 using eDocument.DOM;
-using eDocument.DOM.Validators;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using PostSharp.Patterns.Diagnostics;
-using PostSharp.Patterns.Diagnostics.CorrelationIds;
 
 #endregion
 
@@ -87,11 +82,12 @@ namespace eDocument.Controls
                     }
                 }
 
-                return _enabled.Value;
+                return PropertyLayerAttribute.Get(this, _enabled.Value);
             }
             [PropertyLayer]
             set
             {
+                if (PropertyLayerAttribute.Set(this, value)) return;
                 _enabled = value;
                 // Clears the property-layer value so the cached field is the only source from now
                 // on.
@@ -367,9 +363,9 @@ namespace eDocument.Controls
         public override ValidateResult Validate(IValidateRequest request)
         {
             var validateResult = base.Validate(request);
-            // The default-value check runs only after base validation passes, and only in All or
+            // The default-value check runs only after base validation passes, and only in Strict or
             // Mandatory mode.
-            if (validateResult.IsValid && (request.ValidationMode == ValidationMode.All ||
+            if (validateResult.IsValid && (request.ValidationMode == ValidationMode.Strict ||
                                            (request.ValidationMode == ValidationMode.Mandatory)))
             {
                 var defaultValue = DefaultValue;
@@ -482,7 +478,7 @@ namespace eDocument.Controls
 
                 // This local shadows the width field. It is written with no decimals in the
                 // invariant culture, so 96.4 gives "96".
-                float? width = GetJsonWidth(Width, viewWidth: 160);
+                float? width = GetJsonWidth(Width, 160);
                 if (width != null)
                 {
                     json[JsonProperty_Width] = width.Value.ToString("0", CultureInfo.InvariantCulture);

@@ -2,6 +2,7 @@ using System;
 using eDocument.Controls;
 using eDocument.Core.Model;
 using eDocument.DOM;
+using Field = eDocument.Controls.Field;
 
 namespace eDocument.Core
 {
@@ -222,7 +223,7 @@ namespace eDocument.Core
 		/// <summary>
 		/// Unlike CurrentSection, the indices are neither checked nor wrapped here.
 		/// </summary>
-		public Section GetSection(SectionLocation sectionLocation){
+		public Section GetSection(DOM.SectionLocation sectionLocation){
 			Path path = this.document.PathList[sectionLocation.PathIndex];
 			Section section = path.Sections[sectionLocation.SectionIndex];
 			return section;

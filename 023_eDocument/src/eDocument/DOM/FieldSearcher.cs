@@ -2,8 +2,11 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using eDocument.Core;
 using eDocument.Core.Model;
 using eDocument.Controls;
+using Field = eDocument.Controls.Field;
+using IField = eDocument.Core.Model.IField;
 
 namespace eDocument.DOM
 {
@@ -139,7 +142,7 @@ namespace eDocument.DOM
 			return fields;
 		}
 
-		public static IField[] GetFieldsWithEmailRecipient(priroRo document, ICoreModel model, int max)
+		public static IField[] GetFieldsWithEmailRecipient(priroRo document, ICoreModel model, int max = -1)
 		{
 			IFieldIdentificator[] fieldIdentificators = GetFieldIdentificatorsWithEmailRecipient(document, model, max);
 			IField[] fields = GetFields(fieldIdentificators, model);

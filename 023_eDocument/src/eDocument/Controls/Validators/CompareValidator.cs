@@ -3,6 +3,7 @@ namespace eDocument.Controls.Validators
     using eDocument.Core;
     using eDocument.Core.JsonSerializer;
     using eDocument.Core.Model;
+    using Field = eDocument.Controls.Field;
     using eDocument.Core.Resources;
     using Newtonsoft.Json.Linq;
     using System;
@@ -199,7 +200,7 @@ namespace eDocument.Controls.Validators
         /// </summary>
         private bool CanValidate(IValidateRequest request, IFieldIdentificator rightInputFieldIdentificator, IFieldIdentificator leftInputFieldIdentificator)
         {
-            bool CompareValidConfiguration = this.RightInput != null && this.LeftInput != null && this.ComparisonOperator != ComparisonOperators.None;
+            bool CompareValidConfiguration = this.RightInput != null && this.LeftInput != null && this.ComparisonOperator != ComparisonOperators.Undefined;
 
             if (CompareValidConfiguration)
             {
@@ -267,7 +268,7 @@ namespace eDocument.Controls.Validators
                 bool shouldValidateBasedOwningPageAndMode = false;
 
                 // Currently priroRo only support validation against form level will validation outside form has to performe manualy
-                if (request.ValidationMode != ValidationMode.SingleField || this.ValidateOnCurrentPage)
+                if (request.ValidationMode != DOM.ValidationMode.None || this.ValidateOnCurrentPage)
                 {
                     shouldValidateBasedOwningPageAndMode = true;
                 }

@@ -5,11 +5,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Controls.Command;
-using eDocument.Common.Logging;
 using eDocument.Controls;
 using eDocument.DOM;
 using eDocument.Integration.Prefill;
 using Panel = System.Windows.Forms.Panel;
+using Label = System.Windows.Forms.Label;
 
 namespace eDocument.Integration.Validator
 {

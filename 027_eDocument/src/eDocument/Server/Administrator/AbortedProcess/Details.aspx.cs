@@ -8,6 +8,8 @@ using Process = eDocument.Model.Process;
 
 namespace eDocument.Server.Administrator.AbortedProcess
 {
+    using AdministratorService = global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
+    using Process = global::eDocument.Model.Process;
     public partial class Details : System.Web.UI.Page
     {
         /// <summary>
@@ -15,7 +17,7 @@ namespace eDocument.Server.Administrator.AbortedProcess
         /// Page_Load of the same request. The command and button handlers read them, and they are
         /// still null if Page_Load returned early or BindGrid threw.
         /// </summary>
-        private List<Model.AbortedProcess> _abortedProcesses;
+        private List<global::eDocument.Model.AbortedProcess> _abortedProcesses;
         private AdministratorService service;
         private List<Process> _processes;
 
@@ -53,7 +55,7 @@ namespace eDocument.Server.Administrator.AbortedProcess
                 _processes = context.Processes.Where(p => p.CustomerId == SessionData.ConsumerID).ToList();
                 _abortedProcesses = _processes.Any(p => p.Id == processID)
                     ? context.AbortedProcesses.Where(x => x.ProcessId == processID).ToList()
-                    : new List<Model.AbortedProcess>();
+                    : new List<global::eDocument.Model.AbortedProcess>();
 
 
                 dgAbortedProcess.DataSource = _abortedProcesses;

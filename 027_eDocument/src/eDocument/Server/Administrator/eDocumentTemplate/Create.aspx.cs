@@ -5,7 +5,6 @@ using eDocument.Server.Administrator.eDocument.Server.Services;
 using eDocument.Server.Services;
 using eDocument.Model;
 using eDocument.Core.Web;
-using eDocument.Core.Security;
 using eDocument.Vault.Models;
 
 namespace eDocument.Server.Administrator.eDocumentTemplate
@@ -15,7 +14,7 @@ namespace eDocument.Server.Administrator.eDocumentTemplate
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
             lblMessage.Text = "";
-            if (!Authorizor.IsAuthorized(isSupportCallPossible: false, isShowDeletedPossible: false))
+            if (!Authorizor.IsAuthorized(false, false))
             {
                 Response.Redirect("~/Forbidden.aspx");
             }
@@ -144,7 +143,7 @@ namespace eDocument.Server.Administrator.eDocumentTemplate
 
         protected void btnCreate_Click(object sender, System.EventArgs e)
         {
-            if (!Authorizor.IsAuthorized(isSupportCallPossible: false, isShowDeletedPossible: false))
+            if (!Authorizor.IsAuthorized(false, false))
             {
                 Response.Redirect("~/Forbidden.aspx");
             }
