@@ -84,6 +84,87 @@ CREATE TABLE [dbo].[ConsumerOnEDocumentTemplateCategory] (
     [ImageUrl] [nvarchar](max) NULL,
     CONSTRAINT [PK_ConsumerOnEDocumentTemplateCategory] PRIMARY KEY ([ConsumerOnEDocumentTemplateCategoryID])
 )
+CREATE TABLE [dbo].[Administrator] (
+    [AdministratorID] [uniqueidentifier] NOT NULL,
+    [ConsumerID] [uniqueidentifier] NULL,
+    [Username] [nvarchar](200) NULL,
+    [Password] [nvarchar](max) NULL,
+    [Name] [nvarchar](200) NULL,
+    [EmailAddress] [nvarchar](200) NULL,
+    [CreatedOn] [datetime] NULL,
+    CONSTRAINT [PK_Administrator] PRIMARY KEY ([AdministratorID])
+)
+CREATE TABLE [dbo].[FtpConsumer] (
+    [FtpConsumerID] [uniqueidentifier] NOT NULL,
+    [ConsumerID] [uniqueidentifier] NULL,
+    [Url] [nvarchar](max) NULL,
+    [Username] [nvarchar](200) NULL,
+    [Password] [nvarchar](max) NULL,
+    CONSTRAINT [PK_FtpConsumer] PRIMARY KEY ([FtpConsumerID])
+)
+CREATE TABLE [dbo].[IsiConsumer] (
+    [IsiConsumerID] [uniqueidentifier] NOT NULL,
+    [ConsumerID] [uniqueidentifier] NULL,
+    [SourceSystemID] [nvarchar](200) NULL,
+    [SourceSystemPassword] [nvarchar](max) NULL,
+    [IsiServiceUrl] [nvarchar](max) NULL,
+    [DestinationSystemID] [uniqueidentifier] NULL,
+    CONSTRAINT [PK_IsiConsumer] PRIMARY KEY ([IsiConsumerID])
+)
+CREATE TABLE [dbo].[OppadConsumer] (
+    [OppadConsumerID] [uniqueidentifier] NOT NULL,
+    [ConsumerID] [uniqueidentifier] NULL,
+    [Username] [nvarchar](200) NULL,
+    [Password] [nvarchar](max) NULL,
+    [UrlBarnehage] [nvarchar](max) NULL,
+    [UrlBarnepark] [nvarchar](max) NULL,
+    [UrlSfo] [nvarchar](max) NULL,
+    [UrlGetPersonData] [nvarchar](max) NULL,
+    CONSTRAINT [PK_OppadConsumer] PRIMARY KEY ([OppadConsumerID])
+)
+CREATE TABLE [dbo].[ImportedBlankett] (
+    [ImportedBlankettID] [uniqueidentifier] NOT NULL,
+    [BlankettID] [bigint] NULL,
+    [MimelioBlankettID] [uniqueidentifier] NULL,
+    [ImportedOn] [datetime] NULL,
+    CONSTRAINT [PK_ImportedBlankett] PRIMARY KEY ([ImportedBlankettID])
+)
+CREATE TABLE [dbo].[KommuneSkjema] (
+    [KommuneSkjemaID] [uniqueidentifier] NOT NULL,
+    [ConsumerID] [uniqueidentifier] NULL,
+    [eDocumentTemplateCategoryID] [uniqueidentifier] NULL,
+    [Name] [nvarchar](max) NULL,
+    [Comment] [nvarchar](max) NULL,
+    [Url] [nvarchar](max) NULL,
+    [FileType] [nvarchar](50) NULL,
+    [Binary] [varbinary](max) NULL,
+    [OpenInNewWindow] [bit] NULL,
+    [CreatedOn] [datetime] NULL,
+    CONSTRAINT [PK_KommuneSkjema] PRIMARY KEY ([KommuneSkjemaID])
+)
+CREATE TABLE [dbo].[PkiMethodOnSubscription] (
+    [PkiMethodID] [int] NOT NULL,
+    [SubscriptionID] [uniqueidentifier] NOT NULL,
+    CONSTRAINT [PK_PkiMethodOnSubscription] PRIMARY KEY ([PkiMethodID], [SubscriptionID])
+)
+CREATE TABLE [dbo].[AuthenticationMethod] (
+    [AuthenticationMethodID] [int] NOT NULL,
+    [Name] [nvarchar](200) NULL,
+    CONSTRAINT [PK_AuthenticationMethod] PRIMARY KEY ([AuthenticationMethodID])
+)
+CREATE TABLE [dbo].[AuthenticationMethodOnConsumer] (
+    [ConsumerID] [uniqueidentifier] NOT NULL,
+    [AuthenticationMethodID] [int] NOT NULL,
+    CONSTRAINT [PK_AuthenticationMethodOnConsumer] PRIMARY KEY ([ConsumerID], [AuthenticationMethodID])
+)
+CREATE TABLE [dbo].[eDocumentInstanceSearchData] (
+    [eDocumentInstanceSearchDataID] [uniqueidentifier] NOT NULL,
+    [eDocumentInstanceID] [uniqueidentifier] NOT NULL,
+    [SearchKeys] [nvarchar](max) NULL,
+    [SearchValue] [nvarchar](450) NULL,
+    CONSTRAINT [PK_eDocumentInstanceSearchData] PRIMARY KEY ([eDocumentInstanceSearchDataID])
+)
+CREATE INDEX [IX_SearchValue] ON [dbo].[eDocumentInstanceSearchData] ([SearchValue])
 GO
 
 -- Views.
@@ -296,4 +377,73 @@ SELECT d.DeviceId, d.Name AS DeviceName, p.FormID AS ParentFormID, CAST(NULL AS 
 FROM dbo.eDocumentTemplate AS t
     INNER JOIN dbo.Device AS d ON d.DeviceId = t.DeviceId
     LEFT OUTER JOIN dbo.eDocumentTemplate AS p ON p.eDocumentTemplateID = t.ParentTemplateId
+GO
+CREATE VIEW [dbo].[eDocumentTemplateListItem] AS
+SELECT t.eDocumentTemplateID, t.Name, CAST(NULL AS nvarchar(50)) AS ShortName, t.FormID, t.Comment, t.CreatedOn, t.IsPublished, t.IsDeleted,
+       t.UploadedByConsumerID, t.CurrentEDocumentTemplateVersionID, v.Version, t.ParentTemplateId, t.DeviceId
+FROM dbo.eDocumentTemplate AS t
+    LEFT OUTER JOIN dbo.eDocumentTemplateVersion AS v ON v.eDocumentTemplateVersionID = t.CurrentEDocumentTemplateVersionID
+GO
+CREATE VIEW [dbo].[eDocumentTemplateSubmittedInstanceCountListItem] AS
+SELECT t.eDocumentTemplateID, t.Name, CAST(NULL AS nvarchar(50)) AS ShortName, t.FormID, t.UploadedByConsumerID,
+       (SELECT COUNT(*) FROM dbo.eDocumentInstance AS i
+            INNER JOIN dbo.eDocumentTemplateVersion AS v ON v.eDocumentTemplateVersionID = i.eDocumentTemplateVersionID
+        WHERE v.eDocumentTemplateID = t.eDocumentTemplateID AND i.IsSubmitted = 1) AS SubmittedInstanceCount
+FROM dbo.eDocumentTemplate AS t
+GO
+CREATE VIEW [dbo].[SubmittedEDocumentTemplateVersionListItem] AS
+SELECT v.eDocumentTemplateVersionID, v.eDocumentTemplateID, v.Version, v.CreatedOn,
+       (SELECT COUNT(*) FROM dbo.eDocumentInstance AS i WHERE i.eDocumentTemplateVersionID = v.eDocumentTemplateVersionID AND i.IsSubmitted = 1) AS SubmittedInstanceCount
+FROM dbo.eDocumentTemplateVersion AS v
+GO
+CREATE VIEW [dbo].[SubTemplate] AS
+SELECT t.eDocumentTemplateID, t.Name, CAST(NULL AS nvarchar(50)) AS ShortName, t.FormID, t.ParentTemplateId, t.DeviceId, d.Name AS DeviceName
+FROM dbo.eDocumentTemplate AS t
+    LEFT OUTER JOIN dbo.Device AS d ON d.DeviceId = t.DeviceId
+WHERE t.ParentTemplateId IS NOT NULL
+GO
+CREATE VIEW [dbo].[PublishedEDocumentTemplate] AS
+SELECT t.eDocumentTemplateID, t.Name, CAST(NULL AS nvarchar(50)) AS ShortName, t.FormID, t.Comment, t.CreatedOn, t.UploadedByConsumerID,
+       t.CurrentEDocumentTemplateVersionID, s.SubscribedByConsumerID, s.SubscriptionID
+FROM dbo.Subscription AS s
+    INNER JOIN dbo.eDocumentTemplate AS t ON t.eDocumentTemplateID = s.eDocumentTemplateID
+WHERE t.IsPublished = 1 AND t.IsDeleted = 0
+GO
+CREATE VIEW [dbo].[eDocumentTemplateCategoryListItem] AS
+SELECT DISTINCT c.eDocumentTemplateCategoryID, c.Code, c.Name, c.Caption, c.Description, c.ImageUrl, c.ConsumerID, s.SubscribedByConsumerID
+FROM dbo.eDocumentTemplateCategory AS c
+    INNER JOIN dbo.eDocumentTemplateOnEDocumentTemplateCategory AS tc ON tc.eDocumentTemplateCategoryID = c.eDocumentTemplateCategoryID
+    INNER JOIN dbo.Subscription AS s ON s.eDocumentTemplateID = tc.eDocumentTemplateID
+GO
+CREATE VIEW [dbo].[ConsumerOnEDocumentTemplateCategoryListItem] AS
+SELECT o.ConsumerOnEDocumentTemplateCategoryID, o.ConsumerID, c.Name AS ConsumerName, c.Username AS ConsumerUsername, o.eDocumentTemplateCategoryID,
+       k.Name AS eDocumentTemplateCategoryName, o.CreatedByConsumerID, o.CreatedOn, o.Caption, o.Comment, o.ImageUrl
+FROM dbo.ConsumerOnEDocumentTemplateCategory AS o
+    LEFT OUTER JOIN dbo.Consumer AS c ON c.ConsumerID = o.ConsumerID
+    LEFT OUTER JOIN dbo.eDocumentTemplateCategory AS k ON k.eDocumentTemplateCategoryID = o.eDocumentTemplateCategoryID
+GO
+CREATE VIEW [dbo].[ReadMoreOnSubscriptionListItem] AS
+SELECT o.ReadMoreOnSusbscriptionID, o.ReadMoreID, o.SubscriptionID, o.Sequence, r.Caption, r.Url, r.ImageUrl, r.HrefTarget, r.CreatedByConsumerID,
+       r.ReadMoreItemMode
+FROM dbo.ReadMoreOnSusbscription AS o
+    INNER JOIN dbo.ReadMore AS r ON r.ReadMoreID = o.ReadMoreID
+GO
+CREATE VIEW [dbo].[AuthenticationMethodOnConsumerListItem] AS
+SELECT o.ConsumerID, o.AuthenticationMethodID, m.Name
+FROM dbo.AuthenticationMethodOnConsumer AS o
+    INNER JOIN dbo.AuthenticationMethod AS m ON m.AuthenticationMethodID = o.AuthenticationMethodID
+GO
+-- IndexHandler reads this view by column position (select *): the order of its columns is part of it.
+CREATE VIEW [dbo].[SearchResultListItem] AS
+SELECT i.eDocumentInstanceId AS eDocumentInstanceID, d.SearchKeys, d.SearchValue, d.eDocumentInstanceSearchDataID, i.eDocumentTemplateVersionID,
+       t.eDocumentTemplateID, t.Name AS TemplateName, i.IsSubmitted, i.SubmittedOn, i.SavedOn, i.CreatedOn, i.ReferenceNumber,
+       i.SubmittedByConsumerID, c.Username AS ConsumerUsername, c.Name AS ConsumerName,
+       ISNULL(i.SubmitUserID, CAST('00000000-0000-0000-0000-000000000000' AS uniqueidentifier)) AS SubmitUserID, u.Username AS SubmitUserUsername
+FROM dbo.eDocumentInstanceSearchData AS d
+    INNER JOIN dbo.eDocumentInstance AS i ON i.eDocumentInstanceId = d.eDocumentInstanceID
+    INNER JOIN dbo.eDocumentTemplateVersion AS v ON v.eDocumentTemplateVersionID = i.eDocumentTemplateVersionID
+    INNER JOIN dbo.eDocumentTemplate AS t ON t.eDocumentTemplateID = v.eDocumentTemplateID
+    LEFT OUTER JOIN dbo.Consumer AS c ON c.ConsumerID = i.SubmittedByConsumerID
+    LEFT OUTER JOIN dbo.SubmitUser AS u ON u.SubmitUserID = i.SubmitUserID
+WHERE i.IsSubmitted = 1
 GO
