@@ -55,7 +55,7 @@ namespace SqlServer
             Functions.Register();
             var next = new SqliteConnection(master ? "Data Source=:memory:" : "Data Source=" + file + ";Pooling=False");
             next.Open();
-            foreach (var sql in new[] { "PRAGMA busy_timeout = 30000", "PRAGMA foreign_keys = ON" }.Concat(master ? Catalog.NewDatabase.Skip(1) : new string[0])
+            foreach (var sql in new[] { "PRAGMA busy_timeout = 30000", "PRAGMA foreign_keys = ON", "PRAGMA synchronous = NORMAL" }.Concat(master ? Catalog.NewDatabase.Skip(1) : new string[0])
                          .Concat(Catalog.Views(name)))
                 using (var cmd = new SqliteCommand(sql, next)) cmd.ExecuteNonQuery();
             Dispose();

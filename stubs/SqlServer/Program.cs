@@ -66,13 +66,19 @@ namespace SqlServer
                 engine.Use(database);
                 foreach (var file in files)
                 {
+                    // One transaction a script: all of it or nothing (and far fewer writes to disk).
+                    engine.Batch("BEGIN TRANSACTION", new TokenWriter());
                     foreach (var batch in Regex.Split(File.ReadAllText(file), @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
                     {
                         if (batch.Trim().Length == 0) continue;
                         var errors = engine.Batch(batch, new TokenWriter());
                         if (errors.Count > 0)
+                        {
+                            engine.Batch("IF @@TRANCOUNT > 0 ROLLBACK", new TokenWriter());
                             throw new SqlError(errors[0].Number, file + ": " + errors[0].Message);
+                        }
                     }
+                    engine.Batch("COMMIT", new TokenWriter());
                 }
             }
         }

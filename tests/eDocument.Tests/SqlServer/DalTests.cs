@@ -1,0 +1,48 @@
+using System;
+using eDocument.Server.Common;
+using eDocument.Server.DAL;
+using eDocument.Server.Model;
+using Xunit;
+
+namespace eDocument.Tests.SqlServer
+{
+    /// <summary>The DAL of 026 and the code's own SqlCommands on a database made from db/, through the SQL Server stand-in.</summary>
+    public class DalTests
+    {
+        private static string Database()
+        {
+            return StandIn.CreateDatabase("eDocument.sql", "dal.sql", "procedures/*.sql");
+        }
+
+        [Fact]
+        public void A_DAL_component_writes_and_fills_its_typed_table_through_its_stored_procedures()
+        {
+            ConfigurationSettings.Instance.DatabaseConnectionString = Database();
+            var id = Guid.NewGuid();
+            var written = new eDocumentDataSet();
+            written.CodeField.AddCodeFieldRow(id, "KOMMUNENR");
+            new CodeField().Update(written);        // CodeField_Insert
+
+            var row = new CodeField().GetByCode("KOMMUNENR");   // CodeField_GetByCode
+            Assert.NotNull(row);
+            Assert.Equal(id, row.CodeFieldID);
+            Assert.Null(new CodeField().GetByCode("ANNET"));
+        }
+
+        [Fact]
+        public void A_parameterised_SqlCommand_of_the_DAL_deletes_only_its_row()
+        {
+            ConfigurationSettings.Instance.DatabaseConnectionString = Database();
+            Guid xsl = Guid.NewGuid(), kept = Guid.NewGuid(), removed = Guid.NewGuid();
+            var written = new eDocumentDataSet();
+            written.XslOnDestinationSystem.AddXslOnDestinationSystemRow(xsl, kept);
+            written.XslOnDestinationSystem.AddXslOnDestinationSystemRow(xsl, removed);
+            new XslOnDestinationSystem().Update(written);
+
+            new XslOnDestinationSystem().Delete(xsl, removed);
+
+            Assert.Null(new XslOnDestinationSystem().GetByXslIDAndDestinationSystemID(xsl, removed));
+            Assert.NotNull(new XslOnDestinationSystem().GetByXslIDAndDestinationSystemID(xsl, kept));
+        }
+    }
+}
