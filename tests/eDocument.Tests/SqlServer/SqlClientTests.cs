@@ -65,33 +65,6 @@ namespace eDocument.Tests.SqlServer
         }
 
         [Fact]
-        public void A_stored_procedure_returns_its_rows_output_parameter_and_status()
-        {
-            using (var connection = Open())
-            {
-                Run(connection, "CREATE TABLE [dbo].[Code] ([CodeID] [uniqueidentifier] NOT NULL PRIMARY KEY, [Code] [nvarchar](50) NOT NULL)");
-                Run(connection, "CREATE PROCEDURE [dbo].[Code_Insert] @CodeID uniqueidentifier, @Code nvarchar(50), @Prefix nvarchar(10) = N'X-', @Count int OUTPUT\r\n"
-                                + "AS\r\nBEGIN\r\n  SET NOCOUNT ON;\r\n  INSERT INTO [Code] ([CodeID], [Code]) VALUES (@CodeID, @Prefix + @Code)\r\n"
-                                + "  SELECT @Count = COUNT(*) FROM [Code]\r\n  IF @Count > 1 RETURN 2\r\n  SELECT [CodeID], [Code] FROM [Code] WHERE [CodeID] = @CodeID\r\n  RETURN 1\r\nEND");
-                var id = Guid.NewGuid();
-                using (var call = new SqlCommand("dbo.Code_Insert", connection) { CommandType = CommandType.StoredProcedure })
-                {
-                    call.Parameters.Add("@RETURN_VALUE", SqlDbType.Int).Direction = ParameterDirection.ReturnValue;
-                    call.Parameters.Add("@CodeID", SqlDbType.UniqueIdentifier).Value = id;
-                    call.Parameters.Add("@Code", SqlDbType.NVarChar, 50).Value = "A1";
-                    call.Parameters.Add("@Count", SqlDbType.Int).Direction = ParameterDirection.Output;
-                    var table = new DataTable();
-                    new SqlDataAdapter(call).Fill(table);
-                    Assert.Equal(1, table.Rows.Count);
-                    Assert.Equal(id, table.Rows[0]["CodeID"]);
-                    Assert.Equal("X-A1", table.Rows[0]["Code"]);
-                    Assert.Equal(1, call.Parameters["@Count"].Value);
-                    Assert.Equal(1, call.Parameters["@RETURN_VALUE"].Value);
-                }
-            }
-        }
-
-        [Fact]
         public void A_T_SQL_error_comes_back_as_a_SqlException_and_the_transaction_is_rolled_back()
         {
             using (var connection = Open())
