@@ -20,7 +20,7 @@ namespace SqlServer
             public int ReturnValue;
         }
 
-        private enum Flow { Next, Return, Break, Continue }
+        private enum Flow { Next, Return }
 
         private class ProcParam { public string Name; public Column Type; public List<Token> Default; public bool Output; }
 
@@ -173,29 +173,6 @@ namespace SqlServer
             if (block != null) return Run(block.Body);
             var cond = s as IfStmt;
             if (cond != null) return IsTrue(cond.Condition) ? Run(cond.Then) : Run(cond.Else);
-            var loop = s as WhileStmt;
-            if (loop != null)
-            {
-                while (IsTrue(loop.Condition))
-                {
-                    var flow = Run(loop.Body);
-                    if (flow == Flow.Break) break;
-                    if (flow == Flow.Return) return flow;
-                }
-                return Flow.Next;
-            }
-            var attempt = s as TryStmt;
-            if (attempt != null)
-            {
-                try { return Run(attempt.Try); }
-                catch (Exception e)
-                {
-                    var error = Map(e);
-                    SetVariable("@@error_message", error.Message);
-                    SetVariable("@@error_number", (long)error.Number);
-                    return Run(attempt.Catch);
-                }
-            }
             var sql = s as SqlStmt;
             if (sql != null) { RunSql(sql.Tokens); return Flow.Next; }
             var declare = s as DeclareStmt;
@@ -220,8 +197,6 @@ namespace SqlServer
             }
             var proc = s as ProcStmt;
             if (proc != null) { DefineProcedure(proc); return Flow.Next; }
-            var message = s as MessageStmt;
-            if (message != null) { Message(message); return Flow.Next; }
             var use = s as UseStmt;
             if (use != null)
             {
@@ -230,7 +205,6 @@ namespace SqlServer
                 output.EnvChange(1, Database, old);
                 return Flow.Next;
             }
-            if (s is WhileStmt) return Flow.Next;
             throw new SqlError(102, "Statement not supported.");
         }
 
@@ -687,25 +661,6 @@ namespace SqlServer
                 }
             }
             if (statusVariable != null) SetVariable(statusVariable, (long)status);
-        }
-
-        private void Message(MessageStmt m)
-        {
-            if (m.Kind == "PRINT") { output.Info(0, Convert.ToString(Eval(m.Arguments))); return; }
-            var parts = Split(m.Arguments, m.Arguments.Count > 0 && m.Arguments[0].IsSymbol("(") ? 1 : 0,
-                              m.Arguments.Count > 0 && m.Arguments[0].IsSymbol("(") ? Close(m.Arguments, 0) : m.Arguments.Count);
-            var values = parts.Select(p => Eval(m.Arguments.GetRange(p.Key, p.Value - p.Key))).ToList();
-            if (m.Kind == "THROW")
-            {
-                if (values.Count == 0) throw new SqlError(Convert.ToInt32(frame.Vars.ContainsKey("@@error_number") ? frame.Vars["@@error_number"].Value : 50000L), Convert.ToString(frame.Vars.ContainsKey("@@error_message") ? frame.Vars["@@error_message"].Value : ""));
-                throw new SqlError(Convert.ToInt32(values[0]), Convert.ToString(values[1])) { State = Convert.ToByte(values[2]) };
-            }
-            string text = Convert.ToString(values[0]);
-            int severity = values.Count > 1 ? Convert.ToInt32(values[1]) : 16;
-            int arg = 3;
-            text = System.Text.RegularExpressions.Regex.Replace(text, "%[-+ 0#]*[0-9]*[dsiuxX]", match => arg < values.Count ? Convert.ToString(values[arg++], CultureInfo.InvariantCulture) : match.Value);
-            if (severity <= 10) output.Info(50000, text);
-            else throw new SqlError(50000, text) { Severity = (byte)Math.Min(severity, 18) };
         }
 
         // ---------------------------------------------------------------- transactions

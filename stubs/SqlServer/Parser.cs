@@ -11,8 +11,6 @@ namespace SqlServer
     public class SqlStmt : Stmt { public List<Token> Tokens; }
     public class BlockStmt : Stmt { public List<Stmt> Body = new List<Stmt>(); }
     public class IfStmt : Stmt { public List<Token> Condition; public Stmt Then, Else; }
-    public class WhileStmt : Stmt { public List<Token> Condition; public Stmt Body; }
-    public class TryStmt : Stmt { public BlockStmt Try, Catch; }
     public class DeclareStmt : Stmt { public List<Token> Tokens; }
     /// <summary>SET: a variable assignment or a session option.</summary>
     public class SetStmt : Stmt { public List<Token> Tokens; }
@@ -20,7 +18,6 @@ namespace SqlServer
     public class ReturnStmt : Stmt { public List<Token> Expression; }
     public class TranStmt : Stmt { public string Kind; }
     public class ProcStmt : Stmt { public string Name; public string Definition; public bool Create; }
-    public class MessageStmt : Stmt { public string Kind; public List<Token> Arguments; }
     public class UseStmt : Stmt { public string Database; }
 
     public class Parser
@@ -66,23 +63,14 @@ namespace SqlServer
             {
                 var next = Peek(1);
                 if (next != null && next.Is("TRAN", "TRANSACTION")) { Collect(); return new TranStmt { Kind = "BEGIN" }; }
-                if (next != null && next.Is("TRY"))
-                {
-                    i += 2;
-                    var tryBlock = Block("TRY");
-                    i += 2; // BEGIN CATCH
-                    return new TryStmt { Try = tryBlock, Catch = Block("CATCH") };
-                }
                 i++;
-                return Block(null);
+                return Block();
             }
-            if (head.Is("IF", "WHILE"))
+            if (head.Is("IF"))
             {
                 i++;
                 var condition = Collect();
-                var body = Statement();
-                if (head.Is("WHILE")) return new WhileStmt { Condition = condition, Body = body };
-                var s = new IfStmt { Condition = condition, Then = body };
+                var s = new IfStmt { Condition = condition, Then = Statement() };
                 while (Peek() != null && Peek().IsSymbol(";")) i++;
                 if (Peek() != null && Peek().Is("ELSE")) { i++; s.Else = Statement(); }
                 return s;
@@ -104,12 +92,11 @@ namespace SqlServer
             if (head.Is("SET")) { i++; return new SetStmt { Tokens = Collect() }; }
             if (head.Is("EXEC", "EXECUTE")) { i++; return new ExecStmt { Tokens = Collect() }; }
             if (head.Is("RETURN")) { i++; return new ReturnStmt { Expression = Collect() }; }
-            if (head.Is("PRINT", "RAISERROR", "THROW")) { i++; return new MessageStmt { Kind = head.Value.ToUpperInvariant(), Arguments = Collect() }; }
             if (head.Is("END", "ELSE")) throw new SqlError(156, "Incorrect syntax near the keyword '" + head.Value + "'.");
             return new SqlStmt { Tokens = Collect() };
         }
 
-        private BlockStmt Block(string kind)
+        private BlockStmt Block()
         {
             var block = new BlockStmt();
             while (true)
@@ -120,7 +107,6 @@ namespace SqlServer
                 if (next.Is("END"))
                 {
                     i++;
-                    if (kind != null && Peek() != null && Peek().Is(kind)) i++;
                     return block;
                 }
                 block.Body.Add(Statement());
