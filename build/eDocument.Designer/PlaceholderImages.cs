@@ -35,7 +35,7 @@ static class PlaceholderImages
         var strip = new Bitmap(16, 16 * count, PixelFormat.Format24bppRgb);
         using (var g = Graphics.FromImage(strip))
         {
-            g.Clear(Color.Magenta);
+            g.Clear(Color.White);
             for (int i = 0; i < count; i++)
             {
                 var colour = Color.FromArgb((i * 67) % 180 + 50, (i * 131) % 180 + 50, (i * 29) % 180 + 50);

@@ -77,6 +77,18 @@ namespace Brevity
         }
     }
 
+    public static class ExceptionExtensions
+    {
+        /// <summary>The messages of the exception and of each inner exception, one a line.</summary>
+        public static string GetAllMessages(this Exception exception)
+        {
+            var messages = new StringBuilder();
+            for (var e = exception; e != null; e = e.InnerException)
+                messages.AppendLine(e.Message);
+            return messages.ToString();
+        }
+    }
+
     public static class AssemblyExtensions
     {
         public static T GetCustomAttribute<T>(Assembly assembly) where T : Attribute

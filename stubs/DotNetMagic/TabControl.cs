@@ -80,6 +80,17 @@ namespace Crownwood.DotNetMagic.Controls
             }
         }
 
+        /// <summary>The page shown; setting null (no page) leaves the page shown as it is.</summary>
+        public new System.Windows.Forms.TabPage SelectedTab
+        {
+            get { return base.SelectedTab; }
+            set
+            {
+                if (value != null)
+                    base.SelectedTab = value;
+            }
+        }
+
         public bool OfficeDockSides { get; set; }
 
         public bool OfficeHeaderBorder { get; set; }

@@ -7,6 +7,7 @@ using eDocument.Controls;
 using eDocument.DOM;
 using eDocument.Controls.FieldRelations;
 using eDocument.Core.ResponseGen.FriendlyPdf;
+using Signature = eDocument.Core.ResponseGen.FriendlyPdf.Signature;
 
 namespace eDocument.Designer.Common {
     /// <summary>

@@ -3,9 +3,9 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using eDocument.Controls;
-using eDocument.Designer.Interfaces;
 using eDocument.Designer.Model;
 using eDocument.Designer.PropertyGridObjects;
+using Font = System.Drawing.Font;
 
 namespace eDocument.Designer.Controls
 {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using eDocument.Controls;
-using eDocument.Designer.Interfaces;
 using eDocument.Designer.PropertyGridObjects;
 
 namespace eDocument.Designer.Controls

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using eDocument.Controls;
-using eDocument.Designer.Interfaces;
 using eDocument.Designer.Model;
 using eDocument.Designer.PropertyGridObjects;
 
@@ -229,9 +228,9 @@ namespace eDocument.Designer.Controls
 		 // show add button
 		 if (this.CoreDataGrid.EnableAdd)
 		 {
-			if (CoreDataGrid.ButtonType == ButtonTypes.Link)
+			if (CoreDataGrid.ButtonType == ButtonTypes.LinkButton)
 			{
-			   LinkLabel addButton = new LinkLabel();
+			   System.Windows.Forms.LinkLabel addButton = new System.Windows.Forms.LinkLabel();
 			   addButton.AutoSize = true;
 			   addButton.Text = CoreDataGrid.AddRowCaption;
 

@@ -32,7 +32,7 @@ namespace eDocument.Designer.Controls
 			objectValue = o;
 		}
 		public ObjectNode(object o, string text) : this(o, text, null){}
-		public ObjectNode(object o, string text, Image img)
+		public ObjectNode(object o, string text, System.Drawing.Image img)
 		{
 			ObjectValue = o;
 			// Only the first line of the text is shown in the node, so "A\nB" shows "A". Null text

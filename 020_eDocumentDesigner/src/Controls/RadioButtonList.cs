@@ -2,6 +2,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using eDocument.Controls;
+using Font = System.Drawing.Font;
 
 namespace eDocument.Designer.Controls
 {

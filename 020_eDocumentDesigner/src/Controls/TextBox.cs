@@ -5,8 +5,8 @@ using eDocument.DOM;
 using eDocument.Controls;
 using eDocument.Designer;
 using eDocument.Core;
-using eDocument.Designer.Dialogs.TabPages;
 using eDocument.Designer.PropertyGridObjects;
+using Font = System.Drawing.Font;
 
 namespace eDocument.Designer.Controls
 {

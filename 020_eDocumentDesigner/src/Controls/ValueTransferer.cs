@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using eDocument.Controls;
 using eDocument.DOM;
 using eDocument.Designer;
-using eDocument.Designer.Dialogs.TabPages;
 using eDocument.Designer.PropertyGridObjects;
 using eDocument.Core;
 

@@ -35,6 +35,8 @@ using Exception = System.Exception;
 using eDocument.Integration.Prefill;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using SectionGroup = eDocument.DOM.SectionGroup;
+using DataGrid = eDocument.Controls.DataGrid;
 
 namespace eDocument.Designer.Model
 {

@@ -33,9 +33,9 @@ namespace eDocument.Designer.PropertyGridObjects
             set { this.CoreCalculation.Precision = value; }
         }
 
-        private Calculation CoreCalculation
+        private eDocument.Controls.Calculation.Calculation CoreCalculation
         {
-            get { return (Calculation) this.CoreObject; }
+            get { return (eDocument.Controls.Calculation.Calculation) this.CoreObject; }
             set { this.CoreObject = value; }
         }
 

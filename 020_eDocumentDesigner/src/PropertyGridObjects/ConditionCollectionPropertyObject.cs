@@ -5,6 +5,7 @@ using eDocument.Designer.Common;
 using System.ComponentModel;
 using eDocument.DOM;
 using System.Drawing.Design;
+using Exception = System.Exception;
 
 namespace eDocument.Designer.PropertyGridObjects
 {

@@ -1,6 +1,4 @@
 using eDocument.Controls;
-using eDocument.Designer.Generic;
-using eDocument.Designer.Types;
 using System;
 using System.ComponentModel;
 

@@ -4,6 +4,7 @@ using eDocument.Controls;
 using eDocument.Controls.Enhetsregisteret;
 using eDocument.Designer.Controls;
 using eDocument.Designer.Views.Editors;
+using EnhetsregisteretIntegration = eDocument.Controls.Enhetsregisteret.EnhetsregisteretIntegration;
 
 namespace eDocument.Designer.PropertyGridObjects
 {

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Drawing.Design;
 using eDocument.Controls;
-using eDocument.Core.Control.Noark4;
 using eDocument.Designer.Common;
 using eDocument.Designer.Views.Editors;
 

@@ -1,5 +1,4 @@
 using eDocument.Designer.Model;
-using eDocument.Resources.Translations;
 using System.ComponentModel;
 using System.Drawing.Design;
 using System.Windows.Forms;

@@ -5,6 +5,7 @@ using eDocument.Designer.Controls;
 using eDocument.Designer.Model;
 using eDocument.Designer.Views;
 using eDocument.Designer.Views.Editors;
+using MultipleChoiceControl = eDocument.Controls.MultipleChoiceControl;
 
 namespace eDocument.Designer.PropertyGridObjects {
     /// <summary>

@@ -6,8 +6,6 @@ using eDocument.Designer.Model;
 using System.ComponentModel;
 using System.Drawing.Design;
 using eDocument.Designer.Views.Editors;
-using eDocument.Resources.Translations;
-using eDocument.Designer.Misc;
 
 namespace eDocument.Designer.PropertyGridObjects {
     /// <summary>

@@ -1,4 +1,3 @@
-using eDocument.Resources.Translations;
 using System.ComponentModel;
 using System.Drawing.Design;
 using eDocument.Designer.Views.Editors;

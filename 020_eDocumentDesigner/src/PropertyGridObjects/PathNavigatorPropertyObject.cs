@@ -6,8 +6,8 @@ using eDocument.Designer.Controls;
 using eDocument.Designer.Model;
 using eDocument.Designer.Views;
 using eDocument.Designer.Views.Editors;
-using eDocument.Resources.Translations;
 using System.Windows.Forms.Design;
+using MultipleChoiceControl = eDocument.Controls.MultipleChoiceControl;
 
 
 

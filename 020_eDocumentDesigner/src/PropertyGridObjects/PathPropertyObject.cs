@@ -9,7 +9,6 @@ using System.Windows.Forms.Design;
 using eDocument.Designer.Views.Editors;
 using System.Drawing.Design;
 using eDocument.Core;
-using eDocument.Resources.Translations;
 
 namespace eDocument.Designer.PropertyGridObjects {
     /// <summary>

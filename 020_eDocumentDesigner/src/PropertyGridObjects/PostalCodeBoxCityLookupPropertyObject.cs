@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using eDocument.Controls;
-using eDocument.Resources.Translations;
 using eDocument.Designer.Controls;
 using eDocument.Designer.Views.Editors;
 using System.Drawing.Design;

@@ -1,4 +1,3 @@
-using eDocument.Designer.Misc;
 using eDocument.Controls;
 using eDocument.Designer.Views.Editors;
 using System.ComponentModel;

@@ -3,10 +3,7 @@ using eDocument.Core;
 using eDocument.Designer.Common;
 using eDocument.Designer.Controls;
 using eDocument.Designer.Model;
-using eDocument.Designer.Security;
 using eDocument.Globalization;
-using eDocument.Resources.Translations;
-using eDocument.Logging;
 using System.ComponentModel;
 
 

@@ -4,15 +4,14 @@ using eDocument.Designer.Common;
 using eDocument.Designer.Controls;
 using eDocument.Designer.Model;
 using eDocument.Designer.Views;
-using eDocument.Resources.Translations;
 using System.ComponentModel;
 using System.Drawing.Design;
 using System.ComponentModel.Design;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using eDocument.Designer.Views.Editors;
-using switches = eDocument.Designer.Misc.switches;
-using eDocument.Designer.Misc;
+using RadioButtonList = eDocument.Controls.RadioButtonList;
+using MultipleChoiceControl = eDocument.Controls.MultipleChoiceControl;
 
 namespace eDocument.Designer.PropertyGridObjects {
     /// <summary>

@@ -12,7 +12,6 @@ using eDocument.Designer.Views.Editors;
 using System.Drawing.Design;
 using eDocument.Designer.Common;
 using eDocument.Core;
-using eDocument.Resources.Translations;
 
 namespace eDocument.Designer.PropertyGridObjects{
     /// <summary>

@@ -1,6 +1,5 @@
 using eDocument.Controls;
 using eDocument.Globalization;
-using eDocument.Resources.Translations;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using eDocument.Designer.Views.Editors;

@@ -1,11 +1,10 @@
 using eDocument.Controls;
 using eDocument.Designer.Controls;
-using eDocument.Designer.Misc;
-using eDocument.Resources.Translations;
 using System.ComponentModel;
 using eDocument.Globalization;
 using eDocument.Designer.Views.Editors;
 using System.Drawing.Design;
+using StrictTextBox = eDocument.Controls.StrictTextBox;
 
 namespace eDocument.Designer.PropertyGridObjects {
     /// <summary>

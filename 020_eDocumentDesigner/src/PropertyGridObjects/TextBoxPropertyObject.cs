@@ -5,8 +5,8 @@ using eDocument.DOM;
 using eDocument.Designer.Common;
 using eDocument.Designer.Controls;
 using eDocument.Designer.Model;
-using eDocument.Designer.Model.Configuration;
 using eDocument.Designer.Views.Editors;
+using TextBox = eDocument.Controls.TextBox;
 
 namespace eDocument.Designer.PropertyGridObjects
 {

@@ -4,6 +4,7 @@ using System.Web.UI;
 using eDocument.Controls;
 using eDocument.Designer.Controls;
 using eDocument.Designer.Views.Editors;
+using TimeBox = eDocument.Controls.TimeBox;
 
 namespace eDocument.Designer.PropertyGridObjects
 {

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using eDocument.Controls;
 using eDocument.Designer.Controls;
 using eDocument.Designer.Views.Editors;
+using UrlBox = eDocument.Controls.UrlBox;
 
 namespace eDocument.Designer.PropertyGridObjects
 {

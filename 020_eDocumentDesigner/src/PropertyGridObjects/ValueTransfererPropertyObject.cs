@@ -3,6 +3,7 @@ using System.Web.UI;
 using eDocument.Controls;
 using eDocument.Designer.Controls;
 using eDocument.Designer.Views.Editors;
+using ValueTransferer = eDocument.Controls.ValueTransferer;
 
 namespace eDocument.Designer.PropertyGridObjects
 {

@@ -9,6 +9,7 @@ using eDocument.Designer.Util;
 using eDocument.Designer.Dialogs;
 using eDocument.DOM;
 using eDocument.Controls;
+using Path = eDocument.DOM.Path;
 
 namespace eDocument.Designer.Util
 {

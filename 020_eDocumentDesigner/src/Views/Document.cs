@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Crownwood.DotNetMagic.Controls;
-using Brevity.Reflection;
 using Common.Logging;
 using eDocument.Core;
 using eDocument.DOM;
@@ -14,6 +13,8 @@ using eDocument.Designer.PropertyGridObjects;
 using DocumentPropertyObject = eDocument.Designer.PropertyGridObjects.DocumentPropertyObject;
 using TabControl = Crownwood.DotNetMagic.Controls.TabControl;
 using TabPage = Crownwood.DotNetMagic.Controls.TabPage;
+using Exception = System.Exception;
+using Control = System.Windows.Forms.Control;
 
 namespace eDocument.Designer.Views
 {
@@ -274,7 +275,7 @@ namespace eDocument.Designer.Views
             return pathUi;
         }
 
-        public Path AddUiPathForSectionGroup(SectionGroup sectionGroup)
+        public Path AddUiPathForSectionGroup(DOM.SectionGroup sectionGroup)
         {
             var sectionGroupUi = new Path(sectionGroup, this);
             // Added without being selected.

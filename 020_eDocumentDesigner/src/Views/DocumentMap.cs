@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Crownwood.DotNetMagic.Controls;
-using Brevity.Reflection;
 using eDocument.Controls;
 using eDocument.Core;
 using eDocument.DOM;
@@ -231,7 +230,7 @@ namespace eDocument.Designer.Views
                     else
                     {
                         // nested path
-                          DesignerNode path = FillPath((SectionGroup)section);
+                          DesignerNode path = FillPath((DOM.SectionGroup)section);
                           pathNode.Nodes.Add(path);
 
 

@@ -241,7 +241,7 @@ namespace eDocument.Designer.Views
 
         }
 
-        protected override Point ScrollToControl(Control activeControl)
+        protected override Point ScrollToControl(System.Windows.Forms.Control activeControl)
         {
             // We want to disallow auto-scrolling when adding a control. 
             // Therefore we add an option to enable/disable this behaviour.

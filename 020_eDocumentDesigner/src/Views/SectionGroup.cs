@@ -11,6 +11,8 @@ using eDocument.Core;
 using eDocument.Designer.Model;
 using Control = eDocument.Designer.Controls.Control;
 using Panel = System.Windows.Forms.Panel;
+using Font = System.Drawing.Font;
+using Label = System.Windows.Forms.Label;
 
 namespace eDocument.Designer.Views
 {

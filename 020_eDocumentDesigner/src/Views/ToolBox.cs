@@ -8,12 +8,17 @@ using eDocument.Core;
 using eDocument.DOM;
 using eDocument.Controls;
 using eDocument.Controls.Validators;
-using eDocument.ValnoTec.Services;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using eDocument.Controls.Calculation;
 using eDocument.Controls.Enhetsregisteret;
 using eDocument.Controls.FieldRelations;
+using IsbnNumberBox = eDocument.Controls.IsbnNumberBox;
+using RegularExpressionBox = eDocument.Controls.RegularExpressionBox;
+using Autocomplete = eDocument.Controls.Autocomplete;
+using HiddenBox = eDocument.Controls.HiddenBox;
+using ValueTransferer = eDocument.Controls.ValueTransferer;
+using Validator = eDocument.Controls.Validators.Validator;
 
 namespace eDocument.Designer.Views
 {
@@ -29,7 +34,7 @@ namespace eDocument.Designer.Views
 		private System.Windows.Forms.ImageList imageList1;
 		private Crownwood.DotNetMagic.Controls.TreeControl treeControl;
 
-        private static Common.Logging.ILog _log = Common.Logging.LogManager.GetLogger(typeof(ToolBox));
+        private static global::Common.Logging.ILog _log = global::Common.Logging.LogManager.GetLogger(typeof(ToolBox));
 
 		public override string Text
 		{
@@ -72,8 +77,8 @@ namespace eDocument.Designer.Views
 			treeControl.MouseDown += treeControl_MouseDown;
 			treeControl.Dock = DockStyle.Fill;
 
-			Controls.Add(inertHeader);
 			Controls.Add(treeControl);
+			Controls.Add(inertHeader);
 
 			PopulateToolBox();
 

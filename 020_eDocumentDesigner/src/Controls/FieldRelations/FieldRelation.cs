@@ -1,4 +1,4 @@
-using eDocument.Controls;using eDocument.DOM;using eDocument.Designer.Dialogs.FieldRelations;using eDocument.Designer.PropertyGridObjects.FieldRelations;using eDocument.Form;
+using eDocument.Controls;using eDocument.DOM;using eDocument.Designer.PropertyGridObjects.FieldRelations;
 namespace eDocument.Designer.Controls.FieldRelations {
 	/// <summary>
 	/// Summary description for FieldRelation.

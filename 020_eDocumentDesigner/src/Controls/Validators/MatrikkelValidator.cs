@@ -1,5 +1,4 @@
 using eDocument.Controls;
-using eDocument.Designer.Controls.Generics;
 
 namespace eDocument.Designer.Controls.Validators
 {

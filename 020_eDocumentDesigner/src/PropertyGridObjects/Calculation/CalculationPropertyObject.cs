@@ -5,6 +5,7 @@ using eDocument.Controls;
 using eDocument.Controls.Calculation;
 using eDocument.Designer.Controls;
 using eDocument.Designer.Views.Editors;
+using JavaScriptLogic = eDocument.Controls.JavaScriptLogic;
 
 namespace eDocument.Designer.PropertyGridObjects.Calculation
 {

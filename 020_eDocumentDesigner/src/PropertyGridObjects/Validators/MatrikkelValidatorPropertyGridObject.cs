@@ -4,6 +4,7 @@ using eDocument.Controls;
 using eDocument.Designer.Controls;
 using eDocument.Designer.Views.Editors;
 using Control = eDocument.Designer.Controls.Control;
+using NumberBox = eDocument.Controls.NumberBox;
 
 namespace eDocument.Designer.PropertyGridObjects.Validators
 {

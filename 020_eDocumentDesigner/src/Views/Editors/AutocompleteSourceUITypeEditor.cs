@@ -6,7 +6,6 @@ using System.Windows.Forms.Design;
 using System.ComponentModel;
 using System.Drawing.Design;
 using eDocument.Core;
-using eDocument.Core.Facet;
 
 namespace eDocument.Designer.Views.Editors
 {

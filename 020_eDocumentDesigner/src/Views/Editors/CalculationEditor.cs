@@ -38,8 +38,8 @@ namespace eDocument.Designer.Views.Editors
 		private System.Windows.Forms.Button btnNed;
 		private System.Windows.Forms.Button btnOpp;
         private Button btnAddConstant;
-        private Label label1;
-        private TextBox txtConstantValue;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.TextBox txtConstantValue;
 		/// <summary>
 		/// Required designer variable.
 		/// </summary>

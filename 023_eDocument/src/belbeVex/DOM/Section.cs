@@ -354,7 +354,7 @@ namespace eDocument.DOM
         /// <since>5.0</since>
         /// <value>The field conditions.</value>
         [Obsolete("Use GetFieldConditions()")]
-        internal ConditionList FieldConditions => new ConditionList(conditionCollections);
+        public ConditionList FieldConditions => new ConditionList(conditionCollections);
 
         public IEnumerable<Field> Fields => fields;
 
@@ -1994,7 +1994,7 @@ namespace eDocument.DOM
 
 	    public SectionGroup ParentSectionGroup { get; set; }
 
-	    internal void SortFields()
+	    public void SortFields()
         {
             FieldCollection.SortHelper(fields);
         }

@@ -45,7 +45,7 @@ namespace eDocument.Core
 		
 		[NonSerialized]
 		[Browsable(false)]
-		internal priroRo ParentForm;
+		public priroRo ParentForm;
 		/// <summary>
 		/// Elements made by CreateElement belong to xml, so they can be appended to meta.
 		/// AppendChild rejects a node from another XmlDocument.

@@ -1,4 +1,9 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using eDocument.Controls;
 using System.Runtime.Serialization.Formatters.Binary;
 
 namespace eDocument.DOM
@@ -21,8 +26,43 @@ namespace eDocument.DOM
     /// <summary>
     /// Reads a form definition written by BinarySerializer.
     /// </summary>
-    internal static class BinaryDeserializer
+    public static class BinaryDeserializer
     {
+        /// <summary>
+        /// Reports the field types marked with CustomFieldAttribute in the assemblies (*.dll) of a
+        /// folder, each type once: found holds the types reported so far, so a second folder adds only
+        /// new ones. An assembly already loaded is read as loaded. A file that cannot be read is handed
+        /// to onError; a missing folder is skipped.
+        /// </summary>
+        public static void FindCustomFieldsInDirectory(string directory, Action<Type, CustomFieldAttribute> foundCustomField,
+            List<Type> found, Action<FileInfo, Exception> onError)
+        {
+            if (String.IsNullOrEmpty(directory) || !Directory.Exists(directory))
+                return;
+            foreach (var file in new DirectoryInfo(directory).GetFiles("*.dll"))
+            {
+                try
+                {
+                    var name = AssemblyName.GetAssemblyName(file.FullName);
+                    var assembly = AppDomain.CurrentDomain.GetAssemblies()
+                        .FirstOrDefault(a => AssemblyName.ReferenceMatchesDefinition(a.GetName(), name))
+                        ?? Assembly.LoadFrom(file.FullName);
+                    foreach (var type in assembly.GetTypes())
+                    {
+                        var attribute = (CustomFieldAttribute)type.GetCustomAttributes(typeof(CustomFieldAttribute), false).FirstOrDefault();
+                        if (attribute == null || found.Contains(type))
+                            continue;
+                        found.Add(type);
+                        foundCustomField(type, attribute);
+                    }
+                }
+                catch (Exception exception)
+                {
+                    onError(file, exception);
+                }
+            }
+        }
+
         public static priroRo Deserialize(byte[] binary)
         {
             using (var stream = new MemoryStream(binary))

@@ -16,7 +16,7 @@ namespace eDocument.DOM
 	    /// <summary>
 	    /// Initializes an empty instance of <see cref="FieldCollection"/>.
 	    /// </summary>
-	    internal FieldCollection() { }
+	    public FieldCollection() { }
 
 	    /// <summary>
 	    /// Each array element is added in order through the non-null list; a null array is passed
@@ -27,7 +27,7 @@ namespace eDocument.DOM
 	        AddRange(field);
 	    }
 
-	    internal FieldCollection(IEnumerable<Field> fields)
+	    public FieldCollection(IEnumerable<Field> fields)
 	    {
 	        // A null sequence leaves the collection empty instead of throwing.
 	        if (fields != null)           

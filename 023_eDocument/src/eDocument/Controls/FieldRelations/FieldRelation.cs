@@ -78,6 +78,14 @@ namespace eDocument.Controls.FieldRelations
 
         public string Name { get; set; }
 
+        public string Description { get; set; }
+
+        /// <summary>Whether a value must be picked in the key field.</summary>
+        public bool IsRequired { get; set; }
+
+        /// <summary>The field that holds the picked key value.</summary>
+        public InputField KeyValueField { get; set; }
+
         /// <summary>The choice field whose value selects the dependent values.</summary>
         public KeyField KeyField { get; set; }
 
@@ -214,12 +222,12 @@ namespace eDocument.Controls.FieldRelations
     }
 
     /// <summary>
-    /// The key field of a relation.
+    /// A field of the form as a relation refers to it.
     /// </summary>
     [Serializable]
-    public class KeyField
+    public abstract class FieldWrapper
     {
-        public KeyField(Field field)
+        protected FieldWrapper(Field field)
         {
             Field = field;
         }
@@ -228,17 +236,25 @@ namespace eDocument.Controls.FieldRelations
     }
 
     /// <summary>
+    /// The key field of a relation.
+    /// </summary>
+    [Serializable]
+    public class KeyField : FieldWrapper
+    {
+        public KeyField(Field field) : base(field)
+        {
+        }
+    }
+
+    /// <summary>
     /// A field filled by a relation.
     /// </summary>
     [Serializable]
-    public class DependentField
+    public class DependentField : FieldWrapper
     {
-        public DependentField(Field field)
+        public DependentField(Field field) : base(field)
         {
-            Field = field;
         }
-
-        public Field Field { get; set; }
     }
 
     /// <summary>

@@ -15,11 +15,17 @@ namespace eDocument.Controls.Validators
         /// </summary>
         public InputField FieldToValidate { get; set; }
 
+        /// <summary>The error text; the caption when none is given.</summary>
+        public string Message { get; set; }
+
+        /// <summary>A disabled error never reports.</summary>
+        public bool Disabled { get; set; }
+
         public override ValidateResult Validate(IValidateRequest request)
         {
-            if (!EvaluateVisible(request.Model, request.ContainerIdentificator))
+            if (Disabled || !EvaluateVisible(request.Model, request.ContainerIdentificator))
                 return Valid();
-            var result = Invalid(Caption, FieldToValidate);
+            var result = Invalid(String.IsNullOrEmpty(Message) ? Caption : Message, FieldToValidate);
             result.Container = request.ContainerIdentificator;
             return result;
         }

@@ -1,0 +1,136 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using eDocument.Designer;
+using eDocument.Designer.Model;
+using Xunit;
+
+namespace eDocument.Tests.Designer
+{
+    /// <summary>
+    /// Runs the designer's main window on a thread of its own, on an X display of its own (Xvfb)
+    /// when none is set, so the tests run headless. A modal window that a job opens (a message box)
+    /// is closed and its text kept, so a test fails on it instead of hanging.
+    /// </summary>
+    public sealed class DesignerFixture : IDisposable
+    {
+        private readonly Process xvfb;
+        private readonly Thread ui;
+        private readonly List<string> closedWindows = new List<string>();
+
+        public DesignerFixture()
+        {
+            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")))
+            {
+                int display = 50 + Process.GetCurrentProcess().Id % 200;
+                xvfb = Process.Start(new ProcessStartInfo("Xvfb", ":" + display + " -screen 0 1280x1024x24 -nolisten tcp") { UseShellExecute = false });
+                for (int i = 0; i < 100 && !File.Exists("/tmp/.X11-unix/X" + display); i++)
+                    Thread.Sleep(100);
+                Environment.SetEnvironmentVariable("DISPLAY", ":" + display);
+            }
+            Folder = Path.Combine(Path.GetTempPath(), "designer-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Folder);
+
+            var ready = new ManualResetEventSlim();
+            Exception failure = null;
+            ui = new Thread(() =>
+            {
+                try
+                {
+                    MainForm = new MainForm();
+                    var closer = new System.Windows.Forms.Timer { Interval = 250 };
+                    closer.Tick += (sender, e) => CloseModalWindows();
+                    MainForm.Load += (sender, e) => { closer.Start(); ready.Set(); };
+                    Application.Run(MainForm);
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                    ready.Set();
+                }
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            if (!ready.Wait(TimeSpan.FromSeconds(120)) || failure != null)
+                throw new InvalidOperationException("The designer did not start.", failure);
+        }
+
+        public MainForm MainForm { get; private set; }
+
+        /// <summary>A folder for the files a test saves.</summary>
+        public string Folder { get; private set; }
+
+        /// <summary>The windows closed since the last call (title and texts), emptied by the call.</summary>
+        public string TakeClosedWindows()
+        {
+            lock (closedWindows)
+            {
+                var text = string.Join("\n", closedWindows);
+                closedWindows.Clear();
+                return text;
+            }
+        }
+
+        public void Ui(Action action)
+        {
+            MainForm.Invoke(action);
+        }
+
+        public T Ui<T>(Func<T> function)
+        {
+            return (T)MainForm.Invoke(function);
+        }
+
+        /// <summary>Starts a new form in the designer, leaving the one before unsaved.</summary>
+        public void NewDocument()
+        {
+            Ui(() =>
+            {
+                FormManager.Instance.CoreDocument = null;
+                FormManager.Instance.DocumentFileName = "";
+                FormManager.Instance.NewDocument();
+            });
+        }
+
+        private void CloseModalWindows()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (form == MainForm || !form.Modal)
+                    continue;
+                lock (closedWindows)
+                    closedWindows.Add(form.Text + ": " + string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text)));
+                form.Close();
+            }
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                Ui(() =>
+                {
+                    FormManager.Instance.CoreDocument = null;
+                    MainForm.Close();
+                });
+                ui.Join(TimeSpan.FromSeconds(10));
+            }
+            finally
+            {
+                if (xvfb != null && !xvfb.HasExited)
+                    xvfb.Kill();
+                Directory.Delete(Folder, true);
+            }
+        }
+    }
+
+    [CollectionDefinition("Designer")]
+    public class DesignerCollection : ICollectionFixture<DesignerFixture>
+    {
+    }
+}
