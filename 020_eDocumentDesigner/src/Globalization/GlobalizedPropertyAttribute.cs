@@ -70,7 +70,7 @@ namespace Globalization
 		private PropertyDescriptor basePropertyDescriptor;
 		private string localizedName = "";
 		private string localizedDescription = "";
-		private string lastCulture = "";
+		private string lastCulture = null;
 
 		/// <summary>
 		/// Passing the base descriptor to the base constructor copies its name and attributes, so

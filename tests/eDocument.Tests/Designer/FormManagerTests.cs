@@ -86,7 +86,9 @@ namespace eDocument.Tests.Designer
                 FormManager.Instance.SetFocusedObject(control);
 
                 var gridObject = control.PropertyGridObject;
-                TypeDescriptor.GetProperties(gridObject)["Caption"].SetValue(gridObject, "Mellomnavn");
+                var caption = TypeDescriptor.GetProperties(gridObject)["Caption"];
+                Assert.Equal("Caption", caption.DisplayName);
+                caption.SetValue(gridObject, "Mellomnavn");
                 Assert.Equal("Mellomnavn", field.Caption);
                 Assert.Same(control, FormManager.Instance.FocusedObject);
             });
