@@ -5,6 +5,7 @@ using eDocument.Core.Model;
 
 using System.Web;
 using System.Text;
+using Field = eDocument.Controls.Field;
 
 namespace eDocument.Core.Asserts {
 	public static class AssertValue {

@@ -16,6 +16,8 @@ using eDocument.Core.Model;
 using eDocument.DOM;
 using NUnit.Framework;
 using FieldOption = eDocument.Controls.FieldOption;
+using Field = eDocument.Controls.Field;
+using Template = Antlr4.StringTemplate.Template;
 
 namespace eDocument.Core.Fluent
 {

@@ -7,6 +7,7 @@ using System.Security.Cryptography;
 using System.Web;
 using eDocument.DOM;
 using NUnit.Framework;
+using Field = eDocument.Controls.Field;
 
 namespace eDocument.Core.Fluent {
 	/// <summary>
@@ -146,7 +147,7 @@ namespace eDocument.Core.Fluent {
 		/// </summary>
 		public JsonValueAsserter IsReadOnly(string expectedValue = null) {
 			var actualHash = State.JsonModel.GetHash(State.CurrentField.Id, State.CurrentRow);
-			NUnit.Framework.Assert.IsNotNullOrEmpty(actualHash, "ReadOnly value '" + State.CurrentField.Caption + "/" + State.CurrentField.Id + "' should have hash.");
+			NUnit.Framework.Assert.IsFalse(string.IsNullOrEmpty(actualHash), "ReadOnly value '" + State.CurrentField.Caption + "/" + State.CurrentField.Id + "' should have hash.");
 
 			string modelSalt = null;
 			var meta = new JsonValue((JObject)State.JsonModel.GetJson()["meta"], State.PrivateKey, false);
@@ -198,7 +199,7 @@ namespace eDocument.Core.Fluent {
 		public JsonValueAsserter IsHidden(string expectedValue) {
 
 			var actualHash = State.JsonModel.GetHash(State.CurrentField.Id, State.CurrentRow);
-			NUnit.Framework.Assert.IsNotNullOrEmpty(actualHash, "ReadOnly value should have hash.");
+			NUnit.Framework.Assert.IsFalse(string.IsNullOrEmpty(actualHash), "ReadOnly value should have hash.");
 
 			string modelSalt = null;
 			var meta = new JsonValue((JObject)State.JsonModel.GetJson()["meta"], State.PrivateKey, false);

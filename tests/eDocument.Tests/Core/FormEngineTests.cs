@@ -14,6 +14,7 @@ using eDocument.DOM;
 using Newtonsoft.Json.Linq;
 using Xunit;
 using TextBox = eDocument.Controls.TextBox;
+using Assert = Xunit.Assert;
 
 namespace eDocument.Tests.Core
 {

@@ -288,7 +288,7 @@ namespace eDocument.Controls
             return false;
         }
 
-        public abstract bool IsEmpty(ICoreModel model, IFieldIdentificator containerIdentificator);
+        public abstract bool IsEmpty(ICoreModel model, IFieldIdentificator containerIdentificator = null);
 
         public abstract XmlElement GetXMLData(Core.GetXMLDataRequest request);
 
@@ -449,7 +449,7 @@ namespace eDocument.Controls
 		/// Require conditions replace the Required flag rather than adding to it. If any exist and
 		/// none is true, the field is not required even when Required is set.
 		/// </summary>
-		public bool EvaluateRequired(ICoreModel model, IFieldIdentificator containerIdentificator)
+		public bool EvaluateRequired(ICoreModel model, IFieldIdentificator containerIdentificator = null)
 		{
             if(model == null)
                 throw new ArgumentNullException("model");

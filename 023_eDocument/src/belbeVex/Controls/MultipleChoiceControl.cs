@@ -284,7 +284,7 @@ namespace eDocument.Controls
         /// <param name="model">Core model containing the field</param>
         /// <param name="containerIdentificator">Ensures that the field is contained in the FormField</param>
         /// <returns>Count of selected options.</returns>
-        public int GetSelectedOptionCount(ICoreModel model, IFieldIdentificator containerIdentificator)
+        public int GetSelectedOptionCount(ICoreModel model, IFieldIdentificator containerIdentificator = null)
         {
             if (model == null) throw new ArgumentNullException("model");
 
@@ -439,7 +439,7 @@ namespace eDocument.Controls
         /// <returns>
         /// 	<c>true</c> if field is empty; otherwise, <c>false</c>.
         /// </returns>
-        public override bool IsEmpty(ICoreModel model, IFieldIdentificator containerIdentificator)
+        public override bool IsEmpty(ICoreModel model, IFieldIdentificator containerIdentificator = null)
         {
             // Because GetStringValue falls back to the default-selected options, a field whose
             // options include any default selection never reports empty, even right after
@@ -462,7 +462,7 @@ namespace eDocument.Controls
         /// <returns>
         /// The entire set of options.
         /// </returns>
-        public IFieldOption[] GetOptions(IFieldOption[] virtualOptions, ICoreModel model, IFieldIdentificator containerIdentificator)
+        public IFieldOption[] GetOptions(IFieldOption[] virtualOptions, ICoreModel model, IFieldIdentificator containerIdentificator = null)
         {
             // Options are collected in a fixed order: standard options, then virtual options, then
             // model options.

@@ -11,7 +11,7 @@ namespace eDocument.Controls
         public interface ICoreModelField : IeDocumentCoreObject, eDocument.Core.ICaptionable, IField
         {
             void ClearValue(ICoreModel model, IFieldIdentificator containerIdentificator, bool setEmpty = false);
-            bool IsEmpty(ICoreModel model, IFieldIdentificator containerIdentificator);
+            bool IsEmpty(ICoreModel model, IFieldIdentificator containerIdentificator = null);
             /// <summary>
             /// The same container must be passed to Get and Set, or each call hits a different
             /// row's value.
