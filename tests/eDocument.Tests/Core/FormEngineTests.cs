@@ -183,6 +183,23 @@ namespace eDocument.Tests.Core
         }
 
         [Fact]
+        public void PropertyLayerHoldsAValueForItsLayerOnly()
+        {
+            var layers = new eDocument.Core.PropertyLayer.DefaultPropertyLayerManager();
+            priroRo form;
+            TextBox name;
+            new FormBuilder(layers)
+                .Form(out form)
+                    .Page("p")
+                        .Field("name", out name)
+                        .Properties("approval", field => field.Enabled = false);
+
+            Assert.True(name.Enabled);
+            using (layers.CreateScope("approval"))
+                Assert.False(name.Enabled);
+        }
+
+        [Fact]
         public void DslParsesASmallForm()
         {
             var form = new FormParser().Parse("form application \"Application\" page contact \"Contact\" TextBox email \"E-mail\"", CultureInfo.InvariantCulture);
