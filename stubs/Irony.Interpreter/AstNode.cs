@@ -66,20 +66,5 @@ namespace Irony.Ast
         {
             return AsString;
         }
-
-        /// <summary>
-        /// Builds the AST as older Irony did: terms without a node type of their own get a plain
-        /// AstNode (Irony 1.5.3 refuses a grammar that leaves any term without one).
-        /// </summary>
-        public static void BuildAst(LanguageData language, ParseTree parseTree)
-        {
-            var context = new AstContext(language)
-            {
-                DefaultNodeType = typeof(AstNode),
-                DefaultLiteralNodeType = typeof(AstNode),
-                DefaultIdentifierNodeType = typeof(AstNode)
-            };
-            new AstBuilder(context).BuildAst(parseTree);
-        }
     }
 }
