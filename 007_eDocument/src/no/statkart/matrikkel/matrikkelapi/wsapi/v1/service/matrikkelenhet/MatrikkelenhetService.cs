@@ -5,7 +5,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(Namespace="http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/service/matrikkelenhet", ConfigurationName="matrikkel.statkart.no.matrikkelapi.wsapi.v1.service.matrikkelenhet.MatrikkelenhetServi" +
         "ce")]
-    public interface MatrikkelenhetService {
+    public partial interface MatrikkelenhetService {
 
         // CODEGEN: Generating message contract since the wrapper name
         // (findMatrikkelenheterForTeigRequest) of message findMatrikkelenheterForTeigRequest does not match the default value
