@@ -628,13 +628,13 @@ namespace eDocument.Viewer.Model
             set { _viewerContext = value; }
         }
 
-        Session Session
+        SessionWrapper Session
         {
             get
             {
                 if (_session == null)
                 {
-                    _session = new Session();
+                    _session = new SessionWrapper();
                 }
                 return _session;
             }
@@ -2492,7 +2492,7 @@ namespace eDocument.Viewer.Model
         private Configuration _configuration;
 
         private eDocument.Viewer.Model.Context.ViewerContext _viewerContext;
-        private Session _session;
+        private SessionWrapper _session;
         private JavaScriptRepository javaScriptRepository;
         private ValidatorCollection validators;
         private bool restrictSubmitToLastPage;
@@ -3378,7 +3378,7 @@ namespace eDocument.Viewer.Model
         /// client address and the page URL, plus a new RequestID for each call. UiCultureString
         /// comes from the thread, not from EffectiveUICulture.
         /// </summary>
-        internal static TRequest CreateRequest<TRequest>(Configuration configuration, Action<ViewerRequest> updateRequest) where TRequest : ViewerRequest, new()
+        internal static TRequest CreateRequest<TRequest>(Configuration configuration, System.Action<ViewerRequest> updateRequest) where TRequest : ViewerRequest, new()
         {
             TRequest request = new TRequest();
 
