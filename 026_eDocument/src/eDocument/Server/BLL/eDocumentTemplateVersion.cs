@@ -27,7 +27,7 @@ namespace eDocument.Server.BLL
 	/// <summary>
 	/// Summary description for eDocumentTemplateVersion.
 	/// </summary>
-	internal class eDocumentTemplateVersion : ITemplateVersionRepository
+	internal class eDocumentTemplateVersion
 	{
 		private Guid consumerID;
         private string _json;

@@ -1,0 +1,9 @@
+namespace eDocument.Server.BLL
+{
+    /// <summary>
+    /// Marks the stored processes (BLL.Process).
+    /// </summary>
+    internal interface IProcessDataSource
+    {
+    }
+}

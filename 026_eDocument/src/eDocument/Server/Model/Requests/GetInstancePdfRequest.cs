@@ -1,0 +1,10 @@
+using System;
+using eDocument.Model;
+using eDocument.Server.BLL.Indexing;
+
+namespace eDocument.Server.Model.Requests
+{
+    public class GetInstancePdfRequest : GetInstanceDataGenericRequest
+    {
+    }
+}

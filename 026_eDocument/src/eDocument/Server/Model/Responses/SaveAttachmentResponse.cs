@@ -1,0 +1,9 @@
+using System.Collections.Specialized;
+using eDocument.Server.BLL.Indexing;
+
+namespace eDocument.Server.Model.Responses
+{
+    public class SaveAttachmentResponse : Response
+    {
+    }
+}
