@@ -6,7 +6,6 @@ using System.Net.Http.Headers;
 using Common.Logging;
 using eDocument.Core.Actions;
 using eDocument.DOM;
-using eDocument.Core.Ioc;
 using eDocument.Core.Model;
 using eDocument.Controls;
 using MetadataExtractor;
@@ -1058,7 +1057,7 @@ namespace eDocument.Fotoware
 
             // Get the row. Select the one that is suppose to be used for rendering.
             if (panelrow == null)
-                panelrow = panel.GetRows(context.CoreModel).FirstOrDefault();
+                panelrow = panel.GetRows(context.CoreModel, null).FirstOrDefault();
 
             eDocument.Controls.Field field = context.Document.GetFieldWithName(fieldname);
 
@@ -1170,8 +1169,8 @@ namespace eDocument.Fotoware
                 {
                     // IsEmpty is checked first so that index [0] is read only when at least one
                     // option is selected.
-                    if (!choice.IsEmpty(context.CoreModel))
-                        value = choice.GetSelectedOptions(context.CoreModel)[0].Caption;
+                    if (!choice.IsEmpty(context.CoreModel, null))
+                        value = choice.GetSelectedOptions(context.CoreModel, null)[0].Caption;
                 }
                 
 
@@ -1210,7 +1209,7 @@ namespace eDocument.Fotoware
             Newtonsoft.Json.Linq.JArray array = new Newtonsoft.Json.Linq.JArray();
 
             SectionGroup objektSection = context.Document.GetFirstSectionWithName("Objekter") as SectionGroup;
-            List<string> sections = objektSection.GetGroupRows(context.CoreModel);
+            List<string> sections = objektSection.GetGroupRows(context.CoreModel, null);
             foreach (var section in sections)
             {
                 FieldIdentificator objekt = new eDocument.Core.Model.FieldIdentificator(section);

@@ -167,7 +167,7 @@ namespace eDocument.Fotoware
             // throw before any object-level section is uploaded.
             SectionGroup sectionGroup = context.Document.GetFirstSectionWithName(@"Objekter") as SectionGroup;
 
-            List<String> groupRows = sectionGroup.GetGroupRows(context.CoreModel); 
+            List<String> groupRows = sectionGroup.GetGroupRows(context.CoreModel, null);
             // Each group row id scopes every object-level grid to that one object. With zero rows,
             // only the document-level sections are uploaded.
             foreach (var groupId in groupRows)
@@ -573,7 +573,7 @@ namespace eDocument.Fotoware
                             // Path.GetExtension returns the extension with its dot, or an empty
                             // string when the name has none. An empty extension is not media, so
                             // that file is skipped.
-                            string extension = Path.GetExtension(filenames[filenameIterator]);
+                            string extension = System.IO.Path.GetExtension(filenames[filenameIterator]);
 
                             if (IsMedia(extension, filenames[filenameIterator]))
                             {
@@ -627,7 +627,7 @@ namespace eDocument.Fotoware
                     foreach (string fileid in fileIds)
                     {
                         Log.Debug("Fieldnavn = " + filenames[filenameIterator] + " FildId = " + fileid);
-                        string extension = Path.GetExtension(filenames[filenameIterator]);
+                        string extension = System.IO.Path.GetExtension(filenames[filenameIterator]);
 
                         if (IsMedia(extension,filenames[filenameIterator]))
                         {
@@ -694,7 +694,7 @@ namespace eDocument.Fotoware
                 {
                     Log.Debug("Fieldnavn = " + filenames[filenameIterator] + " FildId = " + fileid);
 
-                    string extension = Path.GetExtension(filenames[filenameIterator]);
+                    string extension = System.IO.Path.GetExtension(filenames[filenameIterator]);
 
                     if (IsMedia(extension, filenames[filenameIterator]))
                     {
@@ -752,7 +752,7 @@ namespace eDocument.Fotoware
             IEnumerable<IFieldIdentificator> firstrows;
             if (groupId == null)
             {
-                firstrows = firstpanel.GetRows(context.CoreModel);
+                firstrows = firstpanel.GetRows(context.CoreModel, null);
             }
             else {
                 firstrows = firstpanel.GetRows(context.CoreModel, new FieldIdentificator(groupId));

@@ -10,7 +10,7 @@ using System.Xml.Schema;
 
 namespace Zenvolin.Map {
     [System.Serializable]
-    [CustomField("ZENVOLIN-kart")]
+    [CustomField("ZENVOLIN-kart", null)]
     public class MapField : InputField, IPropertyGridObject {
 
         [Category("Kart")]
@@ -58,7 +58,7 @@ namespace Zenvolin.Map {
             set { }
         }
 
-        public override Field Clone() {
+        public override eDocument.Controls.Field Clone() {
             return new MapField();
         }
 
@@ -108,6 +108,11 @@ namespace Zenvolin.Map {
         public override bool IsEmpty(ICoreModel model, IFieldIdentificator containerIdentificator) {
             // A value of only spaces or line breaks counts as empty, the same as null or "".
             return string.IsNullOrWhiteSpace(GetStringValue(model, containerIdentificator));
+        }
+
+        public override bool HasRequiredData(ICoreModel model, IFieldIdentificator containerIdentificator) {
+            // An empty drawing fails only when the field evaluates as required.
+            return !(IsEmpty(model, containerIdentificator) && EvaluateRequired(model, containerIdentificator));
         }
 
         public override XmlElement GetXMLData(GetXMLDataRequest request) {

@@ -431,6 +431,16 @@ namespace eDocument.Controls
     }
 
     /// <summary>
+    /// Returns one file of a field that holds several (its "fileIds" meta): the attachment stored under
+    /// the field's id and the file's id, or null when the repository has no such file.
+    /// </summary>
+    public System.IO.Stream GetBinaryAsStream(ICoreModel model, string fileId, IFieldIdentificator containerIdentificator)
+    {
+      var identificator = GetFieldIdentificator(containerIdentificator);
+      return model.AttachmentRepository.GetStream(model.eDocumentInstanceID, identificator.Id + "_" + fileId);
+    }
+
+    /// <summary>
     /// Returns the file extension.
     /// </summary>
     /// <param name="model">The model to get the file name from</param>

@@ -22,9 +22,9 @@ namespace eDocument.Core
 		private bool _includeParentName;
 		private bool _includeFileDataBinaryInXml;
 		
-		internal IFieldIdentificator ContainerIdentificator{
+		public IFieldIdentificator ContainerIdentificator{
 			get{return containerIdentificator;}
-			set{containerIdentificator = value;}
+			internal set{containerIdentificator = value;}
 		}
 		internal XmlDocument XmlDocument{
 			get{return _xmlDocument;}
@@ -41,6 +41,14 @@ namespace eDocument.Core
 		public IActionContext ActionContext { get; set; }
 		public XmlElement CurrentElement { get; set; }
 		
+		/// <summary>
+		/// An element of the document being exported, for a field outside this assembly to fill.
+		/// </summary>
+		public XmlElement CreateElement(string name)
+		{
+			return XmlDocument.CreateElement(name);
+		}
+
 		public GetXMLDataRequest()
 		{
 		}
