@@ -2,7 +2,6 @@ using Autofac;
 using Common.Logging;
 using eDocument.Core.Actions;
 using eDocument.DOM;
-using eDocument.Integration.Services;
 using eDocument.Vapour.Actions;
 using eDocument.Vapour.Model;
 using Newtonsoft.Json;
@@ -78,7 +77,7 @@ namespace eDocument.Vapour
 
         private async Task ProcessBundleContents(BundleContents bundleContents, ProcessModes processMode)
         {
-            var context = new ActionContext(bundleContents, processMode, _vapourApiClient, _responseItemFactory);
+            var context = new Actions.ActionContext(bundleContents, processMode, _vapourApiClient, _responseItemFactory);
 
             var step = 0;
             try
@@ -180,9 +179,9 @@ namespace eDocument.Vapour
                                                 // The exact type is compared, so a subclass of
                                                 // AttachmentResponseItems takes the single-item
                                                 // path.
-                                                if (responseItem.GetType() == typeof(AttachmentResponseItems))
+                                                if (responseItem.GetType() == typeof(Actions.AttachmentResponseItems))
                                                 {
-                                                    var list = (AttachmentResponseItems)responseItem;
+                                                    var list = (Actions.AttachmentResponseItems)responseItem;
                                                     var attachments = await list
                                                         .GetAttachmentList(context)
                                                         .ConfigureAwait(false);
@@ -194,7 +193,7 @@ namespace eDocument.Vapour
                                                             // An attachment list fans out into one
                                                             // AttachmentResponseItem per attachment. Each item
                                                             // is loaded from the context before its Meta is set.
-                                                            var responseItem1 = new AttachmentResponseItem(_vaultClient);
+                                                            var responseItem1 = new Actions.AttachmentResponseItem(_vaultClient);
                                                             responseItem1.Load(context);
                                                             responseItem1.Meta = meta;
 
@@ -300,7 +299,7 @@ namespace eDocument.Vapour
             }
         }
 
-        private async Task UpdateContext(ActionContext context)
+        private async Task UpdateContext(Actions.ActionContext context)
         {
             var bundleContents = context.Contents;
             context.BasePath = _configurationSettings.BasePath;

@@ -7,6 +7,7 @@ using eDocument.Core.Actions;
 using eDocument.Core.Model;
 using eDocument.DOM;
 using eDocument.Controls;
+using IField = eDocument.Core.Model.IField;
 
 namespace eDocument.Vapour.Actions
 {

@@ -16,7 +16,7 @@ namespace eDocument.Vapour.Actions
     /// Holds the XML item during processing, then in ExecuteAsync replaces its content with the
     /// result of a stylesheet fetched by XslId.
     /// </summary>
-    class VapourXslAction : IVapourAction<byte[]>
+    class VapourXslAction : VapourAction<byte[]>
     {
         private static readonly ILog Log = LogManager.GetLogger<VapourXslAction>();
         private byte[] _xml;
@@ -30,13 +30,13 @@ namespace eDocument.Vapour.Actions
 
         public Guid XslId { get; set; }
 
-        public void JsonDeserialize(JObject properties)
+        public override void JsonDeserialize(JObject properties)
         {
             // Throws if "xslId" is missing or is not a GUID.
             XslId = new Guid(properties.Value<string>("xslId"));
         }
 
-        public Task<Result> ProcessItemAsync(IResponseItem<byte[]> item, IActionContext context)
+        public override Task<Result> ProcessItemAsync(IResponseItem<byte[]> item, IActionContext context)
         {
             if (item.GetType() == typeof(XmlResponseItem))
             {
@@ -58,7 +58,7 @@ namespace eDocument.Vapour.Actions
             throw new Exception("Unsupported responseItem: '" + item.GetType().FullName + "'");
         }
 
-        public async Task<Result> ExecuteAsync(IActionContext context)
+        public override async Task<Result> ExecuteAsync(IActionContext context)
         {
             // Assumes ProcessItemAsync has already seen an XML item; otherwise _xml is null here.
             string xmlString = Encoding.UTF8.GetString(_xml);
@@ -173,9 +173,14 @@ namespace eDocument.Vapour.Actions
             }
         }
 
-        public Task<Result> InitAsync(IActionContext context)
+        public override Task<Result> InitAsync(IActionContext context)
         {
             return Task.FromResult(Result.Ok);
+        }
+
+        public override JObject JsonSerialize()
+        {
+            return null;
         }
     }
 }

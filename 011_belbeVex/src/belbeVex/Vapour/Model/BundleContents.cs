@@ -11,7 +11,7 @@ namespace eDocument.Vapour.Model
     {
         public string CustomerId { get; set; }
         public JObject Models;
-        public Consumer Customer { get; set; }
+        public eDocument.Core.Consumer Customer { get; set; }
         public string ActionState { get; set; }
         public ProcessModes ProcessMode { get; set; }
         public string Processing;
