@@ -14,6 +14,7 @@ using eDocument.DOM;
 using Newtonsoft.Json.Linq;
 using Xunit;
 using TextBox = eDocument.Controls.TextBox;
+using Assert = Xunit.Assert;
 
 namespace eDocument.Tests.Core
 {
@@ -179,6 +180,23 @@ namespace eDocument.Tests.Core
                     }
                 }
             return text.ToString();
+        }
+
+        [Fact]
+        public void PropertyLayerHoldsAValueForItsLayerOnly()
+        {
+            var layers = new eDocument.Core.PropertyLayer.DefaultPropertyLayerManager();
+            priroRo form;
+            TextBox name;
+            new FormBuilder(layers)
+                .Form(out form)
+                    .Page("p")
+                        .Field("name", out name)
+                        .Properties("approval", field => field.Enabled = false);
+
+            Assert.True(name.Enabled);
+            using (layers.CreateScope("approval"))
+                Assert.False(name.Enabled);
         }
 
         [Fact]
