@@ -20,12 +20,10 @@ namespace eDocument.Integration.Mail
    using Core.Actions;
    using Core.Dsl;
    using Core.Model;
-   using Core.Update;
    using global::Common.Logging;
    using Microsoft.Identity.Client;
    using Microsoft.Graph;
    using Newtonsoft.Json.Linq;
-   using Constants = eDocument.Integration.Constants;
    using System.Net.Http.Headers;
    using eDocument.DOM;
 
@@ -103,7 +101,7 @@ namespace eDocument.Integration.Mail
          set { _toMailDistributionListID = value; }
       }
 
-      [ActionProperty(ParameterID = PARAMETERID_MAIL_SUBJECT, Editor = ActionPropertyAttribute.EditorType.MultilineText, IsLocalizable = true)]
+      [ActionProperty(ParameterID = PARAMETERID_MAIL_SUBJECT, Editor = ActionPropertyAttribute.EditorType.Comment, IsLocalizable = true)]
       [Dsl("subject")]
       public string Subject
       {
@@ -111,7 +109,7 @@ namespace eDocument.Integration.Mail
          set { _subject = value; }
       }
 
-      [ActionProperty(ParameterID = PARAMETERID_MAIL_BODY, Editor = ActionPropertyAttribute.EditorType.MultilineText, IsLocalizable = true)]
+      [ActionProperty(ParameterID = PARAMETERID_MAIL_BODY, Editor = ActionPropertyAttribute.EditorType.Comment, IsLocalizable = true)]
       [Dsl("body")]
       public string Body
       {
