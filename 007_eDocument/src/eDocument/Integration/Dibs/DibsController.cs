@@ -3,7 +3,7 @@ namespace eDocument.Integration.Dibs {
     using System.Collections.Generic;
     using System.Net.Http;
     using System.Threading.Tasks;
-    using Common.Logging;
+    using global::Common.Logging;
     using Core.Model;
     using DOM;
     using Model;

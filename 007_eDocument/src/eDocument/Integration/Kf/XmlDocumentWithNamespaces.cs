@@ -61,5 +61,19 @@ namespace eDocument.Vapour.Actions
             if (node == null) return null;
             return node.InnerText;
         }
+
+        /// <summary>
+        /// The same for a node: the text of the first match below it, or null; the prefixes of its
+        /// document are known when the document registered its namespaces.
+        /// </summary>
+        public static string Select(this XmlNode node, string xpath)
+        {
+            if (node == null) return null;
+            if (string.IsNullOrEmpty(xpath)) return null;
+            var document = node.OwnerDocument as XmlDocumentWithNamespaces;
+            var match = document == null ? node.SelectSingleNode(xpath) : node.SelectSingleNode(xpath, document.NamespaceManager);
+            if (match == null) return null;
+            return match.InnerText;
+        }
     }
 }
