@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading.Tasks;
+using FlowObject = eDocument.Model.FlowObject;
 
 namespace eDocument.Server
 {

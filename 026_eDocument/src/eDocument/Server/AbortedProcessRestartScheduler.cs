@@ -7,6 +7,7 @@ using eDocument.Server.BLL.Processing;
 using Quartz;
 using QUARTZ_CRON = Quartz.CronScheduleTriggerBuilderExtensions;
 using eDocument.Model;
+using Process = eDocument.Model.Process;
 
 namespace eDocument.Server
 {

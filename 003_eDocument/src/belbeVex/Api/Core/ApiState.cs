@@ -91,17 +91,17 @@ namespace eDocument.Api.Core
       // Every registration is queued as a delegate and replayed on each rebuild, so the lambdas
       // read the properties, not copies taken now.
       AutofacServicgalneLin factory = new AutofacServicgalneLin();
-      factory.Register((Action<ContainerBuilder>) (builder => builder.RegisterType<TokenAuthenticationFilter>()));
-      factory.Register((Action<ContainerBuilder>) (builder => builder.RegisterType<DefaultVapourItemsContainer>().As<IVapourItemsContainer>().SingleInstance()));
+      factory.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterType<TokenAuthenticationFilter>()));
+      factory.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterType<DefaultVapourItemsContainer>().As<IVapourItemsContainer>().SingleInstance()));
       // The factory registers itself, so resolved services can open their own scopes from the same
       // container.
-      factory.Register((Action<ContainerBuilder>) (builder => builder.RegisterInstance<AutofacServicgalneLin>(factory).As<IScopedServicgalneLin>().As<IServicgalneLin>()));
-      factory.Register((Action<ContainerBuilder>) (builder => builder.RegisterInstance<IDbFactory>(this.DbFactory).As<IDbFactory>()));
-      factory.Register((Action<ContainerBuilder>) (builder => builder.RegisterInstance<IFileSystem>(this.FileSystem).As<IFileSystem>().SingleInstance()));
-      factory.Register((Action<ContainerBuilder>) (builder => builder.RegisterInstance<IClock>(this.Clock).As<IClock>()));
-      factory.Register((Action<ContainerBuilder>) (builder => builder.RegisterInstance<IConfigurationSettings>(this.ConfigurationSettings).As<IConfigurationSettings>().AsImplementedInterfaces<IConfigurationSettings, Autofac.Builder.SimpleActivatorData>()));
-      factory.Register((Action<ContainerBuilder>) (builder => builder.RegisterInstance<ApiTasks>(this.Tasks).AsSelf<ApiTasks, Autofac.Builder.SimpleActivatorData>()));
-      factory.Register((Action<ContainerBuilder>) (builder => builder.RegisterInstance<AssembliesProvider>(new AssembliesProvider(assemblies)).AsImplementedInterfaces<AssembliesProvider, Autofac.Builder.SimpleActivatorData>()));
+      factory.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterInstance<AutofacServicgalneLin>(factory).As<IScopedServicgalneLin>().As<IServicgalneLin>()));
+      factory.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterInstance<IDbFactory>(this.DbFactory).As<IDbFactory>()));
+      factory.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterInstance<IFileSystem>(this.FileSystem).As<IFileSystem>().SingleInstance()));
+      factory.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterInstance<IClock>(this.Clock).As<IClock>()));
+      factory.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterInstance<IConfigurationSettings>(this.ConfigurationSettings).As<IConfigurationSettings>().AsImplementedInterfaces<IConfigurationSettings, Autofac.Builder.SimpleActivatorData>()));
+      factory.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterInstance<ApiTasks>(this.Tasks).AsSelf<ApiTasks, Autofac.Builder.SimpleActivatorData>()));
+      factory.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterInstance<AssembliesProvider>(new AssembliesProvider(assemblies)).AsImplementedInterfaces<AssembliesProvider, Autofac.Builder.SimpleActivatorData>()));
       // Assigned before scanning, because ReflectActionTypes reads this field when reflection is
       // not postponed.
       this._autofacServicgalneLin = factory;
@@ -117,14 +117,14 @@ namespace eDocument.Api.Core
     /// Adding a registration marks the factory dirty. The container is rebuilt at once, so earlier
     /// scopes no longer see new registrations.
     /// </summary>
-    internal void AddService(object service, Action verify)
+    internal void AddService(object service, System.Action verify)
     {
-      this._autofacServicgalneLin.Register((Action<ContainerBuilder>) (builder => builder.RegisterInstance<object>(service).AsSelf<object, Autofac.Builder.SimpleActivatorData>().AsImplementedInterfaces<object, Autofac.Builder.SimpleActivatorData>()));
+      this._autofacServicgalneLin.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterInstance<object>(service).AsSelf<object, Autofac.Builder.SimpleActivatorData>().AsImplementedInterfaces<object, Autofac.Builder.SimpleActivatorData>()));
       this.Services.AddService(service, verify);
       this._autofacServicgalneLin.BuildContainer();
     }
 
-    internal void Register(Action<ContainerBuilder> action)
+    internal void Register(System.Action<ContainerBuilder> action)
     {
       this._autofacServicgalneLin.Register(action);
     }
@@ -140,7 +140,7 @@ namespace eDocument.Api.Core
     {
       if (this._scanResult == null)
       {
-        using (new PerformanceTimer((Action<TimeSpan>) (elapsed => ApiState.Log.Info((object) string.Format("scanning took {0} seconds", (object) elapsed.TotalSeconds)))))
+        using (new PerformanceTimer((System.Action<TimeSpan>) (elapsed => ApiState.Log.Info((object) string.Format("scanning took {0} seconds", (object) elapsed.TotalSeconds)))))
           this._scanResult = new AssemblyScanner().Scan(assemblies, new List<Predicate<Type>>()
           {
             (Predicate<Type>) (type => !type.IsInterface && typeof (IApiService).IsAssignableFrom(type)),
@@ -148,14 +148,14 @@ namespace eDocument.Api.Core
             (Predicate<Type>) (type => (object) type.GetCustomAttribute<ActionAttribute>(false) != null)
           });
       }
-      using (new PerformanceTimer((Action<TimeSpan>) (elapsed => ApiState.Log.Info((object) string.Format("registration took {0} seconds", (object) elapsed.TotalSeconds)))))
+      using (new PerformanceTimer((System.Action<TimeSpan>) (elapsed => ApiState.Log.Info((object) string.Format("registration took {0} seconds", (object) elapsed.TotalSeconds)))))
       {
         foreach (Type apiServiceType in this._scanResult.Types[0])
         {
           // Copied into a local so each queued lambda keeps its own type when it is replayed
           // later.
           Type type = apiServiceType;
-          autofacServicgalneLin.Register((Action<ContainerBuilder>) (builder => builder.RegisterType(type).AsSelf<object, Autofac.Builder.ConcreteReflectionActivatorData>().AsImplementedInterfaces<object, Autofac.Builder.ConcreteReflectionActivatorData>()));
+          autofacServicgalneLin.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterType(type).AsSelf<object, Autofac.Builder.ConcreteReflectionActivatorData>().AsImplementedInterfaces<object, Autofac.Builder.ConcreteReflectionActivatorData>()));
         }
         if (!postponeActionReflection)
           this.ReflectActionTypes();

@@ -4,7 +4,7 @@ using System;
 
 namespace eDocument.Server.BLL
 {
-    internal class Action : IActionRepository
+    internal class Action
     {
         public void Update(eDocumentDataSet ds)
         {

@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
-using Action = eDocument.Model.Action;
 
 namespace eDocument.Server.BLL
 {
@@ -18,7 +17,7 @@ namespace eDocument.Server.BLL
       _dbFactory = dbFactory;
     }
 
-    public IEnumerable<Action> GetByCustomerId(Guid customerId)
+    public IEnumerable<global::eDocument.Model.Action> GetByCustomerId(Guid customerId)
     {
       using (PriroroContext context = _dbFactory.CreateDbContext())
       {
@@ -26,7 +25,7 @@ namespace eDocument.Server.BLL
       }
     }
 
-    public Action GetByActionId(Guid actionId)
+    public global::eDocument.Model.Action GetByActionId(Guid actionId)
     {
       using (PriroroContext context = _dbFactory.CreateDbContext())
       {
@@ -34,7 +33,7 @@ namespace eDocument.Server.BLL
       }
     }
 
-    public IEnumerable<Action> GetActionsByProcessId(Guid processId)
+    public IEnumerable<global::eDocument.Model.Action> GetActionsByProcessId(Guid processId)
     {
       using (PriroroContext context = _dbFactory.CreateDbContext())
       {

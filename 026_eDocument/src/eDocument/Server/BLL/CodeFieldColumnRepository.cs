@@ -15,7 +15,7 @@ namespace eDocument.Server.BLL
       _dbFactory = dbFactory;
     }
 
-    public CodeFieldColumn GetByCodeAndCodeFieldID(string code, Guid codeFieldID)
+    public global::eDocument.Model.CodeFieldColumn GetByCodeAndCodeFieldID(string code, Guid codeFieldID)
     {
       using (PriroroContext context = _dbFactory.CreateDbContext())
       {

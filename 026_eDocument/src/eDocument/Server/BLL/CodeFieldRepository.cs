@@ -15,7 +15,7 @@ namespace eDocument.Server.BLL
             _dbFactory = dbFactory;
         }
 
-        public CodeField GetByCode(string code)
+        public global::eDocument.Model.CodeField GetByCode(string code)
         {
             using (PriroroContext context = _dbFactory.CreateDbContext())
             {

@@ -6,7 +6,7 @@ using eDocument.Server.BLL.AbstractionLayer;
 
 namespace eDocument.Server.BLL
 {
-	internal class Consumer : IConsumerRepository
+	internal class Consumer
 	{
         public void Update(eDocumentDataSet ds)
         {

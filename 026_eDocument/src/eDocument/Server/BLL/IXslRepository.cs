@@ -15,7 +15,7 @@ namespace eDocument.Server.BLL
     public interface IXslRepository
     {
         XmlDocument GetXslFileAsXmlDocument(Guid xslId);
-        Xsl GetByDestinationSystemIDAndTemplateID(Guid destinationSystemID, Guid templateID);
+        global::eDocument.Model.Xsl GetByDestinationSystemIDAndTemplateID(Guid destinationSystemID, Guid templateID);
         /// <summary>
         /// Returns XSL ids for a destination system, possibly several.
         /// </summary>

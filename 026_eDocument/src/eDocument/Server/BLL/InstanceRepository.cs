@@ -6,6 +6,7 @@ using eDocument.Core.Model;
 using eDocument.DOM;
 using eDocument.Model;
 using eDocument.Server.BLL.AbstractionLayer;
+using Instance = eDocument.Model.Instance;
 
 namespace eDocument.Server.BLL
 {

@@ -25,7 +25,7 @@ namespace eDocument.Server.BLL
         /// Same rule as the folder check: returns if nothing references the address, otherwise
         /// throws with the names of the dependent actions.
         /// </summary>
-        public void CheckParameterValueReference(MailAddress mailAddress)
+        public void CheckParameterValueReference(global::eDocument.Model.MailAddress mailAddress)
         {
             // Parameter values are strings, so the Guid is matched by its ToString form.
             IEnumerable<ParameterOnAction> rows = _parameterOnActionRepository.GetByParameterValue(mailAddress.MailAddressID.ToString());

@@ -26,7 +26,7 @@ namespace eDocument.Server.BLL
       _flowObjectRepository = flowObjectRepository;
     }
 
-    public void CheckParameterValueReference(MailDistributionList mailDistributionList)
+    public void CheckParameterValueReference(global::eDocument.Model.MailDistributionList mailDistributionList)
     {
       var parameterOnActions = _parameterOnActionRepository.GetByParameterValue(mailDistributionList.MailDistributionListID.ToString());
       if (parameterOnActions.Any())

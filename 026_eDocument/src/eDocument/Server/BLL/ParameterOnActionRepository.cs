@@ -20,12 +20,12 @@ namespace eDocument.Server.BLL
         /// <summary>
         /// Exact string comparison; returns an empty list, never null, when nothing matches.
         /// </summary>
-        public IEnumerable<ParameterOnAction> GetByParameterValue(string parameterValue)
+        public IEnumerable<global::eDocument.Model.ParameterOnAction> GetByParameterValue(string parameterValue)
         {
             using (PriroroContext context = _dbFactory.CreateDbContext())
             {
                 // Materialized while the context is open because it is disposed on return.
-                List<ParameterOnAction> parameterOnActions = context.ParametersOnActions.AsNoTracking().Where(p => p.ParameterValue == parameterValue).ToList();
+                List<global::eDocument.Model.ParameterOnAction> parameterOnActions = context.ParametersOnActions.AsNoTracking().Where(p => p.ParameterValue == parameterValue).ToList();
                 return parameterOnActions;
             }
         }

@@ -19,22 +19,22 @@ namespace eDocument.Server.BLL
         /// <summary>
         /// Detached read; returns an empty list for a customer with no processes.
         /// </summary>
-        public IEnumerable<Process> GetByCustomerId(Guid customerId)
+        public IEnumerable<global::eDocument.Model.Process> GetByCustomerId(Guid customerId)
         {
             using (PriroroContext context = _dbFactory.CreateDbContext())
             {
-                List<Process> rows = context.Processes.AsNoTracking().Where(p => p.CustomerId == customerId).ToList();
+                List<global::eDocument.Model.Process> rows = context.Processes.AsNoTracking().Where(p => p.CustomerId == customerId).ToList();
                 return rows;
             }
         }
 
-        public Process GetByProcessId(Guid processId)
+        public global::eDocument.Model.Process GetByProcessId(Guid processId)
         {
             using (PriroroContext context = _dbFactory.CreateDbContext())
             {
                 // Unlike GetByCustomerId this query is tracked, though the context is disposed
                 // before return. Returns null if not found.
-                Process row = context.Processes.SingleOrDefault(p => p.Id == processId);
+                global::eDocument.Model.Process row = context.Processes.SingleOrDefault(p => p.Id == processId);
                 return row;
             }
         }

@@ -20,7 +20,7 @@ namespace eDocument.Server.BLL
             _dbFactory = dbFactory;
         }
 
-        public List<ResponseItemType> GetAll()
+        public List<global::eDocument.Model.ResponseItemType> GetAll()
         {
             using (PriroroContext context = _dbFactory.CreateDbContext())
             {
@@ -32,7 +32,7 @@ namespace eDocument.Server.BLL
         /// True when any action links to the type; usages then holds the action names, each
         /// followed by ", " including the last. When false, usages is empty.
         /// </summary>
-        public bool IsInUse(ResponseItemType row, out string usages)
+        public bool IsInUse(global::eDocument.Model.ResponseItemType row, out string usages)
         {
             StringBuilder sb = new StringBuilder();
             using (PriroroContext context = _dbFactory.CreateDbContext())
@@ -55,7 +55,7 @@ namespace eDocument.Server.BLL
         /// Throws if no row has this Id. Nothing here checks usage first, so callers should call
         /// IsInUse before deleting.
         /// </summary>
-        public void Delete(ResponseItemType row)
+        public void Delete(global::eDocument.Model.ResponseItemType row)
         {
             using (PriroroContext context = _dbFactory.CreateDbContext())
             {
@@ -68,11 +68,11 @@ namespace eDocument.Server.BLL
         /// An action linked to the same type twice would return that type twice, because the join
         /// does not remove duplicates.
         /// </summary>
-        public List<ResponseItemType> GetByActionID(Guid actionID)
+        public List<global::eDocument.Model.ResponseItemType> GetByActionID(Guid actionID)
         {
             using (PriroroContext context = _dbFactory.CreateDbContext())
             {
-                IQueryable<ResponseItemType> query = from type in context.ResponseItemTypes
+                IQueryable<global::eDocument.Model.ResponseItemType> query = from type in context.ResponseItemTypes
                                                      join typeOnAction in context.ResponseItemTypeOnActions on type.Id equals typeOnAction.ResponseItemTypeId
                                                      where typeOnAction.ActionId == actionID
                                                      select type;
@@ -84,11 +84,11 @@ namespace eDocument.Server.BLL
         /// Maps each CLR type declared on the attribute to its row by assembly-qualified name; null
         /// ResponseItemTypes yields an empty list.
         /// </summary>
-        public List<ResponseItemType> GetByActionAttribute(ActionAttribute actionAttribute)
+        public List<global::eDocument.Model.ResponseItemType> GetByActionAttribute(ActionAttribute actionAttribute)
         {
             using (PriroroContext context = _dbFactory.CreateDbContext())
             {
-                List<ResponseItemType> rows = new List<ResponseItemType>();
+                List<global::eDocument.Model.ResponseItemType> rows = new List<global::eDocument.Model.ResponseItemType>();
 
                 if (actionAttribute.ResponseItemTypes != null)
                 {
@@ -96,7 +96,7 @@ namespace eDocument.Server.BLL
                     {
                         // The match is exact on AssemblyQualifiedName, so a change in assembly
                         // version or name means no row is found and the exception below is thrown.
-                        ResponseItemType row = context.ResponseItemTypes.SingleOrDefault(t => t.TypeName == responseItemType.AssemblyQualifiedName);
+                        global::eDocument.Model.ResponseItemType row = context.ResponseItemTypes.SingleOrDefault(t => t.TypeName == responseItemType.AssemblyQualifiedName);
                         if (row != null)
                         {
                             rows.Add(row);

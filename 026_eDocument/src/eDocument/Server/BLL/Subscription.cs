@@ -9,7 +9,7 @@ namespace eDocument.Server.BLL
     /// <summary>
     /// Summary description for Subscription.
     /// </summary>
-    public class Subscription : ISubscriptionRepository
+    public class Subscription
     {
         /// <summary>
         /// Method for storing Subscription-records to database

@@ -17,7 +17,7 @@ namespace eDocument.Server.BLL
 	/// <summary>
 	/// Summary description for Xsl.
 	/// </summary>
-	internal class Xsl : IParameterValueReferable, IXslRepository
+	internal class Xsl : IParameterValueReferable
 	{
         /// <summary>
         /// Set by the row-inserting or row-updating handlers when a file was written; read after

@@ -51,7 +51,7 @@ namespace eDocument.Server.BLL
             return xsl;
         }
 
-        public Xsl GetByDestinationSystemIDAndTemplateID(Guid destinationSystemId, Guid eDocumentTemplateID)
+        public global::eDocument.Model.Xsl GetByDestinationSystemIDAndTemplateID(Guid destinationSystemId, Guid eDocumentTemplateID)
         {
             return XslOnSystemUtil.GetByDestinationSystemIDAndTemplateID(destinationSystemId, eDocumentTemplateID, _dbFactory);
         }
@@ -77,7 +77,7 @@ namespace eDocument.Server.BLL
         /// Returns quietly when no action uses this Xsl. Otherwise it always throws, with a message
         /// listing the dependent action names, so callers can use it as a guard before deleting.
         /// </summary>
-        public void CheckParameterValueReference(Xsl xsl)
+        public void CheckParameterValueReference(global::eDocument.Model.Xsl xsl)
         {
             IEnumerable<ParameterOnAction> parameterOnActions = _parameterOnActionRepository.GetByParameterValue(xsl.Id.ToString());
             if (!parameterOnActions.Any())

@@ -17,7 +17,7 @@ namespace eDocument.Server.BLL
         /// <summary>
         /// SingleOrDefault throws if the table holds duplicates of one postal code.
         /// </summary>
-        public ZipCode GetByZipCode(string zipCode)
+        public global::eDocument.Model.ZipCode GetByZipCode(string zipCode)
         {
             using (PriroroContext context = _dbFactory.CreateDbContext())
             {
@@ -28,7 +28,7 @@ namespace eDocument.Server.BLL
         public string GetCityNameFromZipCode(string zipCode)
         {
             // The input is trimmed here but not in GetByZipCode. A null zipCode throws.
-            ZipCode z = GetByZipCode(zipCode.Trim());
+            global::eDocument.Model.ZipCode z = GetByZipCode(zipCode.Trim());
             if (z != null)
             {
                 return z.City;
@@ -38,11 +38,11 @@ namespace eDocument.Server.BLL
 
         public bool IsValidZipCode(string zipCode)
         {
-            ZipCode z = GetByZipCode(zipCode.Trim());
+            global::eDocument.Model.ZipCode z = GetByZipCode(zipCode.Trim());
             return z != null;
         }
 
-        public List<ZipCode> GetAll()
+        public List<global::eDocument.Model.ZipCode> GetAll()
         {
             using (PriroroContext context = _dbFactory.CreateDbContext())
             {

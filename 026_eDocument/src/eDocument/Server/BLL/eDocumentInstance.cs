@@ -11,7 +11,7 @@ using Common.Logging;
 
 namespace eDocument.Server.BLL
 {
-    internal class eDocumentInstance : IInstanceRepository
+    internal class eDocumentInstance
     {
         static readonly ILog Log = LogManager.GetLogger<eDocumentInstance>();
         public void UpdatevlaRenInstanceStatus(Guid eDocumentInstanceID, bool isSaved, bool isSubmitted)

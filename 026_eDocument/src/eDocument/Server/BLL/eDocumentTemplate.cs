@@ -8,7 +8,7 @@ using Common.Logging;
 
 namespace eDocument.Server.BLL
 {
-    internal class eDocumentTemplate : ITemplateRepository
+    internal class eDocumentTemplate
     {
         public void Update(eDocumentDataSet ds)
         {

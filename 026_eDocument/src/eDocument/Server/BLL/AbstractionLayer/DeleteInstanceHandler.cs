@@ -14,6 +14,7 @@ using eDocument.Server.Hooks;
 using eDocument.Server.Model.Requests;
 using eDocument.Server.Model.Responses;
 using Newtonsoft.Json.Linq;
+using Instance = eDocument.Model.Instance;
 
 namespace eDocument.Server.BLL.AbstractionLayer
 {

@@ -10,6 +10,7 @@ using eDocument.DOM;
 using eDocument.Model;
 using Newtonsoft.Json.Linq;
 using Common.Logging;
+using Template = eDocument.Model.Template;
 
 namespace eDocument.Server.BLL.AbstractionLayer
 {

@@ -17,6 +17,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
+using Field = eDocument.Controls.Field;
 
 namespace eDocument.Server.BLL.AbstractionLayer {
     public sealed class GetCsvInstancesHandler : Handler<GetCsvInstancesRequest, GetCsvInstancesResponse> {

@@ -12,6 +12,9 @@ using eDocument.Server.Model;
 using eDocument.Server.Model.Requests;
 using eDocument.Server.Model.Responses;
 using Case = eDocument.Model.Case;
+using Instance = eDocument.Model.Instance;
+using FlowEndpoint = eDocument.Model.FlowEndpoint;
+using FlowObject = eDocument.Model.FlowObject;
 
 namespace eDocument.Server.BLL.AbstractionLayer
 {

@@ -9,6 +9,7 @@ using System;
 using System.Data.Entity;
 using System.Globalization;
 using System.Linq;
+using Instance = eDocument.Model.Instance;
 
 namespace eDocument.Server.BLL.AbstractionLayer
 {

@@ -6,6 +6,7 @@ using eDocument.Server.Model.Requests;
 using eDocument.Server.Model.Responses;
 
 using ReadMore = eDocument.Model.ReadMore;
+using IntegrationItem = eDocument.Server.BLL.Components.IntegrationItem;
 
 namespace eDocument.Server.BLL.AbstractionLayer
 {

@@ -10,7 +10,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
         /// whether that happened.
         /// </summary>
         Guid GetId(string username, Guid customerId, bool createIfNotFound, out bool createdNewSubmitUser);
-        SubmitUser GetById(Guid id);
-        SubmitUser GetByUsername(string username);
+        global::eDocument.Model.SubmitUser GetById(Guid id);
+        global::eDocument.Model.SubmitUser GetByUsername(string username);
     }
 }

@@ -47,7 +47,7 @@ namespace eDocument.Server.BLL.AbstractionLayer {
             return true;
         }
 
-        public TemplateAccessHelper.Result UserHasAccess(IInstance instance, SubmitUser submitUser, Guid consumerID,
+        public TemplateAccessHelper.Result UserHasAccess(IInstance instance, global::eDocument.Model.SubmitUser submitUser, Guid consumerID,
             Guid subscriberConsumerID)
         {
             if (instance.SubmitUserId == Guid.Empty)

@@ -15,6 +15,7 @@ using Newtonsoft.Json.Linq;
 using eDocument.Model;
 using eDocument.Server.Model.Requests;
 using eDocument.Server.Model.Responses;
+using Instance = eDocument.Model.Instance;
 
 namespace eDocument.Server.BLL.AbstractionLayer
 {

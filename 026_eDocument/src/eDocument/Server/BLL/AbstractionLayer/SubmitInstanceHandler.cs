@@ -18,6 +18,7 @@ using eDocument.Server.Model.Requests;
 using eDocument.Server.Model.Responses;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Instance = eDocument.Model.Instance;
 
 namespace eDocument.Server.BLL.AbstractionLayer
 {

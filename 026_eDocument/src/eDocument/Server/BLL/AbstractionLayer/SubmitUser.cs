@@ -13,7 +13,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 	/// <summary>
 	/// SubmitUser.
 	/// </summary>
-	internal sealed class SubmitUser : ISubmitUserRepository
+	internal sealed class SubmitUser
 	{
 		/// <summary>
 		/// Gets the SubmitUserID.

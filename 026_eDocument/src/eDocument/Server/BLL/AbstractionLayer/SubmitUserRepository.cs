@@ -38,7 +38,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 				if (user == null && createIfNotFound)
 				{
 					// User does not exist and we need to create a new one
-					user = new SubmitUser
+					user = new global::eDocument.Model.SubmitUser
 					{
 						Id = Guid.NewGuid(),
 						CreatedOn = _clock.Now,
@@ -62,7 +62,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 			}
 		}
 
-		public SubmitUser GetById(Guid id)
+		public global::eDocument.Model.SubmitUser GetById(Guid id)
 		{
 			using (var dbContext = _dbFactory.CreateDbContext())
 			{
@@ -72,7 +72,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 			}
 		}
 
-        public SubmitUser GetByUsername(string username)
+        public global::eDocument.Model.SubmitUser GetByUsername(string username)
         {
             using (var dbContext = _dbFactory.CreateDbContext())
             {

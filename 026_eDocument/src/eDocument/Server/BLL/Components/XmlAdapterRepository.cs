@@ -45,7 +45,7 @@ namespace eDocument.Server.BLL.Components
         /// XmlNamespaces are always overwritten, null included. XPathParent and the key XPaths are
         /// only replaced when supplied.
         /// </summary>
-        public void Update(XmlAdapter xmlAdapter)
+        public void Update(global::eDocument.Server.Model.XmlAdapter xmlAdapter)
         {
 
             using (var db = _dbFactory.CreateDbContext())
@@ -102,13 +102,13 @@ namespace eDocument.Server.BLL.Components
         /// only adapters whose FieldRelationName matches it ordinal-ignore-case are returned. No
         /// match gives an empty array, never null.
         /// </summary>
-        public XmlAdapter[] GetXmlAdaptersBySubscriptionIdAndFieldRelationName(Guid subscriptionId,string fieldRelationName)
+        public global::eDocument.Server.Model.XmlAdapter[] GetXmlAdaptersBySubscriptionIdAndFieldRelationName(Guid subscriptionId,string fieldRelationName)
         {
             var itemList = new ArrayList();
 
             GetFromKeyValueDependentValue(subscriptionId, itemList, fieldRelationName);
 
-            var xmlAdapterItems = ((XmlAdapter[])itemList.ToArray(typeof(XmlAdapter)));
+            var xmlAdapterItems = ((global::eDocument.Server.Model.XmlAdapter[])itemList.ToArray(typeof(global::eDocument.Server.Model.XmlAdapter)));
 
             return xmlAdapterItems;
         }
@@ -135,7 +135,7 @@ namespace eDocument.Server.BLL.Components
                     }
                     //Create new XmlAdapter
                     if(shouldAdd){
-                    var xmlAdapter = new XmlAdapter
+                    var xmlAdapter = new global::eDocument.Server.Model.XmlAdapter
                     {
                         Comment = xmlDataAdapters[i].Comment,
                         CreatedOn = xmlDataAdapters[i].CreatedOn.ToString(CultureInfo.InvariantCulture),

@@ -15,6 +15,8 @@ using eDocument.Core.Model;
 using eDocument.Core.PropertyLayer;
 using eDocument.Core.Web;
 using Newtonsoft.Json.Linq;
+using Instance = eDocument.Model.Instance;
+using Template = eDocument.Model.Template;
 
 namespace eDocument.Server.BLL.Flow
 {

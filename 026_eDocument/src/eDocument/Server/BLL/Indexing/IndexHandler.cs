@@ -11,6 +11,7 @@ using eDocument.Server.BLL.AbstractionLayer;
 using eDocument.Server.DAL.Indexing;
 using eDocument.Server.Common;
 using Common.Logging;
+using Field = eDocument.Controls.Field;
 
 namespace eDocument.Server.BLL.Indexing
 {

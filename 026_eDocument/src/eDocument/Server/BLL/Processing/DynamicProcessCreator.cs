@@ -9,7 +9,6 @@ using eDocument.Model;
 using eDocument.Server.BLL.Processing.Actions;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Action = eDocument.Model.Action;
 
 namespace eDocument.Server.BLL.Processing
 {
@@ -26,8 +25,8 @@ namespace eDocument.Server.BLL.Processing
         /// </summary>
         public static readonly Guid SystemConsumerId = new Guid("C9490071-078C-4AFE-BD80-ADEA8840B262");
 
-        public static Action XsltAction { get; set; }
-        public static Action VapourAction { get; set; }
+        public static global::eDocument.Model.Action XsltAction { get; set; }
+        public static global::eDocument.Model.Action VapourAction { get; set; }
 
         /// <summary>
         /// Order matters. The vapour process creates the vapour, XSLT and file-store actions before
@@ -51,12 +50,12 @@ namespace eDocument.Server.BLL.Processing
         private static string VapourActionName = "sys-vapour-action";
         private static string XsltActionName = "sys-xslt-action";
 
-        public static Process GetSystemProcess(PriroroContext db, IServicgalneLin servicgalneLin)
+        public static global::eDocument.Model.Process GetSystemProcess(PriroroContext db, IServicgalneLin servicgalneLin)
         {
             return GetSendToVapourFsProcess(db, servicgalneLin);
         }
 
-        private static Process GetSendToVapourFsProcess(PriroroContext db, IServicgalneLin servicgalneLin)
+        private static global::eDocument.Model.Process GetSendToVapourFsProcess(PriroroContext db, IServicgalneLin servicgalneLin)
         {
             var processName = "sys-vapour-xslt-fs-process";
             var process =
@@ -64,7 +63,7 @@ namespace eDocument.Server.BLL.Processing
             if (process == null)
             {
                 var systemCustomer = GetSystemCustomer(db);
-                process = new Process(processName, systemCustomer.Id);
+                process = new global::eDocument.Model.Process(processName, systemCustomer.Id);
                 db.Processes.Add(process);
                 // The process is saved first so its Id is available for the ActionOnProcess rows.
                 db.SaveChanges();
@@ -91,7 +90,7 @@ namespace eDocument.Server.BLL.Processing
         /// Links every given response item type to the action as not importable. Each type name
         /// must match exactly one ResponseItemTypes row.
         /// </summary>
-        private static void CreateItemsOnAction(PriroroContext db, Action action, string[] itemTypes)
+        private static void CreateItemsOnAction(PriroroContext db, global::eDocument.Model.Action action, string[] itemTypes)
         {
             foreach (var itemType in itemTypes)
             {
@@ -112,7 +111,7 @@ namespace eDocument.Server.BLL.Processing
         /// <summary>
         /// Only adds the link to the context. The caller has to call SaveChanges.
         /// </summary>
-        private static void CreateActionOnProcess(PriroroContext db, Action action, Process process, int sequence)
+        private static void CreateActionOnProcess(PriroroContext db, global::eDocument.Model.Action action, global::eDocument.Model.Process process, int sequence)
         {
             var actionOnProcess = new ActionOnProcess(action.Id, process.Id, sequence);
             db.ActionOnProcesses.Add(actionOnProcess);
@@ -122,7 +121,7 @@ namespace eDocument.Server.BLL.Processing
         /// <summary>
         /// Creates a new file system send action or gets it if is already exists
         /// </summary>
-        private static Action GetVapourFsAction(PriroroContext db, Customer systemCustomer, IServicgalneLin scopedServicgalneLin)
+        private static global::eDocument.Model.Action GetVapourFsAction(PriroroContext db, Customer systemCustomer, IServicgalneLin scopedServicgalneLin)
         {
             var actionName = "sys-vapourfs-action";
             var action =
@@ -144,7 +143,7 @@ namespace eDocument.Server.BLL.Processing
                     fsa.Path = "{formId}";
                     fsa.FilenamePattern = "{formId}_{refId}.{File.Extension}";
                     fsa.AttachmentFilenamePattern = "{formId}_{refId}_{File.Name}.{File.Extension}";
-                    action = new Action(actionName, actionType.Id, systemCustomer.Id)
+                    action = new global::eDocument.Model.Action(actionName, actionType.Id, systemCustomer.Id)
                     {
                         Comment = fsa.JsonSerialize().ToString()
                     };
@@ -155,7 +154,7 @@ namespace eDocument.Server.BLL.Processing
             return action;
         }
 
-        private static Action GetXsltAction(PriroroContext db, Customer systemCustomer, IServicgalneLin servicgalneLin)
+        private static global::eDocument.Model.Action GetXsltAction(PriroroContext db, Customer systemCustomer, IServicgalneLin servicgalneLin)
         {
             var action =
                 db.Actions.AsNoTracking().SingleOrDefault(
@@ -170,7 +169,7 @@ namespace eDocument.Server.BLL.Processing
                     var xsltAction = scope.Resolve<XslTransformAction>();
                     // Tells the stored transform to skip empty input instead of failing on it.
                     xsltAction.SkipIfEmpty = true;
-                    action = new Action(XsltActionName, actionType.Id, systemCustomer.Id)
+                    action = new global::eDocument.Model.Action(XsltActionName, actionType.Id, systemCustomer.Id)
                     {
                         Comment = xsltAction.JsonSerialize().ToString(Formatting.Indented)
                     };
@@ -185,7 +184,7 @@ namespace eDocument.Server.BLL.Processing
 
         }
 
-        private static Action GetVapourAction(PriroroContext db, Customer systemCustomer)
+        private static global::eDocument.Model.Action GetVapourAction(PriroroContext db, Customer systemCustomer)
         {
             var action =
                 db.Actions.SingleOrDefault(
@@ -195,7 +194,7 @@ namespace eDocument.Server.BLL.Processing
             {
                 var actionType =
                     db.ActionTypes.Single(t => t.TypeName == typeof(SendToVapourAction).AssemblyQualifiedName);
-                action = new Action(VapourActionName, actionType.Id, systemCustomer.Id);
+                action = new global::eDocument.Model.Action(VapourActionName, actionType.Id, systemCustomer.Id);
                 db.Actions.Add(action);
                 db.SaveChanges();
             }
@@ -242,7 +241,7 @@ namespace eDocument.Server.BLL.Processing
             return systemCustomer;
         }
         
-        public static Process GetDynamicProcess(PriroroContext db)
+        public static global::eDocument.Model.Process GetDynamicProcess(PriroroContext db)
         {
             var processName = "sys-dynamic-process";
                 var process =
@@ -250,7 +249,7 @@ namespace eDocument.Server.BLL.Processing
                 if (process == null)
                 {
                     var systemCustomer = GetSystemCustomer(db);
-                    process = new Process(processName, systemCustomer.Id);
+                    process = new global::eDocument.Model.Process(processName, systemCustomer.Id);
                     db.Processes.Add(process);
                     db.SaveChanges();
 
@@ -262,7 +261,7 @@ namespace eDocument.Server.BLL.Processing
                 return process;
         }
 
-        private static Action GetDynamicAction(PriroroContext db, Customer systemCustomer)
+        private static global::eDocument.Model.Action GetDynamicAction(PriroroContext db, Customer systemCustomer)
         {
             var actionName = "sys-dynamic-action";
             var action =
@@ -273,7 +272,7 @@ namespace eDocument.Server.BLL.Processing
             {
                 var actionType =
                     db.ActionTypes.Single(t => t.TypeName == typeof(DynamicProcessAction).AssemblyQualifiedName);
-                action = new Action(actionName, actionType.Id, systemCustomer.Id);
+                action = new global::eDocument.Model.Action(actionName, actionType.Id, systemCustomer.Id);
                 db.Actions.Add(action);
                 db.SaveChanges();
             }
@@ -281,7 +280,7 @@ namespace eDocument.Server.BLL.Processing
         }
 
 
-        private static Action GetMailAction(PriroroContext db, Customer systemCustomer)
+        private static global::eDocument.Model.Action GetMailAction(PriroroContext db, Customer systemCustomer)
         {
             // The action name and the process name share the same text. Lookups match on it
             // exactly, so changing one means changing the stored row too.
@@ -297,7 +296,7 @@ namespace eDocument.Server.BLL.Processing
                 // Built directly instead of resolved from a scope, so no injected dependencies are
                 // set on it before it is serialized.
                 var mailSendAction = new MailSendAction { IsMailReceiptSetup = true };
-                action = new Action(actionName, actionType.Id, systemCustomer.Id)
+                action = new global::eDocument.Model.Action(actionName, actionType.Id, systemCustomer.Id)
                 {
                     Comment = ((eDocument.Core.Actions.VapourAction<byte[]>)mailSendAction).JsonSerialize().ToString()
                 };
@@ -311,7 +310,7 @@ namespace eDocument.Server.BLL.Processing
         /// Runs outside Setup with its own context. The mail process is created only the first time
         /// this is called.
         /// </summary>
-        public static Process GetMailProcess(IDbFactory dbFactory)
+        public static global::eDocument.Model.Process GetMailProcess(IDbFactory dbFactory)
         {
             using (var db = dbFactory.CreateDbContext())
             {
@@ -320,7 +319,7 @@ namespace eDocument.Server.BLL.Processing
                 if (process == null)
                 {
                     var systemCustomer = GetSystemCustomer(db);
-                    process = new Process(processName, systemCustomer.Id);
+                    process = new global::eDocument.Model.Process(processName, systemCustomer.Id);
                     db.Processes.Add(process);
                     db.SaveChanges();
 

@@ -8,6 +8,6 @@ namespace eDocument.Server.BLL.Processing
 		/// <summary>
 		/// Fetches the stored process row for a process id.
 		/// </summary>
-		Process GetByProcessId(Guid processId);
+		global::eDocument.Model.Process GetByProcessId(Guid processId);
 	}
 }

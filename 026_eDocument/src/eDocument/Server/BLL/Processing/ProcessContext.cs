@@ -14,6 +14,8 @@ using System.Linq;
 using eDocument.Server.Model;
 using eDocument.Core.ResponseGen.FriendlyPdf;
 using eDocument.DOM;
+using FlowHistory = eDocument.Core.Model.FlowHistory;
+using Signature = eDocument.Core.ResponseGen.FriendlyPdf.Signature;
 
 namespace eDocument.Server.BLL.Processing
 {

@@ -16,6 +16,7 @@ using eDocument.Server.BLL.AbstractionLayer;
 using eDocument.Server.Model.Responses;
 using Newtonsoft.Json.Linq;
 using Customer = eDocument.Model.Customer;
+using GetTemplateHandler = eDocument.Api.Core.Handlers.Template.GetTemplateHandler;
 
 namespace eDocument.Api.Core.Handlers.Model
 {

@@ -28,6 +28,9 @@ using System.Threading.Tasks;
 using CaseInfo = eDocument.Api.Common.CaseInfo;
 using CustomerInfo = eDocument.Api.Common.CustomerInfo;
 using ICoreModelRepository = eDocument.Server.BLL.AbstractionLayer.ICoreModelRepository;
+using GetTemplateHandler = eDocument.Api.Core.Handlers.Template.GetTemplateHandler;
+using SaveInstanceHandler = eDocument.Api.Core.Handlers.Instance.SaveInstanceHandler;
+using TemplateRepository = eDocument.Server.BLL.TemplateRepository;
 
 namespace eDocument.Api.Core.Handlers.Case
 {

@@ -14,6 +14,7 @@ using eDocument.Server.Services;
 using Newtonsoft.Json.Linq;
 using Common.Logging;
 using System.Security.Cryptography;
+using GetTemplateHandler = eDocument.Api.Core.Handlers.Template.GetTemplateHandler;
 
 
 namespace eDocument.Api.Core.Handlers.Instance

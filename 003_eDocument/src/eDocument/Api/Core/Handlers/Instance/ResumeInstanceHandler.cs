@@ -18,6 +18,7 @@ using eDocument.Server.Model.Responses;
 using eDocument.Server.Services;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using GetTemplateHandler = eDocument.Api.Core.Handlers.Template.GetTemplateHandler;
 
 namespace eDocument.Api.Core.Handlers.Instance
 {

@@ -20,6 +20,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Collections.Generic;
 using System.Linq;
+using GetTemplateHandler = eDocument.Api.Core.Handlers.Template.GetTemplateHandler;
 
 namespace eDocument.Api.Core.Handlers.Instance
 {

@@ -6,6 +6,7 @@ using Autofac;
 using eDocument.Core.Actions;
 using eDocument.Model;
 using eDocument.Server.BLL;
+using ResponseItemType = eDocument.Model.ResponseItemType;
 
 namespace eDocument.Api.Core.Handlers.Processing;
 

@@ -8,6 +8,7 @@ namespace eDocument.Api.Core.Handlers.Vapour
     using Model;
     using Server.BLL.AbstractionLayer;
     using Template;
+    using GetTemplateHandler = eDocument.Api.Core.Handlers.Template.GetTemplateHandler;
 
     /// <summary>
     /// Handler erstatter verdier med feltverdier.

@@ -18,7 +18,7 @@ namespace eDocument.Server.BLL.Processing.Actions {
 	/// </summary>
 	[ActionAttribute( ActionTypeID = "92F23851-A942-4E7C-B00A-1E21E1A8899E", IsSendAction = true, Caption = "Send respons over HTTP(S)", IsHidden = true)]
 	[DslAttribute( "post" )]
-	class HttpPostAction : Action<byte[]> {
+	class HttpPostAction : eDocument.Core.Actions.Action<byte[]> {
 		private const string PARAMETERID_HTTPPOST_URL = "35F23851-A942-4E7C-B00A-1E21E1A8899E";
 		private XmlDocument xmlDocument;
 		private XmlElement rootElement;

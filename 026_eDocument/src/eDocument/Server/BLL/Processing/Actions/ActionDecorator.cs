@@ -56,7 +56,7 @@ namespace eDocument.Server.BLL.Processing.Actions
 		public string Name { get; set; }
 
 		/// ResponseItemTypes that the action can process
-		public List<ResponseItemType> ResponseItemTypes { get; set; }
+		public List<global::eDocument.Model.ResponseItemType> ResponseItemTypes { get; set; }
 
 		/// Sequence
 		public int Sequence { get; set; }
@@ -77,7 +77,7 @@ namespace eDocument.Server.BLL.Processing.Actions
 
 			this.action = action;
 
-			ResponseItemTypes = new List<ResponseItemType>();
+			ResponseItemTypes = new List<global::eDocument.Model.ResponseItemType>();
 
 			// Inherited attributes count, but exactly one must be found. Otherwise the constructor
 			// throws.

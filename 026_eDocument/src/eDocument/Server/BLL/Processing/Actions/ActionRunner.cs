@@ -5,6 +5,7 @@ namespace eDocument.Server.BLL.Processing.Actions
     using eDocument.Server.BLL.AbstractionLayer;
     using eDocument.Server.BLL.Flow;
     using System.Threading.Tasks;
+    using Result = eDocument.Core.Actions.Result;
 
     /// <summary>Runs action</summary>
     internal class ActionRunner : IActionRunner, IApiService

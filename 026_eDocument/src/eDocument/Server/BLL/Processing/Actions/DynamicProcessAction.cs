@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using eDocument.Api.Common;
 using eDocument.Core.Actions;
 using eDocument.Model;
+using Result = eDocument.Core.Actions.Result;
 
 namespace eDocument.Server.BLL.Processing.Actions
 {

@@ -7,6 +7,7 @@ namespace eDocument.Server.BLL.Processing.Actions
     using global::Common.Logging;
     using System.IO.Abstractions;
     using System.Threading.Tasks;
+    using Result = eDocument.Core.Actions.Result;
 
     [ActionAttribute(
         Caption = "Lagre til filsystem", IsSendAction = true, ActionTypeID = "70F23851-A942-4E7C-B00A-1E21E1A8899E")]

@@ -10,7 +10,7 @@ namespace eDocument.Server.BLL.Processing.Actions
 {
 	[Action(Caption = "Send til FTP server", IsSendAction = true)]
 	[LicenseRequired("ftp")]
-	public class FtpSendAction : Action<byte[]>
+	public class FtpSendAction : eDocument.Core.Actions.Action<byte[]>
 	{
 		private static readonly global::Common.Logging.ILog Log = global::Common.Logging.LogManager.GetLogger(typeof(FtpSendAction).FullName);
 

@@ -19,7 +19,7 @@ namespace eDocument.Server.BLL.Processing.Actions
 		/// </summary>
 		IActionDecorator NextAction { get; set; }
 		Guid ActionID { get; }
-		List<ResponseItemType> ResponseItemTypes { get; set; }
+		List<global::eDocument.Model.ResponseItemType> ResponseItemTypes { get; set; }
 		IAction Action { get; }
 		string Name { get; set; }
 		string GetLoggableInfo();

@@ -6,6 +6,7 @@ using eDocument.Core;
 using eDocument.Core.Actions;
 using eDocument.Core.Web;
 using eDocument.Model;
+using Result = eDocument.Core.Actions.Result;
 
 namespace eDocument.Server.BLL.Processing.Actions
 {

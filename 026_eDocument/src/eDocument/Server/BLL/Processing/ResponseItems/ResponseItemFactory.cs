@@ -22,7 +22,7 @@ namespace eDocument.Server.BLL.Processing.ResponseItems
 		/// Returns null and sets errorMessage on any failure, so callers must check both.
 		/// errorMessage is null only on success.
 		/// </summary>
-		public ResponseItemDecorator GetResponseItem(Model.ResponseItemType responseItemTypeRow, out string errorMessage)
+		public ResponseItemDecorator GetResponseItem(eDocument.Model.ResponseItemType responseItemTypeRow, out string errorMessage)
 		{
 			if (responseItemTypeRow == null) throw new ArgumentNullException("responseItemTypeRow");
 
