@@ -25,10 +25,10 @@ namespace eDocument.Tests.Admin
 			HttpContext.Current = null;
 		}
 
-		private void LicenceWithAdminUsers(int current, int max)
+		private void LicenceWithAdminUsers(int current, int max, string modules = "designer|")
 		{
 			_api.Answer = (request, body) => request.Url.AbsolutePath == "/licenses/licenseByCustomerId"
-				? (200, "application/json", "{\"Modules\":\"designer|\",\"MaxAdminUserCount\":" + max + ",\"LicenseRequest\":{\"CurrentAdminUserCount\":" + current + "}}")
+				? (200, "application/json", "{\"Modules\":\"" + modules + "\",\"MaxAdminUserCount\":" + max + ",\"LicenseRequest\":{\"CurrentAdminUserCount\":" + current + "}}")
 				: (404, "text/plain", "");
 		}
 
@@ -72,6 +72,21 @@ namespace eDocument.Tests.Admin
 			_api.Answer = (request, body) => (404, "text/plain", "no licence");
 			var unlicensed = new MenuCreator(new AdminUser { IsSuperAdmin = false }).Create(UserRoles.Integration);
 			Assert.Empty(unlicensed.Group.Item);
+		}
+	
+		[Fact]
+		public void Menu_builder_hides_the_receiving_clients_of_a_licence_without_the_vault_module()
+		{
+			Request(new Customer { Id = Guid.NewGuid(), AdditionalModules = string.Empty });
+
+			LicenceWithAdminUsers(current: 1, max: 5, modules: "designer|priroro-vault|");
+			var withVault = new MenuCreator(new AdminUser { IsSuperAdmin = false }).Create(UserRoles.Integration);
+			Assert.Contains(withVault.Group.Item.SelectMany(group => group.Group.Item), item => item.Href == "/VapourClients/List.aspx");
+
+			LicenceWithAdminUsers(current: 1, max: 5, modules: "designer|");
+			var withoutVault = new MenuCreator(new AdminUser { IsSuperAdmin = false }).Create(UserRoles.Integration);
+			Assert.Contains(withoutVault.Group.Item.SelectMany(group => group.Group.Item), item => item.Href == "/Process/List.aspx");
+			Assert.DoesNotContain(withoutVault.Group.Item.SelectMany(group => group.Group.Item), item => item.Href == "/VapourClients/List.aspx");
 		}
 	}
 }

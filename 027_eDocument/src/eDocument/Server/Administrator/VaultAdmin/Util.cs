@@ -17,8 +17,11 @@ namespace eDocument.Server.Administrator.VaultAdmin
     {
         private const string ConnectionStringName = "priroro-vault-ConnectionString";
 
-        /// <summary>True when the vault's database is configured for this site.</summary>
-        public static bool IsVaultConfigured => ConfigurationManager.ConnectionStrings[ConnectionStringName] != null;
+        /// <summary>True when the vault's database is configured for this site (read once: the site's
+        /// connection strings change only with a restart).</summary>
+        public static bool IsVaultConfigured => VaultConfigured.Value;
+
+        private static readonly Lazy<bool> VaultConfigured = new Lazy<bool>(() => ConfigurationManager.ConnectionStrings[ConnectionStringName] != null);
 
         /// <summary>
         /// Creates the customer in the vault with its save/resume key, and makes the administrator
