@@ -12,6 +12,9 @@ namespace eDocument.Core.Actions
 		Resume = 2,
 		Restart = 4,
 		All = 7,
-		NewAndRestart = 5
+		NewAndRestart = 5,
+		// Modes an action may name for sending an event and for finishing a process that had errors.
+		SendEvent = 8,
+		FinishWithErrors = 16
 	}
 }

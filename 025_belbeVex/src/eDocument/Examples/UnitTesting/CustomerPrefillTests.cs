@@ -58,7 +58,6 @@ namespace eDocument.Examples.UnitTesting
         }
 
 		[Test(Description = "Verifies that prefill fails with exception when CustomerService doesn't return a customer.")]
-		[ExpectedException(typeof (ApplicationException))]
 		public void Prefill_throws_exception_when_customerService_returns_null()
 		{
 			using (_mocks.Record())
@@ -68,7 +67,7 @@ namespace eDocument.Examples.UnitTesting
 
 			using (_mocks.Playback())
 			{
-				_customerPrefill.Trigger(_model);
+				NUnit.Framework.Assert.Throws<ApplicationException>(() => _customerPrefill.Trigger(_model));
 			}
 		}
 
