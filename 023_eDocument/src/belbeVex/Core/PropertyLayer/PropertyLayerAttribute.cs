@@ -78,7 +78,8 @@ namespace eDocument.Core.PropertyLayer
                 var info = key.Item1.GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
                     .First(p => p.Name == key.Item2);
                 var method = key.Item3 ? info.GetGetMethod(true) : info.GetSetMethod(true);
-                var aspect = info.GetCustomAttribute<PropertyLayerAttribute>(true) ?? method.GetCustomAttribute<PropertyLayerAttribute>(true) ?? new PropertyLayerAttribute();
+                // Mono returns an inherited attribute twice for a property the type does not override: the first counts.
+                var aspect = info.GetCustomAttributes<PropertyLayerAttribute>(true).FirstOrDefault() ?? method.GetCustomAttributes<PropertyLayerAttribute>(true).FirstOrDefault() ?? new PropertyLayerAttribute();
                 return Tuple.Create(aspect, method);
             });
             var args = new MethodExecutionArgs(instance, isGet ? new Arguments() : new Arguments(value)) { Method = accessor.Item2 };

@@ -508,8 +508,9 @@ namespace eDocument.Core.JsonSerializer
             Dictionary<string, JsonSerializableProperty> props = new Dictionary<string, JsonSerializableProperty>();
             foreach (PropertyInfo property in properties)
             {
-                // Get our attribue on property
-                List<JsonSerializableAttribute> attributes = property.GetCustomAttributes<JsonSerializableAttribute>().Where(x => x.Mode.HasFlag(serializeMode)).ToList();
+                // Get our attribue on property. Mono returns an inherited attribute once more for a property the
+                // type does not override; equal copies count once.
+                List<JsonSerializableAttribute> attributes = property.GetCustomAttributes<JsonSerializableAttribute>().Where(x => x.Mode.HasFlag(serializeMode)).Distinct().ToList();
                 if (!attributes.Any())
                 {
                     continue;
