@@ -24,7 +24,7 @@ namespace skjema.fs
             PersonligEmail = 7
         }
         
-        [Localizable(true)]
+        [System.ComponentModel.Localizable(true)]
         public string StudentNotFoundMessage { get; set; }
         
         /// <summary>

@@ -33,10 +33,10 @@ namespace skjema.fs
             public string Fnr;
         }
         
-        [Localizable(true)]
+        [System.ComponentModel.Localizable(true)]
         public string StudentFagNotFoundMessage { get; set; }
         
-        [Localizable(true)]
+        [System.ComponentModel.Localizable(true)]
         public string StudieprogramNotFoundMessage { get; set; }
 
         public override async Task Trigger(PrefillIntegrationContext context)
