@@ -2,6 +2,7 @@ using eDocument.Controls;
 using eDocument.Core.Fluent;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using Assert = Xunit.Assert;
 using Zenvolin.Map;
 
 namespace eDocument.Tests.Plugins

@@ -11,10 +11,13 @@ namespace eDocument.KulturNav
     /// </summary>
     class PrefillHelper
     {
+        // The registry's API; the setting eDocument.KulturNav.Url points it at another address.
+        private static readonly string ApiUrl = System.Configuration.ConfigurationManager.AppSettings["eDocument.KulturNav.Url"] ?? "https://kulturnav.org/api/";
+
         public static JArray GetArrayJson(string input, HttpClient client)
         {
             JObject resultJson = null;
-            var requestString = $"https://kulturnav.org/api/{input}";
+            var requestString = $"{ApiUrl}{input}";
 
             // Outside a web request there is no cache, so every call goes to the network.
             if (HttpContext.Current != null && HttpContext.Current.Cache[requestString] != null)
