@@ -5,9 +5,9 @@ using System.Web;
 namespace eDocument.Tests.Viewer
 {
     /// <summary>
-    /// Lets System.Web run in the test process as in a site: the application's path (with an empty
-    /// web.config) is set on the AppDomain as the hosting runtime does, and each request gets its own
-    /// HttpContext.
+    /// Lets System.Web run in the test process as in a site: the application's path (whose web.config
+    /// is the test assembly's own config, so the settings other tests read stay the same) is set on the
+    /// AppDomain as the hosting runtime does, and each request gets its own HttpContext.
     /// </summary>
     internal static class WebHost
     {
@@ -22,7 +22,7 @@ namespace eDocument.Tests.Viewer
                 {
                     _path = Path.Combine(Path.GetTempPath(), "eDocument.Tests.Site" + Path.DirectorySeparatorChar);
                     Directory.CreateDirectory(_path);
-                    File.WriteAllText(Path.Combine(_path, "web.config"), "<?xml version=\"1.0\"?><configuration></configuration>");
+                    File.Copy(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile, Path.Combine(_path, "web.config"), true);
                     AppDomain.CurrentDomain.SetData(".appPath", _path);
                     AppDomain.CurrentDomain.SetData(".appVPath", "/");
                     AppDomain.CurrentDomain.SetData(".appId", "eDocument.Tests");
