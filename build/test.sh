@@ -14,7 +14,7 @@ mkdir -p tests/results
 passed=0; failed=0
 add_counts() {
   if [ -f "$1" ]; then
-    counts=$(python3 -c "import sys,xml.etree.ElementTree as E; a=E.parse(sys.argv[1]).getroot().find('assembly'); print(int(a.get('passed')), int(a.get('failed'))+int(a.get('errors')))" "$1")
+    counts=$(python3 -c "import sys,xml.etree.ElementTree as E; a=E.parse(sys.argv[1]).getroot().find('assembly'); n=lambda k: int(a.get(k) or 0); print(n('passed'), n('failed')+n('errors'))" "$1")
     passed=$((passed + ${counts% *})); failed=$((failed + ${counts#* }))
   else
     failed=$((failed + 1))

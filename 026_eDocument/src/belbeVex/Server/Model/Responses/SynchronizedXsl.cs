@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations.Schema;
 using System.Runtime.Serialization;
 using eDocument.Model;
 
@@ -10,6 +11,7 @@ namespace eDocument.Server.Model.Responses
     /// </summary>
     [Serializable]
     [DataContract()]
+    [NotMapped] // a response type, not an entity of the model
     public class SynchronizedXsl : Xsl
     {
         [DataMember]
