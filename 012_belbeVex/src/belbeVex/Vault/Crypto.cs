@@ -109,7 +109,7 @@ namespace eDocument.Vault
         /// <summary>
         /// Requires the container to already exist; returns the public key blob.
         /// </summary>
-        internal static byte[] GetKey (eDocument.Vault.Models.Key key, KeyInstance keyInstance)
+        public static byte[] GetKey (eDocument.Vault.Models.Key key, KeyInstance keyInstance)
         {
             var csp = GetCspParameters(key, keyInstance, false);
             var result = GetKeyBinary(keyInstance, csp);

@@ -3,8 +3,6 @@ using System;
 using System.Web.Http;
 using System.Web.Routing;
 using eDocument.Core.Web.Filters;
-using eDocument.Core.Web.Http;
-using eDocument.Core.Web.Token.Models;
 using eDocument.Vault.Controllers;
 using eDocument.Vault.Models;
 

@@ -143,7 +143,7 @@ namespace eDocument.Vault.Controllers
                 throw new Exception(error);
 
             byte[] modelString = System.Convert.FromBase64String(encryptedModelString);
-            byte[] decryptedModel = Vault.Models.Crypto.Decrypt(modelString, key, keyInstance);
+            byte[] decryptedModel = Crypto.Decrypt(modelString, key, keyInstance);
             var modelStr = System.Text.Encoding.UTF8.GetString(decryptedModel);
             return modelStr;
         }

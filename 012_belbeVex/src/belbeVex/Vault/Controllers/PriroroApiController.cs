@@ -10,7 +10,6 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Web.Http;
 using eDocument.Core.Web;
-using eDocument.Core.Web.Http;
 using eDocument.Vault.Models;
 using eDocument.Core.Web.Filters;
 

@@ -134,8 +134,8 @@ namespace eDocument.Vault.Controllers
 
     private bool AuthenticateVapourClient(out string apiToken, out VapourClient vapourClient, out HttpResponseMessage errorResponse)
     {
-      var vaultToken = Request.Headers.GetValues("X-priroro-vaultToken")?.FirstOrDefault();
-      apiToken = Request.Headers.GetValues("X-priroro-apiToken")?.FirstOrDefault();
+      var vaultToken = (Request.Headers.TryGetValues("X-priroro-vaultToken", out var vaultTokens) ? vaultTokens.FirstOrDefault() : null);
+      apiToken = (Request.Headers.TryGetValues("X-priroro-apiToken", out var apiTokens) ? apiTokens.FirstOrDefault() : null);
 
       vapourClient = null;
       if (string.IsNullOrWhiteSpace(vaultToken))
@@ -182,7 +182,7 @@ namespace eDocument.Vault.Controllers
         return errorResponse;
 
       var response = new HttpResponseMessage(HttpStatusCode.OK);
-      var bundleToken = Request.Headers.GetValues("X-priroro-bundleToken")?.FirstOrDefault();
+      var bundleToken = (Request.Headers.TryGetValues("X-priroro-bundleToken", out var bundleTokens) ? bundleTokens.FirstOrDefault() : null);
       if (string.IsNullOrWhiteSpace(bundleToken))
         return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "Missing header X-priroro-bundleToken");
 
@@ -222,7 +222,7 @@ namespace eDocument.Vault.Controllers
       public string ModelMetaXml;
 
       [JsonProperty("customer")]
-      public Core.Actions.Consumer Customer { get; set; }
+      public Core.Consumer Customer { get; set; }
     }
 
     private async Task<JObject> GetBundleContents(VapourClient vapourClient, string apiToken, string bundleToken)

@@ -1,6 +1,5 @@
 using eDocument.Core.Web;
-using eDocument.Core.Web.ApiException;
-using eDocument.Core.Web.ApiUser;
+using static eDocument.Core.Web.ApiUser;
 using eDocument.Core.Web.Filters;
 using eDocument.Vault.Models;
 using Newtonsoft.Json;
@@ -15,7 +14,7 @@ namespace eDocument.Vault.Controllers
 {
     public class KeyController : BaseController
     {
-        private static Common.Logging.ILog Log = Common.Logging.LogManager.GetLogger<KeyController>();
+        private static global::Common.Logging.ILog Log = global::Common.Logging.LogManager.GetLogger<KeyController>();
 
         [AcceptVerbs("GET")]
         [Route("{customerUsername}/key")]

@@ -1,6 +1,7 @@
 using eDocument.Core.Web;
-using eDocument.Core.Web.ApiUser;
+using static eDocument.Core.Web.ApiUser;
 using eDocument.Core.Web.Filters;
+using eDocument.Vault.Models;
 using Microsoft.AspNetCore.Cryptography.KeyDerivation;
 using Newtonsoft.Json.Linq;
 using System;
@@ -18,7 +19,7 @@ namespace eDocument.Vault.Controllers
 {
     public partial class LogInController : ApiController
     {
-        private static readonly Common.Logging.ILog Log = Common.Logging.LogManager.GetLogger(typeof(LogInController).FullName);
+        private static readonly global::Common.Logging.ILog Log = global::Common.Logging.LogManager.GetLogger(typeof(LogInController).FullName);
         private static readonly bool MockIdPorten = false;
         private static bool _debug = false;
 

@@ -1,0 +1,15 @@
+namespace eDocument.Vault.Controllers
+{
+    /// <summary>
+    /// The body of an answer that gives back the id of what a request created, as {"Id": …}.
+    /// </summary>
+    public sealed class i<T>
+    {
+        public i(T id)
+        {
+            Id = id;
+        }
+
+        public T Id { get; }
+    }
+}
