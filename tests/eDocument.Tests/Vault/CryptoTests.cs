@@ -11,7 +11,7 @@ namespace eDocument.Tests.Vault
     public class CryptoTests
     {
         // What a client does with the vault's public key: wrapped symmetric key, IV, then ciphertext.
-        private static byte[] Encrypt(byte[] publicKeyBlob, byte[] plain)
+        internal static byte[] Encrypt(byte[] publicKeyBlob, byte[] plain)
         {
             using (var rsa = new RSACryptoServiceProvider())
             using (var rij = new RijndaelManaged())
