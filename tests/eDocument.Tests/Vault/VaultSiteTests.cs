@@ -38,6 +38,15 @@ namespace eDocument.Tests.Vault
             return (id, client.Value<string>("Token"));
         }
 
+        /// <summary>The token of a citizen signed in through the mock ID-porten's assertion.</summary>
+        private string CitizenToken()
+        {
+            var tokenJson = new JObject { ["uid"] = "01017012345", ["success"] = true, ["securityLevel"] = 4, ["idleTimeoutMinutes"] = "20" }.ToString();
+            var assertion = _site.Send(HttpMethod.Get, _site.Customer + "/login/assertion?returnUrl=" + Uri.EscapeDataString(_site.Url) + "&tokenJson=" + Uri.EscapeDataString(tokenJson));
+            Assert.Equal(HttpStatusCode.Found, assertion.StatusCode);
+            return assertion.Headers.GetValues("Set-Cookie").First(c => c.StartsWith("token=")).Split(';')[0].Substring(6);
+        }
+
         [Fact]
         public void Status_answers_with_the_database_reached()
         {
@@ -134,16 +143,34 @@ namespace eDocument.Tests.Vault
         }
 
         [Fact]
+        public void A_citizens_locked_case_goes_to_the_api_decrypted_with_the_user()
+        {
+            var api = Task.Run(() =>
+            {
+                var context = _site.Api.GetContext();
+                var request = JObject.Parse(new System.IO.StreamReader(context.Request.InputStream).ReadToEnd());
+                var body = Encoding.UTF8.GetBytes(new JObject { ["path"] = context.Request.Url.AbsolutePath, ["model"] = request["model"], ["user"] = request["user"]["id"] }.ToString());
+                context.Response.ContentType = "application/json";
+                context.Response.OutputStream.Write(body, 0, body.Length);
+                context.Response.Close();
+            });
+
+            var unlocked = Json(_site.Send(HttpMethod.Post, _site.Customer + "/case/unlock", CitizenToken(), new JObject { ["instanceId"] = Guid.NewGuid().ToString(), ["model"] = Encrypt("{\"Felt1\":\"låst verdi\"}") }));
+
+            Assert.True(api.Wait(10000));
+            Assert.Equal("/" + _site.Customer + "/vault/model", unlocked.Value<string>("path"));
+            Assert.Equal("{\"Felt1\":\"låst verdi\"}", unlocked.Value<string>("model"));
+            Assert.Equal("01017012345", unlocked.Value<string>("user"));
+        }
+
+        [Fact]
         public void A_citizen_signs_in_through_the_mock_id_porten_and_out_again()
         {
             var login = _site.Send(HttpMethod.Get, _site.Customer + "/login?returnUrl=" + Uri.EscapeDataString(_site.Url + "client/" + _site.Customer));
             Assert.Equal(HttpStatusCode.Found, login.StatusCode);
             Assert.Contains("onBehalfOf=aldefen" + _site.Customer, login.Headers.Location.Query);
 
-            var tokenJson = new JObject { ["uid"] = "01017012345", ["success"] = true, ["securityLevel"] = 4, ["idleTimeoutMinutes"] = "20" }.ToString();
-            var assertion = _site.Send(HttpMethod.Get, _site.Customer + "/login/assertion?returnUrl=" + Uri.EscapeDataString(_site.Url) + "&tokenJson=" + Uri.EscapeDataString(tokenJson));
-            Assert.Equal(HttpStatusCode.Found, assertion.StatusCode);
-            var token = assertion.Headers.GetValues("Set-Cookie").First(c => c.StartsWith("token=")).Split(';')[0].Substring(6);
+            var token = CitizenToken();
             Assert.Equal("01017012345", Json(_site.Send(HttpMethod.Get, _site.Customer + "/login/authenticatedUser", token)).Value<string>("id"));
 
             var page = _site.Send(HttpMethod.Get, "client/" + _site.Customer, token);
