@@ -16,6 +16,16 @@ namespace eDocument.Consumer.Service {
 
     [Serializable, XmlType(Namespace="http://forms.example/")]
     public class KommuneSkjema {
+        public System.Guid KommuneSkjemaID { get; set; }
+        public string Name { get; set; }
+        public string Comment { get; set; }
+        public System.Guid ConsumerID { get; set; }
+        public System.DateTime CreatedOn { get; set; }
+        public string URL { get; set; }
+        public string FileType { get; set; }
+        public byte[] Binary { get; set; }
+        public bool OpenInNewWindow { get; set; }
+        public System.Guid eDocumentTemplateCategoryID { get; set; }
     }
 
     [Serializable, XmlType(Namespace="http://forms.example/")]

@@ -3830,6 +3830,23 @@ namespace eDocument.DOM
         }
 
         /// <summary>
+        /// Reads a form from a file holding its binary representation (as Save writes it, and as a
+        /// template version's file is stored).
+        /// </summary>
+        public static priroRo Open(string fileName)
+        {
+            return BinaryDeserialize(System.IO.File.ReadAllBytes(fileName));
+        }
+
+        /// <summary>
+        /// Writes the form's binary representation to a file.
+        /// </summary>
+        public void Save(string fileName)
+        {
+            System.IO.File.WriteAllBytes(fileName, BinarySerialize());
+        }
+
+        /// <summary>
         /// Gets the first field with a certain id.
         /// </summary>
         /// <param name="fieldId">Id of the field.</param>

@@ -11,6 +11,7 @@ using Common.Logging;
 
 namespace Solnozo.Administrator
 {
+    using ConsumerService = eDocument.Consumer.ConsumerService;
     public class EditConsumerProfile : Page
     {
         protected eDocumentDataSet eDocumentDataSet;

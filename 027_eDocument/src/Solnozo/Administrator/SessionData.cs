@@ -27,7 +27,7 @@ namespace Solnozo.Administrator
         {
             foreach (var key in new[] { SessionKeys.CONSUMER, SessionKeys.CATEGORYNAME, SessionKeys.CATEGORYID, SessionKeys.SUBSCRIPTIONID,
                 SessionKeys.TEMPLATEID, SessionKeys.TEMPLATENAME, SessionKeys.FIELDRELATIONID, SessionKeys.FIELDRELATION,
-                SessionKeys.INTEGRATIONITEMS, SessionKeys.CATEGORIESTEMPLATESDATASET, SessionKeys.XMLADAPTERS })
+                SessionKeys.INTEGRATIONITEMS, SessionKeys.CATEGORIESTEMPLATESDATASET, SessionKeys.XMLADAPTERS, SessionKeys.USESPECIFICSORTSEQUENCE })
             {
                 HttpContext.Current.Session.Remove(key);
             }
@@ -73,6 +73,21 @@ namespace Solnozo.Administrator
         {
             get { return (ArrayList)Get(SessionKeys.INTEGRATIONITEMS); }
             set { Set(SessionKeys.INTEGRATIONITEMS, value); }
+        }
+
+        /// <summary>The field relation of the template whose integration items and XML adapters are being edited.</summary>
+        public static global::eDocument.Controls.FieldRelations.FieldRelation FieldRelation
+        {
+            get { return (global::eDocument.Controls.FieldRelations.FieldRelation)Get(SessionKeys.FIELDRELATION); }
+            set { Set(SessionKeys.FIELDRELATION, value); }
+        }
+
+        /// <summary>True while the items are kept in the sequence the administrator set: the sort
+        /// links are disabled and the rows show their sequence columns.</summary>
+        public static bool UseSpecificSortSequence
+        {
+            get { return Get(SessionKeys.USESPECIFICSORTSEQUENCE) is bool use && use; }
+            set { Set(SessionKeys.USESPECIFICSORTSEQUENCE, value); }
         }
 
         public static ArrayList XmlAdapters

@@ -233,6 +233,9 @@ namespace eDocument.Controls.FieldRelations
         }
 
         public Field Field { get; set; }
+
+        /// <summary>The caption the relation shows for the field (kept even where the field is missing).</summary>
+        public string Caption { get; set; }
     }
 
     /// <summary>

@@ -73,5 +73,10 @@ namespace Solnozo.Administrator.Common
         /// XmlAdapters used in frmEditCategory page.
         /// </summary>
         public const String XMLADAPTERS = "__xmladpts";
+
+        /// <summary>
+        /// Whether the field relation's items keep the administrator's sequence.
+        /// </summary>
+        public const String USESPECIFICSORTSEQUENCE = "__usesrtseq";
     }
 }

@@ -1,10 +1,11 @@
 namespace Solnozo.Administrator.Controls.FieldRelation
 {
+  using SessionData = Solnozo.Administrator.SessionData;
+  using IntegrationItem = eDocument.Server.Administrator.eDocument.Server.Services.IntegrationItem;
   using System;
   using System.Web;
   using System.Web.UI;
   using System.Web.UI.WebControls;
-  using eDocument.Controls.WebControls;
   using eDocument.Controls.FieldRelations;
   using System.Text;
   using System.Collections;

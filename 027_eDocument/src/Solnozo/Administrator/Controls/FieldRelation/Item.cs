@@ -89,7 +89,7 @@ namespace Solnozo.Administrator.Controls.FieldRelation
 					{
 						if (SessionData.FieldRelation.DependentFields[i] != null)
 						{
-							if (string.Compare(SessionData.FieldRelation.DependentFields[i].Field.Name, dependentValue.FieldName, false) == 0)
+							if (string.Compare(((eDocument.Core.INameable)SessionData.FieldRelation.DependentFields[i].Field).Name, dependentValue.FieldName, false) == 0)
 							{
 								if (SessionData.UseSpecificSortSequence)
 								{
@@ -112,7 +112,7 @@ namespace Solnozo.Administrator.Controls.FieldRelation
 			// This returns null when the item carries no dependent values, or none whose FieldName
 			// matches the field. Callers then leave the cell empty or skip the text box.
 			if (_innerItem.DependentValue == null) return null;
-			return System.Linq.Enumerable.FirstOrDefault(_innerItem.DependentValue, dependentValue => dependentValue != null && dependentValue.FieldName == dependentField.Field.Name);
+			return System.Linq.Enumerable.FirstOrDefault(_innerItem.DependentValue, dependentValue => dependentValue != null && dependentValue.FieldName == ((eDocument.Core.INameable)dependentField.Field).Name);
 		}
 
 		private eDocument.Server.Administrator.eDocument.Server.Services.DependentValue GetDependentValueForDependentField(int index)

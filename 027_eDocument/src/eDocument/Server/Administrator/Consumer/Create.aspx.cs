@@ -255,7 +255,13 @@ namespace eDocument.Server.Administrator.Consumer {
 				isiConsumerRow.SourceSystemID = txtIsiUsername.Text.Trim();
 				isiConsumerRow.SourceSystemPassword = txtIsiPassword.Text.Trim();
 				isiConsumerRow.IsiServiceUrl = txtIsiUrl.Text.Trim();
-				isiConsumerRow.DestinationSystemID = txtIsiDestinationSystemID.Text.Trim();
+				// The destination system is the id of a DestinationSystem row; an empty or unreadable
+				// box leaves it unset.
+				Guid isiDestinationSystemID;
+				if (Guid.TryParse(txtIsiDestinationSystemID.Text.Trim(), out isiDestinationSystemID))
+					isiConsumerRow.DestinationSystemID = isiDestinationSystemID;
+				else
+					isiConsumerRow.SetDestinationSystemIDNull();
 				dataSet.IsiConsumer.AddIsiConsumerRow(isiConsumerRow);
 			}
 

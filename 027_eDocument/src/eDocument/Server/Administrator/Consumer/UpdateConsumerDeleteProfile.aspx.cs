@@ -29,7 +29,9 @@ namespace eDocument.Server.Administrator.Consumer
                 // The list-item table is read for display because it carries ConsumerName and
                 // ConsumerUsername alongside the counts.
                 var ds = service.GetConsumerDeleteProfileListItemByCreatedByConsumerID(SessionData.ConsumerID);
-                var consumerDeleteProfile = ds.ConsumerDeleteProfileListItem.FindByConsumerDeleteProfileID(consumerDeleteProfileID);
+                // The list-item table has no key, so the profile is looked up row by row.
+                var consumerDeleteProfile = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Cast<eDocumentDataSet.ConsumerDeleteProfileListItemRow>(ds.ConsumerDeleteProfileListItem),
+                    row => !row.IsConsumerDeleteProfileIDNull() && row.ConsumerDeleteProfileID == consumerDeleteProfileID);
 
                 lblConsumer.Text = String.Format("{0} ({1})",
                     consumerDeleteProfile.ConsumerName,

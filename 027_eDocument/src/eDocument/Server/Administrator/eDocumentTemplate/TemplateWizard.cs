@@ -14,6 +14,8 @@ using Action = eDocument.Model.Action;
 namespace eDocument.Server.Administrator.eDocumentTemplate
 {
     using Subscription = global::eDocument.Model.Subscription;
+    using Process = global::eDocument.Model.Process;
+    using Action = global::eDocument.Model.Action;
     /// <summary>
     /// Data object serialized between steps in the publish wizard
     /// </summary>
@@ -111,7 +113,8 @@ namespace eDocument.Server.Administrator.eDocumentTemplate
                 db.Templates.Add(template);
             }
             template.Name = data.Form.Name;
-            template.FormId = template.ShortName = data.Form.Id;
+            // The form id is the template's short name too (the model keeps no separate ShortName).
+            template.FormId = data.Form.Id;
             template.CustomerId = SessionData.ConsumerID;
             template.CreatedOn = DateTime.Now;
             template.IsDeleted = false;
@@ -249,7 +252,7 @@ namespace eDocument.Server.Administrator.eDocumentTemplate
             {
 
                 // p360-action
-                Model.Action action = CreateP360Action(db, subscription, template);
+                global::eDocument.Model.Action action = CreateP360Action(db, subscription, template);
                 action.IsWizardCreated = true;
                 db.Actions.Add(action);
                 ActionOnProcess actionOnProcess = new ActionOnProcess(action.Id, process.Id, 0);
@@ -326,7 +329,7 @@ namespace eDocument.Server.Administrator.eDocumentTemplate
         {
 
             // the guid is the type of the action.
-            var action = new Model.Action("Wizard created p360 action for " + template.FormId, new Guid("926D75A8-EA0D-4643-A594-E9159FA76A6B"), SessionData.ConsumerID);
+            var action = new global::eDocument.Model.Action("Wizard created p360 action for " + template.FormId, new Guid("926D75A8-EA0D-4643-A594-E9159FA76A6B"), SessionData.ConsumerID);
             return action;
         }
 

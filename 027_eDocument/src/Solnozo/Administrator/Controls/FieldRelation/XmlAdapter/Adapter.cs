@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using eDocument.Consumer.Administrator;
 using eDocument.Server.Administrator.eDocument.Server.Services;
 using System.Collections;
 using System.Drawing;
@@ -140,7 +139,7 @@ namespace Solnozo.Administrator.Controls.FieldRelation.XmlAdapter
                         {
                             // Matching is by field name and case-sensitive (ignoreCase is false);
                             // a dependent XPath whose name differs only in case gets -1.
-                            if (String.Compare(SessionData.FieldRelation.DependentFields[i].Field.Name, dependentValue.Name, false) == 0)
+                            if (String.Compare(((eDocument.Core.INameable)SessionData.FieldRelation.DependentFields[i].Field).Name, dependentValue.Name, false) == 0)
                             {
                                 // Example: with a parent relation (base 5), the third dependent
                                 // field (i = 2) lands in cell 7.

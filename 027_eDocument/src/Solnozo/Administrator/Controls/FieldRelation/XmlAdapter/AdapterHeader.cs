@@ -3,13 +3,14 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using Common.Logging;
 using eDocument.Server.Administrator;
-using eDocument.Consumer.Administrator;
 using eDocument.Controls;
 using eDocument.Controls.FieldRelations;
 using eDocument.Server.Administrator.eDocument.Server.Services;
 
 namespace Solnozo.Administrator.Controls.FieldRelation.XmlAdapter
 {
+    using Label = System.Web.UI.WebControls.Label;
+    using TextBox = System.Web.UI.WebControls.TextBox;
     /// <summary>
     /// Column headers for AdapterList; the cell sequence must stay in step with
     /// Adapter.CreateView/CreateEdit.

@@ -4,7 +4,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Common.Logging;
-using eDocument.Consumer.Administrator;
 using eDocument.Server.Administrator;
 using ServiceAdapter = eDocument.Server.Administrator.eDocument.Server.Services.XmlAdapter;
 

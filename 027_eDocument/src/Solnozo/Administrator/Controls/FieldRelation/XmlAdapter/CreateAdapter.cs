@@ -18,6 +18,8 @@ using eDocument.Server.Administrator.eDocument.Server.Services;
 
 namespace Solnozo.Administrator.Controls.FieldRelation.XmlAdapter
 {
+    using Label = System.Web.UI.WebControls.Label;
+    using TextBox = System.Web.UI.WebControls.TextBox;
     internal  sealed class CreateAdapter : WebControl, INamingContainer
     {
         #region Events
@@ -224,7 +226,7 @@ namespace Solnozo.Administrator.Controls.FieldRelation.XmlAdapter
                                             lbl = new Label();
                                             lbl.Text = "XPath " + SessionData.FieldRelation.DependentFields[i].Caption;
                                             txb = new TextBox();
-                                            txb.ID = SessionData.FieldRelation.DependentFields[i].Field.Name;
+                                            txb.ID = ((eDocument.Core.INameable)SessionData.FieldRelation.DependentFields[i].Field).Name;
                                             txb.Width = Unit.Pixel(400);
                                             this._controls.Add(txb);
                                             vld = new RequiredFieldValidator();
