@@ -1,22 +1,12 @@
 using Common.Logging;
-using eDocument.Api.Web;
 using eDocument.Controls;
 using eDocument.Core;
 using eDocument.Core.Actions;
-using eDocument.Core.Database;
 using eDocument.Core.Model;
-using eDocument.Core.Model.ValueProvider;
-using eDocument.Core.Repositories;
-using eDocument.Dom4j;
-using eDocument.Dom4j.Helpers;
 using eDocument.DOM;
 using eDocument.Integration.Common.Maskinporten.Client;
-using eDocument.Logic;
 using eDocument.Model;
-using eDocument.MultiTenant;
 using eDocument.Public360;
-using eDocument.Public360.Client;
-using eDocument.SDP.Services;
 using KS.Fiks.Crypto;
 using MimeKit;
 using Newtonsoft.Json;
@@ -37,6 +27,10 @@ using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading.Tasks;
+using Result = eDocument.Core.Actions.Result;
+using MimeTypes = MimeKit.MimeTypes;
+using IField = eDocument.Core.Model.IField;
+using X509Certificate = Org.BouncyCastle.X509.X509Certificate;
 
 namespace eDocument.Integration.KsFiks
 {
@@ -61,28 +55,28 @@ namespace eDocument.Integration.KsFiks
         }
 
 
-        [ActionProperty(Name = "Meldingstittel", Editor = ActionPropertyAttribute.EditorType.SupportsReplacements, IsRequired = true, Description = "Tittel på meldingen slik brukeren ser den i sin postkasse. Støtter placeholdere {ref} dvs referansenummeret til saken og {form} dvs Navnet på skjemaet for eksempel 'Kvittering for skjema {ref}'.")]
+        [ActionProperty(Name = "Meldingstittel", Editor = ActionPropertyAttribute.EditorType.Text, IsRequired = true, Description = "Tittel på meldingen slik brukeren ser den i sin postkasse. Støtter placeholdere {ref} dvs referansenummeret til saken og {form} dvs Navnet på skjemaet for eksempel 'Kvittering for skjema {ref}'.")]
         public string MeldingsTittel { get; set; }
 
         [ActionProperty(Name = "Skal vedlegg sendes med kvitteringen?", IsRequired = true, Description = ".pdf av innsendt skjema sendes alltid som kvittering. Kun vedlegg som er .pdf printes. Alle vedlegg sendes digitalt.")]
         public SendAttachment SendVedlegg { get; set; } = SendAttachment.Ja;
 
-        [ActionProperty(Name = "Fødselsnummer til innsender", Editor = ActionPropertyAttribute.EditorType.SupportsReplacements, IsRequired = true, Description = "Fødselsnummer på sender. Støtter placeholder for eksempel AM.FNR.")]
+        [ActionProperty(Name = "Fødselsnummer til innsender", Editor = ActionPropertyAttribute.EditorType.Text, IsRequired = true, Description = "Fødselsnummer på sender. Støtter placeholder for eksempel AM.FNR.")]
         public string Fødselsnummer { get; set; }
 
-        [ActionProperty(Name = "Fornavn til innsender", Editor = ActionPropertyAttribute.EditorType.SupportsReplacements, IsRequired = true, Description = "Fornavn på sender. Støtter placeholder for eksempel AM.FORNAVN.")]
+        [ActionProperty(Name = "Fornavn til innsender", Editor = ActionPropertyAttribute.EditorType.Text, IsRequired = true, Description = "Fornavn på sender. Støtter placeholder for eksempel AM.FORNAVN.")]
         public string Fornavn { get; set; }
 
-        [ActionProperty(Name = "Etternavn til innsender", Editor = ActionPropertyAttribute.EditorType.SupportsReplacements, IsRequired = true, Description = "Etternavn på sender. Støtter placeholder for eksempel AM.ETTERNAVN.")]
+        [ActionProperty(Name = "Etternavn til innsender", Editor = ActionPropertyAttribute.EditorType.Text, IsRequired = true, Description = "Etternavn på sender. Støtter placeholder for eksempel AM.ETTERNAVN.")]
         public string Etternavn { get; set; }
 
-        [ActionProperty(Name = "Adresselinje1 til innsender", Editor = ActionPropertyAttribute.EditorType.SupportsReplacements, IsRequired = true, Description = "Adresselinje1 til innsender. Støtter placeholder for eksempel AM.ADRESSE.")]
+        [ActionProperty(Name = "Adresselinje1 til innsender", Editor = ActionPropertyAttribute.EditorType.Text, IsRequired = true, Description = "Adresselinje1 til innsender. Støtter placeholder for eksempel AM.ADRESSE.")]
         public string Adresselinje1 { get; set; }
 
-        [ActionProperty(Name = "Postnr til innsender", Editor = ActionPropertyAttribute.EditorType.SupportsReplacements, IsRequired = true, Description = "Postnummer til innsender. Påkrevd dersom forsendelse ikke er kun digital og det er en norsk adresse. Støtter placeholder for eksempel AM.POSTNR.")]
+        [ActionProperty(Name = "Postnr til innsender", Editor = ActionPropertyAttribute.EditorType.Text, IsRequired = true, Description = "Postnummer til innsender. Påkrevd dersom forsendelse ikke er kun digital og det er en norsk adresse. Støtter placeholder for eksempel AM.POSTNR.")]
         public string Postnummer { get; set; }
 
-        [ActionProperty(Name = "Poststed til innsender", Editor = ActionPropertyAttribute.EditorType.SupportsReplacements, IsRequired = true, Description = "Poststed til innsender. Påkrevd dersom forsendelse ikke er kun digital. Støtter placeholder for eksempel AM.POSTSTED.")]
+        [ActionProperty(Name = "Poststed til innsender", Editor = ActionPropertyAttribute.EditorType.Text, IsRequired = true, Description = "Poststed til innsender. Påkrevd dersom forsendelse ikke er kun digital. Støtter placeholder for eksempel AM.POSTSTED.")]
         public string Poststed { get; set; }
 
 

@@ -15,5 +15,6 @@ namespace eDocument.Core.Actions
 		Guid TemplateId { get; }
 		Guid? XslId { get; }
 		Guid? FormBoxId { get; }
+		int? SecurityLevel { get; }
 	}
 }
