@@ -45,11 +45,11 @@ namespace eDocument.Integration.DifiSignering
 			ClientConfiguration clientConfiguration = GetClientConfiguration(context.InvokerConsumer.OrgNo);
 			PortalClient portalClient = new PortalClient(clientConfiguration);
 
-			// Renewable runs collect signers and create the portal job; every other mode only asks
+			// New runs collect signers and create the portal job; every other mode only asks
 			// the backend for the stored job status.
 			switch (context.ProcessModes)
 			{
-				case ProcessModes.Renewable:
+				case ProcessModes.New:
 					// With no meta-generators there is nothing to sign, so the run ends
 					// successfully rather than failing.
 					if (context.Document.MetaGenerators == null)
@@ -91,7 +91,7 @@ namespace eDocument.Integration.DifiSignering
 							if (signJobPerson.SocialSecurityNumber == null)
 								return Result.FailedFormat("SignJob {0} has no SocialSecurityNumber", signJob.Caption);
 
-							string ssno = signJobPerson.SocialSecurityNumber.GetStringValue(context.CoreModel);
+							string ssno = signJobPerson.SocialSecurityNumber.GetStringValue(context.CoreModel, null);
 
 							if (String.IsNullOrWhiteSpace(ssno))
 								continue; // we assume that this assignment contains a normpath, so we simply ignore it
@@ -99,12 +99,12 @@ namespace eDocument.Integration.DifiSignering
 							PersonalIdentificationNumber personalIdentificationNumber = new PersonalIdentificationNumber(ssno);
 
 							Email email = null;
-							if (signJobPerson.Email != null && !signJobPerson.Email.IsEmpty(context.CoreModel))
-								email = new Email(signJobPerson.Email.GetStringValue(context.CoreModel));
+							if (signJobPerson.Email != null && !signJobPerson.Email.IsEmpty(context.CoreModel, null))
+								email = new Email(signJobPerson.Email.GetStringValue(context.CoreModel, null));
 
 							Sms sms = null;
-							if (signJobPerson.Sms != null && !signJobPerson.Sms.IsEmpty(context.CoreModel))
-								sms = new Sms(signJobPerson.Sms.GetStringValue(context.CoreModel));
+							if (signJobPerson.Sms != null && !signJobPerson.Sms.IsEmpty(context.CoreModel, null))
+								sms = new Sms(signJobPerson.Sms.GetStringValue(context.CoreModel, null));
 
 							Signer difiSigner;
 							// Each available contact channel is passed on, and with neither the

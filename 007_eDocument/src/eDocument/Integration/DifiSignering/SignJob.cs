@@ -8,6 +8,7 @@ using eDocument.Core;
 using eDocument.Core.JsonSerializer;
 using eDocument.Core.Model;
 using eDocument.Integration.MetaGenerator;
+using eDocument.Integration.Validator;
 
 namespace eDocument.Integration.DifiSignering
 {
@@ -71,6 +72,24 @@ namespace eDocument.Integration.DifiSignering
 		public SignStatus GetSignStatus(ICoreModel coreModel)
 		{
 			return SignStatus.Pending;
+		}
+
+		public override eDocument.Controls.Field Clone()
+		{
+			var field = new SignJob();
+			CopyTo(field);
+			return field;
+		}
+
+		public override void CopyTo(eDocument.Controls.Field to)
+		{
+			base.CopyTo(to);
+			var job = (SignJob)to;
+			job.Signers = new List<Person>(Signers);
+			job.Type = Type;
+			job.Title = Title;
+			job.Message = Message;
+			job.AvailableDays = AvailableDays;
 		}
 
 		public override void GenerateXml(Context context)

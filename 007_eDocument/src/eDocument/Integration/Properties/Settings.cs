@@ -102,5 +102,12 @@ namespace eDocument.Integration.Properties {
                 return ((string)(this["FregScope"]));
             }
         }
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string eDocument_Integration_eSignering_orgs {
+            get {
+                return ((string)(this["eDocument_Integration_eSignering_orgs"]));
+            }
+        }
     }
 }
