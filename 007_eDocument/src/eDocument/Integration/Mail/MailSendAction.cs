@@ -420,7 +420,9 @@ namespace eDocument.Integration.Mail
          {
              filename = $"{r.FileName }.{r.FileExtension}";
          }
-         var attachment = new MimePart(r.MimeType, r.FileExtension)
+         // MimeType is the whole type ("application/pdf"); MimePart(type, subtype) would make it
+         // "application/pdf/pdf".
+         var attachment = new MimePart(ContentType.Parse(r.MimeType))
          {
             Content = new MimeContent(streem, ContentEncoding.Default),
             ContentDisposition = new ContentDisposition(ContentDisposition.Attachment),
