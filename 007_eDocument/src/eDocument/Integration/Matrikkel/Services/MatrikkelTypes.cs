@@ -103,8 +103,10 @@ namespace eDocument.Integration.Matrikkel.Services {
     }
 
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain")]
-    public partial class AdressesokModelAdressetype {
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain/adresse")]
+    public enum AdressesokModelAdressetype {
+        VEGADRESSE,
+        MATRIKKELADRESSE,
     }
 
     [System.SerializableAttribute()]
@@ -260,7 +262,7 @@ namespace eDocument.Integration.Matrikkel.Services {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain")]
-    public partial class AnnenPersonIdent : Ident {
+    public partial class AnnenPersonIdent : PersonIdent {
     }
 
     [System.SerializableAttribute()]
@@ -1003,7 +1005,9 @@ namespace eDocument.Integration.Matrikkel.Services {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain")]
-    public partial class FysiskPersonIdent : Ident {
+    public partial class FysiskPersonIdent : PersonIdent {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string fodselsnummer { get; set; }
     }
 
     [System.SerializableAttribute()]
@@ -1188,7 +1192,7 @@ namespace eDocument.Integration.Matrikkel.Services {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain")]
-    public partial class JuridiskPersonIdent : Ident {
+    public partial class JuridiskPersonIdent : PersonIdent {
     }
 
     [System.SerializableAttribute()]
@@ -1761,8 +1765,22 @@ namespace eDocument.Integration.Matrikkel.Services {
     }
 
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain/matrikkelenhet")]
     public partial class Matrikkelnummer : MatrikkelComponent {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public KommuneId kommuneId { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public int gardsnummer { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public int bruksnummer { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        public int festenummer { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        public int seksjonsnummer { get; set; }
     }
 
     [System.SerializableAttribute()]
@@ -2412,8 +2430,13 @@ namespace eDocument.Integration.Matrikkel.Services {
     }
 
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain/matrikkelenhet")]
     public partial class TeigForMatrikkelenhet : MatrikkelComponent {
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public bool hovedteig { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public TeigId teigId { get; set; }
     }
 
     [System.SerializableAttribute()]
