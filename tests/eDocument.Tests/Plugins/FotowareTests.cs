@@ -1,0 +1,52 @@
+using System.Linq;
+using eDocument.Controls;
+using eDocument.Core.Actions;
+using eDocument.Core.Fluent;
+using eDocument.Core.Model;
+using eDocument.DOM;
+using eDocument.Fotoware;
+using Newtonsoft.Json.Linq;
+using Xunit;
+using Assert = Xunit.Assert;
+using Field = eDocument.Controls.Field;
+
+namespace eDocument.Tests.Plugins
+{
+    public class FotowareTests
+    {
+        // The metadata the Fotoware action sends with every attachment: the case number, municipality and
+        // county (joined to a comment the image already has), the facility as title (followed by a space
+        // for the next piece) and keyword, then the action's access level and archive keyword, each as an id
+        // from FotoFieldName with its operation.
+        [Fact]
+        public void Form_fields_are_mapped_to_the_archive_metadata_of_every_attachment()
+        {
+            priroRo form;
+            var page = new FormBuilder().Form(out form).Page();
+            page.Panel("PanelSak").Field<TextBox>("SAKSNR").EndPanel();
+            page.Panel("Anleggets_adresse").Field<TextBox>("ANLEGG_KOMMUNE").Field<TextBox>("ANLEGG_FYLKESNR").EndPanel();
+            page.Panel("PanelAnlegg").Field<TextBox>("ANLEGG").EndPanel();
+            CoreModel model = new ModelBuilder()
+                .SetValue((Field)form.GetFieldWithName("SAKSNR"), "2024/0117")
+                .SetValue((Field)form.GetFieldWithName("ANLEGG_KOMMUNE"), "Bergen")
+                .SetValue((Field)form.GetFieldWithName("ANLEGG_FYLKESNR"), "46")
+                .SetValue((Field)form.GetFieldWithName("ANLEGG"), "Storvatn dam");
+            var context = new ActionContext { CoreModel = model, Document = form };
+
+            var builder = typeof(FotowareAction).Assembly.GetType("eDocument.Fotoware.AttachmentMetadata");
+            var metadata = (JArray)builder.GetMethod("GetMetadataForAllAttachemts")
+                .Invoke(System.Activator.CreateInstance(builder, true), new object[] { context, "Intern", "Kulturminner", "{\"Comment\":\"Vestside\"}" });
+
+            Assert.Equal(new[]
+            {
+                (21, "append", "2024/0117"),
+                (90, "append", ", Bergen"),
+                (95, "append", ", 46"),
+                (5, "append", "Storvatn dam "),
+                (25, "add", "Storvatn dam"),
+                (611, "add", "Intern"),
+                (25, "add", "Kulturminner")
+            }, metadata.Select(m => ((int)m["id"], (string)m["action"], (string)m["value"])).ToArray());
+        }
+    }
+}
