@@ -1,6 +1,6 @@
 using Common.Logging;
 using eDocument.Api.Controllers;
-using eDocument.Core.Web.ApiUser;
+using static eDocument.Core.Web.ApiUser;
 using eDocument.Core.Web.Filters;
 using eDocument.Model;
 using System;

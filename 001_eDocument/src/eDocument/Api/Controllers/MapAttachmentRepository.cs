@@ -48,5 +48,25 @@ namespace eDocument.Api.Controllers
 		{
 			throw new NotSupportedException();
 		}
+
+		public bool FileExists(Guid eDocumentInstanceID, string attachmentId)
+		{
+			return FileExists(eDocumentInstanceID, attachmentId, null);
+		}
+
+		public void SetBinary(Guid eDocumentInstanceID, string attachmentId, byte[] binary)
+		{
+			throw new NotSupportedException();
+		}
+
+		public int DeleteFile(Guid eDocumentInstanceID)
+		{
+			throw new NotSupportedException();
+		}
+
+		public void DeleteFile(Guid eDocumentInstanceID, string attachmentId)
+		{
+			throw new NotSupportedException();
+		}
 	}
 }

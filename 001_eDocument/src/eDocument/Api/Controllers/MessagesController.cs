@@ -4,7 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Web.Http;
 using eDocument.Core.Web;
-using eDocument.Core.Web.ApiUser;
+using static eDocument.Core.Web.ApiUser;
 using eDocument.Core.Web.Filters;
 using eDocument.Model;
 using eDocument.Model.Messages;
