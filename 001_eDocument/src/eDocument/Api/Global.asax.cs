@@ -1,5 +1,8 @@
 using System;
 using System.Data.Entity;
+using Autofac;
+using Autofac.Extras.Quartz;
+using Quartz;
 using System.Linq;
 using System.Net;
 using System.Web.Http;
@@ -65,7 +68,14 @@ namespace eDocument.Api
                 CaseMessageFetcherScheduler.Setup();
                 ZipCodeUpdateScheduler.Setup();
                 PaymentModelScheduler.Setup();
-                PortalSignScheduler.Setup(new DbDifiSignCustomerRepository());
+                // The signing poller is resolved with the database's organisations by the container's job factory.
+                var signing = new ContainerBuilder();
+                signing.RegisterModule(new QuartzAutofacFactoryModule());
+                signing.RegisterType<DbDifiSignCustomerRepository>().As<SignPoller.ICustomerRepository>();
+                signing.RegisterType<SignPoller>().AsSelf();
+                var signingScheduler = signing.Build().Resolve<IScheduler>();
+                PortalSignScheduler.ScheduleJob(signingScheduler);
+                signingScheduler.Start().GetAwaiter().GetResult();
                 Global.Step1();
 
                 // An Autofac failure is logged, and startup carries on with the next step instead
