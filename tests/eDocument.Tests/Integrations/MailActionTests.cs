@@ -13,6 +13,7 @@ using eDocument.DOM;
 using eDocument.Integration.Mail;
 using MimeKit;
 using Xunit;
+using Assert = Xunit.Assert;
 using TextBox = eDocument.Controls.TextBox;
 using Path = System.IO.Path;
 
