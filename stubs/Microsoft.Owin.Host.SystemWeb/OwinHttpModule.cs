@@ -23,7 +23,7 @@ namespace Microsoft.Owin.Host.SystemWeb
         public void Init(HttpApplication application)
         {
             application.AddOnPostResolveRequestCacheAsync(
-                (sender, e, callback, state) => TaskToApm(RunAsync(((HttpApplication)sender).Context), callback, state),
+                (sender, e, callback, state) => TaskToApm(RunAsync(((HttpApplication)sender).Context), ((HttpApplication)sender).Context, callback, state),
                 result => ((Task)result).GetAwaiter().GetResult());
         }
 
@@ -63,11 +63,16 @@ namespace Microsoft.Owin.Host.SystemWeb
                 .FirstOrDefault(t => t != null && t.GetMethod("Configuration", new[] { typeof(global::Owin.IAppBuilder) }) != null);
         }
 
-        private static IAsyncResult TaskToApm(Task task, AsyncCallback callback, object state)
+        /// <summary>
+        /// The request's pipeline goes on in the callback, on the thread the task ended on: the
+        /// request's context is made current there first (Mono's pipeline does not).
+        /// </summary>
+        private static IAsyncResult TaskToApm(Task task, HttpContext httpContext, AsyncCallback callback, object state)
         {
             var completion = new TaskCompletionSource<object>(state);
             task.ContinueWith(t =>
             {
+                HttpContext.Current = httpContext;
                 if (t.IsFaulted) completion.TrySetException(t.Exception.InnerExceptions);
                 else if (t.IsCanceled) completion.TrySetCanceled();
                 else completion.TrySetResult(null);

@@ -156,13 +156,13 @@ namespace eDocument.Server.Administrator
             // can be entered again.
             if (requirePasswordInSession && HttpContext.Current.Session["pwd"] == null)
             {
-                HttpContext.Current.Response.Redirect("~/User/Login.aspx?vault=true&url=" + urlEncodedPath, true);
+                HttpContext.Current.Response.Redirect("~/User/LogIn.aspx?vault=true&url=" + urlEncodedPath, true);
                 return false; //Not reached
             }
 
             if(SessionData.CurrentConsumer == null)
             {
-                HttpContext.Current.Response.Redirect("~/User/Login.aspx?url=" + urlEncodedPath, true);
+                HttpContext.Current.Response.Redirect("~/User/LogIn.aspx?url=" + urlEncodedPath, true);
                 return false; //Not reached
             }
 

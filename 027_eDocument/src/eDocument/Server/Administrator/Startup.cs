@@ -79,7 +79,7 @@ public class Startup
     {
         Log.ErrorFormat("Feil ved pålogging med AzureAd: {0}", context.Exception.Message);
         context.HandleResponse(); // Suppress the exception.  
-        context.Response.Redirect("~/User/Login.aspx?message=" + System.Web.HttpUtility.UrlEncode(context.Exception.Message));
+        context.Response.Redirect("~/User/LogIn.aspx?message=" + System.Web.HttpUtility.UrlEncode(context.Exception.Message));
         return Task.FromResult(0);
     }
 }

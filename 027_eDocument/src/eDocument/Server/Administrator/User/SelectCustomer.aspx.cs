@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Web.UI;
@@ -159,6 +160,20 @@ namespace eDocument.Server.Administrator.User
                 return false;
             }
             return Uri.TryCreate(url, UriKind.Relative, out target);
+        }
+
+        /// <summary>The customers the user has roles on, by name: the rows to choose from.</summary>
+        public static IEnumerable<Customer> GetData()
+        {
+            using (var c = new PriroroContext())
+            {
+                var user = c.AdminUsers.Single(u => u.Username == HttpContext.Current.User.Identity.Name);
+                return (from onCustomer in c.AdminUserOnCustomer
+                        join customer in c.Customers on onCustomer.CustomerId equals customer.Id
+                        where onCustomer.AdminUserId == user.Id && onCustomer.Roles != null && onCustomer.Roles != ""
+                        orderby customer.Name
+                        select customer).ToList();
+            }
         }
 
         public static void SelectCustomerHelper(Guid customerId)
