@@ -18,6 +18,9 @@ namespace eDocument.Server.Administrator.Consumer {
 
             public string Roles { get { return Administrator.User.List.ConvertToDisplayFriendlyRoles(invitation.Roles); } }
 
+            /// <summary>The invitation's id: the grids' data key (a key names a property of the row).</summary>
+            public Guid Id { get { return invitation.Id; } }
+
             public Guid InvitationId { get { return invitation.Id; } }
         }
 

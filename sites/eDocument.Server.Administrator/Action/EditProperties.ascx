@@ -1,0 +1,2 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="eDocument.Server.Administrator.Action.EditProperties" %>
+

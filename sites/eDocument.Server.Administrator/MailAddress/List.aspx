@@ -1,0 +1,16 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="eDocument.Server.Administrator.MailAddress.List" MasterPageFile="~/Site.Master" %>
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+<asp:Button ID="btnCreate" runat="server" Text="Create" OnClick="btnCreate_OnClick" />
+<asp:DataGrid ID="dgMailAddresses" runat="server" AutoGenerateColumns="false">
+  <Columns>
+    <asp:BoundColumn DataField="MailAddressID" Visible="false" />
+    <asp:BoundColumn DataField="Name" HeaderText="Navn" />
+    <asp:BoundColumn DataField="Address" HeaderText="Adresse" />
+    <asp:BoundColumn DataField="Comment" HeaderText="Kommentar" />
+    <asp:ButtonColumn CommandName="Details" Text="Detaljer" />
+    <asp:ButtonColumn CommandName="Edit" Text="Endre" />
+    <asp:ButtonColumn CommandName="Delete" Text="Slett" />
+  </Columns>
+</asp:DataGrid>
+<asp:Label ID="lblMessage" runat="server" />
+</asp:Content>

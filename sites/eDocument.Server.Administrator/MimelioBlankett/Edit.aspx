@@ -1,0 +1,9 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="eDocument.Server.Administrator.MimelioBlankett.Edit" MasterPageFile="~/Site.Master" %>
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+<input type="file" id="flXftBinary" runat="server" />
+Name: <asp:TextBox ID="txtName" runat="server" /><br />
+<asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtName" ErrorMessage="*" />
+Comment: <asp:TextBox ID="txtComment" runat="server" /><br />
+<asp:Button ID="btnUpdate" runat="server" Text="Update" OnClick="btnUpdate_Click" />
+<asp:Label ID="lblMessage" runat="server" />
+</asp:Content>

@@ -1,0 +1,9 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="eDocument.Server.Administrator.Process.Edit" MasterPageFile="~/Site.Master" %>
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+Name: <asp:TextBox ID="txtName" runat="server" /><br />
+<asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtName" ErrorMessage="*" />
+Comment: <asp:TextBox ID="txtComment" runat="server" /><br />
+Restart Aborted Process Interval: <asp:TextBox ID="txtRestartAbortedProcessInterval" runat="server" /><br />
+<asp:Button ID="btnUpdate" runat="server" Text="Update" OnClick="btnUpdate_Click" />
+<asp:Label ID="lblMessage" runat="server" />
+</asp:Content>

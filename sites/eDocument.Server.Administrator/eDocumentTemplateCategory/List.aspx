@@ -1,0 +1,18 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="eDocument.Server.Administrator.eDocumentTemplateCategory.List" MasterPageFile="~/Site.Master" %>
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+<asp:Button ID="btnCreate" runat="server" Text="Create" OnClick="btnCreate_OnClick" />
+<asp:DataGrid ID="dgEDocumentTemplateCategories" runat="server" AutoGenerateColumns="false">
+  <Columns>
+    <asp:BoundColumn DataField="Id" Visible="false" />
+    <asp:BoundColumn DataField="Name" HeaderText="Navn" />
+    <asp:BoundColumn DataField="Code" HeaderText="Kode" />
+    <asp:BoundColumn DataField="Caption" HeaderText="Tittel" />
+    <asp:BoundColumn DataField="Description" HeaderText="Beskrivelse" />
+    <asp:BoundColumn DataField="CustomerId" Visible="false" />
+    <asp:ButtonColumn CommandName="Details" Text="Detaljer" />
+    <asp:ButtonColumn CommandName="Edit" Text="Endre" />
+    <asp:ButtonColumn CommandName="Delete" Text="Slett" />
+  </Columns>
+</asp:DataGrid>
+<asp:Label ID="lblMessage" runat="server" />
+</asp:Content>

@@ -1,0 +1,10 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="eDocument.Server.Administrator.eDocumentViewer.Create" MasterPageFile="~/Site.Master" %>
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+Name: <asp:TextBox ID="txtName" runat="server" /><br />
+<asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtName" ErrorMessage="*" />
+Url: <asp:TextBox ID="txtUrl" runat="server" /><br />
+<asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="txtUrl" ErrorMessage="*" />
+Comment: <asp:TextBox ID="txtComment" runat="server" /><br />
+<asp:Button ID="btnCreate" runat="server" Text="Create" OnClick="btnCreate_Click" />
+<asp:Label ID="lblMessage" runat="server" />
+</asp:Content>
