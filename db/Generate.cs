@@ -48,9 +48,12 @@ public static class Generate
         scripting.TargetDatabase = target;
         var script = new MigratorScriptingDecorator(new DbMigrator(scripting)).ScriptUpdate(null, null);
 
-        // Entities that read a view of the database (db/dal.sql) are no tables of it.
+        // Entities that read a view of the database (db/dal.sql) are no tables of it: no table, index or key of their own.
         foreach (var view in Views)
+        {
             script = Regex.Replace(script, @"CREATE TABLE \[dbo\]\.\[" + view + @"\] \(.*?\r?\n\)\r?\n", "", RegexOptions.Singleline);
+            script = Regex.Replace(script, @"(CREATE INDEX [^\r\n]* ON |ALTER TABLE )\[dbo\]\.\[" + view + @"\][^\r\n]*\r?\n", "");
+        }
 
         var history = Regex.Match(script, @"INSERT \[dbo\]\.\[__MigrationHistory\].*?VALUES \(N'[^']*', N'[^']*', *(0x[0-9A-F]+) *, N'([^']*)'\)", RegexOptions.Singleline);
         var sql = new StringBuilder();

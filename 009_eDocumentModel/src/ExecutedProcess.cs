@@ -43,5 +43,10 @@ namespace eDocument.Model
         public string Text { get; set; }
         public string EndpointName { get; set; }
         public string ProcessName { get; set; }
+        /// <summary>
+        /// The ids of the instances this run's instance descends from, as text; a search by an
+        /// instance finds the runs of its descendants too.
+        /// </summary>
+        public string AncestorIds { get; set; }
     }
 }

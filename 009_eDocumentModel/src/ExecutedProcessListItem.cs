@@ -56,5 +56,9 @@ namespace eDocument.Model
         public double eDocumentTemplateVersionVersion { get; set; }
 
         public string Text { get; set; }
+
+        /// <summary>The run this row lists.</summary>
+        [ForeignKey("ExecutedProcessID")]
+        public ExecutedProcess ExecutedProcess { get; set; }
     }
 }   
