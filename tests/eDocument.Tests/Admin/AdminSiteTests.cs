@@ -1,3 +1,4 @@
+using System;
 using Xunit;
 
 namespace eDocument.Tests.Admin
@@ -56,6 +57,36 @@ namespace eDocument.Tests.Admin
             Assert.Contains("reason=2", browser.Address.Query);
 
             Assert.Contains("@Href", LogIn(AdminSite.Super).Get("eDocumentMenu/Menu.aspx"));
+        }
+    
+
+        [Fact]
+        public void The_search_by_reference_shows_the_runs_of_an_instance_and_of_the_instances_descending_from_it()
+        {
+            Guid template = Guid.NewGuid(), version = Guid.NewGuid(), process = Guid.NewGuid(), parent = Guid.NewGuid(), child = Guid.NewGuid();
+            _site.Sql("INSERT INTO [dbo].[eDocumentTemplate] ([eDocumentTemplateID], [FormID], [Name], [UploadedByConsumerID], [Visibility], [CreatedOn], [CurrentEDocumentTemplateVersionID], [IsDeleted], [IsPublished], [IsPrefillEnabled], [FriendlyPDFResponse], [FriendlyPDFPrint], [UpdateSavedToCurrentVersion], [IsMaintainedInWebDesigner], [IsLockedBySuperAdmin]) VALUES (@id, 'soknad', 'Byggesak', @customer, 0, @now, @version, 0, 1, 0, 0, 0, 0, 0, 0)",
+                ("@id", template), ("@customer", _site.CustomerId), ("@now", DateTime.Now), ("@version", version));
+            _site.Sql("INSERT INTO [dbo].[eDocumentTemplateVersion] ([eDocumentTemplateVersionID], [eDocumentTemplateID], [CreatedOn], [Version], [MergeWithXftTemplateVersionID], [SignMode], [SignObject], [IsDraft]) VALUES (@id, @template, @now, 1, @none, 0, 0, 0)",
+                ("@id", version), ("@template", template), ("@now", DateTime.Now), ("@none", Guid.Empty));
+            _site.Sql("INSERT INTO [dbo].[Process] ([ProcessID], [Name], [CreatedOn], [ConsumerID], [IsDsl], [IsWizardCreated]) VALUES (@id, 'Til arkiv', @now, @customer, 0, 0)",
+                ("@id", process), ("@now", DateTime.Now), ("@customer", _site.CustomerId));
+            foreach (var (instance, reference, ancestors, text) in new[] { (parent, "REF-FORELDER", (object)DBNull.Value, "arkivert"), (child, "REF-BARN", parent.ToString(), "videresendt") })
+            {
+                _site.Sql("INSERT INTO [dbo].[eDocumentInstance] ([eDocumentInstanceId], [ReferenceNumber], [IsCreatedByAutosave], [SubmitUserID], [eDocumentTemplateVersionID], [SubmittedByConsumerID], [IsSaved], [IsSubmitted], [IsDeleted], [CreatedOn], [SubmittedOn], [IsCoreModelDeleted]) VALUES (@id, @reference, 0, @none, @version, @customer, 0, 1, 0, @now, @now, 0)",
+                    ("@id", instance), ("@reference", reference), ("@none", Guid.Empty), ("@version", version), ("@customer", _site.CustomerId), ("@now", DateTime.Now));
+                _site.Sql("INSERT INTO [dbo].[ExecutedProcess] ([ExecutedProcessID], [ProcessStartedOn], [ProcessEndedOn], [ResponseItemLoadingStartedOn], [ResponseItemLoadingEndedOn], [ActionExecutionStartedOn], [ActionExecutionEndedOn], [ExecutionRequestedByConsumerID], [ProcessOwnerConsumerID], [eDocumentInstanceID], [ProcessID], [Text], [ProcessName], [AncestorIds]) VALUES (@id, @now, @now, @now, @now, @now, @now, @customer, @customer, @instance, @process, @text, 'Til arkiv', @ancestors)",
+                    ("@id", Guid.NewGuid()), ("@now", DateTime.Now), ("@customer", _site.CustomerId), ("@instance", instance), ("@process", process), ("@text", text), ("@ancestors", ancestors));
+            }
+            var browser = LogIn(AdminSite.Super);
+
+            var page = browser.Get("ExecutedProcess/Search.aspx?ReferenceNumber=REF-FORELDER");
+            Assert.Contains("Byggesak", page);
+            Assert.Contains("arkivert", page);
+            Assert.Contains("videresendt", page);
+
+            page = browser.Get("ExecutedProcess/Search.aspx?ReferenceNumber=REF-BARN");
+            Assert.Contains("videresendt", page);
+            Assert.DoesNotContain("arkivert", page);
         }
     }
 }
