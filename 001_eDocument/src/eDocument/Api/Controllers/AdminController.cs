@@ -4,7 +4,6 @@ using eDocument.Core.Web.Filters;
 using eDocument.Model;
 using eDocument.Server;
 using eDocument.Server.BLL.AbstractionLayer;
-using eDocument.Server.BLL.Authorization;
 using eDocument.Server.Model.Requests;
 using eDocument.Server.Model.Responses;
 using System;

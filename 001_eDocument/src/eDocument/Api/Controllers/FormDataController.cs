@@ -4,7 +4,6 @@ using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
 using System.Web.Http;
-using eDocument.Core.CoreFunctions;
 using eDocument.Core.Web;
 using eDocument.Core.Web.Filters;
 using eDocument.Model;
