@@ -72,6 +72,13 @@ namespace eDocument.Core
 		/// Generates the Xsd for the implementing class. 
 		/// </summary>
 		public abstract void GenerateXsd();
+
+		/// <summary>
+		/// A shallow copy, as for validators: the clone shares the settings' referenced objects.
+		/// </summary>
+		public override Field Clone() {
+			return (Field)MemberwiseClone();
+		}
 		
 		
 		

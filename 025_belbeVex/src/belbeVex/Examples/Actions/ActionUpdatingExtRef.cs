@@ -6,7 +6,7 @@ namespace eDocument.Examples.Actions
     /// This file describes an example for creating a custom action.
     /// This action sets the external reference id of the instance.
     /// </summary>
-    [Action(responseTypes: typeof(XmlResponseItem))]
+    [Action(typeof(XmlResponseItem))]
     public class ActionUpdatingExtRef : IAction
     {
         public System.Threading.Tasks.Task<Result> Execute(IActionContext context)

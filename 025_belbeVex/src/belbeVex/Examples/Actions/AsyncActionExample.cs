@@ -12,7 +12,7 @@ namespace eDocument.Examples.Actions
     /// This file describes an example for creating a custom asynchronous action.
     /// It reads the signers of the document and the generated PDF.
     /// </summary>
-    [Action(responseTypes: new[] { typeof(PdfResponseItem), typeof(AttachmentResponseItems) })]
+    [Action(typeof(PdfResponseItem), typeof(AttachmentResponseItems))]
     public class AsyncActionExample : ActionAsync
     {
         public override Task<Result> ExecuteAsync(IActionContext context)
@@ -32,7 +32,7 @@ namespace eDocument.Examples.Actions
             foreach (SocialSecurityNumberBox signer in signers) 
             {
                 // Values are collected in the order GetSigners returns the signer boxes.
-                names.Add(signer.GetStringValue(mediatorModel));
+                names.Add(signer.GetStringValue(mediatorModel, null));
             }
 
             // Relies on a PdfResponseItem being present, matching the response types declared on

@@ -10,7 +10,7 @@ namespace eDocument.Examples.Actions
     /// This file describes an example for creating a custom action.
     /// This action has one property you can select, and it will create a file that it stores in the common share.
     /// </summary>
-    [Action(responseTypes: typeof(CsvResponseItem))]
+    [Action(typeof(CsvResponseItem))]
     public class CsvAction : IAction
     {
         private string _filePath;

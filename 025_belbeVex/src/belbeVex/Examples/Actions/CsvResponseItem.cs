@@ -4,6 +4,7 @@ using eDocument.Controls;
 using eDocument.Core.Actions;
 using eDocument.DOM;
 using eDocument.Core.Model;
+using Field = eDocument.Controls.Field;
 
 namespace eDocument.Examples.Actions
 {

@@ -17,7 +17,7 @@ namespace eDocument.Examples.Actions
         /// </summary>
         /// <param name="context"></param>
         /// <returns></returns>
-        public Result Execute(IActionContext context)
+        public async System.Threading.Tasks.Task<Result> Execute(IActionContext context)
         {
             var vedl = context.Document.GetFieldWithName("VEDL") as FileBox;
             if (vedl == null)

@@ -9,14 +9,14 @@ using System.Threading.Tasks;
 
 namespace eDocument.Examples.Actions
 {
-    [Action(responseTypes: typeof(XmlResponseItem), IsSendAction = true)]
+    [Action(typeof(XmlResponseItem), IsSendAction = true)]
     public class SectionGroupTestAction : IAction
     {
         public Task<Result> Execute(IActionContext context)
         {
             var sectionGroup = context.Document.GetFirstSectionWithName("New_SectionGroup") as SectionGroup;
             var field = sectionGroup.GetFieldWithName("Nedtrekksliste");
-            var rows = sectionGroup.GetGroupRows(context.CoreModel);
+            var rows = sectionGroup.GetGroupRows(context.CoreModel, null);
             var sb = new StringBuilder();
 
             foreach (var row in rows)

@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using Common.Logging;
 using eDocument.Controls;
-using eDocument.Controls.Annotations;
+using JetBrains.Annotations;
 using eDocument.DOM;
 using eDocument.Integration.Prefill;
 using Newtonsoft.Json.Linq;

@@ -7,6 +7,10 @@ using Rhino.Mocks;
 
 namespace eDocument.Examples.UnitTesting
 {
+	// Inside the namespace, so that they come before the examples' own Prefill namespace.
+	using Assert = eDocument.Core.Fluent.Assert;
+	using Prefill = eDocument.Core.Fluent.Prefill;
+
 	[TestFixture(Description = "Tests the CustomerPrefill class.")]
 	public class CustomerPrefillTests
 	{
