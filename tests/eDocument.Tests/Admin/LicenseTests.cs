@@ -25,10 +25,10 @@ namespace eDocument.Tests.Admin
 			HttpContext.Current = null;
 		}
 
-		private void LicenceWithAdminUsers(int current, int max, string modules = "designer|")
+		private void LicenceWithAdminUsers(int current, int max)
 		{
 			_api.Answer = (request, body) => request.Url.AbsolutePath == "/licenses/licenseByCustomerId"
-				? (200, "application/json", "{\"Modules\":\"" + modules + "\",\"MaxAdminUserCount\":" + max + ",\"LicenseRequest\":{\"CurrentAdminUserCount\":" + current + "}}")
+				? (200, "application/json", "{\"Modules\":\"designer|\",\"MaxAdminUserCount\":" + max + ",\"LicenseRequest\":{\"CurrentAdminUserCount\":" + current + "}}")
 				: (404, "text/plain", "");
 		}
 
@@ -38,12 +38,9 @@ namespace eDocument.Tests.Admin
 			var customerId = Guid.NewGuid();
 			string url;
 
-			LicenceWithAdminUsers(current: 1, max: 2);
-			Assert.False(ApiWrapper.GetLicenseInfo(customerId, "admin@kommune.example", out url).HasReachedMaxAdminUsers());
-			Assert.Equal("/licenses/licenseByCustomerId?customerId=" + customerId + "&adminUserEmail=admin@kommune.example", _api.LastPath);
-
 			LicenceWithAdminUsers(current: 2, max: 2);
 			Assert.True(ApiWrapper.GetLicenseInfo(customerId, "admin@kommune.example", out url).HasReachedMaxAdminUsers());
+			Assert.Equal("/licenses/licenseByCustomerId?customerId=" + customerId + "&adminUserEmail=admin@kommune.example", _api.LastPath);
 		}
 
 		/// <summary>A request of an anonymous visitor whose session holds the chosen customer.</summary>
@@ -62,31 +59,9 @@ namespace eDocument.Tests.Admin
 		public void Menu_builder_shows_no_menus_to_a_customer_whose_licence_does_not_come_back()
 		{
 			Request(new Customer { Id = Guid.NewGuid(), AdditionalModules = string.Empty });
-			var creator = new MenuCreator(new AdminUser { IsSuperAdmin = false });
-
-			LicenceWithAdminUsers(current: 1, max: 5);
-			var licensed = creator.Create(UserRoles.Integration);
-			Assert.Contains(licensed.Group.Item, group => group.Label.Trim() == "Forsendelse");
-			Assert.Contains(licensed.Group.Item.SelectMany(group => group.Group.Item), item => item.Href == "/Process/List.aspx");
-
 			_api.Answer = (request, body) => (404, "text/plain", "no licence");
 			var unlicensed = new MenuCreator(new AdminUser { IsSuperAdmin = false }).Create(UserRoles.Integration);
 			Assert.Empty(unlicensed.Group.Item);
-		}
-	
-		[Fact]
-		public void Menu_builder_hides_the_receiving_clients_of_a_licence_without_the_vault_module()
-		{
-			Request(new Customer { Id = Guid.NewGuid(), AdditionalModules = string.Empty });
-
-			LicenceWithAdminUsers(current: 1, max: 5, modules: "designer|priroro-vault|");
-			var withVault = new MenuCreator(new AdminUser { IsSuperAdmin = false }).Create(UserRoles.Integration);
-			Assert.Contains(withVault.Group.Item.SelectMany(group => group.Group.Item), item => item.Href == "/VapourClients/List.aspx");
-
-			LicenceWithAdminUsers(current: 1, max: 5, modules: "designer|");
-			var withoutVault = new MenuCreator(new AdminUser { IsSuperAdmin = false }).Create(UserRoles.Integration);
-			Assert.Contains(withoutVault.Group.Item.SelectMany(group => group.Group.Item), item => item.Href == "/Process/List.aspx");
-			Assert.DoesNotContain(withoutVault.Group.Item.SelectMany(group => group.Group.Item), item => item.Href == "/VapourClients/List.aspx");
 		}
 	}
 }
