@@ -18,8 +18,6 @@ using eDocument.Api.Jobs.CoreModelCleanup;
 using eDocument.Api.Properties;
 using eDocument.Core;
 using eDocument.Core.Actions;
-using eDocument.Core.Dialog;
-using eDocument.Core.Validation;
 using eDocument.Integration.DifiSignering;
 using eDocument.Model;
 using eDocument.Model.Migrations;
@@ -48,7 +46,7 @@ namespace eDocument.Api
                 //Preload these settings from db, inorder to set up FileManager in Global.Step1 below:
                 using (var ctx = new PriroroContext())
                 {
-                    Server.Common.ConfigurationSettings.Instance.DatabaseConnectionString = ctx.Database.Connection.ConnectionString;
+                    eDocument.Server.Common.ConfigurationSettings.Instance.DatabaseConnectionString = ctx.Database.Connection.ConnectionString;
                 }
 
                 // The base folder share is connected before the schedulers and the Global steps
@@ -163,7 +161,7 @@ namespace eDocument.Api
                             var formId = (string)rs.Key;
                             var templateName = (string)rs.Value;
 
-                            Template template = ctx.Templates.AsNoTracking().SingleOrDefault(t => t.FormId == formId);
+                            eDocument.Model.Template template = ctx.Templates.AsNoTracking().SingleOrDefault(t => t.FormId == formId);
                             if (template == null)
                                 continue;
 
