@@ -8,7 +8,7 @@ using System.Web.Configuration;
 using Common.Logging;
 using eDocument.Core.Actions;
 using eDocument.Core.Web;
-using eDocument.Core.Web.ApiUser;
+using static eDocument.Core.Web.ApiUser;
 using eDocument.Integration.Prefill;
 using Microsoft.Graph;
 using Microsoft.Identity.Client;

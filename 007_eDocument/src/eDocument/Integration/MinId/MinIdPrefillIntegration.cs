@@ -5,6 +5,8 @@ using eDocument.Core.Model;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using eDocument.Integration.Prefill;
+using Field = eDocument.Controls.Field;
 
 namespace eDocument.Integration.MinId
 {
@@ -192,7 +194,7 @@ namespace eDocument.Integration.MinId
                 if (field != null)
                 {
                     PrefillIntegrationLockMode lockMode = (((outputField.LockMode == null) ? this.LockMode : outputField.LockMode).Value);
-                    bool isLocked = lockMode == PrefillIntegrationLockMode.Always || (fieldIsSet && lockMode == PrefillIntegrationLockMode.OnPrefill);
+                    bool isLocked = lockMode == PrefillIntegrationLockMode.Lock || (fieldIsSet && lockMode == PrefillIntegrationLockMode.LockPrefilled);
 
                     field.SetLock(model, containerIdentificator, isLocked);
                 }

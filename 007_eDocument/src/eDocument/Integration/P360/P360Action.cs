@@ -39,7 +39,7 @@ namespace eDocument.Integration.P360
             get; set;
         }
 
-        [ActionProperty(IsRequired = false, Caption = "Autorisasjonsnøkkel", Editor = ActionProperty.EditorType.Password)]
+        [ActionProperty(IsRequired = false, Caption = "Autorisasjonsnøkkel", Editor = ActionPropertyAttribute.EditorType.Password)]
         public string AuthKey
         {
             get; set;
