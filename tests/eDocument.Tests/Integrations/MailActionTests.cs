@@ -15,6 +15,7 @@ using MimeKit;
 using Xunit;
 using TextBox = eDocument.Controls.TextBox;
 using Path = System.IO.Path;
+using Assert = Xunit.Assert;
 
 namespace eDocument.Tests.Integrations
 {

@@ -1,4 +1,7 @@
 namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
+    // The Task-based operations run the synchronous one on the thread pool: Mono's WCF client
+    // hands back no response for a Task-based operation with an XmlSerializer message
+    // contract (the synchronous call over the same binding reads it).
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public class AdresseServiceClient : System.ServiceModel.ClientBase<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.AdresseService>, no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.AdresseService {
@@ -40,7 +43,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findVegerMedNavnResponse> no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.AdresseService.findVegerMedNavnAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findVegerMedNavnRequest request) {
-            return base.Channel.findVegerMedNavnAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findVegerMedNavn(request));
         }
         
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findVegerMedNavnResponse> findVegerMedNavnAsync(eDocument.Integration.Matrikkel.Services.KommuneId kommuneId, int adressekode, string adressenavn, System.Nullable<bool> adressenavnFonetisk, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -68,7 +71,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdresserForMatrikkelenhetResponse> no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.AdresseService.findAdresserForMatrikkelenhetAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdresserForMatrikkelenhetRequest request) {
-            return base.Channel.findAdresserForMatrikkelenhetAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findAdresserForMatrikkelenhet(request));
         }
         
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdresserForMatrikkelenhetResponse> findAdresserForMatrikkelenhetAsync(eDocument.Integration.Matrikkel.Services.MatrikkelenhetId matrikkelenhetId, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -93,7 +96,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdresserForMatrikkelenheterResponse> no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.AdresseService.findAdresserForMatrikkelenheterAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdresserForMatrikkelenheterRequest request) {
-            return base.Channel.findAdresserForMatrikkelenheterAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findAdresserForMatrikkelenheter(request));
         }
         
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdresserForMatrikkelenheterResponse> findAdresserForMatrikkelenheterAsync(eDocument.Integration.Matrikkel.Services.MatrikkelenhetId[] matrikkelenhetIds, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -118,7 +121,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdresserForVegResponse> no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.AdresseService.findAdresserForVegAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdresserForVegRequest request) {
-            return base.Channel.findAdresserForVegAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findAdresserForVeg(request));
         }
         
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdresserForVegResponse> findAdresserForVegAsync(eDocument.Integration.Matrikkel.Services.VegId vegId, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -143,7 +146,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdresserForVegerResponse> no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.AdresseService.findAdresserForVegerAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdresserForVegerRequest request) {
-            return base.Channel.findAdresserForVegerAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findAdresserForVeger(request));
         }
         
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdresserForVegerResponse> findAdresserForVegerAsync(eDocument.Integration.Matrikkel.Services.VegId[] vegIds, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -168,7 +171,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdresserForByggResponse> no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.AdresseService.findAdresserForByggAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdresserForByggRequest request) {
-            return base.Channel.findAdresserForByggAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findAdresserForBygg(request));
         }
         
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdresserForByggResponse> findAdresserForByggAsync(eDocument.Integration.Matrikkel.Services.ByggId byggId, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -193,7 +196,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdresserForByggListResponse> no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.AdresseService.findAdresserForByggListAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdresserForByggListRequest request) {
-            return base.Channel.findAdresserForByggListAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findAdresserForByggList(request));
         }
         
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdresserForByggListResponse> findAdresserForByggListAsync(eDocument.Integration.Matrikkel.Services.ByggId[] byggIds, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -208,7 +211,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         }
         
         public System.Threading.Tasks.Task<eDocument.Integration.Matrikkel.Services.AdresseId> findAdresseIdForIdentAsync(eDocument.Integration.Matrikkel.Services.AdresseIdent adresseIdent, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
-            return base.Channel.findAdresseIdForIdentAsync(adresseIdent, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findAdresseIdForIdent(adresseIdent, matrikkelContext));
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -226,7 +229,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdresseIdsForIdentsResponse> no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.AdresseService.findAdresseIdsForIdentsAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdresseIdsForIdentsRequest request) {
-            return base.Channel.findAdresseIdsForIdentsAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findAdresseIdsForIdents(request));
         }
         
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdresseIdsForIdentsResponse> findAdresseIdsForIdentsAsync(eDocument.Integration.Matrikkel.Services.AdresseIdent[] adresseIdents, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -241,7 +244,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         }
         
         public System.Threading.Tasks.Task<eDocument.Integration.Matrikkel.Services.VegId> findVegIdForIdentAsync(eDocument.Integration.Matrikkel.Services.VegIdent vegIdent, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
-            return base.Channel.findVegIdForIdentAsync(vegIdent, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findVegIdForIdent(vegIdent, matrikkelContext));
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -259,7 +262,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findVegIdsForIdentsResponse> no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.AdresseService.findVegIdsForIdentsAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findVegIdsForIdentsRequest request) {
-            return base.Channel.findVegIdsForIdentsAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findVegIdsForIdents(request));
         }
         
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findVegIdsForIdentsResponse> findVegIdsForIdentsAsync(eDocument.Integration.Matrikkel.Services.VegIdent[] vegIdents, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -284,7 +287,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findVegerForKommuneResponse> no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.AdresseService.findVegerForKommuneAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findVegerForKommuneRequest request) {
-            return base.Channel.findVegerForKommuneAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findVegerForKommune(request));
         }
         
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findVegerForKommuneResponse> findVegerForKommuneAsync(eDocument.Integration.Matrikkel.Services.KommuneId kommuneId, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -309,7 +312,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findVegerForKommunerResponse> no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.AdresseService.findVegerForKommunerAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findVegerForKommunerRequest request) {
-            return base.Channel.findVegerForKommunerAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findVegerForKommuner(request));
         }
         
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findVegerForKommunerResponse> findVegerForKommunerAsync(eDocument.Integration.Matrikkel.Services.KommuneId[] kommuneIds, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -334,7 +337,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdressemerkeBestillingerResponse> no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.AdresseService.findAdressemerkeBestillingerAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdressemerkeBestillingerRequest request) {
-            return base.Channel.findAdressemerkeBestillingerAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findAdressemerkeBestillinger(request));
         }
         
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdressemerkeBestillingerResponse> findAdressemerkeBestillingerAsync(eDocument.Integration.Matrikkel.Services.BruksenhetId[] bruksenhetIds, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -359,7 +362,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdresserResponse> no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.AdresseService.findAdresserAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdresserRequest request) {
-            return base.Channel.findAdresserAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findAdresser(request));
         }
         
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdresserResponse> findAdresserAsync(eDocument.Integration.Matrikkel.Services.AdressesokModel adressesokModel, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -384,7 +387,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findNavarendeAdresseIdenterForAdresseIdentResponse> no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.AdresseService.findNavarendeAdresseIdenterForAdresseIdentAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findNavarendeAdresseIdenterForAdresseIdentRequest request) {
-            return base.Channel.findNavarendeAdresseIdenterForAdresseIdentAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findNavarendeAdresseIdenterForAdresseIdent(request));
         }
         
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findNavarendeAdresseIdenterForAdresseIdentResponse> findNavarendeAdresseIdenterForAdresseIdentAsync(eDocument.Integration.Matrikkel.Services.AdresseIdent adresseIdent, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -409,7 +412,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findNavarendeAdresseIdentMapForAdresseIdenterResponse> no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.AdresseService.findNavarendeAdresseIdentMapForAdresseIdenterAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findNavarendeAdresseIdentMapForAdresseIdenterRequest request) {
-            return base.Channel.findNavarendeAdresseIdentMapForAdresseIdenterAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findNavarendeAdresseIdentMapForAdresseIdenter(request));
         }
         
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findNavarendeAdresseIdentMapForAdresseIdenterResponse> findNavarendeAdresseIdentMapForAdresseIdenterAsync(eDocument.Integration.Matrikkel.Services.AdresseIdent[] adresseIdents, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -434,7 +437,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findGamleAdresseIdenterForAdresseIdentResponse> no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.AdresseService.findGamleAdresseIdenterForAdresseIdentAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findGamleAdresseIdenterForAdresseIdentRequest request) {
-            return base.Channel.findGamleAdresseIdenterForAdresseIdentAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findGamleAdresseIdenterForAdresseIdent(request));
         }
         
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findGamleAdresseIdenterForAdresseIdentResponse> findGamleAdresseIdenterForAdresseIdentAsync(eDocument.Integration.Matrikkel.Services.AdresseIdent adresseIdent, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -459,7 +462,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findGamleAdresseIdenterMapForAdresseIdenterResponse> no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.AdresseService.findGamleAdresseIdenterMapForAdresseIdenterAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findGamleAdresseIdenterMapForAdresseIdenterRequest request) {
-            return base.Channel.findGamleAdresseIdenterMapForAdresseIdenterAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findGamleAdresseIdenterMapForAdresseIdenter(request));
         }
         
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findGamleAdresseIdenterMapForAdresseIdenterResponse> findGamleAdresseIdenterMapForAdresseIdenterAsync(eDocument.Integration.Matrikkel.Services.AdresseIdent[] adresseIdents, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -484,7 +487,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findKretserForPunktResponse> no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.AdresseService.findKretserForPunktAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findKretserForPunktRequest request) {
-            return base.Channel.findKretserForPunktAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findKretserForPunkt(request));
         }
         
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findKretserForPunktResponse> findKretserForPunktAsync(eDocument.Integration.Matrikkel.Services.Point punkt, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -513,7 +516,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.finnesAnnenVegadresseMedSammeIdentResponse> no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.AdresseService.finnesAnnenVegadresseMedSammeIdentAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.finnesAnnenVegadresseMedSammeIdentRequest request) {
-            return base.Channel.finnesAnnenVegadresseMedSammeIdentAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.finnesAnnenVegadresseMedSammeIdent(request));
         }
         
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.finnesAnnenVegadresseMedSammeIdentResponse> finnesAnnenVegadresseMedSammeIdentAsync(eDocument.Integration.Matrikkel.Services.KommuneId kommuneId, eDocument.Integration.Matrikkel.Services.VegadresseId vegadresseId, int adressekode, int nummer, string bokstav, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -547,7 +550,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.finnesAnnenMatrikkeladresseMedSammeIdentResponse> no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.AdresseService.finnesAnnenMatrikkeladresseMedSammeIdentAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.finnesAnnenMatrikkeladresseMedSammeIdentRequest request) {
-            return base.Channel.finnesAnnenMatrikkeladresseMedSammeIdentAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.finnesAnnenMatrikkeladresseMedSammeIdent(request));
         }
         
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.finnesAnnenMatrikkeladresseMedSammeIdentResponse> finnesAnnenMatrikkeladresseMedSammeIdentAsync(eDocument.Integration.Matrikkel.Services.KommuneId kommuneId, eDocument.Integration.Matrikkel.Services.MatrikkeladresseId matrikkeladresseId, int gardsnummer, int bruksnummer, int festenummer, int undernummer, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -567,7 +570,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         }
         
         public System.Threading.Tasks.Task<int> countVegadresseAsync(eDocument.Integration.Matrikkel.Services.KommuneId kommuneId, int adressekode, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
-            return base.Channel.countVegadresseAsync(kommuneId, adressekode, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.countVegadresse(kommuneId, adressekode, matrikkelContext));
         }
         
         public int findNesteLedigeUndernummer(eDocument.Integration.Matrikkel.Services.KommuneId kommuneId, int gardsnummer, int bruksnummer, int festenummer, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -575,7 +578,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         }
         
         public System.Threading.Tasks.Task<int> findNesteLedigeUndernummerAsync(eDocument.Integration.Matrikkel.Services.KommuneId kommuneId, int gardsnummer, int bruksnummer, int festenummer, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
-            return base.Channel.findNesteLedigeUndernummerAsync(kommuneId, gardsnummer, bruksnummer, festenummer, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findNesteLedigeUndernummer(kommuneId, gardsnummer, bruksnummer, festenummer, matrikkelContext));
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -596,7 +599,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findVegadresseResponse> no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.AdresseService.findVegadresseAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findVegadresseRequest request) {
-            return base.Channel.findVegadresseAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findVegadresse(request));
         }
         
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findVegadresseResponse> findVegadresseAsync(eDocument.Integration.Matrikkel.Services.KommuneId kommuneId, int adressekode, int nummer, string bokstav, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -614,7 +617,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         }
         
         public System.Threading.Tasks.Task<eDocument.Integration.Matrikkel.Services.MatrikkeladresseId> findMatrikkeladresseAsync(eDocument.Integration.Matrikkel.Services.KommuneId kommuneId, int gardsnummer, int bruksnummer, int festenummer, int undernummer, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
-            return base.Channel.findMatrikkeladresseAsync(kommuneId, gardsnummer, bruksnummer, festenummer, undernummer, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findMatrikkeladresse(kommuneId, gardsnummer, bruksnummer, festenummer, undernummer, matrikkelContext));
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -632,7 +635,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdresseInfoObjekterResponse> no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.AdresseService.findAdresseInfoObjekterAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdresseInfoObjekterRequest request) {
-            return base.Channel.findAdresseInfoObjekterAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findAdresseInfoObjekter(request));
         }
         
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdresseInfoObjekterResponse> findAdresseInfoObjekterAsync(eDocument.Integration.Matrikkel.Services.AdressesokModel model, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -647,7 +650,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         }
         
         public System.Threading.Tasks.Task<eDocument.Integration.Matrikkel.Services.PostnummeromradeId> findPostnummeromradeAsync(string postnr, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
-            return base.Channel.findPostnummeromradeAsync(postnr, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findPostnummeromrade(postnr, matrikkelContext));
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -666,7 +669,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findKretserForKretstypeResponse> no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.AdresseService.findKretserForKretstypeAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findKretserForKretstypeRequest request) {
-            return base.Channel.findKretserForKretstypeAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findKretserForKretstype(request));
         }
         
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findKretserForKretstypeResponse> findKretserForKretstypeAsync(eDocument.Integration.Matrikkel.Services.KommuneId kommuneId, eDocument.Integration.Matrikkel.Services.KretstypeKodeId kretstypeKodeId, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -692,7 +695,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findKommunaleKretstyperResponse> no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.AdresseService.findKommunaleKretstyperAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findKommunaleKretstyperRequest request) {
-            return base.Channel.findKommunaleKretstyperAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findKommunaleKretstyper(request));
         }
         
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findKommunaleKretstyperResponse> findKommunaleKretstyperAsync(eDocument.Integration.Matrikkel.Services.KommuneId kommuneId, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -707,7 +710,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         }
         
         public System.Threading.Tasks.Task<bool> finnesAnnenKretsMedSammeIdentAsync(eDocument.Integration.Matrikkel.Services.KretsId kretsId, eDocument.Integration.Matrikkel.Services.KretsIdent kretsIdent, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
-            return base.Channel.finnesAnnenKretsMedSammeIdentAsync(kretsId, kretsIdent, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.finnesAnnenKretsMedSammeIdent(kretsId, kretsIdent, matrikkelContext));
         }
         
         public bool finnesAdresseMedKretsIKommune(eDocument.Integration.Matrikkel.Services.KretsId kretsId, eDocument.Integration.Matrikkel.Services.KommuneId kommuneId, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -715,7 +718,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         }
         
         public System.Threading.Tasks.Task<bool> finnesAdresseMedKretsIKommuneAsync(eDocument.Integration.Matrikkel.Services.KretsId kretsId, eDocument.Integration.Matrikkel.Services.KommuneId kommuneId, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
-            return base.Channel.finnesAdresseMedKretsIKommuneAsync(kretsId, kommuneId, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.finnesAdresseMedKretsIKommune(kretsId, kommuneId, matrikkelContext));
         }
         
         public int countKretserForKretstype(eDocument.Integration.Matrikkel.Services.KretstypeKodeId kretstypeKodeId, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -723,7 +726,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         }
         
         public System.Threading.Tasks.Task<int> countKretserForKretstypeAsync(eDocument.Integration.Matrikkel.Services.KretstypeKodeId kretstypeKodeId, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
-            return base.Channel.countKretserForKretstypeAsync(kretstypeKodeId, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.countKretserForKretstype(kretstypeKodeId, matrikkelContext));
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -740,7 +743,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findTettstedInfoObjekterResponse> no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.AdresseService.findTettstedInfoObjekterAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findTettstedInfoObjekterRequest request) {
-            return base.Channel.findTettstedInfoObjekterAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findTettstedInfoObjekter(request));
         }
         
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findTettstedInfoObjekterResponse> findTettstedInfoObjekterAsync(eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -763,7 +766,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findPoststedInfoObjekterResponse> no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.AdresseService.findPoststedInfoObjekterAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findPoststedInfoObjekterRequest request) {
-            return base.Channel.findPoststedInfoObjekterAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findPoststedInfoObjekter(request));
         }
         
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findPoststedInfoObjekterResponse> findPoststedInfoObjekterAsync(eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -777,7 +780,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         }
         
         public System.Threading.Tasks.Task<eDocument.Integration.Matrikkel.Services.AdresseInfoTransfer> findObjekterForAdresseAsync(eDocument.Integration.Matrikkel.Services.AdresseId adresseId, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
-            return base.Channel.findObjekterForAdresseAsync(adresseId, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findObjekterForAdresse(adresseId, matrikkelContext));
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -795,7 +798,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findVegHistorikkerResponse> no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.AdresseService.findVegHistorikkerAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findVegHistorikkerRequest request) {
-            return base.Channel.findVegHistorikkerAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findVegHistorikker(request));
         }
         
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findVegHistorikkerResponse> findVegHistorikkerAsync(eDocument.Integration.Matrikkel.Services.VegId vegId, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -820,7 +823,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdresserForSelectionPolygonResponse> no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.AdresseService.findAdresserForSelectionPolygonAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdresserForSelectionPolygonRequest request) {
-            return base.Channel.findAdresserForSelectionPolygonAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findAdresserForSelectionPolygon(request));
         }
         
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse.findAdresserForSelectionPolygonResponse> findAdresserForSelectionPolygonAsync(eDocument.Integration.Matrikkel.Services.SelectionPolygon selectionPolygon, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -835,7 +838,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         }
         
         public System.Threading.Tasks.Task<eDocument.Integration.Matrikkel.Services.KretsId> findKretsAsync(eDocument.Integration.Matrikkel.Services.KommuneId id, eDocument.Integration.Matrikkel.Services.KretstypeKodeId kretstypeKodeId, int kretsnr, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
-            return base.Channel.findKretsAsync(id, kretstypeKodeId, kretsnr, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findKrets(id, kretstypeKodeId, kretsnr, matrikkelContext));
         }
         
         public bool finnesAnnetKirkesognMedSammeOrganisasjonsnummer(eDocument.Integration.Matrikkel.Services.KretsId kretsId, eDocument.Integration.Matrikkel.Services.KirkesognIdent ident, string organisasjonsnummer, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -843,7 +846,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.adresse {
         }
         
         public System.Threading.Tasks.Task<bool> finnesAnnetKirkesognMedSammeOrganisasjonsnummerAsync(eDocument.Integration.Matrikkel.Services.KretsId kretsId, eDocument.Integration.Matrikkel.Services.KirkesognIdent ident, string organisasjonsnummer, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
-            return base.Channel.finnesAnnetKirkesognMedSammeOrganisasjonsnummerAsync(kretsId, ident, organisasjonsnummer, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.finnesAnnetKirkesognMedSammeOrganisasjonsnummer(kretsId, ident, organisasjonsnummer, matrikkelContext));
         }
     }
 }

@@ -6,6 +6,9 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.bygning {
     using System.ComponentModel;
     
     
+    // The Task-based operations run the synchronous one on the thread pool: Mono's WCF client
+    // hands back no response for a Task-based operation with an XmlSerializer message
+    // contract (the synchronous call over the same binding reads it).
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     public class BruksenhetServiceClient : System.ServiceModel.ClientBase<BruksenhetService>, BruksenhetService {
@@ -44,7 +47,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.bygning {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<findBruksenheterForAdresseResponse> BruksenhetService.findBruksenheterForAdresseAsync(findBruksenheterForAdresseRequest request) {
-            return base.Channel.findBruksenheterForAdresseAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findBruksenheterForAdresse(request));
         }
         
         public System.Threading.Tasks.Task<findBruksenheterForAdresseResponse> findBruksenheterForAdresseAsync(eDocument.Integration.Matrikkel.Services.AdresseId adresseId, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -69,7 +72,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.bygning {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<findBruksenheterForMatrikkelenhetResponse> BruksenhetService.findBruksenheterForMatrikkelenhetAsync(findBruksenheterForMatrikkelenhetRequest request) {
-            return base.Channel.findBruksenheterForMatrikkelenhetAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findBruksenheterForMatrikkelenhet(request));
         }
         
         public System.Threading.Tasks.Task<findBruksenheterForMatrikkelenhetResponse> findBruksenheterForMatrikkelenhetAsync(eDocument.Integration.Matrikkel.Services.MatrikkelenhetId matrikkelenhetId, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -94,7 +97,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.bygning {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<findBruksenheterForMatrikkelenheterResponse> BruksenhetService.findBruksenheterForMatrikkelenheterAsync(findBruksenheterForMatrikkelenheterRequest request) {
-            return base.Channel.findBruksenheterForMatrikkelenheterAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findBruksenheterForMatrikkelenheter(request));
         }
         
         public System.Threading.Tasks.Task<findBruksenheterForMatrikkelenheterResponse> findBruksenheterForMatrikkelenheterAsync(eDocument.Integration.Matrikkel.Services.MatrikkelenhetId[] matrikkelenhetIds, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -119,7 +122,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.bygning {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<findBruksenheterForByggResponse> BruksenhetService.findBruksenheterForByggAsync(findBruksenheterForByggRequest request) {
-            return base.Channel.findBruksenheterForByggAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findBruksenheterForBygg(request));
         }
         
         public System.Threading.Tasks.Task<findBruksenheterForByggResponse> findBruksenheterForByggAsync(eDocument.Integration.Matrikkel.Services.ByggId byggId, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -144,7 +147,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.bygning {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<findBruksenheterForByggListResponse> BruksenhetService.findBruksenheterForByggListAsync(findBruksenheterForByggListRequest request) {
-            return base.Channel.findBruksenheterForByggListAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findBruksenheterForByggList(request));
         }
         
         public System.Threading.Tasks.Task<findBruksenheterForByggListResponse> findBruksenheterForByggListAsync(eDocument.Integration.Matrikkel.Services.ByggId[] byggIds, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -169,7 +172,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.bygning {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<findBoligerForAdresserResponse> BruksenhetService.findBoligerForAdresserAsync(findBoligerForAdresserRequest request) {
-            return base.Channel.findBoligerForAdresserAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findBoligerForAdresser(request));
         }
         
         public System.Threading.Tasks.Task<findBoligerForAdresserResponse> findBoligerForAdresserAsync(eDocument.Integration.Matrikkel.Services.AdresseId[] adresseIds, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -194,7 +197,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.bygning {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<findBoligerForMatrikkelenhetResponse> BruksenhetService.findBoligerForMatrikkelenhetAsync(findBoligerForMatrikkelenhetRequest request) {
-            return base.Channel.findBoligerForMatrikkelenhetAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findBoligerForMatrikkelenhet(request));
         }
         
         public System.Threading.Tasks.Task<findBoligerForMatrikkelenhetResponse> findBoligerForMatrikkelenhetAsync(eDocument.Integration.Matrikkel.Services.MatrikkelenhetId matrikkelenhetId, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -219,7 +222,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.bygning {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<findBoligerForMatrikkelenheterResponse> BruksenhetService.findBoligerForMatrikkelenheterAsync(findBoligerForMatrikkelenheterRequest request) {
-            return base.Channel.findBoligerForMatrikkelenheterAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findBoligerForMatrikkelenheter(request));
         }
         
         public System.Threading.Tasks.Task<findBoligerForMatrikkelenheterResponse> findBoligerForMatrikkelenheterAsync(eDocument.Integration.Matrikkel.Services.MatrikkelenhetId[] matrikkelenhetIds, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -247,7 +250,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.bygning {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<findBruksenheterForVegadresseResponse> BruksenhetService.findBruksenheterForVegadresseAsync(findBruksenheterForVegadresseRequest request) {
-            return base.Channel.findBruksenheterForVegadresseAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findBruksenheterForVegadresse(request));
         }
         
         public System.Threading.Tasks.Task<findBruksenheterForVegadresseResponse> findBruksenheterForVegadresseAsync(string adressenavn, int husnummer, string bokstav, int postnummer, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -278,7 +281,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.bygning {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<findBruksenheterForVegadresseIKommuneResponse> BruksenhetService.findBruksenheterForVegadresseIKommuneAsync(findBruksenheterForVegadresseIKommuneRequest request) {
-            return base.Channel.findBruksenheterForVegadresseIKommuneAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findBruksenheterForVegadresseIKommune(request));
         }
         
         public System.Threading.Tasks.Task<findBruksenheterForVegadresseIKommuneResponse> findBruksenheterForVegadresseIKommuneAsync(int adressekode, int husnummer, string bokstav, string kommunenummer, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -306,7 +309,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.bygning {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<findBruksenheterForAdresserResponse> BruksenhetService.findBruksenheterForAdresserAsync(findBruksenheterForAdresserRequest request) {
-            return base.Channel.findBruksenheterForAdresserAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findBruksenheterForAdresser(request));
         }
         
         public System.Threading.Tasks.Task<findBruksenheterForAdresserResponse> findBruksenheterForAdresserAsync(eDocument.Integration.Matrikkel.Services.AdresseId[] adresseIds, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -335,7 +338,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.bygning {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<findBruksenheterForMatrikkeladresseResponse> BruksenhetService.findBruksenheterForMatrikkeladresseAsync(findBruksenheterForMatrikkeladresseRequest request) {
-            return base.Channel.findBruksenheterForMatrikkeladresseAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findBruksenheterForMatrikkeladresse(request));
         }
         
         public System.Threading.Tasks.Task<findBruksenheterForMatrikkeladresseResponse> findBruksenheterForMatrikkeladresseAsync(string kommunenummer, int gardsnummer, int bruksnummer, int festenummer, int lopenummer, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -364,7 +367,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.bygning {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<findBruksenhetsnummerForBruksenheterResponse> BruksenhetService.findBruksenhetsnummerForBruksenheterAsync(findBruksenhetsnummerForBruksenheterRequest request) {
-            return base.Channel.findBruksenhetsnummerForBruksenheterAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findBruksenhetsnummerForBruksenheter(request));
         }
         
         public System.Threading.Tasks.Task<findBruksenhetsnummerForBruksenheterResponse> findBruksenhetsnummerForBruksenheterAsync(eDocument.Integration.Matrikkel.Services.BruksenhetId[] bruksenhetIds, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -389,7 +392,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.bygning {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<findOffisielleAdresserForBruksenheterResponse> BruksenhetService.findOffisielleAdresserForBruksenheterAsync(findOffisielleAdresserForBruksenheterRequest request) {
-            return base.Channel.findOffisielleAdresserForBruksenheterAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findOffisielleAdresserForBruksenheter(request));
         }
         
         public System.Threading.Tasks.Task<findOffisielleAdresserForBruksenheterResponse> findOffisielleAdresserForBruksenheterAsync(eDocument.Integration.Matrikkel.Services.BruksenhetId[] bruksenhetIds, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
@@ -404,7 +407,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.bygning {
         }
         
         public System.Threading.Tasks.Task<string> findOffisiellAdresseForBruksenhetAsync(eDocument.Integration.Matrikkel.Services.BruksenhetId bruksenhetId, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {
-            return base.Channel.findOffisiellAdresseForBruksenhetAsync(bruksenhetId, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findOffisiellAdresseForBruksenhet(bruksenhetId, matrikkelContext));
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -426,7 +429,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.bygning {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<finnesAnnenBruksenhetMedSammeIdentResponse> BruksenhetService.finnesAnnenBruksenhetMedSammeIdentAsync(finnesAnnenBruksenhetMedSammeIdentRequest request) {
-            return base.Channel.finnesAnnenBruksenhetMedSammeIdentAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.finnesAnnenBruksenhetMedSammeIdent(request));
         }
         
         public System.Threading.Tasks.Task<finnesAnnenBruksenhetMedSammeIdentResponse> finnesAnnenBruksenhetMedSammeIdentAsync(eDocument.Integration.Matrikkel.Services.AdresseId adresseId, eDocument.Integration.Matrikkel.Services.EtasjeplanKodeId etasjeplanKodeId, int etasjenr, int lopenr, eDocument.Integration.Matrikkel.Services.BruksenhetId bruksenhetId, eDocument.Integration.Matrikkel.Services.MatrikkelContext matrikkelContext) {

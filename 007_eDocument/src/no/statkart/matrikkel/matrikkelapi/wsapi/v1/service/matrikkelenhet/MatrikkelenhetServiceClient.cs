@@ -2,6 +2,9 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
     using System.ServiceModel;
     using eDocument.Integration.Matrikkel.Services;
 
+    // The Task-based operations run the synchronous one on the thread pool: Mono's WCF client
+    // hands back no response for a Task-based operation with an XmlSerializer message
+    // contract (the synchronous call over the same binding reads it).
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public class MatrikkelenhetServiceClient : System.ServiceModel.ClientBase<MatrikkelenhetService>, MatrikkelenhetService {
@@ -30,7 +33,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
         }
         
         public System.Threading.Tasks.Task<MatrikkelenhetIdent> findNavarendeMatrikkelenhetIdentForMatrikkelenhetIdentAsync(MatrikkelenhetIdent matrikkelenhetIdent, MatrikkelContext matrikkelContext) {
-            return base.Channel.findNavarendeMatrikkelenhetIdentForMatrikkelenhetIdentAsync(matrikkelenhetIdent, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findNavarendeMatrikkelenhetIdentForMatrikkelenhetIdent(matrikkelenhetIdent, matrikkelContext));
         }
 
         #region findMatrikkelenheterForTeig overloads
@@ -50,7 +53,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForTeigResponse> MatrikkelenhetService.findMatrikkelenheterForTeigAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForTeigRequest request) {
-            return base.Channel.findMatrikkelenheterForTeigAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findMatrikkelenheterForTeig(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForTeigResponse> findMatrikkelenheterForTeigAsync(TeigId teigId, MatrikkelContext matrikkelContext) {
@@ -79,7 +82,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForTeigerResponse> MatrikkelenhetService.findMatrikkelenheterForTeigerAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForTeigerRequest request) {
-            return base.Channel.findMatrikkelenheterForTeigerAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findMatrikkelenheterForTeiger(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForTeigerResponse> findMatrikkelenheterForTeigerAsync(TeigId[] teigIds, MatrikkelContext matrikkelContext) {
@@ -108,7 +111,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForAnleggsprojeksjonsflateResponse> MatrikkelenhetService.findMatrikkelenheterForAnleggsprojeksjonsflateAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForAnleggsprojeksjonsflateRequest request) {
-            return base.Channel.findMatrikkelenheterForAnleggsprojeksjonsflateAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findMatrikkelenheterForAnleggsprojeksjonsflate(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForAnleggsprojeksjonsflateResponse> findMatrikkelenheterForAnleggsprojeksjonsflateAsync(AnleggsprojeksjonsflateId flateId, MatrikkelContext matrikkelContext) {
@@ -137,7 +140,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForAnleggsprojeksjonsflaterResponse> MatrikkelenhetService.findMatrikkelenheterForAnleggsprojeksjonsflaterAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForAnleggsprojeksjonsflaterRequest request) {
-            return base.Channel.findMatrikkelenheterForAnleggsprojeksjonsflaterAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findMatrikkelenheterForAnleggsprojeksjonsflater(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForAnleggsprojeksjonsflaterResponse> findMatrikkelenheterForAnleggsprojeksjonsflaterAsync(AnleggsprojeksjonsflateId[] flateIds, MatrikkelContext matrikkelContext) {
@@ -166,7 +169,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenhetIdsForIdentsResponse> MatrikkelenhetService.findMatrikkelenhetIdsForIdentsAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenhetIdsForIdentsRequest request) {
-            return base.Channel.findMatrikkelenhetIdsForIdentsAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findMatrikkelenhetIdsForIdents(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenhetIdsForIdentsResponse> findMatrikkelenhetIdsForIdentsAsync(MatrikkelenhetIdent[] matrikkelenhetIdentList, MatrikkelContext matrikkelContext) {
@@ -197,7 +200,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForAdresseResponse> MatrikkelenhetService.findMatrikkelenheterForAdresseAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForAdresseRequest request) {
-            return base.Channel.findMatrikkelenheterForAdresseAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findMatrikkelenheterForAdresse(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForAdresseResponse> findMatrikkelenheterForAdresseAsync(AdresseId adresseId, bool taMedUtgatte, bool viaBruksenhet, MatrikkelContext matrikkelContext) {
@@ -230,7 +233,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForAdresserResponse> MatrikkelenhetService.findMatrikkelenheterForAdresserAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForAdresserRequest request) {
-            return base.Channel.findMatrikkelenheterForAdresserAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findMatrikkelenheterForAdresser(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForAdresserResponse> findMatrikkelenheterForAdresserAsync(AdresseId[] adresseIds, bool taMedUtgatte, bool viaBruksenhet, MatrikkelContext matrikkelContext) {
@@ -263,7 +266,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForVegResponse> MatrikkelenhetService.findMatrikkelenheterForVegAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForVegRequest request) {
-            return base.Channel.findMatrikkelenheterForVegAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findMatrikkelenheterForVeg(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForVegResponse> findMatrikkelenheterForVegAsync(VegId vegId, bool taMedUtgatte, bool viaBruksenhet, MatrikkelContext matrikkelContext) {
@@ -297,7 +300,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForVegerResponse> MatrikkelenhetService.findMatrikkelenheterForVegerAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForVegerRequest request) {
-            return base.Channel.findMatrikkelenheterForVegerAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findMatrikkelenheterForVeger(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForVegerResponse> findMatrikkelenheterForVegerAsync(VegId[] vegIds, bool taMedUtgatte, bool viaBruksenhet, MatrikkelContext matrikkelContext) {
@@ -328,7 +331,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findNaboerResponse> MatrikkelenhetService.findNaboerAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findNaboerRequest request) {
-            return base.Channel.findNaboerAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findNaboer(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findNaboerResponse> findNaboerAsync(EnkelNaboSokModel enkelNaboSokModel, MatrikkelContext matrikkelContext) {
@@ -357,7 +360,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForByggResponse> MatrikkelenhetService.findMatrikkelenheterForByggAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForByggRequest request) {
-            return base.Channel.findMatrikkelenheterForByggAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findMatrikkelenheterForBygg(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForByggResponse> findMatrikkelenheterForByggAsync(ByggId byggId, MatrikkelContext matrikkelContext) {
@@ -387,7 +390,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForByggListResponse> MatrikkelenhetService.findMatrikkelenheterForByggListAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForByggListRequest request) {
-            return base.Channel.findMatrikkelenheterForByggListAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findMatrikkelenheterForByggList(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForByggListResponse> findMatrikkelenheterForByggListAsync(ByggId[] byggIds, MatrikkelContext matrikkelContext) {
@@ -417,7 +420,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findSamlaFastEiendomForMatrikkelenhetResponse> MatrikkelenhetService.findSamlaFastEiendomForMatrikkelenhetAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findSamlaFastEiendomForMatrikkelenhetRequest request) {
-            return base.Channel.findSamlaFastEiendomForMatrikkelenhetAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findSamlaFastEiendomForMatrikkelenhet(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findSamlaFastEiendomForMatrikkelenhetResponse> findSamlaFastEiendomForMatrikkelenhetAsync(MatrikkelenhetId matrikkelenhetId, MatrikkelContext matrikkelContext) {
@@ -447,7 +450,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findSamlaFastEiendomForMatrikkelenheterResponse> MatrikkelenhetService.findSamlaFastEiendomForMatrikkelenheterAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findSamlaFastEiendomForMatrikkelenheterRequest request) {
-            return base.Channel.findSamlaFastEiendomForMatrikkelenheterAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findSamlaFastEiendomForMatrikkelenheter(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findSamlaFastEiendomForMatrikkelenheterResponse> findSamlaFastEiendomForMatrikkelenheterAsync(MatrikkelenhetId[] matrikkelenhetIds, MatrikkelContext matrikkelContext) {
@@ -476,7 +479,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findKlagerForMatrikkelenhetResponse> MatrikkelenhetService.findKlagerForMatrikkelenhetAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findKlagerForMatrikkelenhetRequest request) {
-            return base.Channel.findKlagerForMatrikkelenhetAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findKlagerForMatrikkelenhet(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findKlagerForMatrikkelenhetResponse> findKlagerForMatrikkelenhetAsync(MatrikkelenhetId matrikkelenhetId, MatrikkelContext matrikkelContext) {
@@ -506,7 +509,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findKlagerForMatrikkelenheterResponse> MatrikkelenhetService.findKlagerForMatrikkelenheterAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findKlagerForMatrikkelenheterRequest request) {
-            return base.Channel.findKlagerForMatrikkelenheterAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findKlagerForMatrikkelenheter(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findKlagerForMatrikkelenheterResponse> findKlagerForMatrikkelenheterAsync(
@@ -537,7 +540,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findGrunnervervForMatrikkelenhetResponse> MatrikkelenhetService.findGrunnervervForMatrikkelenhetAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findGrunnervervForMatrikkelenhetRequest request) {
-            return base.Channel.findGrunnervervForMatrikkelenhetAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findGrunnervervForMatrikkelenhet(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findGrunnervervForMatrikkelenhetResponse> findGrunnervervForMatrikkelenhetAsync(MatrikkelenhetId matrikkelenhetId, MatrikkelContext matrikkelContext) {
@@ -568,7 +571,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findGrunnervervForMatrikkelenheterResponse> MatrikkelenhetService.findGrunnervervForMatrikkelenheterAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findGrunnervervForMatrikkelenheterRequest request) {
-            return base.Channel.findGrunnervervForMatrikkelenheterAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findGrunnervervForMatrikkelenheter(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findGrunnervervForMatrikkelenheterResponse> findGrunnervervForMatrikkelenheterAsync(
@@ -599,7 +602,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findJordskifteKrevdForMatrikkelenhetResponse> MatrikkelenhetService.findJordskifteKrevdForMatrikkelenhetAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findJordskifteKrevdForMatrikkelenhetRequest request) {
-            return base.Channel.findJordskifteKrevdForMatrikkelenhetAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findJordskifteKrevdForMatrikkelenhet(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findJordskifteKrevdForMatrikkelenhetResponse> findJordskifteKrevdForMatrikkelenhetAsync(MatrikkelenhetId matrikkelenhetId, MatrikkelContext matrikkelContext) {
@@ -630,7 +633,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findJordskifteKrevdForMatrikkelenheterResponse> MatrikkelenhetService.findJordskifteKrevdForMatrikkelenheterAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findJordskifteKrevdForMatrikkelenheterRequest request) {
-            return base.Channel.findJordskifteKrevdForMatrikkelenheterAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findJordskifteKrevdForMatrikkelenheter(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findJordskifteKrevdForMatrikkelenheterResponse> findJordskifteKrevdForMatrikkelenheterAsync(
@@ -661,7 +664,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findSeksjonerForMatrikkelenhetResponse> MatrikkelenhetService.findSeksjonerForMatrikkelenhetAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findSeksjonerForMatrikkelenhetRequest request) {
-            return base.Channel.findSeksjonerForMatrikkelenhetAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findSeksjonerForMatrikkelenhet(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findSeksjonerForMatrikkelenhetResponse> findSeksjonerForMatrikkelenhetAsync(MatrikkelenhetId matrikkelenhetId, bool taMedUtgatte, MatrikkelContext matrikkelContext) {
@@ -692,7 +695,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findSeksjonerForMatrikkelenheterResponse> MatrikkelenhetService.findSeksjonerForMatrikkelenheterAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findSeksjonerForMatrikkelenheterRequest request) {
-            return base.Channel.findSeksjonerForMatrikkelenheterAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findSeksjonerForMatrikkelenheter(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findSeksjonerForMatrikkelenheterResponse> findSeksjonerForMatrikkelenheterAsync(
@@ -724,7 +727,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findFestegrunnerForMatrikkelenhetResponse> MatrikkelenhetService.findFestegrunnerForMatrikkelenhetAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findFestegrunnerForMatrikkelenhetRequest request) {
-            return base.Channel.findFestegrunnerForMatrikkelenhetAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findFestegrunnerForMatrikkelenhet(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findFestegrunnerForMatrikkelenhetResponse> findFestegrunnerForMatrikkelenhetAsync(MatrikkelenhetId matrikkelenhetId, bool taMedUtgatte, MatrikkelContext matrikkelContext) {
@@ -755,7 +758,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findFestegrunnerForMatrikkelenheterResponse> MatrikkelenhetService.findFestegrunnerForMatrikkelenheterAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findFestegrunnerForMatrikkelenheterRequest request) {
-            return base.Channel.findFestegrunnerForMatrikkelenheterAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findFestegrunnerForMatrikkelenheter(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findFestegrunnerForMatrikkelenheterResponse> findFestegrunnerForMatrikkelenheterAsync(MatrikkelenhetId[] matrikkelenhetIds, bool taMedUtgatte, MatrikkelContext matrikkelContext) {
@@ -785,7 +788,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterResponse> MatrikkelenhetService.findMatrikkelenheterAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterRequest request) {
-            return base.Channel.findMatrikkelenheterAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findMatrikkelenheter(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterResponse> findMatrikkelenheterAsync(MatrikkelenhetsokModel matrikkelenhetsokModel, MatrikkelContext matrikkelContext) {
@@ -815,7 +818,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findEideMatrikkelenheterForPersonResponse> MatrikkelenhetService.findEideMatrikkelenheterForPersonAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findEideMatrikkelenheterForPersonRequest request) {
-            return base.Channel.findEideMatrikkelenheterForPersonAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findEideMatrikkelenheterForPerson(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findEideMatrikkelenheterForPersonResponse> findEideMatrikkelenheterForPersonAsync(PersonId personId, MatrikkelContext matrikkelContext) {
@@ -845,7 +848,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findEideMatrikkelenheterForPersonerResponse> MatrikkelenhetService.findEideMatrikkelenheterForPersonerAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findEideMatrikkelenheterForPersonerRequest request) {
-            return base.Channel.findEideMatrikkelenheterForPersonerAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findEideMatrikkelenheterForPersoner(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findEideMatrikkelenheterForPersonerResponse> findEideMatrikkelenheterForPersonerAsync(PersonId[] personIds, MatrikkelContext matrikkelContext) {
@@ -875,7 +878,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findEideMatrikkelenheterForMatrikkelenhetResponse> MatrikkelenhetService.findEideMatrikkelenheterForMatrikkelenhetAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findEideMatrikkelenheterForMatrikkelenhetRequest request) {
-            return base.Channel.findEideMatrikkelenheterForMatrikkelenhetAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findEideMatrikkelenheterForMatrikkelenhet(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findEideMatrikkelenheterForMatrikkelenhetResponse> findEideMatrikkelenheterForMatrikkelenhetAsync(MatrikkelenhetId matrikkelenhetId, MatrikkelContext matrikkelContext) {
@@ -905,7 +908,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findEideMatrikkelenheterForMatrikkelenheterResponse> MatrikkelenhetService.findEideMatrikkelenheterForMatrikkelenheterAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findEideMatrikkelenheterForMatrikkelenheterRequest request) {
-            return base.Channel.findEideMatrikkelenheterForMatrikkelenheterAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findEideMatrikkelenheterForMatrikkelenheter(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findEideMatrikkelenheterForMatrikkelenheterResponse> findEideMatrikkelenheterForMatrikkelenheterAsync(MatrikkelenhetId[] matrikkelenhetIds, MatrikkelContext matrikkelContext) {
@@ -922,7 +925,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
         }
         
         public System.Threading.Tasks.Task<MatrikkelenhetId> findMatrikkelenhetIdForIdentAsync(MatrikkelenhetIdent matrikkelenhetIdent, MatrikkelContext matrikkelContext) {
-            return base.Channel.findMatrikkelenhetIdForIdentAsync(matrikkelenhetIdent, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findMatrikkelenhetIdForIdent(matrikkelenhetIdent, matrikkelContext));
         }
 
         #region findNavarendeMatrikkelenhetIdentForMatrikkelenhetIdenter overloads
@@ -945,7 +948,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findNavarendeMatrikkelenhetIdentForMatrikkelenhetIdenterResponse> MatrikkelenhetService.findNavarendeMatrikkelenhetIdentForMatrikkelenhetIdenterAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findNavarendeMatrikkelenhetIdentForMatrikkelenhetIdenterRequest request) {
-            return base.Channel.findNavarendeMatrikkelenhetIdentForMatrikkelenhetIdenterAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findNavarendeMatrikkelenhetIdentForMatrikkelenhetIdenter(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findNavarendeMatrikkelenhetIdentForMatrikkelenhetIdenterResponse> findNavarendeMatrikkelenhetIdentForMatrikkelenhetIdenterAsync(
@@ -977,7 +980,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findGamleMatrikkelenhetIdentForMatrikkelenhetIdentResponse> MatrikkelenhetService.findGamleMatrikkelenhetIdentForMatrikkelenhetIdentAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findGamleMatrikkelenhetIdentForMatrikkelenhetIdentRequest request) {
-            return base.Channel.findGamleMatrikkelenhetIdentForMatrikkelenhetIdentAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findGamleMatrikkelenhetIdentForMatrikkelenhetIdent(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findGamleMatrikkelenhetIdentForMatrikkelenhetIdentResponse> findGamleMatrikkelenhetIdentForMatrikkelenhetIdentAsync(MatrikkelenhetIdent matrikkelenhetIdent, MatrikkelContext matrikkelContext) {
@@ -1008,7 +1011,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findGamleMatrikkelenhetIdenterForMatrikkelenhetIdenterResponse> MatrikkelenhetService.findGamleMatrikkelenhetIdenterForMatrikkelenhetIdenterAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findGamleMatrikkelenhetIdenterForMatrikkelenhetIdenterRequest request) {
-            return base.Channel.findGamleMatrikkelenhetIdenterForMatrikkelenhetIdenterAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findGamleMatrikkelenhetIdenterForMatrikkelenhetIdenter(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findGamleMatrikkelenhetIdenterForMatrikkelenhetIdenterResponse> findGamleMatrikkelenhetIdenterForMatrikkelenhetIdenterAsync(
@@ -1026,7 +1029,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
         }
         
         public System.Threading.Tasks.Task<MatrikkelenhetMedTeigerTransfer> findMatrikkelenhetMedTeigerAsync(MatrikkelenhetIdent matrikkelenhetIdent, MatrikkelContext matrikkelContext) {
-            return base.Channel.findMatrikkelenhetMedTeigerAsync(matrikkelenhetIdent, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findMatrikkelenhetMedTeiger(matrikkelenhetIdent, matrikkelContext));
         }
         
         public MatrikkelenheterTransfer findMatrikkelenheterTransfer(MatrikkelenhetIdent matrikkelenhetIdent, MatrikkelContext matrikkelContext) {
@@ -1034,7 +1037,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
         }
         
         public System.Threading.Tasks.Task<MatrikkelenheterTransfer> findMatrikkelenheterTransferAsync(MatrikkelenhetIdent matrikkelenhetIdent, MatrikkelContext matrikkelContext) {
-            return base.Channel.findMatrikkelenheterTransferAsync(matrikkelenhetIdent, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findMatrikkelenheterTransfer(matrikkelenhetIdent, matrikkelContext));
         }
         
         public MatrikkelenhetInfoTransfer findObjekterForMatrikkelenhet(MatrikkelenhetId matrikkelenhetId, MatrikkelContext matrikkelContext) {
@@ -1042,7 +1045,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
         }
         
         public System.Threading.Tasks.Task<MatrikkelenhetInfoTransfer> findObjekterForMatrikkelenhetAsync(MatrikkelenhetId matrikkelenhetId, MatrikkelContext matrikkelContext) {
-            return base.Channel.findObjekterForMatrikkelenhetAsync(matrikkelenhetId, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findObjekterForMatrikkelenhet(matrikkelenhetId, matrikkelContext));
         }
         
         public MatrikkelenhetIdent findMatrikkelenhetIdentForDato(MatrikkelenhetId matrikkelenhetId, LocalDate forretningsdokumentDato, MatrikkelContext matrikkelContext) {
@@ -1050,7 +1053,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
         }
         
         public System.Threading.Tasks.Task<MatrikkelenhetIdent> findMatrikkelenhetIdentForDatoAsync(MatrikkelenhetId matrikkelenhetId, LocalDate forretningsdokumentDato, MatrikkelContext matrikkelContext) {
-            return base.Channel.findMatrikkelenhetIdentForDatoAsync(matrikkelenhetId, forretningsdokumentDato, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findMatrikkelenhetIdentForDato(matrikkelenhetId, forretningsdokumentDato, matrikkelContext));
         }
         
         public int findNesteLedigeBruksnummer(KommuneId kommuneId, int gardsnummer, MatrikkelContext matrikkelContext) {
@@ -1058,7 +1061,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
         }
         
         public System.Threading.Tasks.Task<int> findNesteLedigeBruksnummerAsync(KommuneId kommuneId, int gardsnummer, MatrikkelContext matrikkelContext) {
-            return base.Channel.findNesteLedigeBruksnummerAsync(kommuneId, gardsnummer, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findNesteLedigeBruksnummer(kommuneId, gardsnummer, matrikkelContext));
         }
         
         public MatrikkelenhetFraGrunnbokDTO findMatrikkelenhetIGrunnbok(MatrikkelenhetIdent matrikkelenhetIdent, MatrikkelContext matrikkelContext) {
@@ -1066,7 +1069,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
         }
         
         public System.Threading.Tasks.Task<MatrikkelenhetFraGrunnbokDTO> findMatrikkelenhetIGrunnbokAsync(MatrikkelenhetIdent matrikkelenhetIdent, MatrikkelContext matrikkelContext) {
-            return base.Channel.findMatrikkelenhetIGrunnbokAsync(matrikkelenhetIdent, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findMatrikkelenhetIGrunnbok(matrikkelenhetIdent, matrikkelContext));
         }
         
         public string hentGrunnboksutskrift(MatrikkelenhetIdent matrikkelenhetIdent, bool historisk, bool medFodselsnr, MatrikkelContext matrikkelContext) {
@@ -1074,7 +1077,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
         }
         
         public System.Threading.Tasks.Task<string> hentGrunnboksutskriftAsync(MatrikkelenhetIdent matrikkelenhetIdent, bool historisk, bool medFodselsnr, MatrikkelContext matrikkelContext) {
-            return base.Channel.hentGrunnboksutskriftAsync(matrikkelenhetIdent, historisk, medFodselsnr, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.hentGrunnboksutskrift(matrikkelenhetIdent, historisk, medFodselsnr, matrikkelContext));
         }
         
         public string hentGrunnboksutskriftIntern(MatrikkelenhetIdent matrikkelenhetIdent, bool historisk, int utskriftsDel, bool medFodselsnr, MatrikkelContext matrikkelContext) {
@@ -1082,7 +1085,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
         }
         
         public System.Threading.Tasks.Task<string> hentGrunnboksutskriftInternAsync(MatrikkelenhetIdent matrikkelenhetIdent, bool historisk, int utskriftsDel, bool medFodselsnr, MatrikkelContext matrikkelContext) {
-            return base.Channel.hentGrunnboksutskriftInternAsync(matrikkelenhetIdent, historisk, utskriftsDel, medFodselsnr, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.hentGrunnboksutskriftIntern(matrikkelenhetIdent, historisk, utskriftsDel, medFodselsnr, matrikkelContext));
         }
         
         public ArealavgivereTilMatrikkelenhetDTO findTinglysteArealavgivereForMatrikkelenhet(MatrikkelenhetIdent matrikkelenhetIdent, bool historisk, MatrikkelContext matrikkelContext) {
@@ -1090,7 +1093,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
         }
         
         public System.Threading.Tasks.Task<ArealavgivereTilMatrikkelenhetDTO> findTinglysteArealavgivereForMatrikkelenhetAsync(MatrikkelenhetIdent matrikkelenhetIdent, bool historisk, MatrikkelContext matrikkelContext) {
-            return base.Channel.findTinglysteArealavgivereForMatrikkelenhetAsync(matrikkelenhetIdent, historisk, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findTinglysteArealavgivereForMatrikkelenhet(matrikkelenhetIdent, historisk, matrikkelContext));
         }
 
         public bool erMatrikkelenhetOmnummerert(MatrikkelenhetId matrikkelenhetId, MatrikkelContext matrikkelContext) {
@@ -1098,7 +1101,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
         }
 
         public System.Threading.Tasks.Task<bool> erMatrikkelenhetOmnummerertAsync(MatrikkelenhetId matrikkelenhetId, MatrikkelContext matrikkelContext) {
-            return base.Channel.erMatrikkelenhetOmnummerertAsync(matrikkelenhetId, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.erMatrikkelenhetOmnummerert(matrikkelenhetId, matrikkelContext));
         }
 
         #region findGrunnervervForReferanse overloads
@@ -1120,7 +1123,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findGrunnervervForReferanseResponse> MatrikkelenhetService.findGrunnervervForReferanseAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findGrunnervervForReferanseRequest request) {
-            return base.Channel.findGrunnervervForReferanseAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findGrunnervervForReferanse(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findGrunnervervForReferanseResponse> findGrunnervervForReferanseAsync(string referanse, KommuneId kommuneId, MatrikkelContext matrikkelContext) {
@@ -1152,7 +1155,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findJordskifteKrevdForReferanseResponse> MatrikkelenhetService.findJordskifteKrevdForReferanseAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findJordskifteKrevdForReferanseRequest request) {
-            return base.Channel.findJordskifteKrevdForReferanseAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findJordskifteKrevdForReferanse(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findJordskifteKrevdForReferanseResponse> findJordskifteKrevdForReferanseAsync(string referanse, KommuneId kommuneId, MatrikkelContext matrikkelContext) {
@@ -1183,7 +1186,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findKlageForReferanseResponse> MatrikkelenhetService.findKlageForReferanseAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findKlageForReferanseRequest request) {
-            return base.Channel.findKlageForReferanseAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findKlageForReferanse(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findKlageForReferanseResponse> findKlageForReferanseAsync(string referanse, KommuneId kommuneId, MatrikkelContext matrikkelContext) {
@@ -1215,7 +1218,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findFellesarealOgJordsameierForMatrikkelenhetResponse> MatrikkelenhetService.findFellesarealOgJordsameierForMatrikkelenhetAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findFellesarealOgJordsameierForMatrikkelenhetRequest request) {
-            return base.Channel.findFellesarealOgJordsameierForMatrikkelenhetAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findFellesarealOgJordsameierForMatrikkelenhet(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findFellesarealOgJordsameierForMatrikkelenhetResponse> findFellesarealOgJordsameierForMatrikkelenhetAsync(MatrikkelenhetId matrikkelenhetId, bool utgatte, MatrikkelContext matrikkelContext) {
@@ -1246,7 +1249,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForTeiggrenseResponse> MatrikkelenhetService.findMatrikkelenheterForTeiggrenseAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForTeiggrenseRequest request) {
-            return base.Channel.findMatrikkelenheterForTeiggrenseAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findMatrikkelenheterForTeiggrense(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForTeiggrenseResponse> findMatrikkelenheterForTeiggrenseAsync(TeiggrenseId teiggrenseId, MatrikkelContext matrikkelContext) {
@@ -1276,7 +1279,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForTeiggrensepunktResponse> MatrikkelenhetService.findMatrikkelenheterForTeiggrensepunktAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForTeiggrensepunktRequest request) {
-            return base.Channel.findMatrikkelenheterForTeiggrensepunktAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findMatrikkelenheterForTeiggrensepunkt(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenheterForTeiggrensepunktResponse> findMatrikkelenheterForTeiggrensepunktAsync(TeiggrensepunktId grensepunktId, MatrikkelContext matrikkelContext) {
@@ -1310,7 +1313,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenhetInfoObjekterResponse> MatrikkelenhetService.findMatrikkelenhetInfoObjekterAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenhetInfoObjekterRequest request) {
-            return base.Channel.findMatrikkelenhetInfoObjekterAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findMatrikkelenhetInfoObjekter(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findMatrikkelenhetInfoObjekterResponse> findMatrikkelenhetInfoObjekterAsync(
@@ -1331,7 +1334,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
         }
         
         public System.Threading.Tasks.Task<MatrikkelenhetId> findMatrikkelenhetAsync(MatrikkelenhetIdent matrikkelenhetIdent, MatrikkelContext matrikkelContext) {
-            return base.Channel.findMatrikkelenhetAsync(matrikkelenhetIdent, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findMatrikkelenhet(matrikkelenhetIdent, matrikkelContext));
         }
 
         #region findOverenhetForMatrikkelenhet overloads
@@ -1353,7 +1356,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findOverenhetForMatrikkelenhetResponse> MatrikkelenhetService.findOverenhetForMatrikkelenhetAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findOverenhetForMatrikkelenhetRequest request) {
-            return base.Channel.findOverenhetForMatrikkelenhetAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findOverenhetForMatrikkelenhet(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findOverenhetForMatrikkelenhetResponse> findOverenhetForMatrikkelenhetAsync(MatrikkelenhetId matrikkelenhetId, bool utgatte, MatrikkelContext matrikkelContext) {
@@ -1371,7 +1374,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
         }
         
         public System.Threading.Tasks.Task<bool> gardsnrIBrukAsync(KommuneId kommuneId, int gnr, MatrikkelContext matrikkelContext) {
-            return base.Channel.gardsnrIBrukAsync(kommuneId, gnr, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.gardsnrIBruk(kommuneId, gnr, matrikkelContext));
         }
         
         public int findNesteLedigeFestenr(KommuneId kommuneId, int gardsnr, int bruksnr, MatrikkelContext matrikkelContext) {
@@ -1379,7 +1382,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
         }
         
         public System.Threading.Tasks.Task<int> findNesteLedigeFestenrAsync(KommuneId kommuneId, int gardsnr, int bruksnr, MatrikkelContext matrikkelContext) {
-            return base.Channel.findNesteLedigeFestenrAsync(kommuneId, gardsnr, bruksnr, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findNesteLedigeFestenr(kommuneId, gardsnr, bruksnr, matrikkelContext));
         }
         
         public int findNesteLedigeSeksjonsnr(KommuneId kommuneId, int gardsnr, int bruksnr, int festenr, MatrikkelContext matrikkelContext) {
@@ -1387,7 +1390,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
         }
         
         public System.Threading.Tasks.Task<int> findNesteLedigeSeksjonsnrAsync(KommuneId kommuneId, int gardsnr, int bruksnr, int festenr, MatrikkelContext matrikkelContext) {
-            return base.Channel.findNesteLedigeSeksjonsnrAsync(kommuneId, gardsnr, bruksnr, festenr, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findNesteLedigeSeksjonsnr(kommuneId, gardsnr, bruksnr, festenr, matrikkelContext));
         }
 
         #region findSamlaFastEiendomForReferanse overloads
@@ -1409,7 +1412,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findSamlaFastEiendomForReferanseResponse> MatrikkelenhetService.findSamlaFastEiendomForReferanseAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findSamlaFastEiendomForReferanseRequest request) {
-            return base.Channel.findSamlaFastEiendomForReferanseAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findSamlaFastEiendomForReferanse(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findSamlaFastEiendomForReferanseResponse> findSamlaFastEiendomForReferanseAsync(string referanse, KommuneId kommuneId, MatrikkelContext matrikkelContext) {
@@ -1441,7 +1444,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.finnesAnnenMatrikkelenhetMedSammeMatrikkelNrResponse> MatrikkelenhetService.finnesAnnenMatrikkelenhetMedSammeMatrikkelNrAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.finnesAnnenMatrikkelenhetMedSammeMatrikkelNrRequest request) {
-            return base.Channel.finnesAnnenMatrikkelenhetMedSammeMatrikkelNrAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.finnesAnnenMatrikkelenhetMedSammeMatrikkelNr(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.finnesAnnenMatrikkelenhetMedSammeMatrikkelNrResponse> finnesAnnenMatrikkelenhetMedSammeMatrikkelNrAsync(MatrikkelenhetIdent matrikkelenhetIdent, MatrikkelenhetId matrikkelenhetId, MatrikkelContext matrikkelContext) {
@@ -1459,7 +1462,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
         }
         
         public System.Threading.Tasks.Task<double> findBeregnetArealForMatrikkelenhetAsync(MatrikkelenhetId matrikkelenhetId, MatrikkelContext matrikkelContext) {
-            return base.Channel.findBeregnetArealForMatrikkelenhetAsync(matrikkelenhetId, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findBeregnetArealForMatrikkelenhet(matrikkelenhetId, matrikkelContext));
         }
 
         #region findKontaktForSeksjonssameie overloads
@@ -1480,7 +1483,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findKontaktForSeksjonssameieResponse> MatrikkelenhetService.findKontaktForSeksjonssameieAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findKontaktForSeksjonssameieRequest request) {
-            return base.Channel.findKontaktForSeksjonssameieAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findKontaktForSeksjonssameie(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findKontaktForSeksjonssameieResponse> findKontaktForSeksjonssameieAsync(MatrikkelenhetId matrikkelenhetId, MatrikkelContext matrikkelContext) {
@@ -1510,7 +1513,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findKontaktForSeksjonssameierResponse> MatrikkelenhetService.findKontaktForSeksjonssameierAsync(no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findKontaktForSeksjonssameierRequest request) {
-            return base.Channel.findKontaktForSeksjonssameierAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findKontaktForSeksjonssameier(request));
         }
 
         public System.Threading.Tasks.Task<no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelenhet.findKontaktForSeksjonssameierResponse> findKontaktForSeksjonssameierAsync(MatrikkelenhetId[] matrikkelenhetIds, MatrikkelContext matrikkelContext) {

@@ -79,6 +79,9 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelsok {
     public interface MatrikkelsokServiceChannel : MatrikkelsokService, System.ServiceModel.IClientChannel {
     }
     
+    // The Task-based operations run the synchronous one on the thread pool: Mono's WCF client
+    // hands back no response for a Task-based operation with an XmlSerializer message
+    // contract (the synchronous call over the same binding reads it).
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class MatrikkelsokServiceClient : System.ServiceModel.ClientBase<MatrikkelsokService>, MatrikkelsokService {
@@ -120,7 +123,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.matrikkelsok {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<findTekstelementerForAutoutfyllingResponse> MatrikkelsokService.findTekstelementerForAutoutfyllingAsync(findTekstelementerForAutoutfyllingRequest request) {
-            return base.Channel.findTekstelementerForAutoutfyllingAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findTekstelementerForAutoutfylling(request));
         }
         
         public System.Threading.Tasks.Task<findTekstelementerForAutoutfyllingResponse> findTekstelementerForAutoutfyllingAsync(string sokeStreng, string parametre, string[] returFelter, int startPosisjon, MatrikkelContext matrikkelContext) {

@@ -167,6 +167,9 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.person {
         }
     }
     
+    // The Task-based operations run the synchronous one on the thread pool: Mono's WCF client
+    // hands back no response for a Task-based operation with an XmlSerializer message
+    // contract (the synchronous call over the same binding reads it).
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     public class PersonServiceClient : System.ServiceModel.ClientBase<PersonService>, PersonService {
@@ -195,7 +198,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.person {
         }
         
         public System.Threading.Tasks.Task<PersonId> findPersonIdForIdentAsync(PersonIdent personIdent, MatrikkelContext matrikkelContext) {
-            return base.Channel.findPersonIdForIdentAsync(personIdent, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findPersonIdForIdent(personIdent, matrikkelContext));
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -213,7 +216,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.person {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<findPersonIdsForIdentsResponse> PersonService.findPersonIdsForIdentsAsync(findPersonIdsForIdentsRequest request) {
-            return base.Channel.findPersonIdsForIdentsAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findPersonIdsForIdents(request));
         }
 
         public System.Threading.Tasks.Task<findPersonIdsForIdentsResponse> findPersonIdsForIdentsAsync(PersonIdent[] personIdentList, MatrikkelContext matrikkelContext) {
@@ -238,7 +241,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.person {
 
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<findPersonerResponse> PersonService.findPersonerAsync(findPersonerRequest request) {
-            return base.Channel.findPersonerAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findPersoner(request));
         }
         
         public System.Threading.Tasks.Task<findPersonerResponse> findPersonerAsync(PersonsokModel personsokModel, MatrikkelContext matrikkelContext) {
@@ -263,7 +266,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.person {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<findFysiskePersonIdsResponse> PersonService.findFysiskePersonIdsAsync(findFysiskePersonIdsRequest request) {
-            return base.Channel.findFysiskePersonIdsAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findFysiskePersonIds(request));
         }
         
         public System.Threading.Tasks.Task<findFysiskePersonIdsResponse> findFysiskePersonIdsAsync(string[] personNumre, MatrikkelContext matrikkelContext) {
@@ -289,7 +292,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.person {
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<finnesPersonMedSammeIdentResponse> PersonService.finnesPersonMedSammeIdentAsync(finnesPersonMedSammeIdentRequest request) {
-            return base.Channel.finnesPersonMedSammeIdentAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.finnesPersonMedSammeIdent(request));
         }
         
         public System.Threading.Tasks.Task<finnesPersonMedSammeIdentResponse> finnesPersonMedSammeIdentAsync(PersonId personId, string identnr, MatrikkelContext matrikkelContext) {
@@ -305,7 +308,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.person {
         }
         
         public System.Threading.Tasks.Task<PersonId> findPersonAsync(string personnr, MatrikkelContext matrikkelContext) {
-            return base.Channel.findPersonAsync(personnr, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.findPerson(personnr, matrikkelContext));
         }
     }
 }

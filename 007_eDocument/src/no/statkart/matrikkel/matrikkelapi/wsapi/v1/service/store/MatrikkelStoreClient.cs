@@ -200,6 +200,9 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.store
         }
     }
 
+    // The Task-based operations run the synchronous one on the thread pool: Mono's WCF client
+    // hands back no response for a Task-based operation with an XmlSerializer message
+    // contract (the synchronous call over the same binding reads it).
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public class StoreServiceClient : System.ServiceModel.ClientBase<StoreService>, StoreService
@@ -247,7 +250,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.store
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<getObjectsResponse> StoreService.getObjectsAsync(getObjectsRequest request)
         {
-            return base.Channel.getObjectsAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.getObjects(request));
         }
 
         public System.Threading.Tasks.Task<getObjectsResponse> getObjectsAsync(MatrikkelBubbleId[] ids, MatrikkelContext matrikkelContext)
@@ -276,7 +279,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.store
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<getObjectsIgnoreMissingResponse> StoreService.getObjectsIgnoreMissingAsync(getObjectsIgnoreMissingRequest request)
         {
-            return base.Channel.getObjectsIgnoreMissingAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.getObjectsIgnoreMissing(request));
         }
 
         public System.Threading.Tasks.Task<getObjectsIgnoreMissingResponse> getObjectsIgnoreMissingAsync(MatrikkelBubbleId[] ids, MatrikkelContext matrikkelContext)
@@ -307,7 +310,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.store
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<getVersionsResponse> StoreService.getVersionsAsync(getVersionsRequest request)
         {
-            return base.Channel.getVersionsAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.getVersions(request));
         }
 
         public System.Threading.Tasks.Task<getVersionsResponse> getVersionsAsync(MatrikkelBubbleId id, Timestamp start, Timestamp end, MatrikkelContext matrikkelContext)
@@ -340,7 +343,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.store
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
         System.Threading.Tasks.Task<getVersionsForListResponse> StoreService.getVersionsForListAsync(getVersionsForListRequest request)
         {
-            return base.Channel.getVersionsForListAsync(request);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.getVersionsForList(request));
         }
 
         public System.Threading.Tasks.Task<getVersionsForListResponse> getVersionsForListAsync(MatrikkelBubbleId[] ids, Timestamp start, Timestamp end, MatrikkelContext matrikkelContext)
@@ -361,7 +364,7 @@ namespace no.statkart.matrikkel.matrikkelapi.wsapi.v1.service.store
 
         public System.Threading.Tasks.Task<MatrikkelBubbleObject> getObjectAsync(MatrikkelBubbleId id, MatrikkelContext matrikkelContext)
         {
-            return base.Channel.getObjectAsync(id, matrikkelContext);
+            return System.Threading.Tasks.Task.Run(() => this.Channel.getObject(id, matrikkelContext));
         }
 
 
