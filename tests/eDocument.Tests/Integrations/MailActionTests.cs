@@ -16,7 +16,6 @@ using Xunit;
 using Assert = Xunit.Assert;
 using TextBox = eDocument.Controls.TextBox;
 using Path = System.IO.Path;
-using Assert = Xunit.Assert;
 
 namespace eDocument.Tests.Integrations
 {
