@@ -84,8 +84,8 @@ namespace eDocument.Server
             _builder.Register<IScheduler>(context =>
             {
                 ISchedulerFactory sf = new StdSchedulerFactory();
-                var instance = sf.GetScheduler();
-                instance.Start();
+                var instance = sf.GetScheduler().GetAwaiter().GetResult();
+                instance.Start().GetAwaiter().GetResult();
                 return instance;
 
             }).As<IScheduler>();

@@ -191,6 +191,7 @@ namespace eDocument.Controls.FieldRelations
     public class IntegrationItem
     {
         public IntegrationItemSource Source { get; set; }
+        public string SourceComment { get; set; }
         public FieldRelation.KeyValue KeyValue { get; set; }
         public FieldRelation.DependentValue[] DependentValue { get; set; }
     }

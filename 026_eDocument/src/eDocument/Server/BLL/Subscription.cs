@@ -88,7 +88,7 @@ namespace eDocument.Server.BLL
             {
                 var instance = db.Instances.Single(i => i.Id == instanceId);
                 var templateVersion = db.TemplateVersions.Single(v => v.Id == instance.TemplateVersionId);
-                return db.Subscriptions.SingleOrDefault(s => s.TemplateId == templateVersion.TemplateId && s.SubscribedByCustomerId == instance.SubmittedByConsumerID);
+                return db.Subscriptions.SingleOrDefault(s => s.TemplateId == templateVersion.TemplateId && s.SubscribedByCustomerId == instance.CustomerId);
             }
         }
     }

@@ -17,7 +17,7 @@ namespace eDocument.Server.BLL
     {
         private bool subscriptionExists;
         private bool isSubscriptionValid;
-        private Subscription subscription;
+        private global::eDocument.Model.Subscription subscription;
         private PdfTemplate _pdfTemplate;
         private Guid? pdfId;
         private readonly IDbFactory _dbFactory;
@@ -36,7 +36,7 @@ namespace eDocument.Server.BLL
             get { return isSubscriptionValid; }
         }
 
-        public Subscription Subscription
+        public global::eDocument.Model.Subscription Subscription
         {
             get
             {

@@ -17,11 +17,11 @@ namespace eDocument.Server.BLL
             _dbFactory = dbFactory;
         }
 
-        public Subscription GetById(Guid id)
+        public global::eDocument.Model.Subscription GetById(Guid id)
         {
             using (PriroroContext context = _dbFactory.CreateDbContext())
             {
-                Subscription subscriptionRow = context.Subscriptions.AsNoTracking()
+                global::eDocument.Model.Subscription subscriptionRow = context.Subscriptions.AsNoTracking()
                     .SingleOrDefault(s => s.Id == id);
                 return subscriptionRow;
             }
@@ -31,11 +31,11 @@ namespace eDocument.Server.BLL
         /// SingleOrDefault assumes at most one subscription per customer and template; a second one
         /// makes it throw.
         /// </summary>
-        public Subscription GetBySubscribedByCustomerIdAndTemplateId(Guid subscribedByCustomerId, Guid templateId)
+        public global::eDocument.Model.Subscription GetBySubscribedByCustomerIdAndTemplateId(Guid subscribedByCustomerId, Guid templateId)
         {
             using (PriroroContext context = _dbFactory.CreateDbContext())
             {
-                Subscription subscriptionRow = context.Subscriptions.AsNoTracking()
+                global::eDocument.Model.Subscription subscriptionRow = context.Subscriptions.AsNoTracking()
                     .SingleOrDefault(s => s.TemplateId == templateId
                     && s.SubscribedByCustomerId == subscribedByCustomerId);
                 return subscriptionRow;
@@ -47,7 +47,7 @@ namespace eDocument.Server.BLL
         /// instance's customer. Throws if the instance or version is missing and returns null if
         /// there is no subscription.
         /// </summary>
-        public Subscription GetByInstanceId(Guid instanceId)
+        public global::eDocument.Model.Subscription GetByInstanceId(Guid instanceId)
         {
             using (PriroroContext context = _dbFactory.CreateDbContext())
             {
@@ -55,7 +55,7 @@ namespace eDocument.Server.BLL
                 TemplateVersion templateVersionRow = context.TemplateVersions.Single(v => v.Id == instanceRow.TemplateVersionId);
                 // Unlike the other lookups this read is tracked, even though the context is
                 // disposed on return.
-                Subscription subscriptionRow = context.Subscriptions.SingleOrDefault(s =>
+                global::eDocument.Model.Subscription subscriptionRow = context.Subscriptions.SingleOrDefault(s =>
                     s.TemplateId == templateVersionRow.TemplateId
                     && s.SubscribedByCustomerId == instanceRow.CustomerId);
                 return subscriptionRow;

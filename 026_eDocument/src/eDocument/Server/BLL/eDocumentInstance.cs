@@ -69,7 +69,7 @@ namespace eDocument.Server.BLL
             return GetByEDocumentInstanceID(instanceID);
         }
 
-        void IInstanceRepository.Update(eDocumentDataSet.eDocumentInstanceRow instanceRow)
+        public void Update(eDocumentDataSet.eDocumentInstanceRow instanceRow)
         {
             Update(instanceRow.Table.DataSet as eDocumentDataSet);
         }

@@ -51,6 +51,11 @@ namespace eDocument.Api.Core.Handlers
                 StatusCode = httpStatusCode ?? HttpStatusCode.InternalServerError;
         }
 
+        /// <summary>
+        /// A new successful result (200) without content.
+        /// </summary>
+        public static Result Ok => new Result();
+
         public bool IsSuccess { get; set; }
         public string Message { get; set; }
         public HttpStatusCode StatusCode { get; set; }

@@ -130,7 +130,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
         internal class ReleaseInactiveLocksJob : IJob
         {
             private static readonly ILog Log = LogManager.GetLogger<ReleaseInactiveLocksJob>();
-            public void Execute(IJobExecutionContext context)
+            public async System.Threading.Tasks.Task Execute(IJobExecutionContext context)
             {
                 //Delete lock if last change is older than sessionDuration for the lock.
                 var fileList = Directory.GetFiles(LockHandler.GetFolder(), LockHandler.InstanceLockFilePrefix + "*", SearchOption.TopDirectoryOnly); // InstanceLockFilePrefix + instanceId

@@ -113,7 +113,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
             if (model != null)
             {
-                if (model.EncryptionMode != EncryptionMode.None) instance.EncryptionKeyId = model.EncryptionKeyId;
+                if (model.EncryptionMode != Encrypt.Nothing) instance.EncryptionKeyId = model.EncryptionKeyId;
                 if (model.PeriodOnSubscriptionId != Guid.Empty) instance.PeriodOnSubscriptionId = model.PeriodOnSubscriptionId;
             }
 

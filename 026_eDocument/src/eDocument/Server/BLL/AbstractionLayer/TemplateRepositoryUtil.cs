@@ -26,7 +26,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
         {
         private static readonly ILog Log = LogManager.GetLogger(typeof(TemplateRepositoryUtil));
 
-        public void Execute(IJobExecutionContext context)
+        public async System.Threading.Tasks.Task Execute(IJobExecutionContext context)
             {
             Synchronize();
             }

@@ -312,7 +312,7 @@ namespace eDocument.Server.BLL.Components
 									bool pendingItem = false;
 
 									FieldRelations.IntegrationItem item = new FieldRelations.IntegrationItem();
-									item.Source = FieldRelations.IntegrationItemSource.XML;
+									item.Source = FieldRelations.IntegrationItemSource.XmlSource;
 									item.SourceComment = adapter.XmlSource;
 
 									XPathNodeIterator fieldValueIterator = iter.Current.Select(adapter.XPathKeyFieldValue, namespaces);
@@ -449,7 +449,7 @@ namespace eDocument.Server.BLL.Components
 								while (fieldValueIterator.MoveNext() && fieldCaptionIterator.MoveNext())
 								{
 									var item = new FieldRelations.IntegrationItem();
-									item.Source = FieldRelations.IntegrationItemSource.XML;
+									item.Source = FieldRelations.IntegrationItemSource.XmlSource;
 									item.SourceComment = adapter.XmlSource;
 
 									item.KeyValue = new FieldRelations.FieldRelation.KeyValue();

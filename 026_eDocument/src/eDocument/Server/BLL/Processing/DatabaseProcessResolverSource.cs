@@ -46,7 +46,7 @@ namespace eDocument.Server.BLL.Processing
       {
         var processOnSubscriptions = db.ProcessesOnSubscriptions.Where(p => p.SubscriptionId == subscriptionId && p.ProcessId != null);
 
-        foreach (ProcessOnSubscription pot in processOnSubscriptions)
+        foreach (global::eDocument.Model.ProcessOnSubscription pot in processOnSubscriptions)
         {
           // ProcessId is nullable on this link table, so the HasValue check guards the unwrap
           // despite the query filter.

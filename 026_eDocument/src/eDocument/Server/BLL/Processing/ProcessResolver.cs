@@ -90,7 +90,7 @@ namespace eDocument.Server.BLL.Processing
     private Guid? _subscriptionID;
     private Guid? _destinationSystemID;
     private ProcessOrder _order;
-    private Subscription _subscription;
+    private global::eDocument.Model.Subscription _subscription;
 
     public List<ResolvedProcess> Resolve(ProcessRequest request)
     {

@@ -77,19 +77,19 @@ namespace eDocument.Api.Core.Handlers.Model
                     .ReadSalt(
                         "instanceId",
                         value => { instanceId = new Guid(value); })
-                    .Read("encryptionMode", JsonValue.AccessLevel.ReadWrite, true,
+                    .Read("encryptionMode", JsonValue.AccessLevel.ReadAccess, true,
                         value => { encryptionMode = Convert.ToInt32(value); });
 
                 // The key is required whenever the mode is not None, including modes that do not
                 // encrypt attachments.
-                if (encryptionMode != (int) EncryptionMode.None)
+                if (encryptionMode != (int) Encrypt.Nothing)
                 {
                     if (meta2Json["encryptionKey"] == null)
                         throw new Exception("Encryption enabled, but no encryptionKey found in model.");
 
                     reader.Read(
                         "encryptionKey",
-                        JsonValue.AccessLevel.ReadWrite, true,
+                        JsonValue.AccessLevel.ReadAccess, true,
                         value => { encryptionKey = value; });
                 }
             }
@@ -105,11 +105,11 @@ namespace eDocument.Api.Core.Handlers.Model
                 throw new ArgumentException("Unable to determine instanceId.");
             }
 
-            // Only the Normal and Incrypt modes encrypt the saved file. Any other mode value saves
+            // Only the Attachments and All modes encrypt the saved file. Any other mode value saves
             // it unencrypted.
             bool encryptAttachments =
-                encryptionMode == (int) EncryptionMode.Normal ||
-                encryptionMode == (int) EncryptionMode.Incrypt;
+                encryptionMode == (int) Encrypt.Attachments ||
+                encryptionMode == (int) Encrypt.All;
 
             var filePath = await save(encryptAttachments, instanceId, encryptionKey);
 

@@ -86,7 +86,7 @@ namespace eDocument.Server.BLL.Processing.Actions {
 		/// Requires Init to have run; otherwise xmlDocument and rootElement are null. Attachment
 		/// items go under ATTACHMENTS and all other items directly under the root.
 		/// </summary>
-		public override Result ProcessItem(IResponseItem<byte[]> responseItem, IActionContext context) {
+		public override async System.Threading.Tasks.Task<Result> ProcessItem(IResponseItem<byte[]> responseItem, IActionContext context) {
 			var item = new XmlElementRepresentableResponseItemDecorator(responseItem);
 			XmlElement element = item.GetXmlElement(xmlDocument, context);
 			
@@ -122,7 +122,7 @@ namespace eDocument.Server.BLL.Processing.Actions {
 
 			// The mode is written as its integer value, together with the key name and the key.
 			// These attributes appear only when encryption is on.
-			if (context.CoreModel.EncryptionMode != EncryptionMode.None) {
+			if (context.CoreModel.EncryptionMode != Encrypt.Nothing) {
 				XmlAttribute encryptionModeAttr = xmlDocument.CreateAttribute("EncryptionMode");
 				encryptionModeAttr.InnerText = ((int)context.CoreModel.EncryptionMode).ToString(CultureInfo.InvariantCulture);
 				rootElement.Attributes.Append(encryptionModeAttr);

@@ -79,7 +79,7 @@ namespace eDocument.Server.BLL.Processing.Actions {
 			}
 		}
 
-		public Result Execute( IActionContext context ) {
+		public async System.Threading.Tasks.Task<Result> Execute( IActionContext context ) {
 			// Consumer lookup happens only when at least one of the three values is empty.
 			if ( !ContainsNecessaryOppadInfo() ) {
 				SetPropertiesFromOppadConsumer( context );
@@ -126,7 +126,7 @@ namespace eDocument.Server.BLL.Processing.Actions {
 
 		#region IAction Members
 
-		public Result Execute( IActionContext context ) {
+		public async System.Threading.Tasks.Task<Result> Execute( IActionContext context ) {
 			var responseItem = context.GetResponseItem<XmlResponseItem>();
 			XmlDocument xmlDocument = responseItem.GetData(context);
 			Guid eDocumentInstanceID = context.CoreModel.eDocumentInstanceID;

@@ -28,7 +28,7 @@ namespace eDocument.Server.BLL.Processing.Actions {
 		[DslAttribute( "into" )]
 		public string Collection { get; set; }
 
-		public Result Execute( IActionContext context ) {
+		public async System.Threading.Tasks.Task<Result> Execute( IActionContext context ) {
 			using ( Mongo mongo = new Mongo( ConnectionString ) ) {
 				mongo.Connect();
 				Log.DebugFormat( "Connected to {0}", ConnectionString );

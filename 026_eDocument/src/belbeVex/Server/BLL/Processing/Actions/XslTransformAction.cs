@@ -50,7 +50,7 @@ namespace eDocument.Server.BLL.Processing.Actions
 		/// <summary>
 		/// An optional XSL Parameter, this is added to the consumer XSL Parameters. The following format is used 'name1=value1&#xD;&#xA;name2=value2'.
 		/// </summary>
-		[ActionProperty(ParameterID = ParameteridXslparameter, Editor = ActionPropertyAttribute.EditorType.Memo)]
+		[ActionProperty(ParameterID = ParameteridXslparameter, Editor = ActionPropertyAttribute.EditorType.Comment)]
 		public string XslParameter
 		{
 			get { return _xslParameter; }

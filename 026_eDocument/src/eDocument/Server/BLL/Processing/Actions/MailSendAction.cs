@@ -203,7 +203,7 @@ namespace eDocument.Server.BLL.Processing.Actions
             return eDocument.Core.Actions.Result.Success(string.Format("Resolved recipients: {0}", toAddress));
         }
 
-        public override eDocument.Core.Actions.Result ProcessItem(eDocument.Core.Actions.IResponseItem<byte[]> responseItem, eDocument.Core.Actions.IActionContext context)
+        public override async System.Threading.Tasks.Task<eDocument.Core.Actions.Result> ProcessItem(eDocument.Core.Actions.IResponseItem<byte[]> responseItem, eDocument.Core.Actions.IActionContext context)
         {
             // Set only by Init when no recipient was given. Returning Ok here keeps the item from
             // being attached to a message that was never created.

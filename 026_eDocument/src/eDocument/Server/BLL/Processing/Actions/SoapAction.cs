@@ -58,7 +58,7 @@ namespace eDocument.Server.BLL.Processing.Actions
         private XmlDocument _xmlDocument;
         private XmlElement _rootElement;
 
-        public override Result ProcessItem(IResponseItem<byte[]> responseItem, IActionContext context)
+        public override async System.Threading.Tasks.Task<Result> ProcessItem(IResponseItem<byte[]> responseItem, IActionContext context)
         {
             var xmlElementRepresentableResueItemDecorator = new XmlElementRepresentableResponseItemDecorator(responseItem);
             XmlElement responseItemXmlElement = xmlElementRepresentableResueItemDecorator.GetXmlElement(_xmlDocument, context);
