@@ -83,5 +83,11 @@ namespace Brevity
         {
             return assembly.GetCustomAttributes(typeof(T), false).OfType<T>().FirstOrDefault();
         }
+
+        /// <summary>The assembly's attribute of that type, or the one the fallback makes when it has none.</summary>
+        public static T GetCustomAttribute<T>(this Assembly assembly, Func<T> fallback) where T : Attribute
+        {
+            return GetCustomAttribute<T>(assembly) ?? fallback();
+        }
     }
 }

@@ -22,7 +22,7 @@ namespace eDocument.Controls
     /// the designer, and only CustomDate also reaches the viewer.
     /// </summary>
     [Serializable]
-    public class DateCalendarBox : DateBox
+    public partial class DateCalendarBox : DateBox
     {
 
       

@@ -23,7 +23,7 @@ namespace eDocument.Controls
     /// state, and performs server-side validation of mandatory input.
     /// </summary>
     [Serializable]
-    public abstract class InputField : Field, IInput, IValidationable
+    public abstract partial class InputField : Field, IInput, IValidationable
     {
         private string code;
 		private string helpText;

@@ -23,7 +23,7 @@ namespace eDocument.DOM
 {
 	[PropertyLayerTarget]
 	[Serializable]
-	public class Section : ISection, IPathContained, IeDocumentCoreObject, ICaptionable, IFieldContainer, IResourceContainer, IResourceLookup, IPropertyLayerTarget, IValidationable, IValidator, IConditionable
+	public partial class Section : ISection, IPathContained, IeDocumentCoreObject, ICaptionable, IFieldContainer, IResourceContainer, IResourceLookup, IPropertyLayerTarget, IValidationable, IValidator, IConditionable
 	{
         private static string JsonProperty_Caption = "caption";
         private static string JsonProperty_Id = "id";

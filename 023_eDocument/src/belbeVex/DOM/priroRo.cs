@@ -37,7 +37,7 @@ namespace eDocument.DOM
     /// <para>An priroRo object will hold a separation of state per each request. This separation happens when one create a new instance of a form via priroRo.GetInstance(). The tree of SectionInstances and FieldInstances will then be isolated per that instance of priroRo.</para>
 	/// </summary>
 	[Serializable]
-	public class priroRo : IeDocumentCoreObject, ICaptionable, IResourceLookup, IDocument, IPropertyLayerTarget
+	public partial class priroRo : IeDocumentCoreObject, ICaptionable, IResourceLookup, IDocument, IPropertyLayerTarget
 	{
 		#region Public fields
 

@@ -25,7 +25,7 @@ namespace eDocument.Controls {
 	/// Represents a data grid.
 	/// </summary>
 	[Serializable]
-	public class DataGrid : InputField, IRowContainer {
+	public partial class DataGrid : InputField, IRowContainer {
 		private const string JsonProperty_InitialRows = "initialRows";
 		private const string JsonProperty_RowCaption = "rowCaption";
 		private const string JsonProperty_RequiredRowCount = "requiredRowCount";

@@ -24,7 +24,7 @@ namespace eDocument.Controls
     /// All field classes must always have an parameterless constructor.
     /// </summary>
     [Serializable]
-    public abstract class Field : IField, IeDocumentCoreObject, ICaptionable, IConditionable, ICloneable, IResourceLookup, IPropertyLayerTarget, IJsonSerializableObject
+    public abstract partial class Field : IField, IeDocumentCoreObject, ICaptionable, IConditionable, ICloneable, IResourceLookup, IPropertyLayerTarget, IJsonSerializableObject
     {
         #region Constants
 

@@ -19,7 +19,7 @@ namespace eDocument.Controls
     /// </summary>
     [Serializable]
     [TypeConverter(typeof(FieldOptionConverter))]
-    public class FieldOption : IFieldOption, IResourceLookup, IInput, IXMLDataSerializable, IXSDefinable, INameable, IClearable, IPathContained, ICoreModelField, IeDocumentCoreObject, ICaptionable, IField, IFocusable
+    public partial class FieldOption : IFieldOption, IResourceLookup, IInput, IXMLDataSerializable, IXSDefinable, INameable, IClearable, IPathContained, ICoreModelField, IeDocumentCoreObject, ICaptionable, IField, IFocusable
     {
         [JsonSerializable("parentFieldRef", JsonSerializeContext.Mode.Designer)]
         internal Field ParentFieldRef

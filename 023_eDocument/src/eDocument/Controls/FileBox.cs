@@ -25,7 +25,7 @@ namespace eDocument.Controls
   /// "&lt;id&gt;_nofile" marks a missing file.
   /// </summary>
   [Serializable]
-  public class FileBox : InputField, IInputOfType<string>, IWidth
+  public partial class FileBox : InputField, IInputOfType<string>, IWidth
   {
     #region Customer settings tags
 
@@ -694,7 +694,7 @@ namespace eDocument.Controls
     #endregion
     #region existsIndicator
 
-    internal void SetNoFileFlag(bool noFile, ICoreModel model, IFieldIdentificator container)
+    public void SetNoFileFlag(bool noFile, ICoreModel model, IFieldIdentificator container)
     {
       // The flag lives in a separate model field. It holds "t" when set, and null removes it.
       // GetNoFileFlag tests only for non-null.

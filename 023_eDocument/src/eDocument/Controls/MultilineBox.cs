@@ -18,7 +18,7 @@ namespace eDocument.Controls
     /// Represents a data input field that can contain 0-n lines of text.
     /// </summary>
     [Serializable]
-    public class MultilineBox : TextBox
+    public partial class MultilineBox : TextBox
     {
         [NonSerialized]
         private static readonly ILog Log = LogManager.GetLogger(typeof(MultilineBox).FullName);

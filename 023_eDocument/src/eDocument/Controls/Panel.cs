@@ -25,7 +25,7 @@ namespace eDocument.Controls
     /// Represents a panel with a set of input fields that can be replicated.
     /// </summary>
     [Serializable]
-    public class Panel : InputField, IRowContainer, IField, IFieldContainer
+    public partial class Panel : InputField, IRowContainer, IField, IFieldContainer
     {
         #region JsonProperties
         /// <summary>

@@ -9,7 +9,7 @@ namespace eDocument.Controls
 	/// A column added to <see cref="RowTemplate"/>.
 	/// </summary>
 	[Serializable]
-	public class RowColumn
+	public partial class RowColumn
 	{
 		private Field field;
 		private RowTemplate parentRowTemplate;

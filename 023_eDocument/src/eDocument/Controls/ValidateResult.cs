@@ -23,7 +23,7 @@ namespace eDocument.Controls
         /// valid, B invalid, C valid, A and B give false and C gives true. Recursion depth equals
         /// the number of results that follow.
         /// </summary>
-        internal bool IsValidChain {
+        public bool IsValidChain {
             get
             {
                 if (!IsValid)
@@ -72,7 +72,7 @@ namespace eDocument.Controls
         /// </summary>
         public Section Page { get; set; }
 
-        internal ValidateResult NextResult { get; private set; }
+        public ValidateResult NextResult { get; private set; }
         private ValidateResult PreviousResult { get; set; }
 
         /// <summary>

@@ -81,7 +81,7 @@ namespace eDocument.Controls
             }
             return result;
         }
-        private void Transfer(ICoreModel model, IFieldIdentificator containerIdentificator, IFieldIdentificator sourceFieldContainerIdentificator, IFieldIdentificator destinationFieldContainerIdentificator)
+        public void Transfer(ICoreModel model, IFieldIdentificator containerIdentificator, IFieldIdentificator sourceFieldContainerIdentificator, IFieldIdentificator destinationFieldContainerIdentificator)
         {
             if (HasSourceFieldAndDestinationField())
             {

@@ -84,7 +84,7 @@ namespace eDocument.Controls
         /// Orders key values by caption or by Sequence. A null on either side compares equal, and
         /// NoSort keeps the input order.
         /// </summary>
-        internal class Comparer : IComparer<FieldRelations.FieldRelation.KeyValue>, IComparer
+        public class Comparer : IComparer<FieldRelations.FieldRelation.KeyValue>, IComparer
         {
             public SortDirection SortDirection { get; set; }
             public int Compare(FieldRelations.FieldRelation.KeyValue x, FieldRelations.FieldRelation.KeyValue y)

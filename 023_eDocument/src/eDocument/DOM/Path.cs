@@ -14,7 +14,7 @@ namespace eDocument.DOM
 	/// navigator option of their parent.
 	/// </summary>
 	[Serializable()]
-    public class Path : IPath, ISectionContainer, IeDocumentCoreObject, ICaptionable
+    public partial class Path : IPath, ISectionContainer, IeDocumentCoreObject, ICaptionable
 	{
 		private Path parent			             = null;
 		private PathNavigatorOption parentOption = null;

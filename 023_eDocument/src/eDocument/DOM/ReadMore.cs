@@ -90,7 +90,7 @@ namespace eDocument.DOM
 	#region ReadMoreItem
 	[Serializable()] 
 	[TypeConverter(typeof(ReadMoreItemConverter))]
-    public class ReadMoreItem : IeDocumentCoreObject, ICaptionable, IResourceLookup
+    public partial class ReadMoreItem : IeDocumentCoreObject, ICaptionable, IResourceLookup
 	{
 		private string url;
 		private string caption;

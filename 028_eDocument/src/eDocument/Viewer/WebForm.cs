@@ -14,6 +14,7 @@ using eDocument.Core.Model;
 using eDocument.Core.Services;
 using eDocument.Viewer.Model;
 using controls = eDocument.Controls;
+using Field = eDocument.Controls.Field;
 using CheckBoxList = System.Web.UI.WebControls.CheckBoxList;
 using DropDownList = System.Web.UI.WebControls.DropDownList;
 using Label = System.Web.UI.WebControls.Label;
@@ -587,12 +588,12 @@ namespace eDocument.Viewer
 			{
 				public override void FromModel(ICoreModel model)
 				{
-					Control.Text = Field.GetStringValue(model);
+					Control.Text = Field.GetStringValue(model, null);
 				}
 
 				public override void ToModel(ICoreModel model)
 				{
-					Field.SetStringValue(Control.Text, model);
+					Field.SetStringValue(Control.Text, model, null);
 				}
 			}
 
@@ -608,12 +609,12 @@ namespace eDocument.Viewer
 					if (Control.Items == null || Control.Items.Count == 0)
 						return;
 
-					if (Field.IsEmpty(model))
+					if (Field.IsEmpty(model, null))
 						return;
 
 					// Only the first selected option is shown, because a single-select list can
 					// display one value.
-					IFieldOption selected = Field.GetSelectedOptions(model)[0];
+					IFieldOption selected = Field.GetSelectedOptions(model, null)[0];
 					ListItem item = Control.Items.FindByValue(selected.Name);
 					if (item != null)
 						item.Selected = true;
@@ -625,7 +626,7 @@ namespace eDocument.Viewer
 
 				public override void ToModel(ICoreModel model)
 				{
-					Field.ClearValue(model);
+					Field.ClearValue(model, null);
 
 					if (Control.Items == null || Control.Items.Count == 0)
 						return;
@@ -653,7 +654,7 @@ namespace eDocument.Viewer
 					if (Control.Items == null || Control.Items.Count == 0)
 						return;
 
-					if (Field.IsEmpty(model))
+					if (Field.IsEmpty(model, null))
 						return;
 
 					IFieldOption selected = Field.GetSelectedOptions(model)[0];
@@ -666,7 +667,7 @@ namespace eDocument.Viewer
 
 				public override void ToModel(ICoreModel model)
 				{
-					Field.ClearValue(model);
+					Field.ClearValue(model, null);
 
 					if (Control.Items == null || Control.Items.Count == 0)
 						return;
@@ -694,7 +695,7 @@ namespace eDocument.Viewer
 					if (Control.Items == null || Control.Items.Count == 0)
 						return;
 
-					if (Field.IsEmpty(model))
+					if (Field.IsEmpty(model, null))
 						return;
 
 					IFieldOption[] selectedOptions = Field.GetSelectedOptions(model);
@@ -710,7 +711,7 @@ namespace eDocument.Viewer
 
 				public override void ToModel(ICoreModel model)
 				{
-					Field.ClearValue(model);
+					Field.ClearValue(model, null);
 
 					if (Control.Items == null || Control.Items.Count == 0)
 						return;
@@ -743,8 +744,8 @@ namespace eDocument.Viewer
 					if (Control.FileBytes.Length == 0)
 						return;
 
-					Field.SetStringValue(Control.FileName, model);
-					Field.SetBinaryAsBase64(Convert.ToBase64String(Control.FileBytes), model);
+					Field.SetStringValue(Control.FileName, model, null);
+					Field.SetBinary(Control.FileBytes, model, null);
 				}
 			}
 		}

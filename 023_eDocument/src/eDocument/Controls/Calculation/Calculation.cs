@@ -19,7 +19,7 @@ namespace eDocument.Controls.Calculation
 	/// A calculation. Calculations calculates a number from input-fields and stores the result in the output-field/fields.
 	/// </summary>
 	[Serializable]
-    public class Calculation : JavaScriptLogic, IInputOutput, IExecutable, IValidator, IConditionable, ICaptionable, IValidationable, INonVisual
+    public partial class Calculation : JavaScriptLogic, IInputOutput, IExecutable, IValidator, IConditionable, ICaptionable, IValidationable, INonVisual
     {
         public bool IsExecutableDisabled => false;
         public int? RequiredSecurityLevel { get; }

@@ -156,7 +156,7 @@ namespace eDocument.Controls.Enhetsregisteret
             PopulateWebMethods();
         }
 
-        private ExecutionResult Update(string orgNo, ICoreModel model, IFieldIdentificator container, out string errorMessage, out Field[] changed)
+        public ExecutionResult Update(string orgNo, ICoreModel model, IFieldIdentificator container, out string errorMessage, out Field[] changed)
         {
             // The order number is stored as the state value, so the stored state reflects the last
             // number that was handled without error.

@@ -58,6 +58,11 @@ namespace eDocument.Viewer.Common
         /// <summary>
         /// ErrorReference stays null here, since only the response-based constructors can set it.
         /// </summary>
+        internal DefaultErrorInformation(ILog log, string message)
+            : this(log, message, null)
+        {
+        }
+
         internal DefaultErrorInformation(ILog log, string message, string errorCode)
             : this(log)
         {

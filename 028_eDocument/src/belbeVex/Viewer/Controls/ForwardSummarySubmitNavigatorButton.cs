@@ -567,7 +567,7 @@ namespace eDocument.Viewer.Controls
 			}
 
 			/** A visible rule field with a wanted option must be required */
-			if (!String.IsNullOrEmpty(ruleFieldOption) && multChoiceRuleField.EvaluateVisible(viewerContext.CoreModel) && !multChoiceRuleField.EvaluateRequired(viewerContext.CoreModel))
+			if (!String.IsNullOrEmpty(ruleFieldOption) && multChoiceRuleField.EvaluateVisible(viewerContext.CoreModel) && !multChoiceRuleField.EvaluateRequired(viewerContext.CoreModel, null))
 			{
 				onError("Workflow: MultipleChoiceControl " + ruleFieldName + " is not required.");
 				return false;
@@ -595,38 +595,38 @@ namespace eDocument.Viewer.Controls
 
 		protected override void SetMoveDirection()
 		{
-			MoveDirection moveDirection = MoveDirection.None;
+			MoveDirection moveDirection = MoveDirection.Undefined;
 
 			// Sign and Submit both move UpInTree, and so does the save branch. Pay has no branch
-			// here and falls through to MoveDirection.None. IsSaveButton is tested before
+			// here and falls through to MoveDirection.Undefined. IsSaveButton is tested before
 			// ShowSummaryPage, Submit and Sign, so it wins over them.
 			if (ButtonAction == NavigatorButtonAction.MoveFirst)
 			{
-				moveDirection = MoveDirection.DownInTree;
+				moveDirection = MoveDirection.Backward;
 			}
 			else if (ButtonAction == NavigatorButtonAction.MoveNext)
 			{
-				moveDirection = MoveDirection.ForwardToPageOrSection; 
+				moveDirection = MoveDirection.Forward; 
 			}
 			else if (ButtonAction == NavigatorButtonAction.MovePrevious)
 			{
-				moveDirection = MoveDirection.DownInTree;
+				moveDirection = MoveDirection.Backward;
 			}
 			else if (IsSaveButton())
 			{
-				moveDirection = MoveDirection.UpInTree;
+				moveDirection = MoveDirection.Still;
 			}
 			else if (ButtonAction == NavigatorButtonAction.ShowSummaryPage)
 			{
-				moveDirection = MoveDirection.ForwardToPageOrSection;
+				moveDirection = MoveDirection.Forward;
 			}
 			else if (ButtonAction == NavigatorButtonAction.Submit)
 			{
-				moveDirection = MoveDirection.UpInTree;
+				moveDirection = MoveDirection.Still;
 			}
 			else if (ButtonAction == NavigatorButtonAction.Sign)
 			{
-				moveDirection = MoveDirection.UpInTree;
+				moveDirection = MoveDirection.Still;
 			}
 
 			ViewerModel.MoveDirection = moveDirection;
@@ -747,7 +747,7 @@ namespace eDocument.Viewer.Controls
 
 				// After the click the direction is reset to UpInTree, and the button is rebuilt so
 				// its text and action match the new position.
-				SetMoveDirection(MoveDirection.UpInTree);
+				SetMoveDirection(MoveDirection.Still);
 				UpdateChildControls();
 				ViewerModel.IsMoving = false;
 			}

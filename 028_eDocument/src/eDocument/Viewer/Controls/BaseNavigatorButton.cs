@@ -324,15 +324,15 @@ namespace eDocument.Viewer.Controls
          }
          else if( IsSaveButton() )
          {
-            direction = DOM.MoveDirection.Static;
+            direction = DOM.MoveDirection.Still;
          }
          else if( ButtonAction == NavigatorButtonAction.ShowSummaryPage )
          {
-            direction = DOM.MoveDirection.Static;
+            direction = DOM.MoveDirection.Still;
          }
          else if( ButtonAction == NavigatorButtonAction.Submit )
          {
-            direction = DOM.MoveDirection.Static;
+            direction = DOM.MoveDirection.Still;
          }
 
          ViewerModel.MoveDirection = direction;
@@ -451,7 +451,7 @@ namespace eDocument.Viewer.Controls
                }
             }
 
-            SetMoveDirection( DOM.MoveDirection.Static );
+            SetMoveDirection( DOM.MoveDirection.Still );
 
             UpdateChildControls();
             ViewerModel.IsMoving = false;

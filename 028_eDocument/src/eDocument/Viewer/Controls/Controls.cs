@@ -531,15 +531,14 @@ namespace eDocument.Viewer.Controls
         {
             bool retval;
             //  The inputField has no VisibleConditions and is thereby always visible.
-            if (inputField.IInput.VisibleConditions == null ||
-                (inputField.IInput.VisibleConditions != null && ((ArrayList)inputField.IInput.VisibleConditions).Count == 0))
+            if (((Controls.Field)inputField.IInput).GetConditions(Core.Fluent.Conditionally.ConditionType.Show).Count == 0)
             {
                 retval = true;
             }
             else
             {
                 // Perform true for all visible conditions.
-                retval = inputField.CoreConditionable.VisibleConditions.True(ViewerModel.ViewerContext.CoreModel);
+                retval = inputField.CoreConditionable.EvaluateVisible(ViewerModel.ViewerContext.CoreModel, null, false, false);
             }
             return retval;
         }
@@ -639,7 +638,7 @@ namespace eDocument.Viewer.Controls
 
                 // This is set before the message so that help text is present whether or not the
                 // item is later dropped by AddItemToPage.
-                this.SetItemHelpText(item, inputField);
+                SetItemHelpText(item, inputField);
 
                 // IsShowingSummaryPage is reverted to true for the duration of the method with these types of fields
                 // the value is used to determine rendering of help buttons.
@@ -683,7 +682,7 @@ namespace eDocument.Viewer.Controls
             bool panelEmpty = false;
             // The flag below is set to true exactly when ContainsData returns true on the core
             // model.
-            if (corePanel.ContainsData(this.ViewerModel.ViewerContext.CoreModel))
+            if (corePanel.ContainsData(this.ViewerModel.ViewerContext.CoreModel, null))
                 panelEmpty = true;
 
             int rowInstanceIndex = 1;
@@ -1089,6 +1088,12 @@ namespace eDocument.Viewer.Controls
             else
                 if (!_blacklist.Contains(key.ToLower()))
                     _inner.Add(key, value);
+        }
+
+        public void Add(HtmlTextWriterStyle key, string value)
+        {
+            if (!_disableInlineStyles || !_blacklist.Contains(key.ToString().ToLower()))
+                _inner.Add(key, value);
         }
 
         public string this[string key]

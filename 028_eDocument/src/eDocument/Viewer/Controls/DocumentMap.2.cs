@@ -747,7 +747,7 @@ namespace eDocument.Viewer.Controls {
             item.ExecuteJavaScript = ExecuteJavaScript;
             item.ImageAltText = SectionImageAltText;
 
-            if (item.MoveDirection == MoveDirection.Moveto && !eDocument.Viewer.Model.Context.ViewerContext.IsShowingSummaryPage)
+            if (item.MoveDirection == MoveDirection.Still && !eDocument.Viewer.Model.Context.ViewerContext.IsShowingSummaryPage)
             {
                 item.ImageUrl = SectionActiveImageUrl;
             }
@@ -777,13 +777,13 @@ namespace eDocument.Viewer.Controls {
             else {
                 // The current section becomes a link only while the summary page is showing, since
                 // from there it is a real destination.
-                if ((moveDirection == MoveDirection.Moveto && 
+                if ((moveDirection == MoveDirection.Still && 
                     eDocument.Viewer.Model.Context.ViewerContext.IsShowingSummaryPage) && 
                     enabledPath && 
                     ShowAvailablePagesAsLinks) {
                     item.SetIsLink(true);
                 }
-                else if ((moveDirection != MoveDirection.Moveto &&
+                else if ((moveDirection != MoveDirection.Still &&
                            enabledPath != false) && 
                            ShowAvailablePagesAsLinks) {
                     item.SetIsLink(true);
@@ -799,7 +799,7 @@ namespace eDocument.Viewer.Controls {
             // On the summary page, every item gets the Preceding style, which under
             // PrecedingPostceding maps to PostcedingPageStyle.
             if (eDocument.Viewer.Model.Context.ViewerContext.IsShowingSummaryPage) {
-                ApplyItemStyle(item, MoveDirection.Preceding);
+                ApplyItemStyle(item, MoveDirection.Backward);
             }
             else {
                 ApplyItemStyle(item, moveDirection);
@@ -820,7 +820,7 @@ namespace eDocument.Viewer.Controls {
             while (iterator.MoveNext(ViewerModel.ViewerContext.CoreModel)) {
                 eDocument.DOM.Section section = iterator.CurrentSection;
                 // iterated validation
-                eDocument.Viewer.Section viewerSection = new eDocument.Viewer.Section(ViewerModel);
+                eDocument.Viewer.Controls.Section viewerSection = new eDocument.Viewer.Controls.Section(ViewerModel);
                 viewerSection.ConstructSection(section);
                 if (!viewerSection.Validate()) {
                     firstSectionWithErrors = section;
@@ -898,11 +898,11 @@ namespace eDocument.Viewer.Controls {
             //Loop through and add all enabled items (sections) in this path
             int counter = 0;
             foreach (eDocument.DOM.Section section in path.Sections) {
-                if (section.EvaluateVisible(ViewerModel.ViewerContext.CoreModel, true)) {
+                if (section.EvaluateVisible(ViewerModel.ViewerContext.CoreModel, null, true)) {
                     MoveDirection moveDirection = DetermineDirection(section, currentSection);
                     // The current section goes into both lists. ValidateSectionCollection relies
                     // on this to find its start point in either direction.
-                    if (moveDirection == MoveDirection.Moveto) {
+                    if (moveDirection == MoveDirection.Still) {
                         reachedCurrentSection = true;
                         postcedingSections.Add(section);
                         precedingSections.Add(section);
@@ -983,7 +983,7 @@ namespace eDocument.Viewer.Controls {
         }
 
         private static PathNavigatorControl GetPathNavigatorControl(eDocument.DOM.Section section) {
-            FieldCollection fields = section.GetFields();
+            System.Collections.Generic.IEnumerable<eDocument.Controls.Field> fields = section.GetFields();
             foreach (Field field in fields) {
                 PathNavigatorControl pathNavigatorControl = field as PathNavigatorControl;
                 if (pathNavigatorControl != null) {
@@ -1000,19 +1000,19 @@ namespace eDocument.Viewer.Controls {
         /// </summary>
         private void ApplyItemStyle(PageItem item, MoveDirection moveDirection) {
             if (styleStrategy == eDocument.Viewer.Controls.StyleStrategy.PrecedingPostceding) {
-                if (moveDirection == MoveDirection.Moveto) {
+                if (moveDirection == MoveDirection.Still) {
                     item.ApplyStyle(CurrentPageStyle);
                 }
-                else if (moveDirection == MoveDirection.Postceding) {
+                else if (moveDirection == MoveDirection.Forward) {
                     item.ApplyStyle(PrecedingPageStyle);
                 }
-                else if (moveDirection == MoveDirection.Preceding) {
+                else if (moveDirection == MoveDirection.Backward) {
                     item.ApplyStyle(PostcedingPageStyle);
                 }                    
             }
             else if (StyleStrategy ==
                 eDocument.Viewer.Controls.StyleStrategy.VisitedNotVisited) {
-                if (moveDirection == MoveDirection.Moveto) {
+                if (moveDirection == MoveDirection.Still) {
                     item.ApplyStyle(CurrentPageStyle);
                 }
                 else if (item.Visited) {
@@ -1036,17 +1036,17 @@ namespace eDocument.Viewer.Controls {
         /// visited in document order. If a matches b, the result is Moveto.
         /// </summary>
         private MoveDirection DetermineDirection(eDocument.DOM.Section a, eDocument.DOM.Section b) {
-            MoveDirection moveDirection = MoveDirection.Unspecified;
+            MoveDirection moveDirection = MoveDirection.Undefined;
 
             if ((((PathLocation)a.SectionLocation).PathIndex == ((PathLocation)b.SectionLocation).PathIndex) &&
                 a.SectionLocation.SectionIndex == b.SectionLocation.SectionIndex) {
-                moveDirection = MoveDirection.Moveto;
+                moveDirection = MoveDirection.Still;
             }
             else if (!reachedCurrentSection) {
-                moveDirection = MoveDirection.Preceding;
+                moveDirection = MoveDirection.Backward;
             }
             else if (reachedCurrentSection) {
-                moveDirection = MoveDirection.Postceding;
+                moveDirection = MoveDirection.Forward;
             }
             return moveDirection;
         }
@@ -1056,13 +1056,13 @@ namespace eDocument.Viewer.Controls {
         /// only from whether the current section has already been passed.
         /// </summary>
         private MoveDirection DetermineDirection() {
-            MoveDirection moveDirection = MoveDirection.Unspecified;
+            MoveDirection moveDirection = MoveDirection.Undefined;
 
             if (!reachedCurrentSection) {
-                moveDirection = MoveDirection.Preceding;
+                moveDirection = MoveDirection.Backward;
             }
             else if (reachedCurrentSection) {
-                moveDirection = MoveDirection.Postceding;
+                moveDirection = MoveDirection.Forward;
             }
             return moveDirection;
         }
@@ -1116,7 +1116,7 @@ namespace eDocument.Viewer.Controls {
 
             bool isValid = true;
 
-            if (moveDirection == MoveDirection.Postceding) {
+            if (moveDirection == MoveDirection.Forward) {
                 // postcedingSections begins with the current section, because
                 // CreateMapItemsFromPath adds it to both lists. Starting at index + 1 therefore
                 // checks only the sections after it. If the current section is not in the list,
@@ -1128,7 +1128,7 @@ namespace eDocument.Viewer.Controls {
                     // object. The target itself is never validated.
                     if (section != moveToSection) {
                         if (section.Parent.IsSelected(ViewerModel.ViewerContext.CoreModel, true)) {
-                            eDocument.Viewer.Section viewerSection = new eDocument.Viewer.Section(ViewerModel);
+                            eDocument.Viewer.Controls.Section viewerSection = new eDocument.Viewer.Controls.Section(ViewerModel);
                             viewerSection.ConstructSection(section);
                             if (!viewerSection.Validate()) {
                                 isValid = false;
@@ -1143,7 +1143,7 @@ namespace eDocument.Viewer.Controls {
                     }
                 }
             }
-            else if (moveDirection == MoveDirection.Preceding) {
+            else if (moveDirection == MoveDirection.Backward) {
                 //Reverse preceding sections array
                 precedingSections.Reverse();
 
@@ -1152,7 +1152,7 @@ namespace eDocument.Viewer.Controls {
                     eDocument.DOM.Section section = (eDocument.DOM.Section) precedingSections[i];
                     if (section != moveToSection) {
                         if (section.Parent.IsSelected(ViewerModel.ViewerContext.CoreModel, true)) {
-                            eDocument.Viewer.Section viewerSection = new eDocument.Viewer.Section(ViewerModel);
+                            eDocument.Viewer.Controls.Section viewerSection = new eDocument.Viewer.Controls.Section(ViewerModel);
                             viewerSection.ConstructSection(section);
                             if (!viewerSection.Validate()) {
                                 isValid = false;
@@ -1193,7 +1193,7 @@ namespace eDocument.Viewer.Controls {
         /// </summary>
         private void SummaryItemClick(object sender, ViewerMoveEventArgs e) {
             try {
-                SetMoveDirection(MoveDirection.Moveto);
+                SetMoveDirection(MoveDirection.Still);
 
                 OnSummaryPageItemClick(null);
                 
@@ -1217,7 +1217,7 @@ namespace eDocument.Viewer.Controls {
                 ViewerModel.IsMoving = true;
 
                 PageItem item = (PageItem) sender;
-                SectionLocation iteratorLocation = new SectionLocation();
+                eDocument.DOM.SectionLocation iteratorLocation = new eDocument.DOM.SectionLocation();
                 ((PathLocation)iteratorLocation).PathIndex = item.PathIndex;
                 iteratorLocation.SectionIndex = item.SectionIndex;
 
@@ -1246,7 +1246,7 @@ namespace eDocument.Viewer.Controls {
                     else {
                         // If a section in between fails, the direction is put back to Moveto, so
                         // the viewer stays on the current section.
-                        SetMoveDirection(MoveDirection.Moveto);
+                        SetMoveDirection(MoveDirection.Still);
                     }
                 }
                 else {

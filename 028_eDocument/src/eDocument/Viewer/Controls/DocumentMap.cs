@@ -133,11 +133,11 @@ namespace eDocument.Viewer.Controls
 
          switch( readMoreItem.ReadMoreItemMode )
          {
-            case ReadMoreItemModes.Url:
+            case ReadMoreItemModes.Href:
                link.Href = readMoreItem.Url;
                link.Target = readMoreItem.Target;
                break;
-            case ReadMoreItemModes.ClientEvent:
+            case ReadMoreItemModes.JavaScript:
                link.Href = readMoreItem.GetJavaScriptEvent();
                break;
          }

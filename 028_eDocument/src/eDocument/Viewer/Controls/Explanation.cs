@@ -44,7 +44,7 @@ namespace eDocument.Viewer.Controls
             {
                 // An overflow style is written only for non-default modes, so a Visible mode adds
                 // no style entry.
-                if (OverflowMode != Overflow.Visible)
+                if (OverflowMode != Util.OverflowMode.Visible)
                 {
                     this.Style.Add(HtmlTextWriterStyle.Overflow, OverflowMode.ToString());
                 }

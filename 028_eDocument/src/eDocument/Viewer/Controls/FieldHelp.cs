@@ -52,7 +52,7 @@ namespace eDocument.Viewer.Controls
         {
             try
             {
-                if (OverflowMode != Overflow.Visible)
+                if (OverflowMode != Util.OverflowMode.Visible)
                 {
                     // An overflow style is written only for non-default modes.
                     this.Style.Add(HtmlTextWriterStyle.Overflow, OverflowMode.ToString());

@@ -381,11 +381,11 @@ namespace eDocument.Viewer.Controls
         protected override void SetMoveDirection()
         {
             // NotSure is kept for any action not listed below, which includes Sign.
-            MoveDirection moveDirection = MoveDirection.NotSure;
+            MoveDirection moveDirection = MoveDirection.Undefined;
 
             if (this.ButtonAction == NavigatorButtonAction.MoveFirst)
             {
-                moveDirection = MoveDirection.Back;
+                moveDirection = MoveDirection.Backward;
             }
             else if (this.ButtonAction == NavigatorButtonAction.MoveNext)
             {
@@ -393,11 +393,11 @@ namespace eDocument.Viewer.Controls
             }
             else if (this.ButtonAction == NavigatorButtonAction.MovePrevious)
             {
-                moveDirection = MoveDirection.Back;
+                moveDirection = MoveDirection.Backward;
             }
             else if (IsSaveButton())
             {
-                moveDirection = MoveDirection.Stay;
+                moveDirection = MoveDirection.Still;
             }
             else if (this.ButtonAction == NavigatorButtonAction.ShowSummaryPage)
             {
@@ -405,7 +405,7 @@ namespace eDocument.Viewer.Controls
             }
             else if (this.ButtonAction == NavigatorButtonAction.Submit)
             {
-                moveDirection = MoveDirection.Stay;
+                moveDirection = MoveDirection.Still;
             }
 
             // Always written, even when it is NotSure, so a stale direction from an earlier click
@@ -545,7 +545,7 @@ namespace eDocument.Viewer.Controls
                 }
 				// The direction is reset to Stay after handling, so later rebuilds are not treated
 				// as a move.
-				SetMoveDirection(MoveDirection.Stay);
+				SetMoveDirection(MoveDirection.Still);
 				// The button is rebuilt so its text and action match the step that is now showing.
 				UpdateChildControls();
                 this.ViewerModel.IsMoving = false;

@@ -134,11 +134,11 @@ namespace eDocument.Viewer.Controls
 		{
 			get
 			{
-				if ( moveDirection == DOM.MoveDirection.Next )
+				if ( moveDirection == DOM.MoveDirection.Forward )
 				{
 					return MapItemPosition.AfterCurrentPage;
 				}
-				else if ( moveDirection == DOM.MoveDirection.Previous )
+				else if ( moveDirection == DOM.MoveDirection.Backward )
 				{
 					return MapItemPosition.BeforeCurrentPage;
 				}

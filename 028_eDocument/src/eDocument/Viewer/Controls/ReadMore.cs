@@ -159,7 +159,7 @@ namespace eDocument.Viewer.Controls
             HyperLink hyperLink = new HyperLink();
 
             // Items in any other mode get a link with caption only and no URL.
-            if (readMoreItem.ReadMoreItemMode == ReadMoreItemModes.Url)
+            if (readMoreItem.ReadMoreItemMode == ReadMoreItemModes.Href)
             {
                 hyperLink.NavigateUrl = readMoreItem.Url;
                 hyperLink.Target = readMoreItem.Target;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing.Design;
@@ -18,6 +19,7 @@ using eDocument.Viewer.Events;
 using eDocument.Viewer.Model;
 using eDocument.Viewer.Model.Context;
 using Common.Logging;
+using eDocument.Viewer.Util;
 using Field = eDocument.Viewer.Controls.Fields.Field;
 using Panel = eDocument.Viewer.Controls.Fields.Panel;
 using IFieldContainer = eDocument.Viewer.Controls.Fields.IFieldContainer;
@@ -224,7 +226,7 @@ namespace eDocument.Viewer.Controls
 			{
 				if(!ViewerModel.IsError)
 				{
-					if(OverflowMode != Overflow.NotSet)
+					if(OverflowMode != Util.OverflowMode.Undefined)
 					{
 						this.Style.Add("OVERFLOW",this.OverflowMode.ToString());
 					}
@@ -367,7 +369,7 @@ namespace eDocument.Viewer.Controls
 				// The ID is set after the div has been added to this control's children.
 				div.ID = "spc";
 
-				if(this.OverflowMode != Overflow.NotSet)
+				if(this.OverflowMode != Util.OverflowMode.Undefined)
 				{
 					div.Style.Add("OVERFLOW",OverflowMode.ToString());
 				}
@@ -475,7 +477,7 @@ namespace eDocument.Viewer.Controls
 				log.Debug("Section.Caption = " + coreSection.Caption);
 				if(coreSection.Fields != null)
 				{
-					log.Debug("Section.Fields.Count = " + coreSection.Fields.Count);
+					log.Debug("Section.Fields.Count = " + coreSection.Fields.Count());
 				}
 			}
 
@@ -526,8 +528,9 @@ namespace eDocument.Viewer.Controls
 			ResetCollections();
 
 			// Both table layouts use one table for the whole section, and every field is
-			// positioned relative to it.
-			bool useTable = section.Layout == DOM.Layout.TablePerRow || section.Layout == DOM.Layout.TableSinglePerLine;
+			// positioned relative to it. This core's pages have no layout setting (their fields
+			// stand at XPos/YPos), so no page uses a table layout.
+			bool useTable = false;
 
 			Fields.Table table = null;
 			if (useTable)
@@ -593,7 +596,7 @@ namespace eDocument.Viewer.Controls
 				{
 					ConditionScriptFunction csf = new ConditionScriptFunction();
 					csf.EntireFunction = viewerField.CoreField.GenerateJavaScriptBlock(ViewerModel.ViewerSectionClientID,"Hide", ViewerModel.ConfigurationSettings.NamingContainer, ViewerModel.ViewerContext.CoreModel, null, ViewerModel.ViewerContext.Iterator.CurrentSection);
-					csf.FunctionName = viewerField.CoreField.OuterGuid + "()";
+					csf.FunctionName = viewerField.CoreField.Id + "()";
 					if(csf.EntireFunction != null)
 					{
 						Page.ClientScript.RegisterClientScriptBlock(this.GetType(), csf.FunctionName, "<script language='javascript' type='text/javascript'>" + csf.EntireFunction + "</script>");
@@ -607,7 +610,7 @@ namespace eDocument.Viewer.Controls
 						{
 							csf = new ConditionScriptFunction();
 							csf.EntireFunction = field.GenerateJavaScriptBlock(ViewerModel.ViewerSectionClientID,"Hide", ViewerModel.ConfigurationSettings.NamingContainer, ViewerModel.ViewerContext.CoreModel, null, ViewerModel.ViewerContext.Iterator.CurrentSection);
-							csf.FunctionName = field.OuterGuid + "()";
+							csf.FunctionName = field.Id + "()";
 							if(csf.EntireFunction != null)
 							{
 								// Scripts from fields inside a panel are regex-unescaped before
@@ -834,7 +837,7 @@ namespace eDocument.Viewer.Controls
 
 			if(section != null)
 			{
-				stateAccessors = section.GetFieldsOfType(typeof(eDocument.Controls.StateAccessor),false);
+				stateAccessors = new ArrayList(section.GetFieldsOfType<eDocument.Controls.StateAccessor>(false).ToArray());
 			
 				foreach(eDocument.Controls.StateAccessor stateAccessor in stateAccessors)
 				{
@@ -879,18 +882,18 @@ namespace eDocument.Viewer.Controls
 				javaScriptLogics.Add(viewerField);
 			}
 
-			if(viewerField.CoreField.VisibleConditions != null && viewerField.CoreField.VisibleConditions.Count != 0)
+			if(viewerField.CoreField.GetConditions(eDocument.Core.Fluent.Conditionally.ConditionType.Show).Count != 0)
 			{
 				viewerFieldsWithConditions.Add(viewerField);
 			}
 
-			if(viewerField is IEventListener )
+			if(viewerField is Fields.IEventListener )
 			{
 				eventListeners.Add(viewerField);
 			}
-			else if(viewerField.CoreField.InputFieldForPrefillIntegration != null)
+			else if(viewerField.CoreField.GetExecutablesThisFieldIsInputIn().OfType<eDocument.Controls.IPrefillIntegration>().Any())
 			{
-				foreach (eDocument.Controls.IPrefillIntegration prefill in viewerField.CoreField.InputFieldForPrefillIntegration)
+				foreach (eDocument.Controls.IPrefillIntegration prefill in viewerField.CoreField.GetExecutablesThisFieldIsInputIn().OfType<eDocument.Controls.IPrefillIntegration>())
 				{
 					// A prefill source outside this field's parent is wrapped in a new viewer
 					// field so it can listen, but added only once per core field.
@@ -919,7 +922,7 @@ namespace eDocument.Viewer.Controls
 
 		private void ProcessEventListeners()
 		{
-			foreach(IEventListener variable in eventListeners)
+			foreach(Fields.IEventListener variable in eventListeners)
 			{
 				if(variable.FieldToListenToInnerGuid != null)
 				{
@@ -949,7 +952,7 @@ namespace eDocument.Viewer.Controls
 											{
 												// Outside a panel, a source field in a panel
 												// resolves to its first row.
-												foreach (PanelRowInstance inst in parent.PanelRows)
+												foreach (Fields.PanelRowInstance inst in parent.PanelRows)
 												{
 													// Always select the first row here, since the field we listen to
 													// must be special because of being directly in the larger grid.
@@ -1135,7 +1138,7 @@ namespace eDocument.Viewer.Controls
 			else
 			{
 				// Calculations should be saved/calculated after fields containing values on the form has been saved to the state.
-				ArrayList calculations = coreSection.ParentEDocument.GetFieldsOfType( typeof( eDocument.Controls.Calculation.Calculation ), ViewerModel.ViewerContext.CoreModel ,false);
+				ArrayList calculations = new ArrayList(coreSection.ParentEDocument.GetFieldsOfType<eDocument.Controls.Calculation.Calculation>().ToArray());
 				List<Fields.ValueTransferer> transferers = new List<Fields.ValueTransferer>();
 				for(int i = 0 ; i < Controls.Count ; i++)
 				{
@@ -1217,7 +1220,7 @@ namespace eDocument.Viewer.Controls
 			
 			if(coreSection != null)
 			{
-				eDocument.Controls.ValidateRequest request = new eDocument.Controls.ValidateRequest();
+				eDocument.Controls.ValidateRequest request = new eDocument.Controls.ValidateRequest(ViewerModel.ValidationMode, ViewerModel.ViewerContext.CoreModel, ViewerModel.ViewerContext.Iterator.Document);
 				request.Model = ViewerModel.ViewerContext.CoreModel;
 				request.ValidationMode = ViewerModel.ValidationMode;
 				

@@ -154,7 +154,7 @@ namespace eDocument.Viewer.Controls
 					Controls.Clear();
 
 					// Add styles
-					if (this.OverflowMode != Overflow.NONE)
+					if (this.OverflowMode != Util.OverflowMode.Undefined)
 						Style.Add("OVERFLOW", this.OverflowMode.ToString());
 
 					// A zero height or width is skipped, so the panel only gets a fixed size when
@@ -276,7 +276,7 @@ namespace eDocument.Viewer.Controls
 			}
 
 			string uniqueFocusFieldID = inputField.UniqueFocusFieldID;
-			string outerGuid = coreField.OuterGuid;
+			string outerGuid = coreField.Id;
 			string sectionID = ViewerModel.ViewerSection.ID;
 			int sectionIDLenght = sectionID.Length;
 			// Takes the first occurrence of the section ID; if it is absent, pos is -1 and the

@@ -83,7 +83,7 @@ namespace eDocument.Viewer.Controls
 					this.Controls.Clear();
 
 					// Add styles
-					if (this.OverflowMode != Overflow.NONE)
+					if (this.OverflowMode != Util.OverflowMode.Undefined)
 						this.Style.Add("OVERFLOW", this.OverflowMode.ToString());
 
 					if (this.Height != Unit.Empty && this.Height.Value != 0)

@@ -29,13 +29,16 @@ namespace eDocument.Viewer.Handlers
 
             // The lookup covers only fields in the current section, so the id of a field elsewhere
             // returns nothing.
-            Autocomplete autocompleteControl = vc.Iterator.CurrentSection.GetFieldWithId(vc.CoreModel,controlGuid) as Autocomplete;
+            Autocomplete autocompleteControl = vc.Iterator.CurrentSection.GetFieldWithId(controlGuid) as Autocomplete;
             if (autocompleteControl == null)
                 return;
             if (autocompleteControl.AutocompleteSource == null)
                 return;
 
-            IEnumerable<AutocompleteSource.Item> items = autocompleteControl.AutocompleteSource.GetItems(value, autocompleteControl.MaxResultRows);
+            IEnumerable<AutocompleteSource.Item> items = autocompleteControl.AutocompleteSource.GetItems(new AutocompleteSource.GetItemsRequest
+            {
+                Value = value, MaxResults = autocompleteControl.MaxResultRows, Culture = vc.CoreModel.EffectiveUICulture, Customer = vc.ConsumerContext.Consumer
+            }).GetAwaiter().GetResult();
             if (items == null)
                 return;
 

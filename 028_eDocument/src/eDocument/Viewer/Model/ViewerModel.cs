@@ -835,7 +835,7 @@ namespace eDocument.Viewer.Model
                 object moveDirection = Session["___viewermodelmovedirection"];
                 if (moveDirection == null)
                 {
-                    return eDocument.DOM.MoveDirection.None;
+                    return eDocument.DOM.MoveDirection.Undefined;
                 }
                 return (eDocument.DOM.MoveDirection)moveDirection;
             }
@@ -865,9 +865,9 @@ namespace eDocument.Viewer.Model
         {
             get
             {
-                if (ViewerContext.IsShowingSummaryPage && MoveDirection == MoveDirection.Summary)
+                if (ViewerContext.IsShowingSummaryPage && MoveDirection == MoveDirection.Still)
                 {
-                    return DOM.ValidationMode.StrictValidation;
+                    return DOM.ValidationMode.Strict;
                 }
                 if (MoveDirection == MoveDirection.Forward)
                 {
@@ -877,20 +877,20 @@ namespace eDocument.Viewer.Model
                 {
                     return ConvertValidationMode(ViewerContext.Template.BackwardValidationMode);
                 }
-                return DOM.ValidationMode.StrictValidation;
+                return DOM.ValidationMode.Strict;
             }
         }
 
         private static DOM.ValidationMode ConvertValidationMode(Services.ValidationModes mode)
         {
             if (mode == Services.ValidationModes.Elmer)
-                return DOM.ValidationMode.ElmerValidation;
+                return DOM.ValidationMode.Elmer;
             if (mode == Services.ValidationModes.Mandatory)
-                return DOM.ValidationMode.MandatoryValidation;
+                return DOM.ValidationMode.Mandatory;
             if (mode == Services.ValidationModes.None)
-                return DOM.ValidationMode.NoValidation;
+                return DOM.ValidationMode.None;
             if (mode == Services.ValidationModes.Strict)
-                return DOM.ValidationMode.StrictValidation;
+                return DOM.ValidationMode.Strict;
             if (mode == Services.ValidationModes.Undefined)
                 return DOM.ValidationMode.Undefined;
 
@@ -2592,7 +2592,7 @@ namespace eDocument.Viewer.Model
             {
                 if (this.ViewerContext == null || this.ViewerContext.Iterator == null) return -1;
 
-                if (this.ViewerContext.IsShowingSummaryPage) return this.TotalNumberOfSteps;
+                if (eDocument.Viewer.Model.Context.ViewerContext.IsShowingSummaryPage) return this.TotalNumberOfSteps;
                 else return this.ViewerContext.Iterator.GetCurrentStepNumber(this.ViewerContext.CoreModel);
             }
         }
@@ -3087,18 +3087,16 @@ namespace eDocument.Viewer.Model
         /// <returns>The eDocument as a byte array - a PDF document.</returns>
         public byte[] GetPdf()
         {
-            EnsureViewerContext(false);
-            PdfGenerator generator = new PdfGenerator();
-            byte[] pdf = generator.GeneratePdf(ViewerContext.Iterator.Document, ViewerContext.CoreModel, ViewerContext.ConsumerContext.Consumer,
-                                               ViewerContext.Iterator.Document.Caption, null, null, this.SummaryPageItemWihtoutValueText);
-            return pdf;
+            // The core's PdfGenerator is no longer in use: the document's PDF is its friendly PDF.
+            return GetFriendlyPdf();
         }
 
         public byte[] GetFriendlyPdf()
         {
             EnsureViewerContext(false);
             eDocument.Core.ResponseGen.FriendlyPdf.FriendlyPdfGenerator generator = new eDocument.Core.ResponseGen.FriendlyPdf.FriendlyPdfGenerator();
-            byte[] pdf = generator.GeneratePdf(ViewerContext.Iterator.Document, ViewerContext.CoreModel, ViewerContext.ConsumerContext.Consumer, ViewerContext.Template);
+            byte[] pdf = generator.GeneratePdf(new eDocument.Core.ResponseGen.FriendlyPdf.GeneratePdfRequest(ViewerContext.Iterator.Document, ViewerContext.CoreModel,
+                ViewerContext.ConsumerContext.Consumer, ViewerContext.SubscriptionContext, ViewerContext.Template, ViewerContext.CoreModel.EffectiveUICulture));
             return pdf;
         }
 
@@ -3685,8 +3683,8 @@ namespace eDocument.Viewer.Model
             BaseNavigatorButton navigatorButton = GetNavigatorButton(buttonAction);
             if (navigatorButton != null)
             {
-                // Assigning null drops every handler on the button's delegate.
-                navigatorButton.NavigatorButtonClick = null;
+                // Drops the button's one handler, the model's own.
+                navigatorButton.NavigatorButtonClick -= this.NavigatorButton_Click;
             }
         }
 
@@ -3981,7 +3979,7 @@ namespace eDocument.Viewer.Model
             ViewerContext.HasVisitedSummaryPage = true;
             // Direction Summary together with the showing summary page makes ValidationMode
             // strict.
-            MoveDirection = MoveDirection.Summary;
+            MoveDirection = MoveDirection.Still;
             section.UpdateChildControls();
             UpdateNavigatorButtons();
             ClearValidators();
@@ -3993,7 +3991,7 @@ namespace eDocument.Viewer.Model
             // The summary page is hidden while MoveDirection is Summary, so ValidationMode falls
             // through to strict.
             ViewerContext.IsShowingSummaryPage = false;
-            MoveDirection = MoveDirection.Summary;
+            MoveDirection = MoveDirection.Still;
             section.UpdateChildControls();
             UpdateNavigatorButtons();
             ClearValidators();

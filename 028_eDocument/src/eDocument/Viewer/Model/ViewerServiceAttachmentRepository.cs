@@ -57,6 +57,40 @@ namespace eDocument.Viewer.Model
             throw new InvalidOperationException("The GetBinaryAsBase64 is not supported by the ViewerService. It should not be neccessary to get the binary from the server.");
         }
 
+        public void SetBinary(Guid instanceId, string attachmentId, byte[] binary)
+        {
+            SetBinaryAsBase64(instanceId, attachmentId, binary == null ? null : Convert.ToBase64String(binary));
+        }
+
+        public byte[] GetBinary(Guid instanceId, string attachmentId)
+        {
+            return Convert.FromBase64String(GetBinaryAsBase64(instanceId, attachmentId));
+        }
+
+        public System.IO.Stream GetStream(Guid instanceId, string attachmentId)
+        {
+            return new System.IO.MemoryStream(GetBinary(instanceId, attachmentId));
+        }
+
+        /// <summary>
+        /// The ViewerService has no call to delete an attachment or to ask for one; an attachment
+        /// the viewer saved is kept by the server (a failed save throws in SetBinaryAsBase64).
+        /// </summary>
+        public int DeleteFile(Guid instanceId)
+        {
+            throw new InvalidOperationException("DeleteFile is not supported by the ViewerService.");
+        }
+
+        public void DeleteFile(Guid instanceId, string attachmentId)
+        {
+            throw new InvalidOperationException("DeleteFile is not supported by the ViewerService.");
+        }
+
+        public bool FileExists(Guid instanceId, string attachmentId)
+        {
+            return true;
+        }
+
         #endregion
     }
 }

@@ -32,6 +32,8 @@ namespace eDocument.Viewer.Services {
     [Serializable, XmlType(Namespace="http://docservice.example/")]
     public class GetConsumerContextRequest : ViewerRequest {
         public Guid ConsumerID { get; set; }
+        // The server sends the consumer's encryption key only when asked.
+        public bool NeedEncryptionKey { get; set; }
     }
 
     [Serializable, XmlType(Namespace="http://docservice.example/")]
@@ -173,27 +175,52 @@ namespace eDocument.Viewer.Services {
         public DsfConsumer DsfConsumer { get; set; }
         public EnhetsregisteretConsumer EnhetsregisteretConsumer { get; set; }
         public ReturnUrlOnConsumer ReturnUrlOnConsumer { get; set; }
+        public Guid EncryptionKeyId { get; set; }
+        public string EncryptionKey { get; set; }
     }
 
     [Serializable, XmlType(Namespace="http://docservice.example/")]
-    public class Consumer {
+    public class Consumer : eDocument.Core.Actions.IConsumer {
         // The server's consumer names its ID Id.
         [XmlElement("Id")]
         public Guid ConsumerID { get; set; }
         public string Username { get; set; }
         public string Name { get; set; }
         public string AvailableCultures { get; set; }
+        public string PropertyBag { get; set; }
+        public string Address1 { get; set; }
+        public string Address2 { get; set; }
+        public string City { get; set; }
+        public string EmailAddress { get; set; }
+        public string EmailAddressAbortedProcess { get; set; }
+        public string Telefax { get; set; }
+        public string Url { get; set; }
+        public string ImageUrl { get; set; }
+        public string Telephone { get; set; }
+        public string Zip { get; set; }
+        public string HttpPostUrl { get; set; }
+        public string OrgNo { get; set; }
+        public string AdditionalModules { get; set; }
+        public string JsonProperties { get; set; }
+        [XmlElement(IsNullable=true)]
+        public int? EncryptionMode { get; set; }
+        [XmlElement(IsNullable=true)]
+        public Guid? EncryptionKeyId { get; set; }
+
+        Guid eDocument.Core.Actions.IConsumer.Id {
+            get { return ConsumerID; }
+        }
     }
 
     [Serializable, XmlType(Namespace="http://docservice.example/")]
-    public class DsfConsumer {
+    public class DsfConsumer : eDocument.Controls.IPrefillSourceCredentials {
         public string Username { get; set; }
         public string Password { get; set; }
         public bool IsTest { get; set; }
     }
 
     [Serializable, XmlType(Namespace="http://docservice.example/")]
-    public class EnhetsregisteretConsumer {
+    public class EnhetsregisteretConsumer : eDocument.Controls.Enhetsregisteret.IEnhetsregisteretConsumer {
         public string Username { get; set; }
         public string Password { get; set; }
     }
@@ -208,6 +235,28 @@ namespace eDocument.Viewer.Services {
 
         string eDocument.Core.Actions.ITemplate.FormId {
             get { return this.FormID; }
+        }
+    }
+}
+
+namespace eDocument.Viewer.Services {
+    using CoreFieldRelation = eDocument.Controls.FieldRelations.FieldRelation;
+
+    // The form engine keeps a subscription's values as its own key and dependent values.
+    public partial class KeyValue {
+        internal CoreFieldRelation.KeyValue ToCore() {
+            return new CoreFieldRelation.KeyValue {
+                KeyValueID = KeyValueID, FieldRelationID = FieldRelationID, FieldRelationName = FieldRelationName,
+                ParentKeyValueID = ParentKeyValueID, FieldValue = FieldValue, FieldCaption = FieldCaption, Sequence = Sequence,
+                StartDate = StartDate, EndDate = EndDate, CreatedByConsumerID = CreatedByConsumerID,
+                eDocumentTemplateID = eDocumentTemplateID, SubscriptionID = SubscriptionID
+            };
+        }
+    }
+
+    public partial class DependentValue {
+        internal CoreFieldRelation.DependentValue ToCore() {
+            return new CoreFieldRelation.DependentValue { DependentValueID = DependentValueID, KeyValueID = KeyValueID, FieldName = FieldName, FieldValue = FieldValue };
         }
     }
 }

@@ -305,6 +305,7 @@ namespace eDocument.Core.Services.Service {
         public string ErrorCode { get; set; }
         public string ErrorResource { get; set; }
         public bool IsSuccess { get; set; }
+        public string ErrorReference { get; set; }
         public string Message { get; set; }
         public string ServerVersion { get; set; }
     }

@@ -49,7 +49,7 @@ namespace eDocument.Viewer.Controls.Validators
             // operator, so only the very same section instance matches. FieldToValidate must be
             // set and its CoreInputField must be a Field, or this throws.
             var isFieldToValidateOnCurrentSection =
-                (object)((Field)FieldToValidate.CoreInputField).Parent == (object)_model.ViewerContext.Iterator.CurrentSection;
+                (object)((eDocument.Controls.Field)FieldToValidate.CoreInputField).Parent == (object)_model.ViewerContext.Iterator.CurrentSection;
             return (isFieldToValidateOnCurrentSection);
         }
         

@@ -48,7 +48,7 @@ namespace eDocument.Viewer.Controls.Fields
             // Without a core autocomplete or a source, the control renders as a plain text box
             // with no hidden field and no script.
             if (CoreAutocomplete == null) return;
-            AutocompleteSource source = CoreAutocomplete.AutocompleteSource;
+            eDocument.Controls.AutocompleteSource source = CoreAutocomplete.AutocompleteSource;
             if (source == null) return;
             // Turning off browser autocomplete stops its own suggestions from covering the jQuery
             // UI list.
@@ -89,7 +89,7 @@ namespace eDocument.Viewer.Controls.Fields
             {
                 DataGrid grid = (ParentFieldContainer as DataGrid);
                 eDocument.Controls.Field field = grid.CoreField;
-                string fieldOuterGuid = field.OuterGuid;
+                string fieldOuterGuid = field.Id;
                 string containerUniqueId = ViewerModel.ViewerSection.ID;
                 int lenContainerUniqueId = containerUniqueId.Length;
                 int indexContainerUniqueId = uniqueFocusFieldID.IndexOf(containerUniqueId);
@@ -103,14 +103,14 @@ namespace eDocument.Viewer.Controls.Fields
             {
                 Panel panel = (ParentFieldContainer as Panel);
                 eDocument.Controls.Field field = panel.CoreField;
-                string fieldOuterGuid = field.OuterGuid;
+                string fieldOuterGuid = field.Id;
                 string containerUniqueId = ViewerModel.ViewerSection.ID;
                 int lenContainerUniqueId = containerUniqueId.Length;
                 int indexContainerUniqueId = uniqueFocusFieldID.IndexOf(containerUniqueId);
                 uniqueFocusFieldID = uniqueFocusFieldID.Insert(indexContainerUniqueId + lenContainerUniqueId, "_" + fieldOuterGuid);
             }
 
-            string _fieldId = coreField.OuterGuid;
+            string _fieldId = coreField.Id;
 
             StringBuilder builderHandlerURI = new StringBuilder();
             builderHandlerURI.Append("\"");

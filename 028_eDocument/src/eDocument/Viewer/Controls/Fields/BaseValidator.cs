@@ -34,23 +34,6 @@ namespace eDocument.Viewer.Controls.Fields
 		}
 
 		/// <summary>
-		/// The core validator is registered with the field it validates so that field runs it. With
-		/// no such field, it is registered on itself.
-		/// </summary>
-		public override void Construct(eDocument.Controls.Field coreField)
-		{
-			base.Construct(coreField);
-
-			eDocument.Controls.Validators.BaseValidator coreBaseValidator = (eDocument.Controls.Validators.BaseValidator)CoreField;
-
-			IInput coreInputField = coreBaseValidator.GetFieldToValidate(this.ViewerModel.ViewerContext.CoreModel);
-			if (coreInputField != null)
-				coreInputField.AddValidator(coreBaseValidator);
-			else
-				coreBaseValidator.AddValidator(coreBaseValidator);
-		}
-
-		/// <summary>
 		/// Focus is possible only when there is a field to validate.
 		/// </summary>
 		public bool CanHaveFocus
@@ -66,7 +49,7 @@ namespace eDocument.Viewer.Controls.Fields
 		public eDocument.Controls.ValidateResult Validate()
 		{
 			eDocument.Controls.Validators.BaseValidator coreBaseValidator = (eDocument.Controls.Validators.BaseValidator)CoreField;
-			eDocument.Controls.ValidateResult validateResult = coreBaseValidator.ValidateValidators(new eDocument.Controls.ValidateRequest(this.ViewerModel.ValidationMode, this.ViewerModel.ViewerContext.CoreModel, this.ContainerIdentificator, null));
+			eDocument.Controls.ValidateResult validateResult = coreBaseValidator.Validate(new eDocument.Controls.ValidateRequest(this.ViewerModel.ValidationMode, this.ViewerModel.ViewerContext.CoreModel, this.ViewerModel.ViewerContext.Iterator.Document, this.ContainerIdentificator));
 			// On failure, a new viewer validator holding the message is added to the model.
 			if (validateResult.IsValid == false)
 			{

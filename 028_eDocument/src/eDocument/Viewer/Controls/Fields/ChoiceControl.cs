@@ -146,7 +146,7 @@ namespace eDocument.Viewer.Controls.Fields
 				log.Debug("ViewerContext.SubscriptionContext is not null.");
 				// Integration key values become virtual options: each caption comes from
 				// FieldCaption and each name from FieldValue.
-				IntegrationItem[] integrationItems = FieldRelation.IntegrationModel.GetKeyValues(ViewerModel.ViewerContext.SubscriptionContext.SubscriptionID, coreField, ViewerModel.ViewerContext.CoreModel, ContainerIdentificator);
+				IntegrationItem[] integrationItems = eDocument.Viewer.Model.FieldRelation.IntegrationModel.GetKeyValues(ViewerModel.ViewerContext.SubscriptionContext.SubscriptionID, coreField, ViewerModel.ViewerContext.CoreModel, ContainerIdentificator);
 				if(integrationItems != null && integrationItems.Length != 0)
 				{
 					log.Debug("Found IntegrationItems for field = " + integrationItems.Length);

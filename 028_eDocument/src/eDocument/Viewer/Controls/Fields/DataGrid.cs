@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Collections;
 using System.Globalization;
 using System.Web.UI;
@@ -32,7 +33,7 @@ namespace eDocument.Viewer.Controls.Fields
 		/// This inner webControl has all the rows, columns and cells. It will be added to the controls collection when child
 		/// controls are being created. This is done to make the generated html close to the other fields' html.
 		/// </summary>
-		private Table tblTable;
+		private System.Web.UI.WebControls.Table tblTable;
 
 		/// <summary>
 		/// ArrayList containing all the rowInstances webControls
@@ -96,7 +97,7 @@ namespace eDocument.Viewer.Controls.Fields
 			get
 			{
 				// Focus is allowed only when the grid holds data in the current core model.
-				var returnValue = !CoreInputField.IsEmpty(ViewerModel.ViewerContext.CoreModel);
+				var returnValue = !CoreInputField.IsEmpty(ViewerModel.ViewerContext.CoreModel, ContainerIdentificator);
 				return returnValue;
 			}
 		}
@@ -320,7 +321,7 @@ namespace eDocument.Viewer.Controls.Fields
 		private void InitializeTable(DataGridBase coreDataGrid)
 		{
 			// show table
-			this.tblTable = new Table();
+			this.tblTable = new System.Web.UI.WebControls.Table();
 			// The table ID is the core inner GUID, which makes it the focus target returned by
 			// FocusFieldID.
 			this.tblTable.ID = coreDataGrid.InnerGuid;
@@ -461,8 +462,8 @@ namespace eDocument.Viewer.Controls.Fields
 			{
 				// This can come out zero or negative when enough rows are filled, and then no row
 				// is marked.
-				markErrorRowCounter = coreDataGrid.GetRequiredRowCount(ViewerModel.ViewerContext.CoreModel) - 
-					coreDataGrid.GetNumberOfRowsWithData(ViewerModel.ViewerContext.CoreModel);
+				markErrorRowCounter = coreDataGrid.GetRequiredRowCount(ViewerModel.ViewerContext.CoreModel, ContainerIdentificator) - 
+					coreDataGrid.GetNumberOfRowsWithData(ViewerModel.ViewerContext.CoreModel, ContainerIdentificator);
 			}
 			
 			if (rowInstanceArray != null)
@@ -538,7 +539,7 @@ namespace eDocument.Viewer.Controls.Fields
 				bool enableButton = false;
 
 				// The button is still rendered when no more rows can be added, but it is disabled.
-				if (coreDataGrid.CanAddRowInstances(ViewerModel.ViewerContext.CoreModel))
+				if (coreDataGrid.CanAddRowInstances(ViewerModel.ViewerContext.CoreModel, ContainerIdentificator))
 				{
 					enableButton = true;
 				}
@@ -562,14 +563,14 @@ namespace eDocument.Viewer.Controls.Fields
 			// has.
 			addElementcell.ColumnSpan = 4;
 
-			if (coreDataGrid.AddRowType == AddRowTypes.Bottom || coreDataGrid.AddRowType == AddRowTypes.Both)
+			if (coreDataGrid.AddRowType == AddRowTypes.Bottom || coreDataGrid.AddRowType == AddRowTypes.BottomAndTop)
 			{
 				WebControl button = GetAddButton(coreDataGrid, enableButton);
 				addElementcell.Controls.Add(button);
 				addElementcell.Controls.Add(new LiteralControl("&nbsp;"));
 			}
 
-			if (coreDataGrid.AddRowType == AddRowTypes.Top || coreDataGrid.AddRowType == AddRowTypes.Both)
+			if (coreDataGrid.AddRowType == AddRowTypes.Top || coreDataGrid.AddRowType == AddRowTypes.BottomAndTop)
 			{
 				WebControl buttonTop = GetAddButtonTop(coreDataGrid, enableButton);
 				addElementcell.Controls.Add(buttonTop);
@@ -664,13 +665,13 @@ namespace eDocument.Viewer.Controls.Fields
 
 			// Only adds rows to reach the initial count; it never removes rows when there are
 			// already more.
-			if (coreDataGrid.GetInitialRowCount(this.ViewerModel.ViewerContext.CoreModel) > rowInstanceCount)
+			if (coreDataGrid.GetInitialRowCount(this.ViewerModel.ViewerContext.CoreModel, ContainerIdentificator) > rowInstanceCount)
 			{
-				int newRowInstanceCount = coreDataGrid.GetInitialRowCount(this.ViewerModel.ViewerContext.CoreModel) - rowInstanceCount;
+				int newRowInstanceCount = coreDataGrid.GetInitialRowCount(this.ViewerModel.ViewerContext.CoreModel, ContainerIdentificator) - rowInstanceCount;
 
 				for (int i = 0; i < newRowInstanceCount; i++)
 				{
-					coreDataGrid.AddRow(this.ViewerModel.ViewerContext.CoreModel);
+					coreDataGrid.AddRow(this.ViewerModel.ViewerContext.CoreModel, ContainerIdentificator);
 				}
 			}
 		}
@@ -749,7 +750,7 @@ namespace eDocument.Viewer.Controls.Fields
 
 		public bool HasRowsWithData()
 		{
-			return ((DataGridBase)coreField).HasRowsWithData(ViewerModel.ViewerContext.CoreModel);
+			return ((DataGridBase)coreField).HasRowsWithData(ViewerModel.ViewerContext.CoreModel, ContainerIdentificator);
 		}
 
 		/// <summary>
@@ -798,7 +799,7 @@ namespace eDocument.Viewer.Controls.Fields
 				DataGridBase dataGrid = (DataGridBase) coreField;
 				// The row is removed by its index in the core, which shifts the indexes of the
 				// rows after it. That is why the controls are rebuilt from the core straight away.
-				dataGrid.DeleteRow(rowInstance.RowIndex, this.ViewerModel.ViewerContext.CoreModel);
+				dataGrid.DeleteRow(rowInstance.RowIndex, this.ViewerModel.ViewerContext.CoreModel, ContainerIdentificator);
 
 				// Save the value
 				SaveValue();
@@ -826,7 +827,7 @@ namespace eDocument.Viewer.Controls.Fields
 				DataGridBase dataGrid = (DataGridBase) coreField;
 
 				// Add row in the Core
-				string newRowID = dataGrid.AddRow(this.ViewerModel.ViewerContext.CoreModel);
+				string newRowID = dataGrid.AddRow(this.ViewerModel.ViewerContext.CoreModel, ContainerIdentificator);
 
 				// Save the newly added value
 				SaveValue();
@@ -859,7 +860,7 @@ namespace eDocument.Viewer.Controls.Fields
 
 				// Add row in the Core
 				// The AddRowInPosition method with index 0, means that the row shall be added top
-				string newRowID = dataGrid.AddRowInPosition(this.ViewerModel.ViewerContext.CoreModel, 0);
+				string newRowID = dataGrid.AddRowInPosition(this.ViewerModel.ViewerContext.CoreModel, ContainerIdentificator, 0);
 
 				// Save the newly added value
 				SaveValue();
@@ -945,9 +946,9 @@ namespace eDocument.Viewer.Controls.Fields
 			{
 				// The first column whose field is an input field is the focus target. If none
 				// exists, no focus is requested.
-				for (int i = 0; i < coreDataGrid.RowTemplate.RowColumns.Count; i++)
+				for (int i = 0; i < coreDataGrid.RowTemplate.RowColumns.Count(); i++)
 				{
-					RowColumn rc = coreDataGrid.RowTemplate.RowColumns[i] as RowColumn;
+					RowColumn rc = coreDataGrid.RowTemplate.RowColumns.ElementAt(i) as RowColumn;
 					if (rc != null)
 					{
 						coreInputField = rc.Field as eDocument.Controls.InputField;

@@ -19,7 +19,7 @@ namespace eDocument.Viewer.Controls.Fields {
 			get {
 				// True when this field is the key field of its own relation.
 				return ((this.CoreField != null) && (this.CoreField.FieldRelation != null)
-					&& (this.CoreField.FieldRelation.KeyField != null) && (((eDocument.Controls.FieldRelations.FieldWrapper)this.CoreField.FieldRelation.KeyField).Field == this.CoreField));
+					&& (this.CoreField.FieldRelation.KeyField != null) && ((this.CoreField.FieldRelation.KeyField).Field == this.CoreField));
 			}
 		}
 		protected bool IsDependentField {
@@ -27,7 +27,7 @@ namespace eDocument.Viewer.Controls.Fields {
 				bool retVal = false;
 				// Without a subscription context a field is never treated as dependent.
 				if(ViewerModel.ViewerContext.SubscriptionContext != null) {
-					if(FieldRelation.IntegrationModel.IsDependentField(ViewerModel.ViewerContext.SubscriptionContext.SubscriptionID, this.coreField, ViewerModel.ViewerContext.CoreModel, ContainerIdentificator)) {
+					if(eDocument.Viewer.Model.FieldRelation.IntegrationModel.IsDependentField(ViewerModel.ViewerContext.SubscriptionContext.SubscriptionID, this.coreField, ViewerModel.ViewerContext.CoreModel, ContainerIdentificator)) {
 						retVal = true;
 					}
 				}
@@ -141,11 +141,12 @@ namespace eDocument.Viewer.Controls.Fields {
 		public virtual void Construct(eDocument.Controls.Field coreField) {
 			// The control id is the outer guid; text boxes give their inner control the inner
 			// guid.
-			this.ID = coreField.OuterGuid;
+			this.ID = coreField.Id;
 			this.coreField = coreField;
-			// Absolute pixel placement applies only in flow layout; fields in panels use relative
-			// offsets instead.
-			if((!CoreField.UseRelativePositioning) && (ViewerModel.ViewerContext.Iterator.CurrentSection.Layout == eDocument.DOM.Layout.Flow)) {
+			// Absolute pixel placement applies unless the field sits in a table cell or grid row;
+			// fields in panels use relative offsets instead. (This core's pages have no layout
+			// setting: their fields stand at XPos/YPos.)
+			if(!CoreField.UseRelativePositioning) {
 				this.Style.Add("LEFT", coreField.XPos.ToString() + "px");
 				this.Style.Add("TOP", coreField.YPos.ToString() + "px");
 				this.Style.Add("POSITION", "absolute");

@@ -26,7 +26,7 @@ namespace eDocument.Viewer.Controls.Fields
 
         #region Fields
         private System.Web.UI.HtmlControls.HtmlInputFile iflAttachment;
-        private TextBox txtAttachmentName;
+        private System.Web.UI.WebControls.TextBox txtAttachmentName;
         private Button btnRemoveAttachment;
         #endregion Fields
 
@@ -137,7 +137,7 @@ namespace eDocument.Viewer.Controls.Fields
             // the click handler is wired before postback events fire.
             if (!coreFileBox.IsEmpty(this.ViewerModel.ViewerContext.CoreModel, ContainerIdentificator))
             {
-                this.txtAttachmentName = new TextBox();
+                this.txtAttachmentName = new System.Web.UI.WebControls.TextBox();
                 this.txtAttachmentName.Text = coreFileBox.GetStringValue(this.ViewerModel.ViewerContext.CoreModel, ContainerIdentificator);
                 this.txtAttachmentName.Enabled = false;
                 this.btnRemoveAttachment = new Button();
@@ -252,24 +252,19 @@ namespace eDocument.Viewer.Controls.Fields
                         if (buffer.Length == 0)
                             return;
 
-                        // In Encrypt.AndHash mode the content is encrypted with the model's key,
-                        // imported as a base64 CSP blob, before being stored. PersistKeyInCsp =
-                        // false keeps the key out of the machine key store.
-                        if (this.ViewerModel.ViewerContext.CoreModel.EncryptionMode == Encrypt.AndHash)
+                        // When attachments are encrypted the content is encrypted with the model's
+                        // key (a base64 CSP blob) before being stored.
+                        var encryptionMode = this.ViewerModel.ViewerContext.CoreModel.EncryptionMode;
+                        if (encryptionMode == Encrypt.Attachments || encryptionMode == Encrypt.All)
                         {
-                            RSACryptoServiceProvider provider = new RSACryptoServiceProvider { PersistKeyInCsp = false };
-                            using (RSACryptoServiceProvider rsa = provider)
-                            {
-                                rsa.ImportCspBlob(this.ViewerModel.ViewerContext.CoreModel.EncryptionKey.FromBase64());
-                                buffer = buffer.Encrypt(rsa, "Rijndael");
-                            }
+                            buffer = ((CoreModel)this.ViewerModel.ViewerContext.CoreModel).EncryptBinary(buffer, this.ViewerModel.ViewerContext.CoreModel.EncryptionKey);
                         }
 
                         String value = Convert.ToBase64String(buffer);
                         if (String.IsNullOrEmpty(value))
                             throw new InvalidOperationException("PRIRORO-769");
 
-                        fileBox.SetBinaryAsBase64(value, this.ViewerModel.ViewerContext.CoreModel, ContainerIdentificator);
+                        fileBox.SetBinary(buffer, this.ViewerModel.ViewerContext.CoreModel, ContainerIdentificator);
                         fileBox.SetNoFileFlag(false, this.ViewerModel.ViewerContext.CoreModel, ContainerIdentificator);
                     }
                     else
@@ -302,7 +297,7 @@ namespace eDocument.Viewer.Controls.Fields
         /// </summary>
         private void ForceReload()
         {
-            TextBox emain = new TextBox();
+            System.Web.UI.WebControls.TextBox emain = new System.Web.UI.WebControls.TextBox();
             emain.Width = Unit.Pixel(0);
             emain.Style.Add("width", "0px");
             emain.Style.Add("display", "none");

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Collections;
 
 using Common.Logging;
@@ -96,9 +97,9 @@ namespace eDocument.Viewer.Controls.Fields
             // follows the row template's column order.
             IEnumerator footerColumns = this.coreFooterRow.FooterColumns.GetEnumerator();
             footerColumns.MoveNext();
-            for (int rc = 0; rc < coreDataGrid.RowTemplate.RowColumns.Count; rc++)
+            for (int rc = 0; rc < coreDataGrid.RowTemplate.RowColumns.Count(); rc++)
             {
-                eDocument.Controls.RowColumn rowColumn = coreDataGrid.RowTemplate.RowColumns[rc] as eDocument.Controls.RowColumn;
+                eDocument.Controls.RowColumn rowColumn = coreDataGrid.RowTemplate.RowColumns.ElementAt(rc) as eDocument.Controls.RowColumn;
                 // A column with a footer entry always adds one cell, even if the column is hidden;
                 // columns without a footer entry are skipped when hidden.
                 if (columnIndeces.Contains(rc))
@@ -156,7 +157,7 @@ namespace eDocument.Viewer.Controls.Fields
                             IInput iinput = rowColumn.Field as IInput;
                             if (iinput != null)
                             {
-                                eDocument.Controls.Calculation.Calculation fcalc = c.GetCalculation(viewerModel.ViewerContext.CoreModel);
+                                eDocument.Controls.Calculation.Calculation fcalc = c.GetCalculation(viewerModel.ViewerContext.CoreModel, null);
                                 // Only the last calculation built is kept in this property.
                                 _calculation = fcalc;
                                 Field viewerCalc = ViewerFieldFactory.GetViewerField(fcalc, viewerModel, null, true);
@@ -224,7 +225,7 @@ namespace eDocument.Viewer.Controls.Fields
             {
                 if (footerColumn.RowColumn != null)
                 {
-                    int i = this.coreDataGrid.RowTemplate.RowColumns.IndexOf(footerColumn.RowColumn);
+                    int i = this.coreDataGrid.RowTemplate.RowColumns.ToList().IndexOf(footerColumn.RowColumn);
                     indeces.Add(i);
                 }
             }
@@ -328,17 +329,17 @@ namespace eDocument.Viewer.Controls.Fields
                     eDocument.Controls.FooterColumn footerColumn = this.CoreFooterRow.FooterColumns[i] as eDocument.Controls.FooterColumn;
                     if (footerColumn != null && footerColumn.Field != null)
                     {
-                        eDocument.Controls.IValidationable iField = footerColumn.Field as IValidationable;
+                        eDocument.Controls.IValidationable iField = footerColumn.Field as eDocument.Controls.IValidationable;
                         if (iField != null)
                         {
-                            ValidateRequest request = new ValidateRequest();
+                            ValidateRequest request = new ValidateRequest(this.viewerModel.ValidationMode, this.viewerModel.ViewerContext.CoreModel, this.viewerModel.ViewerContext.Iterator.Document);
                             request.Model = this.viewerModel.ViewerContext.CoreModel;
                             request.ValidationMode = this.viewerModel.ValidationMode;
                             ValidateResult result = iField.Validate(request);
                             isValid = result.IsValid;
                             if (!result.IsValid)
                             {
-                                BaseValidator baseValidator = new BaseValidator(viewerModel);
+                                eDocument.Viewer.Controls.Validators.BaseValidator baseValidator = new eDocument.Viewer.Controls.Validators.BaseValidator(viewerModel);
                                 baseValidator.ErrorMessage = result.ErrorMessage;                                
                                 baseValidator.FieldToValidate = this.GetInputField(footerColumn.Field);
                                 viewerModel.AddValidator(baseValidator);

@@ -96,7 +96,7 @@ namespace eDocument.Viewer.Controls.Fields
 			{
 				log.Debug("ViewerModel.IntegrationModel is not null and the Field has a FieldRelation. Retrieving DependentValue from IntegrationModel.");
 				// If field is a dependent value, get that specific value
-				DependentValue integrationDependentValue = FieldRelation.IntegrationModel.GetDependentValue(this.ViewerModel.ViewerContext.SubscriptionContext.SubscriptionID, this.coreField, this.ViewerModel, ContainerIdentificator);
+				DependentValue integrationDependentValue = eDocument.Viewer.Model.FieldRelation.IntegrationModel.GetDependentValue(this.ViewerModel.ViewerContext.SubscriptionContext.SubscriptionID, this.coreField, this.ViewerModel, ContainerIdentificator);
 				if (integrationDependentValue != null)
 				{
 					log.Debug("Found DependentValue = " + integrationDependentValue.FieldValue);

@@ -134,9 +134,9 @@ namespace eDocument.Viewer.Controls.Fields {
 			System.Text.StringBuilder text = new System.Text.StringBuilder();
 			foreach(eDocument.Controls.Field outputField in inputOuputMap[indexedField]) {
 				// skip non-visible output fields because they are not rendered; they are just indexed in the CoreSection
-				if(outputField.VisibleConditions == null || outputField.VisibleConditions.Count == 0)
+				if(outputField.GetConditions(eDocument.Core.Fluent.Conditionally.ConditionType.Show).Count == 0)
 					continue;
-				text.Append(objectID + outputField.OuterGuid + "();");
+				text.Append(objectID + outputField.Id + "();");
 			}
 
 			string functionEventName = indexedField.GetJavaScriptEventAttributeName();
@@ -159,12 +159,10 @@ namespace eDocument.Viewer.Controls.Fields {
 			if(isVisible) {
 				eDocument.Controls.ValidateRequest validateRequest = GetValidateRequest(ViewerModel.ValidationMode);
 
+				// The core's validators are fields of the page of their own; their viewer
+				// BaseValidator runs them.
 				validateResult = CoreInputField.Validate(validateRequest);
 
-				// Validators run only when the field's own validation succeeds in full.
-				if(validateResult.IsValidChain) {
-					validateResult = ((eDocument.Controls.Field)CoreInputField).ValidateValidators(validateRequest);
-				}
 				if(!validateResult.IsValidChain) {
 					ProcessValidationResult(validateResult);
 				}
@@ -187,7 +185,7 @@ namespace eDocument.Viewer.Controls.Fields {
 		}
 
 		protected virtual eDocument.Controls.ValidateRequest GetValidateRequest(eDocument.DOM.ValidationMode validationMode) {
-			eDocument.Controls.ValidateRequest obj = new eDocument.Controls.ValidateRequest();
+			eDocument.Controls.ValidateRequest obj = new eDocument.Controls.ValidateRequest(validationMode, ViewerModel.ViewerContext.CoreModel, ViewerModel.ViewerContext.Iterator.Document);
 			obj.ContainerIdentificator = ContainerIdentificator;
 			obj.Model = ViewerModel.ViewerContext.CoreModel;
 			obj.ValidationMode = validationMode;

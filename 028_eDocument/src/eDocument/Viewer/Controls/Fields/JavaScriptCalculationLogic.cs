@@ -24,7 +24,7 @@ namespace eDocument.Viewer.Controls.Fields {
             foreach ( Field viewerField in viewerSection.viewerFieldsWithConditions ) {
                 // CoreField is assigned in Construct()
                 if ( CoreJavaScriptLogic.SourceFields.Contains( viewerField.CoreField ) ) {
-                    foreach ( eDocument.Controls.Condition condition in viewerField.CoreField.VisibleConditions ) {
+                    foreach ( eDocument.Controls.IConditionInput condition in System.Linq.Enumerable.SelectMany( viewerField.CoreField.GetConditions( eDocument.Core.Fluent.Conditionally.ConditionType.Show ), c => c.ConditionInputs ) ) {
                         eDocument.Controls.Field conditionCoreField = condition.ConditionField;
 
                         // the ViewerField corresponding to condition.ConditionField:

@@ -51,7 +51,7 @@ namespace eDocument.Viewer.Controls.Fields {
         #region Construct
         public override void Construct( eDocument.Controls.Field coreField ) {
             this.coreField = coreField;
-            this.ID = this.CoreField.OuterGuid;
+            this.ID = this.CoreField.Id;
         }
         #endregion
 

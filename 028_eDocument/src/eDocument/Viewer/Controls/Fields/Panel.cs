@@ -168,7 +168,7 @@ namespace eDocument.Viewer.Controls.Fields {
             // Row numbers start at 1.
             int intRowCount = 1;
 
-            eDocument.Controls.PanelRowInstance[] panelRowInstances = corePanel.GetPanelRowInstances( this.ViewerModel.ViewerContext.CoreModel );
+            eDocument.Controls.PanelRowInstance[] panelRowInstances = corePanel.GetPanelRowInstances( this.ViewerModel.ViewerContext.CoreModel, ContainerIdentificator );
             if ( panelRowInstances != null ) {
                 foreach ( eDocument.Controls.PanelRowInstance panelRowInstance in panelRowInstances ) {
                     System.Web.UI.WebControls.Panel panelRow = this.CreatePanelRow( corePanel, panelRowInstance, intRowCount );
@@ -208,7 +208,7 @@ namespace eDocument.Viewer.Controls.Fields {
                 // Sjekker max rader.
                 bool haveRows = false;
                 // Adding is allowed only while the current row count is below MaxRows.
-                if ( corePanel.GetPanelRowInstanceCount( this.ViewerModel.ViewerContext.CoreModel ) < corePanel.MaxRows ) {
+                if ( corePanel.GetPanelRowInstanceCount( this.ViewerModel.ViewerContext.CoreModel, ContainerIdentificator ) < corePanel.MaxRows ) {
                     haveRows = true;
                 }
 
@@ -252,7 +252,7 @@ namespace eDocument.Viewer.Controls.Fields {
         /// </summary>
         private string UpdateUniqueFieldID( string uniqueFieldID ) {
             if ( this.ViewerModel.ViewerSection != null ) {
-                string this_ID = base.coreField.OuterGuid;
+                string this_ID = base.coreField.Id;
                 string sectionID = this.ViewerModel.ViewerSection.ID;
                 int length = sectionID.Length;
                 int index = uniqueFieldID.IndexOf( sectionID );
@@ -277,7 +277,7 @@ namespace eDocument.Viewer.Controls.Fields {
                 this.ViewerModel.ViewerSection.SaveValues();
 
                 eDocument.Controls.Panel corePanel = ( eDocument.Controls.Panel )this.coreField;
-                corePanel.DeleteRow( panelRowInstance.RowIndex, this.ViewerModel.ViewerContext.CoreModel );
+                corePanel.DeleteRow( panelRowInstance.RowIndex, this.ViewerModel.ViewerContext.CoreModel, ContainerIdentificator );
 
                 this.SaveValue();
                 this.Construct( coreField );
@@ -304,7 +304,7 @@ namespace eDocument.Viewer.Controls.Fields {
                 this.ViewerModel.ViewerSection.SaveValues();
 
                 eDocument.Controls.Panel corePanel = ( eDocument.Controls.Panel )this.coreField;
-                string rowInstanceID = corePanel.AddRow( this.ViewerModel.ViewerContext.CoreModel );
+                string rowInstanceID = corePanel.AddRow( this.ViewerModel.ViewerContext.CoreModel, ContainerIdentificator );
 
                 this.SaveValue();
                 this.Construct( coreField );

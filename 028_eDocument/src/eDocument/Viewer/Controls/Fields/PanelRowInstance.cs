@@ -137,10 +137,10 @@ namespace eDocument.Viewer.Controls.Fields
             this.Style.Add("LEFT", xPixelsToNextRow.ToString() + "px");
             this.Style.Add("TOP", yPixelsToNextRow.ToString() + "px");
 
-            // Absolute positioning is only used when the panel is not relative and the current
-            // section uses absolute layout; otherwise the row flows in place.
-            if (this.corePanel.UseRelativePositioning == false &&
-                this.viewerModel.ViewerContext.Iterator.CurrentSection.Layout == eDocument.DOM.Layout.Absolute)
+            // Absolute positioning is only used when the panel is not relative (this core's pages
+            // have no layout setting: their fields stand at XPos/YPos); otherwise the row flows in
+            // place.
+            if (this.corePanel.UseRelativePositioning == false)
                 this.Style.Add("POSITION", "absolute");
             else
                 this.Style.Add("POSITION", "relative");
@@ -148,7 +148,7 @@ namespace eDocument.Viewer.Controls.Fields
             int tabCount = 0;
             Dictionary<string, Field> fields = new Dictionary<string, Field>();
             // Create fields
-            int count = this.corePanel.GetPanelRowInstanceCount(viewerModel.ViewerContext.CoreModel);
+            int count = this.corePanel.GetPanelRowInstanceCount(viewerModel.ViewerContext.CoreModel, null);
             int collectionCount = 0;
             int coreFieldCount = this.corePanel.Fields.Count;
             bool lookForNewTabIndex = false;
@@ -356,7 +356,7 @@ namespace eDocument.Viewer.Controls.Fields
             if (this.viewerModel.ViewerSection != null)
             {
                 //OuterGuid is identicaly for all instances of the PanelRows and should not be used for seeking focuss on this container
-                string OutherIDRow = ((eDocument.Controls.Field) this.corePanel).OuterGuid;
+                string OutherIDRow = ((eDocument.Controls.Field) this.corePanel).Id;
                 string s = this.viewerModel.ViewerSection.ID;
                 int sLength = s.Length;
                 // The section ID is assumed to occur in the ID; if it is not found IndexOf returns
@@ -414,7 +414,7 @@ namespace eDocument.Viewer.Controls.Fields
         {
             // Asks the core row instance whether it holds any values; the null second argument is
             // passed straight through.
-            return this.CorePanelRowInstance.IsEmpty(this.viewerModel.ViewerContext.CoreModel, null);
+            return this.CorePanelRowInstance.IsEmpty(this.viewerModel.ViewerContext.CoreModel);
         }
 
         #endregion

@@ -28,8 +28,7 @@ namespace eDocument.Viewer.Controls.Fields
         {
             get
             {
-                IPrefillIntegration coreComponent = (IPrefillIntegration)CoreField;
-                return coreComponent.FieldIDToListenTo;
+                return GetFieldIDToListenTo((IPrefillIntegration)CoreField);
             }
         }
 
@@ -47,6 +46,14 @@ namespace eDocument.Viewer.Controls.Fields
             {
 
             }
+        }
+        /// <summary>
+        /// The inner guids of the integration's input fields, the fields it listens to.
+        /// </summary>
+        internal static string[] GetFieldIDToListenTo(IPrefillIntegration coreComponent)
+        {
+            var input = ((IExecutable)coreComponent).Input;
+            return input == null ? null : System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(input, f => f.InnerGuid));
         }
         #endregion 
         #region Constructors
@@ -76,11 +83,13 @@ namespace eDocument.Viewer.Controls.Fields
             {
                 // Take the values from the core
                 IPrefillIntegration coreComponent = (IPrefillIntegration)CoreField;
+                // The integration steps are members of the core's generic PrefillIntegrationBase.
+                dynamic prefill = CoreField;
 
                 // Marks each output field with its producing integration before any rendering.
-                foreach (ICoreModelField field in coreComponent.GetCoreOutputFields())
+                foreach (eDocument.Controls.Field field in ((IExecutable)coreComponent).Output)
                 {
-                    ((eDocument.Controls.Field)field).OutputFieldForPrefillIntegration = coreComponent;
+                    field.OutputFieldForPrefillIntegration = coreComponent;
                 }
 
                 // With a null RequiredSecurityLevel the integration always runs; otherwise only
@@ -93,25 +102,25 @@ namespace eDocument.Viewer.Controls.Fields
 
                     if (coreComponent.ValidateInput)
                     {
-                        renderIntegration = coreComponent.IsInputValid(context);
+                        renderIntegration = prefill.IsInputValid(context);
                     }
 
                     if (renderIntegration)
                     {
-                        // Init runs once per context; the initialized flag is set before Init, so
-                        // an Init that throws is not retried.
-                        if (!coreComponent.IsInitialized(context))
+                        // Runs once per context; the initialized flag is set first, so a Trigger
+                        // that throws is not retried. The core triggers an integration when it is
+                        // first rendered (it has no Init or Render of its own any more).
+                        if (!prefill.IsInitialized(context))
                         {
-                            coreComponent.SetInititalized(context);
-                            coreComponent.Init(context);
+                            prefill.SetInititalized(context);
+                            ((System.Threading.Tasks.Task)prefill.Trigger(context)).GetAwaiter().GetResult();
                         }
-                        coreComponent.Render(context);
                     }
                     else
                     {
                         // Failed input validation clears earlier output so stale prefilled values
                         // are not shown.
-                        coreComponent.ClearOutputValues(context);
+                        prefill.ClearOutputValues(context);
                         log.Debug("Not rendering integration. PrefillIntegration.ValidateInput is true and all input did not pass validation.");
                     }
                 }
@@ -162,13 +171,9 @@ namespace eDocument.Viewer.Controls.Fields
             context.ContainerIdentificator = ContainerIdentificator;
             context.SecurityLevel = ViewerModel.ViewerContext.SecurityLevel;
             context.Consumer = ViewerModel.ViewerContext.ConsumerContext.Consumer;
-            // A fresh Autofac container per context exposes the DSF consumer service for the
-            // current consumer.
-            DsfConsumerService dsfConsumerService = new DsfConsumerService(ViewerModel.ViewerContext.ConsumerContext.DsfConsumer);
-
-            var builder = new ContainerBuilder();
-            builder.RegisterInstance(dsfConsumerService).As<IDsfConsumerService>();
-            context.Container = builder.Build();
+            // The viewer context's execution context carries the DSF account, the cities and the
+            // shared per-context data for the integration.
+            context.ExecutionContext = ViewerModel.ViewerContext.ExecutionContext;
 
             return context;
         }
@@ -186,7 +191,7 @@ namespace eDocument.Viewer.Controls.Fields
         {
             try
             {
-                IPrefillIntegration coreComponent = (IPrefillIntegration)CoreField;
+                dynamic coreComponent = CoreField;
 
                 PrefillIntegrationContext context = CreatePrefillIntegrationContext();
 
@@ -212,7 +217,7 @@ namespace eDocument.Viewer.Controls.Fields
 
                     if (renderIntegration && !viewerInputField.CoreInputField.IsEmpty(context.Model, cid))
                     {
-                        coreComponent.Trigger(context);
+                        ((System.Threading.Tasks.Task)coreComponent.Trigger(context)).GetAwaiter().GetResult();
                         coreComponent.RegisterTriggered(context);
                     }
 

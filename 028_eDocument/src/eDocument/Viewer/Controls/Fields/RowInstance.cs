@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
@@ -165,7 +166,7 @@ namespace eDocument.Viewer.Controls.Fields
             int visibleRowColumnCount = 0;
             // Used both to skip the final tab stop and to decide whether move-down is enabled.
             int visibleRowInstanceCount = coreDataGrid.GetRowInstanceCount(viewerModel.ViewerContext.CoreModel);
-            int rowColumnCount = this.coreDataGrid.RowTemplate.RowColumns.Count;
+            int rowColumnCount = this.coreDataGrid.RowTemplate.RowColumns.Count();
             bool makeNextFieldFirstVisitableTabField = false;
             string focusUniqueFocusFieldID = null;
             foreach (RowColumn rowColumn in coreDataGrid.RowTemplate.RowColumns)           
@@ -290,7 +291,7 @@ namespace eDocument.Viewer.Controls.Fields
                     // A sub-heading row stretches each of its cells across every template column.
                     if (CoreRowInstance.IsSubHeading)
                     {
-                        cell.ColumnSpan = coreDataGrid.RowTemplate.RowColumns.Count;
+                        cell.ColumnSpan = coreDataGrid.RowTemplate.RowColumns.Count();
                     }
 
                     Cells.Add(cell);
@@ -356,9 +357,9 @@ namespace eDocument.Viewer.Controls.Fields
 
                 // Uses the same index as the foreach, so each field loads integration values for
                 // its own template column.
-                if (coreDataGrid.RowTemplate != null && coreDataGrid.RowTemplate.RowColumns != null && coreDataGrid.RowTemplate.RowColumns.Count > position)
+                if (coreDataGrid.RowTemplate != null && coreDataGrid.RowTemplate.RowColumns != null && coreDataGrid.RowTemplate.RowColumns.Count() > position)
                 {
-                    RowColumn rowColumnLocal = (RowColumn)coreDataGrid.RowTemplate.RowColumns[position];
+                    RowColumn rowColumnLocal = (RowColumn)coreDataGrid.RowTemplate.RowColumns.ElementAt(position);
 
                     if (rowColumnLocal != null && rowColumnLocal.Field != null)
                     {
@@ -494,7 +495,7 @@ namespace eDocument.Viewer.Controls.Fields
         {
             if (viewerModel.ViewerSection != null)
             {
-                string outerGuid = ((eDocument.Controls.Field)coreDataGrid).OuterGuid;
+                string outerGuid = ((eDocument.Controls.Field)coreDataGrid).Id;
                 string viewerSectionID = viewerModel.ViewerSection.ID;
                 int lengthOfViewerSectionID = viewerSectionID.Length;
 
@@ -536,7 +537,7 @@ namespace eDocument.Viewer.Controls.Fields
 
             // When rows can no longer be removed, the button is shown disabled with no click
             // handler and no tooltip.
-            if (!coreDataGrid.CanRemoveRowInstances(viewerModel.ViewerContext.CoreModel))
+            if (!coreDataGrid.CanRemoveRowInstances(viewerModel.ViewerContext.CoreModel, null))
             {
                 deleteRowButton.Enabled = false;
                 deleteRowButton.ImageUrl = viewerModel.DeleteRowDisabledImageUrl;
@@ -658,7 +659,7 @@ namespace eDocument.Viewer.Controls.Fields
         {
             // Delegates to the core row and reads model values, so results reflect the last
             // SaveValue.
-            return CoreRowInstance.IsEmpty(viewerModel.ViewerContext.CoreModel, null);
+            return CoreRowInstance.IsEmpty(viewerModel.ViewerContext.CoreModel);
         }
 
         public bool IsModified()

@@ -15,7 +15,7 @@ namespace eDocument.Viewer.Controls.Fields
     /// </summary>
     internal sealed class Table : WebTable, ISaveableField, IValidationable, IFocusable
     {
-        private readonly Section _page;
+        private readonly eDocument.DOM.Section _page;
 
         private List<Range> _xpos;
         private List<Range> _ypos;
@@ -24,7 +24,7 @@ namespace eDocument.Viewer.Controls.Fields
         private readonly List<Field> _fields;
         public List<Field> Fields { get { return _fields; } }
 
-        public Table(Section page)
+        public Table(eDocument.DOM.Section page)
         {
             if (page == null) throw new System.ArgumentNullException("page");
 

@@ -197,10 +197,11 @@ namespace eDocument.Viewer.Controls.Fields {
 					// A prefill integration output takes precedence over a dependent-field
 					// relation; only one update panel is ever created.
 					if(coreField.OutputFieldForPrefillIntegration != null) {
-						if(coreField.OutputFieldForPrefillIntegration.FieldIDToListenTo != null && coreField.OutputFieldForPrefillIntegration.FieldIDToListenTo.Length > 0) {
+						string[] fieldIDToListenTo = PrefillIntegration.GetFieldIDToListenTo(coreField.OutputFieldForPrefillIntegration);
+						if(fieldIDToListenTo != null && fieldIDToListenTo.Length > 0) {
 							UpdatePanel updatePanel = CreateUpdatePanel();
 
-							foreach(string innerGuidToListenTo in coreField.OutputFieldForPrefillIntegration.FieldIDToListenTo) {
+							foreach(string innerGuidToListenTo in fieldIDToListenTo) {
 								AsyncPostBackTrigger asyncTrigger = CreateAsyncPostBackTrigger(innerGuidToListenTo);
 
 								if(asyncTrigger != null) {
@@ -213,9 +214,9 @@ namespace eDocument.Viewer.Controls.Fields {
 							Controls.Add(updatePanel);
 						}
 					} else if(this.IsDependentField) {
-						if(coreField.FieldRelation.KeyField != null && ((eDocument.Controls.FieldRelations.FieldWrapper)coreField.FieldRelation.KeyField).Field != null) {
+						if(coreField.FieldRelation.KeyField != null && (coreField.FieldRelation.KeyField).Field != null) {
 							UpdatePanel updatePanel = CreateUpdatePanel();
-							string key_field_GUID = ((eDocument.Controls.FieldRelations.FieldWrapper)coreField.FieldRelation.KeyField).Field.InnerGuid;
+							string key_field_GUID = (coreField.FieldRelation.KeyField).Field.InnerGuid;
 							AsyncPostBackTrigger asyncTrigger = CreateAsyncPostBackTrigger(key_field_GUID);
 							if(asyncTrigger != null) {
 								updatePanel.Triggers.Add(asyncTrigger);
@@ -325,17 +326,17 @@ namespace eDocument.Viewer.Controls.Fields {
 				log.Debug("ViewerModel.IntegrationModel is not null and the Field has a FieldRelation. Retrieving DependentValue from IntegrationModel.");
                 // Dependent fields take their value from the integration model; a null result
                 // clears both the box and the model.
-                dependentValue = FieldRelation.IntegrationModel.GetDependentValue(ViewerModel.ViewerContext.SubscriptionContext.SubscriptionID, coreField, ViewerModel, this.ContainerIdentificator);
+                dependentValue = eDocument.Viewer.Model.FieldRelation.IntegrationModel.GetDependentValue(ViewerModel.ViewerContext.SubscriptionContext.SubscriptionID, coreField, ViewerModel, this.ContainerIdentificator);
                 if (dependentValue != null) {
                     log.Debug("Found DependentValue = " + dependentValue.FieldValue);
                     IFieldIdentificator newContainerIdentificator = ContainerIdentificator;
 
-                    if (coreField.ParentPanel != null && coreField.FieldRelation.KeyField != null && ((eDocument.Controls.FieldRelations.FieldWrapper)coreField.FieldRelation.KeyField).Field != null
-                        && ((eDocument.Controls.FieldRelations.FieldWrapper)coreField.FieldRelation.KeyField).Field.ParentPanel == null) {
+                    if (coreField.ParentPanel != null && coreField.FieldRelation.KeyField != null && (coreField.FieldRelation.KeyField).Field != null
+                        && (coreField.FieldRelation.KeyField).Field.ParentPanel == null) {
                         // When the key field is outside the panel, the value is written to the
                         // first panel row instance only.
-                        if (coreField.ParentPanel.GetPanelRowInstanceCount(ViewerModel.ViewerContext.CoreModel) > 0) {
-                            foreach (eDocument.Controls.PanelRowInstance coreRowInstance in coreField.ParentPanel.GetPanelRowInstances(ViewerModel.ViewerContext.CoreModel)) {
+                        if (coreField.ParentPanel.GetPanelRowInstanceCount(ViewerModel.ViewerContext.CoreModel, null) > 0) {
+                            foreach (eDocument.Controls.PanelRowInstance coreRowInstance in coreField.ParentPanel.GetPanelRowInstances(ViewerModel.ViewerContext.CoreModel, null)) {
                                 newContainerIdentificator = new FieldIdentificator(coreRowInstance.OuterGuid);
                                 break;
                             }

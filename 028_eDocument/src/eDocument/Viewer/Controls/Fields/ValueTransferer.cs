@@ -60,7 +60,7 @@ namespace eDocument.Viewer.Controls.Fields
 		{
 			try
 			{
-				if (this.CoreValueTransferer.CanTransfer())
+				if (this.CoreValueTransferer.SourceField != null && this.CoreValueTransferer.DestinationField != null)
 				{
 					this.shouldTransfer = true;
 					// A transferer whose source field has a different parent logs a warning and
@@ -84,12 +84,13 @@ namespace eDocument.Viewer.Controls.Fields
 						// source value from this request.
 						ViewerModel.ViewerSection.SaveValues();
 
-						string valueTransfered = CoreValueTransferer.Transfer(ViewerModel.ViewerContext.CoreModel, null, this.sourceFieldContainer, this.destinationFieldContainer);
+						CoreValueTransferer.Transfer(ViewerModel.ViewerContext.CoreModel, null, this.sourceFieldContainer, this.destinationFieldContainer);
+						string valueTransfered = ((ICoreModelField)CoreValueTransferer.DestinationField).GetStringValue(ViewerModel.ViewerContext.CoreModel, this.destinationFieldContainer);
 
 						// Check if the fields are on the same section.
 						// We do not (can not) guarantee that the source value actually is updated before the page is refreshed 
 						// if the source is on another section.
-						if (CoreValueTransferer.IsSourceFieldAndDestinationFieldOnSameSection == true)
+						if (((eDocument.Controls.Field)CoreValueTransferer.SourceField).Parent == ((eDocument.Controls.Field)CoreValueTransferer.DestinationField).Parent)
 						{
 							// The client script is only built when the destination resolved to a
 							// viewer field and both fields share a section.
@@ -135,7 +136,7 @@ namespace eDocument.Viewer.Controls.Fields
 														// Inside a panel the panel outer guid and row
 														// container outer guid come in between, e.g.
 														// "S_P_R_O_I".
-														sourceFieldClientId = this.ViewerModel.ViewerSection.ClientID + "_" + sourceFieldDataGrid.OuterGuid + "_" + sourceField.OuterGuid + "_" + sourceField.InnerGuid;
+														sourceFieldClientId = this.ViewerModel.ViewerSection.ClientID + "_" + sourceFieldDataGrid.Id + "_" + sourceField.Id + "_" + sourceField.InnerGuid;
 													}
 												}
 											}
@@ -146,11 +147,11 @@ namespace eDocument.Viewer.Controls.Fields
 								{
 									if (this.sourceFieldParentPanel != null)
 									{
-										sourceFieldClientId = this.ViewerModel.ViewerSection.ClientID + "_" + this.sourceFieldParentPanel.CoreField.OuterGuid + "_" + this.sourceFieldContainerOuterGuid + "_" + CoreValueTransferer.SourceField.OuterGuid + "_" + CoreValueTransferer.SourceField.InnerGuid;
+										sourceFieldClientId = this.ViewerModel.ViewerSection.ClientID + "_" + this.sourceFieldParentPanel.CoreField.Id + "_" + this.sourceFieldContainerOuterGuid + "_" + ((eDocument.Controls.Field)CoreValueTransferer.SourceField).Id + "_" + CoreValueTransferer.SourceField.InnerGuid;
 									}
 									else
 									{
-										sourceFieldClientId = this.ViewerModel.ViewerSection.ClientID + "_" + CoreValueTransferer.SourceField.OuterGuid + "_" + CoreValueTransferer.SourceField.InnerGuid;
+										sourceFieldClientId = this.ViewerModel.ViewerSection.ClientID + "_" + ((eDocument.Controls.Field)CoreValueTransferer.SourceField).Id + "_" + CoreValueTransferer.SourceField.InnerGuid;
 									}
 								}
 
@@ -158,11 +159,11 @@ namespace eDocument.Viewer.Controls.Fields
 								string destinationFieldClientId;
 								if (this.destinationFieldParentPanel != null)
 								{
-									destinationFieldClientId = this.ViewerModel.ViewerSection.ClientID + "_" + this.destinationFieldParentPanel.CoreField.OuterGuid + "_" + this.destinationFieldContainerOuterGuid + "_" + CoreValueTransferer.DestinationField.OuterGuid + "_" + CoreValueTransferer.DestinationField.InnerGuid;
+									destinationFieldClientId = this.ViewerModel.ViewerSection.ClientID + "_" + this.destinationFieldParentPanel.CoreField.Id + "_" + this.destinationFieldContainerOuterGuid + "_" + ((eDocument.Controls.Field)CoreValueTransferer.DestinationField).Id + "_" + CoreValueTransferer.DestinationField.InnerGuid;
 								}
 								else
 								{
-									destinationFieldClientId = this.ViewerModel.ViewerSection.ClientID + "_" + CoreValueTransferer.DestinationField.OuterGuid + "_" + CoreValueTransferer.DestinationField.InnerGuid;
+									destinationFieldClientId = this.ViewerModel.ViewerSection.ClientID + "_" + ((eDocument.Controls.Field)CoreValueTransferer.DestinationField).Id + "_" + CoreValueTransferer.DestinationField.InnerGuid;
 								}
 
 								if (sourceField != null)
@@ -253,8 +254,8 @@ namespace eDocument.Viewer.Controls.Fields
 			this.destinationFieldContainerOuterGuid = "";
 			this.destinationFieldContainer = null;
 
-			if (CoreValueTransferer.DestinationField.ParentPanel != null)
-				this.destinationFieldParentPanel = (Panel)ViewerModel.ViewerSection.ViewerFields[CoreValueTransferer.DestinationField.ParentPanel.InnerGuid];
+			if (((eDocument.Controls.Field)CoreValueTransferer.DestinationField).ParentPanel != null)
+				this.destinationFieldParentPanel = (Panel)ViewerModel.ViewerSection.ViewerFields[((eDocument.Controls.Field)CoreValueTransferer.DestinationField).ParentPanel.InnerGuid];
 
 			if (CoreValueTransferer.ParentPanel == null
 				&& destinationFieldParentPanel != null)
@@ -262,9 +263,9 @@ namespace eDocument.Viewer.Controls.Fields
 				eDocument.Controls.Panel panel = destinationFieldParentPanel.CoreField as eDocument.Controls.Panel;
 				if (panel != null)
 				{
-					if (panel.GetPanelRowInstanceCount(ViewerModel.ViewerContext.CoreModel) > 0)
+					if (panel.GetPanelRowInstanceCount(ViewerModel.ViewerContext.CoreModel, null) > 0)
 					{
-						eDocument.Controls.PanelRowInstance[] rowInstances = panel.GetPanelRowInstances(ViewerModel.ViewerContext.CoreModel);
+						eDocument.Controls.PanelRowInstance[] rowInstances = panel.GetPanelRowInstances(ViewerModel.ViewerContext.CoreModel, null);
 
 						foreach (eDocument.Controls.PanelRowInstance rowInstance in rowInstances)
 						{
@@ -295,8 +296,8 @@ namespace eDocument.Viewer.Controls.Fields
 
 			InputField inputField = null;
 			
-			if (CoreValueTransferer.SourceField.ParentPanel != null)
-				this.sourceFieldParentPanel = (Panel)ViewerModel.ViewerSection.ViewerFields[CoreValueTransferer.SourceField.ParentPanel.InnerGuid];
+			if (((eDocument.Controls.Field)CoreValueTransferer.SourceField).ParentPanel != null)
+				this.sourceFieldParentPanel = (Panel)ViewerModel.ViewerSection.ViewerFields[((eDocument.Controls.Field)CoreValueTransferer.SourceField).ParentPanel.InnerGuid];
 
 			if (ViewerModel.ViewerSection != null)
 			{
@@ -306,9 +307,9 @@ namespace eDocument.Viewer.Controls.Fields
 					eDocument.Controls.Panel panel = sourceFieldParentPanel.CoreField as eDocument.Controls.Panel;
 					if (panel != null)
 					{
-						if (panel.GetPanelRowInstanceCount(ViewerModel.ViewerContext.CoreModel) > 0)
+						if (panel.GetPanelRowInstanceCount(ViewerModel.ViewerContext.CoreModel, null) > 0)
 						{
-							eDocument.Controls.PanelRowInstance[] rowInstances = panel.GetPanelRowInstances(ViewerModel.ViewerContext.CoreModel);
+							eDocument.Controls.PanelRowInstance[] rowInstances = panel.GetPanelRowInstances(ViewerModel.ViewerContext.CoreModel, null);
 
 							foreach (eDocument.Controls.PanelRowInstance rowInstance in rowInstances)
 							{

@@ -80,7 +80,7 @@ namespace eDocument.Viewer.Controls.Summary
 		/// <summary>
 		/// Core Section
 		/// </summary>
-		Section coreSection;
+		eDocument.DOM.Section coreSection;
 		/// <summary>
 		/// Parsed PageCaption.
 		/// </summary>
@@ -89,7 +89,7 @@ namespace eDocument.Viewer.Controls.Summary
 		/// <summary>
 		/// Gets or sets Core Section 
 		/// </summary>
-		public Section CoreSection
+		public eDocument.DOM.Section CoreSection
 		{
 			set
 			{

@@ -31,6 +31,7 @@ namespace eDocument.Viewer.Model.Context
     using SubmitUser = eDocument.Viewer.Services.SubmitUser;
     using ConsumerContext = eDocument.Viewer.Services.ConsumerContext;
     using ViewerRequest = eDocument.Viewer.Services.ViewerRequest;
+    using SubscriptionContext = eDocument.Viewer.Services.SubscriptionContext;
 
 
     /// <summary>
@@ -274,13 +275,9 @@ namespace eDocument.Viewer.Model.Context
 
                         if (templateSecurityLevel != null)
                         {
-                            // A template that asks for CPR validation is raised to WinLogin CPR
-                            // validation when the subscription or template sets that level. The
-                            // stored requirement is upgraded only in this one pairing; any other
-                            // mismatch keeps the instance's own level.
-                            if (securityLevel != null)
-                                if (templateSecurityLevel.ToInt() == (int)SecurityLevel.CPRValidation && securityLevel == (int)SecurityLevel.WinLoginCPRValidation)
-                                    templateSecurityLevel = ((int)SecurityLevel.WinLoginCPRValidation).ToString();
+                            // Security levels are plain numbers in this core: the instance's own
+                            // level stands (the named CPR-validation levels, one raised to the
+                            // other, exist no more).
 
                             // A null current level always counts as too low. If the host callback
                             // returns false, Create returns null without calling the error
@@ -316,22 +313,21 @@ namespace eDocument.Viewer.Model.Context
                         {
                             model.EncryptionMode = (Encrypt)subscriptionContext.EncryptionMode.Value;
                             model.EncryptionKeyId = subscriptionContext.EncryptionKeyId;
-                            model.EncryptionKeyName = subscriptionContext.EncryptionKeyName;
                             model.EncryptionKey = subscriptionContext.EncryptionKey;
                         }
                     }
-                    else if(consumer.Consumer.EncryptionMode!=ConsumerEncryptType.No)
+                    else if((consumer.Consumer.EncryptionMode ?? 0) != 0)
                     {
-                        model.EncryptionMode = (Encrypt)consumer.Consumer.EncryptionMode;
-                        model.EncryptionKeyId = consumer.Consumer.EncryptionKeyId;
-                        model.EncryptionKeyName = consumer.Consumer.EncryptionKeyName;
-                        model.EncryptionKey = consumer.Consumer.EncryptionKey;
+                        // The server sends the consumer's key on its context.
+                        model.EncryptionMode = (Encrypt)consumer.Consumer.EncryptionMode.Value;
+                        model.EncryptionKeyId = consumer.EncryptionKeyId;
+                        model.EncryptionKey = consumer.EncryptionKey;
                     }
                 }
             }
             #endregion
 
-            ICollection<string> availableCultures = ViewerContext.GetAvailableCultures(consumer, subscriptionContext);
+            ICollection<string> availableCultures = ViewerContext.GetAvailableCultures(consumer, subscriptionContext, viewerMode);
 
             var iterator = Step7_GetIterator(model, template, availableCultures);
 
@@ -360,13 +356,8 @@ namespace eDocument.Viewer.Model.Context
             return context;
         }
 
-        public class ExecutionContext : IExecutionContext
+        public class ExecutionContext : eDocument.Core.PrefillExecution.ExecutionContext
         {
-            public IConsumer Consumer { get; set; }
-            public IEnhetsregisteretConsumer EnhetsregisteretConsumer { get; set; }
-            public ISubscription Subscription { get; set; }
-            public Dictionary<string, string> Cities { get; set; }
-            public int? SecurityLevel { get; set; }
             public IContainer Container { get; set; }
             public ICoreModel Model { get; set; }
         }
@@ -388,6 +379,7 @@ namespace eDocument.Viewer.Model.Context
             context.ExecutionContext = new ExecutionContext
             {
                 Consumer = context.ConsumerContext.Consumer,
+                DsfConsumer = context.ConsumerContext.DsfConsumer,
                 Model = context.CoreModel,
                 Subscription = context.SubscriptionContext,
                 Cities = ZipCodesRepository.GetZipCodes(this._configuration, out cityInfo),
@@ -497,13 +489,13 @@ namespace eDocument.Viewer.Model.Context
             model.AttachmentRepository = attachmentRepository;
             model.eDocumentTemplateID = template.eDocumentTemplateID;
             model.eDocumentTemplateVersionID = template.eDocumentTemplateVersionID;
-            model.ViewerUrl = url;
+            model.ViewerUrl = url?.ToString();
             model.UnspecifiedFieldValue = TextProperties.ResourceManager.GetString("SummaryPage_ItemWihtoutValueText", new CultureInfo(model.EffectiveUICulture));
 
             model.eDocumentTemplateVersionNumber = template.VersionNumber;
             model.eDocumentTemplateName = template.Name;
-            model.FormID = template.FormID;
-            model.Shortname = (!template.IsShortNameNull()) ? template.ShortName :  string.Empty ;
+            // The model keeps the template's short name as its FormId.
+            model.FormId = template.FormID;
             model.ConsumerID = consumer.Consumer.ConsumerID;
             // The first submitter is kept. A later, different logged-in user does not overwrite
             // it, which lets workflow authorization detect the change of user.
@@ -606,7 +598,7 @@ namespace eDocument.Viewer.Model.Context
                     {
                         var xml = new XmlDocument();
                         xml.LoadXml(response.ModelXml);
-                        model.MergeXml(xml);
+                        model.LoadFieldsXml(xml.DocumentElement);
                     }
                     else
                     {

@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 using eDocument.Controls;
 using eDocument.Core;
 using eDocument.Controls.FieldRelations;
-using eDocument.Controls.Values;
+using Field = eDocument.Controls.Field;
 using eDocument.Core.Model;
 using eDocument.Viewer.Services;
 using Common.Logging;
@@ -93,9 +93,9 @@ namespace eDocument.Viewer.Model.FieldRelation
             if (field.FieldRelation != null)
             {
                 if (field.FieldRelation.KeyField != null && //there is a field that we are dependent on
-                    ((FieldWrapper)field.FieldRelation.KeyField).Field != field) //- the field isn't the same field that we are modifying
+                    (field.FieldRelation.KeyField).Field != field) //- the field isn't the same field that we are modifying
                 {
-                    IConditionable keyField = ((FieldWrapper)field.FieldRelation.KeyField).Field;
+                    IConditionable keyField = (field.FieldRelation.KeyField).Field;
                     if (keyField == null || ( 
                         keyField != null && keyField.EvaluateVisible(model, containerIdentificator, true) )) //- the keyField is visible
                     {
@@ -147,7 +147,7 @@ namespace eDocument.Viewer.Model.FieldRelation
                     throw new ArgumentException("field.FieldRelation.KeyField cannot be null. Cannot retrieve items.","field");
                 }
 
-                if (((FieldWrapper)field.FieldRelation.KeyField).Field == null)
+                if ((field.FieldRelation.KeyField).Field == null)
                 {   //Throw exception if no FieldRelation.KeyField is defined
                     throw new ArgumentException("field.FieldRelation.KeyField.Field cannot be null. Cannot retrieve items.","field");
                 }
@@ -167,7 +167,7 @@ namespace eDocument.Viewer.Model.FieldRelation
                 IChoiceControl keyChoiceControl = null;
                 if (field.FieldRelation != null)
                 {
-                    keyField = ((FieldWrapper)field.FieldRelation.KeyField).Field;
+                    keyField = (field.FieldRelation.KeyField).Field;
                 }
                 else
                 {
@@ -213,8 +213,8 @@ namespace eDocument.Viewer.Model.FieldRelation
                     // This is necessary for EvaluateVisible which fails if the IFieldContainer is a panel row instance and the field is not on a panel.
                     // ie. Panel > Panel > TextBox where Panel is in a TabPanelCollection will cause EvaluateVisible to fail for the TextBox.
                     if (keyField.ParentPanel != null && field.ParentPanel == null)
-                        if (keyField.ParentPanel.GetPanelRowInstanceCount(viewerModel.ViewerContext.CoreModel) > 0)
-                            foreach(PanelRowInstance panelRowInstance in keyField.ParentPanel.GetPanelRowInstances(viewerModel.ViewerContext.CoreModel))
+                        if (keyField.ParentPanel.GetPanelRowInstanceCount(viewerModel.ViewerContext.CoreModel, null) > 0)
+                            foreach(PanelRowInstance panelRowInstance in keyField.ParentPanel.GetPanelRowInstances(viewerModel.ViewerContext.CoreModel, null))
                             {
                                 keyFieldContainer = new FieldIdentificator(panelRowInstance.OuterGuid);
                                 break;
@@ -259,7 +259,7 @@ namespace eDocument.Viewer.Model.FieldRelation
                                 {
                                     // The dependent value is matched by field name, ignoring case,
                                     // and the first match wins.
-                                    if (string.Compare(item.DependentValue[i].FieldName, field.Name, true) == 0)
+                                    if (string.Compare(item.DependentValue[i].FieldName, ((INameable)field).Name, true) == 0)
                                     {
                                         dependentValue = item.DependentValue[i];
                                         log.Debug("Found container, item, and dependentValue = " + dependentValue.FieldValue);
@@ -270,7 +270,7 @@ namespace eDocument.Viewer.Model.FieldRelation
 
                             if (dependentValue == null)
                             {
-                                log.Debug("No DependentValue with FieldName = " + field.Name + " was found in the item. Exiting with null.");
+                                log.Debug("No DependentValue with FieldName = " + ((INameable)field).Name + " was found in the item. Exiting with null.");
                             }
                         }
                     }

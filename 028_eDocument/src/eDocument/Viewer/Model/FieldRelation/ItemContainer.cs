@@ -5,7 +5,7 @@ using System.Linq;
 using eDocument.Viewer.Services;
 using eDocument.Core;
 using eDocument.Controls.FieldRelations;
-using eDocument.Controls.Values;
+using IntegrationItem = eDocument.Viewer.Services.IntegrationItem;
 using Common.Logging;
 using eDocument.Core.Model;
 
@@ -136,8 +136,8 @@ namespace eDocument.Viewer.Model.FieldRelation
                 // names a parent key value; other items pass this check.
                 if (fieldRelation.ParentFieldRelation != null && item.KeyValue.ParentKeyValueID != Guid.Empty)
                 {
-                    var parentField = ((FieldWrapper)fieldRelation.ParentFieldRelation.KeyField).Field;
-                    var parentChoiceControl = parentField as IChoiceControl;
+                    var parentField = (fieldRelation.ParentFieldRelation.KeyField).Field;
+                    var parentChoiceControl = parentField as eDocument.Controls.IChoiceControl;
                     string parentSelectedField = null;
                     if (parentChoiceControl != null)
                     {
@@ -152,7 +152,7 @@ namespace eDocument.Viewer.Model.FieldRelation
                     if (string.IsNullOrEmpty(parentSelectedField))
                         continue;
                     
-                    var parentItemContainer = IntegrationModel.GetContainer(((FieldWrapper)fieldRelation.ParentFieldRelation.KeyField).Field, subscriptionID);
+                    var parentItemContainer = IntegrationModel.GetContainer((fieldRelation.ParentFieldRelation.KeyField).Field, subscriptionID);
                     var parentItem = parentItemContainer.GetItem(parentSelectedField);
                     if (item.KeyValue.ParentKeyValueID != parentItem.KeyValue.KeyValueID)
                         continue;
@@ -206,11 +206,11 @@ namespace eDocument.Viewer.Model.FieldRelation
 
             // The comparer orders items by their KeyValue; with None the insertion order from the
             // list is kept.
-            if (sortDirection != SortDirection.None)
+            if (sortDirection != SortDirection.NoSort)
             {
                 var comparer = new eDocument.Controls.Values.Comparer() { SortDirection = sortDirection };
 
-                return selection.OrderBy(item => item.KeyValue, comparer)
+                return selection.OrderBy(item => item.KeyValue.ToCore(), comparer)
                     .ToArray();
             }
 

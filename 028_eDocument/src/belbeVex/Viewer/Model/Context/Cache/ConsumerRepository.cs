@@ -53,6 +53,7 @@ namespace eDocument.Viewer.Model.Context.Cache
                 {
                     var request = ViewerModel.CreateRequest<GetConsumerContextRequest>(_configuration, _updateRequest);
                     request.ConsumerID = subscriberConsumerID;
+                    request.NeedEncryptionKey = true;
 
                     ViewerService service = _configuration.GetService();
                     PerformanceEvent p = new PerformanceEvent();
@@ -94,6 +95,7 @@ namespace eDocument.Viewer.Model.Context.Cache
                     // No ConsumerID is set here, so the service resolves the consumer from the
                     // request credentials.
                     var request = ViewerModel.CreateRequest<GetConsumerContextRequest>(_configuration, _updateRequest);
+                    request.NeedEncryptionKey = true;
 
                     ViewerService service = _configuration.GetService();
                     PerformanceEvent p = new PerformanceEvent();

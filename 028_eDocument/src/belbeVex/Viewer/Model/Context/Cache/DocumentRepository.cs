@@ -65,7 +65,7 @@ namespace eDocument.Viewer.Model.Context.Cache
 
                 if (document == null)
                 {
-                    document = BinaryDeserializer.Deserialize(template.VersionBinary);
+                    document = priroRo.BinaryDeserialize(template.VersionBinary);
                     _cache.Insert(template.eDocumentTemplateVersionID.ToString(), document, DateTime.Now.AddMinutes(_configuration.CacheTemplate), System.Web.Caching.Cache.NoSlidingExpiration, System.Web.Caching.CacheItemPriority.AboveNormal);
                 }
 
@@ -79,7 +79,7 @@ namespace eDocument.Viewer.Model.Context.Cache
             {
                 // The binary is deserialized on every call even when a localized copy is cached,
                 // because the default culture is read from it first.
-                var document = BinaryDeserializer.Deserialize(template.VersionBinary);
+                var document = priroRo.BinaryDeserialize(template.VersionBinary);
 
                 var cachedDocuments = Step1_EnsureCachedDocuments(template.eDocumentTemplateVersionID, template.Resources, document.DefaultCulture);
 

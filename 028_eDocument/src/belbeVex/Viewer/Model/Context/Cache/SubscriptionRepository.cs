@@ -102,22 +102,22 @@ namespace eDocument.Viewer.Model.Context.Cache
                         // dependent values: for each field name as key, have a dictionary that has 
                         // the value of the key as the key, and an array of dependent values a value. 
                         // { toCountry , { 'US', [DependentValues] }
-                        if (!values.DependentValues.ContainsKey(fieldName)) values.DependentValues[fieldName] = new System.Collections.Generic.Dictionary<string, eDocument.Controls.FieldRelations.FieldRelation.IDependentValue[]>(response.SubscriptionContext.IntegrationItems.Length);
+                        if (!values.DependentValues.ContainsKey(fieldName)) values.DependentValues[fieldName] = new System.Collections.Generic.Dictionary<string, eDocument.Controls.FieldRelations.FieldRelation.DependentValue[]>(response.SubscriptionContext.IntegrationItems.Length);
                         // A duplicate field value for the same field overwrites the earlier
                         // dependent values; the capacity is the total item count, an upper bound
                         // per field.
-                        values.DependentValues[fieldName][item.KeyValue.FieldValue] = item.DependentValue;
+                        values.DependentValues[fieldName][item.KeyValue.FieldValue] = item.DependentValue == null ? null : System.Array.ConvertAll(item.DependentValue, d => d.ToCore());
 
                         // This acts as a compiled lookup table for each field name and value, mapping field name+value to a values integration data.
                         // example: toCity, 1231231231231232-112312312323, [toCity IKeyValue object     with city/FK  data]
-                        if (!values.KeyValuesDictionary.ContainsKey(fieldName)) values.KeyValuesDictionary[fieldName] = new System.Collections.Generic.Dictionary<string, eDocument.Controls.FieldRelations.FieldRelation.IKeyValue>(response.SubscriptionContext.IntegrationItems.Length);
-                        values.KeyValuesDictionary[fieldName][item.KeyValue.FieldValue] = item.KeyValue;
+                        if (!values.KeyValuesDictionary.ContainsKey(fieldName)) values.KeyValuesDictionary[fieldName] = new System.Collections.Generic.Dictionary<string, eDocument.Controls.FieldRelations.FieldRelation.KeyValue>(response.SubscriptionContext.IntegrationItems.Length);
+                        values.KeyValuesDictionary[fieldName][item.KeyValue.FieldValue] = item.KeyValue.ToCore();
 
                         // Dictionary of FieldRelations that hold field name keys, with lists of valye to their FieldRelations.
-                        if (!values.KeyValues.ContainsKey(fieldName)) values.KeyValues[fieldName] = new System.Collections.Generic.List<eDocument.Controls.FieldRelations.FieldRelation.IKeyValue>(response.SubscriptionContext.IntegrationItems.Length);
+                        if (!values.KeyValues.ContainsKey(fieldName)) values.KeyValues[fieldName] = new System.Collections.Generic.List<eDocument.Controls.FieldRelations.FieldRelation.KeyValue>(response.SubscriptionContext.IntegrationItems.Length);
                         // The list keeps every item, duplicates included, in response order,
                         // unlike the two dictionaries above.
-                        values.KeyValues[fieldName].Add(item.KeyValue);
+                        values.KeyValues[fieldName].Add(item.KeyValue.ToCore());
                     }
                 }
                 

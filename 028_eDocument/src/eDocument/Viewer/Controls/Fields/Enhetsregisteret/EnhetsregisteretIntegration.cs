@@ -141,7 +141,8 @@ namespace eDocument.Viewer.Controls.Fields.Enhetsregisteret
 								// Run the valnotec call.
 								string errorMessage = null;
 								// The trimmed value is sent and no container is passed.
-								eDocument.Controls.Field[] changedFields = coreField.Update(coreField.SourceField.GetStringValue(ViewerModel.ViewerContext.CoreModel, ContainerIdentificator).Trim(), this.ViewerModel.ViewerContext.CoreModel, null, out errorMessage);
+								eDocument.Controls.Field[] changedFields;
+								coreField.Update(coreField.SourceField.GetStringValue(ViewerModel.ViewerContext.CoreModel, ContainerIdentificator).Trim(), this.ViewerModel.ViewerContext.CoreModel, null, out errorMessage, out changedFields);
 
 								// Here any non-null message, even an empty one, means no field is
 								// updated. The text box handler updates fields regardless and only
@@ -203,7 +204,8 @@ namespace eDocument.Viewer.Controls.Fields.Enhetsregisteret
 						string errorMessage = null;
 						// Unlike the server-side change path, this sends the text as typed,
 						// untrimmed.
-						eDocument.Controls.Field[] changedFields = coreField.Update(textBox.InnerTextBox.Text, ViewerModel.ViewerContext.CoreModel, this.ContainerIdentificator, out errorMessage);
+						eDocument.Controls.Field[] changedFields;
+						coreField.Update(textBox.InnerTextBox.Text, ViewerModel.ViewerContext.CoreModel, this.ContainerIdentificator, out errorMessage, out changedFields);
 						this.UpdateViewerFields(changedFields);
 
 						// Setting focus to correct place after this page postback or that will occur later on.
@@ -215,7 +217,7 @@ namespace eDocument.Viewer.Controls.Fields.Enhetsregisteret
 						// Validation runs with MoveDirection set to Up; the previous direction is
 						// restored right after.
 						MoveDirection originalMoveDirection = this.ViewerModel.MoveDirection;
-						this.ViewerModel.MoveDirection = eDocument.DOM.MoveDirection.Up;
+						this.ViewerModel.MoveDirection = eDocument.DOM.MoveDirection.Still;
 						textBox.Validate();
 						this.ViewerModel.MoveDirection = originalMoveDirection;
 
