@@ -20,12 +20,10 @@ namespace eDocument.Integration.Mail
    using Core.Actions;
    using Core.Dsl;
    using Core.Model;
-   using Core.Update;
    using global::Common.Logging;
    using Microsoft.Identity.Client;
    using Microsoft.Graph;
    using Newtonsoft.Json.Linq;
-   using Constants = eDocument.Integration.Constants;
    using System.Net.Http.Headers;
    using eDocument.DOM;
 
@@ -103,7 +101,7 @@ namespace eDocument.Integration.Mail
          set { _toMailDistributionListID = value; }
       }
 
-      [ActionProperty(ParameterID = PARAMETERID_MAIL_SUBJECT, Editor = ActionPropertyAttribute.EditorType.MultilineText, IsLocalizable = true)]
+      [ActionProperty(ParameterID = PARAMETERID_MAIL_SUBJECT, Editor = ActionPropertyAttribute.EditorType.Comment, IsLocalizable = true)]
       [Dsl("subject")]
       public string Subject
       {
@@ -111,7 +109,7 @@ namespace eDocument.Integration.Mail
          set { _subject = value; }
       }
 
-      [ActionProperty(ParameterID = PARAMETERID_MAIL_BODY, Editor = ActionPropertyAttribute.EditorType.MultilineText, IsLocalizable = true)]
+      [ActionProperty(ParameterID = PARAMETERID_MAIL_BODY, Editor = ActionPropertyAttribute.EditorType.Comment, IsLocalizable = true)]
       [Dsl("body")]
       public string Body
       {
@@ -422,7 +420,9 @@ namespace eDocument.Integration.Mail
          {
              filename = $"{r.FileName }.{r.FileExtension}";
          }
-         var attachment = new MimePart(r.MimeType, r.FileExtension)
+         // MimeType is the whole type ("application/pdf"); MimePart(type, subtype) would make it
+         // "application/pdf/pdf".
+         var attachment = new MimePart(ContentType.Parse(r.MimeType))
          {
             Content = new MimeContent(streem, ContentEncoding.Default),
             ContentDisposition = new ContentDisposition(ContentDisposition.Attachment),
