@@ -14,7 +14,6 @@ using eDocument.Core.Model;
 using eDocument.Core.Services;
 using eDocument.Viewer.Model;
 using controls = eDocument.Controls;
-using Field = eDocument.Controls.Field;
 using CheckBoxList = System.Web.UI.WebControls.CheckBoxList;
 using DropDownList = System.Web.UI.WebControls.DropDownList;
 using Label = System.Web.UI.WebControls.Label;
@@ -588,12 +587,12 @@ namespace eDocument.Viewer
 			{
 				public override void FromModel(ICoreModel model)
 				{
-					Control.Text = Field.GetStringValue(model, null);
+					Control.Text = Field.GetStringValue(model);
 				}
 
 				public override void ToModel(ICoreModel model)
 				{
-					Field.SetStringValue(Control.Text, model, null);
+					Field.SetStringValue(Control.Text, model);
 				}
 			}
 
@@ -609,12 +608,12 @@ namespace eDocument.Viewer
 					if (Control.Items == null || Control.Items.Count == 0)
 						return;
 
-					if (Field.IsEmpty(model, null))
+					if (Field.IsEmpty(model))
 						return;
 
 					// Only the first selected option is shown, because a single-select list can
 					// display one value.
-					IFieldOption selected = Field.GetSelectedOptions(model, null)[0];
+					IFieldOption selected = Field.GetSelectedOptions(model)[0];
 					ListItem item = Control.Items.FindByValue(selected.Name);
 					if (item != null)
 						item.Selected = true;
@@ -626,7 +625,7 @@ namespace eDocument.Viewer
 
 				public override void ToModel(ICoreModel model)
 				{
-					Field.ClearValue(model, null);
+					Field.ClearValue(model);
 
 					if (Control.Items == null || Control.Items.Count == 0)
 						return;
@@ -654,7 +653,7 @@ namespace eDocument.Viewer
 					if (Control.Items == null || Control.Items.Count == 0)
 						return;
 
-					if (Field.IsEmpty(model, null))
+					if (Field.IsEmpty(model))
 						return;
 
 					IFieldOption selected = Field.GetSelectedOptions(model)[0];
@@ -667,7 +666,7 @@ namespace eDocument.Viewer
 
 				public override void ToModel(ICoreModel model)
 				{
-					Field.ClearValue(model, null);
+					Field.ClearValue(model);
 
 					if (Control.Items == null || Control.Items.Count == 0)
 						return;
@@ -695,7 +694,7 @@ namespace eDocument.Viewer
 					if (Control.Items == null || Control.Items.Count == 0)
 						return;
 
-					if (Field.IsEmpty(model, null))
+					if (Field.IsEmpty(model))
 						return;
 
 					IFieldOption[] selectedOptions = Field.GetSelectedOptions(model);
@@ -711,7 +710,7 @@ namespace eDocument.Viewer
 
 				public override void ToModel(ICoreModel model)
 				{
-					Field.ClearValue(model, null);
+					Field.ClearValue(model);
 
 					if (Control.Items == null || Control.Items.Count == 0)
 						return;
@@ -744,8 +743,8 @@ namespace eDocument.Viewer
 					if (Control.FileBytes.Length == 0)
 						return;
 
-					Field.SetStringValue(Control.FileName, model, null);
-					Field.SetBinary(Control.FileBytes, model, null);
+					Field.SetStringValue(Control.FileName, model);
+					Field.SetBinaryAsBase64(Convert.ToBase64String(Control.FileBytes), model);
 				}
 			}
 		}

@@ -6,6 +6,7 @@ namespace eDocument.Viewer.Model.Context {
 	using Brevity;
 	using global::Common.Logging;
 	using eDocument.Controls;
+	using eDocument.Integration.Dibs;
 	using eDocument.Core.PrefillExecution;
 	using Services;
 	using Util;
