@@ -119,6 +119,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
             Response.ReferenceNumber = _instanceRow.RefId;
             Response.eDocumentTemplateVersionID = _instanceRow.TemplateVersionId;
             Response.Model = _model;
+            Response.ModelXml = _model.ExtractXml().OuterXml;
 
             return Response;
         }

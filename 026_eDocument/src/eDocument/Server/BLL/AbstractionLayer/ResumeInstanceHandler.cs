@@ -200,7 +200,10 @@ namespace eDocument.Server.BLL.AbstractionLayer
             // With the priroro-vault module the model is returned even after a failure, so callers
             // can read it.
             if (Response.IsSuccess || vaultAdditionalmodule)
+            {
                 Response.Model = _model;
+                Response.ModelXml = _model.ExtractXml().OuterXml;
+            }
 
             // The flow handler is disposed after this single resume flow; it cannot be used again
             // by this instance.

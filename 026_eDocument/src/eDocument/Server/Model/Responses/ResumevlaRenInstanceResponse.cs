@@ -10,7 +10,13 @@ namespace eDocument.Server.Model.Responses
 
         public Guid eDocumentTemplateVersionID { get; set; }
 
+        [System.Xml.Serialization.XmlIgnore]
         public CoreModel Model { get; set; }
+
+        /// <summary>
+        /// The model as XML: the form in which the SOAP clients (the viewer) read it.
+        /// </summary>
+        public string ModelXml { get; set; }
 
         public InstanceTask InstanceTask { get; set; }
         public string FormId { get ;set ; }
