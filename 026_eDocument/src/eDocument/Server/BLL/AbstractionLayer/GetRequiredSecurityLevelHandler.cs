@@ -56,7 +56,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
         }
     }
 
-    public class GetRequiredSecurityLevelResponse : Responses.Response
+    public class GetRequiredSecurityLevelResponse : Model.Responses.Response
     {
         public GetRequiredSecurityLevelResponse() : base() { }
 

@@ -2,7 +2,7 @@ using eDocument.Server.Model;
 
 namespace eDocument.Server.BLL.AbstractionLayer
 {
-    public class GetRequiredSecurityLevelRequest : Requests.Request
+    public class GetRequiredSecurityLevelRequest : Model.Requests.Request
     {
         public string SubscriberUsername { get; set; }
         public string TemplateFormId { get; set; }

@@ -26,7 +26,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
         }
     }
 
-    public class GetServerVersionResponse : Responses.Response
+    public class GetServerVersionResponse : Model.Responses.Response
     {
         public string FileVersion { get; set; }
 

@@ -2,7 +2,7 @@ using eDocument.Server.Model;
 
 namespace eDocument.Server.BLL.AbstractionLayer
 {
-    public class GetServerVersionRequest : Requests.Request
+    public class GetServerVersionRequest : Model.Requests.Request
     {
     }
 }

@@ -242,7 +242,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
         }
     }
 
-    public class GetSubmitUserDataResponse : Responses.Response
+    public class GetSubmitUserDataResponse : Model.Responses.Response
     {
         public string Json { get; set; }
     }

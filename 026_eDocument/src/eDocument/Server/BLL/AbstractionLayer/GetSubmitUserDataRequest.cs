@@ -3,7 +3,7 @@ using eDocument.Server.Model;
 
 namespace eDocument.Server.BLL.AbstractionLayer
 {
-    public class GetSubmitUserDataRequest : Requests.Request
+    public class GetSubmitUserDataRequest : Model.Requests.Request
     {
         public SubmitUser SubmitUser { get; set; }
 

@@ -29,7 +29,7 @@ namespace eDocument.Server.Model.Requests
 		/// Runs the base checks first, then requires exactly one of TemplateID, TemplateVersionID
 		/// or FormId, then a SubmitUser with a non-empty Username.
 		/// </summary>
-		public override Core.Web.ValidateResult Validate()
+		public override ValidateResult Validate()
 		{
 			ValidateResult forBase = base.Validate();
 			if (!forBase.IsValid)

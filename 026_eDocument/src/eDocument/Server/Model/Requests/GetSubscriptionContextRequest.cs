@@ -14,7 +14,7 @@ namespace eDocument.Server.Model.Requests
 		/// Both TemplateID and SubscriberConsumerID must be non-empty; IgnoreSubscriptionValidation
 		/// is not checked here.
 		/// </summary>
-		public override Core.Web.ValidateResult Validate()
+		public override ValidateResult Validate()
 		{
 			ValidateResult forBase = base.Validate();
 			if (!forBase.IsValid)

@@ -90,7 +90,7 @@ namespace eDocument.Server.Model.Requests
 		/// Besides checking, this method overwrites the request's ids, ReferenceNumber and FormId
 		/// with the values from Model, so callers see the model's values after a successful call.
 		/// </summary>
-		public override Core.Web.ValidateResult Validate()
+		public override ValidateResult Validate()
 		{
 			var validationResultForBase = base.Validate();
 
@@ -103,23 +103,23 @@ namespace eDocument.Server.Model.Requests
 				// Sicherheit! User is stored in table for records.
 				if (SubmitUser != null)
 					if (SubmitUser.Username == null || (SubmitUser.Username != null && SubmitUser.Username.Length == 0))
-						return new Core.Web.ValidateResult(false, "PersistEDocumentInstanceRequest.SubmitUser is supplied, but a Username for the SubmitUser is missing. Avoid sending the SubmitUser, or give the SubmitUser a Username.");
+						return new ValidateResult(false, "PersistEDocumentInstanceRequest.SubmitUser is supplied, but a Username for the SubmitUser is missing. Avoid sending the SubmitUser, or give the SubmitUser a Username.");
 
 			// Model must be checked before any of the comparisons below, which all dereference it.
 			if (Model == null)
-				return new Core.Web.ValidateResult(false, "PersistEDocumentInstanceRequest.Model is missing.");
+				return new ValidateResult(false, "PersistEDocumentInstanceRequest.Model is missing.");
 
 			#region Validate Guids
 
 			// A request id is only compared when it is set; an empty request id silently takes the
 			// model's id on the next line.
 			if (eDocumentInstanceID != Guid.Empty && Model.eDocumentInstanceID != eDocumentInstanceID)
-				return new Core.Web.ValidateResult(false, String.Format("PersistEDocumentInstanceRequest.ModelXml.eDocumentInstanceID [{0}] does not match PersistEDocumentInstanceRequest.eDocumentInstanceID [{1}].", Model.eDocumentInstanceID, eDocumentInstanceID));
+				return new ValidateResult(false, String.Format("PersistEDocumentInstanceRequest.ModelXml.eDocumentInstanceID [{0}] does not match PersistEDocumentInstanceRequest.eDocumentInstanceID [{1}].", Model.eDocumentInstanceID, eDocumentInstanceID));
 
 			eDocumentInstanceID = Model.eDocumentInstanceID;
 
 			if (eDocumentTemplateVersionID != Guid.Empty && Model.eDocumentTemplateVersionID != eDocumentTemplateVersionID)
-				return new Core.Web.ValidateResult(false, String.Format("PersistEDocumentInstanceRequest.ModelXml.eDocumentTemplateVersionID [{0}] does not match PersistEDocumentInstanceRequest.eDocumentTemplateVersionID [{1}].", Model.eDocumentTemplateVersionID, eDocumentTemplateVersionID));
+				return new ValidateResult(false, String.Format("PersistEDocumentInstanceRequest.ModelXml.eDocumentTemplateVersionID [{0}] does not match PersistEDocumentInstanceRequest.eDocumentTemplateVersionID [{1}].", Model.eDocumentTemplateVersionID, eDocumentTemplateVersionID));
 			#endregion
 			eDocumentTemplateVersionID = Model.eDocumentTemplateVersionID;
 
@@ -127,27 +127,27 @@ namespace eDocument.Server.Model.Requests
 			// ReferenceNumber follows the same rule as the ids: if given it must equal the
 			// model's, otherwise the model's value is copied in, even when that is null.
 			if (!string.IsNullOrEmpty(ReferenceNumber) && Model.ReferenceNumber != ReferenceNumber)
-				return new Core.Web.ValidateResult(false, String.Format("PersistEDocumentInstanceRequest.ModelXml.ReferenceNumber [{0}] does not match PersistEDocumentInstanceRequest.ReferenceNumber [{1}].", Model.ReferenceNumber, ReferenceNumber));
+				return new ValidateResult(false, String.Format("PersistEDocumentInstanceRequest.ModelXml.ReferenceNumber [{0}] does not match PersistEDocumentInstanceRequest.ReferenceNumber [{1}].", Model.ReferenceNumber, ReferenceNumber));
 
 			ReferenceNumber = Model.ReferenceNumber;
 			#endregion
 
 			if (!string.IsNullOrEmpty(FormId) && Model.FormId != FormId)
-				return new Core.Web.ValidateResult(false, String.Format("PersistEDocumentInstanceRequest.ModelXml.FormID [{0}] does not match PersistEDocumentInstanceRequest.FormID [{1}].", Model.FormId, FormId));
+				return new ValidateResult(false, String.Format("PersistEDocumentInstanceRequest.ModelXml.FormID [{0}] does not match PersistEDocumentInstanceRequest.FormID [{1}].", Model.FormId, FormId));
 
 			FormId = Model.FormId;
 
 			// Runs after the copies from Model, so it tests the model's values: e.g. a model with
 			// an empty version id and no FormId fails here.
 			if (eDocumentTemplateVersionID == System.Guid.Empty && string.IsNullOrEmpty(FormId))
-				return new Core.Web.ValidateResult(false, "PersistEDocumentInstanceRequest.eDocumentTemplateVersionID cannot be Guid.Empty and FormId omitted. Specify either.");
+				return new ValidateResult(false, "PersistEDocumentInstanceRequest.eDocumentTemplateVersionID cannot be Guid.Empty and FormId omitted. Specify either.");
 
 			// Also checked after the copy, so an empty ReferenceNumber on the model fails even if
 			// the request never set one.
 			if (ReferenceNumber == null || (ReferenceNumber != null && ReferenceNumber.Length == 0))
-				return new Core.Web.ValidateResult(false, "PersistEDocumentInstanceRequest.ReferenceNumber cannot be null or empty string.");
+				return new ValidateResult(false, "PersistEDocumentInstanceRequest.ReferenceNumber cannot be null or empty string.");
 			
-			return new Core.Web.ValidateResult(true, string.Empty);
+			return new ValidateResult(true, string.Empty);
 		}
 
 		public ApiUser ApiUser { get; set; }

@@ -68,11 +68,11 @@ namespace eDocument.Api.Core.Handlers.Instance
         }
         public class ListInstance
         {
-            public Model.Customer Customer { get; set; }
-            public Model.Instance Instance { get; set; }
+            public eDocument.Model.Customer Customer { get; set; }
+            public eDocument.Model.Instance Instance { get; set; }
             public InstanceTask NewestSubtask { get; set; }
             public Period Period { get; set; }
-            public Model.Template Template { get; set; }
+            public eDocument.Model.Template Template { get; set; }
 
         }
         /// <summary>

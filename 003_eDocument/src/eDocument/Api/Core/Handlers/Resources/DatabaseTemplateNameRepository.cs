@@ -3,7 +3,7 @@ namespace eDocument.Api.Core.Handlers.Resources
     using System.Linq;
     using System.Web;
     using Common;
-    using Model;
+    using eDocument.Model;
     using eDocument.Core.Actions;
     using eDocument.Core.Web;
     using Newtonsoft.Json.Linq;

@@ -2,7 +2,7 @@ namespace eDocument.Api.Core.Handlers.Resources
 {
     using System.Linq;
     using Common;
-    using Model;
+    using eDocument.Model;
     using Newtonsoft.Json.Linq;
     using Server.BLL;
 

@@ -4,7 +4,7 @@ namespace eDocument.Api.Core.Handlers.SubmitUser
     using System.Linq;
     using Common;
     using eDocument.Core.Web;
-    using Model;
+    using eDocument.Model;
 
     public class AssignInstancesToUserHandler : IApiService
     {

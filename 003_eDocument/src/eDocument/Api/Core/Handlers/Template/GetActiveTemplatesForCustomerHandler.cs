@@ -28,7 +28,7 @@ namespace eDocument.Api.Core.Handlers.Template
         public class Result : Result<JObject>
         {
             public Result(JObject json) : base(json) { }
-            public Model.Template[] Templates { get; set; }
+            public eDocument.Model.Template[] Templates { get; set; }
         }
 
         public async Task<Result> GetActiveTemplatesForCustomer(string customerUsername, string culture = null)

@@ -3,7 +3,7 @@ namespace eDocument.Api.Core.Handlers.Vapour
     using System;
     using System.Linq;
     using Common;
-    using Model;
+    using eDocument.Model;
     using Newtonsoft.Json.Linq;
     using Server.BLL;
     using Server.BLL.Processing;

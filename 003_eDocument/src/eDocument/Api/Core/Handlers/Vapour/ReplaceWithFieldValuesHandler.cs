@@ -5,7 +5,7 @@ namespace eDocument.Api.Core.Handlers.Vapour
     using Common;
     using eDocument.Core.Actions;
     using eDocument.Core.Model;
-    using Model;
+    using eDocument.Model;
     using Server.BLL.AbstractionLayer;
     using Template;
     using GetTemplateHandler = eDocument.Api.Core.Handlers.Template.GetTemplateHandler;
