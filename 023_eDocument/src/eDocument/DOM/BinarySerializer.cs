@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using eDocument.Controls;
+using System.Linq;
 using System.Reflection;
 using eDocument.Controls;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -65,8 +67,30 @@ namespace eDocument.DOM
 
         public static priroRo Deserialize(byte[] binary)
         {
+            priroRo form;
             using (var stream = new MemoryStream(binary))
-                return (priroRo)new BinaryFormatter().Deserialize(stream);
+                form = (priroRo)new BinaryFormatter().Deserialize(stream);
+
+            // The links from a field to its page, panel and form are not serialized: they are
+            // restored as adding the field made them.
+            foreach (Section section in form.GetAllSections())
+                foreach (Field field in section.Fields)
+                    Relink(field, section, null);
+            foreach (var field in form.Prefills.OfType<Field>().Concat(form.Calculations).Concat(form.FieldRelations).Concat(form.ValueTransfers).Concat(form.Validators.OfType<Field>()))
+                field.ParentEDocument = form;
+            return form;
+        }
+
+        private static void Relink(Field field, Section section, Panel panel)
+        {
+            field.Parent = section;
+            if (panel != null) field.ParentPanel = panel;
+            if (field is Panel childPanel)
+                foreach (var child in childPanel.GetFields())
+                    Relink(child, section, childPanel);
+            if (field is DataGrid grid && grid.RowTemplate != null)
+                foreach (var column in grid.RowTemplate.RowColumns.Where(c => c.Field != null))
+                    Relink(column.Field, section, null);
         }
     }
 }

@@ -8,7 +8,7 @@ namespace eDocument.Viewer.Controls.Fields {
 	/// <summary>
 	/// All concrete fields should extend this class.
 	/// </summary>
-	internal abstract class InputField: Field, IInputField {
+	internal abstract class InputField: Field, IInputField, ISaveableField {
 		private static ILog log = LogManager.GetLogger(typeof(InputField).FullName);
 		protected System.Web.UI.WebControls.Label lblLabel;
 		protected System.Web.UI.HtmlControls.HtmlAnchor lnkExplanationLink;
