@@ -20,21 +20,38 @@ add_counts() {
     failed=$((failed + 1))
   fi
 }
-# Each area (a folder of tests/<project>/, namespace <project>.<Area>) runs in its own process, one test at a
-# time: System.Web, configuration and the culture are process-wide, and one area's setup must not leak into another's.
+# Each test class runs in its own Mono process, one test at a time: System.Web, configuration and the culture
+# are process-wide, and one class's setup must not leak into another's.
+classes() {
+  python3 - "$1" <<'PY'
+import os, re, sys
+seen = set()
+for root, dirs, files in os.walk(sys.argv[1]):
+    dirs[:] = [d for d in dirs if d not in ("obj", "bin", "results")]
+    for f in sorted(files):
+        if not f.endswith(".cs"):
+            continue
+        src = open(os.path.join(root, f), encoding="utf-8-sig").read()
+        if not re.search(r"\[(Fact|Theory)\b", src):
+            continue
+        ns = re.search(r"^\s*namespace\s+([\w.]+)", src, re.M).group(1)
+        for c in re.findall(r"^\s*public\s+(?:sealed\s+|static\s+|partial\s+)*class\s+(\w+)", src, re.M):
+            if ns + "." + c not in seen:
+                seen.add(ns + "." + c)
+                print(ns + "." + c)
+PY
+}
 for dll in bin/*.Tests/Debug/*.Tests.dll; do
   name=$(basename "$dll" .dll)
   others=()
-  for dir in tests/$name/*/; do
-    area=$(basename "$dir")
-    [ "$area" = obj ] && continue
-    others+=(-nonamespace "$name.$area")
-    xml="tests/results/$name.$area.xml"; rm -f "$xml"
-    MONO_IOMAP=all mono "$runner" "$dll" -noshadow -parallel none -namespace "$name.$area" -xml "$xml"
+  for class in $(classes "tests/$name"); do
+    others+=(-noclass "$class")
+    xml="tests/results/$class.xml"; rm -f "$xml"
+    MONO_IOMAP=all mono "$runner" "$dll" -noshadow -parallel none -class "$class" -xml "$xml"
     add_counts "$xml"
   done
-  # tests outside the area folders, if any
-  xml="tests/results/$name.xml"; rm -f "$xml"
+  # tests in classes the listing above missed, if any
+  xml="tests/results/$name.rest.xml"; rm -f "$xml"
   MONO_IOMAP=all mono "$runner" "$dll" -noshadow -parallel none "${others[@]}" -xml "$xml" >/dev/null 2>&1
   [ -f "$xml" ] && add_counts "$xml"
 done
