@@ -15,12 +15,12 @@ namespace eDocument.Tests.Integrations
     public class KommuneFraPostnrTests
     {
         // The postal code field fills municipality number, name and place from Posten's register
-        // file (tab separated, Windows-1252) named by the test configuration.
+        // file (tab separated, Windows-1252), here at its default place in the application folder.
         [Fact]
         public async Task Postal_code_fills_the_municipality_from_the_register_file()
         {
-            string folder = Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Integrations")).FullName;
-            File.WriteAllText(Path.Combine(folder, "Postnummerregister.txt"),
+            string folder = Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data")).FullName;
+            File.WriteAllText(Path.Combine(folder, "Postnummerregister-ansi.txt"),
                 "0150\tOSLO\t0301\tOSLO\tG\r\n9990\tBÅTSFJORD\t5630\tBÅTSFJORD\tB\r\n", Encoding.GetEncoding(1252));
 
             TextBox postalCode, number, name, place;
