@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Text;
@@ -6,6 +7,8 @@ using ConsoleKulturNav;
 using eDocument.Controls;
 using eDocument.Core.Fluent;
 using eDocument.Core.Model;
+using eDocument.Core.PrefillExecution;
+using eDocument.DOM;
 using Xunit;
 using Assert = Xunit.Assert;
 
@@ -52,6 +55,65 @@ namespace eDocument.Tests.Plugins
             finally
             {
                 registry.Close();
+            }
+        }
+
+        // The Objekt prefill, run by the engine at the form's set-up, first clears its output in the rows of
+        // the form's page group, then offers, for this one lookup input, only the first concept beneath it;
+        // in a validation run it asks the registry nothing and leaves the options as they are.
+        [Fact]
+        public async Task Objekt_prefill_clears_the_group_rows_at_set_up_and_does_nothing_in_a_validation_run()
+        {
+            var registry = new HttpListener();
+            registry.Prefixes.Add("http://127.0.0.1:48131/api/");
+            registry.Start();
+            var asked = new List<string>();
+            var server = Task.Run(() =>
+            {
+                while (true)
+                {
+                    HttpListenerContext ctx;
+                    try { ctx = registry.GetContext(); }
+                    catch (System.Exception) { return; }
+                    asked.Add(ctx.Request.Url.AbsolutePath);
+                    byte[] answer = Encoding.UTF8.GetBytes("{\"properties\":{\"concept.narrower\":[" +
+                        "{\"value\":\"a1\",\"displayValue\":{\"no\":\"Bru\"}},{\"value\":\"a2\",\"displayValue\":{\"no\":\"Tunnel\"}}]}}");
+                    ctx.Response.ContentType = "application/json";
+                    ctx.Response.OutputStream.Write(answer, 0, answer.Length);
+                    ctx.Response.Close();
+                }
+            });
+            try
+            {
+                priroRo form;
+                TextBox objekt;
+                DropDownList anlegg;
+                PrefillObjekt prefill;
+                SectionGroup group;
+                var page = new FormBuilder().Form(out form).Page();
+                page.Field(out objekt);
+                page.Field(out prefill);
+                page.PageGroup(out group).Page().Field(out anlegg);
+                Prefill.Using(prefill).Input(objekt).Output(PrefillObjekt.Output.AnleggsObjekt, anlegg);
+                CoreModel model = new ModelBuilder().SetValue(objekt, "23ee1e77-9519-4563-b9b1-b2bd73590689");
+                var row = new FieldIdentificator(group.GetGroupRows(model, null).Single());
+                anlegg.AddModelOption(new FieldOption("old", "Gammel", anlegg), model, row);
+
+                var run = await ExecutionRunner.Run(form, model);
+
+                Assert.True(run.IsSuccess);
+                Assert.Empty(anlegg.GetModelOptions(model, row));
+                Assert.Equal(new[] { ("a1", "Bru") }, anlegg.GetModelOptions(model, null).Select(o => (o.Name, o.Caption)).ToArray());
+
+                await prefill.Trigger(new PrefillIntegrationContext(model) { ExecutionMode = ExecutionMode.Validate });
+
+                Assert.Equal(new[] { "/api/23ee1e77-9519-4563-b9b1-b2bd73590689" }, asked);
+                Assert.Equal(new[] { "a1" }, anlegg.GetModelOptions(model, null).Select(o => o.Name).ToArray());
+            }
+            finally
+            {
+                registry.Close();
+                await server;
             }
         }
     }

@@ -17,7 +17,14 @@ namespace eDocument.Controls
         ResumeModel,
         NewRow,
         NewGroup,
-        Unknown
+        Unknown,
+        /// <summary>
+        /// Validate and ValidateAndClose check a filled-in document; PreFillSetup is the first run of
+        /// a form's prefills.
+        /// </summary>
+        Validate,
+        ValidateAndClose,
+        PreFillSetup
     }
 
     /// <summary>

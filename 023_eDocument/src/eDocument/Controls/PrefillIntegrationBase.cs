@@ -1089,6 +1089,7 @@ namespace eDocument.Controls
                 prefillIntegrationContext.DependencyContainer = context.DependencyContainer;
                 prefillIntegrationContext.Consumer = context.Consumer;
                 prefillIntegrationContext.ExecutionContext = context;
+                prefillIntegrationContext.ExecutionMode = context.ExecutionMode;
                 if (context.User != null)
                 {
                     prefillIntegrationContext.User = new PrefillIntegrationContext.ContextUser()

@@ -96,6 +96,11 @@ namespace eDocument.Controls
         public IExecutionContext ExecutionContext { get; set; }
 
         /// <summary>
+        /// the run this prefill takes part in
+        /// </summary>
+        public ExecutionMode ExecutionMode { get; set; }
+
+        /// <summary>
         /// implicitly converts to integration contect
         /// </summary>
         /// <param name="model"></param>

@@ -21,6 +21,10 @@ namespace eDocument.Core.PrefillExecution
         CultureInfo UiCulture { get; set; }
         IUser User { get; set; }
         HttpRequest HttpRequest { get; set; }
+        /// <summary>
+        /// The run the prefills take part in; handed on to each prefill's context.
+        /// </summary>
+        ExecutionMode ExecutionMode { get; set; }
 
         /// <summary>
         /// When null, every executable counts as licensed; the planner only filters when this is
@@ -44,6 +48,7 @@ namespace eDocument.Core.PrefillExecution
         public CultureInfo UiCulture { get; set; }
         public IUser User { get; set; }
         public HttpRequest HttpRequest { get; set; }
+        public ExecutionMode ExecutionMode { get; set; }
 
         public Func<IExecutable, bool> HasLicense { get; set; }
 

@@ -112,6 +112,7 @@ namespace eDocument.Core.PrefillExecution
             IExecutionContext context = null)
         {
             var planner = new ExecutionPlanner(form, context);
+            planner.Context.ExecutionMode = ExecutionMode.PreFillSetup;
             var threads = planner.CreatePlan(model);
 
             var runner = new ExecutionRunner(model);
@@ -143,6 +144,7 @@ namespace eDocument.Core.PrefillExecution
         public static async Task<RunResult> Run(priroRo form, Core.Model.ICoreModel model, Field triggerField, string containerId, IExecutionContext context = null)
         {
             var planner = new ExecutionPlanner(form, context);
+            planner.Context.ExecutionMode = ExecutionMode.ValueChange;
             var threads = planner.CreatePlan(triggerField, containerId);
 
             var runner = new ExecutionRunner(model);
