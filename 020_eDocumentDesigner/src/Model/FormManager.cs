@@ -1508,11 +1508,11 @@ namespace eDocument.Designer.Model
 
             if (!CurrentUiCulture.Equals(CoreDocument.DefaultCulture))
             {
-                CurrentUiCulture.Path = dir + "\\" + name + "." + CurrentUiCulture.CultureInfo.Name + ".resx";
+                CurrentUiCulture.Path = Path.Combine(dir, name + "." + CurrentUiCulture.CultureInfo.Name + ".resx");
             }
             else
             {
-                CurrentUiCulture.Path = dir + "\\" + name + ".resx";
+                CurrentUiCulture.Path = Path.Combine(dir, name + ".resx");
             }
 
             using (ResXResourceWriter rw = new ResXResourceWriter(CurrentUiCulture.Path))
@@ -1590,11 +1590,11 @@ namespace eDocument.Designer.Model
                         String dirName = Path.GetDirectoryName(DocumentFileName);
                         String docName = Path.GetFileNameWithoutExtension(DocumentFileName);
 
-                        String currentDefaultResourceName = dirName + "\\" + docName + ".resx";
+                        String currentDefaultResourceName = Path.Combine(dirName, docName + ".resx");
 
                         FileInfo currentDefaultResourceFI = new FileInfo(currentDefaultResourceName);
-                        FileInfo oldDefaultResourceFI = new FileInfo(dirName + "\\" + docName + "." + GetDefaultCulture().Name + ".resx");
-                        FileInfo newDefaultResourceFI = new FileInfo(dirName + "\\" + docName + "." + changeToCulture.CultureInfo.Name + ".resx");
+                        FileInfo oldDefaultResourceFI = new FileInfo(Path.Combine(dirName, docName + "." + GetDefaultCulture().Name + ".resx"));
+                        FileInfo newDefaultResourceFI = new FileInfo(Path.Combine(dirName, docName + "." + changeToCulture.CultureInfo.Name + ".resx"));
 
                         if (!currentDefaultResourceFI.Exists || currentDefaultResourceFI.IsReadOnly)
                         {
@@ -2068,7 +2068,7 @@ namespace eDocument.Designer.Model
             }
         }
 
-        private static readonly string CONFIGFILE = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\galneLin\\eDocumentDesigner\\configuration.dat";
+        private static readonly string CONFIGFILE = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "galneLin", "eDocumentDesigner", "configuration.dat");
         private priroRo _coreDocument;
         private Section currentSection;
         private Views.Section _currentDesignerSection;

@@ -256,7 +256,7 @@ namespace eDocument.Designer.Views.Editors
 			{
 				Assembly assem = Assembly.GetExecutingAssembly();
 				// The cache file los.xml sits in the same folder as the executing assembly.
-				string filename = assem.Location.Substring(0,assem.Location.LastIndexOf("\\")) + "\\los.xml";
+				string filename = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(assem.Location), "los.xml");
 
 				this.xmlDocLos = new XmlDocument();
 				// With no resolver, loading does not fetch external DTDs or entities.
