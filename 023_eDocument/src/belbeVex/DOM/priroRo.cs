@@ -2745,10 +2745,10 @@ namespace eDocument.DOM
             {
                 foreach (var meta in metaGenerators)
                 {
-                    // The sign job type is resolved by name from another assembly. If it cannot be
-                    // loaded, the loop ends and no generator is restored. Every entry is treated
-                    // as a sign job.
-                    var digiSignJobType = Type.GetType("belbeVex.Integration.DifiSignering.SignJob, belbeVex.Integration");
+                    // The sign job type is resolved by name (the integrations' type in eDocument.Core).
+                    // If it cannot be loaded, the loop ends and no generator is restored. Every entry
+                    // is treated as a sign job.
+                    var digiSignJobType = Type.GetType("eDocument.Integration.DifiSignering.SignJob, eDocument.Core");
                     if (digiSignJobType == null) break;
                     var signJob = Activator.CreateInstance(digiSignJobType);
                     if (signJob == null) continue;
@@ -3619,13 +3619,13 @@ namespace eDocument.DOM
 
                         // Integration prefills are recognized by a substring of their type name,
                         // so a new prefill type must be added to this list to be written here.
-                        if (prefill.GetType().ToString().Contains("belbeVex.Integration.DifiIdPorten.IdPortenPrefill")
-                            || prefill.GetType().ToString().Contains("belbeVex.Integration.Dsf.DsfPrefill")
-                            || prefill.GetType().ToString().Contains("belbeVex.Integration.EnhetsregOpenData.EnhetsregOpenData")
-                            || prefill.GetType().ToString().Contains("belbeVex.Integration.KommuneFraPostnr.KommuneFraPostnr")
-                            || prefill.GetType().ToString().Contains("belbeVex.Integration.Feide.FeidePrefill")
-                            || prefill.GetType().ToString().Contains("belbeVex.Integration.Matrikkel.MatrikkelPrefillAddressInfo")
-                            || prefill.GetType().ToString().Contains("belbeVex.Integration.Matrikkel.MatrikkelPrefillPerson"))
+                        if (prefill.GetType().ToString().Contains("eDocument.Integration.DifiIdPorten.IdPortenPrefill")
+                            || prefill.GetType().ToString().Contains("eDocument.Integration.Dsf.DsfPrefill")
+                            || prefill.GetType().ToString().Contains("eDocument.Integration.EnhetsregOpenData.EnhetsregOpenData")
+                            || prefill.GetType().ToString().Contains("eDocument.Integration.KommuneFraPostnr.KommuneFraPostnr")
+                            || prefill.GetType().ToString().Contains("eDocument.Integration.Feide.FeidePrefill")
+                            || prefill.GetType().ToString().Contains("eDocument.Integration.Matrikkel.MatrikkelPrefillAddressInfo")
+                            || prefill.GetType().ToString().Contains("eDocument.Integration.Matrikkel.MatrikkelPrefillPerson"))
 						{
 							if (!json.ContainsKey("prefills")) json.Add("prefills", valueTransferArr);
 							valueTransferArr.Add(prefill.JsonSerialize(context));
