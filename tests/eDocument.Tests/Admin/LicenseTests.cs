@@ -63,5 +63,20 @@ namespace eDocument.Tests.Admin
 			var unlicensed = new MenuCreator(new AdminUser { IsSuperAdmin = false }).Create(UserRoles.Integration);
 			Assert.Empty(unlicensed.Group.Item);
 		}
+
+		[Fact]
+		public void Menu_builder_hides_the_receiving_clients_when_no_licence_names_the_vault_module()
+		{
+			// A super administrator gets the menus without a licence; the vault's receiving clients
+			// ("Mottak") still need the licence's vault module, and no licence comes back.
+			Request(new Customer { Id = Guid.NewGuid(), AdditionalModules = string.Empty });
+			_api.Answer = (request, body) => request.Url.AbsolutePath == "/licenses/installationType"
+				? (200, "text/plain", "0")
+				: (404, "text/plain", "no licence");
+			var menu = new MenuCreator(new AdminUser { IsSuperAdmin = true }).Create(UserRoles.Integration);
+			var items = menu.Group.Item.SelectMany(group => group.Group.Item).ToList();
+			Assert.Contains(items, item => item.Href == "/Process/List.aspx");
+			Assert.DoesNotContain(items, item => item.Href == "/VapourClients/List.aspx");
+		}
 	}
 }
