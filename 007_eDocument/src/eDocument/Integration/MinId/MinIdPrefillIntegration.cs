@@ -5,6 +5,7 @@ using eDocument.Core.Model;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Threading.Tasks;
 using eDocument.Integration.Prefill;
 using Field = eDocument.Controls.Field;
 
@@ -13,54 +14,13 @@ namespace eDocument.Integration.MinId
 
     [Serializable]
     [CustomField("MinID", typeof(MinIdPrefillIntegrationPropertyObject))]
-    public sealed class MinIdPrefillIntegration : Field, IPrefillIntegration
+    public sealed class MinIdPrefillIntegration : NoInputPrefillIntegrationBase<MinIdPrefillData>
     {
         private static ILog log = LogManager.GetLogger(typeof(MinIdPrefillIntegration));
 
-        private List<PrefillIntegrationOutputField<MinIdPrefillData>> _outputFields;
         private string _httpHeaderNameSocialSecurityNumber;
 
         private const string DEFAULT_HTTPHEADERNAME_SOCIALSECURITYNUMBER = "UID";
-
-        private PrefillIntegrationLockMode _lockMode;
-
-        /// <summary>
-        /// Skal denne Executable være disabled?
-        /// </summary>
-        public bool IsExecutableDisabled { get; set; }
-
-        /// <summary>
-        /// LockMode
-        /// </summary>
-        public PrefillIntegrationLockMode LockMode
-        {
-            get
-            {
-                return _lockMode;
-            }
-            set
-            {
-                _lockMode = value;
-            }
-        }
-
-        public bool ValidateInput
-        {
-            get { return false; }
-            set { }
-        }
-
-        public int? RequiredSecurityLevel
-        {
-            get { return null; }
-            set { }
-        }
-
-        public List<PrefillIntegrationOutputField<MinIdPrefillData>> OutputFields
-        {
-            get { return _outputFields; }
-            set { _outputFields = value; }
-        }
 
         public string HttpHeaderNameSocialSecurityNumber
         {
@@ -95,14 +55,9 @@ namespace eDocument.Integration.MinId
             OutputFields = new List<PrefillIntegrationOutputField<MinIdPrefillData>>();
         }
 
-        public void Trigger(PrefillIntegrationContext context)
+        public override Task Trigger(PrefillIntegrationContext context)
         {
-
-        }
-
-        public void Render(PrefillIntegrationContext context)
-        {
-            log.Debug("Render() start");
+            log.Debug("Trigger() start");
 
             if (System.Web.HttpContext.Current != null)
             {
@@ -131,24 +86,9 @@ namespace eDocument.Integration.MinId
             }
 
 
-            log.Debug("Render() end");
+            log.Debug("Trigger() end");
+            return Task.CompletedTask;
         }
-
-        public void Init(PrefillIntegrationContext context)
-        {
-        }
-
-        public bool IsInputValid(PrefillIntegrationContext context)
-        {
-            return true;
-
-        }
-
-        public void ClearOutputValues(PrefillIntegrationContext context)
-        {
-
-        }
-
 
         private void HandleUpdate(PrefillIntegrationOutputField<MinIdPrefillData> outputField, ICoreModel model, IFieldIdentificator containerIdentificator)
         {
@@ -169,7 +109,7 @@ namespace eDocument.Integration.MinId
 
                         if (!string.IsNullOrEmpty(ssno))
                         {
-                            outputField.Field.SetStringValue(ssno, model, containerIdentificator);
+                            SetOutputValue(outputField.PrefillData, ssno, containerIdentificator, model);
 
                             fieldIsSet = true;
                         }
@@ -208,40 +148,6 @@ namespace eDocument.Integration.MinId
         public ValidateResult GetValidationErrorResult(PrefillIntegrationContext context)
         {
             return null;
-        }
-
-        public void ClearValidationError(PrefillIntegrationContext context)
-        {
-
-        }
-
-        public void RegisterTriggered(PrefillIntegrationContext context)
-        {
-
-        }
-
-
-
-        public bool IsInitialized(PrefillIntegrationContext context)
-        {
-            return true;
-        }
-
-        public void SetInititalized(PrefillIntegrationContext context)
-        {
-
-        }
-
-        public List<ICoreModelField> GetCoreOutputFields()
-        {
-            List<ICoreModelField> coreModelFields = new List<ICoreModelField>();
-
-            foreach (IeDocumentCoreObject coreObject in this._outputFields.ToArray())
-            {
-                coreModelFields.Add(((PrefillIntegrationOutputField<MinIdPrefillData>)coreObject).Field);
-            }
-
-            return coreModelFields;
         }
     }
 
