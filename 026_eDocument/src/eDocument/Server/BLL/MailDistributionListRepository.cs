@@ -35,7 +35,7 @@ namespace eDocument.Server.BLL
         exceptionToThrow.Append("The following Actions are dependent on the MailDistributionList \"" + mailDistributionList.Name + "\": ");
         using (PriroroContext context = _dbFactory.CreateDbContext())
         {
-          foreach (ParameterOnAction p in parameterOnActions)
+          foreach (global::eDocument.Model.ParameterOnAction p in parameterOnActions)
           {
             var action = context.Actions.AsNoTracking().Single(a => a.Id == p.ActionId);
             exceptionToThrow.Append(action.Name + ", ");
@@ -77,7 +77,7 @@ namespace eDocument.Server.BLL
       }
     }
 
-    private string GetMailAddress(MailAddress mailAddress, priroRo document, Guid eDocumentInstanceID, global::eDocument.Core.Model.ICoreModel model)
+    private string GetMailAddress(global::eDocument.Model.MailAddress mailAddress, priroRo document, Guid eDocumentInstanceID, global::eDocument.Core.Model.ICoreModel model)
     {
       string addressReplaced = string.Empty;
       if (mailAddress.MailAddressID == Common.Constants.MAILADDRESS_UMSUSER)

@@ -6,7 +6,7 @@ namespace eDocument.Server.DAL
     /// <summary>
     /// Reads and writes the table OppadConsumer for the business layer and the services.
     /// </summary>
-    public class OppadConsumer : BaseComponent
+    public class OppadConsumer : BaseComponent, IOppadConsumer
     {
         private const string Select = "SELECT OppadConsumerID, ConsumerID, Username, Password, UrlBarnehage, UrlBarnepark, UrlSfo, UrlGetPersonData FROM [OppadConsumer]";
 

@@ -60,7 +60,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
     {
         public GetRequiredSecurityLevelResponse() : base() { }
 
-        public GetRequiredSecurityLevelResponse(Responses.Response response) : base(response) { }
+        public GetRequiredSecurityLevelResponse(Model.Responses.Response response) : base(response) { }
 
         public int? RequiredSecurityLevel { get; set; }
 

@@ -10,7 +10,6 @@ using eDocument.Server.BLL.Processing.Actions;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Path = System.IO.Path;
-using SubscriptionXml = eDocument.Server.BLL.Xml.SubscriptionXml;
 using eDocument.Server.BLL.AbstractionLayer;
 using eDocument.Integration;
 using System.Net.Http;

@@ -70,7 +70,7 @@ namespace eDocument.Server.BLL.Processing.Actions
 					return Result.Failed(ERROR_MISSING_URL_CONFIG);
 
 
-				url = new ActionTextReplacer().ReplaceWithFieldValues(url, context, isDynamicProcess: true);
+				url = new ActionTextReplacer().ReplaceWithFieldValues(url, context, true);
 
 				if (string.IsNullOrEmpty(FilenamePattern) || string.IsNullOrEmpty(AttachmentFilenamePattern))
 					return Result.Failed(ERROR_MISSING_FILENAME_CONFIG);
@@ -161,7 +161,7 @@ namespace eDocument.Server.BLL.Processing.Actions
 
 			// File placeholders are replaced first, then context placeholders, then field values.
 			savepattern = new ActionTextReplacer().Replace(savepattern, context);
-			savepattern = new ActionTextReplacer().ReplaceWithFieldValues(savepattern, context, isDynamicProcess: true);
+			savepattern = new ActionTextReplacer().ReplaceWithFieldValues(savepattern, context, true);
 			return savepattern;
 		}
 		#endregion
