@@ -19,6 +19,12 @@ namespace Brevity
             return text.EndsWith(suffix, StringComparison.Ordinal) ? text : text + suffix;
         }
 
+        /// <summary>The text with each character shown as '*' (for secrets in logs); null stays null.</summary>
+        public static string Mask(this string text)
+        {
+            return text == null ? null : new string('*', text.Length);
+        }
+
         /// <summary>The text with every occurrence of each of the given strings taken out.</summary>
         public static string Remove(this string text, string[] values)
         {

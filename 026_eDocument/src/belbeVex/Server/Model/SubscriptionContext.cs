@@ -64,7 +64,7 @@ namespace eDocument.Server.Model
                             _values.DependentValues[key] = new Dictionary<string, eDocument.Controls.FieldRelations.FieldRelation.DependentValue[]>(IntegrationItems.Length);
                         // A duplicate FieldValue under one relation overwrites the earlier entry
                         // in both dictionaries, but the KeyValues list keeps both.
-                        _values.DependentValues[key][item.KeyValue.FieldValue] = item.DependentValue;
+                        _values.DependentValues[key][item.KeyValue.FieldValue] = item.DependentValue == null ? null : Array.ConvertAll(item.DependentValue, value => (FieldRelation.DependentValue)value);
                         if (!_values.KeyValuesDictionary.ContainsKey(key))
                             _values.KeyValuesDictionary[key] = new Dictionary<string, FieldRelation.KeyValue>(IntegrationItems.Length);
 

@@ -117,7 +117,7 @@ namespace eDocument.Server.BLL
             return builder.ToString();
         }
 
-        public IEnumerable<IMailDistributionList> GetMailDistributionLists(Guid consumerId)
+        public IEnumerable<eDocumentDataSet.MailDistributionListRow> GetMailDistributionLists(Guid consumerId)
         {
             return GetByConsumerID(consumerId).MailDistributionList.ToArray();
         }

@@ -9,14 +9,18 @@ namespace eDocument.Server.DAL
 {
     /// <summary>
     /// Base of the DAL components: raises the adapters' row events to the business layer
-    /// (RowInserting, RowUpdating, RowUpdated), and holds the plain fill and write the components
+    /// (RowInserting, RowUpdating, RowDeleting before the statement; RowInserted, RowDeleted and RowUpdated,
+    /// for every statement, after it), and holds the plain fill and write the components
     /// share. Every value goes to the database as a parameter.
     /// </summary>
     public class BaseComponent : Component
     {
         public event SqlRowUpdatingEventHandler RowInserting;
         public event SqlRowUpdatingEventHandler RowUpdating;
+        public event SqlRowUpdatingEventHandler RowDeleting;
         public event SqlRowUpdatedEventHandler RowUpdated;
+        public event SqlRowUpdatedEventHandler RowInserted;
+        public event SqlRowUpdatedEventHandler RowDeleted;
 
         protected void Adapter_RowUpdating(object sender, SqlRowUpdatingEventArgs e)
         {
@@ -24,10 +28,16 @@ namespace eDocument.Server.DAL
                 RowInserting(this, e);
             if (e.StatementType == StatementType.Update && RowUpdating != null)
                 RowUpdating(this, e);
+            if (e.StatementType == StatementType.Delete && RowDeleting != null)
+                RowDeleting(this, e);
         }
 
         protected void Adapter_RowUpdated(object sender, SqlRowUpdatedEventArgs e)
         {
+            if (e.StatementType == StatementType.Insert && RowInserted != null)
+                RowInserted(this, e);
+            if (e.StatementType == StatementType.Delete && RowDeleted != null)
+                RowDeleted(this, e);
             if (RowUpdated != null)
                 RowUpdated(this, e);
         }

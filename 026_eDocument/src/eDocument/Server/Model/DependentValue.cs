@@ -24,5 +24,14 @@ namespace eDocument.Server.Model
         public String Value => FieldValue;
 
         #endregion
+
+        /// <summary>
+        /// The form's own dependent value (FieldRelation.DependentValue), as the subscription's Values hand it to the form.
+        /// </summary>
+        public static implicit operator FieldRelation.DependentValue(DependentValue value)
+        {
+            if (value == null) return null;
+            return new FieldRelation.DependentValue { DependentValueID = value.DependentValueID, KeyValueID = value.KeyValueID, FieldName = value.FieldName, FieldValue = value.FieldValue };
+        }
     }
 }

@@ -43,5 +43,20 @@ namespace eDocument.Server.Model
         /// A Guid, so a key value with no parent must use some agreed value rather than null.
         /// </summary>
         public Guid ParentKeyValueID { get; set; }
+
+        /// <summary>
+        /// The form's own key value (FieldRelation.KeyValue), as the subscription's Values hand it to the form.
+        /// </summary>
+        public static implicit operator FieldRelation.KeyValue(KeyValue value)
+        {
+            if (value == null) return null;
+            return new FieldRelation.KeyValue
+            {
+                KeyValueID = value.KeyValueID, FieldRelationID = value.FieldRelationID, FieldRelationName = value.FieldRelationName,
+                ParentKeyValueID = value.ParentKeyValueID, FieldValue = value.FieldValue, FieldCaption = value.FieldCaption,
+                Sequence = value.Sequence, StartDate = value.StartDate, EndDate = value.EndDate,
+                CreatedByConsumerID = value.CreatedByConsumerID, eDocumentTemplateID = value.eDocumentTemplateID, SubscriptionID = value.SubscriptionID
+            };
+        }
     }
 }

@@ -15,6 +15,7 @@ using eDocument.DOM;
 using eDocument.Core.Model;
 using Common.Logging;
 using eDocument.Server.Model;
+using Path = System.IO.Path;
 
 namespace eDocument.Server.BLL.AbstractionLayer
 {
@@ -27,6 +28,13 @@ namespace eDocument.Server.BLL.AbstractionLayer
         private readonly IFileSystem _fileSystem;
         private IDbFactory _dbFactory;
         private static readonly ILog log = LogManager.GetLogger(typeof(ResourceRepository));
+
+        /// <summary>
+        /// With the server's settings, the disk and the model's database (the callers that make their own).
+        /// </summary>
+        public ResourceRepository() : this(eDocument.Server.Common.ConfigurationSettings.Instance, new FileSystem(), new DefaultDbFactory())
+        {
+        }
 
         /// <summary>
         /// Initializes a new instance of the <see cref="ResourceRepository" /> class.

@@ -12,18 +12,20 @@ using eDocument.Model;
 using eDocument.Server.ServerServiceProxy;
 using Newtonsoft.Json.Linq;
 using Quartz;
-using Action = eDocument.Model.Action;
-using Customer = eDocument.Server.ServerServiceProxy.Customer;
-using DestinationSystem = eDocument.Server.ServerServiceProxy.DestinationSystem;
-using Process = eDocument.Server.ServerServiceProxy.Process;
-using ProcessOnDestinationSystem = eDocument.Model.ProcessOnDestinationSystem;
-using ResponseItemType = eDocument.Model.ResponseItemType;
-using ResponseItemTypeOnAction = eDocument.Model.ResponseItemTypeOnAction;
-using Template = eDocument.Model.Template;
-using XslOnDestinationSystem = eDocument.Model.XslOnDestinationSystem;
 
 namespace eDocument.Server.BLL.AbstractionLayer
 {
+	using Action = eDocument.Model.Action;
+	using Customer = eDocument.Server.ServerServiceProxy.Customer;
+	using DestinationSystem = eDocument.Server.ServerServiceProxy.DestinationSystem;
+	using Process = eDocument.Server.ServerServiceProxy.Process;
+	using ProcessOnDestinationSystem = eDocument.Model.ProcessOnDestinationSystem;
+	using ResponseItemType = eDocument.Model.ResponseItemType;
+	using ResponseItemTypeOnAction = eDocument.Model.ResponseItemTypeOnAction;
+	using Subscription = eDocument.Model.Subscription;
+	using Template = eDocument.Model.Template;
+	using XslOnDestinationSystem = eDocument.Model.XslOnDestinationSystem;
+
 	public sealed class SynchronizeTemplateRepositoryJob : IJob
 	{
 		private static readonly ILog Log = LogManager.GetLogger(typeof(SynchronizeTemplateRepositoryJob));

@@ -12,6 +12,9 @@ using System.Text;
 using System.Linq.Expressions;
 using Quartz;
 using eDocumentDataSet = eDocument.Server.Model.eDocumentDataSet;
+using Customer = eDocument.Model.Customer;
+using Consumer = eDocument.Server.ServerServiceProxy.Customer;
+using SynchronizedTemplate = eDocument.Server.ServerServiceProxy.SynchronizedTemplate;
 
 namespace eDocument.Server.BLL.AbstractionLayer
    {

@@ -539,7 +539,7 @@ namespace eDocument.Server.BLL.Components
 					if (pass)
 					{
 						var item = new FieldRelations.IntegrationItem();
-						item.Source = FieldRelations.IntegrationItemSource.Internal;
+						item.Source = FieldRelations.IntegrationItemSource.UserInput;
 						item.SourceComment = String.Empty;
 
 						item.KeyValue = new FieldRelations.FieldRelation.KeyValue();

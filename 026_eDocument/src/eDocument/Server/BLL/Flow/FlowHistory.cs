@@ -12,7 +12,7 @@ namespace eDocument.Server.BLL.Flow
         {
             using(var context = new PriroroContext())
             {
-                var flowObject = context.FlowObject.SingleOrDefault(o => o.InstanceId == instanceId);
+                var flowObject = context.FlowObjects.SingleOrDefault(o => o.InstanceId == instanceId);
                 if(flowObject == null) return null;
 
                 var history = from h in context.FlowHistory

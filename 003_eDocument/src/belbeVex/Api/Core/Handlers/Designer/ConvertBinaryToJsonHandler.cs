@@ -27,7 +27,6 @@ using eDocument.Core.PropertyLayer.DictionaryPropertyLayerStorage;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Data.Entity;
-using Castle.Core.Internal;
 
 namespace eDocument.Api.Core.Handlers.Designer
 {

@@ -14,6 +14,7 @@ using eDocument.Core.Actions;
 using eDocument.Core.Dsl;
 using eDocument.Core.Model;
 using eDocument.Model;
+using eDocument.Vapour.Actions;
 using Newtonsoft.Json.Linq;
 
 namespace eDocument.Server.BLL.Processing.Actions
@@ -91,7 +92,7 @@ namespace eDocument.Server.BLL.Processing.Actions
 				var attachmentResponseItems = _context.GetGlobalResponseItem<AttachmentResponseItems>();
 				if (attachmentResponseItems != null)
 				{
-					foreach (var item in attachmentResponseItems.GetData(_context))
+					foreach (var item in attachmentResponseItems.GetData(_context).OfType<AttachmentResponseItem>())
 						if (item.FileId == fileId)
 							attachmentResponseItems.RemoveItem(item);
 				}
