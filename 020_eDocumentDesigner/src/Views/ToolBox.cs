@@ -111,7 +111,7 @@ namespace eDocument.Designer.Views
 			DesignerNode structure = new DesignerNode(null, "Struktur");
 
 			var document = new DesignerNode(typeof(priroRo), "Dokument", imageList1.Images[0], null);
-			var section = new DesignerNode(typeof(Section), "Side", imageList1.Images[1], null);
+			var section = new DesignerNode(typeof(eDocument.DOM.Section), "Side", imageList1.Images[1], null);
 			var sectionGroup = new DesignerNode(typeof(SectionGroup), "Sidegruppe", imageList1.Images[1], null);
 			var pathNavigator = new DesignerNode(typeof(eDocument.Controls.PathNavigatorControl), "Stivelger", imageList1.Images[2], null);
 
