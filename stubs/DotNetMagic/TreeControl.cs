@@ -155,6 +155,7 @@ namespace Crownwood.DotNetMagic.Controls
         private readonly List<Node> selectedNodes = new List<Node>();
         private TreeControlStyles style = TreeControlStyles.Standard;
         private Font groupFont;
+        private TreeNode editOnMouseUp;
 
         public TreeControl()
         {
@@ -237,13 +238,30 @@ namespace Crownwood.DotNetMagic.Controls
                 Attach(child);
         }
 
-        /// <summary>Selects the node under the mouse before the MouseDown handlers run, so a drag takes it.</summary>
+        /// <summary>
+        /// Selects the node under the mouse before the MouseDown handlers run, so a drag takes it.
+        /// Mono starts a label edit on the mouse down, where a drag also begins: here a click on the
+        /// node that was already selected starts it, when the button comes up on that node.
+        /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
             var hit = GetNodeAt(e.X, e.Y);
-            if (hit != null && e.Button == MouseButtons.Left && hit != base.SelectedNode)
+            bool left = e.Button == MouseButtons.Left;
+            editOnMouseUp = left && e.Clicks == 1 && hit != null && hit == base.SelectedNode ? hit : null;
+            if (left && hit != null && hit != base.SelectedNode)
                 base.SelectedNode = hit;
+            bool labelEdit = LabelEdit;
+            LabelEdit = false;
             base.OnMouseDown(e);
+            LabelEdit = labelEdit;
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            if (LabelEdit && editOnMouseUp != null && editOnMouseUp == GetNodeAt(e.X, e.Y))
+                editOnMouseUp.BeginEdit();
+            editOnMouseUp = null;
         }
 
         protected override void OnAfterSelect(TreeViewEventArgs e)
