@@ -62,6 +62,9 @@ namespace eDocument.Tests.Designer
 
         public MainForm MainForm { get; private set; }
 
+        /// <summary>While false, modal windows stay open for the test to read and close.</summary>
+        public bool CloseModals { get; set; } = true;
+
         /// <summary>A folder for the files a test saves.</summary>
         public string Folder { get; private set; }
 
@@ -99,6 +102,8 @@ namespace eDocument.Tests.Designer
 
         private void CloseModalWindows()
         {
+            if (!CloseModals)
+                return;
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (form == MainForm || !form.Modal)

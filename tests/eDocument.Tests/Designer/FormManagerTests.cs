@@ -1,9 +1,15 @@
+using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
+using eDocument.Designer;
 using eDocument.Designer.Controls;
+using eDocument.Designer.Dialogs;
 using eDocument.Designer.Model;
 using Xunit;
 using CoreTextBox = eDocument.Controls.TextBox;
@@ -26,9 +32,25 @@ namespace eDocument.Tests.Designer
         /// <summary>Drops a tool box entry on a page, as the tool box's drag does.</summary>
         private static void Drop(SectionView page, System.Type coreType, string caption)
         {
-            var node = new DesignerNode(coreType, caption, null, caption);
+            Drop(page, new DesignerNode(coreType, caption, null, caption));
+        }
+
+        private static void Drop(System.Windows.Forms.Control target, DesignerNode node)
+        {
             var drop = new DragEventArgs(new DataObject(node), 0, 10, 10, DragDropEffects.Copy, DragDropEffects.Copy);
-            typeof(System.Windows.Forms.Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { drop });
+            typeof(System.Windows.Forms.Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { drop });
+        }
+
+        private static IEnumerable<System.Windows.Forms.Control> WithChildren(System.Windows.Forms.Control control)
+        {
+            return new[] { control }.Concat(control.Controls.Cast<System.Windows.Forms.Control>().SelectMany(WithChildren));
+        }
+
+        /// <summary>The entry of the main window's tool box with the given text.</summary>
+        private DesignerNode ToolBoxEntry(string text)
+        {
+            var toolBox = WithChildren(designer.MainForm).OfType<eDocument.Designer.Views.ToolBox>().Single();
+            return toolBox.Nodes.Cast<DesignerNode>().SelectMany(group => group.Nodes.Cast<DesignerNode>()).First(node => node.Text == text);
         }
 
         private static SectionView FirstPage()
@@ -44,7 +66,7 @@ namespace eDocument.Tests.Designer
             designer.Ui(() =>
             {
                 Drop(FirstPage(), typeof(CoreTextBox), "Etternavn");
-                FormManager.Instance.Document.SelectedPath.AddSection();
+                Drop(FormManager.Instance.Document.TabControl, ToolBoxEntry("Side"));
                 FormManager.Instance.DocumentFileName = file;
                 Assert.True(FormManager.Instance.SaveDocument());
             });
@@ -111,6 +133,84 @@ namespace eDocument.Tests.Designer
                 Assert.NotEqual(fields[0].InnerGuid, fields[1].InnerGuid);
                 Assert.NotEqual(fields[0].Id, fields[1].Id);
             });
+        }
+    
+        [Fact]
+        public void XsdCheck_ReportsTwoFieldsWithOneNameOnAPage()
+        {
+            designer.NewDocument();
+            designer.Ui(() =>
+            {
+                Drop(FirstPage(), typeof(CoreTextBox), "Navn");
+                Drop(FirstPage(), typeof(CoreTextBox), "Navn");
+            });
+            designer.CloseModals = false;
+            try
+            {
+                designer.MainForm.BeginInvoke((Action)(() => FormManager.Instance.XSDValidate()));
+                XSDErrors check = null;
+                for (int i = 0; i < 1200 && check == null; i++, Thread.Sleep(50))
+                    check = designer.Ui(() => Application.OpenForms.OfType<XSDErrors>().FirstOrDefault(form => form.Header != "Validerer..."));
+                Assert.NotNull(check);
+                var header = designer.Ui(() => check.Header);
+                var errors = designer.Ui(() => (check.ErrorList ?? new System.Collections.ArrayList()).Cast<object>().Select(Convert.ToString).ToList());
+                designer.Ui(() => check.Close());
+
+                Assert.Equal("XSD valideringen feilet.", header);
+                Assert.Contains(errors, error => error.StartsWith("En side har to, eller flere, elementer med samme navn (Navn)."));
+            }
+            finally
+            {
+                designer.CloseModals = true;
+            }
+        }
+
+        [Fact]
+        public void NewLanguage_KeepsItsOwnTextsBesideTheStandardOnes()
+        {
+            string file = Path.Combine(designer.Folder, "spraak.jdoc");
+            designer.NewDocument();
+            designer.Ui(() =>
+            {
+                Drop(FirstPage(), typeof(CoreTextBox), "Etternavn");
+                FormManager.Instance.DocumentFileName = file;
+                Assert.True(FormManager.Instance.SaveDocument());
+                FormManager.Instance.CoreDocument = null;
+                FormManager.Instance.OpenDocument(file);
+                var field = FormManager.Instance.CoreDocument.RootPath.Sections[0].GetFields().Single();
+
+                FormManager.Instance.CreateNewLanguage(new CultureInfoWrapper(new CultureInfo("nn-NO")));
+                field.Caption = "Etternamn";
+                var cultures = FormManager.Instance.GetExistingCultures();
+                Assert.Equal(2, cultures.Count);
+                Assert.True(FormManager.Instance.SwitchToExistingLanguage(cultures.Single(c => c.CultureInfo.Name != "nn-NO")));
+                Assert.Equal("Etternavn", field.Caption);
+                Assert.True(FormManager.Instance.SwitchToExistingLanguage(cultures.Single(c => c.CultureInfo.Name == "nn-NO")));
+                Assert.Equal("Etternamn", field.Caption);
+            });
+            Assert.True(File.Exists(Path.Combine(designer.Folder, "spraak.nn-NO.resx")));
+        }
+
+        /// <summary>A new form's objects have no resource keys until it is saved and opened again.</summary>
+        [Fact]
+        public void NewFormWithoutResourceKeys_IsReportedAndGetsNoFurtherLanguage()
+        {
+            string file = Path.Combine(designer.Folder, "nokler.jdoc");
+            designer.NewDocument();
+            var reported = designer.Ui(() =>
+            {
+                Drop(FirstPage(), typeof(CoreTextBox), "Etternavn");
+                FormManager.Instance.DocumentFileName = file;
+                Assert.True(FormManager.Instance.SaveDocument());
+                FormManager.Instance.CreateNewLanguage(new CultureInfoWrapper(new CultureInfo("nn-NO")));
+
+                FormManager.Instance.ShowNewLanguageDialog();
+                var errorList = Application.OpenForms.OfType<ErrorListDialog>().Single(form => form.Visible);
+                errorList.Hide();
+                return errorList.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(item => item.Text + ": " + item.SubItems[2].Text).ToList();
+            });
+            Assert.Contains("Etternavn: ResourceKey is not set for object.", reported);
+            Assert.DoesNotContain("Nytt språk", designer.TakeClosedWindows());
         }
     }
 }
