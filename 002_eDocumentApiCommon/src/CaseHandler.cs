@@ -143,7 +143,7 @@ namespace eDocument.Api.Common
 
         /// <summary>
         /// The case with the permissions the admin user has on the endpoint it stands in; null
-        /// when there is no such case.
+        /// when there is no such case or the user is not on that endpoint.
         /// </summary>
         public ICaseInfo GetCaseHelper(Guid caseId, Guid adminUserId)
         {
@@ -158,6 +158,7 @@ namespace eDocument.Api.Common
 
             var status = db.FlowStatuses.Single(s => s.Id == @case.FlowStatusId);
             var endpoint = db.FlowEndpoints.Single(e => e.Id == status.ParentEndpointId);
+            if (adminUserId != null && !GetEndpointsHelper(db, adminUserId.Value).Contains(endpoint.Id)) return null;
             var flowProcess = db.FlowProcesses.Single(f => f.Id == status.FlowProcessId);
             var instance = db.Instances.Single(i => i.Id == @case.InstanceId);
             var template = db.TemplateVersions.Where(v => v.Id == instance.TemplateVersionId).Select(v => v.Template).Single();
@@ -237,14 +238,16 @@ namespace eDocument.Api.Common
                 caseUrl = caseUrlTemplate(new {CaseId = caseInfo.Case.Id});
             }
           
-            // Reference, Id and DocumentProcess are all the same RefId, and Status is bound to the
-            // template, so each of these placeholder names resolves in templates.
+            // Reference, Id and DocumentProcess are all the same RefId, Template and Form (the
+            // default subject's {form}) the template's name, and Status is bound to the template,
+            // so each of these placeholder names resolves in templates.
             dynamic data = new
             {
                 Reference = caseInfo.Instance.RefId,
                 Id = caseInfo.Instance.RefId,
                 DocumentProcess = caseInfo.Instance.RefId,
                 Template = caseInfo.Template.Name,
+                Form = caseInfo.Template.Name,
                 Case = caseInfo.Case,
                 Instance = caseInfo.Instance,
                 Status = caseInfo.Template,
