@@ -449,11 +449,6 @@ namespace eDocument.Integration.Matrikkel.Services {
 
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain")]
-    public partial class MatrikkelBubbleObjectWithHistory : MatrikkelBubbleObject {
-    }
-
-    [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain")]
     public partial class Timestamp {
         public System.DateTime timestamp { get; set; }
     }

@@ -266,11 +266,6 @@ namespace eDocument.Integration.Matrikkel.Services {
     }
 
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain/sefrak")]
-    public partial class AntallSkorsteinerRubrikk : SefrakRubrikk {
-    }
-
-    [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain")]
     public partial class ArealIForretning : MatrikkelComponent {
     }
@@ -544,11 +539,6 @@ namespace eDocument.Integration.Matrikkel.Services {
     }
 
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain/sefrak")]
-    public partial class BygningerRubrikk : SefrakRubrikk {
-    }
-
-    [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain")]
     public partial class BygningsReferanse : MatrikkelComponent {
     }
@@ -779,11 +769,6 @@ namespace eDocument.Integration.Matrikkel.Services {
     }
 
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain/sefrak")]
-    public partial class EtasjetallRubrikk : SefrakRubrikk {
-    }
-
-    [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain/kodeliste")]
     public partial class EtatsKode : MatrikkelEnumKode {
     }
@@ -894,11 +879,6 @@ namespace eDocument.Integration.Matrikkel.Services {
     }
 
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain/sefrak")]
-    public partial class FotohenvisningerRubrikk : SefrakRubrikk {
-    }
-
-    [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain/forretning")]
     public partial class FradelAnleggseiendomForretning : MatrikkelenhetGeometriForretning {
     }
@@ -926,11 +906,6 @@ namespace eDocument.Integration.Matrikkel.Services {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain/kodeliste")]
     public partial class FredningKodeId : MatrikkelEnumKodeId {
-    }
-
-    [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain/sefrak")]
-    public partial class FredningRubrikk : SefrakRubrikk {
     }
 
     [System.SerializableAttribute()]
@@ -1113,11 +1088,6 @@ namespace eDocument.Integration.Matrikkel.Services {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain/kodeliste")]
     public partial class HorisontalBarekonstrKodeId : MatrikkelEnumKodeId {
-    }
-
-    [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain/sefrak")]
-    public partial class HovedmalRubrikk : SefrakRubrikk {
     }
 
     [System.SerializableAttribute()]
@@ -1829,11 +1799,6 @@ namespace eDocument.Integration.Matrikkel.Services {
     }
 
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain/sefrak")]
-    public partial class MiljoOvervakingRubrikk : SefrakRubrikk {
-    }
-
-    [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain")]
     public partial class MottakerAdresse : MatrikkelComponent {
     }
@@ -2036,11 +2001,6 @@ namespace eDocument.Integration.Matrikkel.Services {
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain/kodeliste")]
     public partial class PavirkningsgradKodeId : MatrikkelDbKodeId {
-    }
-
-    [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://matrikkel.statkart.no/matrikkelapi/wsapi/v1/domain")]
-    public partial class Person {
     }
 
     [System.SerializableAttribute()]
