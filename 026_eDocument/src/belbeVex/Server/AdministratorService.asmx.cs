@@ -18,7 +18,6 @@ using eDocument.Server.BLL.AbstractionLayer;
 using eDocument.Server.BLL.Indexing;
 using eDocument.Server.BLL.Processing;
 using eDocument.Server.BLL.Processing.Actions;
-using eDocument.Server.BLL.Processing.Actions.ActionTypeReflector;
 using eDocument.Server.BLL.Processing.ResponseItems;
 using eDocument.Server.Common;
 using eDocument.Server.DAL;

@@ -1,3 +1,4 @@
+using eDocument.Core;
 using eDocument.Core.PropertyLayer;
 
 namespace eDocument.Server

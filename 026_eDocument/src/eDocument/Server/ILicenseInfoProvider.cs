@@ -5,7 +5,6 @@ using Common.Logging;
 using eDocument.Api.Common;
 using eDocument.Core.Web;
 using Newtonsoft.Json;
-using TNode = eDocument.DOM.Node;
 
 namespace eDocument.Server
 {

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using eDocument.Controls;
 
 namespace eDocument.Api.Core
@@ -16,5 +17,7 @@ namespace eDocument.Api.Core
         public string Mobile { get; set; }
 
         public string IdHashed { get; set; }
+
+        public IDictionary<string, string> PropertyBag { get; set; }
     }
 }

@@ -11,6 +11,6 @@ namespace eDocument.Server.BLL
         /// </summary>
         SubscriptionChecker.Result Check(Guid customerId, Guid templateId, bool ignoreSubscriptionValidation = false);
 
-        Subscription Subscription { get; }
+        global::eDocument.Model.Subscription Subscription { get; }
     }
 }

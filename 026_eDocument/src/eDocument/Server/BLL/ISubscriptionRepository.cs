@@ -9,6 +9,6 @@ namespace eDocument.Server.BLL
         /// <summary>
         /// Looks up one subscription by id.
         /// </summary>
-        Subscription GetById(Guid id);
+        global::eDocument.Model.Subscription GetById(Guid id);
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Xml;
 using eDocument.Api.Common;
 using eDocument.Core.Model;
+using eDocument.DOM;
 using eDocument.Core.Actions;
 using eDocument.Model;
 using eDocument.Server.BLL.AbstractionLayer;

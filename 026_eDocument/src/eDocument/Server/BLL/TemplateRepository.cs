@@ -97,6 +97,41 @@ namespace eDocument.Server.BLL
         }
 
         /// <summary>
+        /// The customer's template with this form id: its own (FormId is unique per customer), else one it
+        /// subscribes to; null for an unknown customer or form id.
+        /// </summary>
+        public Template GetByFormIdAndCustomerUsername(string formId, string customerUsername)
+        {
+            using (var db = _dbFactory.CreateDbContext())
+            {
+                var customer = db.Customers.AsNoTracking().SingleOrDefault(c => c.Username == customerUsername);
+                if (customer == null)
+                    return null;
+
+                var templates = db.Templates.AsNoTracking().Where(t => t.FormId == formId);
+                return templates.FirstOrDefault(t => t.CustomerId == customer.Id)
+                       ?? templates.FirstOrDefault(t => db.Subscriptions.Any(s => s.TemplateId == t.Id && s.SubscribedByCustomerId == customer.Id));
+            }
+        }
+
+        /// <summary>
+        /// The current version of the customer's template with this form id; an unknown template throws,
+        /// or gives null when throwIfTemplateNotFound is false.
+        /// </summary>
+        private TemplateVersion GetCurrentEDocumentTemplateVersion(string formId, string customerUsername, bool throwIfTemplateNotFound)
+        {
+            var template = GetByFormIdAndCustomerUsername(formId, customerUsername);
+            if (template == null)
+            {
+                if (throwIfTemplateNotFound)
+                    throw new Exception($"No template with form id '{formId}' for customer '{customerUsername}'.");
+                return null;
+            }
+
+            return GetCurrentEDocumentTemplateVersion(template);
+        }
+
+        /// <summary>
         /// Gets the current eDocument template version.
         /// </summary>
         /// <param name="eDocumentTemplate">The current eDocument template.</param>

@@ -7,6 +7,8 @@ using eDocument.Api.Common;
 using eDocument.Core.Model;
 using eDocument.Model;
 using eDocument.Core;
+using eDocument.Server.BLL;
+using eDocument.Server.BLL.AbstractionLayer;
 
 namespace eDocument.Server.DAL
 {
@@ -14,11 +16,11 @@ namespace eDocument.Server.DAL
     {
         private readonly TemplateVersionRepository _templateVersionRepository;
         private readonly InstanceRepository _instanceRepository;
-        private readonly TemplateRepository _templateRepository;
+        private readonly BLL.TemplateRepository _templateRepository;
         private readonly IFileSystem _fileSystem;
         private readonly IDbFactory _dbFactory;
         private readonly ISubmitUserRepository _submitUserRepository;
-        public CoreModelRepository(IConfigurationSettings configurationSettings, TemplateVersionRepository templateVersionRepository, InstanceRepository instanceRepository, TemplateRepository templateRepository,
+        public CoreModelRepository(IConfigurationSettings configurationSettings, TemplateVersionRepository templateVersionRepository, InstanceRepository instanceRepository, BLL.TemplateRepository templateRepository,
             IFileSystem fileSystem, IDbFactory dbFactory, ISubmitUserRepository submitUserRepository)
         {
             _templateVersionRepository = templateVersionRepository;

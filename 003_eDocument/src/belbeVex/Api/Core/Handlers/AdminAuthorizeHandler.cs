@@ -16,7 +16,7 @@ namespace eDocument.Api.Core.Handlers
 			_dbFactory = dbFactory;
 		}
 
-		public Customer Authorize(string customerUsername, ApiUser apiUser, string requiredRole = null)
+		public global::eDocument.Model.Customer Authorize(string customerUsername, ApiUser apiUser, string requiredRole = null)
 		{
 			AdminUser adminUser;
 
@@ -27,9 +27,9 @@ namespace eDocument.Api.Core.Handlers
 		/// Same checks as the designer version, except no role is checked. requiredRole is accepted
 		/// but has no effect on the result.
 		/// </summary>
-		public Customer Authorize(string customerUsername, out AdminUser adminUser, ApiUser apiUser, string requiredRole = null)
+		public global::eDocument.Model.Customer Authorize(string customerUsername, out AdminUser adminUser, ApiUser apiUser, string requiredRole = null)
 		{
-			Customer customer;
+			global::eDocument.Model.Customer customer;
 			using (var context = _dbFactory.CreateDbContext())
 			{
 				customer = AuthorizeCustomer(customerUsername);
@@ -71,7 +71,7 @@ namespace eDocument.Api.Core.Handlers
 			}
 		}
 
-		public Customer AuthorizeCustomer(string customerUsername)
+		public global::eDocument.Model.Customer AuthorizeCustomer(string customerUsername)
 		{
 			using (var context = _dbFactory.CreateDbContext())
 			{

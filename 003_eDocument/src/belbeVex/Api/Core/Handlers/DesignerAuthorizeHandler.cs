@@ -18,7 +18,7 @@ namespace eDocument.Api.Core.Handlers
 			_dbFactory = dbFactory;
 		}
 
-		public Customer Authorize(string customerUsername, ApiUser apiUser)
+		public global::eDocument.Model.Customer Authorize(string customerUsername, ApiUser apiUser)
 		{
 			AdminUser adminUser;
 
@@ -30,9 +30,9 @@ namespace eDocument.Api.Core.Handlers
 		/// user is not found, is not linked to the customer, or lacks the Designer2 role. Super
 		/// admins skip the link and role checks.
 		/// </summary>
-		public Customer Authorize(string customerUsername, out AdminUser adminUser, ApiUser apiUser)
+		public global::eDocument.Model.Customer Authorize(string customerUsername, out AdminUser adminUser, ApiUser apiUser)
 		{
-			Customer customer;
+			global::eDocument.Model.Customer customer;
 			using (var context = _dbFactory.CreateDbContext())
 			{
 				// The customer is looked up first, so an unknown customer is rejected before the
@@ -81,7 +81,7 @@ namespace eDocument.Api.Core.Handlers
 			}
 		}
 
-		public Customer AuthorizeCustomer(string customerUsername)
+		public global::eDocument.Model.Customer AuthorizeCustomer(string customerUsername)
 		{
 			using (var context = _dbFactory.CreateDbContext())
 			{

@@ -19,6 +19,8 @@ using eDocument.Server.Model.Requests.StatisticsService;
 using eDocument.Api.Common;
 using eDocument.Server.BLL.AbstractionLayer;
 using eDocument.Server.BLL.Components;
+using ResponseItemType = eDocument.Model.ResponseItemType;
+using XmlAdapter = eDocument.Server.Model.XmlAdapter;
 
 namespace eDocument.Api.Core.WebServices
 {

@@ -18,7 +18,7 @@ namespace eDocument.Server.BLL.Flow
 			_dbFactory = dbFactory;
 		}
 
-		public IEnumerable<FlowHistory> GetByInstanceId(Guid instanceId)
+		public IEnumerable<global::eDocument.Core.Model.FlowHistory> GetByInstanceId(Guid instanceId)
         {
             using (var db = _dbFactory.CreateDbContext())
             {
@@ -35,7 +35,7 @@ namespace eDocument.Server.BLL.Flow
                                     on h.FromFlowEndpointId equals fromEndpoint.Id
                                 where h.FlowObjectId == flowObject.Id
                                 orderby h.CreatedOn
-                                select new FlowHistory()
+                                select new global::eDocument.Core.Model.FlowHistory()
                                 {
                                     ExecutedOn = h.CreatedOn,
                                     FromEndpointCaption = fromEndpoint.Caption,

@@ -17,6 +17,6 @@ namespace eDocument.Server.BLL.AbstractionLayer
         {
         }
 
-        public ResponseItemTypeOnAction[] ResponseItemTypes { get; set; }
+        public global::eDocument.Model.ResponseItemTypeOnAction[] ResponseItemTypes { get; set; }
     }
 }

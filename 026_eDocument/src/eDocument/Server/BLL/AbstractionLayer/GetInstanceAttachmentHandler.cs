@@ -11,8 +11,9 @@ namespace eDocument.Server.BLL.AbstractionLayer
 {
     internal sealed class GetInstanceAttachmentHandler : GetInstanceDataHandler<GetInstanceAttachmentRequest, GetInstanceAttachmentResponse>
     {
-        public override void Generate(GetInstanceAttachmentRequest request, DOM.priroRo document, ICoreModel model, IConsumer consumer, eDocumentInstanceRow instance)
+        protected override void Generate(GetInstanceAttachmentRequest request, DOM.priroRo document, ICoreModel model, IConsumer consumer, Guid instanceId)
         {
+            var instance = new eDocumentInstance().GetByEDocumentInstanceID(instanceId);
             model.AttachmentRepository = new AttachmentRepository();
             var actualStream = model.GetAttachment(new FieldIdentificator(request.AttachmentID), null, true);
             Success();

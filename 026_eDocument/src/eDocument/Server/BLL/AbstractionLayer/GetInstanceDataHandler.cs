@@ -105,7 +105,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
                     return Fail("coremodel_deleted", !instance.CoreModelDeletedOn.HasValue ? "?" : instance.CoreModelDeletedOn.Value.ToString(Request.UiCultureInfo));
 
                 bool onlyApplyTasks = !request.IncludeUncommittedInstanceTasks;
-                model = _coreModelRepository.GetCoreModelAsObject(request.eDocumentInstanceID, onlyApplyTasks ? ApplyTasks.OnlyApplyOnSubmitTasks : ApplyTasks.ApplyAll);
+                model = _coreModelRepository.GetCoreModelAsObject(request.eDocumentInstanceID, onlyApplyTasks ? ApplyTasks.CommittedOnly : ApplyTasks.All);
                 if (model is null)
                     return Fail("coremodel_not_found", request.eDocumentInstanceID);
             }

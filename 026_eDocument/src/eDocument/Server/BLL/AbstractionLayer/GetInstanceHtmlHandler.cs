@@ -1,3 +1,4 @@
+using System;
 using System.Text;
 using eDocument.Core.ResponseGen.Html;
 using eDocument.Server.Model;
@@ -9,9 +10,10 @@ namespace eDocument.Server.BLL.AbstractionLayer
 {
     internal sealed class GetInstanceHtmlHandler : GetInstanceDataHandler<GetInstanceHtmlRequest, GetInstanceHtmlResponse>
     {
-        public override void Generate(GetInstanceHtmlRequest request, DOM.priroRo document, Core.Model.ICoreModel model, Core.Actions.IConsumer consumer,
-            eDocumentInstanceRow instance)
+        protected override void Generate(GetInstanceHtmlRequest request, DOM.priroRo document, Core.Model.ICoreModel model, Core.Actions.IConsumer consumer,
+            Guid instanceId)
         {
+            var instance = new eDocumentInstance().GetByEDocumentInstanceID(instanceId);
             var htmlProducer = new HtmlGenerator();
             Success();
             Response.Html = htmlProducer.GenerateHtml(document, model, null, request.CssUrl, instance.IsSubmitted,

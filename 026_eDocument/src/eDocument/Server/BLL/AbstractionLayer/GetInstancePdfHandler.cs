@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using eDocument.Core.ResponseGen.FriendlyPdf;
 using eDocument.Server.Model.Requests;
@@ -8,9 +9,10 @@ namespace eDocument.Server.BLL.AbstractionLayer
 {
     internal sealed class GetInstancePdfHandler : GetInstanceDataHandler<GetInstancePdfRequest, GetInstancePdfResponse>
     {
-        public override void Generate(GetInstancePdfRequest request, DOM.priroRo document, Core.Model.ICoreModel model, Core.Actions.IConsumer consumer,
-            eDocumentInstanceRow instance)
+        protected override void Generate(GetInstancePdfRequest request, DOM.priroRo document, Core.Model.ICoreModel model, Core.Actions.IConsumer consumer,
+            Guid instanceId)
         {
+            var instance = new eDocumentInstance().GetByEDocumentInstanceID(instanceId);
             using (var ctx = new eDocument.Model.PriroroContext())
             {
                 Success();

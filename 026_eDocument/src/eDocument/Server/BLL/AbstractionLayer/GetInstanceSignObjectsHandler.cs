@@ -10,9 +10,10 @@ namespace eDocument.Server.BLL.AbstractionLayer
 {
     internal sealed class GetInstanceSignObjectsHandler : GetInstanceDataHandler<GetInstanceSignObjectsRequest, GetInstanceSignObjectsResponse>
     {
-        public override void Generate(GetInstanceSignObjectsRequest request, DOM.priroRo document,
-            ICoreModel model, IConsumer consumer, eDocumentInstanceRow instance)
+        protected override void Generate(GetInstanceSignObjectsRequest request, DOM.priroRo document,
+            ICoreModel model, IConsumer consumer, Guid instanceId)
         {
+            var instance = new eDocumentInstance().GetByEDocumentInstanceID(instanceId);
             var attRepo = new AttachmentRepository();
             var base64 = attRepo.GetBinaryAsBase64(request.eDocumentInstanceID, "BANKIDSDO");
             if (base64 != null)

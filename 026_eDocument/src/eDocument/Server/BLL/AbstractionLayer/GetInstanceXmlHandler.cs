@@ -10,9 +10,10 @@ namespace eDocument.Server.BLL.AbstractionLayer
 {
     internal sealed class GetInstanceXmlHandler : GetInstanceDataHandler<GetInstanceXmlRequest, GetInstanceXmlResponse>
     {
-        public override void Generate(GetInstanceXmlRequest request, DOM.priroRo document, ICoreModel model,
-            Core.Actions.IConsumer consumer, eDocumentInstanceRow instance)
+        protected override void Generate(GetInstanceXmlRequest request, DOM.priroRo document, ICoreModel model,
+            Core.Actions.IConsumer consumer, Guid instanceId)
         {
+            var instance = new eDocumentInstance().GetByEDocumentInstanceID(instanceId);
             if (request.PerformXslTransform == false)
             {
                 var xmlDoc = document.GetXml(model);

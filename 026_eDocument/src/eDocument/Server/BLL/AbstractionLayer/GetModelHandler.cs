@@ -1,3 +1,4 @@
+using eDocument.Core;
 using Common.Logging;
 using System;
 using System.Data.Entity;

@@ -5,7 +5,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 {
     public class GetSubmitUserDataRequest : Model.Requests.Request
     {
-        public SubmitUser SubmitUser { get; set; }
+        public global::eDocument.Server.Model.SubmitUser SubmitUser { get; set; }
 
         public override ValidateResult Validate()
         {

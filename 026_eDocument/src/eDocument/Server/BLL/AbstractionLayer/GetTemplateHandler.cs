@@ -314,9 +314,9 @@ namespace eDocument.Server.BLL.AbstractionLayer
             }
         }
 
-        public eDocumentTemplate ConvertToTemplate(Template mainTemplate, TemplateVersion eDocumentTemplateVersionRow)
+        public global::eDocument.Server.Model.eDocumentTemplate ConvertToTemplate(Template mainTemplate, TemplateVersion eDocumentTemplateVersionRow)
         {
-            var convert = new eDocumentTemplate
+            var convert = new global::eDocument.Server.Model.eDocumentTemplate
             {
                 Comment = mainTemplate.Comment,
                 CreatedOn = mainTemplate.CreatedOn,

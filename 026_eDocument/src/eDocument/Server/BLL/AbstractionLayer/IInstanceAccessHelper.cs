@@ -15,7 +15,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 		/// <summary>
 		/// Adds a per-user check on top of the consumer and subscriber ids.
 		/// </summary>
-		TemplateAccessHelper.Result UserHasAccess(IInstance instance, SubmitUser submitUser, Guid consumerID, Guid subscriberConsumerID);
+		TemplateAccessHelper.Result UserHasAccess(IInstance instance, global::eDocument.Model.SubmitUser submitUser, Guid consumerID, Guid subscriberConsumerID);
 		TemplateAccessHelper.Result IsWithinValidPeriod(IInstance instance);
 	}
 }

@@ -62,6 +62,7 @@ namespace eDocument.Server.BLL.Processing
         public ITemplate Template { get; set; }
         public ISubscription Subscription { get; set; }
         public IFlowObject FlowObject { get; set; }
+        public Dictionary<string, byte[]> DecryptedAttachments { get; set; }
 
         public DOM.priroRo Document { get; set; }
 

@@ -23,7 +23,6 @@ using System.Text.RegularExpressions;
 using eDocument.DOM;
 using eDocument.Controls;
 using eDocument.Controls.Enhetsregisteret;
-using eDocument.Core.PropertyLayer.DictionaryPropertyLayerStorage;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Data.Entity;
@@ -168,7 +167,7 @@ namespace eDocument.Api.Core.Handlers.Designer
         /// returns the comma-joined short culture names and one array of id-keyed texts per
         /// culture.
         /// </summary>
-        public Result<JObject> ConvertLanguageJson(Template template, priroRo document)
+        public Result<JObject> ConvertLanguageJson(global::eDocument.Model.Template template, priroRo document)
         {
             using (var dbContext = _dbFactory.CreateDbContext())
             {
@@ -394,7 +393,7 @@ namespace eDocument.Api.Core.Handlers.Designer
         /// and "nn" gives "nn,nn-no". An empty string yields null, and the caller then reads no
         /// resource files.
         /// </summary>
-        private static string[] AvailableCultures(Customer customer) {
+        private static string[] AvailableCultures(global::eDocument.Model.Customer customer) {
             var ac = customer.AvailableCultures.ToLower();
             if (ac.Contains("nb") && ! ac.Contains("nb-no")) ac += ",nb-no";
             if (ac.Contains("nb") && ! ac.Contains("no")) ac += ",no";

@@ -21,7 +21,7 @@ namespace eDocument.Api.Core.Handlers.Admin {
             _dbFactory = dbFactory;
         }
 
-        public Task<Result<JObject>> SetSelectedCustomer(Customer customer, ApiUser apiUser) {
+        public Task<Result<JObject>> SetSelectedCustomer(global::eDocument.Model.Customer customer, ApiUser apiUser) {
             using (var conn = _dbFactory.CreateDbContext()) {
 
                 if (!Guid.TryParse(apiUser.AdminUserId, out var apiUserGuid)) {

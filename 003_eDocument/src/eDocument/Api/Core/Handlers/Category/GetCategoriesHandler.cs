@@ -42,13 +42,13 @@ namespace eDocument.Api.Core.Handlers.Category
             {
                 // Templates starts as an empty list and has a private setter, so it is never null;
                 // callers add templates to this list rather than replacing it.
-                Templates = new List<Template>();
+                Templates = new List<global::eDocument.Model.Template>();
             }
-            public List<Template> Templates { get; private set; }
+            public List<global::eDocument.Model.Template> Templates { get; private set; }
             public string Caption { get; set; }
         }
 
-        public class Result : Api.Core.Handlers.Result<JObject>
+        public class Result : eDocument.Api.Core.Handlers.Result<JObject>
         {
             /// <summary>
             /// Has an internal setter, so only this assembly can fill it; it stays null until
@@ -70,7 +70,7 @@ namespace eDocument.Api.Core.Handlers.Category
 
             public Guid TemplateId { get; set; }
 
-            public Template Template { get; set; }
+            public global::eDocument.Model.Template Template { get; set; }
         }
     }
 }

@@ -21,7 +21,7 @@ namespace eDocument.Api.Core.Handlers.Designer
             _dbFactory = dbFactory;
         }
 
-        public Result<JArray> GetAllTemplatesForCustomer(Customer consumer, AdminUser currentAdministrator, string templateFilter)
+        public Result<JArray> GetAllTemplatesForCustomer(global::eDocument.Model.Customer consumer, AdminUser currentAdministrator, string templateFilter)
         {
             var templates = new List<TemplateItem>();
             JArray jTemplates;
@@ -258,6 +258,31 @@ namespace eDocument.Api.Core.Handlers.Designer
             // culture for the separators only through the literal dots.
             var formattedDate = createdOn.ToString("dd.MM.yyyy");
             return (formattedDate);
+        }
+
+        /// <summary>
+        /// One row of the template list, the row the administrator's designer page
+        /// (priroro_designer/Index.aspx) binds: the version a double, the dates preformatted strings.
+        /// </summary>
+        public class TemplateItem
+        {
+            public string ID { get; set; }
+            public string Formid { get; set; }
+            public string Title { get; set; }
+            public string Status { get; set; }
+            public string LastChanged { get; set; }
+            public string LastChangedBy { get; set; }
+            public string ActivatedBy { get; set; }
+            public double Version { get; set; }
+            public int Visibility { get; set; }
+            public string shareMenuText { get; set; }
+            public bool IsMaintainedInWebDesigner { get; set; }
+            public Guid? CurrentlyEditedByAdminUserId { get; set; }
+            public bool IsLockedBySuperAdmin { get; set; }
+            public bool IsLockedByCurrentUser { get; set; }
+            public string RowAction { get; set; }
+            public bool CreateDraft { get; set; }
+            public bool IsFromCatalog { get; set; }
         }
 
         /// <summary>

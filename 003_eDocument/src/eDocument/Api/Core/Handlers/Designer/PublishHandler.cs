@@ -25,7 +25,7 @@ namespace eDocument.Api.Core.Handlers.Designer
         /// <summary>
         /// Nothing is written to the database here. The dryRun flag is not read in this method.
         /// </summary>
-        public Result<JObject> Publish(Customer customer, Guid templateVersionId, bool dryRun)
+        public Result<JObject> Publish(global::eDocument.Model.Customer customer, Guid templateVersionId, bool dryRun)
         {
             using (var db = _dbFactory.CreateDbContext())
             {

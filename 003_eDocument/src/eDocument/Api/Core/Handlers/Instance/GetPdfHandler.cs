@@ -185,7 +185,7 @@ namespace eDocument.Api.Core.Handlers.Instance
                 // Single throws if the ref is unknown, and several refs would also throw, so this
                 // method fails with an exception instead of returning a not-found result.
                 var instance = db.Instances.Single(i => i.RefId == id);
-                CoreModel model = _coreModelRepository.GetCoreModelAsObject(instance.Id, ApplyTasks.DisableAll);
+                CoreModel model = _coreModelRepository.GetCoreModelAsObject(instance.Id, ApplyTasks.None);
 
                 var customer = db.Customers.AsNoTracking().Single(c => c.Username == customerUsername);
                 var adminUser = db.AdminUsers.AsNoTracking().Single(u => u.Id == new Guid(apiUser.Id));

@@ -232,7 +232,7 @@ namespace eDocument.Api.Core.Handlers.Instance
                         if (useXftId != null)
                         {
                             var model = _coreModelRepository.GetCoreModelAsObject(instance.Id,
-                                ApplyTasks.IncludePdfAnchors);
+                                ApplyTasks.None);
                             Log.Debug("Model is loaded");
                             pdfBinary = _pdfGenerator.GetPdfWithConsumerDataAndInstanceData(customer.Id, model);
                             Log.Debug("XFT binary retrieved, length: " + pdfBinary.Length);

@@ -12,7 +12,7 @@ namespace eDocument.Api.Core.Handlers.Model
     /// Deletes one row from a repeating section in the submitted data and returns the updated data;
     /// every failure is thrown, not returned.
     /// </summary>
-    public sealed class RemoveRowHandler : Api.Common.IApiService
+    public sealed class RemoveRowHandler : eDocument.Api.Common.IApiService
     {
         public Result RemoveRow(RemoveRowRequest request)
         {

@@ -17,7 +17,7 @@ namespace eDocument.Api.Core.Handlers.Template
         private readonly CoreService _service;
         private IDbFactory _dbFactory;
 
-        public GetRequiredSecurityLevelAndIdentityProvidersHandler(CoreService coreService, Model.IDbFactory dbFactory)
+        public GetRequiredSecurityLevelAndIdentityProvidersHandler(CoreService coreService, IDbFactory dbFactory)
         {
             _service = coreService;
             _dbFactory = dbFactory;

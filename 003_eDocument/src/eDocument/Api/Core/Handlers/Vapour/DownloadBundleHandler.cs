@@ -76,7 +76,7 @@ namespace eDocument.Api.Core.Handlers.Vapour
                 var customer = db.Customers.Single(c => c.Id == box.CustomerId);
 
                 var instance = db.Instances.Single(x => x.Id == abortedProcess.InstanceId);
-                var model = _coreModelRepository.GetCoreModelAsObject(instance.Id, ApplyTasks.Barebone);
+                var model = _coreModelRepository.GetCoreModelAsObject(instance.Id, ApplyTasks.None);
                 var vaultUrl = _configurationSettings.VaultUrl;
                 var downloadBundleResult =
                 new JObject(

@@ -65,7 +65,7 @@ namespace eDocument.Api.Core.Handlers.Vapour
                 }
 
                 
-                var coreModel = _coreModelRepository.GetCoreModelAsObject(abortedProcess.InstanceId, ApplyTasks.Barebone);
+                var coreModel = _coreModelRepository.GetCoreModelAsObject(abortedProcess.InstanceId, ApplyTasks.None);
 
                 coreModel.AttachmentRepository = attachmentRepository;
                 coreModel.LoadFieldsXml(fieldsXml);

@@ -1,3 +1,4 @@
+using eDocument.Server.BLL.AbstractionLayer;
 namespace eDocument.Api.Core.Handlers.Vapour
 {
     using System;
@@ -68,7 +69,7 @@ namespace eDocument.Api.Core.Handlers.Vapour
                     throw new Exception($"No pending process with id {pendingProcessId}");
                 }
 
-                var model = _coreModelRepository.GetCoreModelAsObject(abortedProcess.InstanceId, ApplyTasks.No);
+                var model = _coreModelRepository.GetCoreModelAsObject(abortedProcess.InstanceId, ApplyTasks.None);
                 model.LoadFieldsXml(xmlFieldsString);
 
                 var customerGuid = new Guid(customerId);

@@ -33,7 +33,7 @@ namespace eDocument.Server.BLL.Processing.Actions
         /// <summary>
         /// On failure this returns null with errorMessage set; on success errorMessage is null.
         /// </summary>
-        public ActionDecorator GetActionDecorator(Model.Action actionRow, out string errorMessage, string culture = null, ProcessContext context = null, bool skipResponseItemLoading = false)
+        public ActionDecorator GetActionDecorator(eDocument.Model.Action actionRow, out string errorMessage, string culture = null, ProcessContext context = null, bool skipResponseItemLoading = false)
         {
             if (actionRow == null) throw new ArgumentNullException(nameof(actionRow));
 

@@ -8,6 +8,6 @@ namespace eDocument.Server.BLL.Processing.ResponseItems
 		/// <summary>
 		/// Builds a decorator from a response item type row; errorMessage explains any failure.
 		/// </summary>
-		ResponseItemDecorator GetResponseItem(ResponseItemType responseItemTypeRow, out string errorMessage);
+		ResponseItemDecorator GetResponseItem(global::eDocument.Model.ResponseItemType responseItemTypeRow, out string errorMessage);
 	}
 }
