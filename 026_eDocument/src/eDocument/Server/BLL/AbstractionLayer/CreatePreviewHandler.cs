@@ -19,12 +19,12 @@ namespace eDocument.Server.BLL.AbstractionLayer
         private readonly IConfigurationSettings _configurationSettings;
         private readonly IResourceRepository _resourceRepository;
         private readonly PreviewRepository _previewRepository;
-        private readonly CoreModelRepository _coreModelRepository;
+        private readonly DAL.CoreModelRepository _coreModelRepository;
         private readonly IClock _clock;
 
         public CreatePreviewHandler(IConfigurationSettings configurationSettings,
             IResourceRepository resourceRepository, PreviewRepository previewRepository,
-            CoreModelRepository coreModelRepository, IClock clock)
+            DAL.CoreModelRepository coreModelRepository, IClock clock)
         {
             _configurationSettings = configurationSettings;
             _resourceRepository = resourceRepository;

@@ -13,10 +13,10 @@ namespace eDocument.Server.BLL.AbstractionLayer
         private readonly IConfigurationSettings _configurationSettings;
         private readonly IResourceRepository _resourceRepository;
         private readonly PreviewRepository _previewRepository;
-        private readonly CoreModelRepository _coreModelRepository;
+        private readonly DAL.CoreModelRepository _coreModelRepository;
 
         public PreviewTemplateHandler(IConfigurationSettings configurationSettings, IResourceRepository resourceRepository,
-            PreviewRepository previewRepository, CoreModelRepository coreModelRepository)
+            PreviewRepository previewRepository, DAL.CoreModelRepository coreModelRepository)
         {
             _configurationSettings = configurationSettings;
             _resourceRepository = resourceRepository;

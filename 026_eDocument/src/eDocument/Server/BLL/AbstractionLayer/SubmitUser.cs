@@ -6,7 +6,6 @@ using eDocument.Server.Model;
 using eDocument.Server.Model.Requests;
 using eDocument.Server.Model.Responses;
 using eDocument.Model;
-using IConsumerRepository = eDocument.Server.DAL.IConsumerRepository;
 
 namespace eDocument.Server.BLL.AbstractionLayer
 {

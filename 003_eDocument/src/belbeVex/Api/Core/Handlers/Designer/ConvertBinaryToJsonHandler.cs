@@ -9,6 +9,7 @@ using eDocument.Integration.Dsf;
 using eDocument.Integration.KommuneFraPostnr;
 using eDocument.Integration.Matrikkel;
 using eDocument.Model;
+using eDocument.Server.BLL;
 using eDocument.Server.BLL.AbstractionLayer;
 using System;
 using System.Collections;
