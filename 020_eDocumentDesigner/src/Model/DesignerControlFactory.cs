@@ -289,8 +289,10 @@ namespace eDocument.Designer.Model
                     // If PropertyGridType has no public parameterless constructor, CreateInstance
                     // throws and the exception leaves this method. If the type exists but does not
                     // implement IPropertyGridObject, the "as" cast yields null and is handled
-                    // below.
-                    eDocument.Controls.IPropertyGridObject propertyGridObject = Activator.CreateInstance(att.PropertyGridType) as eDocument.Controls.IPropertyGridObject;
+                    // below. A field that declares no type is its own property grid object.
+                    eDocument.Controls.IPropertyGridObject propertyGridObject = att.PropertyGridType == null
+                        ? coreField as eDocument.Controls.IPropertyGridObject
+                        : Activator.CreateInstance(att.PropertyGridType) as eDocument.Controls.IPropertyGridObject;
                     if (propertyGridObject == null)
                     {
                         MessageBox.Show(string.Format("{0} has declared {1} as its propertygridobject, but this type does not implement the eDocument.Control.IPropertyGridObject.", coreField.GetType().FullName, att.PropertyGridType.FullName));

@@ -97,6 +97,20 @@ namespace eDocument.Tests.Designer
         }
 
         [Fact]
+        public void PlugInFieldWithoutItsOwnGridType_IsDroppedAndEditedThroughItself()
+        {
+            // A plug-in's field (here the map field of 029) that names no property grid type is its own grid object.
+            designer.NewDocument();
+            designer.Ui(() =>
+            {
+                Drop(FirstPage(), typeof(Zenvolin.Map.MapField), "Kart");
+                var field = FormManager.Instance.CoreDocument.RootPath.Sections[0].GetFields().Single();
+                var control = (eDocument.Designer.Controls.Control)FormManager.Instance.FindDesignerObject(field);
+                Assert.Same(field, control.PropertyGridObject);
+            });
+        }
+
+        [Fact]
         public void PropertyEditedInThePropertyGrid_ReachesTheCoreField()
         {
             designer.NewDocument();
