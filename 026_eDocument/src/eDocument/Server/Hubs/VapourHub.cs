@@ -12,7 +12,7 @@ namespace eDocument.Server.Hubs
     /// Tracks one live connection per client token in the database and pushes signals to connected
     /// clients.
     /// </summary>
-    public class VapourHub : Hub, IVapourHub
+    public class VapourHub : Hub, IVapourHub, IApiService
     {
         /// <summary>
         /// Static and set once through SetDbFactory; Connect and OnDisconnected use it without a

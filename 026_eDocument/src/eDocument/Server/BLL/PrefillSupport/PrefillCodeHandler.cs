@@ -10,6 +10,9 @@ using System.Collections;
 
 namespace eDocument.Server.BLL.PrefillSupport
 {
+    using CodeField = eDocument.Model.CodeField;
+    using CodeFieldColumn = eDocument.Model.CodeFieldColumn;
+    using Field = eDocument.Core.Model.Field;
     /// <summary>
     /// Reads and writes a user's saved values for coded fields, and registers codes when a template
     /// is set up. The codes and prefilledFields tables and the model field hold state from earlier
@@ -151,7 +154,7 @@ namespace eDocument.Server.BLL.PrefillSupport
                                                 // Rows are created up to RowIndex + 1 before
                                                 // indexing, so saved index 2 needs three row
                                                 // instances.
-                                                datagrid.EnsureRowInstances(row.RowIndex + 1, model);
+                                                datagrid.EnsureRowInstances(row.RowIndex + 1, model, null);
                                                 var rowInstance = (RowInstance)datagrid.GetRowInstances(model)[row.RowIndex];
                                                 rowInstance.SetStringValue(row.Data, col, model);
                                                 model.IsDirty = true;
@@ -215,8 +218,8 @@ namespace eDocument.Server.BLL.PrefillSupport
                     if (row.RowIndex >= panel.MaxRows)
                         continue;
 
-                    panel.EnsureRowInstances(row.RowIndex + 1, model);
-                    var panelRowInstance = panel.GetPanelRowInstances(model)[row.RowIndex];
+                    panel.EnsureRowInstances(row.RowIndex + 1, model, null);
+                    var panelRowInstance = panel.GetPanelRowInstances(model, null)[row.RowIndex];
 
                     // Panel values go straight into the model under a key of row instance ID, an
                     // underscore, then the field's Id, instead of through the field's setter.
@@ -478,7 +481,7 @@ namespace eDocument.Server.BLL.PrefillSupport
             // this user's saved grid rows.
             RemovePrefillDataForDataGrid(dg, dgCodeField.Id, submitUserID, db);
 
-            if (!dg.HasRowsWithData(model))
+            if (!dg.HasRowsWithData(model, null))
                 return;
 
             // Row indexes are counted over non-empty rows only, so empty rows close up. For
@@ -533,13 +536,13 @@ namespace eDocument.Server.BLL.PrefillSupport
             // As with grids, the delete comes first, so an empty panel wipes this user's saved
             // panel data.
             RemovePrefillDataForPanel(panel, panelCodeField.Id, submitUserID, db);
-            if (!panel.ContainsData(model))
+            if (!panel.ContainsData(model, null))
                 return;
 
             // Like the grid index, this counts only non-empty panel rows, so saved rows are packed
             // without gaps.
             var index = 0;
-            var rows = panel.GetPanelRowInstances(model);
+            var rows = panel.GetPanelRowInstances(model, null);
 
             foreach (var datagridRow in rows)
             {
