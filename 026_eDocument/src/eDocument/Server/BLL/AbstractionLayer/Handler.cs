@@ -34,6 +34,27 @@ namespace eDocument.Server.BLL.AbstractionLayer
         {
             return AuthenticateConsumer(request, ConsumerRepository);
         }
+
+        /// <summary>
+        /// Finds the customer the request's credentials name and makes it the Consumer. In-process
+        /// callers (ServiceUtil.CreateRequest) send the username alone; a password, when sent, must match.
+        /// </summary>
+        public bool AuthenticateConsumer(Request request, IConsumerRepository consumerRepository)
+        {
+            var credentials = request.Credentials;
+            if (credentials != null && !string.IsNullOrEmpty(credentials.Username) && consumerRepository != null)
+            {
+                _consumer = credentials.Password == null
+                    ? consumerRepository.GetByUsername(credentials.Username)
+                    : consumerRepository.Get(credentials.Username, credentials.Password);
+            }
+            if (_consumer == null)
+            {
+                Response.Fail("consumer_not_authenticated", request, va);
+                return false;
+            }
+            return true;
+        }
         public AdminUserOnCustomer UserOnCustomer { get; set; }
 
         public AdminUser User { get; set; }

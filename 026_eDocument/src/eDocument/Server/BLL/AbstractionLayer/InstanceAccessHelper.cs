@@ -33,8 +33,8 @@ namespace eDocument.Server.BLL.AbstractionLayer {
 
         public TemplateAccessHelper.Result IsWithinValidPeriod(IInstance instance) {
             if (instance.PeriodOnSubscriptionId.HasValue) {
-                Template eDocumentTemplate = _eDocumentTemplate.GetByInstanceId(instance.Id);
-                Subscription subscription = this._subscriptionRepository.GetBySubscribedByCustomerIdAndTemplateId(
+                global::eDocument.Model.Template eDocumentTemplate = _eDocumentTemplate.GetByInstanceId(instance.Id);
+                global::eDocument.Model.Subscription subscription = this._subscriptionRepository.GetBySubscribedByCustomerIdAndTemplateId(
                     instance.CustomerId, eDocumentTemplate.Id);
                 Period currentPeriodBySubscriptionIdAndDate =
                     this._periodOnSubscriptionRepository.GetCurrentPeriodBySubscriptionIdAndDate(
