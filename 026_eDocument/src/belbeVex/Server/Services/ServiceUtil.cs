@@ -51,6 +51,15 @@ namespace eDocument.Server.Services
             return GenericService<TRequest, TResponse, THandler>(request);
         }
 
+        /// <summary>
+        /// The form the ASMX services call (ViewerService, CommandService), each with false beside
+        /// their [WebMethod(EnableSession = false)]; the handlers keep no session, so it runs as above.
+        /// </summary>
+        internal static TResponse GenericService<TRequest, TResponse, THandler>(TRequest request, bool enableSession) where TRequest : Request where TResponse : Response, new() where THandler : BLL.AbstractionLayer.Handler<TRequest, TResponse>, IDisposable
+        {
+            return GenericService<TRequest, TResponse, THandler>(request);
+        }
+
         internal static TResponse GenericService<TRequest, TResponse, THandler>(TRequest request) where TRequest : Request where TResponse : Response, new() where THandler : BLL.AbstractionLayer.Handler<TRequest, TResponse>, IDisposable
         {
             // Thrown before the try block, so a null request gets no version stamp and no log

@@ -1,3 +1,4 @@
+using System.Linq;
 using eDocument.Server.Model.Responses;
 using eDocument.Model;
 using eDocument.Server.Model.Requests;
@@ -5,9 +6,25 @@ using eDocument.Server.Model.Requests;
 namespace eDocument.Server.BLL.AbstractionLayer
 {
     /// <summary>
-    /// This handler declares no members of its own.
+    /// The customers the signed-in user works for: an admin user's customers, or the authenticated
+    /// customer itself.
     /// </summary>
     internal class GetCustomersForUserHandler : Handler<GetCustomersForUserRequest, GetCustomersForUserResponse> {
+        public override GetCustomersForUserResponse Process(GetCustomersForUserRequest request) {
+            Response.IsUser = User != null;
+            using (var db = DbFactory.CreateDbContext()) {
+                var customers = User != null
+                    ? (from link in db.AdminUserOnCustomer
+                       join c in db.Customers on link.CustomerId equals c.Id
+                       where link.AdminUserId == User.Id
+                       select c).ToList()
+                    : new System.Collections.Generic.List<Customer> { Consumer };
+                Response.Customers = customers.Select(c => new GetCustomersForUserResponse.Customer {
+                    Username = c.Username, DisplayName = c.Name, Id = c.Id, AdditionalModules = c.AdditionalModules
+                }).ToArray();
+            }
+            return Success();
+        }
     }
 
     /// <summary>
