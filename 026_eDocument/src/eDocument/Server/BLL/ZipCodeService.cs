@@ -67,14 +67,14 @@ namespace eDocument.Server.BLL
             {
                 // All removals and inserts go through a single SaveChanges, so a failing save
                 // leaves the old rows in place.
-                foreach (ZipCode zipCode in context.ZipCodes)
+                foreach (global::eDocument.Model.ZipCode zipCode in context.ZipCodes)
                 {
                     context.ZipCodes.Remove(zipCode);
                 }
 
                 foreach (XmlElement node in nodes)
                 {
-                    var zipCodeEntity = new ZipCode();
+                    var zipCodeEntity = new global::eDocument.Model.ZipCode();
                     zipCodeEntity.Postnr = GetElementValue(node, "ZipCode");
                     zipCodeEntity.City = ChangeCase(GetElementValue(node, "City"));
                     zipCodeEntity.KommuneNummer = GetElementValue(node, "KommuneNummer");

@@ -16,9 +16,10 @@ namespace eDocument.Server.Common
 	public class ServerConfigurationSettings : IConfigurationSettings, IJwtConfigurationSettings
 	{
 		/// <summary>
-		/// Static holder that other code can assign; nothing in this class sets it.
+		/// The settings for code that has no container at hand (the statistics DAL); every value
+		/// is read from appSettings, so this instance reads the same as any other.
 		/// </summary>
-		public static IConfigurationSettings Instance = null;
+		public static IConfigurationSettings Instance = new ServerConfigurationSettings();
 
 		/// <summary>
 		/// Null until IsAd is first read, then holds that result for the lifetime of this object.

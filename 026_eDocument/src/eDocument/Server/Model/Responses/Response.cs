@@ -47,6 +47,14 @@ namespace eDocument.Server.Model.Responses
             Message = message != null ? string.Format(message, args) : null;
         }
 
+        /// <summary>
+        /// The resource's error text without the database's own texts (ResponseUtil's form).
+        /// </summary>
+        public void Fail(string resource, Request request, params object[] args)
+        {
+            Fail(resource, request, null, args);
+        }
+
         public void Fail(string resource, Request request, IDbFactory dbFactory, params object[] args)
         {
             if (string.IsNullOrEmpty(resource)) throw new ArgumentException("resource");
