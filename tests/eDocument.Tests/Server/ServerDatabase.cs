@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.Specialized;
-using System.Configuration;
-using System.Reflection;
 using Autofac;
 using eDocument.Api.Common;
 using eDocument.Api.Core;
@@ -41,14 +38,6 @@ namespace eDocument.Tests.Server
             }
             ServiceUtil.SetServicgalneLin(factory);
             return factory;
-        }
-
-        /// <summary>Sets an appSettings value for this process (each test class runs in a Mono process of its own).</summary>
-        public static void SetAppSetting(string key, string value)
-        {
-            NameValueCollection settings = ConfigurationManager.AppSettings;
-            typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(settings, false);
-            settings[key] = value;
         }
     }
 }
