@@ -19,6 +19,21 @@ namespace Brevity
             return text.EndsWith(suffix, StringComparison.Ordinal) ? text : text + suffix;
         }
 
+        /// <summary>The text cut to at most length characters, the suffix taking the place of the last ones; null stays null.</summary>
+        public static string Truncate(this string text, int length, string suffix)
+        {
+            if (text == null || text.Length <= length) return text;
+            suffix = suffix ?? String.Empty;
+            return suffix.Length >= length ? text.Substring(0, length) : text.Substring(0, length - suffix.Length) + suffix;
+        }
+
+        /// <summary>The body of an HTTP GET of the URL, formatted with the arguments; a failed request throws WebException.</summary>
+        public static string Get(this string url, params object[] args)
+        {
+            using (var client = new System.Net.WebClient { Encoding = Encoding.UTF8 })
+                return client.DownloadString(args != null && args.Length > 0 ? String.Format(CultureInfo.InvariantCulture, url, args) : url);
+        }
+
         /// <summary>The text with each character shown as '*' (for secrets in logs); null stays null.</summary>
         public static string Mask(this string text)
         {

@@ -24,7 +24,13 @@ namespace eDocument.Controls
         /// </summary>
         Validate,
         ValidateAndClose,
-        PreFillSetup
+        PreFillSetup,
+        // The names the API's callers give the same runs: a new or resumed model, one field's
+        // change, a new row.
+        New = NewModel,
+        Resume = ResumeModel,
+        Single = ValueChange,
+        RunAll = NewRow
     }
 
     /// <summary>

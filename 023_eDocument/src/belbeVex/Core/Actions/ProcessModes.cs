@@ -15,6 +15,22 @@ namespace eDocument.Core.Actions
 		NewAndRestart = 5,
 		// Modes an action may name for sending an event and for finishing a process that had errors.
 		SendEvent = 8,
-		FinishWithErrors = 16
+		FinishWithErrors = 16,
+		// The names the server's callers give the same three runs. A first run:
+		Normal = New,
+		Run = New,
+		Async = New,
+		Execute = New,
+		EmbeddedApi = New,
+		SaveCoreFromTemplate = New,
+		// A resumed run: the actions the aborted run finished are skipped (unless they run for Resume).
+		RunFailed = Resume,
+		ManualResumed = Resume,
+		WithoutUserInput = Resume,
+		// A run from the start again: a new delivery.
+		Redeliver = Restart,
+		Transform = Restart,
+		ManualRestarted = Restart,
+		WithUserInput = Restart
 	}
 }

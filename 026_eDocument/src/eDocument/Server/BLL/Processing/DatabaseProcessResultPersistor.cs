@@ -62,7 +62,7 @@ namespace eDocument.Server.BLL.Processing
                 {
                     AbortedProcess abortedProcess;
 
-                    Process process = _processRepository.GetByProcessId(processID);
+                    eDocument.Model.Process process = _processRepository.GetByProcessId(processID);
                     Customer consumer = _consumerRepository.GetByCustomerId(context.Instance.CustomerId);
 
                     if (context.ResumeInformation != null)
@@ -340,7 +340,7 @@ namespace eDocument.Server.BLL.Processing
                 {
                     AbortedProcess abortedProcess;
 
-                    Process process = _processRepository.GetByProcessId(processID);
+                    eDocument.Model.Process process = _processRepository.GetByProcessId(processID);
                     
                     if (context.ResumeInformation != null)
                     {

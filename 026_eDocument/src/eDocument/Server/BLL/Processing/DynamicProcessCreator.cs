@@ -95,7 +95,7 @@ namespace eDocument.Server.BLL.Processing
             foreach (var itemType in itemTypes)
             {
                 var responseItemType = db.ResponseItemTypes.Single(t => t.TypeName == itemType);
-                var item = new ResponseItemTypeOnAction
+                var item = new global::eDocument.Model.ResponseItemTypeOnAction
                 {
                     Id = Guid.NewGuid(),
                     Comment = string.Empty,

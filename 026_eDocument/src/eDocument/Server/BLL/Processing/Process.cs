@@ -12,7 +12,7 @@ namespace eDocument.Server.BLL.Processing
     /// A document's processing steps as a linked, numbered list of actions. It is valid only when
     /// it has a send action and that action comes last.
     /// </summary>
-    internal sealed class Process : IProcess
+    internal sealed class Process : IRunningProcess
     {
         private readonly eDocumentDataSet.ProcessRow processRow;
         private readonly ProcessContext _context;
@@ -65,7 +65,7 @@ namespace eDocument.Server.BLL.Processing
             get { return "[" + ProcessOwnerConsumerID + "].[" + Name + "]"; }
         }
 
-        public Guid ProcessID
+        public Guid ProcessId
         {
             get { return processRow.ProcessID; }
             set { processRow.ProcessID = value; }

@@ -27,7 +27,7 @@ namespace eDocument.Server.BLL.Processing
     public class ProcessContext : IActionContext, IResolver, IApiService
     {
         private readonly Dictionary<Guid, ResponseItemDecorator> _responseItems;
-        private readonly Dictionary<IAction, List<ResponseItemType>> _responseItemsForActions;
+        private readonly Dictionary<IAction, List<global::eDocument.Model.ResponseItemType>> _responseItemsForActions;
         private IAction _currentAction;
         private JObject _actionState;
         private readonly IResolver _resolver;
@@ -83,7 +83,7 @@ namespace eDocument.Server.BLL.Processing
             _dbFactory = dbFactory;
             _flowObjectRepository = flowObjectRepository;
             _responseItems = new Dictionary<Guid, ResponseItemDecorator>();
-            _responseItemsForActions = new Dictionary<IAction, List<ResponseItemType>>();
+            _responseItemsForActions = new Dictionary<IAction, List<global::eDocument.Model.ResponseItemType>>();
             _resolver = new AutofacResolver(servicgalneLin);
         }
 

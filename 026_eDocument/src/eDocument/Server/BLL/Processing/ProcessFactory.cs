@@ -46,7 +46,7 @@ namespace eDocument.Server.BLL.Processing
     /// <returns>The process specified, or null if no such process was found, or the process could not be initialized.</returns>
     public IRunningProcess GetProcess(Guid processId, ProcessContext context, out string errorMessage)
     {
-      Process process = _processRepository.GetByProcessId(processId);
+      eDocument.Model.Process process = _processRepository.GetByProcessId(processId);
 
       if (process == null)
       {
@@ -55,13 +55,13 @@ namespace eDocument.Server.BLL.Processing
       }
 
       RunningProcess runningProcess = new RunningProcess(context, process);
-      IEnumerable<Action> actions = actionRepository.GetActionsByProcessId(process.Id);
+      IEnumerable<eDocument.Model.Action> actions = actionRepository.GetActionsByProcessId(process.Id);
 
       var hasSendToVapourAction = false;
       var hasDynamicProcessAction = false;
       if (actions != null)
       {
-        foreach (Action actionRow in actions)
+        foreach (eDocument.Model.Action actionRow in actions)
         {
           ActionDecorator action = actionFactory.GetActionDecorator(actionRow, out errorMessage, context?.CoreModel?.EffectiveUICulture, context, false);
           // errorMessage is left as set by the action factory.
@@ -96,7 +96,7 @@ namespace eDocument.Server.BLL.Processing
         {
           if (!hasSendToVapourAction)
           {
-            Action sendToVapourAction = actionRepository.GetByActionId(DynamicProcessCreator.VapourAction.Id);
+            eDocument.Model.Action sendToVapourAction = actionRepository.GetByActionId(DynamicProcessCreator.VapourAction.Id);
             ActionDecorator action = actionFactory.GetActionDecorator(sendToVapourAction, out errorMessage, context?.CoreModel?.EffectiveUICulture, context, false);
             // The vault action is inserted first so the form reaches the vault before the other
             // actions run.
@@ -119,7 +119,7 @@ namespace eDocument.Server.BLL.Processing
         var responseItemTypesOnAction = db.ResponseItemTypeOnActions.AsNoTracking().Where(x => x.ActionId == actionId);
 
         // Only the first importable response item type found is used.
-        foreach (ResponseItemTypeOnAction responseItemTypeOnAction in responseItemTypesOnAction)
+        foreach (eDocument.Model.ResponseItemTypeOnAction responseItemTypeOnAction in responseItemTypesOnAction)
         {
           if (responseItemTypeOnAction.Importable)
           {
@@ -135,7 +135,7 @@ namespace eDocument.Server.BLL.Processing
         int index = action.ResponseItemTypes.FindIndex(x => x.Id == importableResponseItemTypeId);
         if (index > -1)
         {
-          ResponseItemType responseItemType = action.ResponseItemTypes[index];
+          eDocument.Model.ResponseItemType responseItemType = action.ResponseItemTypes[index];
           action.ResponseItemTypes.RemoveAt(index);
           action.ResponseItemTypes.Add(responseItemType);
         }

@@ -107,7 +107,7 @@ namespace eDocument.Server.BLL.Processing
       // action; success clears it.
       result.FailedAction = action;
       runningProcess.Context.CurrentAction = action.Action;
-      Result actionExecutionResult;
+      eDocument.Core.Actions.Result actionExecutionResult;
       try
       {
         runningProcess.Context.ProcessId = runningProcess.ProcessId;

@@ -20,7 +20,7 @@ namespace eDocument.Server.BLL.Processing
     /// Constructor
     /// </summary>
     public ResolvedProcess(Guid processID,
-                           Guid? extendsProcessID)
+                           Guid? extendsProcessID = null)
     {
       this.ProcessID = processID;
       this.ExtendsProcessID = extendsProcessID;

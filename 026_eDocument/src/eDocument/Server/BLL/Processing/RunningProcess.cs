@@ -172,7 +172,7 @@ namespace eDocument.Server.BLL.Processing
                     actionValue.Add(new JProperty("items", resultTypes));
                     if (action.ResponseItemTypes != null)
                     {
-                        foreach (ResponseItemType resultType in action.ResponseItemTypes)
+                        foreach (eDocument.Model.ResponseItemType resultType in action.ResponseItemTypes)
                         {
                             //Hack to ignore some specific item types
                             string skipAttachmentfor = System.Configuration.ConfigurationManager.AppSettings["eDocument.Api.SkipAttachmentForRefnr"];

@@ -7,6 +7,7 @@ using System.Web;
 using System.Xml;
 using Common.Logging;
 using eDocument.Core.Actions;
+using eDocument.Core.Model;
 using eDocument.Core.Dsl;
 using System.Collections.Generic;
 using eDocument.Server.BLL.Processing.ResponseItems;

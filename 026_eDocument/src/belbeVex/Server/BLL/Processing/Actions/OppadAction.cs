@@ -50,7 +50,7 @@ namespace eDocument.Server.BLL.Processing.Actions {
 
 		public OppadAction() {
 			_service = new Service();
-			_oppadConsumer = new OppadConsumer();
+			_oppadConsumer = new DAL.OppadConsumer();
 		}
 
 		public OppadAction( IOppadConsumer oppadConsumer, IService service ) {
@@ -61,7 +61,7 @@ namespace eDocument.Server.BLL.Processing.Actions {
 		public virtual void SetPropertiesFromOppadConsumer( IActionContext context ) {
 			// Fills only the values the action leaves empty. If the consumer has no row, nothing
 			// changes and Execute then fails on the missing info.
-			eDocumentDataSet.OppadConsumerRow row = _oppadConsumer.GetByConsumerID(context.InvokerConsumer.ConsumerID);
+			eDocumentDataSet.OppadConsumerRow row = _oppadConsumer.GetByConsumerID(context.InvokerConsumer.Id);
 			if (row != null) {
 				if (String.IsNullOrEmpty(_serviceUrl)) {
 					// The URL depends on the form: each of the three known formIds maps to its own

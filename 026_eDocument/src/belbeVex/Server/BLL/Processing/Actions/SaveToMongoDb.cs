@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using MongoDB.Bson;
 using MongoDB.Driver;
 using Newtonsoft.Json.Linq;
 using Common.Logging;
@@ -29,8 +30,9 @@ namespace eDocument.Server.BLL.Processing.Actions {
 		public string Collection { get; set; }
 
 		public async System.Threading.Tasks.Task<Result> Execute( IActionContext context ) {
-			using ( Mongo mongo = new Mongo( ConnectionString ) ) {
-				mongo.Connect();
+			// The client connects on the first command it sends.
+			MongoClient mongo = new MongoClient( ConnectionString );
+			{
 				Log.DebugFormat( "Connected to {0}", ConnectionString );
 
 				// Only a null Collection falls back to the formId, so an empty string stays empty
@@ -49,17 +51,17 @@ namespace eDocument.Server.BLL.Processing.Actions {
 				Log.DebugFormat( "Got JSON response item: {0}", jsonData );
 
 				// The bytes are decoded as UTF-8 before parsing.
-				mongo[Database][collection].Insert( ToDocument( System.Text.Encoding.UTF8.GetString( jsonData ) ) );
+				await mongo.GetDatabase( Database ).GetCollection<BsonDocument>( collection ).InsertOneAsync( ToDocument( System.Text.Encoding.UTF8.GetString( jsonData ) ) );
 				return Result.SuccessFormat( "Inserted document into database '{0}', collection '{1}'.", Database, collection );
 			}
 		}
 
 
-		// Converts a JSON object string into a Document, recursing through nested objects and
+		// Converts a JSON object string into a BsonDocument, recursing through nested objects and
 		// arrays. JObject.Parse throws if the top level is not an object.
-		internal static Document ToDocument( string json ) {
+		internal static BsonDocument ToDocument( string json ) {
 			JTokenReader reader = new JTokenReader( JObject.Parse( json ) );
-			Document document = new Document();
+			BsonDocument document = new BsonDocument();
 			// The first Read reaches StartObject and the second reaches the first PropertyName. An
 			// empty object "{}" would leave the reader on EndObject, and ReadProperty would throw.
 			reader.Read();
@@ -68,7 +70,7 @@ namespace eDocument.Server.BLL.Processing.Actions {
 			return document;
 		}
 
-		private static bool ReadProperty( Document document, Newtonsoft.Json.JsonReader reader ) {
+		private static bool ReadProperty( BsonDocument document, Newtonsoft.Json.JsonReader reader ) {
 			if ( reader.TokenType != Newtonsoft.Json.JsonToken.PropertyName ) throw new InvalidOperationException( "Expected tokenType to be PropertyName, but was " + reader.TokenType );
 			string key = reader.Value.ToString();
 			reader.Read();
@@ -79,15 +81,15 @@ namespace eDocument.Server.BLL.Processing.Actions {
 			return reader.TokenType != Newtonsoft.Json.JsonToken.EndObject;
 		}
 
-		private static object GetPropertyValue( Newtonsoft.Json.JsonReader reader ) {
+		private static BsonValue GetPropertyValue( Newtonsoft.Json.JsonReader reader ) {
 			if ( reader.TokenType == Newtonsoft.Json.JsonToken.StartObject ) {
-				Document subDocument = new Document();
+				BsonDocument subDocument = new BsonDocument();
 				reader.Read();
 				while ( ReadProperty( subDocument, reader ) ) ;
 				return subDocument;
 			}
 			if ( reader.TokenType == Newtonsoft.Json.JsonToken.StartArray ) {
-				List<object> items = new List<object>();
+				List<BsonValue> items = new List<BsonValue>();
 				reader.Read();
 				// The do-while adds one item before checking for EndArray, so an empty array "[]"
 				// has GetPropertyValue called on EndArray.
@@ -95,11 +97,11 @@ namespace eDocument.Server.BLL.Processing.Actions {
 					items.Add( GetPropertyValue( reader ) );
 					reader.Read();
 				} while ( reader.TokenType != Newtonsoft.Json.JsonToken.EndArray );
-				return items.ToArray();
+				return new BsonArray( items );
 			}
 			// Scalars are returned as the reader's value, such as a string, long, double, bool or
 			// null.
-			return reader.Value;
+			return BsonValue.Create( reader.Value );
 		}
 	}
 }

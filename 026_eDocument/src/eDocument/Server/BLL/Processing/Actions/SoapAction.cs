@@ -1,5 +1,6 @@
 using eDocument.Core.Actions;
 using eDocument.Server.BLL.Processing.ResponseItems;
+using eDocument.Server.SoapReceiverProxy;
 using System;
 using System.Xml;
 using System.Text;

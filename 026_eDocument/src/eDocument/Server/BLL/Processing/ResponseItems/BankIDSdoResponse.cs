@@ -23,16 +23,13 @@ namespace eDocument.Server.BLL.Processing.ResponseItems
 
         public Result Load(IActionContext context)
         {
-            string sdo = context.CoreModel.GetAttachment(new FieldIdentificator("BANKIDSDO"), null, true);
+            // The attachment repository hands the stored attachment back as its bytes.
+            byte[] sdo = context.CoreModel.GetAttachment(new FieldIdentificator("BANKIDSDO"));
 
             if (sdo == null)
                 return Result.Failed("BankIDSdoResponse.LoadItem(): The document contains no BankID signaturess.");
 
-            //sdo is base64 encoded - decode it
-
-            byte[] buffer = Convert.FromBase64String(sdo);
-
-            _binary = buffer;
+            _binary = sdo;
 
             return Result.Ok;
         }

@@ -48,13 +48,13 @@ namespace eDocument.Server.BLL.Processing.ResponseItems
                     if (action.ResponseItemTypes != null)
                     {
                         // Load high timing first.
-                        var itemsAndRespInfosWithHighTiming = new List<Tuple<ResponseItemType, ResponseItemDecorator>>();
+                        var itemsAndRespInfosWithHighTiming = new List<Tuple<global::eDocument.Model.ResponseItemType, ResponseItemDecorator>>();
                         // Load normal timing next.                        
-                        var itemsAndRespInfosWithNormalTiming = new List<Tuple<ResponseItemType, ResponseItemDecorator>>();
+                        var itemsAndRespInfosWithNormalTiming = new List<Tuple<global::eDocument.Model.ResponseItemType, ResponseItemDecorator>>();
                         // Load low timing last.                        
-                        var itemsAndRespInfosWithLowTiming = new List<Tuple<ResponseItemType, ResponseItemDecorator>>();
+                        var itemsAndRespInfosWithLowTiming = new List<Tuple<global::eDocument.Model.ResponseItemType, ResponseItemDecorator>>();
 
-                        foreach (ResponseItemType responseItemTypeRow in action.ResponseItemTypes)
+                        foreach (global::eDocument.Model.ResponseItemType responseItemTypeRow in action.ResponseItemTypes)
                         {
                             // Items already in the context, from an earlier action, are neither
                             // created nor loaded again.
@@ -72,35 +72,35 @@ namespace eDocument.Server.BLL.Processing.ResponseItems
                                 if (responseItemDecorator.ResponseItemAttribute == null ||
                                     responseItemDecorator.ResponseItemAttribute.LoadTiming == eDocument.Core.Actions.ResponseItemAttribute.LoadTimes.Normal)
                                 {
-                                    itemsAndRespInfosWithNormalTiming.Add(new Tuple<ResponseItemType, ResponseItemDecorator>(responseItemTypeRow, responseItemDecorator));
+                                    itemsAndRespInfosWithNormalTiming.Add(new Tuple<global::eDocument.Model.ResponseItemType, ResponseItemDecorator>(responseItemTypeRow, responseItemDecorator));
                                 }
                                 else if (responseItemDecorator.ResponseItemAttribute.LoadTiming == eDocument.Core.Actions.ResponseItemAttribute.LoadTimes.Early)
                                 {
-                                    itemsAndRespInfosWithHighTiming.Add(new Tuple<ResponseItemType, ResponseItemDecorator>(responseItemTypeRow, responseItemDecorator));
+                                    itemsAndRespInfosWithHighTiming.Add(new Tuple<global::eDocument.Model.ResponseItemType, ResponseItemDecorator>(responseItemTypeRow, responseItemDecorator));
                                 }
                                 else if (responseItemDecorator.ResponseItemAttribute.LoadTiming == eDocument.Core.Actions.ResponseItemAttribute.LoadTimes.Late)
                                 {
-                                    itemsAndRespInfosWithLowTiming.Add(new Tuple<ResponseItemType, ResponseItemDecorator>(responseItemTypeRow, responseItemDecorator));
+                                    itemsAndRespInfosWithLowTiming.Add(new Tuple<global::eDocument.Model.ResponseItemType, ResponseItemDecorator>(responseItemTypeRow, responseItemDecorator));
                                 }
                             }
                         }
 
                         // Load high timing first.
-                        foreach (Tuple<ResponseItemType, ResponseItemDecorator> itemAndRespInfo in itemsAndRespInfosWithHighTiming)
+                        foreach (Tuple<global::eDocument.Model.ResponseItemType, ResponseItemDecorator> itemAndRespInfo in itemsAndRespInfosWithHighTiming)
                         {
                             if (!this.LoadItem(runningProcess, out errorMessage, itemAndRespInfo.Item2, itemAndRespInfo.Item1))
                                 return false;
                         }
 
                         // Load normal timing next.
-                        foreach (Tuple<ResponseItemType, ResponseItemDecorator> itemAndRespInfo in itemsAndRespInfosWithNormalTiming)
+                        foreach (Tuple<global::eDocument.Model.ResponseItemType, ResponseItemDecorator> itemAndRespInfo in itemsAndRespInfosWithNormalTiming)
                         {
                             if (!this.LoadItem(runningProcess, out errorMessage, itemAndRespInfo.Item2, itemAndRespInfo.Item1))
                                 return false;
                         }
 
                         // Load low timing last.
-                        foreach (Tuple<ResponseItemType, ResponseItemDecorator> itemAndRespInfo in itemsAndRespInfosWithLowTiming)
+                        foreach (Tuple<global::eDocument.Model.ResponseItemType, ResponseItemDecorator> itemAndRespInfo in itemsAndRespInfosWithLowTiming)
                         {
                             if (!this.LoadItem(runningProcess, out errorMessage, itemAndRespInfo.Item2, itemAndRespInfo.Item1))
                                 return false;
@@ -113,7 +113,7 @@ namespace eDocument.Server.BLL.Processing.ResponseItems
             return true;
         }
 
-        private bool LoadItem(IRunningProcess runningProcess, out string errorMessage, ResponseItemDecorator responseItem, ResponseItemType responseItemTypeRow)
+        private bool LoadItem(IRunningProcess runningProcess, out string errorMessage, ResponseItemDecorator responseItem, global::eDocument.Model.ResponseItemType responseItemTypeRow)
         {
             this._failedItem = responseItem.ResponseItem;
             // The item is added to the context before it loads, so it stays registered even when
@@ -138,7 +138,7 @@ namespace eDocument.Server.BLL.Processing.ResponseItems
         /// </summary>
         public virtual bool Load(IActionContext context, IResponseItem responseItem, out string errorMessage)
         {
-            Result result = responseItem.Load(context);
+            eDocument.Core.Actions.Result result = responseItem.Load(context);
             if (result == null)
             {
                 errorMessage = ERROR_ITEM_RETURNED_NULL;

@@ -87,9 +87,9 @@ namespace eDocument.Server.BLL.Processing.ResponseItems
 		/// IResponseItem&lt;IResponseItem&lt;containedType&gt;[]&gt;. Rows with an empty or
 		/// unloadable TypeName are skipped rather than failing the whole lookup.
 		/// </summary>
-		public List<ResponseItemType> GetResponseItemTypeByContainedType(Type containedType)
+		public List<global::eDocument.Model.ResponseItemType> GetResponseItemTypeByContainedType(Type containedType)
 		{
-			var resultList = new List<ResponseItemType>();
+			var resultList = new List<global::eDocument.Model.ResponseItemType>();
 			var allRows = this._responseItemTypeRepository.GetAll();
 			foreach (var row in allRows)
 			{
@@ -161,7 +161,7 @@ namespace eDocument.Server.BLL.Processing.ResponseItems
 		/// Returns null for closed declarations, so callers must treat null as "use the declared
 		/// types" and not as "no types". NotDeclared throws.
 		/// </summary>
-		public List<ResponseItemType> GetByActionType(Type actionType)
+		public List<global::eDocument.Model.ResponseItemType> GetByActionType(Type actionType)
 		{
 			_log.DebugFormat("GetByActionType({0}) start", actionType.FullName);
 
@@ -180,7 +180,7 @@ namespace eDocument.Server.BLL.Processing.ResponseItems
 			}
 		}
 
-		public List<ResponseItemType> GetByActionTypeID(Guid actionTypeID)
+		public List<global::eDocument.Model.ResponseItemType> GetByActionTypeID(Guid actionTypeID)
 		{
 			using (var db = _dbFactory.CreateDbContext())
 			{
