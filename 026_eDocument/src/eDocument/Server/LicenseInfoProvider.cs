@@ -14,7 +14,7 @@ using Newtonsoft.Json;
 
 namespace eDocument.Server
 {
-    public class LicenseInfoProvider : ILicenseInfoProvider
+    public class LicenseInfoProvider : ILicenseInfoProvider, IApiService
     {
         private readonly IDbFactory _dbFactory;
         private readonly IConfigurationSettings _configurationSettings;
