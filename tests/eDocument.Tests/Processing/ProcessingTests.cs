@@ -119,5 +119,55 @@ namespace eDocument.Tests.Processing
             Assert.True(File.Exists(file), "no " + file);
             Assert.Contains("Kari Nordmann", File.ReadAllText(file));
         }
+
+        [Fact]
+        public void A_response_item_type_that_names_no_loadable_type_fails_the_run_before_any_action()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "processing-" + Guid.NewGuid().ToString("N"), "arkiv");
+            var customerId = Guid.NewGuid();
+            var processId = SaveProcess(customerId, folder, "eDocument.Core.Actions.NoSuchResponseItem, eDocument.Core");
+
+            var result = Run(processId, SubmittedInstance(customerId, "Kari Nordmann"));
+
+            Assert.Equal(ProcessExecutionResult.ResultState.Failed, result.Result);
+            Assert.Contains("Unable to get type: eDocument.Core.Actions.NoSuchResponseItem", result.ErrorMessage);
+            Assert.False(Directory.Exists(folder));
+        }
+
+        [Fact]
+        public void The_system_processes_are_made_once_under_the_system_customer_each_with_its_action()
+        {
+            using (var db = Db())
+            {
+                // The action types, as the API's start registers them from the loaded classes.
+                foreach (var type in new[] { typeof(DynamicProcessAction), typeof(eDocument.Integration.Mail.MailSendAction) })
+                    db.ActionTypes.Add(new ActionType { Id = Guid.NewGuid(), Name = type.Name, Comment = "", TypeName = type.AssemblyQualifiedName });
+                db.SaveChanges();
+            }
+            var dbFactory = new DefaultDbFactory(_connectionString);
+
+            for (int i = 0; i < 2; i++)
+            {
+                using (var db = Db())
+                    DynamicProcessCreator.GetDynamicProcess(db);
+                DynamicProcessCreator.GetMailProcess(dbFactory);
+            }
+
+            using (var db = Db())
+            {
+                var system = DynamicProcessCreator.SystemConsumerId;
+                Assert.Equal("_sys", db.Customers.Single(c => c.Id == system).Username);
+                var processes = db.Processes.Where(p => p.CustomerId == system).OrderBy(p => p.Name).ToList();
+                Assert.Equal(new[] { "E-postkvittering", "sys-dynamic-process" }, processes.Select(p => p.Name).ToArray());
+                foreach (var process in processes)
+                {
+                    var actions = db.ActionOnProcesses.Where(x => x.ProcessId == process.Id).Select(x => x.Action).ToList();
+                    Assert.Single(actions);
+                    Assert.Equal(system, actions[0].CustomerId);
+                }
+                var mailAction = db.Actions.Single(a => a.Name == "E-postkvittering");
+                Assert.True(Newtonsoft.Json.Linq.JObject.Parse(mailAction.Comment).Value<bool>("IsMailReceiptSetup"), mailAction.Comment);
+            }
+        }
     }
 }
