@@ -22,8 +22,8 @@ namespace eDocument.Api.Core.Handlers.Model
     /// </summary>
     public class AddRowHandler : IApiService
     {
-        private readonly IExecutionContextFactory _executionContextFactory;
-        public AddRowHandler(IExecutionContextFactory executionContextFactory)
+        private readonly Processing.IExecutionContextFactory _executionContextFactory;
+        public AddRowHandler(Processing.IExecutionContextFactory executionContextFactory)
         {
             _executionContextFactory = executionContextFactory;
         }
@@ -69,7 +69,7 @@ namespace eDocument.Api.Core.Handlers.Model
                 var apiUser = request.ApiUser;
                 // The execution context is created after the row is added because it needs the
                 // template id from the deserialized model.
-                var executionContext = _executionContextFactory.CreateContext(apiUser, request.CustomerUsername, model.eDocumentTemplateID);
+                var executionContext = _executionContextFactory.CreateContext(apiUser, request.CustomerUsername, model.eDocumentTemplateID, null);
 
 
                 // Any() on a null sequence throws, so this line relies on GetFieldsOfInterface
@@ -96,7 +96,7 @@ namespace eDocument.Api.Core.Handlers.Model
 
                 // Relations are looked up on the container's parent, not on the whole form, so
                 // relations defined elsewhere are never run here.
-                var fieldrelations = field.Parent.GetFieldsOfType<FieldRelation>();
+                var fieldrelations = field.Parent.GetFieldsOfType<FieldRelation>(false);
                 if (fieldrelations != null)
                 {
                     // Relations run one after another, unlike the prefills, so each one sees the

@@ -198,7 +198,7 @@ namespace eDocument.Api.Core.Handlers.Admin
             {
                 Id = adminUser.Id.ToString(),
                 EMail = adminUser.Email.ToLower(),
-                SecurityLevel = SecurityLevel.Basic,
+                SecurityLevel = 1,
                 IdleTimeoutMinutes = _configurationSettings.JwtTokenLifetimeMinutes,
                 DisplayName = adminUser.DisplayName,
                 AdminUserId = adminUser.Id.ToString()

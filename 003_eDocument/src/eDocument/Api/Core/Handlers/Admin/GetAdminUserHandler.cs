@@ -12,6 +12,7 @@ using System.Net;
 using System.Threading.Tasks;
 
 namespace eDocument.Api.Core.Handlers.Admin {
+    using Customer = eDocument.Model.Customer;
 
     /// <summary>
     /// Builds the administrator's profile: reachable customers with roles and licensed modules,

@@ -8,6 +8,7 @@ using Newtonsoft.Json.Linq;
 namespace eDocument.Api.Core.Handlers.Designer
 {
     using eDocument.Core.Web;
+    using Customer = eDocument.Model.Customer;
 
     public class DesignerApi : IDesignerApi, IApiService
     {

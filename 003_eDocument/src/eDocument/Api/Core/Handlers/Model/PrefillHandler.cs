@@ -21,9 +21,9 @@ namespace eDocument.Api.Core.Handlers.Model
     /// </summary>
     public class PrefillHandler : IApiService
     {
-        private readonly IExecutionContextFactory _executionContextFactory;
+        private readonly Processing.IExecutionContextFactory _executionContextFactory;
 
-        public PrefillHandler(IExecutionContextFactory executionContextFactory)
+        public PrefillHandler(Processing.IExecutionContextFactory executionContextFactory)
         {
             _executionContextFactory = executionContextFactory;
         }

@@ -54,16 +54,16 @@ namespace eDocument.Api.Core.Handlers.Model
                 if (!string.IsNullOrEmpty(containerId))
                     fieldIdentificator = new FieldIdentificator(containerId);
                 model.StartTracking();
-                var validateResult = validationable.Validate(new ValidateRequest(ValidationMode.Default, model, form, fieldIdentificator));
+                var validateResult = validationable.Validate(new ValidateRequest(ValidationMode.Strict, model, form, fieldIdentificator));
                 // The result may name no field; a BaseValidator then falls back to the field it
                 // validates, and anything else gets no error written.
-                Field field2 = validateResult.Field;
+                eDocument.Controls.Field field2 = validateResult.Field;
                 if (field2 == null)
                 {
                     var bv = validationable as BaseValidator;
                     if (bv != null)
                     {
-                        field2 = bv.GetFieldToValidate(model) as Field;
+                        field2 = bv.GetFieldToValidate(model) as eDocument.Controls.Field;
                     }
                 }
                 if (field2 != null)
