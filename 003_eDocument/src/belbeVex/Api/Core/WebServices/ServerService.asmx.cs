@@ -11,7 +11,7 @@ namespace eDocument.Api.Core.WebServices
     /// <summary>
     /// Web service for the server
     /// </summary>
-    [WebService(Namespace = "http://docservice.example/")]
+    [WebService(Namespace = "http://tempservice.example/")]
     [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
     [System.ComponentModel.ToolboxItem(false)]
     public class ServerService : WebService
