@@ -2,16 +2,20 @@
 # Serves a web app's site folder on http://127.0.0.1:<port>/ the way a server does: nginx in front of
 # fastcgi-mono-server4 (IIS's place), both bound to 127.0.0.1.
 #   bash build/serve.sh <site folder> <port> [<build output>]
-# The site's bin/ gets the built assemblies (by default bin/<name of the site folder>/Debug of
-# `dotnet build`; bin/ is not committed). nginx's config is generated into a temp folder; the FastCGI
-# server listens on 127.0.0.1:<port + 1> (FASTCGI_PORT chooses another). Runs in the foreground until it
-# is stopped (Ctrl-C or SIGTERM), then stops both servers; it also stops when either of them ends.
+# The site folder may also be named as sites/<name> is, by its name alone. The site's bin/ gets the
+# built assemblies (by default bin/<name of the site folder>/Debug of `dotnet build`, or the library's
+# bin/eDocument.Core/Debug for a site that has no project of its own; bin/ is not committed).
+# nginx's config is generated into a temp folder; the FastCGI server listens on 127.0.0.1:<port + 1>
+# (FASTCGI_PORT chooses another). Runs in the foreground until it is stopped (Ctrl-C or SIGTERM), then
+# stops both servers; it also stops when either of them ends.
 set -eu
 cd "$(dirname "$0")/.."
 if [ $# -lt 2 ]; then echo "usage: $0 <site folder> <port> [<build output>]" >&2; exit 2; fi
+if [ ! -d "$1" ] && [ -d "sites/$1" ]; then set -- "sites/$1" "${@:2}"; fi
 site=$(cd "$1" && pwd)
 port=$2
 out=${3:-bin/$(basename "$site")/Debug}
+if [ $# -lt 3 ] && [ ! -d "$out" ] && [ ! -d "build/$(basename "$site")" ]; then out=bin/eDocument.Core/Debug; fi
 fport=${FASTCGI_PORT:-$((port + 1))}
 export PATH="$PATH:/usr/sbin"
 

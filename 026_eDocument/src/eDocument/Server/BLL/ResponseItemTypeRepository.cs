@@ -37,13 +37,13 @@ namespace eDocument.Server.BLL
             StringBuilder sb = new StringBuilder();
             using (PriroroContext context = _dbFactory.CreateDbContext())
             { 
-                List<ResponseItemTypeOnAction> typeOnActionRows = context.ResponseItemTypeOnActions.AsNoTracking().Where(x => x.ResponseItemTypeId == row.Id).ToList();
+                List<global::eDocument.Model.ResponseItemTypeOnAction> typeOnActionRows = context.ResponseItemTypeOnActions.AsNoTracking().Where(x => x.ResponseItemTypeId == row.Id).ToList();
                 bool result = false;
-                foreach (ResponseItemTypeOnAction typeOnActionRow in typeOnActionRows)
+                foreach (global::eDocument.Model.ResponseItemTypeOnAction typeOnActionRow in typeOnActionRows)
                 {
                     result = true;
                     // Single throws if a link row refers to a missing action.
-                    Model.Action actionRow = context.Actions.AsNoTracking().Single(a => a.Id == typeOnActionRow.ActionId);
+                    global::eDocument.Model.Action actionRow = context.Actions.AsNoTracking().Single(a => a.Id == typeOnActionRow.ActionId);
                     sb.Append(actionRow.Name + ", ");  
                 }
                 usages = sb.ToString();

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" Class="eDocument.Server.AdministratorService, eDocument.Core" %>
