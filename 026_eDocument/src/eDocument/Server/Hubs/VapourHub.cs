@@ -12,13 +12,26 @@ namespace eDocument.Server.Hubs
     /// Tracks one live connection per client token in the database and pushes signals to connected
     /// clients.
     /// </summary>
-    public class VapourHub : Hub, IVapourHub
+    public class VapourHub : Hub, IVapourHub, eDocument.Api.Common.IVapourHub
     {
         /// <summary>
         /// Static and set once through SetDbFactory; Connect and OnDisconnected use it without a
         /// null check, so it must be set before the first client connects.
         /// </summary>
         private static IDbFactory _dbFactory;
+
+        /// <summary>
+        /// Returns false without sending anything when the client has no recorded connection id; a
+        /// true result only means the message was queued.
+        /// </summary>
+        public static bool NotifyClientOfRestart(Bundle bundle, VapourClient client)
+        {
+            var isConnected = !String.IsNullOrWhiteSpace(client.ConnectionId);
+            if (!isConnected) return false;
+            var hubRuntime = GlobalHost.ConnectionManager.GetHubContext<VapourHub>();
+            hubRuntime.Clients.Client(client.ConnectionId).restartBundle(new { BundleId = bundle.Id.ToString(), Token = bundle.Token });
+            return true;
+        }
 
         /// <summary>
         /// Notifies the client that a Delivery (with all Chunks) has been sent to the server

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" Class="eDocument.Api.Core.WebServices.ServerService, eDocument.Core" %>
