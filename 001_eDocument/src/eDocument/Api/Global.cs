@@ -3,7 +3,6 @@ using System.Linq;
 using System.Reflection;
 using System.Web.Compilation;
 using eDocument.Api.Core;
-using eDocument.Api.Core.WebServices;
 using eDocument.Core.Web;
 using eDocument.Model;
 using eDocument.Server.Hubs;
@@ -28,8 +27,6 @@ namespace eDocument.Api
             State = new ApiState(new DefaultDbFactory(), settings, new FileSystem(), new DefaultClock(), assemblies, true);
             State.CreateDirectories();
             ServiceUtil.SetServicgalneLin(State.ServicgalneLin);
-            AdministratorService.SetServicgalneLin(State.ServicgalneLin);
-            DesignerService.ServicgalneLin = State.ServicgalneLin;
             VapourHub.SetDbFactory(State.DbFactory);
         }
 

@@ -8,7 +8,7 @@ using System.Web.Compilation;
 using System.Web.Http;
 using Common.Logging;
 using eDocument.Api.Filters;
-using eDocument.Server.WorkflowTimeoutScheduler;
+using WorkflowTimeoutChecker = eDocument.Server.WorkflowTimeoutScheduler.WorkflowTimeoutCheckerJob;
 using eDocument.Server;
 using eDocument.Model;
 using Newtonsoft.Json;

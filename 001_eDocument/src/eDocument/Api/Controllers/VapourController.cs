@@ -1,13 +1,10 @@
 using Autofac;
 using Common.Logging;
 using eDocument.Api.Filters;
-using eDocument.Api.RestControllers.Binders;
 using eDocument.Core.Actions;
 using eDocument.Core.Model;
-using eDocument.Core.Model.Plumber.DataModel.Implementation;
 using eDocument.Core.Web;
 using eDocument.Core.Web.Filters;
-using eDocument.Core.Web.Token.Filters;
 using eDocument.DOM;
 using eDocument.Model;
 using eDocument.Server;
@@ -19,7 +16,6 @@ using eDocument.Server.Common;
 using eDocument.Server.DAL;
 using eDocument.Server.Model;
 using eDocument.Server.Model.Responses;
-using eDocument.Server.Web.ProcessRouter;
 using Ionic.Zip;
 using Microsoft.AspNet.Identity;
 using Newtonsoft.Json;
@@ -341,7 +337,7 @@ namespace eDocument.Api.Controllers
             }
         }
 
-        private static void InitializePotentialXslTransformAction(IProcess process, ProcessContext context)
+        private static void InitializePotentialXslTransformAction(IRunningProcess process, ProcessContext context)
         {
             if (process.Actions != null)
             {
