@@ -30,7 +30,7 @@ namespace eDocument.Tests.Viewer
     {
         // A local stand-in for the server's ViewerService.asmx: answers each call with the response
         // the viewer's client reads, the template being a small form of two pages.
-        private sealed class Server : IDisposable
+        internal sealed class Server : IDisposable
         {
             private const string Ns = "http://docservice.example/";
             private readonly HttpListener _listener = new HttpListener();
@@ -205,7 +205,7 @@ namespace eDocument.Tests.Viewer
             }
         }
 
-        private static priroRo SmallForm()
+        internal static priroRo SmallForm()
         {
             priroRo form;
             TextBox name, address;

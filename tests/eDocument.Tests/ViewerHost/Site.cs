@@ -1,0 +1,99 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Xml.Linq;
+using eDocument.Tests.SqlServer;
+
+namespace eDocument.Tests.ViewerHost
+{
+    /// <summary>
+    /// A web app as it runs: a copy of a site folder (sites/&lt;name&gt;, or one the test writes) served with its build
+    /// output by build/serve.sh (nginx and fastcgi-mono-server4) on free ports of 127.0.0.1, its Web.config changed by
+    /// the test first. Ready once the given path answers.
+    /// </summary>
+    public sealed class Site : IDisposable
+    {
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "site-" + Guid.NewGuid().ToString("N"));
+        private readonly Process _serve;
+        private readonly StringBuilder _output = new StringBuilder();
+        public readonly HttpClient Http = new HttpClient { Timeout = TimeSpan.FromSeconds(120) };
+        public readonly string Url;
+        public readonly string Folder;
+
+        public Site(string name, string buildOutput, Action<string> write, Action<XDocument> configure, string readyPath)
+        {
+            int port = FreePort(), fastCgiPort = FreePort();
+            Url = "http://127.0.0.1:" + port + "/";
+            Folder = Path.Combine(_folder, name);
+            var source = Path.Combine(StandIn.Root, "sites", name);
+            Directory.CreateDirectory(Folder);
+            if (Directory.Exists(source))
+                foreach (var file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
+                {
+                    if (file.Substring(source.Length).StartsWith("/bin/")) continue;
+                    var target = Folder + file.Substring(source.Length);
+                    Directory.CreateDirectory(Path.GetDirectoryName(target));
+                    File.Copy(file, target);
+                }
+            write?.Invoke(Folder);
+            var configFile = Path.Combine(Folder, "Web.config");
+            var config = XDocument.Load(configFile);
+            configure?.Invoke(config);
+            config.Save(configFile);
+
+            var start = new ProcessStartInfo("bash", $"build/serve.sh \"{Folder}\" {port} \"{buildOutput}\"")
+            {
+                WorkingDirectory = StandIn.Root, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true
+            };
+            start.EnvironmentVariables["FASTCGI_PORT"] = fastCgiPort.ToString();
+            _serve = Process.Start(start);
+            _serve.OutputDataReceived += (s, e) => { lock (_output) _output.AppendLine(e.Data); };
+            _serve.ErrorDataReceived += (s, e) => { lock (_output) _output.AppendLine(e.Data); };
+            _serve.BeginOutputReadLine();
+            _serve.BeginErrorReadLine();
+            for (var waited = Stopwatch.StartNew(); ; Thread.Sleep(500))
+            {
+                try
+                {
+                    if (Http.GetAsync(Url + readyPath).Result.StatusCode != HttpStatusCode.BadGateway) break;
+                }
+                catch (AggregateException) { }
+                if (_serve.HasExited || waited.Elapsed > TimeSpan.FromSeconds(120))
+                    throw new Exception(name + " did not start:\n" + Output);
+            }
+        }
+
+        public string Output
+        {
+            get { lock (_output) return _output.ToString(); }
+        }
+
+        public static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        public string Get(string path, out HttpStatusCode status)
+        {
+            var response = Http.GetAsync(Url + path).Result;
+            status = response.StatusCode;
+            return response.Content.ReadAsStringAsync().Result;
+        }
+
+        public void Dispose()
+        {
+            Process.Start("kill", "-TERM " + _serve.Id).WaitForExit();
+            _serve.WaitForExit(30000);
+            Directory.Delete(_folder, true);
+        }
+    }
+}
