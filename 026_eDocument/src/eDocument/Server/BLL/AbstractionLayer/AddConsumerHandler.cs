@@ -29,7 +29,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
                 return this.FailFormat("Missing required parameter - username");
             }
 
-            Consumer consumerBLL = new Consumer();
+            var consumerBLL = new global::eDocument.Server.DAL.Consumer();
             var consumerRow = consumerBLL.GetByUsername(request.Username);
             if ((!request.Force) && consumerRow != null)
             {

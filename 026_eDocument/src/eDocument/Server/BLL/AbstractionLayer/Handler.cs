@@ -36,6 +36,15 @@ namespace eDocument.Server.BLL.AbstractionLayer
         }
 
         /// <summary>
+        /// The form the consumer commands (Add/RemoveConsumerHandler) call, with false: the consumer
+        /// is authenticated as above (an admin user's sign-in is not taken here).
+        /// </summary>
+        public bool AuthenticateConsumer(Request request, bool allowAdminUser)
+        {
+            return AuthenticateConsumer(request, ConsumerRepository);
+        }
+
+        /// <summary>
         /// Finds the customer the request's credentials name and makes it the Consumer. In-process
         /// callers (ServiceUtil.CreateRequest) send the username alone; a password, when sent, must match.
         /// </summary>
