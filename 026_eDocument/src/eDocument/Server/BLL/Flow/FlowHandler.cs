@@ -173,7 +173,7 @@ namespace eDocument.Server.BLL.Flow
             }
         }
 
-        private void UpdateFlowMeta(FlowObjectMeta[] flowObjectMeta, string loggedInUsername, FlowObject flowObject, string ADManagerUsername, FlowRule flowRule)
+        private void UpdateFlowMeta(FlowObjectMeta[] flowObjectMeta, string loggedInUsername, global::eDocument.Model.FlowObject flowObject, string ADManagerUsername, FlowRule flowRule)
         {
             using (var db = _dbFactory.CreateDbContext())
             {
@@ -341,7 +341,7 @@ namespace eDocument.Server.BLL.Flow
         /// <summary>
         /// Check if current status in instance-row matches from-status in the rule being executed.
         /// </summary>
-        private void AssertAppropriateCurrentStatusForRuleExecution(Guid instanceId, FlowObject flowObject, FlowRule flowRule)
+        private void AssertAppropriateCurrentStatusForRuleExecution(Guid instanceId, global::eDocument.Model.FlowObject flowObject, FlowRule flowRule)
         {
             if (flowObject.CurrentFlowStatusId != flowRule.FromStatusId)
             {
@@ -487,7 +487,7 @@ namespace eDocument.Server.BLL.Flow
                     {
                         if (l.UserField != null)
                         {
-                            var userName = l.UserField.GetStringValue(model);
+                            var userName = l.UserField.GetStringValue(model, null);
                             if (!string.IsNullOrWhiteSpace(userName))
                             {
                                 // Only non-blank names are stored, so a field cleared in the model
@@ -510,7 +510,7 @@ namespace eDocument.Server.BLL.Flow
                 return targetUserId;
 
             // get not hashed username 
-            var username = rightLayer.UserField.GetStringValue(model);
+            var username = rightLayer.UserField.GetStringValue(model, null);
             // A timeout may run when the field no longer holds a value, so it falls back to the
             // name recorded by the last forward rule.
             if (isTimeoutRule && string.IsNullOrWhiteSpace(username))
@@ -519,16 +519,16 @@ namespace eDocument.Server.BLL.Flow
             if (string.IsNullOrWhiteSpace(username)) return targetUserId;
 
             // Find the SubmitUser row corresponding to this username.
-            SubmitUser submitUserRow;
+            global::eDocument.Model.SubmitUser submitUserRow;
             // A user who is not yet known is created on the spot, so an assignee can be set before
             // that user has ever submitted.
-            if (rightLayer.Data == DictionaryPropertyLayerStorage.PropertyLayer.UserData.Username)
+            if (rightLayer.Data == DictionaryPropertyLayerStorage.PropertyLayer.UserData.UserId)
             {
                 var hashedUsername = ApiUser.GetHashedUserId(username); // in db we store hashed username
                 submitUserRow = db.SubmitUsers.FirstOrDefault(u => u.Username == hashedUsername);
                 if (submitUserRow == null)
                 {
-                    submitUserRow = new SubmitUser
+                    submitUserRow = new global::eDocument.Model.SubmitUser
                     {
                         Id = Guid.NewGuid(),
                         Username = hashedUsername,
@@ -550,7 +550,7 @@ namespace eDocument.Server.BLL.Flow
                 if (submitUserRow == null)
                 {
                     var hashedUsername = ApiUser.GetHashedUserId(email); // in db we store hashed username
-                    submitUserRow = new SubmitUser
+                    submitUserRow = new global::eDocument.Model.SubmitUser
                     {
                         Id = Guid.NewGuid(),
                         Username = hashedUsername,
@@ -692,17 +692,17 @@ namespace eDocument.Server.BLL.Flow
             }
         }
 
-        private void PersistFlowChanges(string loggedInUsername, FlowObject flowObject, FlowRule flowRule, PriroroContext db)
+        private void PersistFlowChanges(string loggedInUsername, global::eDocument.Model.FlowObject flowObject, FlowRule flowRule, PriroroContext db)
         {
             CreateFlowHistory(loggedInUsername, flowObject, flowRule);
             db.SaveChanges();
         }
 
-        private void CreateFlowHistory(string loggedInUsername, FlowObject flowObject, FlowRule flowRule, string comment = null)
+        private void CreateFlowHistory(string loggedInUsername, global::eDocument.Model.FlowObject flowObject, FlowRule flowRule, string comment = null)
         {
             using (var context = _dbFactory.CreateDbContext())
             {
-                var flowHistory = new FlowHistory();
+                var flowHistory = new global::eDocument.Model.FlowHistory();
 
                 flowHistory.Id = Guid.NewGuid();
 
@@ -732,7 +732,7 @@ namespace eDocument.Server.BLL.Flow
             }
         }
 
-        private string AdStuff(string loggedInUsername, FlowRule flowRule, FlowObject flowObject)
+        private string AdStuff(string loggedInUsername, FlowRule flowRule, global::eDocument.Model.FlowObject flowObject)
         {
             string ADMANAGER = string.Empty;
 
@@ -817,19 +817,19 @@ namespace eDocument.Server.BLL.Flow
             var actionTextReplacer = new ActionTextReplacer();
             
             bool includeCaption;
-            caseTitle = actionTextReplacer.ReplaceWithFieldValues(actionTextObject: caseTitle, eDocument: priroRo, coreModel: model, stripCaptions: false, includeCaption: out includeCaption);
+            caseTitle = actionTextReplacer.ReplaceWithFieldValues(caseTitle, priroRo, model, false, out includeCaption);
             caseTitle = ActionTextReplacer.ReplaceTemplate(caseTitle, template);
             caseTitle = ActionTextReplacer.ReplaceModel(caseTitle, model);
 
             return caseTitle;
         }
 
-        private FlowObject EnsureFlowObject(Guid instanceId, FlowProcess flowProcess, PriroroContext db)
+        private global::eDocument.Model.FlowObject EnsureFlowObject(Guid instanceId, FlowProcess flowProcess, PriroroContext db)
         {
             var flowObject = db.FlowObjects.SingleOrDefault(o => o.InstanceId == instanceId);
             if (flowObject == null)
             {
-                flowObject = new FlowObject();
+                flowObject = new global::eDocument.Model.FlowObject();
                 db.FlowObjects.Add(flowObject);
                 flowObject.Id = Guid.NewGuid();
                 flowObject.InstanceId = instanceId;
@@ -841,7 +841,7 @@ namespace eDocument.Server.BLL.Flow
             return flowObject;
         }
 
-        private FlowProcess GetFlowProcess(Subscription subscription)
+        private FlowProcess GetFlowProcess(global::eDocument.Model.Subscription subscription)
         {
             FlowProcess result;
             if (subscription != null && subscription.FlowProcessId.HasValue)
@@ -859,7 +859,7 @@ namespace eDocument.Server.BLL.Flow
         private FlowRule GetFlowRule(
             FlowType flowType, 
             string flowruleName, 
-            FlowObject flowObject, FlowProcess flowProcess)
+            global::eDocument.Model.FlowObject flowObject, FlowProcess flowProcess)
         {
             FlowRule result;
             using (var db = _dbFactory.CreateDbContext())
