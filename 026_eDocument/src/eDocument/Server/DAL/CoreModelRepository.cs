@@ -12,7 +12,7 @@ using eDocument.Server.BLL.AbstractionLayer;
 
 namespace eDocument.Server.DAL
 {
-    public class CoreModelRepository : ICoreModelRepository
+    public class CoreModelRepository : ICoreModelRepository, eDocument.Api.Common.IApiService
     {
         private readonly TemplateVersionRepository _templateVersionRepository;
         private readonly InstanceRepository _instanceRepository;
@@ -158,7 +158,7 @@ namespace eDocument.Server.DAL
         }
 
 
-        private void EnsureCoreModelMeta(ICoreModel model, Instance eDocumentInstanceRow)
+        private void EnsureCoreModelMeta(ICoreModel model, global::eDocument.Model.Instance eDocumentInstanceRow)
         {
             if (model == null) { throw new ArgumentNullException("model"); }
             if (eDocumentInstanceRow == null) { throw new ArgumentNullException("eDocumentInstanceRow"); }
