@@ -79,30 +79,43 @@ namespace eDocument.Tests.Processing
             }
         }
 
-        /// <summary>A submitted instance of a one-field form, with its context as ProcessContextFactory fills it.</summary>
+        /// <summary>A submitted instance of a one-field form, stored, with its context as ProcessContextFactory fills it.</summary>
         private ProcessContext SubmittedInstance(Guid customerId, string name)
         {
             priroRo form;
             TextBox field;
             new FormBuilder(FormBuilder.ModelIdentifier.FieldName).Form(out form).Page("p", "Søknad").Field("navn", out field);
-            var instance = new Instance { Id = Guid.NewGuid(), CustomerId = customerId, TemplateVersionId = Guid.NewGuid(), RefId = "AB12CD", Name = "Søknad", IsSubmitted = true, CreatedOn = DateTime.Now };
+            var template = new Template { Id = Guid.NewGuid(), FormId = "F1", Name = "Søknad", CustomerId = customerId, CreatedOn = DateTime.Now };
+            var version = new TemplateVersion { Id = Guid.NewGuid(), TemplateId = template.Id, CreatedOn = DateTime.Now, Version = 1, Comment = "" };
+            var instance = new Instance { Id = Guid.NewGuid(), CustomerId = customerId, TemplateVersionId = version.Id, RefId = "AB12CD", Name = "Søknad", IsSubmitted = true, CreatedOn = DateTime.Now };
+            using (var db = Db())
+            {
+                db.Customers.Add(new Customer { Id = customerId, Username = "kommune", Name = "Kommunen", CreatedOn = DateTime.Now });
+                db.Templates.Add(template);
+                db.TemplateVersions.Add(version);
+                db.Instances.Add(instance);
+                db.SaveChanges();
+            }
             var context = _services.Resolve<ProcessContext>();
-            // The two that only the factory sets.
+            // The three that only the factory sets. The invoking customer stays unset: the action factory would
+            // ask the licence for it.
             typeof(ProcessContext).GetProperty("ProcessModes").SetValue(context, ProcessModes.New);
             typeof(ProcessContext).GetProperty("Instance").SetValue(context, instance);
+            typeof(ProcessContext).GetProperty("PersistExecutionResult").SetValue(context, true);
             context.Document = form;
             context.CoreModel = new ModelBuilder().SetValue(field, name).Model;
             context.CoreModel.ReferenceNumber = instance.RefId;
-            context.Template = new Template { Id = Guid.NewGuid(), FormId = "F1", Name = "Søknad", CustomerId = customerId };
+            context.Template = template;
             return context;
         }
 
         private ProcessExecutionResult Run(Guid processId, ProcessContext context)
         {
-            string error;
-            var process = _services.Resolve<IProcessFactory>().GetProcess(processId, context, out error);
-            Assert.True(process != null, error);
-            return _services.Resolve<IProcessRunner>().Run(process).Result;
+            // The handler as the container makes it, less its context factory (the context is made above): the
+            // factory's core model repository is not in the build yet.
+            var handler = new ProcessHandler(_services.Resolve<IProcessResolver>(), _services.Resolve<IProcessFactory>(), null,
+                _services.Resolve<IProcessResultPersistor>(), _services.Resolve<IProcessRunner>(), _services.Resolve<eDocument.Server.BLL.InstanceRepository>(), _services.Resolve<IDbFactory>());
+            return handler.ExecuteProcess(new ResolvedProcess(processId), context).Result;
         }
 
         [Fact]
@@ -111,8 +124,9 @@ namespace eDocument.Tests.Processing
             var folder = Path.Combine(Path.GetTempPath(), "processing-" + Guid.NewGuid().ToString("N"), "arkiv");
             var customerId = Guid.NewGuid();
             var processId = SaveProcess(customerId, folder, TypeName<XmlResponseItem>());
+            var context = SubmittedInstance(customerId, "Kari Nordmann");
 
-            var result = Run(processId, SubmittedInstance(customerId, "Kari Nordmann"));
+            var result = Run(processId, context);
 
             Assert.True(result.Result == ProcessExecutionResult.ResultState.Success, result.ErrorMessage + result.Exception);
             var file = Path.Combine(folder, "AB12CD.xml");
@@ -167,6 +181,31 @@ namespace eDocument.Tests.Processing
                 }
                 var mailAction = db.Actions.Single(a => a.Name == "E-postkvittering");
                 Assert.True(Newtonsoft.Json.Linq.JObject.Parse(mailAction.Comment).Value<bool>("IsMailReceiptSetup"), mailAction.Comment);
+            }
+        }
+
+        [Fact]
+        public void A_failed_action_is_recorded_as_an_aborted_process_with_its_reason()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "processing-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(root);
+            // A file stands where the action's folder should be made.
+            File.WriteAllText(Path.Combine(root, "arkiv"), "");
+            var customerId = Guid.NewGuid();
+            var processId = SaveProcess(customerId, Path.Combine(root, "arkiv", "skjema"), TypeName<XmlResponseItem>());
+            var context = SubmittedInstance(customerId, "Kari Nordmann");
+
+            var result = Run(processId, context);
+
+            Assert.Equal(ProcessExecutionResult.ResultState.Failed, result.Result);
+            using (var db = Db())
+            {
+                var aborted = db.AbortedProcesses.Single(a => a.InstanceId == context.Instance.Id);
+                Assert.Equal(processId, aborted.ProcessId);
+                Assert.Equal(customerId, aborted.CustomerId);
+                Assert.Contains("does not exist, and an exception occured while trying to create it", aborted.Description);
+                Assert.False(aborted.IsPending);
+                Assert.Empty(db.ExecutedProcess.Where(e => e.InstanceId == context.Instance.Id));
             }
         }
     }
