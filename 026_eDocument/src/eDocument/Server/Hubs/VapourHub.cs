@@ -21,6 +21,19 @@ namespace eDocument.Server.Hubs
         private static IDbFactory _dbFactory;
 
         /// <summary>
+        /// Returns false without sending anything when the client has no recorded connection id; a
+        /// true result only means the message was queued.
+        /// </summary>
+        public static bool NotifyClientOfRestart(Bundle bundle, VapourClient client)
+        {
+            var isConnected = !String.IsNullOrWhiteSpace(client.ConnectionId);
+            if (!isConnected) return false;
+            var hubRuntime = GlobalHost.ConnectionManager.GetHubContext<VapourHub>();
+            hubRuntime.Clients.Client(client.ConnectionId).restartBundle(new { BundleId = bundle.Id.ToString(), Token = bundle.Token });
+            return true;
+        }
+
+        /// <summary>
         /// Notifies the client that a Delivery (with all Chunks) has been sent to the server
         /// and the server is ready to process the Chunks.
         /// </summary>
