@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.IO.Abstractions;
 using System.Linq;
-using System.Reflection;
-using Autofac;
 using eDocument.Api.Common;
 using eDocument.Api.Core;
 using eDocument.Controls;
@@ -29,25 +27,22 @@ namespace eDocument.Tests.Processing
 {
     /// <summary>
     /// The server's processing engine on a database made from db/ (through the SQL Server stand-in), its services
-    /// joined as the API's start joins them: every IApiService of the library registered as itself and its interfaces.
+    /// joined as the programs' start joins them (ApiState: the library's services, and its action and response item
+    /// types reflected into the database).
     /// </summary>
-    public class ProcessingTests
+    public class ProcessingTests : IDisposable
     {
         private readonly string _connectionString = StandIn.CreateDatabase("eDocument.sql", "dal.sql", "procedures/*.sql");
-        private readonly AutofacServicgalneLin _services = new AutofacServicgalneLin();
+        private readonly ApiState _api;
+        private readonly IServicgalneLin _services;
 
         public ProcessingTests()
         {
-            var services = _services;
-            services.Register(b => b.RegisterInstance(services).As<IScopedServicgalneLin>().As<IServicgalneLin>());
-            services.Register(b => b.RegisterInstance<IDbFactory>(new DefaultDbFactory(_connectionString)));
-            services.Register(b => b.RegisterInstance<IFileSystem>(new FileSystem()));
-            services.Register(b => b.RegisterInstance<IClock>(new DefaultClock()));
-            services.Register(b => b.RegisterInstance<IConfigurationSettings>(new ServerConfigurationSettings()));
-            foreach (var type in typeof(ProcessHandler).Assembly.GetTypes().Where(t => t.IsClass && !t.IsAbstract && !t.IsGenericTypeDefinition
-                         && (typeof(IApiService).IsAssignableFrom(t) || typeof(IAction).IsAssignableFrom(t) || typeof(IResponseItem).IsAssignableFrom(t))))
-                services.Register(b => b.RegisterType(type).AsSelf().AsImplementedInterfaces());
+            _api = new ApiState(new DefaultDbFactory(_connectionString), new ServerConfigurationSettings(), new FileSystem(), new DefaultClock(), new[] { typeof(ApiState).Assembly });
+            _services = _api.ServicgalneLin;
         }
+
+        public void Dispose() => _api.Dispose();
 
         private PriroroContext Db() => new DefaultDbFactory(_connectionString).CreateDbContext();
 
@@ -58,22 +53,20 @@ namespace eDocument.Tests.Processing
         {
             using (var db = Db())
             {
-                var actionType = new ActionType { Id = Guid.NewGuid(), Name = "Lagre til filsystem", Comment = "", TypeName = TypeName<FileSystemSendAction>() };
-                var itemType = new ResponseItemType { Id = Guid.NewGuid(), Name = "XML", Comment = "", Caption = "XML", TypeName = responseItemTypeName };
+                var actionTypeName = TypeName<FileSystemSendAction>();
+                var actionType = db.ActionTypes.Single(t => t.TypeName == actionTypeName);
+                var itemType = db.ResponseItemTypes.SingleOrDefault(t => t.TypeName == responseItemTypeName);
+                if (itemType == null)
+                    db.ResponseItemTypes.Add(itemType = new ResponseItemType { Id = Guid.NewGuid(), Name = "XML", Comment = "", Caption = "XML", TypeName = responseItemTypeName });
                 var process = new eDocument.Model.Process("Arkiv", customerId);
                 var action = new Action("Lagre", actionType.Id, customerId);
-                db.ActionTypes.Add(actionType);
-                db.ResponseItemTypes.Add(itemType);
                 db.Processes.Add(process);
                 db.Actions.Add(action);
                 db.ActionOnProcesses.Add(new ActionOnProcess(action.Id, process.Id, 0));
                 db.ResponseItemTypeOnActions.Add(new ResponseItemTypeOnAction { Id = Guid.NewGuid(), ActionId = action.Id, ResponseItemTypeId = itemType.Id, Comment = "" });
                 // The action's settings, as the administrator stores them for the properties' parameters.
-                foreach (var setting in new[] { Tuple.Create("9F02B85D-03F2-4fd8-8A4F-209FE4D0DCC6", "Path", path), Tuple.Create("42F23851-A942-4E7C-B00A-1E21E1A8899E", "FilenamePattern", "{eDocumentInstance.ReferenceNumber}.{File.Extension}") })
-                {
-                    db.Parameters.Add(new Parameter { Id = new Guid(setting.Item1), ActionTypeId = actionType.Id, Name = setting.Item2 });
-                    db.ParametersOnActions.Add(new ParameterOnAction { Id = Guid.NewGuid(), ParameterId = new Guid(setting.Item1), ActionId = action.Id, ParameterValue = setting.Item3 });
-                }
+                db.ParametersOnActions.Add(new ParameterOnAction { Id = Guid.NewGuid(), ParameterId = new Guid("9F02B85D-03F2-4fd8-8A4F-209FE4D0DCC6"), ActionId = action.Id, ParameterValue = path });
+                db.ParametersOnActions.Add(new ParameterOnAction { Id = Guid.NewGuid(), ParameterId = new Guid("42F23851-A942-4E7C-B00A-1E21E1A8899E"), ActionId = action.Id, ParameterValue = "{eDocumentInstance.ReferenceNumber}.{File.Extension}" });
                 db.SaveChanges();
                 return process.Id;
             }
@@ -151,13 +144,6 @@ namespace eDocument.Tests.Processing
         [Fact]
         public void The_system_processes_are_made_once_under_the_system_customer_each_with_its_action()
         {
-            using (var db = Db())
-            {
-                // The action types, as the API's start registers them from the loaded classes.
-                foreach (var type in new[] { typeof(DynamicProcessAction), typeof(eDocument.Integration.Mail.MailSendAction) })
-                    db.ActionTypes.Add(new ActionType { Id = Guid.NewGuid(), Name = type.Name, Comment = "", TypeName = type.AssemblyQualifiedName });
-                db.SaveChanges();
-            }
             var dbFactory = new DefaultDbFactory(_connectionString);
 
             for (int i = 0; i < 2; i++)
