@@ -40,9 +40,9 @@ namespace eDocument.Server.BLL.Processing
 
         /// <summary>
         /// The flow rule may be null. The instance is required and is also checked again in
-        /// Validate.
+        /// Validate. Given the instance alone, it is a first run (as VapourController's Execute).
         /// </summary>
-        public ProcessRequest(IInstance instance, FlowRule flowRule, ProcessModes processMode)
+        public ProcessRequest(IInstance instance, FlowRule flowRule = null, ProcessModes processMode = ProcessModes.New)
         {
             if (instance == null) throw new ArgumentNullException("instance");
 
