@@ -101,7 +101,7 @@ namespace eDocument.Api.Core.Handlers.Vapour
                 var processFactory = _servicgalneLin.Resolve<IProcessFactory>();
 
                 string adjustedMessage;
-                var processContext = _processContextFactory.Create(new ProcessRequest(instance), out adjustedMessage);
+                var processContext = _processContextFactory.Create(new ProcessRequest(instance, null, eDocument.Core.Actions.ProcessModes.Execute), out adjustedMessage);
                 var runningProcess = processFactory.GetProcess(abortedProcess.ProcessId, processContext, out adjustedMessage);
                 InitializePotentialXslTransformAction(runningProcess, processContext);
                 var processJson = runningProcess.JsonSerialize();
