@@ -349,9 +349,9 @@ namespace eDocument.Api.Core.WebServices
         [WebMethod]
         public async Task ExecuteProcessOnInstanceByInstanceIDAndProcessID(Guid eDocumentInstanceID, Guid processID)
         {
-            Instance instance = ScopedServicgalneLin.Resolve<InstanceRepository>().GetByInstanceId(eDocumentInstanceID);
+            eDocument.Model.Instance instance = ScopedServicgalneLin.Resolve<InstanceRepository>().GetByInstanceId(eDocumentInstanceID);
             
-            var request = new ProcessRequest(instance);
+            var request = new ProcessRequest(instance, null, ProcessModes.Normal);
             request.ProcessID = processID;
             // Use a new scope for the main process handling.
             using (var scope = ScopedServicgalneLin.BeginLifetimeScope())
@@ -521,7 +521,7 @@ namespace eDocument.Api.Core.WebServices
         {
             using (var scoped = _ServicgalneLin.BeginLifetimeScope())
             {
-                var repo = scoped.Resolve<TemplateRepository>();
+                var repo = scoped.Resolve<eDocument.Server.BLL.TemplateRepository>();
                 var response = repo.GetTemplateSourceFile(templateId);
                 return response;
             }
