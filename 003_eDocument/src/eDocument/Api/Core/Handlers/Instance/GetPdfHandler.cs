@@ -369,10 +369,8 @@ namespace eDocument.Api.Core.Handlers.Instance
                             consumer: coreConsumer,
                             subscription: null,
                             template: templateResponse.eDocumentTemplate,
-                            summaryHtml: null,
-                            distributionIdentification: null,
-                            signatures: null,
-                            parentSubscriptionId: null
+                            culture: null,
+                            signatures: null
                         )
                         {
                             FlowHistory = _flowHistoryRepository.GetByInstanceId(model.eDocumentInstanceID)
