@@ -210,5 +210,87 @@ namespace eDocument.Tests.Handlers
             Assert.Equal(new[] { "AV False Inaktiv", "EGEN False Aktiv" }, ((string[])results[0]).OrderBy(t => t));
             Assert.Equal(new[] { "KATALOG True Aktiv" }, results[1]);
         }
+
+        private static void Publish()
+        {
+            var ids = (Guid[])ConfiguredDomain.Input;
+            using (var api = Start())
+            using (var scope = api.ServicgalneLin.BeginLifetimeScope())
+            {
+                var handler = scope.Resolve<eDocument.Api.Core.Handlers.Designer.PublishHandler>();
+                var customer = new Customer { Id = ids[0] };
+                Func<Guid, string> publish = version =>
+                {
+                    var result = handler.Publish(customer, version, false);
+                    return (int)result.StatusCode + " " + (result.Content != null ? result.Content.ToString(Newtonsoft.Json.Formatting.None) : result.Message);
+                };
+                ConfiguredDomain.Set("results", new[] { publish(ids[1]), publish(ids[2]), publish(ids[3]) });
+            }
+        }
+
+        [Fact]
+        public void Publishing_a_version_needs_a_delivery_on_the_customers_subscription()
+        {
+            Guid customer = Guid.NewGuid(), flow = Guid.NewGuid(), withFlow = Guid.NewGuid(), without = Guid.NewGuid(), unknown = Guid.NewGuid();
+            using (var db = new PriroroContext(_connectionString))
+            {
+                db.Customers.Add(new Customer { Id = customer, Username = "kommune", Name = "Kommunen", CreatedOn = DateTime.Now });
+                db.FlowProcesses.Add(new FlowProcess { Id = flow, Name = "Behandling", CustomerId = customer });
+                Action<Guid, Guid?> template = (version, flowProcess) =>
+                {
+                    var id = Guid.NewGuid();
+                    db.Templates.Add(new Template { Id = id, Name = "Skjema", FormId = "F" + version, CustomerId = customer, CurrentVersionId = version, CreatedOn = DateTime.Now });
+                    db.TemplateVersions.Add(new TemplateVersion { Id = version, TemplateId = id, CreatedOn = DateTime.Now });
+                    db.Subscriptions.Add(new Subscription { Id = Guid.NewGuid(), TemplateId = id, SubscribedByCustomerId = customer, CreatedByCustomerId = customer, FlowProcessId = flowProcess, PublisherIsActive = true, CreatedOn = DateTime.Now });
+                };
+                template(withFlow, flow);
+                template(without, null);
+                db.SaveChanges();
+            }
+
+            var results = (string[])ConfiguredDomain.Run(Config(), new[] { customer, withFlow, without, unknown }, Publish, null, "results")[0];
+
+            Assert.Equal("200 {\"isSuccess\":true}", results[0]);
+            Assert.Equal("400 Skjemaet kan ikke aktiveres. Forsendelse mangler og må legges inn før skjeamet aktiveres.", results[1]);
+            Assert.Equal("400 Det finnes ingen versjon med id " + unknown + ".", results[2]);
+        }
+
+        private static void ActiveTemplates()
+        {
+            using (var api = Start())
+            using (var scope = api.ServicgalneLin.BeginLifetimeScope())
+            {
+                var result = scope.Resolve<eDocument.Api.Core.Handlers.Template.GetActiveTemplatesForCustomerHandler>().GetActiveTemplatesForCustomer("kommune").Result;
+                ConfiguredDomain.Set("forms", result.Content["templates"].Select(t => (string)t["formId"]).ToArray());
+            }
+        }
+
+        [Fact]
+        public void A_customers_active_templates_are_those_both_sides_have_switched_on_within_their_dates()
+        {
+            Guid customer = Guid.NewGuid();
+            using (var db = new PriroroContext(_connectionString))
+            {
+                db.Customers.Add(new Customer { Id = customer, Username = "kommune", Name = "Kommunen", CreatedOn = DateTime.Now });
+                Action<string, bool, bool?, DateTime?, DateTime?> template = (formId, publisher, subscriber, from, to) =>
+                {
+                    var id = Guid.NewGuid();
+                    db.Templates.Add(new Template { Id = id, Name = formId, FormId = formId, CustomerId = customer, CurrentVersionId = Guid.NewGuid(), CreatedOn = DateTime.Now });
+                    db.Subscriptions.Add(new Subscription { Id = Guid.NewGuid(), TemplateId = id, SubscribedByCustomerId = customer, CreatedByCustomerId = customer,
+                        PublisherIsActive = publisher, SubscriberIsActive = subscriber, FromDate = from, ToDate = to, CreatedOn = DateTime.Now });
+                };
+                template("B-OPEN", true, null, null, null);
+                template("A-TODAY", true, true, DateTime.Today, DateTime.Today.AddHours(1));
+                template("OFF-PUBLISHER", false, true, null, null);
+                template("OFF-SUBSCRIBER", true, false, null, null);
+                template("ENDED", true, null, null, DateTime.Today.AddDays(-1));
+                template("FUTURE", true, null, DateTime.Today.AddDays(1), null);
+                db.SaveChanges();
+            }
+
+            var forms = (string[])ConfiguredDomain.Run(Config(), null, ActiveTemplates, null, "forms")[0];
+
+            Assert.Equal(new[] { "A-TODAY", "B-OPEN" }, forms);
+        }
     }
 }
