@@ -225,7 +225,7 @@ namespace eDocument.Api.Core.Handlers.Instance
                     throw new Exception("Mottaket er satt, men mangler vault token");
                 }
 
-                GetEDocumentTemplateResponse templateResponse = _getTemplateHandler.GetTemplate(model.eDocumentTemplateVersionID.ToString(), customerUsername, id, isTest : false, isPresentation: false, respondentOnTaskTypeOverwrite: null);
+                GetEDocumentTemplateResponse templateResponse = _getTemplateHandler.GetTemplate(model.eDocumentTemplateVersionID.ToString(), customerUsername, id);
 
                 if (!templateResponse.IsSuccess)
                     throw new Exception(templateResponse.Message);
