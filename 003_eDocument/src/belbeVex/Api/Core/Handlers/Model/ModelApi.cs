@@ -61,7 +61,7 @@ namespace eDocument.Api.Core.Handlers.Model
         private readonly GetTemplateHandler _getTemplateHandler;
         private readonly ValidateFieldHandler _validateFieldHandler;
         private readonly IAttachmentRepository _attachmentRepository;
-        private readonly IExecutionContextFactory _contextFactory;
+        private readonly Processing.IExecutionContextFactory _contextFactory;
         private readonly IDbFactory _dbFactory;
         private readonly PrefillHandler _prefillHandler;
         private readonly ApiTasks _apiTasks;
@@ -71,7 +71,7 @@ namespace eDocument.Api.Core.Handlers.Model
             ICoreModelKeyStore coreModelKeyStore, CoreService service, 
             ValidateFieldHandler validateFieldHandler, 
             IConfigurationSettings configurationSettings, IAttachmentRepository attachmentRepository,
-            IExecutionContextFactory contextFactory, IDbFactory dbFactory, PrefillHandler prefillHandler, ApiTasks apiTasks)
+            Processing.IExecutionContextFactory contextFactory, IDbFactory dbFactory, PrefillHandler prefillHandler, ApiTasks apiTasks)
         {
             _getTemplateHandler = getTemplateHandler;
             _service = service;
@@ -97,7 +97,7 @@ namespace eDocument.Api.Core.Handlers.Model
                     Task.FromResult(new JsonResult(HttpStatusCode.BadRequest, templateResponse.Message));
 
             var response =
-                _validateFieldHandler.Validate(form, fieldId, ServerPropertyLayerManager.Instance, templateResponse.CurrentEndpointName, jsonModel,
+                _validateFieldHandler.Validate(form, fieldId, global::eDocument.Server.BLL.ServerPropertyLayerManager.Instance, templateResponse.CurrentEndpointName, jsonModel,
                     containerId);
             return Task.FromResult(new JsonResult(response));
         }
@@ -125,7 +125,7 @@ namespace eDocument.Api.Core.Handlers.Model
                 ContainerId = containerId,
                 FieldId = rowContainerId,
                 IsDebug = _debug,
-                PropertyLayerManager = ServerPropertyLayerManager.Instance
+                PropertyLayerManager = global::eDocument.Server.BLL.ServerPropertyLayerManager.Instance
             }).ConfigureAwait(false);
 
             if(taskId != null) _apiTasks.Done(taskId, result);
@@ -151,7 +151,7 @@ namespace eDocument.Api.Core.Handlers.Model
                 return Task.FromResult(new JsonResult(HttpStatusCode.BadRequest, 
                     "sectionGroup with id not found in form - " + sectionGroupId));
 
-            using (ServerPropertyLayerManager.CreateScope(response.CurrentEndpointName))
+            using (global::eDocument.Server.BLL.ServerPropertyLayerManager.CreateScope(response.CurrentEndpointName))
             {
                 /* Deserialize service model meta */
                 var model = CoreModel.JsonDeserialize(jsonModel, form, _privateKey);
@@ -190,7 +190,7 @@ namespace eDocument.Api.Core.Handlers.Model
                 return Task.FromResult(new JsonResult(HttpStatusCode.BadRequest, 
                     "sectionGroup with id not found in form - " + sectionGroupId));
 
-            using (ServerPropertyLayerManager.CreateScope(response.CurrentEndpointName))
+            using (global::eDocument.Server.BLL.ServerPropertyLayerManager.CreateScope(response.CurrentEndpointName))
             {
                 /* Deserialize service model meta */
                 var model = CoreModel.JsonDeserialize(jsonModel, form, _privateKey);
@@ -230,7 +230,7 @@ namespace eDocument.Api.Core.Handlers.Model
             var result = removeRowHandler.RemoveRow(new RemoveRowHandler.RemoveRowRequest
             {
                 Form = form,
-                PropertyLayerManager = ServerPropertyLayerManager.Instance,
+                PropertyLayerManager = global::eDocument.Server.BLL.ServerPropertyLayerManager.Instance,
                 EndpointName = response.CurrentEndpointName,
                 FieldId = rowContainerId,
                 ContainerId = containerId,
@@ -309,7 +309,7 @@ namespace eDocument.Api.Core.Handlers.Model
             var request = new PrefillHandler.PrefillRequest()
             {
                 FieldId = fieldId,
-                PropertyLayerManager = ServerPropertyLayerManager.Instance,
+                PropertyLayerManager = global::eDocument.Server.BLL.ServerPropertyLayerManager.Instance,
                 Form = form,
                 EndpointName = response.CurrentEndpointName,
                 ApiUser = apiUser,

@@ -43,14 +43,14 @@ namespace eDocument.Api.Core.Handlers.Instance
 
             var request = ServiceUtil.CreateRequest<Server.Model.Requests.CopyInstanceRequest>(customerUsername);
             request.CopyReferenceNumber = id;
-            request.SubmitUser = new SubmitUser()
+            request.SubmitUser = new global::eDocument.Server.Model.SubmitUser()
             {
                 Username = hashedRespondentId,
             };
             request.SubscriberConsumerId = consumerResponse.ConsumerContext.Consumer.Id;
             // A new Guid is generated for each call, so repeated calls create separate drafts.
             request.NewInstanceId = Guid.NewGuid();
-            request.AuthorizeFor = Server.Model.Requests.CopyInstanceRequest.Authorization.CreatingRecipient;
+            request.AuthorizeFor = Server.Model.Requests.CopyInstanceRequest.Authorization.SameUser;
             // The copy is not kept on the source's template version. The template is looked up
             // below from the version stored in the copied model.
             request.CopyToSameVersion = false;

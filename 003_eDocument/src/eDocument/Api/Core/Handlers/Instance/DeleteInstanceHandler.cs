@@ -42,7 +42,7 @@ namespace eDocument.Api.Core.Handlers.Instance
             var request = ServiceUtil.CreateRequest<DeleteInstanceRequest>(customerId);
 
             request.ReferenceNumber = id;
-            request.SubmitUser = new SubmitUser { Username = username };
+            request.SubmitUser = new global::eDocument.Server.Model.SubmitUser { Username = username };
             // Authorization stays on, so the delete is checked against the hashed user id set as
             // submit user.
             request.SkipAuthorization = false;

@@ -56,7 +56,7 @@ namespace eDocument.Api.Core.Handlers.Instance
             var username = apiUser.IdHashed;
 
             var request = ServiceUtil.CreateRequest<ResumevlaRenInstanceRequest>(customerUsername);
-            request.SubmitUser = new SubmitUser { Username = username };
+            request.SubmitUser = new global::eDocument.Server.Model.SubmitUser { Username = username };
             request.IgnoreIsSubmitted = true;
             request.IgnoreSubscription = true;
             request.ReferenceNumber = id;
@@ -86,7 +86,7 @@ namespace eDocument.Api.Core.Handlers.Instance
                 JObject jsonModel;
                 // Encrypted models are serialized against the vault URL without loading the form
                 // template.
-                if (coreModel.EncryptionMode == Encrypt.Encrypted || coreModel.EncryptionMode == Encrypt.EncryptedAndSigned)
+                if (coreModel.EncryptionMode == Encrypt.All || coreModel.EncryptionMode == Encrypt.Model)
                 {
                     var url = _configurationSettings.VaultUrl;
                     jsonModel = coreModel.JsonSerializeEncrypted(url);
@@ -106,7 +106,7 @@ namespace eDocument.Api.Core.Handlers.Instance
                     // Serialization runs inside a scope for the template's endpoint, so
                     // endpoint-dependent properties resolve against that endpoint; the scope ends
                     // with the using block.
-                    using (ServerPropertyLayerManager.CreateScope(templateResponse.CurrentEndpointName))
+                    using (global::eDocument.Server.BLL.ServerPropertyLayerManager.CreateScope(templateResponse.CurrentEndpointName))
                     {
                         // serialize Full-model
                         jsonModel = coreModel.JsonSerialize(templateResponse.Form, _privateKey, _configurationSettings.IsDebug);

@@ -230,9 +230,9 @@ namespace eDocument.Api.Core.Handlers.Instance
                 if (!templateResponse.IsSuccess)
                     throw new Exception(templateResponse.Message);
 
-                // Only Encrypted and CoreEncrypted models go to the vault. Other modes use the
+                // Only models whose fields are encrypted (All, Model) go to the vault. Other modes use the
                 // stored fields and the regular attachment repository.
-                if (model.EncryptionMode == Encrypt.Encrypted || model.EncryptionMode == Encrypt.CoreEncrypted)
+                if (model.EncryptionMode == Encrypt.All || model.EncryptionMode == Encrypt.Model)
                 {
                     string vaultUrl = _configurationSettings.VaultUrl;
                     if (!vaultUrl.EndsWith("/"))
@@ -298,14 +298,14 @@ namespace eDocument.Api.Core.Handlers.Instance
                     }
 
                     // Decrypt map images:
-                    using (ServerPropertyLayerManager.CreateScope(templateResponse.CurrentEndpointName ?? string.Empty))
+                    using (global::eDocument.Server.BLL.ServerPropertyLayerManager.CreateScope(templateResponse.CurrentEndpointName ?? string.Empty))
                     {
-                        IField[] mapFields = FieldSearcher.GetFieldsOfType(templateResponse.Form, model,
-                            typeof(Map), (field, m, container) => true);
+                        eDocument.Core.Model.IField[] mapFields = FieldSearcher.GetFieldsOfType(templateResponse.Form, model,
+                            typeof(eDocument.Controls.Map), (field, m, container) => true);
                         JArray encryptedMapImages = new JArray();
                         if (mapFields != null)
                         {
-                            foreach (IField mapField in mapFields)
+                            foreach (eDocument.Core.Model.IField mapField in mapFields)
                             {
                                 // Map fields with no value have no stored image, so they are left
                                 // out of the decrypt request.
@@ -360,11 +360,11 @@ namespace eDocument.Api.Core.Handlers.Instance
 
                 // Rendering runs inside the template's endpoint scope so that server properties
                 // resolve against that endpoint.
-                using (ServerPropertyLayerManager.CreateScope(templateResponse.CurrentEndpointName))
+                using (global::eDocument.Server.BLL.ServerPropertyLayerManager.CreateScope(templateResponse.CurrentEndpointName))
                 {
                     byte[] pdf = _pdfGen.GeneratePdf(
                         new GeneratePdfRequest(
-                            form: templateResponse.Form,
+                            priroRo: templateResponse.Form,
                             model: model,
                             consumer: coreConsumer,
                             subscription: null,

@@ -235,7 +235,7 @@ namespace eDocument.Api.Core.Handlers.Instance
 
                     // Prefills and serialization run inside the endpoint's property scope so
                     // endpoint-specific settings apply.
-                    using (ServerPropertyLayerManager.CreateScope(endpointName))
+                    using (global::eDocument.Server.BLL.ServerPropertyLayerManager.CreateScope(endpointName))
                     {
                         //Prefills
                         await _executeHandler.ExecutePrefills(templateResponse.Form, model, customerUsername, apiUser, null).ConfigureAwait(false);

@@ -75,7 +75,7 @@ namespace eDocument.Api.Core.Handlers.Instance
             }
             // The endpoint scope is held only for deserialization, so the model is built with the
             // properties of the template's endpoint.
-            using (ServerPropertyLayerManager.CreateScope(template.CurrentEndpointName))
+            using (global::eDocument.Server.BLL.ServerPropertyLayerManager.CreateScope(template.CurrentEndpointName))
             {
                 Log.Debug($"Save() is going to json-DEserialize model '{formExternalRef}' using endpoint: '{template.CurrentEndpointName}'");
                 result.Model = CoreModel.JsonDeserialize(json, template.Form, _privateKey);
@@ -140,7 +140,7 @@ namespace eDocument.Api.Core.Handlers.Instance
             where TRequestType : PersistEDocumentInstanceRequest, new()
         {
             TRequestType request = ServiceUtil.CreateRequest<TRequestType>(customerId);
-            request.ConsumerShareMode = ConsumerShareMode.Full;
+            request.ConsumerShareMode = ConsumerShareMode.ShareInstancesAndPrefillData;
             request.Model = model;
             request.eDocumentInstanceID = model.eDocumentInstanceID;
             request.eDocumentTemplateVersionID = model.eDocumentTemplateVersionID;
@@ -148,7 +148,7 @@ namespace eDocument.Api.Core.Handlers.Instance
             request.IgnoreSubmitUser = false;
             request.SubscriberConsumerID = model.ConsumerID;
 
-            if (!string.IsNullOrWhiteSpace(model.SubmituserUsername)) request.SubmitUser = new SubmitUser { Username = model.SubmituserUsername };
+            if (!string.IsNullOrWhiteSpace(model.SubmituserUsername)) request.SubmitUser = new global::eDocument.Server.Model.SubmitUser { Username = model.SubmituserUsername };
 
             using (var priroroContext = dbFactory.CreateDbContext())
             {
@@ -167,7 +167,7 @@ namespace eDocument.Api.Core.Handlers.Instance
                         // process's start status, so a first save goes through the rules that
                         // leave the start status.
                         var currentStatus = currentCase != null ? currentCase.FlowStatusId : process.StartStatusId;
-                        var applicableRules = new List<FlowRule>();
+                        var applicableRules = new List<eDocument.Model.FlowRule>();
 
                         var isSubmit = typeof(TRequestType) == typeof(SubmitEDocumentInstanceRequest);
                         var isSave = typeof(TRequestType) == typeof(SavevlaRenInstanceRequest);
@@ -218,7 +218,7 @@ namespace eDocument.Api.Core.Handlers.Instance
                                 var choice = formField as IChoiceControl;
                                 if (choice != null)
                                 {
-                                    var selectedOptions = choice.GetSelectedOptions(model);
+                                    var selectedOptions = choice.GetSelectedOptions(model, null);
                                     // For a choice field the rule applies when any selected
                                     // option's name equals the expected value exactly; with
                                     // nothing selected the rule never applies.
@@ -230,7 +230,7 @@ namespace eDocument.Api.Core.Handlers.Instance
                                 var input = formField as IInput;
                                 if (input != null)
                                 {
-                                    var value = input.GetStringValue(model);
+                                    var value = input.GetStringValue(model, null);
                                     // Ordinal comparison, so case and accents must match exactly;
                                     // a null field value never equals the trimmed, non-blank
                                     // expected value.

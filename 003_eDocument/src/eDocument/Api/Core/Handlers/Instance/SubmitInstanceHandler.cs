@@ -186,7 +186,7 @@ namespace eDocument.Api.Core.Handlers.Instance
 
             // Everything inside runs under the endpoint the template was resolved on, so
             // deserialization, validation and persistence use that endpoint's properties.
-            using (AbstractionLayer.ServerPropertyLayerManager.CreateScope(templateResponse.CurrentEndpointName))
+            using (global::eDocument.Server.BLL.ServerPropertyLayerManager.CreateScope(templateResponse.CurrentEndpointName))
             {
                 Log.Debug($"Submit() is going to json-DEserialize model '{refId}' using endpoint: '{templateResponse.CurrentEndpointName}'");
                 var model = CoreModel.JsonDeserialize(json, templateResponse.Form, _privateKey);

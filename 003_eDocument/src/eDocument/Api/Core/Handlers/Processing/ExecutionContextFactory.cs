@@ -83,7 +83,7 @@ namespace eDocument.Api.Core.Handlers.Processing
 
             // The subscription is looked up for this template and the consumer resolved above.
             if (csResponse.IsSuccess)
-                ec.Subscription = new SubscriptionContext(csResponse.SubscriptionContext);
+                ec.Subscription = csResponse.SubscriptionContext;
 
             if (ccResponse.ConsumerContext != null)
             {

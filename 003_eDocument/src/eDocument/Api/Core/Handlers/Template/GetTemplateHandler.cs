@@ -133,7 +133,7 @@ namespace eDocument.Api.Core.Handlers.Template
             {
                 // The property layer scope must wrap the preview call so the layer applies while
                 // the preview is built.
-                using (ServerPropertyLayerManager.CreateScope(getTemplateRequest.Propertylayer))
+                using (global::eDocument.Server.BLL.ServerPropertyLayerManager.CreateScope(getTemplateRequest.Propertylayer))
                 {
                     var result = GetPreview(_service, getTemplateRequest.Id, getTemplateRequest.CustomerId);
                     if (!result.IsSuccess)
@@ -167,14 +167,14 @@ namespace eDocument.Api.Core.Handlers.Template
             else
                 req.FormId = id; // short name form ID
             req.LoadResources = loadResouces;
-            req.JsonSerializationMode = Controls.JsonSerializeContext.Mode.EditForm;
+            req.JsonSerializationMode = Controls.JsonSerializeContext.Mode.Viewer;
             req.SubscriberUsername = customerUsername;
             req.LoadSubscription = true;
             req.IgnoreSubscriptionValidation = ignoreSubscriptionValidation;
             req.UiCultureString = culture;
 
 
-            Instance instance = null;
+            eDocument.Model.Instance instance = null;
             if (!string.IsNullOrWhiteSpace(refId))
             {
                 using (var db = _dbFactory.CreateDbContext())
