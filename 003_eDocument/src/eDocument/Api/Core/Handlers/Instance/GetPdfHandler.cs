@@ -367,7 +367,7 @@ namespace eDocument.Api.Core.Handlers.Instance
                             priroRo: templateResponse.Form,
                             model: model,
                             consumer: coreConsumer,
-                            subscription: null,
+                            subscriptionContext: null,
                             template: templateResponse.eDocumentTemplate,
                             culture: null,
                             signatures: null
