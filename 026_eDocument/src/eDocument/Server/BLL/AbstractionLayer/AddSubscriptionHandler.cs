@@ -38,13 +38,16 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
                 Consumer = consumer;
 
-                Subscription subscription = db.Subscriptions.Where(sub => sub.SubscribedByCustomerId == consumer.Id && sub.TemplateId == template.Id).SingleOrDefault();
+                global::eDocument.Model.Subscription subscription = db.Subscriptions.Where(sub => sub.SubscribedByCustomerId == consumer.Id && sub.TemplateId == template.Id).SingleOrDefault();
 
                 bool created = subscription == null;
 
+                if (!created && !request.Force)
+                    return FailFormat("Subscription {0} - {1} already exists. Specify -force to update the subscription.", request.Username, request.FormId);
+
                 if (created)
                 {
-                    subscription = new Subscription
+                    subscription = new global::eDocument.Model.Subscription
                     {
                         AvailableCultures = string.Empty,
                         Comment = string.Empty,

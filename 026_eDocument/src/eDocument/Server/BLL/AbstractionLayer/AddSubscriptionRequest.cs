@@ -20,5 +20,8 @@ namespace eDocument.Server.BLL.AbstractionLayer
         public Guid? BoxId { get; set; }
 
         public bool IsActive { get; set; }
+
+        /// <summary>Updates an existing subscription; without it an existing one is left as it is.</summary>
+        public bool Force { get; set; }
     }
 }

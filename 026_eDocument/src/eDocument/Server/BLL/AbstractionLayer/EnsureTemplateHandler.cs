@@ -20,7 +20,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
             Success();
             var templates = new DAL.eDocumentTemplate();
             var template = templates.GetByFormId(request.FormId);
-            var actualForm = (DOM.priroRo)request.Form;
+            var actualForm = request.Form == null && !string.IsNullOrEmpty(request.FormDsl) ? new Core.Dsl.FormParser().Parse(request.FormDsl, request.UiCultureInfo) : (DOM.priroRo)request.Form;
             var actualBinary = (byte[])actualForm;
             if (template == null)
             {

@@ -6,6 +6,8 @@ namespace eDocument.Server.BLL.AbstractionLayer
     {
         public string FormId { get; set; }
         public byte[] Form { get; set; }
+        /// <summary>The form as DSL text (a .form file), sent instead of Form.</summary>
+        public string FormDsl { get; set; }
         public string Category { get; set; }
     }
 }
