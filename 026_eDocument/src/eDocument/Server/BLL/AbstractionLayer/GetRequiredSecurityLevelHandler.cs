@@ -32,13 +32,13 @@ namespace eDocument.Server.BLL.AbstractionLayer
                 if (subscriberCustomer == null)
                     return Fail("consumer_not_found");
 
-                Subscription subscription = _subscriptionRepository.GetBySubscribedByCustomerIdAndTemplateId(subscriberCustomer.Id, template.Id);
+                global::eDocument.Model.Subscription subscription = _subscriptionRepository.GetBySubscribedByCustomerIdAndTemplateId(subscriberCustomer.Id, template.Id);
                 if (subscription == null)
                     return Fail("subscription_between_consumer_and_template_not_found");
                 if (subscription.SecurityLevel.HasValue)
                         Response.RequiredSecurityLevel = subscription.SecurityLevel;
 
-                using (var context = PriroroContext.CreateDbContext())
+                using (var context = DbFactory.CreateDbContext())
                 {
 
                     var sub = context.Subscriptions.Single(s => s.Id == subscription.Id);

@@ -10,6 +10,7 @@ using System.Data.Entity;
 using System.Globalization;
 using System.Linq;
 using Instance = eDocument.Model.Instance;
+using FlowHistory = eDocument.Model.FlowHistory;
 
 namespace eDocument.Server.BLL.AbstractionLayer
 {
@@ -56,7 +57,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
         private void AttachPrefillData(Guid submitUserId, JObject json)
         {
-            using (PriroroContext context = PriroroContext.CreateDbContext())
+            using (PriroroContext context = DbFactory.CreateDbContext())
             {
                 var onCodeFields = context.SubmitUserOnCodeFields.Where(x => x.SubmitUserId == submitUserId).ToList();
                 var onCodeFieldColumns = context.SubmitUserOnCodeFieldColumns.Where(x => x.SubmitUserId == submitUserId).ToList();
@@ -100,9 +101,9 @@ namespace eDocument.Server.BLL.AbstractionLayer
             }
         }
 
-        private void AttachInstances(SubmitUser submitUser, JObject json)
+        private void AttachInstances(global::eDocument.Model.SubmitUser submitUser, JObject json)
         {
-            using (PriroroContext context = PriroroContext.CreateDbContext())
+            using (PriroroContext context = DbFactory.CreateDbContext())
             {
                 var instances = context
                     .Instances
@@ -149,7 +150,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
             }
         }
 
-        private JArray GetData(Instance instance, SubmitUser submitUser)
+        private JArray GetData(Instance instance, global::eDocument.Model.SubmitUser submitUser)
         {
             var data = new JArray();
 
@@ -213,10 +214,10 @@ namespace eDocument.Server.BLL.AbstractionLayer
             }
         }
 
-        private string GetEndpointName(Instance instance, SubmitUser submitUser)
+        private string GetEndpointName(Instance instance, global::eDocument.Model.SubmitUser submitUser)
         {
             IOrderedQueryable<FlowHistory> flowHistoryRows;
-            using (PriroroContext context = PriroroContext.CreateDbContext())
+            using (PriroroContext context = DbFactory.CreateDbContext())
             {
                 var flowObject =
                     context.FlowObjects
