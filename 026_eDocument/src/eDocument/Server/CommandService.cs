@@ -16,7 +16,7 @@ namespace eDocument.Server
     [WebService(Namespace = "http://docservice.example/")]
     [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
     [ToolboxItem(false)]
-    class CommandService : WebService
+    public class CommandService : WebService
     {
         /// <summary>
         /// Session state is off for every method here, so handlers cannot rely on session data
