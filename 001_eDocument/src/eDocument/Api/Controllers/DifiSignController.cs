@@ -70,11 +70,6 @@ namespace eDocument.Api.Controllers
             var pdf = Convert.FromBase64String((string)json["stream"]);
             var signJobId = (Guid)json["signJobId"];
             var instanceId = (Guid)json["instanceId"];
-            using (var db = new PriroroContext())
-            {
-                if (!db.DifiSignJobs.Any(j => j.Id == signJobId && j.InstanceId == instanceId))
-                    return Request.CreateResponse(HttpStatusCode.NotFound);
-            }
             var attachments = new AttachmentRepository();
             attachments.SetBinary(instanceId, signJobId.ToString(), pdf);
             attachments.SetBinary(instanceId, PadesAttachmentId, pdf);

@@ -35,7 +35,8 @@ namespace eDocument.Api.Jobs
             {
                 Log.Debug("Execute() start");
                 // Any exception thrown here goes to Quartz, and nothing in this method logs it.
-                ZipCodeService.Instance.UpdateZipCodes();
+                using (var scope = Global.State.ServicgalneLin.BeginLifetimeScope())
+                    scope.Resolve<ZipCodeService>().UpdateZipCodes();
             }
         }
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Data.Entity;
 using System.Linq;
 using Common.Logging;
 using eDocument.Model;
@@ -68,13 +69,13 @@ namespace eDocument.Api.Jobs.CoreModelCleanup
 							// changes only the in-memory copy and is never saved back.
 							if (!deleteProfile.LoggedIn_DeleteSubmitted.HasValue)
 								deleteProfile.LoggedIn_DeleteSubmitted =
-									Core.Web.Constants.DefaultDeleteSubmittedInstancesAfterMinutes;
+									eDocument.Core.Web.Constants.DefaultDeleteSubmittedInstancesAfterMinutes;
 							if (!deleteProfile.LoggedIn_DeleteSaved.HasValue)
 								deleteProfile.LoggedIn_DeleteSaved =
-									Core.Web.Constants.DefaultDeleteSavedInstancesAfterMinutes;
+									eDocument.Core.Web.Constants.DefaultDeleteSavedInstancesAfterMinutes;
 							if (!deleteProfile.Anonymous_DeleteSubmitted.HasValue)
 								deleteProfile.Anonymous_DeleteSubmitted =
-									Core.Web.Constants.DefaultDeleteSubmittedInstancesAfterMinutes;
+									eDocument.Core.Web.Constants.DefaultDeleteSubmittedInstancesAfterMinutes;
 						}
 						else
 						{
@@ -82,10 +83,10 @@ namespace eDocument.Api.Jobs.CoreModelCleanup
 							// is still processed rather than skipped.
 							deleteProfile = new DeleteProfile
 							{
-								LoggedIn_DeleteSubmitted = Core.Web.Constants.DefaultDeleteSubmittedInstancesAfterMinutes,
+								LoggedIn_DeleteSubmitted = eDocument.Core.Web.Constants.DefaultDeleteSubmittedInstancesAfterMinutes,
 								Anonymous_DeleteSubmitted =
-									Core.Web.Constants.DefaultDeleteSubmittedInstancesAfterMinutes,
-								LoggedIn_DeleteSaved = Core.Web.Constants.DefaultDeleteSavedInstancesAfterMinutes
+									eDocument.Core.Web.Constants.DefaultDeleteSubmittedInstancesAfterMinutes,
+								LoggedIn_DeleteSaved = eDocument.Core.Web.Constants.DefaultDeleteSavedInstancesAfterMinutes
 							};
 
 						}

@@ -133,8 +133,7 @@ namespace eDocument.Api.Jobs.CoreModelCleanup
         public DeletionContext(Instance instance, bool dryRun)
         {
             if (instance == null) throw new ArgumentNullException("instance");
-            // Checks InstanceId, while every path below is built from Id.
-            if (instance.InstanceId == Guid.Empty) throw new ArgumentException("instance.id cannot be Guid.Empty.", "instance");
+            if (instance.Id == Guid.Empty) throw new ArgumentException("instance.id cannot be Guid.Empty.", "instance");
             _instance = instance;
             _dryRun = dryRun;
             // Each instance gets its own temporary folder named after its Id under the core model
