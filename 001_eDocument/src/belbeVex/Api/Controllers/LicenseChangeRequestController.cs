@@ -19,6 +19,11 @@ namespace eDocument.Api.Controllers
 {
     public class LicenseChangeRequestController : ApiController
     {
+        /// <summary>
+        /// The licence handler of the API's container.
+        /// </summary>
+        private static LicenseHandler LicenseHandler => Global.State.ServicgalneLin.Resolve<LicenseHandler>();
+
 
         // POST adminSetLicenseChangeRequest
         [AcceptVerbs("POST")]
@@ -116,7 +121,7 @@ namespace eDocument.Api.Controllers
                 if (superAdmins.Any())
                 {
                     var mail = new System.Net.Mail.MailMessage();
-                    mail.From = MailUtil.GetFromAddress(customer.Id);
+                    mail.From = MailUtil.GetFromAddress(customer.Id, Global.State.DbFactory);
                     mail.IsBodyHtml = true;
                     mail.Subject = string.Format("Organisasjon '{0}' har forespurt endringer i lisens.", customer.Name);
                     foreach (var u in superAdmins)
@@ -163,7 +168,7 @@ namespace eDocument.Api.Controllers
                                              $"<a href='{url}'>Klikk her for å behandle forespørselen.</a>";
 
                     // Send e-post
-                    var smtpClient = MailUtil.ConfigureSmtpClient(customer.Id);
+                    var smtpClient = MailUtil.ConfigureSmtpClient(customer.Id, Global.State.DbFactory, Global.State.ConfigurationSettings);
                     smtpClient.Send(mail);
                 }
             }
@@ -181,7 +186,7 @@ namespace eDocument.Api.Controllers
             client.DefaultRequestHeaders.Accept.Clear();
             client.DefaultRequestHeaders.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue("application/json"));
 
-            var licenseRequest = LicenseHandler.CreateLicenseRequest(customer.LicenseKey.ToString());
+            var licenseRequest = LicenseHandler.CreateLicenseRequest(customer.LicenseKey.ToString(), null);
 
             var httpRequest = new HttpRequestMessage(HttpMethod.Post, masterUrl)
             {

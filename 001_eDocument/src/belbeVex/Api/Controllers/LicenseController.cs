@@ -12,6 +12,12 @@ namespace eDocument.Api.Controllers
 {
     public class LicenseController : ApiController
     {
+        /// <summary>
+        /// The licence handler and its provider of the API's container.
+        /// </summary>
+        private static LicenseHandler LicenseHandler => Global.State.ServicgalneLin.Resolve<LicenseHandler>();
+        private static LicenseInfoProvider LicenseInfoProvider => Global.State.ServicgalneLin.Resolve<LicenseInfoProvider>();
+
         #pragma warning disable 1591
 
         [AcceptVerbs("GET")]
@@ -27,7 +33,7 @@ namespace eDocument.Api.Controllers
         [CacheControl(false)]
         public HttpResponseMessage AdminGetLicenseByCustomerId(Guid customerId, string adminUserEmail)
         {
-            var license = LicenseHandler.GetLicenseInfo(customerId, adminUserEmail, false);
+            var license = LicenseHandler.GetLicenseInfo(customerId, adminUserEmail, false).Result;
 
             return Request.CreateResponse(HttpStatusCode.OK, license);
         }
@@ -55,7 +61,7 @@ namespace eDocument.Api.Controllers
                     "This method is only supported on-premise (not in cloud).");
             }
 
-            var license = LicenseHandler.GetLicenseFromMasterApi(key, adminUserEmail, false, request);
+            var license = LicenseInfoProvider.GetLicenseFromMasterApi(key, adminUserEmail, false, request).Result;
 
             // Return proper LicenseRequest including identifier and hash-identifier. Unfortunately not included in response from master
             license.LicenseRequest = request;
@@ -76,7 +82,7 @@ namespace eDocument.Api.Controllers
 
             var licenseRequest = JsonConvert.DeserializeObject<LicenseRequest>(request.ToString());
             
-            var license = LicenseHandler.GetLicenseResponseFromRequest(licenseRequest);
+            var license = LicenseHandler.GetLicenseResponseFromRequest(licenseRequest).Result;
 
             return Request.CreateResponse(HttpStatusCode.OK, license);
         }

@@ -36,7 +36,7 @@ namespace eDocument.Api.Controllers
                     throw new Exception("User does not have access to customer.");
                 var userRoles = userOnCustomer.Roles;
                 bool allowedUserRole = userRoles != null && ((userRoles.Contains(UserRoles.ALL) || userRoles.Contains(UserRoles.Super)) || userRoles.Contains(UserRoles.Vault));
-                if (adminUser.IsSuperAdmin || (instance.SubmittedByConsumerID == customer.ConsumerID && allowedUserRole))
+                if (adminUser.IsSuperAdmin || (instance.CustomerId == customer.Id && allowedUserRole))
                 {
                     DeleteInstanceHelper(db, instance.Id);
                 }
