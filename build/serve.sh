@@ -14,6 +14,8 @@ port=$2
 out=${3:-bin/$(basename "$site")/Debug}
 fport=${FASTCGI_PORT:-$((port + 1))}
 export PATH="$PATH:/usr/sbin"
+# The server code builds its folders with backslashes (Windows paths): Mono maps them to the file system.
+export MONO_IOMAP=all
 
 if [ ! -d "$out" ]; then echo "$out: no build output (dotnet build first)" >&2; exit 1; fi
 mkdir -p "$site/bin"
