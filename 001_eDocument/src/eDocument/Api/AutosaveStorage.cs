@@ -2,6 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Web;
+using eDocument.Model;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -16,8 +20,46 @@ namespace eDocument.Api
         public bool IsNew { get; set; }
     }
 
+    /// <summary>
+    /// A draft the autosave kept: the instance's reference number to resume it by, and the model (the new
+    /// request's data and query parameters) to resume it with.
+    /// </summary>
+    public class AutosaveMetaRecord
+    {
+        public string InstanceId { get; set; }
+        public string Model { get; set; }
+    }
+
     public static class AutosaveStorage
     {
+        /// <summary>
+        /// The signed-in user's latest draft of the form at the customer that the autosave kept (an instance it
+        /// made that nobody submitted; the user is named as ModelHub names the autosave's user); null when there
+        /// is none or nobody is signed in.
+        /// </summary>
+        public static AutosaveMetaRecord GetSingle(JObject newData, string customerUsername, string formId, JObject queryParams)
+        {
+            var user = Thread.CurrentPrincipal?.Identity?.IsAuthenticated == true ? Thread.CurrentPrincipal : HttpContext.Current?.User;
+            var userId = user?.Identity?.IsAuthenticated == true ? user.Identity.Name : null;
+            if (string.IsNullOrWhiteSpace(userId))
+                return null;
+            using (var db = new PriroroContext())
+            {
+                var refId = (from instance in db.Instances
+                             join version in db.TemplateVersions on instance.TemplateVersionId equals version.Id
+                             join template in db.Templates on version.TemplateId equals template.Id
+                             join submitUser in db.SubmitUsers on instance.SubmitUserId equals submitUser.Id
+                             where instance.IsCreatedByAutosave && !instance.IsSubmitted && !instance.IsDeleted
+                                   && instance.Customer.Username == customerUsername && template.FormId == formId && submitUser.Username == userId
+                             orderby instance.CreatedOn descending
+                             select instance.RefId).FirstOrDefault();
+                if (refId == null)
+                    return null;
+                var model = new JObject { ["_priroro_data"] = newData, ["_priroro_queryParams"] = queryParams };
+                return new AutosaveMetaRecord { InstanceId = refId, Model = model.ToString(Formatting.None) };
+            }
+        }
+
         /// <summary>
         /// One dictionary holds two kinds of entries. Autosave keys map to an AutosaveInfo, and
         /// connection keys map to an autosave key string.

@@ -1,12 +1,23 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Net.Http.Headers;
 using System.Web.Http;
+using Digipost.Signature.Api.Client.Core;
+using Digipost.Signature.Api.Client.Core.Identifier;
+using Digipost.Signature.Api.Client.Direct;
+using eDocument.Core.Model;
+using eDocument.Core.ResponseGen.FriendlyPdf;
+using eDocument.Core.Web;
+using eDocument.DOM;
+using eDocument.Integration.DifiSignering;
 using eDocument.Model;
 using eDocument.Server.BLL.AbstractionLayer;
 using eDocument.Server.Common;
+using eDocument.Server.Model.Responses;
 using Newtonsoft.Json.Linq;
 
 namespace eDocument.Api.Controllers
@@ -21,6 +32,27 @@ namespace eDocument.Api.Controllers
         /// The attachment id under which PdfResponseItem finds the signed PDF of an instance.
         /// </summary>
         public const string PadesAttachmentId = "belbeVex.Integration.DifiSignering.Pades";
+
+        /// <summary>
+        /// Starts the single signer's signing of the form's PDF in the browser: the answer names the signing
+        /// page ("redirectUrl"), which sends the signer back to the viewer; the job's status address goes to
+        /// the cookie from which ApiUtilities reads it when the form is submitted with the token.
+        /// </summary>
+        public static HttpResponseMessage SignJobResponseMessage(HttpRequestMessage request, string customerId, string viewerUrl, priroRo form, CoreModel model, GetConsumerContextResponse consumerContextResponse, GetEDocumentTemplateResponse templateResponse, List<string> ssns, string orgNo)
+        {
+            var configuration = PortalSignAction.GetClientConfiguration(orgNo);
+            if (configuration == null)
+                return request.CreateResponse(HttpStatusCode.BadRequest, JsonStatusResponse.Error("No signing certificate is set up for organisation " + orgNo));
+            var pdf = new FriendlyPdfGenerator().GeneratePdf(new GeneratePdfRequest(form, model, consumerContextResponse.ConsumerContext?.Consumer, null, null, System.Globalization.CultureInfo.CurrentUICulture.Name));
+            var signers = ssns.Select(ssn => new Signer(new PersonalIdentificationNumber(ssn), new NotificationsUsingLookup())).ToList();
+            var back = new Uri(viewerUrl);
+            var job = new Job(new Document(templateResponse.eDocumentTemplate?.Name ?? model.ReferenceNumber, FileType.Pdf, pdf), signers, model.ReferenceNumber, new ExitUrls(back, back, back));
+            var created = new DirectClient(configuration).Create(job).GetAwaiter().GetResult();
+
+            var response = request.CreateResponse(HttpStatusCode.OK, new JObject { ["redirectUrl"] = created.RedirectUrl.ToString() });
+            response.Headers.AddCookies(new[] { new CookieHeaderValue(ApiUtilities.CookieName(model.eDocumentInstanceID.ToString()), created.StatusUrl.ToString()) { HttpOnly = true, Path = "/" } });
+            return response;
+        }
 
         /// <summary>
         /// Adds the job, or updates the one with its id. The signers' descriptions of a failed job are
@@ -41,7 +73,7 @@ namespace eDocument.Api.Controllers
             }
             var folder = ConfigurationSettings.Instance.AttachmentRepositoryFolder;
             for (var i = 0; signJob.XadesInfo != null && i < signJob.XadesInfo.Length; i++)
-                File.WriteAllText(Path.Combine(folder, $"{signJob.InstanceId}_xades_{signJob.Id}_{i}"), signJob.XadesInfo[i]);
+                File.WriteAllText(System.IO.Path.Combine(folder, $"{signJob.InstanceId}_xades_{signJob.Id}_{i}"), signJob.XadesInfo[i]);
             return Request.CreateResponse(HttpStatusCode.OK);
         }
 
