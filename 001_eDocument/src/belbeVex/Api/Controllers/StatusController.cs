@@ -49,8 +49,11 @@ namespace eDocument.Api.Controllers
         public HttpResponseMessage TriggerTimeout()
         {
             // trigger workflow timeout manually, so long-running processes do not run constantly in the background
-            var workflowChecker = new WorkflowTimeoutChecker();
-            workflowChecker.Execute(null);
+            using (var scope = Global.State.ServicgalneLin.BeginLifetimeScope())
+            {
+                var workflowChecker = new WorkflowTimeoutChecker(scope.Resolve<eDocument.Server.BLL.Flow.FlowHandler>(), Global.State.DbFactory, scope.Resolve<eDocument.Server.BLL.AbstractionLayer.ICoreModelRepository>());
+                workflowChecker.Execute(null).GetAwaiter().GetResult();
+            }
             return Request.CreateResponse(HttpStatusCode.OK);
         }
 
