@@ -303,7 +303,7 @@ namespace eDocument.Api.Controllers
                             string paramName = prop.Name;
                             string paramValue = queryParams.Value<String>(paramName);
                             var field = form.GetFirstFieldWithQueryParamName(paramName);
-                            field?.SetStringValue(paramValue, model);
+                            field?.SetStringValue(paramValue, model, null);
                         }
                     }
                 }
@@ -481,7 +481,7 @@ namespace eDocument.Api.Controllers
                                     var choiceBox = field as IChoiceControl;
                                     if (choiceBox != null)
                                     {
-                                        var selectedChoices = choiceBox.GetSelectedOptions(model);
+                                        var selectedChoices = choiceBox.GetSelectedOptions(model, null);
                                         if (selectedChoices == null || selectedChoices.Length == 0)
                                             continue;
 
@@ -493,7 +493,7 @@ namespace eDocument.Api.Controllers
                                         var inputBox = field as IInput;
                                         if (inputBox != null)
                                         {
-                                            var value = inputBox.GetStringValue(model);
+                                            var value = inputBox.GetStringValue(model, null);
                                             if (String.CompareOrdinal(value, fieldValue) == 0)
                                                 matchingRules.Add(r);
                                         }
@@ -840,7 +840,7 @@ namespace eDocument.Api.Controllers
                     var field = newHelper2Response.form.GetFirstFieldWithQueryParamName(paramName);
                     if (field != null)
                     {
-                        field.SetStringValue(paramValue, newHelper2Response.model);
+                        field.SetStringValue(paramValue, newHelper2Response.model, null);
                     }
 
                 }
@@ -961,7 +961,7 @@ namespace eDocument.Api.Controllers
                 }
                 else if (PaymentController.IsPayment(form, model, out int paratrooperId)) //IS PAYMENT, SAVE MODEL, AWAIT USER PAYMENT
                 {
-                    var customerLicense = LicenseHandler.GetLicenseInfo(customerId, true);
+                    var customerLicense = Global.State.ServicgalneLin.Resolve<LicenseHandler>().GetLicenseInfo(customerId, true).Result;
                     if(!customerLicense.ContainsModule("netsEasy"))
                         throw new Exception($"Customer '{customerId}' does not have a license for module '{"netsEasy"}'");
 
@@ -981,7 +981,7 @@ namespace eDocument.Api.Controllers
                             $"{model.ReferenceNumber}/{_paymentId}: Payment submit 1/2, DONE creating payment");
 
                         //Save model
-                        string submitToken = CoreModel.CreateSubmitToken(model.eDocumentInstanceID, json, apiUser, _privateKey);
+                        string submitToken = CoreModel.CreateSubmitToken(model.eDocumentInstanceID, json, apiUser, _privateKey, DateTime.Now);
 
                         LogPayment.Info(
                             $"{model.ReferenceNumber}/{_paymentId}: Payment submit 1/2, start saving model");
@@ -1019,7 +1019,7 @@ namespace eDocument.Api.Controllers
                     {
                         isSingleSigning = true;
                         var signer = signers.First();
-                        Ssns.Add(signer.GetStringValue(model));
+                        Ssns.Add(signer.GetStringValue(model, null));
                     }
                     else if (signers.Count > 1)
                     {
@@ -1177,7 +1177,7 @@ namespace eDocument.Api.Controllers
 
             HookHelper.ExecuteHooks(() => context, (hook, context1) => {
                 hook.NewInstanceCreated(context1);
-            });
+            }, Global.State.ServicgalneLin);
         }
     }
 }

@@ -95,7 +95,7 @@ namespace eDocument.Api.Jobs
                     // The submit token is checked against the instance before any payment lookup.
                     // Its outcome is taken as the apiUser used to submit.
                     eDocument.Core.Model.CoreModel.VerifySubmitToken(instanceId, json, out apiUser,
-                        _privateKey, submitToken);
+                        _privateKey, submitToken, DateTime.Now);
 
                     // The file name is used as the payment reference.
                     var paymentModelParts = Path.GetFileName(file);
