@@ -120,7 +120,7 @@ namespace Microsoft.AspNet.SignalR
         {
             var data = request.QueryString["connectionData"];
             if (string.IsNullOrEmpty(data)) return Enumerable.Empty<string>();
-            return JArray.Parse(data).Select(h => (string)h["name"]).Where(n => n != null && HubTypes.Value.ContainsKey(n))
+            return JArray.Parse(data).Select(h => (string)(h["name"] ?? h["Name"])).Where(n => n != null && HubTypes.Value.ContainsKey(n))
                 .Select(n => HubName(HubTypes.Value[n])).ToList();
         }
 

@@ -70,6 +70,16 @@ namespace Microsoft.Owin.Host.SystemWeb
         private static IAsyncResult TaskToApm(Task task, HttpContext httpContext, AsyncCallback callback, object state)
         {
             var completion = new TaskCompletionSource<object>(state);
+            // A pipeline that has already ended goes on in this thread, the callback called before the begin handler
+            // returns; from another thread, the callback could resume the request before its begin had returned.
+            if (task.IsCompleted)
+            {
+                if (task.IsFaulted) completion.TrySetException(task.Exception.InnerExceptions);
+                else if (task.IsCanceled) completion.TrySetCanceled();
+                else completion.TrySetResult(null);
+                callback?.Invoke(completion.Task);
+                return completion.Task;
+            }
             task.ContinueWith(t =>
             {
                 HttpContext.Current = httpContext;
