@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
 using System.IO;
 using System.Net;
 using System.Net.Http;
@@ -8,6 +9,7 @@ using System.Text;
 using System.Threading;
 using System.Xml.Linq;
 using eDocument.Tests.SqlServer;
+using eDocument.Tests.Viewer;
 
 namespace eDocument.Tests.ViewerHost
 {
@@ -94,6 +96,38 @@ namespace eDocument.Tests.ViewerHost
             Process.Start("kill", "-TERM " + _serve.Id).WaitForExit();
             _serve.WaitForExit(30000);
             Directory.Delete(_folder, true);
+        }
+    }
+
+    /// <summary>The viewer's site (sites/eDocument.Viewer) with its server's ViewerService answered by the viewer tests' listener.</summary>
+    public sealed class ViewerSite : IDisposable
+    {
+        internal readonly ViewerModelTests.Server Server = new ViewerModelTests.Server(ViewerModelTests.SmallForm());
+        public readonly Site Site;
+
+        public ViewerSite()
+        {
+            Site = new Site("eDocument.Viewer", "bin/eDocument.Viewer/Debug", null,
+                config => config.Root.Element("eDocument").Element("server").SetAttributeValue("url", Server.Url), "Default.aspx");
+        }
+
+        public void Dispose()
+        {
+            Site.Dispose();
+            Server.Dispose();
+        }
+    }
+
+    /// <summary>The viewer's host (sites/eDocument.Viewer.Host), its API address set to a fixed test value.</summary>
+    public sealed class ViewerHostSite : IDisposable
+    {
+        public const string ApiUrl = "http://127.0.0.1:1/api";
+        public readonly Site Site = new Site("eDocument.Viewer.Host", "bin/eDocument.Viewer.Host/Debug", null,
+            config => config.Descendants("add").Single(e => (string)e.Attribute("key") == "eDocument.Api.Url").SetAttributeValue("value", ApiUrl), "status");
+
+        public void Dispose()
+        {
+            Site.Dispose();
         }
     }
 }

@@ -1,24 +1,8 @@
-using System;
-using System.Linq;
 using System.Net;
-using System.Xml.Linq;
 using Xunit;
 
 namespace eDocument.Tests.ViewerHost
 {
-    /// <summary>The viewer's host (sites/eDocument.Viewer.Host), its API address set to a fixed test value.</summary>
-    public sealed class ViewerHostSite : IDisposable
-    {
-        public const string ApiUrl = "http://127.0.0.1:1/api";
-        public readonly Site Site = new Site("eDocument.Viewer.Host", "bin/eDocument.Viewer.Host/Debug", null,
-            config => config.Descendants("add").Single(e => (string)e.Attribute("key") == "eDocument.Api.Url").SetAttributeValue("value", ApiUrl), "status");
-
-        public void Dispose()
-        {
-            Site.Dispose();
-        }
-    }
-
     public class ViewerHostSiteTests : IClassFixture<ViewerHostSite>
     {
         private readonly ViewerHostSite _host;

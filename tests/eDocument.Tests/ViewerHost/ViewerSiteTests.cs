@@ -1,29 +1,8 @@
-using System;
 using System.Net;
-using eDocument.Tests.Viewer;
 using Xunit;
 
 namespace eDocument.Tests.ViewerHost
 {
-    /// <summary>The viewer's site (sites/eDocument.Viewer) with its server's ViewerService answered by the viewer tests' listener.</summary>
-    public sealed class ViewerSite : IDisposable
-    {
-        internal readonly ViewerModelTests.Server Server = new ViewerModelTests.Server(ViewerModelTests.SmallForm());
-        public readonly Site Site;
-
-        public ViewerSite()
-        {
-            Site = new Site("eDocument.Viewer", "bin/eDocument.Viewer/Debug", null,
-                config => config.Root.Element("eDocument").Element("server").SetAttributeValue("url", Server.Url), "Default.aspx");
-        }
-
-        public void Dispose()
-        {
-            Site.Dispose();
-            Server.Dispose();
-        }
-    }
-
     public class ViewerSiteTests : IClassFixture<ViewerSite>
     {
         private readonly ViewerSite _viewer;
