@@ -1,4 +1,8 @@
+using System.Collections.Generic;
 using System.Net;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using System.Web;
 using Xunit;
 
 namespace eDocument.Tests.ViewerHost
@@ -24,6 +28,27 @@ namespace eDocument.Tests.ViewerHost
             Assert.Contains("name=\"section$name$name\"", html);
             Assert.Contains("__doPostBack(&#39;next$ctl00&#39;,&#39;&#39;)\">Next</a>", html);
             Assert.DoesNotContain("Adresse", html);
+        }
+
+        // The button to the next page posts the page back in the user's session (its cookie, through the site's
+        // servers): the filled-in first page leads to the second.
+        [Fact]
+        public void The_next_button_moves_on_in_the_users_session()
+        {
+            using (var browser = new HttpClient())
+            {
+                var url = _viewer.Site.Url + "Default.aspx?eDocumentTemplateID=" + _viewer.Server.TemplateId;
+                var fields = new Dictionary<string, string>();
+                foreach (Match input in Regex.Matches(browser.GetStringAsync(url).Result, "<input [^>]*name=\"([^\"]*)\"[^>]*>"))
+                    fields[input.Groups[1].Value] = HttpUtility.HtmlDecode(Regex.Match(input.Value, "value=\"([^\"]*)\"").Groups[1].Value);
+                fields["__EVENTTARGET"] = "next$ctl00";
+                fields["section$name$name"] = "Kari Nordmann";
+
+                var html = browser.PostAsync(url, new FormUrlEncodedContent(fields)).Result.Content.ReadAsStringAsync().Result;
+
+                Assert.Contains("<h2>Adresse</h2>", html);
+                Assert.DoesNotContain("name=\"section$name$name\"", html);
+            }
         }
 
         // Without a form or an instance named, the page has no handler for the viewer's error: it fails with the error.
