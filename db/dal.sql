@@ -1,13 +1,18 @@
 -- What the DAL of 026_eDocument (its SQL, typed DataSets and stored procedures) reads and writes beyond the EF model's
 -- tables of db/eDocument.sql: the columns the model leaves unmapped, the DAL's own tables, and the views (the
--- model's ExecutedProcessListItem is one). Columns that the migrations dropped are not brought back; where a view's
--- DataSet table still has one, the view gives NULL. Run after db/eDocument.sql (db/create.sh).
+-- model's ExecutedProcessListItem is one). Columns that the migrations dropped and the DAL's SQL still reads and
+-- writes stand again (with a default, as the model's inserts leave them out); where a view's DataSet table has one
+-- that no table holds, the view gives NULL. Run after db/eDocument.sql (db/create.sh).
 
 -- Columns of the model's tables that only the DAL reads and writes.
 ALTER TABLE [dbo].[eDocumentInstance] ADD [Binary] [varbinary](max) NULL, [Hash] [nvarchar](max) NULL
 ALTER TABLE [dbo].[eDocumentTemplateVersion] ADD [Binary] [varbinary](max) NULL
 ALTER TABLE [dbo].[eDocumentPreview] ADD [Binary] [varbinary](max) NULL
 ALTER TABLE [dbo].[eDocumentTemplate] ADD [SecurityLevel] [int] NULL, [ParentTemplateId] [uniqueidentifier] NULL, [DeviceId] [uniqueidentifier] NULL
+ALTER TABLE [dbo].[eDocumentTemplate] ADD [ShortName] [nvarchar](200) NULL, [SignMode] [int] NOT NULL DEFAULT 0, [SignObject] [int] NOT NULL DEFAULT 0,
+    [ForwardValidationMode] [int] NOT NULL DEFAULT 0, [BackwardValidationMode] [int] NOT NULL DEFAULT 0
+ALTER TABLE [dbo].[eDocumentInstance] ADD [SectionIndex] [int] NOT NULL DEFAULT 0, [PathIndex] [int] NOT NULL DEFAULT 0
+ALTER TABLE [dbo].[eDocumentPreview] ADD [ForwardValidationMode] [int] NOT NULL DEFAULT 0, [BackwardValidationMode] [int] NOT NULL DEFAULT 0
 ALTER TABLE [dbo].[Subscription] ADD [OperationModel] [int] NULL
 ALTER TABLE [dbo].[ReadMore] ADD [ImageUrl] [nvarchar](max) NULL, [HrefTarget] [nvarchar](max) NULL, [JavaScriptWindowName] [nvarchar](max) NULL,
     [JavaScriptWindowWidth] [int] NULL, [JavaScriptWindowHeight] [int] NULL, [JavaScriptWindowPositionFromLeft] [int] NULL,
@@ -200,10 +205,10 @@ FROM dbo.eDocumentInstance AS i
 GO
 CREATE VIEW [dbo].[InstanceView] AS
 SELECT i.eDocumentInstanceId AS eDocumentInstanceID, i.eDocumentTemplateVersionID, i.IsSubmitted, i.IsSaved, i.SubmittedOn, i.SavedOn,
-       i.CreatedOn, i.SubmitUserID, CAST(NULL AS int) AS SectionIndex, CAST(NULL AS int) AS PathIndex, i.SubmittedByConsumerID,
+       i.CreatedOn, i.SubmitUserID, i.SectionIndex, i.PathIndex, i.SubmittedByConsumerID,
        i.IsDeleted, i.ReferenceNumber, i.IsCoreModelDeleted, i.CoreModelDeletedOn, i.ExternalReferenceID, i.QueryString, i.Hash,
        i.EncryptionKeyId, i.Meta, c.Username AS ConsumerUsername, c.Name AS ConsumerName, u.Username AS SubmitUserUsername,
-       t.Name AS TemplateName, CAST(NULL AS nvarchar(50)) AS TemplateShortName, t.FormID AS TemplateFormId, t.InstanceName,
+       t.Name AS TemplateName, t.ShortName AS TemplateShortName, t.FormID AS TemplateFormId, t.InstanceName,
        t.SecurityLevel AS TemplateSecurityLevel, t.eDocumentTemplateID AS TemplateId, t.DeviceId, d.Name AS DeviceName,
        fo.FlowObjectID, fo.UpdatedOn AS FlowObjectUpdatedOn, fs.FlowStatusID, fs.Name AS FlowStatusName, fs.Caption AS FlowStatusCaption,
        fs.IsLocked AS FlowStatusIsLocked, fs.Description AS FlowStatusDescription, fe.FlowEndpointID, fe.Name AS FlowEndpointName,
@@ -226,7 +231,7 @@ GO
 CREATE VIEW [dbo].[SavedEDocumentInstance] AS
 SELECT i.eDocumentInstanceId AS eDocumentInstanceID, i.SavedOn, i.CreatedOn, t.Name, t.IsPublished, i.SubmitUserID, i.SubmittedByConsumerID,
        c.Name AS SubmittedByConsumerName, i.ExternalReferenceID, i.QueryString, t.eDocumentTemplateID, i.ReferenceNumber,
-       c.Username AS SubmittedByConsumerUsername, t.FormID, t.InstanceName, i.Name AS InstanceNamePostfix, CAST(NULL AS nvarchar(50)) AS ShortName
+       c.Username AS SubmittedByConsumerUsername, t.FormID, t.InstanceName, i.Name AS InstanceNamePostfix, t.ShortName
 FROM dbo.eDocumentInstance AS i
     INNER JOIN dbo.eDocumentTemplateVersion AS v ON v.eDocumentTemplateVersionID = i.eDocumentTemplateVersionID
     INNER JOIN dbo.eDocumentTemplate AS t ON t.eDocumentTemplateID = v.eDocumentTemplateID
@@ -237,7 +242,7 @@ CREATE VIEW [dbo].[SubmittedEDocumentInstance] AS
 SELECT i.eDocumentInstanceId AS eDocumentInstanceID, i.CreatedOn, i.SubmitUserID, i.SubmittedOn, i.ReferenceNumber, t.Name, t.IsPublished,
        i.SubmittedByConsumerID, c.Name AS SubmittedByConsumerName, i.IsCoreModelDeleted, i.CoreModelDeletedOn, i.ExternalReferenceID,
        i.QueryString, t.eDocumentTemplateID, c.Username AS SubmittedByConsumerUsername, t.FormID, t.InstanceName,
-       i.Name AS InstanceNamePostfix, CAST(NULL AS nvarchar(50)) AS ShortName, fo.FlowObjectID, fo.eDocumentInstanceID AS Expr1,
+       i.Name AS InstanceNamePostfix, t.ShortName, fo.FlowObjectID, fo.eDocumentInstanceID AS Expr1,
        fo.CurrentFlowStatusID, fs.ParentEndpointId AS CurrentEndpointID, fo.UpdatedOn, i.Meta
 FROM dbo.eDocumentInstance AS i
     INNER JOIN dbo.eDocumentTemplateVersion AS v ON v.eDocumentTemplateVersionID = i.eDocumentTemplateVersionID
@@ -260,7 +265,7 @@ WHERE i.IsSubmitted = 1
 GO
 CREATE VIEW [dbo].[AbortedInstanceListItem] AS
 SELECT a.ConsumerID AS OwnerConsumerID, a.InvokerConsumerID, c.Username AS ConsumerUsername, c.Name AS ConsumerName, t.eDocumentTemplateID,
-       t.Name AS TemplateName, CAST(NULL AS nvarchar(50)) AS ShortName, t.FormID, a.AbortedInstanceID, a.Message, a.StackTrace, a.AbortedOn,
+       t.Name AS TemplateName, t.ShortName, t.FormID, a.AbortedInstanceID, a.Message, a.StackTrace, a.AbortedOn,
        i.SubmittedOn, i.eDocumentInstanceId AS eDocumentInstanceID, i.CreatedOn, i.ReferenceNumber, i.IsCoreModelDeleted, i.CoreModelDeletedOn
 FROM dbo.AbortedInstance AS a
     INNER JOIN dbo.eDocumentInstance AS i ON i.eDocumentInstanceId = a.InstanceID
@@ -316,9 +321,9 @@ FROM dbo.FlowHistory AS h
 GO
 CREATE VIEW [dbo].[FlowProcessOnEDocumentTemplateView] AS
 SELECT f.FlowProcessOnEDocumentTemplateID, f.FlowProcessID, t.eDocumentTemplateID, t.CreatedOn, t.CurrentEDocumentTemplateVersionID,
-       t.UploadedByConsumerID, t.IsPrefillEnabled, t.Comment, CAST(NULL AS int) AS SignMode, CAST(NULL AS int) AS SignObject, t.Name,
-       t.IsPublished, CAST(NULL AS int) AS ForwardValidationMode, CAST(NULL AS int) AS BackwardValidationMode,
-       CAST(NULL AS nvarchar(50)) AS ShortName, t.TemplateRepositoryUrl, t.FormID, t.FriendlyPDFResponse, t.FriendlyPDFPrint, t.InstanceName,
+       t.UploadedByConsumerID, t.IsPrefillEnabled, t.Comment, t.SignMode, t.SignObject, t.Name,
+       t.IsPublished, t.ForwardValidationMode, t.BackwardValidationMode,
+       t.ShortName, t.TemplateRepositoryUrl, t.FormID, t.FriendlyPDFResponse, t.FriendlyPDFPrint, t.InstanceName,
        t.IsDeleted, t.SecurityLevel, t.UpdateSavedToCurrentVersion, t.ParentTemplateId, t.DeviceId, t.DefaultCulture, t.AvailableCultures
 FROM dbo.FlowProcessOnEDocumentTemplate AS f
     INNER JOIN dbo.eDocumentTemplate AS t ON t.eDocumentTemplateID = f.eDocumentTemplateID
@@ -347,7 +352,7 @@ CREATE VIEW [dbo].[SubscribedEDocumentTemplate] AS
 SELECT s.SubscribedByConsumerID, t.eDocumentTemplateID, t.Name, t.CreatedOn, t.Comment, s.SignMode, s.SignObject, s.MimelioBlankettID,
        s.SubscriptionID, s.CategoryId AS eDocumentTemplateCategoryID, c.Name AS eDocumentTemplateCategoryName,
        CAST(CASE WHEN EXISTS (SELECT * FROM dbo.FieldRelation AS f WHERE f.eDocumentTemplateID = t.eDocumentTemplateID) THEN 1 ELSE 0 END AS bit) AS HasFieldRelation,
-       t.TemplateRepositoryUrl, CAST(NULL AS nvarchar(50)) AS ShortName, s.FromDate, s.ToDate, t.FriendlyPDFResponse, t.FriendlyPDFPrint,
+       t.TemplateRepositoryUrl, t.ShortName, s.FromDate, s.ToDate, t.FriendlyPDFResponse, t.FriendlyPDFPrint,
        t.CurrentEDocumentTemplateVersionID, t.FormID, s.AvailableCultures, s.OperationModel, s.SecurityLevel AS SecurityLevelSubscription,
        t.SecurityLevel AS SecurityLevelTemplate, t.ParentTemplateId, t.DefaultCulture, t.AvailableCultures AS AvailableCulturesOnTemplate,
        s.DifiSign, s.ConsumerFromDate, s.ConsumerToDate, s.ConsumerIsActive, s.eDocumentTemplateID AS Expr1
@@ -357,7 +362,7 @@ FROM dbo.Subscription AS s
 GO
 CREATE VIEW [dbo].[SubscriptionListItem] AS
 SELECT s.SubscriptionID, s.SubscribedByConsumerID, sc.Name AS SubscribedByConsumerName, sc.Username AS SubscribedByConsumerUserName,
-       t.eDocumentTemplateID, t.Name AS eDocumentTemplateName, CAST(NULL AS nvarchar(50)) AS eDocumentTemplateShortName,
+       t.eDocumentTemplateID, t.Name AS eDocumentTemplateName, t.ShortName AS eDocumentTemplateShortName,
        s.CategoryId AS eDocumentTemplateCategoryID, c.Name AS eDocumentTemplateCategoryName, c.Caption AS eDocumentTemplateCategoryCaption,
        s.MimelioBlankettID, m.Name AS MimelioBlankettName, s.FromDate, s.ToDate, s.Comment, s.CreatedOn, s.IsActive, s.ConsumerID,
        cc.Username AS CreatedByConsumerUsername, cc.Name AS CreatedByConsumerName, s.ProcessMode, s.SignMode, s.SignObject,
@@ -372,20 +377,20 @@ FROM dbo.Subscription AS s
     LEFT OUTER JOIN dbo.MimelioBlankett AS m ON m.MimelioBlankettID = s.MimelioBlankettID
 GO
 CREATE VIEW [dbo].[TemplatesWithDevice] AS
-SELECT d.DeviceId, d.Name AS DeviceName, p.FormID AS ParentFormID, CAST(NULL AS nvarchar(50)) AS ParentShortName, t.ParentTemplateId AS ParentTemplateID,
-       t.FormID, CAST(NULL AS nvarchar(50)) AS ShortName, t.eDocumentTemplateID
+SELECT d.DeviceId, d.Name AS DeviceName, p.FormID AS ParentFormID, p.ShortName AS ParentShortName, t.ParentTemplateId AS ParentTemplateID,
+       t.FormID, t.ShortName, t.eDocumentTemplateID
 FROM dbo.eDocumentTemplate AS t
     INNER JOIN dbo.Device AS d ON d.DeviceId = t.DeviceId
     LEFT OUTER JOIN dbo.eDocumentTemplate AS p ON p.eDocumentTemplateID = t.ParentTemplateId
 GO
 CREATE VIEW [dbo].[eDocumentTemplateListItem] AS
-SELECT t.eDocumentTemplateID, t.Name, CAST(NULL AS nvarchar(50)) AS ShortName, t.FormID, t.Comment, t.CreatedOn, t.IsPublished, t.IsDeleted,
+SELECT t.eDocumentTemplateID, t.Name, t.ShortName, t.FormID, t.Comment, t.CreatedOn, t.IsPublished, t.IsDeleted,
        t.UploadedByConsumerID, t.CurrentEDocumentTemplateVersionID, v.Version, t.ParentTemplateId, t.DeviceId
 FROM dbo.eDocumentTemplate AS t
     LEFT OUTER JOIN dbo.eDocumentTemplateVersion AS v ON v.eDocumentTemplateVersionID = t.CurrentEDocumentTemplateVersionID
 GO
 CREATE VIEW [dbo].[eDocumentTemplateSubmittedInstanceCountListItem] AS
-SELECT t.eDocumentTemplateID, t.Name, CAST(NULL AS nvarchar(50)) AS ShortName, t.FormID, t.UploadedByConsumerID,
+SELECT t.eDocumentTemplateID, t.Name, t.ShortName, t.FormID, t.UploadedByConsumerID,
        (SELECT COUNT(*) FROM dbo.eDocumentInstance AS i
             INNER JOIN dbo.eDocumentTemplateVersion AS v ON v.eDocumentTemplateVersionID = i.eDocumentTemplateVersionID
         WHERE v.eDocumentTemplateID = t.eDocumentTemplateID AND i.IsSubmitted = 1) AS SubmittedInstanceCount
@@ -397,13 +402,13 @@ SELECT v.eDocumentTemplateVersionID, v.eDocumentTemplateID, v.Version, v.Created
 FROM dbo.eDocumentTemplateVersion AS v
 GO
 CREATE VIEW [dbo].[SubTemplate] AS
-SELECT t.eDocumentTemplateID, t.Name, CAST(NULL AS nvarchar(50)) AS ShortName, t.FormID, t.ParentTemplateId, t.DeviceId, d.Name AS DeviceName
+SELECT t.eDocumentTemplateID, t.Name, t.ShortName, t.FormID, t.ParentTemplateId, t.DeviceId, d.Name AS DeviceName
 FROM dbo.eDocumentTemplate AS t
     LEFT OUTER JOIN dbo.Device AS d ON d.DeviceId = t.DeviceId
 WHERE t.ParentTemplateId IS NOT NULL
 GO
 CREATE VIEW [dbo].[PublishedEDocumentTemplate] AS
-SELECT t.eDocumentTemplateID, t.Name, CAST(NULL AS nvarchar(50)) AS ShortName, t.FormID, t.Comment, t.CreatedOn, t.UploadedByConsumerID,
+SELECT t.eDocumentTemplateID, t.Name, t.ShortName, t.FormID, t.Comment, t.CreatedOn, t.UploadedByConsumerID,
        t.CurrentEDocumentTemplateVersionID, s.SubscribedByConsumerID, s.SubscriptionID
 FROM dbo.Subscription AS s
     INNER JOIN dbo.eDocumentTemplate AS t ON t.eDocumentTemplateID = s.eDocumentTemplateID
