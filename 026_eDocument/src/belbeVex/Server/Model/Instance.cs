@@ -131,7 +131,7 @@ namespace eDocument.Server.Model
             // meta leaves the property unchanged.
             if (IsSaved)
             {
-                var coreModel = coreModelRepository.GetCoreModelAsObject(eDocumentInstanceID);
+                var coreModel = coreModelRepository.GetCoreModelAsObject(eDocumentInstanceID, ApplyTasks.CommittedOnly);
                 if (coreModel != null)
                 {
                     IField authInfo = coreModel.GetField(new FieldIdentificator("priroro:AuthInfo"));
@@ -192,7 +192,7 @@ namespace eDocument.Server.Model
 
             if (IsSaved)
             {
-                var coreModel = coreModelRepository.GetCoreModelAsObject(eDocumentInstanceID);
+                var coreModel = coreModelRepository.GetCoreModelAsObject(eDocumentInstanceID, ApplyTasks.CommittedOnly);
                 if (coreModel != null)
                 {
                     IField authInfo = coreModel.GetField(new FieldIdentificator("priroro:AuthInfo"));

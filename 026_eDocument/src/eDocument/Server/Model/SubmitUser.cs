@@ -28,6 +28,14 @@ namespace eDocument.Server.Model
             return string.Format(" SubmitUser.Username={0}", Username);
         }
 
+        /// <summary>
+        /// The model's submit user of the same username, as InstanceAccessHelper compares it.
+        /// </summary>
+        public static implicit operator global::eDocument.Model.SubmitUser(SubmitUser value)
+        {
+            return value == null ? null : new global::eDocument.Model.SubmitUser { Username = value.Username, Namespace = value._namespace };
+        }
+
         public bool Equals(SubmitUser other)
         {
             if (other == null)

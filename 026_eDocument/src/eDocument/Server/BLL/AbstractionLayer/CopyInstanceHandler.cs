@@ -30,7 +30,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
             _coreModelRepository = coreModelRepository;
             _instanceRepository = instanceRepository;
             _templateRepository = templateRepository;
-            _dbFactory = dbFactory;
+            DbFactory = dbFactory;
             _submitUserRepository = submitUserRepository;
             _clock = clock;
             _fileSystem = fileSystem;
@@ -87,7 +87,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
                     return Fail("copy_anon_instance");
                 }
 
-                SubmitUser su = _submitUserRepository.GetById(instance.SubmitUserId);
+                global::eDocument.Model.SubmitUser su = _submitUserRepository.GetById(instance.SubmitUserId);
 
                 if (request.AuthorizeFor == CopyInstanceRequest.Authorization.SameUser && request.SubmitUser.Username != su.Username)
                 {
@@ -118,7 +118,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
             foreach (string file in files)
                 _fileSystem.File.Copy(file, file.Replace(copyInstanceId.ToString(), request.NewInstanceId.ToString()));
 
-            Response.ModelXml = coremodel.ExtractXml().OuterXml;
+            Response.ModelXml = coremodel.ExtractXml(false, false, true).OuterXml;
 
             Success();
 

@@ -87,10 +87,10 @@ namespace eDocument.Server.BLL.AbstractionLayer
                     HookHelper.ExecuteHooks<DeleteInstanceHook, DeleteInstanceHook.Context>(contextFn, (hook, context) => hook.PreDelete(context), ServicgalneLin);
 
                     {
-                        Template templateRow = _templateRepository.GetByInstanceId(instance.Id);
+                        global::eDocument.Model.Template templateRow = _templateRepository.GetByInstanceId(instance.Id);
                         // Single throws unless exactly one subscription links this template to the
                         // calling customer.
-                        Subscription subscription = db.Subscriptions.Where(s => s.TemplateId == templateRow.Id && s.SubscribedByCustomerId == consumer.Id).Single();
+                        global::eDocument.Model.Subscription subscription = db.Subscriptions.Where(s => s.TemplateId == templateRow.Id && s.SubscribedByCustomerId == consumer.Id).Single();
 
                         if (subscription.FlowProcessId.HasValue)
                             DeleteInstanceWorkflow(request, instance, db);

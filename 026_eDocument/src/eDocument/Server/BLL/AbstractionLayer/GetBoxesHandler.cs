@@ -9,7 +9,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 		{
 			FormBox[] rowBoxes;
 
-			using (PriroroContext db = _dbFactory.CreateDbContext())
+			using (PriroroContext db = DbFactory.CreateDbContext())
 			{
 				rowBoxes = db.FormBoxes.Where(b => b.CustomerId == Consumer.Id).OrderBy(b => b.Name).ToArray();
 			}

@@ -46,7 +46,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
         public override TResponse Process(TRequest request)
         {
             ICoreModel model = null;
-            Instance instance = null;
+            global::eDocument.Model.Instance instance = null;
             if (request.eDocumentInstanceID != Guid.Empty)
                 instance = _instanceRepository.Get(request.eDocumentInstanceID);
             else if (!string.IsNullOrWhiteSpace(request.ReferenceNumber))

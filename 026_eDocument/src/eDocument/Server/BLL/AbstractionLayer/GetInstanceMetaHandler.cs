@@ -31,7 +31,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
             if (!AuthorizeConsumer(Request.SubscriberConsumerID))
                 return Response;
 
-            using var dbContext = _dbFactory.CreateDbContext();
+            using var dbContext = DbFactory.CreateDbContext();
             Response.Instance = new Server.Model.Instance();
             Response.Instance.Fill(Instance, _coreModelRepository, _templateRepository, dbContext);
 

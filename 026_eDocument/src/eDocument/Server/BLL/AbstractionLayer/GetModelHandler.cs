@@ -15,7 +15,7 @@ using eDocument.Server.Model.Responses;
 using Case = eDocument.Model.Case;
 using Instance = eDocument.Model.Instance;
 using FlowEndpoint = eDocument.Model.FlowEndpoint;
-using FlowObject = eDocument.Model.FlowObject;
+using FlowObject = eDocument.Server.Model.FlowObject;
 
 namespace eDocument.Server.BLL.AbstractionLayer
 {
@@ -31,7 +31,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
         protected ICaseInfo _caseInfo;
         protected Instance _instanceRow;
         protected string _diffId;
-        private Subscription _subscription;
+        private global::eDocument.Model.Subscription _subscription;
         private FlowEndpoint _endpoint;
         private FlowObject _flowObject;
         private readonly ICoreModelRepository _coreModelRepository;
@@ -40,7 +40,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
         private TemplateRepository _templateRepository;
         private readonly TemplateAccessHelper _templateAccessHelper;
         private readonly ICaseHandler _caseHandler;
-        private readonly IDbFactory _dbFactory;
+        protected IDbFactory _dbFactory;
         private readonly FlowObjectRepository _flowObjectRepository;
         protected const string EDOCUMENT_VIEWER_UTIL_AUTHORIZEDTRUE = "eDocument.Viewer.Util.AuthorizedTrue";
         private static readonly ILog Log = LogManager.GetLogger(typeof(GetModelHandler).FullName);
@@ -120,12 +120,12 @@ namespace eDocument.Server.BLL.AbstractionLayer
             Response.ReferenceNumber = _instanceRow.RefId;
             Response.eDocumentTemplateVersionID = _instanceRow.TemplateVersionId;
             Response.Model = _model;
-            Response.ModelXml = _model.ExtractXml().OuterXml;
+            Response.ModelXml = _model.ExtractXml(false, false, true).OuterXml;
 
             return Response;
         }
 
-        public static FlowEndpoint GetEndpointForUser(string submitUserUsername, Case @case, ICoreModel model, Subscription subscription, IDbFactory dbFactory)
+        public static FlowEndpoint GetEndpointForUser(string submitUserUsername, Case @case, ICoreModel model, global::eDocument.Model.Subscription subscription, IDbFactory dbFactory)
         {
             Log.Debug($"GetEndpointForUser(submitUserUsername={submitUserUsername}, refId={model?.ReferenceNumber}): start");
             FlowEndpoint endpoint = null;
@@ -367,7 +367,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
             Log.Debug($"AuthorizeUsingRoleField({model.ReferenceNumber}): Found layer.UserField: {layer.UserField.Name}");
 
-            var fieldValue = layer.UserField.GetStringValue(model);
+            var fieldValue = layer.UserField.GetStringValue(model, null);
             Log.Debug($"AuthorizeUsingRoleField({model.ReferenceNumber}): Value in layer.UserField: '{fieldValue}'");
             if (string.IsNullOrWhiteSpace(fieldValue))
             {

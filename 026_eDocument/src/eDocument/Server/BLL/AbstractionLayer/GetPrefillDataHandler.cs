@@ -58,13 +58,13 @@ namespace eDocument.Server.BLL.AbstractionLayer
                     if (documentModel.IsDirty)
                     {
                         dirty = true;
-                        model.LoadXml(documentModel.ExtractXml());
+                        model.LoadXml(documentModel.ExtractXml(false, false, true));
                     }
                 }
 
                 if (dirty)
                 {
-                    Response.ModelXml = model.ExtractXml().InnerXml;
+                    Response.ModelXml = model.ExtractXml(false, false, true).InnerXml;
                 }
 
                 Success();

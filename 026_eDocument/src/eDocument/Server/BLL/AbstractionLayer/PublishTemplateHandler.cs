@@ -38,7 +38,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
                 return Fail("access_denied_user_not_in_role_designer");
             }
 
-            using (var context = CreateDbContext())
+            using (var context = DbFactory.CreateDbContext())
             {
                 if (request.Category != null
                     && context.Category.AsNoTracking().SingleOrDefault(

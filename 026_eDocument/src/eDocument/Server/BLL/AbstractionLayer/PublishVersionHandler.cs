@@ -48,7 +48,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
             if (request.IsDraft
                 && request.SetAsCurrentVersion) return Fail("currentVersion_cannot_be_draft");
 
-            using (var context = CreateDbContext())
+            using (var context = DbFactory.CreateDbContext())
             {
                 var template = context.Templates.SingleOrDefault(t => t.Id == request.TemplateId);
 
@@ -167,7 +167,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
         private static bool IsFileNamePart(string value)
         {
-            return value == null || value.IndexOfAny(Path.GetInvalidFileNameChars()) < 0;
+            return value == null || value.IndexOfAny(System.IO.Path.GetInvalidFileNameChars()) < 0;
         }
     }
 }

@@ -125,7 +125,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
                 var currentPeriod = _periodOnSubscriptionRepository.GetCurrentPeriodBySubscriptionIdAndDate(subscription.Id, _clock.Now.Date);
                 if (period != currentPeriod.Id)
                 {
-                    Fail(nameof(AddEDocumentInstanceResources.period_not_correct));
+                    Fail(nameof(global::eDocument.Server.Resources.Errors.period_not_correct));
                     return false;
                 }
             }
@@ -189,7 +189,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
                 // A deleted task fails the resume even though the flow handler has not yet run.
                 if (Response.InstanceTask.IsDeleted)
                 {
-                    return Fail(nameof(AddEDocumentInstanceResources.instance_deleted));
+                    return Fail(nameof(global::eDocument.Server.Resources.Errors.instance_deleted));
                 }
             }
 
@@ -202,7 +202,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
             if (Response.IsSuccess || vaultAdditionalmodule)
             {
                 Response.Model = _model;
-                Response.ModelXml = _model.ExtractXml().OuterXml;
+                Response.ModelXml = _model.ExtractXml(false, false, true).OuterXml;
             }
 
             // The flow handler is disposed after this single resume flow; it cannot be used again

@@ -129,7 +129,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
                 }
                 else
                 {
-                    _coreModelRepository.SaveCoreModel(coreModel, request.eDocumentInstanceID);
+                    _coreModelRepository.SaveCoreModel((ICoreModel)coreModel, request.eDocumentInstanceID);
                 }
 
                 Func<SaveInstanceHook.Context> createContext = () => new SaveInstanceHook.Context

@@ -37,7 +37,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
                 using (var context = va.CreateDbContext())
                 {
-                    submitUser = new SubmitUser();
+                    submitUser = new global::eDocument.Model.SubmitUser();
                     submitUser.Id = Guid.NewGuid();
                     submitUser.CreatedOn = _clock.Now;
                     submitUser.ConsumerId = subscriberId;

@@ -18,7 +18,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
         /// <returns>Response containing the result of the execution.</returns>
         public override UpdateConsumerResponse Process(UpdateConsumerRequest request)
         {
-            Consumer consumerBLL = new Consumer();
+            var consumerBLL = new global::eDocument.Server.DAL.Consumer();
             // Only update the consumer with the same id as the calling consumer
             var consumerRow = consumerBLL.GetByConsumerID(this.Consumer.ConsumerID);
 
