@@ -18,6 +18,8 @@ out=${3:-bin/$(basename "$site")/Debug}
 if [ $# -lt 3 ] && [ ! -d "$out" ] && [ ! -d "build/$(basename "$site")" ]; then out=bin/eDocument.Core/Debug; fi
 fport=${FASTCGI_PORT:-$((port + 1))}
 export PATH="$PATH:/usr/sbin"
+# The server code builds its folders with backslashes (Windows paths): Mono maps them to the file system.
+export MONO_IOMAP=all
 
 if [ ! -d "$out" ]; then echo "$out: no build output (dotnet build first)" >&2; exit 1; fi
 mkdir -p "$site/bin"

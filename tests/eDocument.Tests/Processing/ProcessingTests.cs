@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.IO.Abstractions;
 using System.Linq;
-using System.Reflection;
-using Autofac;
 using eDocument.Api.Common;
 using eDocument.Api.Core;
 using eDocument.Controls;
@@ -29,25 +27,22 @@ namespace eDocument.Tests.Processing
 {
     /// <summary>
     /// The server's processing engine on a database made from db/ (through the SQL Server stand-in), its services
-    /// joined as the API's start joins them: every IApiService of the library registered as itself and its interfaces.
+    /// joined as the programs' start joins them (ApiState: the library's services, and its action and response item
+    /// types reflected into the database).
     /// </summary>
-    public class ProcessingTests
+    public class ProcessingTests : IDisposable
     {
         private readonly string _connectionString = StandIn.CreateDatabase("eDocument.sql", "dal.sql", "procedures/*.sql");
-        private readonly AutofacServicgalneLin _services = new AutofacServicgalneLin();
+        private readonly ApiState _api;
+        private readonly IServicgalneLin _services;
 
         public ProcessingTests()
         {
-            var services = _services;
-            services.Register(b => b.RegisterInstance(services).As<IScopedServicgalneLin>().As<IServicgalneLin>());
-            services.Register(b => b.RegisterInstance<IDbFactory>(new DefaultDbFactory(_connectionString)));
-            services.Register(b => b.RegisterInstance<IFileSystem>(new FileSystem()));
-            services.Register(b => b.RegisterInstance<IClock>(new DefaultClock()));
-            services.Register(b => b.RegisterInstance<IConfigurationSettings>(new ServerConfigurationSettings()));
-            foreach (var type in typeof(ProcessHandler).Assembly.GetTypes().Where(t => t.IsClass && !t.IsAbstract && !t.IsGenericTypeDefinition
-                         && (typeof(IApiService).IsAssignableFrom(t) || typeof(IAction).IsAssignableFrom(t) || typeof(IResponseItem).IsAssignableFrom(t))))
-                services.Register(b => b.RegisterType(type).AsSelf().AsImplementedInterfaces());
+            _api = new ApiState(new DefaultDbFactory(_connectionString), new ServerConfigurationSettings(), new FileSystem(), new DefaultClock(), new[] { typeof(ApiState).Assembly });
+            _services = _api.ServicgalneLin;
         }
+
+        public void Dispose() => _api.Dispose();
 
         private PriroroContext Db() => new DefaultDbFactory(_connectionString).CreateDbContext();
 
@@ -58,51 +53,62 @@ namespace eDocument.Tests.Processing
         {
             using (var db = Db())
             {
-                var actionType = new ActionType { Id = Guid.NewGuid(), Name = "Lagre til filsystem", Comment = "", TypeName = TypeName<FileSystemSendAction>() };
-                var itemType = new ResponseItemType { Id = Guid.NewGuid(), Name = "XML", Comment = "", Caption = "XML", TypeName = responseItemTypeName };
+                var actionTypeName = TypeName<FileSystemSendAction>();
+                var actionType = db.ActionTypes.Single(t => t.TypeName == actionTypeName);
+                var itemType = db.ResponseItemTypes.SingleOrDefault(t => t.TypeName == responseItemTypeName);
+                if (itemType == null)
+                    db.ResponseItemTypes.Add(itemType = new ResponseItemType { Id = Guid.NewGuid(), Name = "XML", Comment = "", Caption = "XML", TypeName = responseItemTypeName });
                 var process = new eDocument.Model.Process("Arkiv", customerId);
                 var action = new Action("Lagre", actionType.Id, customerId);
-                db.ActionTypes.Add(actionType);
-                db.ResponseItemTypes.Add(itemType);
                 db.Processes.Add(process);
                 db.Actions.Add(action);
                 db.ActionOnProcesses.Add(new ActionOnProcess(action.Id, process.Id, 0));
                 db.ResponseItemTypeOnActions.Add(new ResponseItemTypeOnAction { Id = Guid.NewGuid(), ActionId = action.Id, ResponseItemTypeId = itemType.Id, Comment = "" });
                 // The action's settings, as the administrator stores them for the properties' parameters.
-                foreach (var setting in new[] { Tuple.Create("9F02B85D-03F2-4fd8-8A4F-209FE4D0DCC6", "Path", path), Tuple.Create("42F23851-A942-4E7C-B00A-1E21E1A8899E", "FilenamePattern", "{eDocumentInstance.ReferenceNumber}.{File.Extension}") })
-                {
-                    db.Parameters.Add(new Parameter { Id = new Guid(setting.Item1), ActionTypeId = actionType.Id, Name = setting.Item2 });
-                    db.ParametersOnActions.Add(new ParameterOnAction { Id = Guid.NewGuid(), ParameterId = new Guid(setting.Item1), ActionId = action.Id, ParameterValue = setting.Item3 });
-                }
+                db.ParametersOnActions.Add(new ParameterOnAction { Id = Guid.NewGuid(), ParameterId = new Guid("9F02B85D-03F2-4fd8-8A4F-209FE4D0DCC6"), ActionId = action.Id, ParameterValue = path });
+                db.ParametersOnActions.Add(new ParameterOnAction { Id = Guid.NewGuid(), ParameterId = new Guid("42F23851-A942-4E7C-B00A-1E21E1A8899E"), ActionId = action.Id, ParameterValue = "{eDocumentInstance.ReferenceNumber}.{File.Extension}" });
                 db.SaveChanges();
                 return process.Id;
             }
         }
 
-        /// <summary>A submitted instance of a one-field form, with its context as ProcessContextFactory fills it.</summary>
+        /// <summary>A submitted instance of a one-field form, stored, with its context as ProcessContextFactory fills it.</summary>
         private ProcessContext SubmittedInstance(Guid customerId, string name)
         {
             priroRo form;
             TextBox field;
             new FormBuilder(FormBuilder.ModelIdentifier.FieldName).Form(out form).Page("p", "Søknad").Field("navn", out field);
-            var instance = new Instance { Id = Guid.NewGuid(), CustomerId = customerId, TemplateVersionId = Guid.NewGuid(), RefId = "AB12CD", Name = "Søknad", IsSubmitted = true, CreatedOn = DateTime.Now };
+            var template = new Template { Id = Guid.NewGuid(), FormId = "F1", Name = "Søknad", CustomerId = customerId, CreatedOn = DateTime.Now };
+            var version = new TemplateVersion { Id = Guid.NewGuid(), TemplateId = template.Id, CreatedOn = DateTime.Now, Version = 1, Comment = "" };
+            var instance = new Instance { Id = Guid.NewGuid(), CustomerId = customerId, TemplateVersionId = version.Id, RefId = "AB12CD", Name = "Søknad", IsSubmitted = true, CreatedOn = DateTime.Now };
+            using (var db = Db())
+            {
+                db.Customers.Add(new Customer { Id = customerId, Username = "kommune", Name = "Kommunen", CreatedOn = DateTime.Now });
+                db.Templates.Add(template);
+                db.TemplateVersions.Add(version);
+                db.Instances.Add(instance);
+                db.SaveChanges();
+            }
             var context = _services.Resolve<ProcessContext>();
-            // The two that only the factory sets.
+            // The three that only the factory sets. The invoking customer stays unset: the action factory would
+            // ask the licence for it.
             typeof(ProcessContext).GetProperty("ProcessModes").SetValue(context, ProcessModes.New);
             typeof(ProcessContext).GetProperty("Instance").SetValue(context, instance);
+            typeof(ProcessContext).GetProperty("PersistExecutionResult").SetValue(context, true);
             context.Document = form;
             context.CoreModel = new ModelBuilder().SetValue(field, name).Model;
             context.CoreModel.ReferenceNumber = instance.RefId;
-            context.Template = new Template { Id = Guid.NewGuid(), FormId = "F1", Name = "Søknad", CustomerId = customerId };
+            context.Template = template;
             return context;
         }
 
         private ProcessExecutionResult Run(Guid processId, ProcessContext context)
         {
-            string error;
-            var process = _services.Resolve<IProcessFactory>().GetProcess(processId, context, out error);
-            Assert.True(process != null, error);
-            return _services.Resolve<IProcessRunner>().Run(process).Result;
+            // The handler as the container makes it, less its context factory (the context is made above): the
+            // factory's core model repository is not in the build yet.
+            var handler = new ProcessHandler(_services.Resolve<IProcessResolver>(), _services.Resolve<IProcessFactory>(), null,
+                _services.Resolve<IProcessResultPersistor>(), _services.Resolve<IProcessRunner>(), _services.Resolve<eDocument.Server.BLL.InstanceRepository>(), _services.Resolve<IDbFactory>());
+            return handler.ExecuteProcess(new ResolvedProcess(processId), context).Result;
         }
 
         [Fact]
@@ -111,8 +117,9 @@ namespace eDocument.Tests.Processing
             var folder = Path.Combine(Path.GetTempPath(), "processing-" + Guid.NewGuid().ToString("N"), "arkiv");
             var customerId = Guid.NewGuid();
             var processId = SaveProcess(customerId, folder, TypeName<XmlResponseItem>());
+            var context = SubmittedInstance(customerId, "Kari Nordmann");
 
-            var result = Run(processId, SubmittedInstance(customerId, "Kari Nordmann"));
+            var result = Run(processId, context);
 
             Assert.True(result.Result == ProcessExecutionResult.ResultState.Success, result.ErrorMessage + result.Exception);
             var file = Path.Combine(folder, "AB12CD.xml");
@@ -137,13 +144,6 @@ namespace eDocument.Tests.Processing
         [Fact]
         public void The_system_processes_are_made_once_under_the_system_customer_each_with_its_action()
         {
-            using (var db = Db())
-            {
-                // The action types, as the API's start registers them from the loaded classes.
-                foreach (var type in new[] { typeof(DynamicProcessAction), typeof(eDocument.Integration.Mail.MailSendAction) })
-                    db.ActionTypes.Add(new ActionType { Id = Guid.NewGuid(), Name = type.Name, Comment = "", TypeName = type.AssemblyQualifiedName });
-                db.SaveChanges();
-            }
             var dbFactory = new DefaultDbFactory(_connectionString);
 
             for (int i = 0; i < 2; i++)
@@ -167,6 +167,31 @@ namespace eDocument.Tests.Processing
                 }
                 var mailAction = db.Actions.Single(a => a.Name == "E-postkvittering");
                 Assert.True(Newtonsoft.Json.Linq.JObject.Parse(mailAction.Comment).Value<bool>("IsMailReceiptSetup"), mailAction.Comment);
+            }
+        }
+
+        [Fact]
+        public void A_failed_action_is_recorded_as_an_aborted_process_with_its_reason()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "processing-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(root);
+            // A file stands where the action's folder should be made.
+            File.WriteAllText(Path.Combine(root, "arkiv"), "");
+            var customerId = Guid.NewGuid();
+            var processId = SaveProcess(customerId, Path.Combine(root, "arkiv", "skjema"), TypeName<XmlResponseItem>());
+            var context = SubmittedInstance(customerId, "Kari Nordmann");
+
+            var result = Run(processId, context);
+
+            Assert.Equal(ProcessExecutionResult.ResultState.Failed, result.Result);
+            using (var db = Db())
+            {
+                var aborted = db.AbortedProcesses.Single(a => a.InstanceId == context.Instance.Id);
+                Assert.Equal(processId, aborted.ProcessId);
+                Assert.Equal(customerId, aborted.CustomerId);
+                Assert.Contains("does not exist, and an exception occured while trying to create it", aborted.Description);
+                Assert.False(aborted.IsPending);
+                Assert.Empty(db.ExecutedProcess.Where(e => e.InstanceId == context.Instance.Id));
             }
         }
     }
