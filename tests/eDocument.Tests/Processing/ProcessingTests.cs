@@ -104,11 +104,7 @@ namespace eDocument.Tests.Processing
 
         private ProcessExecutionResult Run(Guid processId, ProcessContext context)
         {
-            // The handler as the container makes it, less its context factory (the context is made above): the
-            // factory's core model repository is not in the build yet.
-            var handler = new ProcessHandler(_services.Resolve<IProcessResolver>(), _services.Resolve<IProcessFactory>(), null,
-                _services.Resolve<IProcessResultPersistor>(), _services.Resolve<IProcessRunner>(), _services.Resolve<eDocument.Server.BLL.InstanceRepository>(), _services.Resolve<IDbFactory>());
-            return handler.ExecuteProcess(new ResolvedProcess(processId), context).Result;
+            return _services.Resolve<ProcessHandler>().ExecuteProcess(new ResolvedProcess(processId), context).Result;
         }
 
         [Fact]
