@@ -47,7 +47,12 @@ for dll in bin/*.Tests/Debug/*.Tests.dll; do
   for class in $(classes "tests/$name"); do
     others+=(-noclass "$class")
     xml="tests/results/$class.xml"; rm -f "$xml"
-    MONO_IOMAP=all mono "$runner" "$dll" -noshadow -parallel none -class "$class" -xml "$xml"
+    # a class gets 15 minutes
+    # (under load Mono at times hangs unloading the test domain: such a class runs once more)
+    for try in 1 2; do
+      MONO_IOMAP=all timeout -k 10 900 mono "$runner" "$dll" -noshadow -parallel none -class "$class" -xml "$xml"
+      [ -f "$xml" ] && break
+    done
     add_counts "$xml"
   done
   # tests in classes the listing above missed, if any
