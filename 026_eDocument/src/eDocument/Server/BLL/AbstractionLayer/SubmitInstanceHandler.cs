@@ -77,7 +77,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 			_instanceRepositoryRepository = instanceRepository;
 			_coreModelRepository = coreModelRepository;
 			_prefillUpdater = asyncPrefillUpdater;
-			_dbFactory = dbFactory;
+			DbFactory = dbFactory;
 			_subscriptionRepository = subscriptionRepository;
 			_processHandler = processHandler;
 			_flowHandler = flowHandler;
@@ -88,7 +88,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
 		public override SubmitEDocumentInstanceResponse Process(SubmitEDocumentInstanceRequest request)
 		{
-			using (var dbContext = _dbFactory.CreateDbContext())
+			using (var dbContext = DbFactory.CreateDbContext())
 			{
 				// If eDocumentTemplateVersionID is Empty, we assign LatestTemplate.CurrentVersionId
 				// NB: FormId must be set
@@ -165,7 +165,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 						if (request.SubmitUser == null)
 						{
 							var submitUser = _submitUserRepository.GetById(instanceRow.SubmitUserId);
-							request.SubmitUser = new SubmitUser();
+							request.SubmitUser = new global::eDocument.Server.Model.SubmitUser();
 							request.SubmitUser.Username = submitUser.Username;
 						}
 					}
@@ -314,7 +314,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
 		private bool CanSubmit(SubmitEDocumentInstanceRequest request, Instance instanceRow)
 		{
-			using (var context = _dbFactory.CreateDbContext())
+			using (var context = DbFactory.CreateDbContext())
 			{
 				var isCaseSubscriber = context.Cases.AsNoTracking().SingleOrDefault(c => c.InstanceId == request.eDocumentInstanceID);
 				if (isCaseSubscriber == null)
