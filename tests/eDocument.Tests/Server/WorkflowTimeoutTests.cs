@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Autofac;
 using eDocument.Core.Model;
 using eDocument.Core.Web;
 using eDocument.Model;
@@ -42,7 +41,7 @@ namespace eDocument.Tests.Server
             }
 
             using (var container = ServerDatabase.Container(dbFactory, new DefaultClock()))
-            using (var scope = container.BeginLifetimeScope())
+            using (var scope = container.ServicgalneLin.BeginLifetimeScope())
             {
                 var coreModels = scope.Resolve<ICoreModelRepository>();
                 coreModels.SaveCoreModel((ICoreModel)new CoreModel(), overdue);
