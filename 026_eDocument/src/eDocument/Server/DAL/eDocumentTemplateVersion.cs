@@ -322,14 +322,14 @@ WHERE     (eDocumentTemplateID = @templateId) AND (Version = @version)";
         /// <returns>die Vorlagenfassung</returns>
         public eDocument.Server.Model.eDocumentDataSet.eDocumentTemplateVersionRow GetByInstanceId(System.Guid instanceId)
         {
-            eDocument.Server.Model.eDocumentDataSet.eDocumentInstanceRow instanceRow = new eDocument.Server.BLL.eDocumentInstance().GetByEDocumentInstanceID(instanceId);
+            eDocument.Server.Model.eDocumentDataSet.eDocumentInstanceRow instanceRow = new eDocument.Server.DAL.eDocumentInstance().GetByEDocumentInstanceID(instanceId);
             // Null both for an unknown instance and for a version id with no row.
             if (instanceRow == null) return null; else return GetByEDocumentTemplateVersionID(instanceRow.eDocumentTemplateVersionID);
         }
 
         public eDocument.Server.Model.eDocumentDataSet.eDocumentTemplateVersionRow GetByRefId(string referenceNumber)
         {
-            eDocument.Server.Model.eDocumentDataSet.eDocumentInstanceRow instanceRow = new eDocument.Server.BLL.eDocumentInstance().GetByReferenceNumber(referenceNumber);
+            eDocument.Server.Model.eDocumentDataSet.eDocumentInstanceRow instanceRow = new eDocument.Server.DAL.eDocumentInstance().GetByReferenceNumber(referenceNumber);
             if (instanceRow == null) return null; else return GetByEDocumentTemplateVersionID(instanceRow.eDocumentTemplateVersionID);
         }
     }

@@ -22,10 +22,10 @@ namespace eDocument.Server.BLL.AbstractionLayer
 		{
 			if (!AuthenticateConsumer(request))
 				return Response;
-			var row = new eDocumentTemplate().GetByFormId(request.FormId);
+			var row = new global::eDocument.Server.DAL.eDocumentTemplate().GetByFormId(request.FormId);
 			if (row == null)
 				return FailFormat("No form with formID {0} exists.", request.FormId);
-			var ds = new eDocumentTemplateVersion().GetByEDocumentTemplateID(row.eDocumentTemplateID);
+			var ds = new global::eDocument.Server.DAL.eDocumentTemplateVersion().GetByEDocumentTemplateID(row.eDocumentTemplateID);
 			if (ds == null || ds.eDocumentTemplateVersion.Count == 0)
 				return Success("No versions for formID {0}", request.FormId);
 			var versions = new List<Version>(ds.eDocumentTemplateVersion.Count);

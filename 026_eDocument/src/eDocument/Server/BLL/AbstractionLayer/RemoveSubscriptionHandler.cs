@@ -23,10 +23,10 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
 			if (!string.IsNullOrEmpty(request.Username) && !string.IsNullOrEmpty(request.FormId))
 			{
-				var template = new eDocumentTemplate().GetByFormId(request.FormId);
+				var template = new global::eDocument.Server.DAL.eDocumentTemplate().GetByFormId(request.FormId);
 				if (template == null)
 					return FailFormat("No form with formid {0}", request.FormId);
-				var customer = new Consumer().GetByUsername(request.Username);
+				var customer = new global::eDocument.Server.DAL.Consumer().GetByUsername(request.Username);
 				if (customer == null)
 					return FailFormat("No consumer with username {0}", request.Username);
 				var subscription = new Subscription().GetBySubscribedByConsumerIDIDAndEDocumentTemplateID(customer.ConsumerID, template.eDocumentTemplateID);
@@ -39,7 +39,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
 			if (!string.IsNullOrEmpty(request.Username))
 			{
-				var customer = new Consumer().GetByUsername(request.Username);
+				var customer = new global::eDocument.Server.DAL.Consumer().GetByUsername(request.Username);
 				if (customer == null)
 					return FailFormat("No consumer with username {0}", request.Username);
 				var subscriptions = new Subscription().GetBySubscribedByConsumerID(customer.ConsumerID);
@@ -53,7 +53,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
 			if (!string.IsNullOrEmpty(request.FormId))
 			{
-				var template = new eDocumentTemplate().GetByFormId(request.FormId);
+				var template = new global::eDocument.Server.DAL.eDocumentTemplate().GetByFormId(request.FormId);
 				if (template == null)
 					return FailFormat("No form with formid {0}", request.FormId);
 				var subscriptions = new Server.DAL.Subscription().GetByTemplateID(template.eDocumentTemplateID);
