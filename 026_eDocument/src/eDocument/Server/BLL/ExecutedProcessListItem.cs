@@ -9,7 +9,7 @@ namespace eDocument.Server.BLL
 	{
 		public eDocumentDataSet GetByReferenceNumber(string referenceNumber)
 		{
-            eDocumentInstance eDocumentInstanceBll = new eDocumentInstance();
+            var eDocumentInstanceBll = new global::eDocument.Server.DAL.eDocumentInstance();
             eDocumentDataSet.eDocumentInstanceRow eDocumentInstanced = eDocumentInstanceBll.GetByReferenceNumber(referenceNumber);
 
             if (eDocumentInstanced == null)
