@@ -18,8 +18,8 @@ namespace eDocument.Server
 {
     /// <summary>
     /// Code-behind of the server's Global.asax (sites/eDocument.Server): the start of its services
-    /// (AdministratorService, ConsumerService, ViewerService, CommandService, CoreService). The API
-    /// (001) links the server and runs the same steps from its own start.
+    /// (AdministratorService, ConsumerService, ViewerService, CommandService, CoreService) and of its
+    /// scheduled jobs.
     /// </summary>
     public class Global : HttpApplication
     {
@@ -76,10 +76,12 @@ namespace eDocument.Server
             {
                 builder.RegisterModule(new QuartzAutofacFactoryModule());
                 builder.RegisterType<ReminderScheduler.ReminderCheckerJob>();
+                builder.RegisterType<WorkflowTimeoutScheduler.WorkflowTimeoutCheckerJob>();
             });
             var scope = State.BuildContainer();
             var scheduler = scope.Resolve<IScheduler>();
             scope.Resolve<ReminderScheduler>().ScheduleJob(scheduler);
+            scope.Resolve<WorkflowTimeoutScheduler>().ScheduleJob(scheduler);
             scheduler.Start().GetAwaiter().GetResult();
             StartupLogger.LogSuccessfullStart();
         }
