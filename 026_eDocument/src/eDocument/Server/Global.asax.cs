@@ -77,11 +77,13 @@ namespace eDocument.Server
                 builder.RegisterModule(new QuartzAutofacFactoryModule());
                 builder.RegisterType<ReminderScheduler.ReminderCheckerJob>();
                 builder.RegisterType<WorkflowTimeoutScheduler.WorkflowTimeoutCheckerJob>();
+                builder.RegisterType<AbortedProcessRestartScheduler.AbortedProcessRestartCheckerJob>();
             });
             var scope = State.BuildContainer();
             var scheduler = scope.Resolve<IScheduler>();
             scope.Resolve<ReminderScheduler>().ScheduleJob(scheduler);
             scope.Resolve<WorkflowTimeoutScheduler>().ScheduleJob(scheduler);
+            scope.Resolve<AbortedProcessRestartScheduler>().ScheduleJob(scheduler);
             scheduler.Start().GetAwaiter().GetResult();
             StartupLogger.LogSuccessfullStart();
         }

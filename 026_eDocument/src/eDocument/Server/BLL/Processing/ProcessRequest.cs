@@ -42,7 +42,7 @@ namespace eDocument.Server.BLL.Processing
         /// The flow rule may be null. The instance is required and is also checked again in
         /// Validate.
         /// </summary>
-        public ProcessRequest(IInstance instance, FlowRule flowRule, ProcessModes processMode)
+        public ProcessRequest(IInstance instance, FlowRule flowRule = null, ProcessModes processMode = ProcessModes.New)
         {
             if (instance == null) throw new ArgumentNullException("instance");
 
