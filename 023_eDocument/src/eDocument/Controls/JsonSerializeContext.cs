@@ -95,7 +95,10 @@ namespace eDocument.Controls
         public enum Mode
         {
             Designer = 1,
-            Viewer = 2
+            Viewer = 2,
+            // The names the server's template and preview handlers give the viewer's form.
+            Lite = Viewer,
+            Preview = Viewer
         }
 
         /// <summary>

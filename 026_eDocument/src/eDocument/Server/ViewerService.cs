@@ -108,9 +108,9 @@ namespace eDocument.Server
         }
 
         [WebMethod(EnableSession = false)]
-        public Model.Responses.PreviewEDocumentTemplateResponse PreviewTemplate(Model.Requests.PreviewEDocumentTemplateRequest request)
+        public Model.Responses.PreviewEDocumentTemplateResourceContainerResponse PreviewTemplate(Model.Requests.PreviewEDocumentTemplateRequest request)
         {
-            return Services.ServiceUtil.GenericService<Model.Requests.PreviewEDocumentTemplateRequest, Model.Responses.PreviewEDocumentTemplateResponse, BLL.AbstractionLayer.PreviewTemplateHandler>(request, false);
+            return Services.ServiceUtil.GenericService<Model.Requests.PreviewEDocumentTemplateRequest, Model.Responses.PreviewEDocumentTemplateResourceContainerResponse, BLL.AbstractionLayer.PreviewTemplateHandler>(request, false);
         }
 
         /// <summary>

@@ -31,7 +31,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
         {
             using (var db = _dbFactory.CreateDbContext())
             {
-                SubmitUser submitUser;
+                global::eDocument.Model.SubmitUser submitUser;
 
 
                 Success();
@@ -56,7 +56,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
         {
             if (Request.DeleteSavedInstances || Request.DeleteSubmittedInstances || Request.DeleteSubmitUser)
             {
-                IQueryable<Instance> instances;
+                IQueryable<global::eDocument.Model.Instance> instances;
 
 
                 instances = db.Instances.Where(i => i.SubmitUserId == submitUserId);

@@ -31,7 +31,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
             if (preview == null)
                 return Fail("preview_not_found");
 
-            Response.eDocumentPreview = new eDocumentPreview();
+            Response.eDocumentPreview = new Model.eDocumentPreview();
             Response.eDocumentPreview.eDocumentPreviewID = request.eDocumentPreviewID;
             Response.eDocumentPreview.Form = _previewRepository.GetForm(request.eDocumentPreviewID);
 

@@ -37,6 +37,8 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
 		private readonly ICoreModelRepository _coreModelRepository;
 
+		private readonly IDbFactory _dbFactory;
+
 		private readonly IPrefillUpdater _prefillUpdater;
 
 		private readonly IProcessHandler _processHandler;
@@ -165,7 +167,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 						if (request.SubmitUser == null)
 						{
 							var submitUser = _submitUserRepository.GetById(instanceRow.SubmitUserId);
-							request.SubmitUser = new SubmitUser();
+							request.SubmitUser = new Server.Model.SubmitUser();
 							request.SubmitUser.Username = submitUser.Username;
 						}
 					}
