@@ -1,5 +1,6 @@
 using System;
 using Xunit;
+using ViewerProxy = global::eDocument.Viewer.Services;
 
 namespace eDocument.Tests.ServerSite
 {
@@ -20,6 +21,41 @@ namespace eDocument.Tests.ServerSite
             Assert.Contains("eDocument.Server.WorkflowTimeoutScheduler - Trigger started.", _site.Output);
             var fileSystemSend = _site.Scalar("SELECT COUNT(*) FROM [dbo].[ActionType] WHERE [TypeName] LIKE @type", ("@type", "eDocument.Server.BLL.Processing.Actions.FileSystemSendAction,%"));
             Assert.Equal(1, Convert.ToInt32(fileSystemSend));
+        }
+
+        [Fact]
+        public void The_viewers_proxy_gets_the_customers_context_from_the_database_and_a_wrong_password_is_refused()
+        {
+            var id = _site.AddCustomer("viewerkunde", "Viewerkunden", "hemmelig");
+            var service = new ViewerProxy.ViewerService { Url = _site.Url + "Services/ViewerService.asmx" };
+
+            var response = service.GetConsumerContext(new ViewerProxy.GetConsumerContextRequest
+            {
+                Credentials = new ViewerProxy.Credentials { Username = "viewerkunde", Password = "hemmelig" },
+                ConsumerID = id
+            });
+            Assert.True(response.IsSuccess, response.Message);
+            Assert.Equal("Viewerkunden", response.ConsumerContext.Consumer.Name);
+
+            var refused = service.GetConsumerContext(new ViewerProxy.GetConsumerContextRequest
+            {
+                Credentials = new ViewerProxy.Credentials { Username = "viewerkunde", Password = "feil" },
+                ConsumerID = id
+            });
+            Assert.False(refused.IsSuccess);
+            Assert.Null(refused.ConsumerContext);
+        }
+
+        [Fact]
+        public void The_core_service_client_gets_the_customers_context_from_the_database()
+        {
+            _site.AddCustomer("kjernekunde", "Kjernekunden", "hemmelig");
+            var client = new eDocument.Core.Services.CoreService("kjernekunde", "hemmelig", _site.Url);
+
+            var response = client.GetConsumerContext("kjernekunde");
+
+            Assert.True(response.IsSuccess, response.Message);
+            Assert.Equal("Kjernekunden", response.ConsumerContext.Consumer.Name);
         }
     }
 }

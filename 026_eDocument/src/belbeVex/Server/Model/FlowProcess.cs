@@ -53,7 +53,7 @@ namespace eDocument.Server.Model
     public class FlowEndpoint2
     {
         [DataMember]
-        public Guid EndpointId { get; private set; }
+        public Guid EndpointId { get; set; }
 
         [DataMember]
         public string Name { get; set; }

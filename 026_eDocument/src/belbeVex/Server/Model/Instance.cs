@@ -14,6 +14,7 @@ namespace eDocument.Server.Model
     /// </summary>
     [Serializable()]
     [DataContract(Namespace = "http://www.belbeVex.example/belbeVexService")]
+    [System.Xml.Serialization.XmlType("InstanceMeta")] // the SOAP type name; the database's Instance is "Instance"
     public class Instance
     {
         [DataMember]
@@ -28,6 +29,7 @@ namespace eDocument.Server.Model
         /// <summary>
         /// No DataMember attribute, so it stays on the server. It is set only inside Fill.
         /// </summary>
+        [System.Xml.Serialization.XmlIgnore]
         public Guid SubmitUserID { get; private set; }
 
         [DataMember]

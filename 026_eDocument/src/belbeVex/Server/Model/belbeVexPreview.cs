@@ -18,10 +18,12 @@ namespace eDocument.Server.Model
       [DataMember]
       public Guid eDocumentPreviewID { get; set; }
       [DataMember]
+      [System.Xml.Serialization.XmlIgnore]
       public priroRo Form { get; set; }
       [DataMember]
       public string ModelXml { get; set; }
       [DataMember]
+      [System.Xml.Serialization.XmlIgnore]
       public JObject JsonPreview { get; set; }
    }
 }

@@ -980,9 +980,9 @@ namespace eDocument.Core.Services.Service {
         
         private string jsonPropertiesField;
         
-        private int encryptionModeField;
+        private System.Nullable<int> encryptionModeField;
         
-        private System.Guid encryptionKeyIdField;
+        private System.Nullable<System.Guid> encryptionKeyIdField;
         
         private string encryptionKeyField;
         
@@ -1248,7 +1248,9 @@ namespace eDocument.Core.Services.Service {
             }
         }
         
-        public int EncryptionMode {
+        // Nullable as the server's customer sends them (xsi:nil when not set).
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public System.Nullable<int> EncryptionMode {
             get {
                 return this.encryptionModeField;
             }
@@ -1257,7 +1259,8 @@ namespace eDocument.Core.Services.Service {
             }
         }
         
-        public System.Guid EncryptionKeyId {
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
+        public System.Nullable<System.Guid> EncryptionKeyId {
             get {
                 return this.encryptionKeyIdField;
             }

@@ -7,7 +7,7 @@ using Newtonsoft.Json.Linq;
 
 namespace eDocument.Server.BLL.AbstractionLayer
 {
-    public class VaultService : IVaultService
+    public class VaultService : IVaultService, IApiService
     {
         private readonly IConfigurationSettings _configurationSettings;
 

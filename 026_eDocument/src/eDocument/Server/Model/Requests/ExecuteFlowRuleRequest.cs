@@ -14,6 +14,7 @@ namespace eDocument.Server.Model.Requests
         public bool Synchronous { get; set; }
         public Guid? AdminUserId { get; set; }
 
+        [System.Xml.Serialization.XmlIgnore]
         public ICoreModel Model { get; set; }
 
         public override ValidateResult Validate()

@@ -68,6 +68,7 @@ namespace eDocument.Server.Model.Requests
         // In case of saving, model is tied to a partially populated database message (date and some reference numbers might be missing etc).
         // In case of submit, model is tied to a composite of the saved instance and content that's included in the submit request and attachments.
         // Hence the resulting database message is regarded as a finished message.
+        [System.Xml.Serialization.XmlIgnore]
         public ICoreModel Model { get; set; }
 
 		/// <summary>
@@ -150,6 +151,7 @@ namespace eDocument.Server.Model.Requests
 			return new ValidateResult(true, string.Empty);
 		}
 
+		[System.Xml.Serialization.XmlIgnore]
 		public ApiUser ApiUser { get; set; }
 	}
 }

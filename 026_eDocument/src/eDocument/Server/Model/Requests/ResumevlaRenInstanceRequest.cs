@@ -21,6 +21,7 @@ namespace eDocument.Server.Model.Requests
         public Guid? AdminUserId { get; set; }
         public bool IgnoreSubscription { get; set; }
 
+        [System.Xml.Serialization.XmlIgnore]
         public ApiUser ApiUser { get; set; }
         public override ValidateResult Validate()
         {

@@ -10,6 +10,7 @@ namespace eDocument.Server.Model.Responses
     {
         public DateTime SubmittedOn { get; set; }
         [JsonIgnore]
+        [System.Xml.Serialization.XmlIgnore]
         public Task<ProcessExecutionResult[]> ProcessingTask { get; set; }
     }
 }
