@@ -185,7 +185,7 @@ namespace eDocument.Api.Controllers
                     Password = Guid.NewGuid().ToString(),
                     CreatedOn = DateTime.Now,
                     PropertyBag = string.Empty,
-                    Vpn = string.Empty,
+                    ImageUrl = string.Empty,
                     Zip =  String.Empty,
                     Address1 = String.Empty,
                     Address2 = String.Empty,

@@ -44,7 +44,7 @@ namespace eDocument.Api.Controllers
 
             priroRo form;
             var response = TemplatesController.GetTemplate(_service, templateVersionID, customerId, out form, refId);
-            using (ServerPropertyLayerManager.CreateScope(response.CurrentEndpointName))
+            using (eDocument.Server.BLL.ServerPropertyLayerManager.CreateScope(response.CurrentEndpointName))
             {
                 // The model is read with the service key, then the amount is worked out from the
                 // form template and the model.

@@ -87,14 +87,14 @@ namespace eDocument.Api.Controllers
                 return Task.CompletedTask;
 
             // Deserializing and verifying run inside the scope of the template's endpoint.
-            using (ServerPropertyLayerManager.CreateScope(templateResponse.CurrentEndpointName))
+            using (eDocument.Server.BLL.ServerPropertyLayerManager.CreateScope(templateResponse.CurrentEndpointName))
             {
                 CoreModel model = CoreModel.JsonDeserialize(json, priroro,
                     _privateKey);
 
                 var submitTokenIsValid = CoreModel.VerifySubmitToken(
                     model.eDocumentInstanceID, json,
-                    out apiUser, _privateKey, encryptedSubmitToken);
+                    out apiUser, _privateKey, encryptedSubmitToken, DateTime.Now);
 
                 if (!submitTokenIsValid) // Bail if submitToken is not valid
                     return Task.CompletedTask;

@@ -67,7 +67,7 @@ namespace eDocument.Api.Controllers
 
                 // Throws if the meta response carries no Instance, since its result is not checked
                 // here.
-                shortname = instanceMetaResponse.Instance.ShortName;
+                shortname = instanceMetaResponse.Instance.FormId;
             }
             else if (actionName == "Save" || actionName == "Submit")
             {

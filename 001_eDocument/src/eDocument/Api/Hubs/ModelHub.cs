@@ -246,7 +246,7 @@ namespace eDocument.Api.Hubs
                 refId: refId);
             if (!templateResponse.IsSuccess)
                 throw new Exception(templateResponse.Message);
-            using (eDocument.Server.BLL.AbstractionLayer.ServerPropertyLayerManager.CreateScope(templateResponse.CurrentEndpointName))
+            using (eDocument.Server.BLL.ServerPropertyLayerManager.CreateScope(templateResponse.CurrentEndpointName))
             {
                 var coreModel = eDocument.Core.Model.CoreModel.JsonDeserialize(jsonModel, template, _privateKey);
                 coreModel.SubmituserUsername = model.Username;
