@@ -156,7 +156,7 @@ namespace eDocument.Api.Controllers
             var resumeRequest = CreateRequest<ResumevlaRenInstanceRequest>(customerUsername);
             if (apiUser != null)
             {
-                resumeRequest.SubmitUser = new SubmitUser() { Username = apiUser.IdHashed };
+                resumeRequest.SubmitUser = new eDocument.Server.Model.SubmitUser() { Username = apiUser.IdHashed };
             }
             resumeRequest.ApiUser = apiUser;
             resumeRequest.IgnoreIsSubmitted = ignoreIsSubmitted;
@@ -383,7 +383,7 @@ namespace eDocument.Api.Controllers
         {
             var request = CreateRequest<TRequestType>(customerId);
 
-            request.ConsumerShareMode = ConsumerShareMode.None;
+            request.ConsumerShareMode = ConsumerShareMode.NoShare;
             request.Model = model;
             request.eDocumentInstanceID = model.eDocumentInstanceID;
             request.eDocumentTemplateVersionID = model.eDocumentTemplateVersionID;
@@ -402,7 +402,7 @@ namespace eDocument.Api.Controllers
 
             if (!String.IsNullOrWhiteSpace(model.SubmituserUsername))
             {
-                request.SubmitUser = new SubmitUser() { Username = model.SubmituserUsername };
+                request.SubmitUser = new eDocument.Server.Model.SubmitUser() { Username = model.SubmituserUsername };
             }
 
             using (var context = new PriroroContext())
@@ -721,7 +721,7 @@ namespace eDocument.Api.Controllers
                     request.ShortName = formId;
                 }
 
-                request.SubmitUser = new SubmitUser() { Username = model.SubmituserUsername };
+                request.SubmitUser = new eDocument.Server.Model.SubmitUser() { Username = model.SubmituserUsername };
 
                 var prefillResponse = service.GetPrefillData(request);
                 newHelper2Response.Response = prefillResponse;
