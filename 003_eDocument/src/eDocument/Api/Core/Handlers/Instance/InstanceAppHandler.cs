@@ -200,7 +200,7 @@ namespace eDocument.Api.Core.Handlers.Instance
                     Log.Debug("Found instance " + instance.Id);
                     // Authorization runs only once the instance is found, and its customer is used
                     // both to match the subscription and to bind consumer data into the PDF.
-                    Customer customer = _adminAuthorizeHandler.AuthorizeCustomer(customerUsername);
+                    eDocument.Model.Customer customer = _adminAuthorizeHandler.AuthorizeCustomer(customerUsername);
 
                     var templateRow = _templateRepository.GetByTemplateVersionId(instance.TemplateVersionId);
                     // Single throws if the repository row has no matching template in this

@@ -53,7 +53,7 @@ namespace eDocument.Api.Core.Handlers.Instance
         {
             var resumeRequest = ServiceUtil.CreateRequest<ResumevlaRenInstanceRequest>(customerUsername);
             if (apiUser != null)
-                resumeRequest.SubmitUser = new SubmitUser()
+                resumeRequest.SubmitUser = new global::eDocument.Server.Model.SubmitUser()
                 {
                     Username = apiUser.IdHashed
                 };
@@ -222,7 +222,7 @@ namespace eDocument.Api.Core.Handlers.Instance
                 JObject json;
                 // Encrypted models are serialized through the vault and skip prefills, so
                 // endpointName can stay null in the result.
-                if (model.EncryptionMode == Encrypt.RSA || model.EncryptionMode == Encrypt.RSA_AES)
+                if (model.EncryptionMode == Encrypt.All || model.EncryptionMode == Encrypt.Model)
                 {
                      json = model.JsonSerializeEncrypted(_configurationSettings.VaultUrl);
                 }
