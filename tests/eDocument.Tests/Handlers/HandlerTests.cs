@@ -40,6 +40,7 @@ namespace eDocument.Tests.Handlers
             var path = Path.Combine(_folder, "api.config");
             File.WriteAllText(path, "<configuration><appSettings>" +
                 "<add key='eDocument.Api.ModelKeyPath' value='" + Path.Combine(_folder, "model.key") + "'/>" +
+                "<add key='eDocument.Server.BaseFolder' value='" + _folder + "/'/>" +
                 "</appSettings><connectionStrings><add name='eDocumentConnectionString' providerName='System.Data.SqlClient' connectionString='" + _connectionString + "'/></connectionStrings></configuration>");
             return path;
         }
@@ -291,6 +292,49 @@ namespace eDocument.Tests.Handlers
             var forms = (string[])ConfiguredDomain.Run(Config(), null, ActiveTemplates, null, "forms")[0];
 
             Assert.Equal(new[] { "A-TODAY", "B-OPEN" }, forms);
+        }
+
+        private static void DownloadJson()
+        {
+            var ids = (Guid[])ConfiguredDomain.Input;
+            using (var api = Start())
+            using (var scope = api.ServicgalneLin.BeginLifetimeScope())
+            {
+                var handler = scope.Resolve<eDocument.Api.Core.Handlers.Vapour.DownloadJsonHandler>();
+                ConfiguredDomain.Set("json", handler.DownloadJson(ids[0], "", "vapour-token"));
+                try { handler.DownloadJson(ids[0], "", "wrong-token"); }
+                catch (Exception e) { ConfiguredDomain.Set("token", e.Message); }
+                try { handler.DownloadJson(ids[1], "", "vapour-token"); }
+                catch (Exception e) { ConfiguredDomain.Set("pending", e.Message); }
+            }
+        }
+
+        [Fact]
+        public void A_vapour_client_downloads_a_pending_process_as_json_with_its_token_only()
+        {
+            Guid customer = Guid.NewGuid(), template = Guid.NewGuid(), version = Guid.NewGuid(), instance = Guid.NewGuid(), pending = Guid.NewGuid();
+            TextBox name;
+            var form = Form(out name);
+            Directory.CreateDirectory(Path.Combine(_folder, "eDocumentTemplateVersion"));
+            File.WriteAllText(Path.Combine(_folder, "eDocumentTemplateVersion", version + ".json"), form.JsonSerialize(JsonSerializeContext.Designer).ToString());
+            Directory.CreateDirectory(Path.Combine(_folder, "CoreModel"));
+            File.WriteAllText(Path.Combine(_folder, "CoreModel", instance.ToString()), new ModelBuilder().SetValue(name, "Kari Nordmann").Model.ExtractXml(false, false, false).OuterXml);
+            using (var db = new PriroroContext(_connectionString))
+            {
+                db.Customers.Add(new Customer { Id = customer, Username = "kommune", Name = "Kommunen", CreatedOn = DateTime.Now });
+                db.Templates.Add(new Template { Id = template, Name = "Byggesak", FormId = "F1", CustomerId = customer, CurrentVersionId = version, CreatedOn = DateTime.Now });
+                db.TemplateVersions.Add(new TemplateVersion { Id = version, TemplateId = template, Version = 1, CreatedOn = DateTime.Now });
+                db.Instances.Add(new Instance { Id = instance, TemplateVersionId = version, CustomerId = customer, RefId = "AB12-34", IsSubmitted = true, CreatedOn = DateTime.Now });
+                db.VapourClients.Add(new VapourClient { Id = Guid.NewGuid(), Name = "Arkiv", CustomerId = customer, Token = "vapour-token" });
+                db.AbortedProcesses.Add(new AbortedProcess { Id = pending, InstanceId = instance, CustomerId = customer, InvokerCustomerId = customer, AbortedOn = DateTime.Now, IsPending = true });
+                db.SaveChanges();
+            }
+
+            var results = ConfiguredDomain.Run(Config(), new[] { pending, instance }, DownloadJson, null, "json", "token", "pending");
+
+            Assert.Contains("Kari Nordmann", (string)results[0]);
+            Assert.Equal("invalid apiToken", results[1]);
+            Assert.Equal("No pending process with id " + instance, results[2]);
         }
     }
 }
