@@ -35,9 +35,9 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
         public override PreviewResponse Process(PreviewRequest request)
         {
-            Viewer viewer = null;
+            eDocument.Model.Viewer viewer = null;
 
-            using (PriroroContext context = CreateDbContext())
+            using (PriroroContext context = DbFactory.CreateDbContext())
             {
                 if (!request.SkipViewerUrlValidation)
                 {
@@ -97,7 +97,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
                     foreach (Resource resource in request.Resources)
                     {
                         string resourcePath = $"{_configurationSettings.PreviewFolder}\\{preview.Id}_{resource.Culture}.resx";
-                        _resourceRepository.Persist(resourcePath, resource, null);
+                        _resourceRepository.Persist(resourcePath, resource, null, null);
                     }
                 }
 
@@ -119,7 +119,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
         private static bool IsFileNamePart(string value)
         {
-            return value == null || value.IndexOfAny(Path.GetInvalidFileNameChars()) < 0;
+            return value == null || value.IndexOfAny(System.IO.Path.GetInvalidFileNameChars()) < 0;
         }
 
         private string GetEDocumentPreviewUrl(string eDocumentViewerUrl, Guid previewId)
