@@ -15,10 +15,9 @@ namespace eDocument.Server.BLL.AbstractionLayer
         {
             using (var db = DbFactory.CreateDbContext())
             {
-                var owned = db.Templates.Where(t => t.CustomerId == customerId).Select(t => t.Id).ToList();
-                var subscribed = db.Subscriptions.Where(s => s.SubscribedByCustomerId == customerId).Select(s => s.TemplateId).ToList();
-                var templateIds = owned.Concat(subscribed).Distinct().ToList();
-                var categoryIds = db.TemplateOnCategory.Where(x => templateIds.Contains(x.TemplateId)).Select(x => x.CategoryId).ToList().Distinct().ToList();
+                var templateIds = db.Templates.Where(t => t.CustomerId == customerId).Select(t => t.Id).ToList();
+                templateIds.AddRange(db.Subscriptions.Where(s => s.SubscribedByCustomerId == customerId).Select(s => s.TemplateId));
+                var categoryIds = db.TemplateOnCategory.Where(x => templateIds.Contains(x.TemplateId)).Select(x => x.CategoryId).ToList();
                 return db.Category.AsNoTracking().Where(c => categoryIds.Contains(c.Id)).OrderBy(c => c.Caption).ToList();
             }
         }
