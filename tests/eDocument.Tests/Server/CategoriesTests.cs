@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using eDocument.Core.Web;
 using eDocument.Model;
 using eDocument.Server.Model.Requests;
@@ -15,11 +14,7 @@ namespace eDocument.Tests.Server
     {
         private static GetCategoriesResponse GetCategories(GetCategoriesRequest request)
         {
-            var method = typeof(ServiceUtil).GetMethods(BindingFlags.Static | BindingFlags.NonPublic)
-                .Single(m => m.Name == "GenericService" && m.GetParameters().Length == 1)
-                .MakeGenericMethod(typeof(GetCategoriesRequest), typeof(GetCategoriesResponse), typeof(ServiceUtil).Assembly.GetType("eDocument.Server.BLL.AbstractionLayer.GetCategoriesHandler", true));
-            try { return (GetCategoriesResponse)method.Invoke(null, new object[] { request }); }
-            catch (TargetInvocationException e) { throw e.InnerException; }
+            return ServerDatabase.GenericService<GetCategoriesRequest, GetCategoriesResponse>("GetCategoriesHandler", request);
         }
 
         [Fact]

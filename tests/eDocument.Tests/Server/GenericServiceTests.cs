@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using eDocument.Core.Web;
 using eDocument.Model;
 using eDocument.Server.Model.Requests;
@@ -16,11 +15,7 @@ namespace eDocument.Tests.Server
     {
         private static GetZipCodesResponse GetZipCodes(GetZipCodesRequest request)
         {
-            var method = typeof(ServiceUtil).GetMethods(BindingFlags.Static | BindingFlags.NonPublic)
-                .Single(m => m.Name == "GenericService" && m.GetParameters().Length == 1)
-                .MakeGenericMethod(typeof(GetZipCodesRequest), typeof(GetZipCodesResponse), typeof(ServiceUtil).Assembly.GetType("eDocument.Server.BLL.AbstractionLayer.GetZipCodesHandler", true));
-            try { return (GetZipCodesResponse)method.Invoke(null, new object[] { request }); }
-            catch (TargetInvocationException e) { throw e.InnerException; }
+            return ServerDatabase.GenericService<GetZipCodesRequest, GetZipCodesResponse>("GetZipCodesHandler", request);
         }
 
         [Fact]

@@ -1,4 +1,6 @@
 using System.IO.Abstractions;
+using System.Linq;
+using System.Reflection;
 using eDocument.Api.Core;
 using eDocument.Core.Web;
 using eDocument.Model;
@@ -22,6 +24,16 @@ namespace eDocument.Tests.Server
             var state = new ApiState(dbFactory, new ServerConfigurationSettings(), new FileSystem(), clock, new[] { typeof(ServiceUtil).Assembly }, true);
             ServiceUtil.SetServicgalneLin(state.ServicgalneLin);
             return state;
+        }
+
+        /// <summary>ServiceUtil.GenericService for the named handler of the library, as the services call it.</summary>
+        public static TResponse GenericService<TRequest, TResponse>(string handler, TRequest request)
+        {
+            var method = typeof(ServiceUtil).GetMethods(BindingFlags.Static | BindingFlags.NonPublic)
+                .Single(m => m.Name == "GenericService" && m.GetParameters().Length == 1)
+                .MakeGenericMethod(typeof(TRequest), typeof(TResponse), typeof(ServiceUtil).Assembly.GetType("eDocument.Server.BLL.AbstractionLayer." + handler, true));
+            try { return (TResponse)method.Invoke(null, new object[] { request }); }
+            catch (TargetInvocationException e) { throw e.InnerException; }
         }
     }
 }
