@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Linq;
 using eDocument.Model;
 using Newtonsoft.Json.Linq;
@@ -58,7 +59,9 @@ namespace eDocument.Integration.Dibs
                 else if (validate) throw new Exception("Invalid config 'dibseasy.key' - must start with either 'test' or 'live.");
             }
 
-            settings.ApiUrl = settings.IsTest ? "https://test.api.dibspayment.eu/v1/payments/" : "https://api.dibspayment.eu/v1/payments/";
+            // The setting "eDocument.Integration.Dibs.ApiUrl" points the payments API elsewhere.
+            settings.ApiUrl = ConfigurationManager.AppSettings["eDocument.Integration.Dibs.ApiUrl"]
+                ?? (settings.IsTest ? "https://test.api.dibspayment.eu/v1/payments/" : "https://api.dibspayment.eu/v1/payments/");
             settings.JsUrl = settings.IsTest ? "https://test.checkout.dibspayment.eu/v1/checkout.js?v=1" : "https://checkout.dibspayment.eu/v1/checkout.js?v=1";
             return settings;
         }

@@ -31,11 +31,11 @@ namespace eDocument.Api.Core.Handlers
         public TokenAuthorizeResult Authorize(
             bool isRequired,
             ApiUser apiUser,
-            string customerUsername,
-            int? requiredSecurityLevel,
-            string requiredIdentityProvider,
-            string requestUrl,
-            bool isAdmin,
+            string customerUsername = null,
+            int? requiredSecurityLevel = null,
+            string requiredIdentityProvider = null,
+            string requestUrl = null,
+            bool isAdminAnonymousCall = false,
             bool redirectToLogin = false
         )
         {
@@ -86,7 +86,7 @@ namespace eDocument.Api.Core.Handlers
                 ret.IsAuthorized = true;
                 return ret;
             }
-            if (isAdmin)
+            if (isAdminAnonymousCall)
             {
                 //If this is admin pages - dont check level or identity provider
             }
@@ -103,7 +103,7 @@ namespace eDocument.Api.Core.Handlers
                 }
             }
             var provider = apiUser.IdentityProvider?.ToUpperInvariant();
-            if (isAdmin)
+            if (isAdminAnonymousCall)
             {
                 //If this is admin pages - dont check level or identity provider
             }

@@ -61,6 +61,11 @@ namespace eDocument.Api.Core.Handlers
         public HttpStatusCode StatusCode { get; set; }
         public List<Tuple<string, string>> Headers { get; set; }
 
+        public void AddHeader(string name, string value)
+        {
+            Headers.Add(new Tuple<string, string>(name, value));
+        }
+
         public void AddHeaders(IDictionary<string, string> headers)
         {
             if (headers == null) return;

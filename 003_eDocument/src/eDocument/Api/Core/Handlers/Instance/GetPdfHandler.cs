@@ -174,6 +174,41 @@ namespace eDocument.Api.Core.Handlers.Instance
         }
 
         /// <summary>
+        /// The PDF of a posted model, read against its template version under the template's
+        /// endpoint, with the customer's consumer data.
+        /// </summary>
+        public Task<AttachmentResult<byte[]>> GetPdfDraft(JObject json, string customerUsername, ApiUser apiUser)
+        {
+            var templateResponse = _getTemplateHandler.GetTemplate(CoreModel.GetTemplateVersionIdFromJsonModel(json), customerUsername, CoreModel.GetRefIdFromJsonModel(json));
+            if (!templateResponse.IsSuccess)
+                throw new ApiException(HttpStatusCode.BadRequest, JsonStatusResponse.FromResponse(templateResponse));
+
+            var consumerResponse = _service.GetConsumerContext(ServiceUtil.CreateRequest<GetConsumerContextRequest>(customerUsername));
+            if (!consumerResponse.IsSuccess)
+                throw new ApiException(HttpStatusCode.BadRequest, JsonStatusResponse.FromResponse(consumerResponse));
+
+            using (global::eDocument.Server.BLL.ServerPropertyLayerManager.CreateScope(templateResponse.CurrentEndpointName))
+            {
+                var model = CoreModel.JsonDeserialize(json, templateResponse.Form, _privateKey);
+                if (model.AttachmentRepository == null)
+                    model.AttachmentRepository = _attachmentRepository;
+
+                byte[] pdf = _pdfGen.GeneratePdf(
+                    new GeneratePdfRequest(templateResponse.Form, model, consumerResponse.ConsumerContext.Consumer, templateResponse.SubscriptionContext,
+                        templateResponse.eDocumentTemplate, model.PreferredUICulture)
+                    {
+                        FlowHistory = _flowHistoryRepository.GetByInstanceId(model.eDocumentInstanceID)
+                    });
+
+                return Task.FromResult(new AttachmentResult<byte[]>(pdf)
+                {
+                    ContentType = "application/pdf",
+                    FileName = model.ReferenceNumber + ".pdf"
+                });
+            }
+        }
+
+        /// <summary>
         /// Administrator download. It needs the Vault role on this customer, a model that is not
         /// deleted, and either a locked workflow status or, when there is no case, a submitted
         /// instance.

@@ -209,7 +209,7 @@ namespace eDocument.Api.Core.Handlers.Instance
                 var isPartOfWorkflow = templateResponse.eDocumentTemplate.Flow != null;
                 
                 // server-side validation
-                var validationResult = templateResponse.Form.Validate(model, ValidationMode.ValidatePruneHide, new CultureInfo(model.PreferredUICulture ?? "nb-NO"), hasResources, isPartOfWorkflow);
+                var validationResult = templateResponse.Form.Validate(model, ValidationMode.Strict, new CultureInfo(model.PreferredUICulture ?? "nb-NO"), hasResources, isPartOfWorkflow);
                 if (!validationResult.IsSuccess)
                 {
                     foreach (var result in validationResult.Errors)
@@ -272,7 +272,7 @@ namespace eDocument.Api.Core.Handlers.Instance
                         if (!licenseInfo.ContainsModule("netsEasy")) throw new Exception($"Customer '{customerUsername}' does not have a license for module 'netsEasy'");
 
                         LogPayment.Info($"{model.ReferenceNumber}/NA: Payment submit 1/2, start creating payment");
-                        Model.Customer customer;
+                        global::eDocument.Model.Customer customer;
                         using (var db = _dbFactory.CreateDbContext())
                         {
                             customer = db.Customers.Single(c => c.Username == customerUsername);
@@ -321,7 +321,7 @@ namespace eDocument.Api.Core.Handlers.Instance
                     {
                         isSigning = true;
                         var ssno = signFields.First();
-                        signers.Add(ssno.GetStringValue(model));
+                        signers.Add(ssno.GetStringValue(model, null));
                     }
                     else if (signFields.Count > 1)
                     {

@@ -2,6 +2,9 @@ namespace eDocument.Api.Core.Handlers.Resources
 {
     using System;
     using System.Collections.Generic;
+    using System.Data.Entity;
+    using System.Linq;
+    using eDocument.Model;
     using System.Globalization;
     using System.IO;
     using System.Resources;
@@ -104,6 +107,26 @@ namespace eDocument.Api.Core.Handlers.Resources
             }
 
             return null;
+        }
+
+        /// <summary>
+        /// The texts of the PDF (page numbers, contact and submit labels) by key, in the culture's
+        /// language from the database resources: the customer's own text where it has one, else the
+        /// base text.
+        /// </summary>
+        public static Dictionary<string, string> GetPdfTexts(string culture, Guid customerId, IDbFactory dbFactory)
+        {
+            var language = GetLanguage(culture);
+            using (var db = dbFactory.CreateDbContext())
+            {
+                var values = (from value in db.ResourceValue.AsNoTracking()
+                              join key in db.ResourceKey on value.ResourceKeyId equals key.Id
+                              join resourceCulture in db.ResourceCulture on value.ResourceCultureId equals resourceCulture.Id
+                              where resourceCulture.Value == language && (value.IsBaseValue || value.CustomerId == customerId)
+                              select new { key.Key, value.Value, value.IsBaseValue }).ToList();
+                return values.GroupBy(v => v.Key)
+                    .ToDictionary(g => g.Key, g => (g.FirstOrDefault(v => !v.IsBaseValue && !string.IsNullOrEmpty(v.Value)) ?? g.FirstOrDefault(v => v.IsBaseValue) ?? g.First()).Value);
+            }
         }
 
         private static string GetLanguage(string culture)
