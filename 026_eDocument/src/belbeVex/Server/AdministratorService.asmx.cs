@@ -852,8 +852,11 @@ namespace eDocument.Server
         [WebMethod]
         public eDocumentDataSet GetResponseItemTypes(Guid actionTypeID)
         {
-            ResponseItemTypeResolver dal = new ResponseItemTypeResolver();
-            return dal.ConverToDataSet(dal.GetByActionTypeID(actionTypeID));
+            using (var scope = ServiceUtil.ServicgalneLin.BeginLifetimeScope())
+            {
+                ResponseItemTypeResolver dal = scope.Resolve<ResponseItemTypeResolver>();
+                return dal.ConverToDataSet(dal.GetByActionTypeID(actionTypeID));
+            }
         }
         #endregion
 
@@ -876,7 +879,8 @@ namespace eDocument.Server
                 log.DebugFormat("GetActionPropertyAttributes(actionTypeId={0}, consumerId={1}) start", actionTypeID, consumerId);
 
                 List<ActionPropertyWithItems> list = new List<ActionPropertyWithItems>();
-                ActionPropertyReflector reflectorx = new ActionPropertyReflector();
+                using var scope = ServiceUtil.ServicgalneLin.BeginLifetimeScope();
+                var reflectorx = scope.Resolve<global::eDocument.Api.Core.Handlers.Processing.ActionTypeReflector.ActionPropertyReflector>();
 
                 eDocumentDataSet.ActionTypeRow action = new DAL.ActionType().GetByActionTypeID(actionTypeID);
                 log.DebugFormat("\tFound action {0}", action.Name);
@@ -900,7 +904,7 @@ namespace eDocument.Server
                                                                                                actionProperty.Attribute.ParameterID = parameter.ParameterID.ToString();
                                                                                            }
 
-                                                                                           actionPropDataset.Items = new ActionPropertyItemService().GetItems(actionProperty, consumerId);
+                                                                                           actionPropDataset.Items = new ActionPropertyItemService().GetItems(actionProperty, consumerId, scope);
                                                                                            actionProperty.Attribute.ItemRepository = null; // avoid serialization issue
 
                                                                                        });
@@ -967,7 +971,8 @@ namespace eDocument.Server
         [WebMethod]
         public void RestartAbortedProcess(Guid abortedProcessID)
         {
-            ProcessHandler.RunAbortedProcess(abortedProcessID, ProcessModes.WithUserInput);
+            using (var scope = ServiceUtil.ServicgalneLin.BeginLifetimeScope())
+                scope.Resolve<ProcessHandler>().RunAbortedProcess(abortedProcessID, ProcessModes.WithUserInput, scope);
         }
 
         /// <summary>
@@ -977,7 +982,8 @@ namespace eDocument.Server
         [WebMethod]
         public void ResumeAbortedProcess(Guid abortedProcessID)
         {
-            ProcessHandler.RunAbortedProcess(abortedProcessID, ProcessModes.WithoutUserInput);
+            using (var scope = ServiceUtil.ServicgalneLin.BeginLifetimeScope())
+                scope.Resolve<ProcessHandler>().RunAbortedProcess(abortedProcessID, ProcessModes.WithoutUserInput, scope);
         }
 
         /// <summary>
@@ -987,7 +993,12 @@ namespace eDocument.Server
         [WebMethod]
         public void CancelAbortecProcess(Guid abortedProcessID)
         {
-            ProcessHandler.CancelAbortedProcess(abortedProcessID);
+            DAL.AbortedProcess dal = new DAL.AbortedProcess();
+            eDocumentDataSet.AbortedProcessRow abortedProcess = dal.GetByAbortedProcessID(abortedProcessID);
+            if (abortedProcess == null) return;
+            eDocumentDataSet ds = (eDocumentDataSet)abortedProcess.Table.DataSet;
+            abortedProcess.Delete();
+            dal.Update(ds);
         }
 
         /// <summary>
@@ -1059,7 +1070,8 @@ namespace eDocument.Server
         [WebMethod]
         public void ResendExecutedProcess(Guid executedProcessID)
         {
-            ProcessHandler.RunExecutedProcess(executedProcessID);
+            using (var scope = ServiceUtil.ServicgalneLin.BeginLifetimeScope())
+                scope.Resolve<ProcessHandler>().RunExecutedProcess(executedProcessID, scope);
         }
 
         #endregion
@@ -1089,14 +1101,14 @@ namespace eDocument.Server
         [WebMethod]
         public void ExecuteProcessOnInstanceByInstanceIDAndProcessID(Guid eDocumentInstanceID, Guid processID)
         {
-            eDocument.Server.Model.eDocumentDataSet.eDocumentInstanceRow instance = new eDocument.Server.BLL.eDocumentInstance().GetByEDocumentInstanceID(eDocumentInstanceID);
-            // The process Request IS reusable, but will not be in this case since we are not losing the instance - just executing instance on a new process
-            ProcessRequest request = new ProcessRequest(instance, null, ProcessModes.Normal);
-            request.ProcessID = processID;
-            using (var lifetime = AutofacFacade.Container.BeginLifetimeScope())
+            using (var lifetime = ServiceUtil.ServicgalneLin.BeginLifetimeScope())
             {
+                eDocument.Model.Instance instance = lifetime.Resolve<InstanceRepository>().GetByInstanceId(eDocumentInstanceID);
+                // The process Request IS reusable, but will not be in this case since we are not losing the instance - just executing instance on a new process
+                ProcessRequest request = new ProcessRequest(instance, null, ProcessModes.Normal);
+                request.ProcessID = processID;
                 var processHandler = lifetime.Resolve<ProcessHandler>();
-                processHandler.Process(request, true);
+                processHandler.Process(request).GetAwaiter().GetResult();
             }
         }
 
@@ -1559,7 +1571,8 @@ namespace eDocument.Server
         [WebMethod]
         public void UpdateZipCodes(Guid consumerID)
         {
-            ZipCodeService.Instance.UpdateZipCodes();
+            using (var scope = ServiceUtil.ServicgalneLin.BeginLifetimeScope())
+                scope.Resolve<ZipCodeService>().UpdateZipCodes();
         }
 
         #endregion
@@ -1637,7 +1650,7 @@ namespace eDocument.Server
 
             byte[] xmlBinary = new BLL.eDocumentTemplateVersion().GetBinary(template.CurrentEDocumentTemplateVersionID);
             if (xmlBinary == null) throw new Exception("Fant ikke priroro fil på filsystemet.");
-            template.DefaultCulture = eDocument.Core.BinaryDeserializer.Deserialize(xmlBinary).DefaultCulture.Name;
+            template.DefaultCulture = eDocument.DOM.BinaryDeserializer.Deserialize(xmlBinary).DefaultCulture.Name;
         }
 
         [WebMethod]
@@ -1919,7 +1932,8 @@ namespace eDocument.Server
                     if (validateResult.IsValid)
                     {
                         //execute request
-                        response = ExecuteProcessHandler.Process(request);
+                        using (var scope = ServiceUtil.ServicgalneLin.BeginLifetimeScope())
+                            response = scope.Resolve<ExecuteProcessHandler>().Process(request);
                     }
                     else
                     {

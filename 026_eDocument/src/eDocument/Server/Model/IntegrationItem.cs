@@ -1,3 +1,6 @@
+using System;
+using eDocument.Controls.FieldRelations;
+
 namespace eDocument.Server.Model
 {
     public sealed class IntegrationItem
@@ -11,5 +14,18 @@ namespace eDocument.Server.Model
         /// input or XML.
         /// </summary>
         public DependentValue[] DependentValue { get; set; }
+
+        /// <summary>
+        /// The form's own integration item, as the consumer service hands a sent item to the business layer.
+        /// </summary>
+        public static implicit operator global::eDocument.Controls.FieldRelations.IntegrationItem(IntegrationItem value)
+        {
+            if (value == null) return null;
+            return new global::eDocument.Controls.FieldRelations.IntegrationItem
+            {
+                Source = (global::eDocument.Controls.FieldRelations.IntegrationItemSource)value.Source, SourceComment = value.SourceComment, KeyValue = value.KeyValue,
+                DependentValue = value.DependentValue == null ? null : Array.ConvertAll(value.DependentValue, v => (FieldRelation.DependentValue)v)
+            };
+        }
     }
 }

@@ -53,7 +53,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
                 consumerRow.Telephone = consumerRow.Telefax =
                 consumerRow.City = consumerRow.Zip = consumerRow.Address1 = consumerRow.Address2 =
                 consumerRow.AvailableCultures = consumerRow.AdditionalModules = consumerRow.Comment = consumerRow.EmailAddress =
-                consumerRow.Frontpage = consumerRow.HttpPostUrl = consumerRow.ImageUrl = consumerRow.PropertyBag = consumerRow.Url = string.Empty;
+                consumerRow.Frontpage = consumerRow.HttpPostUrl = consumerRow.PropertyBag = consumerRow.Url = string.Empty;
                 consumerRow.IsTest = false;
                 consumerRow.InstallationTypeCode = 0;
                 consumerRow.CreatedOn = DateTime.Now;
@@ -84,7 +84,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
     /// <summary>
     /// This is the request object for the AddConsumerHandlee
     /// </summary>
-    internal class AddConsumerRequest : Request
+    public class AddConsumerRequest : Request
     {
         /// <summary>
         /// Gets or sets a value indicating whether the username and password of an existing consumer should be reset.
@@ -110,7 +110,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
     /// <summary>
     /// This is the response object for the AddConsumerHandlee
     /// </summary>
-    internal class AddConsumerResponse : Response
+    public class AddConsumerResponse : Response
     {
     }
 }

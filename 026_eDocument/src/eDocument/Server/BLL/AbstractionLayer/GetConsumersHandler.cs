@@ -9,7 +9,7 @@ using eDocument.Server.Model.Responses;
 
 namespace eDocument.Server.BLL.AbstractionLayer
 {
-    class GetConsumersHandler : Handler<GetConsumersRequest, GetConsumersResponse>
+    public class GetConsumersHandler : Handler<GetConsumersRequest, GetConsumersResponse>
     {
         readonly ConsumerRepository _consumerRepository;
 

@@ -2,7 +2,7 @@ using eDocument.Server.Model.Requests;
 
 namespace eDocument.Server.BLL.AbstractionLayer
 {
-    class GetConsumersRequest : Request
+    public class GetConsumersRequest : Request
     {
     }
 }

@@ -2,7 +2,7 @@ using eDocument.Server.Model.Responses;
 
 namespace eDocument.Server.BLL.AbstractionLayer
 {
-    class GetConsumersResponse : Response
+    public class GetConsumersResponse : Response
     {
         public GetConsumersHandler.ConsumerInfo[] Consumers { get; set; }
     }

@@ -31,11 +31,11 @@ namespace eDocument.Server.BLL.AbstractionLayer
         }
     }
 
-    internal class GetExecutedResponse : Model.Responses.Response
+    public class GetExecutedResponse : Model.Responses.Response
     {
         public ExecutedProcess[] Executed { get; set; }
 
-        internal class ExecutedProcess
+        public class ExecutedProcess
         {
             public string Name { get; set; }
             public string Result { get; set; }

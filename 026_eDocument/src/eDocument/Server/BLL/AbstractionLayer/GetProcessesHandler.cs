@@ -55,11 +55,11 @@ namespace eDocument.Server.BLL.AbstractionLayer
         }
     }
 
-    internal class GetProcessesResponse : Model.Responses.Response
+    public class GetProcessesResponse : Model.Responses.Response
     {
         public Process[] Processes { get; set; }
 
-        internal class Process
+        public class Process
         {
             public string Name { get; set; }
             public string Comment { get; set; }

@@ -14,7 +14,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 	/// Handles get subscription requests.
 	/// Does not use SQL stored procedure.
 	/// </summary>
-	internal class GetSubscriptionHandler : Handler<GetSubscriptionRequest, GetSubscriptionResponse>
+	public class GetSubscriptionHandler : Handler<GetSubscriptionRequest, GetSubscriptionResponse>
 	{
 		/// <summary>
 		/// Processes request.
@@ -76,7 +76,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 		/// <summary>
 		/// Subscription
 		/// </summary>
-		internal class Subscription
+		public class Subscription
 		{
 			/// <summary>
 			/// Username

@@ -9,7 +9,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 	/// <summary>
 	/// Request subscription list item for the given Consumer.
 	/// </summary>
-	internal class GetSubscriptionRequest : Request
+	public class GetSubscriptionRequest : Request
 	{
 		/// <summary>
 		/// Gets or sets the form id

@@ -9,7 +9,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 	/// <summary>
 	/// Response with the list of subscriptions
 	/// </summary>
-	internal class GetSubscriptionResponse : Response
+	public class GetSubscriptionResponse : Response
 	{
 		/// <summary>
 		/// Gets or sets the list of subscriptions

@@ -9,7 +9,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 	/// <summary>
 	/// Request form versions
 	/// </summary>
-	internal class GetVersionsRequest : Request
+	public class GetVersionsRequest : Request
 	{
 		/// <summary>
 		/// Gets or sets the form ID

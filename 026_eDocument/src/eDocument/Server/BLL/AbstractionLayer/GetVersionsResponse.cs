@@ -10,7 +10,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 	/// <summary>
 	/// Response with the list of form versions
 	/// </summary>
-	internal class GetVersionsResponse : Response
+	public class GetVersionsResponse : Response
 	{
 		/// <summary>
 		/// Gets or sets the list of versions
@@ -21,7 +21,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 	/// <summary>
 	/// Form version
 	/// </summary>
-	internal class Version
+	public class Version
 	{
 		/// <summary>
 		/// Gets or sets the version number.

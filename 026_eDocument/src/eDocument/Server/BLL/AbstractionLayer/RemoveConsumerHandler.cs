@@ -46,7 +46,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
     /// <summary>
     /// This is the request object for the RemoveConsumerHandlee
     /// </summary>
-    internal class RemoveConsumerRequest : Request
+    public class RemoveConsumerRequest : Request
     {
         /// <summary>
         /// Gets or sets the username of the existing consumer.
@@ -57,7 +57,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
     /// <summary>
     /// This is the response object for the RemoveConsumerHandlee
     /// </summary>
-    internal class RemoveConsumerResponse : Response
+    public class RemoveConsumerResponse : Response
     {
     }
 }

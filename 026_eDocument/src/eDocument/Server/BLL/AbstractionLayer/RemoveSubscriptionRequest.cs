@@ -9,7 +9,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 	/// <summary>
 	/// Request for removing all/one subscription.
 	/// </summary>
-	internal class RemoveSubscriptionRequest : Request
+	public class RemoveSubscriptionRequest : Request
 	{
 		/// <summary>
 		/// Gets or sets the form id

@@ -9,7 +9,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 	/// <summary>
 	/// Response to RemoveSubscriptionRequest.
 	/// </summary>
-	internal class RemoveSubscriptionResponse : Response
+	public class RemoveSubscriptionResponse : Response
 	{
 	}
 }

@@ -24,5 +24,13 @@ namespace eDocument.Server.DAL.Flow
         {
             return Fill("FlowStatus", Select + " WHERE FlowProcessID = @flowProcessID", P("@flowProcessID", flowProcessID));
         }
+
+        /// <summary>
+        /// The process's statuses as the table FlowStatusView (the administrator service's list).
+        /// </summary>
+        public eDocumentDataSet GetVIEWByFlowProcessID(Guid flowProcessID)
+        {
+            return Fill("FlowStatusView", Select + " WHERE FlowProcessID = @flowProcessID", P("@flowProcessID", flowProcessID));
+        }
     }
 }

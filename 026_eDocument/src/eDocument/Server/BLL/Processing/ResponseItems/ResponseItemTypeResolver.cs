@@ -211,6 +211,18 @@ namespace eDocument.Server.BLL.Processing.ResponseItems
 
 			throw new Exception("Failed to resolve item types.");
 		}
+
+		/// <summary>
+		/// The given types as rows of a data set's ResponseItemType table, the form the
+		/// administrator service answers with.
+		/// </summary>
+		public Server.Model.eDocumentDataSet ConverToDataSet(List<global::eDocument.Model.ResponseItemType> responseItemTypes)
+		{
+			var dataSet = new Server.Model.eDocumentDataSet { EnforceConstraints = false };
+			foreach (var type in responseItemTypes)
+				dataSet.ResponseItemType.AddResponseItemTypeRow(type.Id, type.Name, type.Comment, type.TypeName, type.IsHidden, type.Caption);
+			return dataSet;
+		}
 	}
 
 }
