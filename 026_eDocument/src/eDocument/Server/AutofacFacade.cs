@@ -73,7 +73,7 @@ namespace eDocument.Server
             _builder.RegisterType<DatabaseProcessResultPersistor>().As<IProcessResultPersistor>();
             _builder.RegisterType<ProcessRunner>().As<IProcessRunner>();
             _builder.RegisterType<Server.BLL.Process>().As<IProcessDataSource>();
-            _builder.RegisterType<eDocumentInstance>().As<IInstanceRepository>();
+            _builder.RegisterType<InstanceRepository>().As<IInstanceRepository>();
             _builder.RegisterType<FileSystemDirectory>().As<IFileSystemDirectory>();
             _builder.RegisterType<FileService>().As<IFileService>();
             _builder.RegisterType<MailDistributionListService>().As<IMailDistributionListService>();

@@ -142,5 +142,25 @@ namespace eDocument.Server.Model
         public string Json { get; set; }
 
         #endregion
+
+        /// <summary>
+        /// Takes the template's columns from its data set row; a null column leaves the member as it is.
+        /// </summary>
+        public void LoadRow(eDocumentDataSet.eDocumentTemplateRow row)
+        {
+            eDocumentTemplateID = row.eDocumentTemplateID;
+            if (!row.IsCreatedOnNull()) CreatedOn = row.CreatedOn;
+            if (!row.IsCurrentEDocumentTemplateVersionIDNull()) CurrentEDocumentTemplateVersionID = row.CurrentEDocumentTemplateVersionID;
+            if (!row.IsUploadedByConsumerIDNull()) UploadedByConsumerID = row.UploadedByConsumerID;
+            if (!row.IsIsPrefillEnabledNull()) isPrefillEnabled = row.IsPrefillEnabled;
+            if (!row.IsCommentNull()) Comment = row.Comment;
+            if (!row.IsNameNull()) Name = row.Name;
+            if (!row.IsIsPublishedNull()) IsPublished = row.IsPublished;
+            if (!row.IsTemplateRepositoryUrlNull()) TemplateRepositoryUrl = row.TemplateRepositoryUrl;
+            if (!row.IsFormIDNull()) FormId = row.FormID;
+            if (!row.IsIsDeletedNull()) IsDeleted = row.IsDeleted;
+            if (!row.IseDocumentTemplateCategoryIDNull()) CategoryId = row.eDocumentTemplateCategoryID;
+            if (!row.IsXftIdNull()) PdfTemplateId = row.XftId;
+        }
     }
 }

@@ -13,7 +13,7 @@ namespace eDocument.Server.Services
 
     public class ServiceUtil : IApiService
     {
-        private static IServicgalneLin ServicgalneLin { get; set; }
+        internal static IServicgalneLin ServicgalneLin { get; private set; }
 
         /// <summary>
         /// Must run before GenericService, because every handler is resolved through this factory.

@@ -139,7 +139,7 @@ namespace eDocument.Server.BLL
             eDocumentInstance priroRoInst = new eDocumentInstance();
 
 
-            var f = eDocument.Core.BinaryDeserializer.Deserialize(new eDocumentTemplateVersion().GetBinary(priroRoInst.GetByEDocumentInstanceID(eDocumentInstanceID).eDocumentTemplateVersionID));
+            var f = eDocument.DOM.BinaryDeserializer.Deserialize(new eDocumentTemplateVersion().GetBinary(priroRoInst.GetByEDocumentInstanceID(eDocumentInstanceID).eDocumentTemplateVersionID));
 
             MimelioBlankett mimelio = new MimelioBlankett();
             XmlDocument xmlDocument = mimelio.GetMimelioBlankettXftMergedWithConsumerData(consumerID, priroRoInstanceT.eDocumentTemplateID);
@@ -159,7 +159,7 @@ namespace eDocument.Server.BLL
             eDocumentInstance priroRoInst = new eDocumentInstance();
 
 
-            var f = eDocument.Core.BinaryDeserializer.Deserialize(new eDocumentTemplateVersion().GetBinary(model.eDocumentTemplateVersionID));
+            var f = eDocument.DOM.BinaryDeserializer.Deserialize(new eDocumentTemplateVersion().GetBinary(model.eDocumentTemplateVersionID));
 
             MimelioBlankett mimelio = new MimelioBlankett();
             XmlDocument xmlDocument = mimelio.GetMimelioBlankettXftMergedWithConsumerData(consumerID, model.eDocumentTemplateID);
@@ -189,7 +189,7 @@ namespace eDocument.Server.BLL
                 {
                     var outputStream = new System.IO.MemoryStream();
 
-                    var f = eDocument.Core.BinaryDeserializer.Deserialize(new eDocumentTemplateVersion().GetBinary(model.eDocumentTemplateVersionID));
+                    var f = eDocument.DOM.BinaryDeserializer.Deserialize(new eDocumentTemplateVersion().GetBinary(model.eDocumentTemplateVersionID));
 
                     eDocument.Core.ResponseGen.AcroPdf.AcroPdfFiller.FillPdf(f, model, inputStream, outputStream);
 
@@ -222,25 +222,25 @@ namespace eDocument.Server.BLL
 
         private string GetPath(Guid consumerID, Guid eDocumentTemplateID)
         {
-            SubscriptionChecker subscriptionChecker = new SubscriptionChecker();
+            SubscriptionChecker subscriptionChecker = NewSubscriptionChecker();
             SubscriptionChecker.Result result = subscriptionChecker.Check(consumerID, eDocumentTemplateID,false);
             if (!result.IsSuccess) throw new Exception(eDocument.Server.Resources.Errors.ResourceManager.GetString(string.Format(result.Resource, result.Args)));
             
             Consumer c = new Consumer();
             
-            string path = GetFilePath(subscriptionChecker.MimelioBlankett.MimelioBlankettID);
+            string path = GetFilePath(subscriptionChecker.PdfTemplate.Id);
 
             return path;
         }
         private bool IsXft(Guid consumerID, Guid eDocumentTemplateID)
         {
-            SubscriptionChecker subscriptionChecker = new SubscriptionChecker();
+            SubscriptionChecker subscriptionChecker = NewSubscriptionChecker();
             SubscriptionChecker.Result result = subscriptionChecker.Check(consumerID, eDocumentTemplateID,false);
             if (!result.IsSuccess) throw new Exception(eDocument.Server.Resources.Errors.ResourceManager.GetString(string.Format(result.Resource, result.Args)));
 
             Consumer c = new Consumer();
 
-            string path = GetFilePath(subscriptionChecker.MimelioBlankett.MimelioBlankettID);
+            string path = GetFilePath(subscriptionChecker.PdfTemplate.Id);
 
             // Then try opening it as a PDF to be able to determine it type.
             if (!System.IO.File.Exists(path))
@@ -282,7 +282,7 @@ namespace eDocument.Server.BLL
 
         private XmlDocument GetMimelioBlankettXftMergedWithConsumerData(Guid consumerID, Guid eDocumentTemplateID)
         {
-            SubscriptionChecker subscriptionChecker = new SubscriptionChecker();
+            SubscriptionChecker subscriptionChecker = NewSubscriptionChecker();
             SubscriptionChecker.Result result = subscriptionChecker.Check(consumerID, eDocumentTemplateID,false);
             if (!result.IsSuccess) throw new Exception(eDocument.Server.Resources.Errors.ResourceManager.GetString(string.Format(result.Resource, result.Args)));
             
@@ -291,9 +291,9 @@ namespace eDocument.Server.BLL
 
             Consumer consumer = new Consumer();
 
-            eDocument.Model.Customer c = consumer.GetByConsumerID(subscriptionChecker.Subscription.SubscribedByConsumerID);
+            eDocument.Model.Customer c = consumer.GetByConsumerID(subscriptionChecker.Subscription.SubscribedByCustomerId);
             
-            path = GetFilePath(subscriptionChecker.MimelioBlankett.MimelioBlankettID);
+            path = GetFilePath(subscriptionChecker.PdfTemplate.Id);
 
             if (!System.IO.File.Exists(path))
             {
@@ -303,10 +303,19 @@ namespace eDocument.Server.BLL
             eDocument.Core.ResponseGen.Xft.XftDocument document = new eDocument.Core.ResponseGen.Xft.XftDocument();
             document.Load(path);
 
-            MergeXftDocumentWithConsumerData(document, c, subscriptionChecker.MimelioBlankett.MimelioBlankettID);
+            MergeXftDocumentWithConsumerData(document, c, subscriptionChecker.PdfTemplate.Id);
 
             return document.XftXmlDocument;
 
+        }
+
+        /// <summary>
+        /// The subscription checker over the default database and clock (this class is made with new).
+        /// </summary>
+        private static SubscriptionChecker NewSubscriptionChecker()
+        {
+            var dbFactory = new eDocument.Model.DefaultDbFactory();
+            return new SubscriptionChecker(dbFactory, new SubscriptionRepository(dbFactory), new ConsumerRepository(dbFactory), new PeriodOnSubscriptionRepository(dbFactory), new eDocument.Core.Web.DefaultClock());
         }
 
         /// <summary>
@@ -413,7 +422,7 @@ namespace eDocument.Server.BLL
 
                     // Getting image from the configured image url
                     if(eDocument.Server.Mimelio.Common.ConfigurationSettings.Instance.IsKommuneVaapenImageUrlSet)
-                        xftDocument.SetXftImageValue(Constants.FIELDNAME_LOGO, eDocument.Server.Mimelio.Common.ConfigurationSettings.Instance.KommuneVaapenImageUrl + consumer.Vpn);
+                        xftDocument.SetXftImageValue(Constants.FIELDNAME_LOGO, eDocument.Server.Mimelio.Common.ConfigurationSettings.Instance.KommuneVaapenImageUrl + consumer.ImageUrl);
                 }
 			}
 			catch (Exception ex)
@@ -464,7 +473,7 @@ namespace eDocument.Server.BLL
 
         public byte[] GeneratePdf(eDocument.DOM.priroRo form, eDocument.Core.Model.ICoreModel model, eDocument.Core.Actions.IConsumer consumer, eDocument.Core.Actions.ITemplate template)
         {
-            return GetMimelioBlankettPdfMergedWithConsumerDataAndEDocumentInstanceData(consumer.ConsumerID, model);
+            return GetMimelioBlankettPdfMergedWithConsumerDataAndEDocumentInstanceData(consumer.Id, model);
         }
 
         #endregion

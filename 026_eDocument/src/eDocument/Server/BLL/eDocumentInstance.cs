@@ -181,7 +181,7 @@ namespace eDocument.Server.BLL
 
             // Throws NullReferenceException if the template is not found; a null core model is
             // passed on as is.
-            return template.GetDocumentDataXMLElement(coreModel);
+            return template.GetXml(coreModel).DocumentElement;
         }
 
         public XmlElement GetFlatXmlElement(Guid eDocumentInstanceID, XmlDocument xmlDocument)
@@ -190,7 +190,11 @@ namespace eDocument.Server.BLL
             var coreModel = new CoreModelRepository().GetCoreModelAsObject(eDocumentInstanceID, ApplyTasks.CommittedOnly);
             if (coreModel != null)
             {
-                return template.GetFlatDocumentDataXMLElement(xmlDocument, coreModel);
+                // Flat: every field of every section straight under the form's element, named with its parent.
+                var element = xmlDocument.CreateElement(template.Name);
+                foreach (DOM.Section section in template.GetAllSections())
+                    section.AppendChildFieldXmlElements(xmlDocument, element, coreModel);
+                return element;
             }
 
             // Null means no core model is stored for the instance.

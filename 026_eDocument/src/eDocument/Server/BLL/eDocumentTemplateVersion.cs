@@ -174,8 +174,8 @@ namespace eDocument.Server.BLL
         {
             priroRo eDocument = GetEDocumentObject(eDocumentTemplateVersionID);
 
-            // Create an instance of the eDocument and fill it with dummy data
-            eDocument.Core.Model.ICoreModel coreModel = eDocument.InsertTestData();
+            // An empty instance of the form: the response's elements, with no values
+            eDocument.Core.Model.ICoreModel coreModel = new global::eDocument.Core.Model.CoreModel();
 
             return eDocument.GetXml(coreModel).InnerXml;
         }
@@ -339,7 +339,7 @@ namespace eDocument.Server.BLL
 
 		    HookHelper.ExecuteHooks<PublishVersionHook, PublishVersionHook.Context>(
                 () => CreateContext(eDocumentTemplateVersion),
-                (hook, context) => hook.PrePublish(context));
+                (hook, context) => hook.PrePublish(context), Services.ServiceUtil.ServicgalneLin);
 
             if (!eDocumentTemplateVersion.IsBinaryNull() && eDocumentTemplateVersion.Binary != null && eDocumentTemplateVersion.Binary.Length > 0)
 			    SavevlaRenTemplateVersionBinary(eDocumentTemplateVersion);
@@ -370,13 +370,14 @@ namespace eDocument.Server.BLL
 			    ? BinaryDeserializer.Deserialize(eDocumentTemplateVersion.Binary)
 			    : priroRo.JsonDeserialize(JObject.Parse(_json));
 
-			var prefillHandler = new PrefillHandler();
-			prefillHandler.SetupPrefillSupport(eDocumentTemplateVersion, document);
+			var dbFactory = new global::eDocument.Model.DefaultDbFactory();
+			var prefillHandler = new PrefillCodeHandler(dbFactory, new CodeFieldColumnRepository(dbFactory), new CodeFieldRepository(dbFactory));
+			prefillHandler.SetupPrefillSupport(new global::eDocument.Model.TemplateVersion { Id = eDocumentTemplateVersion.eDocumentTemplateVersionID, TemplateId = eDocumentTemplateVersion.eDocumentTemplateID }, document);
 
 			SetupFieldRelationSupport(eDocumentTemplateVersion, document);
 
 			HookHelper.ExecuteHooks<PublishVersionHook, PublishVersionHook.Context>(() => CreateContext(eDocumentTemplateVersion),
-                (hook, context) => hook.PostPublish(context));
+                (hook, context) => hook.PostPublish(context), Services.ServiceUtil.ServicgalneLin);
 		}
 
 	}

@@ -91,12 +91,13 @@ namespace eDocument.Server.DAL
 
         /// <summary>
         /// Writes the added, changed and deleted rows of the named table: every column of the table
-        /// is a column of the database table of that name, and the table's primary key finds the row.
+        /// is a column of the database table of that name (but those named in notStored, which the
+        /// business layer keeps elsewhere), and the table's primary key finds the row.
         /// </summary>
-        protected void Update(eDocumentDataSet ds, string table)
+        protected void Update(eDocumentDataSet ds, string table, params string[] notStored)
         {
             DataTable dataTable = ds.Tables[table];
-            DataColumn[] columns = dataTable.Columns.Cast<DataColumn>().ToArray();
+            DataColumn[] columns = dataTable.Columns.Cast<DataColumn>().Where(c => !notStored.Contains(c.ColumnName)).ToArray();
             DataColumn[] key = dataTable.PrimaryKey;
             string where = string.Join(" AND ", key.Select(c => "([" + c.ColumnName + "] = @Original_" + c.ColumnName + ")"));
             using (SqlConnection connection = CreateConnection())

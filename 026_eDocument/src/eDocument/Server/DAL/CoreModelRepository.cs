@@ -33,6 +33,18 @@ namespace eDocument.Server.DAL
             CoreModelFolder = configurationSettings.CoreModelFolder;
         }
 
+        /// <summary>
+        /// The form the legacy classes call (made with new): the repositories over the default database,
+        /// file system, clock and settings.
+        /// </summary>
+        public CoreModelRepository() : this(Common.ConfigurationSettings.Instance, new DefaultDbFactory(), new FileSystem(), new global::eDocument.Core.Web.DefaultClock()) { }
+
+        private CoreModelRepository(IConfigurationSettings settings, IDbFactory dbFactory, IFileSystem fileSystem, global::eDocument.Core.Web.IClock clock)
+            : this(settings, new TemplateVersionRepository(settings, new BLL.PrefillSupport.PrefillCodeHandler(dbFactory, new CodeFieldColumnRepository(dbFactory), new CodeFieldRepository(dbFactory)), dbFactory, fileSystem), dbFactory, fileSystem, clock) { }
+
+        private CoreModelRepository(IConfigurationSettings settings, TemplateVersionRepository versions, IDbFactory dbFactory, IFileSystem fileSystem, global::eDocument.Core.Web.IClock clock)
+            : this(settings, versions, new InstanceRepository(versions, dbFactory), new BLL.TemplateRepository(versions, dbFactory, clock), fileSystem, dbFactory, new SubmitUserRepository(dbFactory, clock)) { }
+
         public string CoreModelFolder { get; set; }
         
         private XmlDocument GetCoreModelAsXmlDocument(Guid eDocumentInstanceID)

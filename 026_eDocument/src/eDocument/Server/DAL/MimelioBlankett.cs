@@ -12,7 +12,8 @@ namespace eDocument.Server.DAL
 
         public void Update(eDocumentDataSet ds)
         {
-            Update(ds, "MimelioBlankett");
+            // The form's file (XftBinary) is written to disk by the business layer, not to the table.
+            Update(ds, "MimelioBlankett", "XftBinary");
         }
 
         public eDocumentDataSet GetAll()

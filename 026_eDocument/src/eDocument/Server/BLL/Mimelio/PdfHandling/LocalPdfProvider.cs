@@ -12,15 +12,15 @@ namespace eDocument.Server.BLL.Mimelio.PdfHandling
 		/// </summary>
 		public override byte[] Provide( XmlDocument xft )
 		{
-			PdfGenerator pdfGenerator = null;
+			Pdf.PdfGenerator pdfGenerator = null;
 			TemporaryFile xftTempFile = null;
 
 			try
 			{
 				string fileName = Guid.NewGuid().ToString();
-				TemporaryFolderService temporaryFolderService = new TemporaryFolderService();
+				TemporaryFolderService temporaryFolderService = new TemporaryFolderService( Common.ConfigurationSettings.Instance, new System.IO.Abstractions.FileSystem() );
 				xftTempFile = temporaryFolderService.Save( xft, "rf_" + fileName, "xft" );
-				pdfGenerator = new PdfGenerator();
+				pdfGenerator = new Pdf.PdfGenerator();
 				// Must be the same GUID used for the saved file name, because the generator builds
 				// its paths from it.
 				pdfGenerator.FormFile = fileName;
