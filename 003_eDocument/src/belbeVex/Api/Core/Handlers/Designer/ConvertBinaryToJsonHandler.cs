@@ -6,6 +6,8 @@ using eDocument.Controls.Validators;
 using eDocument.Integration.DifiIdPorten;
 using eDocument.Integration.DifiSignering;
 using eDocument.Integration.Dsf;
+using eDocument.Integration.EnhetsregOpenData;
+using eDocument.Integration.Feide;
 using eDocument.Integration.KommuneFraPostnr;
 using eDocument.Integration.Matrikkel;
 using eDocument.Model;
@@ -360,6 +362,32 @@ namespace eDocument.Api.Core.Handlers.Designer
                 var options = ((RadioButtonList)field).Options;
                 AddFieldOption(options, ref resourceKeyFieldId);
             }            
+        }
+
+        private static void IfFieldIsCheckBoxList(Field field, ref Dictionary<string, string> resourceKeyFieldId)
+        {
+            if (field.FieldType == typeof(CheckBoxList))
+            {
+                var options = ((CheckBoxList)field).Options;
+                AddFieldOption(options, ref resourceKeyFieldId);
+            }
+        }
+
+        /// <summary>
+        /// A grid's columns and the options of its list columns, each key once.
+        /// </summary>
+        private static void IfFieldIsDataGrid(Field field, ref Dictionary<string, string> resourceKeyFieldId)
+        {
+            if (field.FieldType == typeof(DataGrid) && ((DataGrid)field).Columns != null)
+            {
+                foreach (var column in ((DataGrid)field).Columns)
+                {
+                    if (!string.IsNullOrEmpty(column.ResourceKey) && !resourceKeyFieldId.ContainsKey(column.ResourceKey)) resourceKeyFieldId.Add(column.ResourceKey, column.Id);
+                    IfFieldIsDropDownList(column, ref resourceKeyFieldId);
+                    IfFieldIsCheckBoxList(column, ref resourceKeyFieldId);
+                    IfFieldIsRadioButtonList(column, ref resourceKeyFieldId);
+                }
+            }
         }
 
         private static void IfFieldIsDropDownList(Field field, ref Dictionary<string, string> resourceKeyFieldId ) 
@@ -1064,7 +1092,7 @@ namespace eDocument.Api.Core.Handlers.Designer
                 string name = !string.IsNullOrEmpty(conditionElement.Name) ? conditionElement.Name : conditionsCollection.Name;
                 // A condition with no operator is recorded with a message only when both its field
                 // has a caption and its section has a name.
-                if (conditionElement.LogicalOperator == LogicalOperator.NONE)
+                if (conditionElement.LogicalOperator == LogicalOperator.Undefined)
                 {
                     jsonMessage = "";
                     if (conditionElement.ConditionField != null && !string.IsNullOrWhiteSpace(conditionElement.ConditionField.Caption))
@@ -1075,7 +1103,7 @@ namespace eDocument.Api.Core.Handlers.Designer
                 }
                 // IS_TRUE and IS_FALSE need no comparison value, and neither does NONE. Every
                 // other operator needs a non-empty value.
-                if (conditionElement.LogicalOperator != LogicalOperator.IS_TRUE && conditionElement.LogicalOperator != LogicalOperator.IS_FALSE && conditionElement.LogicalOperator != LogicalOperator.NONE)
+                if (conditionElement.LogicalOperator != LogicalOperator.True && conditionElement.LogicalOperator != LogicalOperator.False && conditionElement.LogicalOperator != LogicalOperator.Undefined)
                 {
                     if (conditionElement.ConditionValue == null)
                     {
@@ -1132,7 +1160,7 @@ namespace eDocument.Api.Core.Handlers.Designer
                 jsonMessage += $"<li>Betingelse '{conditionsCollection.Name}' i seksjon '{section.Name}' mangler innhold(inndata).</li>";
                 unsupportedValidations.Add(jsonMessage);
             }
-            if(!conditionsCollection.ConditionOutputs.IsNullOrEmpty()) 
+            if(conditionsCollection.ConditionOutputs != null && conditionsCollection.ConditionOutputs.Any()) 
             {
                 foreach(var item in conditionsCollection.ConditionOutputs)
                 {
@@ -1158,7 +1186,7 @@ namespace eDocument.Api.Core.Handlers.Designer
             }
             // This is tested after the stale outputs are removed. A named collection whose outputs
             // were all removed is therefore reported as missing output.
-            if (conditionsCollection.ConditionOutputs.IsNullOrEmpty() && !string.IsNullOrWhiteSpace(conditionsCollection.Name) )
+            if ((conditionsCollection.ConditionOutputs == null || !conditionsCollection.ConditionOutputs.Any()) && !string.IsNullOrWhiteSpace(conditionsCollection.Name) )
             {
                 string jsonMessage = "";
                 jsonMessage += $"<li>Betingelse '{conditionsCollection.Name}' i seksjon '{section.Name}' mangler innhold(utdata).</li>";

@@ -1,0 +1,17 @@
+using eDocument.Controls;
+
+namespace eDocument.Integration.EnhetsregOpenData
+{
+    /// <summary>
+    /// The Enhetsregisteret open-data prefill, by the name the designer's JSON conversion (003's
+    /// ConvertBinaryToJsonHandler) accepts and the form's JSON writer (priroRo) lists. No designer
+    /// of this program places one, so a form never holds it; nothing calls a member of its own.
+    /// </summary>
+    public class EnhetsregOpenData : Field
+    {
+        public override Field Clone()
+        {
+            return (Field)MemberwiseClone();
+        }
+    }
+}
