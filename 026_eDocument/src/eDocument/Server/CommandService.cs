@@ -100,7 +100,7 @@ namespace eDocument.Server
         [WebMethod(EnableSession = false)]
         public Model.Responses.PreviewResponse Preview(Model.Requests.DesignerService.PreviewRequest request)
         {
-            return Services.ServiceUtil.GenericService<Model.Requests.DesignerService.PreviewRequest, Model.Responses.PreviewResponse, BLL.AbstractionLayer.PreviewHandler>(request, false);
+            return Services.ServiceUtil.GenericService<Model.Requests.DesignerService.PreviewRequest, Model.Responses.PreviewResponse, BLL.AbstractionLayer.CreatePreviewHandler>(request, false);
         }
     }
 }

@@ -149,6 +149,36 @@ namespace eDocument.Server.Model
 
 
         /// <summary>
+        /// Copies a row of the DAL's InstanceView (the instance with its template, customer and
+        /// submit user); UpdatedOn is the later of the save and submit times, as below.
+        /// </summary>
+        public void Fill(eDocumentDataSet.InstanceViewRow row)
+        {
+            eDocumentInstanceID = row.eDocumentInstanceID;
+            CreatedOn = row.CreatedOn;
+            IsSaved = row.IsSaved;
+            IsSubmitted = row.IsSubmitted;
+            ReferenceNumber = row.IsReferenceNumberNull() ? null : row.ReferenceNumber;
+            if (!row.IsUpdatedOnNull()) UpdatedOn = row.UpdatedOn;
+            else if (!row.IsSavedOnNull() && !row.IsSubmittedOnNull()) UpdatedOn = row.SavedOn > row.SubmittedOn ? row.SavedOn : row.SubmittedOn;
+            else if (!row.IsSubmittedOnNull()) UpdatedOn = row.SubmittedOn;
+            else if (!row.IsSavedOnNull()) UpdatedOn = row.SavedOn;
+            Name = row.IsTemplateNameNull() ? null : row.TemplateName;
+            SubmittedByConsumerID = row.SubmittedByConsumerID;
+            SubmittedByConsumerName = row.IsConsumerNameNull() ? null : row.ConsumerName;
+            SubmittedByConsumerUsername = row.IsConsumerUsernameNull() ? null : row.ConsumerUsername;
+            IsCoreModelDeleted = !row.IsIsCoreModelDeletedNull() && row.IsCoreModelDeleted;
+            CoreModelDeletedOn = row.IsCoreModelDeletedOnNull() ? (DateTime?)null : row.CoreModelDeletedOn;
+            ExternalReferenceId = row.IsExternalReferenceIDNull() ? null : row.ExternalReferenceID;
+            QueryString = row.IsQueryStringNull() ? null : row.QueryString;
+            if (!row.IsTemplateIdNull()) TemplateId = row.TemplateId;
+            InstanceName = row.IsInstanceNameNull() ? null : row.InstanceName;
+            Meta = row.IsMetaNull() ? null : row.Meta;
+            if (!row.IsSubmitUserIDNull()) SubmitUserID = row.SubmitUserID;
+            Hash = row.IsHashNull() ? null : row.Hash;
+        }
+
+        /// <summary>
         /// Copies an instance row and adds its template and customer data. Each Single throws when
         /// the template version or the customer is missing.
         /// </summary>

@@ -36,6 +36,8 @@ namespace eDocument.Server.Model
         //-- Properties 
 
         public string AvailableCultures { get; set;}
+        /// <summary>The ids of the consumer's authentication methods, each followed by ';'.</summary>
+        public string AuthenticationMethods { get; set; }
 
         public bool IsSubscriber { get; set; }
         

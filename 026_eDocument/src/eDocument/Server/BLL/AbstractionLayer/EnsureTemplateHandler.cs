@@ -20,8 +20,8 @@ namespace eDocument.Server.BLL.AbstractionLayer
             Success();
             var templates = new DAL.eDocumentTemplate();
             var template = templates.GetByFormId(request.FormId);
-            var actualForm = request.Form == null && !string.IsNullOrEmpty(request.FormDsl) ? new Core.Dsl.FormParser().Parse(request.FormDsl, request.UiCultureInfo) : (DOM.priroRo)request.Form;
-            var actualBinary = (byte[])actualForm;
+            var actualForm = request.Form == null && !string.IsNullOrEmpty(request.FormDsl) ? new Core.Dsl.FormParser().Parse(request.FormDsl, request.UiCultureInfo) : DOM.priroRo.BinaryDeserialize(request.Form);
+            var actualBinary = actualForm.BinarySerialize();
             if (template == null)
             {
                 Model.eDocumentTemplateCategory category = null;
@@ -42,8 +42,9 @@ namespace eDocument.Server.BLL.AbstractionLayer
                         };
                 }
 
-                var publish = new PublishTemplateHandler();
-                publish.AuthenticateConsumer(request);
+                var publish = ServicgalneLin.Resolve<PublishTemplateHandler>();
+                publish.DbFactory = DbFactory;
+                publish.AuthenticateConsumer(request, ConsumerRepository);
                 var publishRequest = new Model.Requests.DesignerService.PublishTemplateRequest
                 {
                     TemplateId = Guid.NewGuid(),
@@ -84,8 +85,9 @@ namespace eDocument.Server.BLL.AbstractionLayer
                 var currenTemplateVersionBinary = priroRoTemplateVersion.GetBinary(template.CurrentEDocumentTemplateVersionID);
                 if (!currenTemplateVersionBinary.SequenceEqual(actualBinary))
                 {
-                    var publish = new PublishVersionHandler();
-                    publish.AuthenticateConsumer(request);
+                    var publish = ServicgalneLin.Resolve<PublishVersionHandler>();
+                    publish.DbFactory = DbFactory;
+                    publish.AuthenticateConsumer(request, ConsumerRepository);
                     var publishVersionResponse = publish.Process(new Model.Requests.DesignerService.PublishVersionRequest
                     {
                         Credentials = request.Credentials,

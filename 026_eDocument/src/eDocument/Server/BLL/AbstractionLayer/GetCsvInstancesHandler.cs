@@ -100,7 +100,7 @@ namespace eDocument.Server.BLL.AbstractionLayer {
                         if (_model == null) {
                             log.DebugFormat("Model er null");
                         } else {
-                            bool useEncryption = _model.EncryptionMode == Core.Model.Encrypt.TEXT_ENCRYPT || _model.EncryptionMode == Core.Model.Encrypt.FILE_ENCRYPT;
+                            bool useEncryption = _model.EncryptionMode != Core.Model.Encrypt.Nothing;
                             if (useEncryption)
                             {
                                 // Only encrypted models need the vault, so exports of unencrypted

@@ -19,14 +19,14 @@ namespace eDocument.Server.BLL.AbstractionLayer
         /// <returns>Response containing the result of the execution.</returns>
         public override GetSubscriberConsumersResponse Process(GetSubscriberConsumersRequest request)
         {
-            Consumer consumerBLL = new Consumer();
+            var consumerBLL = new global::eDocument.Server.DAL.Consumer();
 
             if (request.ConsumerID != Guid.Empty)
             {
                 var consumerRow = consumerBLL.GetByConsumerID(request.ConsumerID);
                 if (consumerRow != null)
                 {
-                    if (request.ConsumerID == this.Consumer.ConsumerID || consumerRow.CreatedByConsumerID == this.Consumer.ConsumerID)
+                    if (request.ConsumerID == this.Consumer.Id || consumerRow.CreatedByConsumerID == this.Consumer.Id)
                     {
                         this.Response.Consumers = new global::eDocument.Server.Model.Consumer[] { ConvertToConsumer(consumerRow) };
                         this.Success();
@@ -46,7 +46,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
                 var consumerRow = consumerBLL.GetByUsername(request.Username);
                 if (consumerRow != null)
                 {
-                    if (consumerRow.CreatedByConsumerID == this.Consumer.ConsumerID)
+                    if (consumerRow.CreatedByConsumerID == this.Consumer.Id)
                     {
                         this.Response.Consumers = new global::eDocument.Server.Model.Consumer[] { ConvertToConsumer(consumerRow) };
                         this.Success();
@@ -63,7 +63,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
             }
             else
             {
-                var consumerRows = consumerBLL.GetByCreatedByConsumerID(this.Consumer.ConsumerID);
+                var consumerRows = consumerBLL.GetByCreatedByConsumerID(this.Consumer.Id);
 
                 if (consumerRows.Consumer != null && consumerRows.Consumer.Count != 0)
                 {
@@ -94,7 +94,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
             consumer.Address2 = consumerRow.Address2;
             consumer.City = consumerRow.City;
             consumer.Comment = consumerRow.Comment;
-            consumer.ConsumerID = consumerRow.ConsumerID;
+            consumer.Id = consumerRow.ConsumerID;
             if (!consumerRow.IsCreatedByConsumerIDNull())
             {
                 consumer.CreatedByConsumerID = consumerRow.CreatedByConsumerID;
