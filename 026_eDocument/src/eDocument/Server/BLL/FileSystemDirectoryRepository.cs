@@ -43,7 +43,7 @@ namespace eDocument.Server.BLL
         {
             using (PriroroContext context = _dbFactory.CreateDbContext())
             {
-                FileSystemDirectory fileSystemDirectoryRow = context.FileSystemDirectories.SingleOrDefault (x => x.FileSystemDirectoryID == fileSystemDirectoryID);
+                global::eDocument.Model.FileSystemDirectory fileSystemDirectoryRow = context.FileSystemDirectories.SingleOrDefault (x => x.FileSystemDirectoryID == fileSystemDirectoryID);
                 if (fileSystemDirectoryRow == null)
                     throw new Exception(string.Format("FileSystemDirectory with given FileSystemDirectoryID {0} was not found.", fileSystemDirectoryID));
 
@@ -72,7 +72,7 @@ namespace eDocument.Server.BLL
             using (PriroroContext context = _dbFactory.CreateDbContext())
             {
                 // AsNoTracking because rows are only projected to ID and name pairs.
-                List<FileSystemDirectory> rows = context.FileSystemDirectories.AsNoTracking().Where(x => x.ConsumerID == consumerId).OrderBy(x => x.Name).ToList();
+                List<global::eDocument.Model.FileSystemDirectory> rows = context.FileSystemDirectories.AsNoTracking().Where(x => x.ConsumerID == consumerId).OrderBy(x => x.Name).ToList();
                 if (rows == null)
                     return null;
                 // An empty result is returned as null, not an empty sequence, so callers must
@@ -90,12 +90,12 @@ namespace eDocument.Server.BLL
         /// Returns normally only when no action parameter holds this folder's ID; otherwise throws
         /// an exception listing the dependent action names.
         /// </summary>
-        public void CheckParameterValueReference(FileSystemDirectory fileSystemDirectory)
+        public void CheckParameterValueReference(global::eDocument.Model.FileSystemDirectory fileSystemDirectory)
         {
             // Matches on the ID's string form, so this depends on the same Guid formatting being
             // used when the parameter value was stored.
-            IEnumerable<ParameterOnAction> rows = _parameterOnActionRepository.GetByParameterValue(fileSystemDirectory.FileSystemDirectoryID.ToString());
-            List<ParameterOnAction> parameterOnActions = rows.ToList();
+            IEnumerable<global::eDocument.Model.ParameterOnAction> rows = _parameterOnActionRepository.GetByParameterValue(fileSystemDirectory.FileSystemDirectoryID.ToString());
+            List<global::eDocument.Model.ParameterOnAction> parameterOnActions = rows.ToList();
             if (!parameterOnActions.Any())
                 return; // No dependencies to ParameterOnAction row
             
@@ -103,10 +103,10 @@ namespace eDocument.Server.BLL
             sb.Append("The following Actions are dependent on the FileSystemDirectory \"" + fileSystemDirectory.Name + "\": ");
             using (PriroroContext context = _dbFactory.CreateDbContext())
             {
-                foreach (ParameterOnAction parameterOnAction in parameterOnActions)
+                foreach (global::eDocument.Model.ParameterOnAction parameterOnAction in parameterOnActions)
                 {
                     // Single throws if a parameter row points to an action that does not exist.
-                    Model.Action actionRow = context.Actions.AsNoTracking().Single(a => a.Id == parameterOnAction.ActionId);
+                    global::eDocument.Model.Action actionRow = context.Actions.AsNoTracking().Single(a => a.Id == parameterOnAction.ActionId);
                     sb.Append(actionRow.Name + ", ");
                 }   
             }

@@ -62,7 +62,7 @@ namespace eDocument.Server.BLL
             }
             var templateRepository = _templateRepository;
             var template = templateRepository.GetByTemplateId(model.eDocumentTemplateID);
-            ISubscription subscriptionContext = null;
+            eDocument.Controls.ISubscription subscriptionContext = null;
             if (consumer != null)
             {
                 var sfocRequest = new GetSubscriptionContextRequest
@@ -81,7 +81,7 @@ namespace eDocument.Server.BLL
                 // A new RequestID is made for every call.
                 subscriptionContext = coreService.GetSubscriptionContext(sfocRequest).SubscriptionContext;
             }
-            var generatePdfRequest = new GeneratePdfRequest(document, model, consumer, subscriptionContext, template)
+            var generatePdfRequest = new GeneratePdfRequest(document, model, consumer, subscriptionContext, template, culture: null)
             {
                 FlowHistory = _flowHistoryRepository.GetByInstanceId(model.eDocumentInstanceID)
             };
@@ -117,7 +117,7 @@ namespace eDocument.Server.BLL
 
                         if (urlValid) consumer.ImageUrl = fullLogoUri.AbsoluteUri;
                     }
-                    ISubscription subscriptionContext = null;
+                    eDocument.Controls.ISubscription subscriptionContext = null;
                     if (consumer != null)
                     {
                         var sfocRequest = new GetSubscriptionContextRequest

@@ -28,8 +28,8 @@ namespace eDocument.Server.BLL
         public void CheckParameterValueReference(global::eDocument.Model.MailAddress mailAddress)
         {
             // Parameter values are strings, so the Guid is matched by its ToString form.
-            IEnumerable<ParameterOnAction> rows = _parameterOnActionRepository.GetByParameterValue(mailAddress.MailAddressID.ToString());
-            List<ParameterOnAction> parameterOnActions = rows.ToList();
+            IEnumerable<global::eDocument.Model.ParameterOnAction> rows = _parameterOnActionRepository.GetByParameterValue(mailAddress.MailAddressID.ToString());
+            List<global::eDocument.Model.ParameterOnAction> parameterOnActions = rows.ToList();
             if (!parameterOnActions.Any())
                 return; // No dependencies to ParameterOnAction row
             
@@ -37,9 +37,9 @@ namespace eDocument.Server.BLL
             sb.Append("The following Actions are dependent on the MailAddress \"" + mailAddress.Name + "\": ");
             using (PriroroContext context = _dbFactory.CreateDbContext())
             {
-                foreach (ParameterOnAction parameterOnAction in parameterOnActions)
+                foreach (global::eDocument.Model.ParameterOnAction parameterOnAction in parameterOnActions)
                 {
-                    Model.Action actionRow = context.Actions.AsNoTracking().Single(a => a.Id == parameterOnAction.ActionId);
+                    global::eDocument.Model.Action actionRow = context.Actions.AsNoTracking().Single(a => a.Id == parameterOnAction.ActionId);
                     sb.Append(actionRow.Name + ", ");
                 }   
             }

@@ -79,7 +79,7 @@ namespace eDocument.Server.BLL
         /// </summary>
         public void CheckParameterValueReference(global::eDocument.Model.Xsl xsl)
         {
-            IEnumerable<ParameterOnAction> parameterOnActions = _parameterOnActionRepository.GetByParameterValue(xsl.Id.ToString());
+            IEnumerable<global::eDocument.Model.ParameterOnAction> parameterOnActions = _parameterOnActionRepository.GetByParameterValue(xsl.Id.ToString());
             if (!parameterOnActions.Any())
             {
                 return;
@@ -90,9 +90,9 @@ namespace eDocument.Server.BLL
             using (PriroroContext db = _dbFactory.CreateDbContext())
             {
 
-                foreach (ParameterOnAction parameterOnAction in parameterOnActions)
+                foreach (global::eDocument.Model.ParameterOnAction parameterOnAction in parameterOnActions)
                 {
-                    Model.Action action = db.Actions.AsNoTracking().Single(a => a.Id == parameterOnAction.ActionId);
+                    global::eDocument.Model.Action action = db.Actions.AsNoTracking().Single(a => a.Id == parameterOnAction.ActionId);
                     sb.Append(action.Name + ", ");
                 }
             }

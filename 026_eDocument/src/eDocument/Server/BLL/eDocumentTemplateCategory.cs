@@ -143,7 +143,6 @@ namespace eDocument.Server.BLL
                 else
                     template.Description = row.Description;
                 template.Code = row.Code;
-                template.ParentEDocumentTemplateCategoryID = Guid.Empty;
                 dsCategories.eDocumentTemplateCategory.AddeDocumentTemplateCategoryRow(template);
 
             }

@@ -21,6 +21,11 @@ namespace eDocument.Server.Common
         /// </summary>
         public static ConfigurationSettings Instance = new ConfigurationSettings();
 
+        /// <summary>
+        /// Whether the Mimelio forms (imported kommune and etat) are in use; as in the administrator's settings, always true.
+        /// </summary>
+        public bool IsMimelio => true;
+
      
 
         /// <summary>
