@@ -10,6 +10,13 @@ namespace eDocument.Server.BLL.AbstractionLayer
 {
     internal sealed class GetInstanceHtmlHandler : GetInstanceDataHandler<GetInstanceHtmlRequest, GetInstanceHtmlResponse>
     {
+        public GetInstanceHtmlHandler(ITemplateVersionRepository templateVersionRepository, IInstanceRepository instanceRepository,
+                                 ICoreModelRepository coreModelRepository, IInstanceAccessHelper instanceAccessHelper,
+                                 Core.Model.IAttachmentRepository attachmentRepository, IResourceRepository resourceRepository, eDocument.Model.IDbFactory dbFactory)
+            : base(templateVersionRepository, instanceRepository, coreModelRepository, instanceAccessHelper, attachmentRepository, resourceRepository, dbFactory)
+        {
+        }
+
         protected override void Generate(GetInstanceHtmlRequest request, DOM.priroRo document, Core.Model.ICoreModel model, Core.Actions.IConsumer consumer,
             Guid instanceId)
         {

@@ -10,6 +10,13 @@ namespace eDocument.Server.BLL.AbstractionLayer
 {
     internal sealed class GetInstanceSignObjectsHandler : GetInstanceDataHandler<GetInstanceSignObjectsRequest, GetInstanceSignObjectsResponse>
     {
+        public GetInstanceSignObjectsHandler(ITemplateVersionRepository templateVersionRepository, IInstanceRepository instanceRepository,
+                                 ICoreModelRepository coreModelRepository, IInstanceAccessHelper instanceAccessHelper,
+                                 IAttachmentRepository attachmentRepository, IResourceRepository resourceRepository, eDocument.Model.IDbFactory dbFactory)
+            : base(templateVersionRepository, instanceRepository, coreModelRepository, instanceAccessHelper, attachmentRepository, resourceRepository, dbFactory)
+        {
+        }
+
         protected override void Generate(GetInstanceSignObjectsRequest request, DOM.priroRo document,
             ICoreModel model, IConsumer consumer, Guid instanceId)
         {

@@ -51,7 +51,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
             if (!string.IsNullOrEmpty(request.ModelXml))
             {
                 instanceModel.LoadXml(request.ModelXml);
-                model.LoadXml(instanceModel, loadDateTimeFromXml: true);
+                model.LoadXml(instanceModel, loadMeta: true);
             }
 
             if (!string.IsNullOrEmpty(request.ModelXml) && dsTemplate.FriendlyPDFResponse && model.SubmittedOn == DateTime.MinValue)

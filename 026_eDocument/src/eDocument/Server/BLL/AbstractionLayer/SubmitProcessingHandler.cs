@@ -30,7 +30,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
                 return this.FailFormat("Cannot execute empty process (Persist == false)");
             }
 
-            var result = process.Execute(request.Form, request.Model);
+            var result = process.Execute(DOM.priroRo.BinaryDeserialize(request.Form), request.Model);
             this.Response.IsSuccess = result.IsSuccess;
             this.Response.Message = result.ToString();
             return this.Response;
