@@ -68,6 +68,16 @@ namespace Brevity
             return text == null ? null : encoding.GetBytes(text);
         }
 
+        /// <summary>The rest of the stream's bytes, read to its end.</summary>
+        public static byte[] ToBinary(this System.IO.Stream stream)
+        {
+            using (var buffer = new System.IO.MemoryStream())
+            {
+                stream.CopyTo(buffer);
+                return buffer.ToArray();
+            }
+        }
+
         /// <summary>The XML document the text holds.</summary>
         public static XmlDocument ToXml(this string text)
         {

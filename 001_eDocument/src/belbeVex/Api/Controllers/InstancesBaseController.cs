@@ -308,11 +308,11 @@ namespace eDocument.Api.Controllers
                     }
                 }
 
-                if (model.EncryptionMode == Encrypt.GCMFieldOnly || model.EncryptionMode == Encrypt.GCMFull)
+                if (model.EncryptionMode == Encrypt.Model || model.EncryptionMode == Encrypt.All)
                 {
                     // we NEVER serialize the decrypted values back to the client. the client will read and decrypt the values itself if the model sais that it should.
 
-                    var vaultUrl = System.Configuration.ConfigurationSettings.AppSettings[Constants.CONFIG_VAULT_URL];
+                    var vaultUrl = ConfigurationSettings.Instance.VaultUrl;
                     jsonResult = model.JsonSerializeEncrypted(vaultUrl);
                 }
                 else
@@ -329,7 +329,7 @@ namespace eDocument.Api.Controllers
                     }
                 }
 
-                AutosaveStorage.Initialize(customerUsername, apiUser?.IdHashed, model.AutosaveId);
+                AutosaveStorage.Initialize(customerUsername, apiUser?.IdHashed, model.AutosaveId, null, false);
 
                 var response = httpRequestMessage.CreateResponse(HttpStatusCode.OK, jsonResult);
                 return new ResumeHelperResponse() { HttpResponseMessage = response, form = form };
@@ -342,7 +342,7 @@ namespace eDocument.Api.Controllers
         internal static void SaveModel(Guid id, ICoreModel model)
         {
             var path = ConfigurationSettings.Instance.BaseFolder + "\\CoreModel\\" + id;
-            var xDoc = model.ExtractXml(rawdata: false, encrypt: false);
+            var xDoc = model.ExtractXml(false, false, true);
             xDoc.Save(path);
         }
 
@@ -379,7 +379,7 @@ namespace eDocument.Api.Controllers
             }
         }
 
-        internal static TRequestType CreatePersistRequest<TRequestType>(priroRo form, CoreModel model, string customerId, ApiUser apiUser) where TRequestType : PersistEDocumentInstanceRequest, new()
+        internal static TRequestType CreatePersistRequest<TRequestType>(priroRo form, CoreModel model, string customerId, ApiUser apiUser = null) where TRequestType : PersistEDocumentInstanceRequest, new()
         {
             var request = CreateRequest<TRequestType>(customerId);
 
@@ -423,7 +423,7 @@ namespace eDocument.Api.Controllers
                         var @case = context.Cases.SingleOrDefault(c => c.InstanceId == model.eDocumentInstanceID);
                         Guid currentFlowstatusId = (@case != null) ? @case.FlowStatusId : flowProcess.StartStatusId.Value;
 
-                        List<FlowRule> matchingRules = new List<FlowRule>();
+                        List<eDocument.Model.FlowRule> matchingRules = new List<eDocument.Model.FlowRule>();
 
                         bool submit = typeof(TRequestType) == typeof(SubmitEDocumentInstanceRequest);
                         bool save = typeof(TRequestType) == typeof(SavevlaRenInstanceRequest);
@@ -632,7 +632,7 @@ namespace eDocument.Api.Controllers
             JObject jsonResult = newHelper2Response.model.JsonSerialize(newHelper2Response.form, _privateKey, _debug, false);
 
             // Set or create autosaveID for new forms
-            AutosaveStorage.Initialize(customerUsername, apiUser?.IdHashed);
+            AutosaveStorage.Initialize(customerUsername, apiUser?.IdHashed, newHelper2Response.model.AutosaveId, null, true);
 
 
             return new NewHelperResponse()
@@ -687,20 +687,20 @@ namespace eDocument.Api.Controllers
             newHelper2Response.model = model;
 
             bool hasVaultModule = consumerResponse.ConsumerContext.Consumer.AdditionalModules.Contains("priroro-vault");
-            bool isVaultConfigured = !string.IsNullOrWhiteSpace(System.Configuration.ConfigurationSettings.AppSettings[Constants.CONFIG_VAULT_URL]);
+            bool isVaultConfigured = !string.IsNullOrWhiteSpace(ConfigurationSettings.Instance.VaultUrl);
             hasVaultModule &= isVaultConfigured;
 
             if (hasVaultModule)
             {
-                if (String.IsNullOrWhiteSpace(consumerResponse.ConsumerContext.Consumer.EncryptionKey))
+                if (String.IsNullOrWhiteSpace(consumerResponse.ConsumerContext.EncryptionKey))
                     throw new Exception("Encryption enabled, but no encryptionKey found for customer.");
-                model.EncryptionKeyId = consumerResponse.ConsumerContext.Consumer.EncryptionKeyId;
-                model.EncryptionKey = consumerResponse.ConsumerContext.Consumer.EncryptionKey;
-                model.EncryptionMode = Encrypt.GCMFieldOnly;
+                model.EncryptionKeyId = consumerResponse.ConsumerContext.EncryptionKeyId;
+                model.EncryptionKey = consumerResponse.ConsumerContext.EncryptionKey;
+                model.EncryptionMode = Encrypt.Model;
             }
             else
             {
-                model.EncryptionMode = Encrypt.None;
+                model.EncryptionMode = Encrypt.Nothing;
             }
 
             bool isUserLoggedIn = apiUser != null && !String.IsNullOrWhiteSpace(apiUser.IdHashed);
@@ -718,7 +718,7 @@ namespace eDocument.Api.Controllers
                 }
                 else
                 {
-                    request.ShortName = formId;
+                    request.FormId = formId;
                 }
 
                 request.SubmitUser = new eDocument.Server.Model.SubmitUser() { Username = model.SubmituserUsername };
@@ -758,8 +758,7 @@ namespace eDocument.Api.Controllers
 
                 model.eDocumentTemplateVersionID = templateResponse.eDocumentTemplate.eDocumentTemplateVersionID;
                 model.eDocumentTemplateID = templateResponse.eDocumentTemplate.eDocumentTemplateID;
-                model.Shortname = templateResponse.eDocumentTemplate.ShortName;
-                model.FormID = templateResponse.eDocumentTemplate.FormId;
+                model.FormId = templateResponse.eDocumentTemplate.FormId;
                 model.eDocumentTemplateVersionNumber = templateResponse.eDocumentTemplate.VersionNumber;
                 model.eDocumentTemplateName = templateResponse.eDocumentTemplate.Name;
 
@@ -800,7 +799,7 @@ namespace eDocument.Api.Controllers
                     if (!previewResponse.IsSuccess)
                         return newHelper2Response;
 
-                    newHelper2Response.form = priroRo.BinaryDeserialize(previewResponse.eDocumentPreview.Binary);
+                    newHelper2Response.form = previewResponse.eDocumentPreview.Form;
                     model.eDocumentTemplateVersionID = previewResponse.eDocumentPreview.eDocumentPreviewID;
                 }
             }
@@ -917,7 +916,7 @@ namespace eDocument.Api.Controllers
                 string resourceFolderKey = $"{templateResponse.eDocumentTemplate.eDocumentTemplateID}#{templateResponse.eDocumentTemplate.eDocumentTemplateVersionID}";
                 bool hasFormResources = new ResourceRepository().HasResources(ConfigurationSettings.Instance.ResourceFolder, resourceFolderKey);
 
-                var validationResult = form.Validate(model, ValidationMode.Submit, new System.Globalization.CultureInfo(model.PreferredUICulture ?? "nb-NO"), hasFormResources);
+                var validationResult = form.Validate(model, ValidationMode.Strict, new System.Globalization.CultureInfo(model.PreferredUICulture ?? "nb-NO"), hasFormResources);
 
                 if (!validationResult.IsSuccess)
                 {
@@ -1175,7 +1174,7 @@ namespace eDocument.Api.Controllers
 
             var context = new NewInstanceHook.Context(form, model, userPrincipal);
 
-            HookHelper.ExecuteHooks(() => context, (hook, context1) => {
+            HookHelper.ExecuteHooks<NewInstanceHook, NewInstanceHook.Context>(() => context, (hook, context1) => {
                 hook.NewInstanceCreated(context1);
             }, Global.State.ServicgalneLin);
         }

@@ -79,7 +79,7 @@ namespace eDocument.Api.Controllers
             // We need these in order to verify that the instance is not submitted, and to find the customer (=apiUser).
             var templateResponse = TemplatesController.GetTemplate(
                 _service, templateId, customerId, out priroRo priroro,
-                refId, includevlaRenReference: true);
+                refId);
 
             // Without the template and priroro the model cannot be deserialized or the customer
             // found, so nothing is signed in.

@@ -22,7 +22,7 @@ namespace eDocument.Api.Controllers
         /// </summary>
         public static GetEDocumentTemplateResponse GetTemplate(CoreService service, string id, string customerUsername, out priroRo form, string refId, bool ignoreSubscriptionValidation = false, bool loadResources = false)
         {
-            var response = new GetTemplateHandler(service, new DefaultDbFactory()).GetTemplate(id, customerUsername, refId, ignoreSubscriptionValidation, loadResources);
+            var response = new eDocument.Api.Core.Handlers.Template.GetTemplateHandler(service, new DefaultDbFactory()).GetTemplate(id, customerUsername, refId, ignoreSubscriptionValidation, loadResources);
             form = response.IsSuccess ? response.Form : null;
             return response;
         }

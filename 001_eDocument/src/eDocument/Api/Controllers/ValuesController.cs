@@ -28,7 +28,9 @@ namespace eDocument.Api.Controllers
             {
                 var scope = Global.State.ServicgalneLin.BeginLifetimeScope();
                 var factory = new Core.Handlers.Processing.ExecutionContextFactory(_service, scope.Resolve<LicenseHandler>(), scope, Global.State.DbFactory);
-                return factory.CreateContext(apiUser, customerUsername, templateId, executionMode);
+                var context = factory.CreateContext(apiUser, customerUsername, templateId, System.Web.HttpContext.Current?.Request);
+                context.ExecutionMode = executionMode;
+                return context;
             }
         }
     }

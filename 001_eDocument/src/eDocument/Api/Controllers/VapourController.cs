@@ -94,6 +94,19 @@ namespace eDocument.Api.Controllers
             }
         }
 
+        /// <summary>
+        /// The agent asks whether the API still holds its hub connection (the agent renews it when not).
+        /// </summary>
+        [AcceptVerbs("GET")]
+        [Route("vapour/ping")]
+        public HttpResponseMessage Ping(string connectionId)
+        {
+            if (string.IsNullOrWhiteSpace(connectionId))
+                return Request.CreateErrorResponse(HttpStatusCode.BadRequest, "no connectionId");
+            var isAlive = new eDocument.Server.Hubs.VapourHub().IsConnectionAlive(connectionId);
+            return Request.CreateResponse(isAlive ? HttpStatusCode.OK : HttpStatusCode.NotFound);
+        }
+
         internal static bool AuthenticateVapourClient(PriroroContext db, out VapourClient client, out HttpResponseMessage errorResponse, HttpRequestMessage request)
         {
             var apiToken = HttpContext.Current.Request.Headers["X-priroro-apiToken"];
@@ -186,7 +199,7 @@ namespace eDocument.Api.Controllers
                 var instance = db.Instances.Single(i => i.Id == abortedProcess.InstanceId);
                 var customerModel = db.Customers.Single(c => c.Id == instance.CustomerId);
 
-                DatabaseProcessResultPersistor.SendAbortedProcessMail(instance.RefId, customerModel, abortedProcess.ProcessId, isPending);
+                Global.State.ServicgalneLin.Resolve<DatabaseProcessResultPersistor>().SendAbortedProcessMail(instance.RefId, customerModel, abortedProcess.ProcessId, isPending);
             }
 
             return Request.CreateResponse(HttpStatusCode.OK);
@@ -295,10 +308,10 @@ namespace eDocument.Api.Controllers
 
                 var instance = db.Instances.Single(x => x.Id == pendingProcess.eDocumentInstanceID);
 
-                var repo = new CoreModelRepository();
+                var repo = Global.State.ServicgalneLin.Resolve<ICoreModelRepository>();
                 var coreModel = repo.GetCoreModelAsObject(instance.Id, ApplyTasks.None);
                 var coreModelEncrypted = coreModel.EncryptedModel;
-                var vaultUrl = ConfigurationSettings.AppSettings[Constants.CONFIG_VAULT_URL];
+                var vaultUrl = Global.State.ConfigurationSettings.VaultUrl;
 
                 var abortedProcess = db.AbortedProcesses.Single(a => a.Id == pendingProcess.AbortedProcessID);
 
@@ -306,7 +319,7 @@ namespace eDocument.Api.Controllers
                     new JProperty("instanceId", instance.Id),
                     new JProperty("modelMetaXml", coreModel.GetMetaXmlDocument().OuterXml),
                     new JProperty("model", coreModel.JsonSerializeEncrypted(vaultUrl)),
-                    new JProperty("formId", coreModel.Shortname),
+                    new JProperty("formId", coreModel.FormId),
                     new JProperty("customerId", instance.CustomerId),
                     new JProperty("bundleId", pendingProcess.AbortedProcessID),
                     new JProperty("refId", coreModel.ReferenceNumber),
@@ -320,9 +333,9 @@ namespace eDocument.Api.Controllers
                         new JProperty("JsonProperties", Customer.JsonProperties))));
 
                 string ignore = null;
-                var processFactory = AutofacFacade.Container.Resolve<IProcessFactory>();
+                var processFactory = Global.State.ServicgalneLin.Resolve<IProcessFactory>();
                 var processRequest = new ProcessRequest(instance, null, ProcessModes.Execute);
-                var processContext = new ProcessContextFactory().Create(processRequest, ref ignore);
+                var processContext = Global.State.ServicgalneLin.Resolve<IProcessContextFactory>().Create(processRequest, out ignore);
                 var process = processFactory.GetProcess(pendingProcess.ProcessID, processContext, out ignore);
 
                 InitializePotentialXslTransformAction(process, processContext);
@@ -440,7 +453,7 @@ namespace eDocument.Api.Controllers
                 }
 
                 var retVal = new HttpResponseMessage(HttpStatusCode.OK);
-                retVal.Content = new ByteArrayContent(response.eDocumentTemplate.VersionBinary);
+                retVal.Content = new ByteArrayContent(response.Binary);
                 retVal.Content.Headers.ContentType = new MediaTypeHeaderValue("application/octet-stream");
 
                 return retVal;
@@ -507,7 +520,7 @@ namespace eDocument.Api.Controllers
         [Route("vapour/download/xsl")]
         public HttpResponseMessage DownloadXsl(Guid xslId)
         {
-            var xsl = new Server.BLL.Xsl();
+            var xsl = Global.State.ServicgalneLin.Resolve<IXslRepository>();
             var xslXml = xsl.GetXslFileAsXmlDocument(xslId);
 
             var response = new HttpResponseMessage(HttpStatusCode.OK);
@@ -551,7 +564,7 @@ namespace eDocument.Api.Controllers
                 AuthorizeVapourClientOnBox(box, client);
 
                 var fieldsXml = Request.Content.ReadAsStringAsync().Result;
-                ICoreModel coreModel = new CoreModelRepository().GetCoreModelAsObject(pendingProcess.eDocumentInstanceID, ApplyTasks.None);
+                ICoreModel coreModel = Global.State.ServicgalneLin.Resolve<ICoreModelRepository>().GetCoreModelAsObject(pendingProcess.eDocumentInstanceID, ApplyTasks.None);
                 coreModel.LoadFieldsXml(fieldsXml);
 
                 var instance = db.Instances
@@ -559,15 +572,15 @@ namespace eDocument.Api.Controllers
 
                 string ignore = null;
                 var processRequest = new ProcessRequest(instance, null, ProcessModes.Execute);
-                var processContext = new ProcessContextFactory().Create(processRequest, ref ignore);
+                var processContext = Global.State.ServicgalneLin.Resolve<IProcessContextFactory>().Create(processRequest, out ignore);
                 processContext.CoreModel = coreModel;
 
                 Dictionary<string, string> parameters = new Dictionary<string, string>();
 
-                var actionRow = new eDocument.Server.DAL.Action().GetByActionID(actionId);
-                var factory = new ActionFactory();
-                XslTransformAction action = factory.GetAction(actionRow, ref ignore, null, processContext, true)?.Action as XslTransformAction;
-                XslTransformAction.CreateXsltArgumentList(processContext, parameters, action?.XslParameter);
+                var actionRow = db.Actions.Single(a => a.Id == actionId);
+                var factory = Global.State.ServicgalneLin.Resolve<ActionFactory>();
+                XslTransformAction action = factory.GetActionDecorator(actionRow, out ignore, null, processContext, true)?.Action as XslTransformAction;
+                XslTransformAction.CreateXsltArgumentList(processContext, parameters, action?.XslParameter, processContext.AttachmentRepository);
                 
                 var json = new JObject();
                 foreach (var key in parameters.Keys)
@@ -613,7 +626,7 @@ namespace eDocument.Api.Controllers
                 AuthorizeVapourClientOnBox(box, client);
 
                 var fieldsXml = Request.Content.ReadAsStringAsync().Result;
-                ICoreModel coreModel = new CoreModelRepository().GetCoreModelAsObject(pendingProcess.eDocumentInstanceID, ApplyTasks.None);
+                ICoreModel coreModel = Global.State.ServicgalneLin.Resolve<ICoreModelRepository>().GetCoreModelAsObject(pendingProcess.eDocumentInstanceID, ApplyTasks.None);
                 coreModel.LoadFieldsXml(fieldsXml);
 
                 var customerGuid = new Guid(customerId);
@@ -629,14 +642,14 @@ namespace eDocument.Api.Controllers
 
                 if (response.eDocumentTemplate != null && !string.IsNullOrWhiteSpace(coreModel.EffectiveUICulture))
                 {
-                    var service = AutofacFacade.Container.Resolve<ITemplateNameRepository>();
+                    var service = Global.State.ServicgalneLin.Resolve<ITemplateNameRepository>();
                     response.eDocumentTemplate.Name = service.GetTemplateName(response.eDocumentTemplate, coreModel.EffectiveUICulture);
                 }
 
                 bool ignore = false;
                 var actionTextReplacer = new ActionTextReplacer();
                 var textReplaced = actionTextReplacer.Replace(text, new ActionContext { InvokerConsumer = customerModel, Template = response.eDocumentTemplate, CoreModel = coreModel });
-                textReplaced = actionTextReplacer.ReplaceWithFieldValues(textReplaced, priroRo, coreModel, false, ref ignore);
+                textReplaced = actionTextReplacer.ReplaceWithFieldValues(textReplaced, priroRo, coreModel, false, out ignore);
 
                 var retVal = new HttpResponseMessage(HttpStatusCode.OK);
                 retVal.Content = new StringContent(textReplaced, Encoding.UTF8, "text/plain");
@@ -702,7 +715,7 @@ namespace eDocument.Api.Controllers
                     throw new NotSupportedException($"Unknown apiEndpointVersion for DownloadPdfHelper(): {apiEndpointVersion}");
                 }
 
-                ICoreModel coreModel = new CoreModelRepository().GetCoreModelAsObject(pendingProcess.eDocumentInstanceID, ApplyTasks.None);
+                ICoreModel coreModel = Global.State.ServicgalneLin.Resolve<ICoreModelRepository>().GetCoreModelAsObject(pendingProcess.eDocumentInstanceID, ApplyTasks.None);
                 coreModel.AttachmentRepository = attachmentRepo;
                 coreModel.LoadFieldsXml(fieldsXml);
 

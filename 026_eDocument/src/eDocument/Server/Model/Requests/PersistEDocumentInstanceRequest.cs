@@ -16,6 +16,9 @@ namespace eDocument.Server.Model.Requests
 
 		public string QueryString { get; set; }
 
+		// Set by the API (001 InstancesBaseController.CreatePersistRequest) when it builds the request.
+		public DateTime CreatedOn { get; set; }
+
 		/// <summary>
 		///		If set, the new instance is NOT owned by the username supplied in the SubmitUser. Instead, it is owned by the consumer it is shared with.
 		///		This means that any consumer that knows about the instance (supplying the username directly in request) can Subscribe to it through the viewer.

@@ -20,6 +20,10 @@ namespace eDocument.Server.Model.Requests
         public string ExternalReferenceID { get; set; }
         public Guid? AdminUserId { get; set; }
         public bool IgnoreSubscription { get; set; }
+        // Set by the API's resume (001 InstancesBaseController.ResumeHelper): the instance lock it asks for.
+        public int? SessionDurationMinutes { get; set; }
+        public bool GetLock { get; set; }
+        public bool IsReadOnly { get; set; }
 
         [System.Xml.Serialization.XmlIgnore]
         public ApiUser ApiUser { get; set; }

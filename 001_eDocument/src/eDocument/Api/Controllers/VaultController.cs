@@ -1,0 +1,143 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Text;
+using eDocument.Api.Core.Handlers.Vapour;
+using eDocument.Controls;
+using eDocument.Core.Actions;
+using eDocument.Core.Model;
+using eDocument.Model;
+using eDocument.Server;
+using eDocument.Server.BLL;
+using eDocument.Server.BLL.AbstractionLayer;
+using eDocument.Server.BLL.Processing;
+using eDocument.Server.BLL.Processing.Actions;
+using eDocument.Server.DAL;
+using eDocument.Server.Model;
+
+namespace eDocument.Api.Controllers
+{
+    /// <summary>
+    /// The documents of a pending process that VapourController hands the Vapour agent: the form's data as
+    /// XML and JSON, its PDF, and the list of its attachments, each made from the instance's stored model
+    /// with the field values the agent posts (the request's body), under the endpoint the process ran for.
+    /// </summary>
+    public static class VaultController
+    {
+        /// <summary>
+        /// The attachments of the form (as the attachments response item loads them) that the agent fetches
+        /// one by one from the vault: name, extension, id, and the file name the action saves it under.
+        /// </summary>
+        public static HttpResponseMessage GetAttachmentListHelper(string customerUsername, HttpRequestMessage request, CoreService service, Guid processId, Guid instanceId, Guid actionId, string endpointName)
+        {
+            var fieldsXml = request.Content.ReadAsStringAsync().Result;
+            using (ServerPropertyLayerManager.CreateScope(endpointName))
+            {
+                var context = CreateContext(processId, instanceId, actionId, fieldsXml);
+                var attachments = new AttachmentResponseItems();
+                var result = attachments.Load(context);
+                if (!result.IsSuccess)
+                    return request.CreateErrorResponse(HttpStatusCode.InternalServerError, result.Message);
+
+                var list = attachments.GetData(context).OfType<IAttachmentResponseItem>().Select(item =>
+                {
+                    var id = (item as AttachmentResponseItem)?.FileId ?? (item as AttachmentResponseItems.BinaryResponseItem)?.FileId;
+                    var persistedAs = item.FileName + "." + item.FileExtension;
+                    if (!string.IsNullOrEmpty(context.AttachmentFilenameFormat))
+                    {
+                        persistedAs = FileBox.GetFilePersistedAs(context.AttachmentFilenameFormat, context.CoreModel, context.Document, item.FileName, item.FileExtension, id);
+                        var number = (item as AttachmentResponseItem)?.FileNumber;
+                        if (number != null) persistedAs = persistedAs.Replace("{File.Number}", number.ToString());
+                        persistedAs = new ActionTextReplacer().Replace(persistedAs, context);
+                    }
+                    return new { Name = item.FileName, Extension = item.FileExtension, Id = id, FilePersistedAs = persistedAs };
+                }).ToList();
+                return request.CreateResponse(HttpStatusCode.OK, list);
+            }
+        }
+
+        /// <summary>
+        /// The form's data as the XML response item writes it.
+        /// </summary>
+        public static HttpResponseMessage DownloadXmlHelper(string customerUsername, HttpRequestMessage request, CoreService service, eDocumentDataSet.AbortedProcessRow pendingProcess, Guid actionId)
+        {
+            var fieldsXml = request.Content.ReadAsStringAsync().Result;
+            using (ServerPropertyLayerManager.CreateScope(!pendingProcess.IsEndpointNameNull() ? pendingProcess.EndpointName : null))
+            {
+                var context = CreateContext(pendingProcess.ProcessID, pendingProcess.eDocumentInstanceID, actionId, fieldsXml);
+                var xml = new XmlResponseItem();
+                var result = xml.Load(context);
+                if (!result.IsSuccess)
+                    return request.CreateErrorResponse(HttpStatusCode.InternalServerError, result.Message);
+
+                var response = new HttpResponseMessage(HttpStatusCode.OK);
+                response.Content = new ByteArrayContent(((IResponseItem<byte[]>)xml).GetData(context));
+                response.Content.Headers.ContentType = new MediaTypeHeaderValue("text/xml");
+                return response;
+            }
+        }
+
+        /// <summary>
+        /// The PDF of the model (its field values already loaded) on its template version.
+        /// </summary>
+        public static HttpResponseMessage DownloadPdfHelper(string customerUsername, ICoreModel coreModel, CoreService service, string endpointName)
+        {
+            var pdf = Global.State.ServicgalneLin.Resolve<VaultVapourDownloadHandler>().DownloadPdfHelper(customerUsername, (CoreModel)coreModel, endpointName);
+            var response = new HttpResponseMessage(HttpStatusCode.OK);
+            response.Content = new ByteArrayContent(pdf);
+            response.Content.Headers.ContentType = new MediaTypeHeaderValue("application/pdf");
+            return response;
+        }
+
+        /// <summary>
+        /// The form's data as JSON, with the posted field values.
+        /// </summary>
+        public static HttpResponseMessage DownloadJsonHelper(string customerUsername, HttpRequestMessage request, CoreService service, Guid instanceId, string endpointName)
+        {
+            var fieldsXml = request.Content.ReadAsStringAsync().Result;
+            var json = Global.State.ServicgalneLin.Resolve<VaultVapourDownloadHandler>().DownloadJsonHelper(customerUsername, instanceId, endpointName, fieldsXml, out _);
+            var response = new HttpResponseMessage(HttpStatusCode.OK);
+            response.Content = new StringContent(json, Encoding.UTF8, "application/json");
+            return response;
+        }
+
+        /// <summary>
+        /// The process's context on the instance, as the process runs it, with the posted field values in
+        /// its model; a file system send action among the process's actions gives the attachments' file
+        /// name pattern, as when the process loads its response items.
+        /// </summary>
+        private static ProcessContext CreateContext(Guid processId, Guid instanceId, Guid actionId, string fieldsXml)
+        {
+            var servicgalneLin = Global.State.ServicgalneLin;
+            eDocument.Model.Instance instance;
+            using (var db = Global.State.DbFactory.CreateDbContext())
+            {
+                instance = db.Instances.Single(i => i.Id == instanceId);
+            }
+
+            string message;
+            var context = servicgalneLin.Resolve<IProcessContextFactory>().Create(new ProcessRequest(instance, null, ProcessModes.Execute), out message);
+            if (context == null)
+                throw new Exception(message);
+            var process = servicgalneLin.Resolve<IProcessFactory>().GetProcess(processId, context, out message);
+            if (process == null)
+                throw new Exception(message);
+
+            var model = servicgalneLin.Resolve<ICoreModelRepository>().GetCoreModelAsObject(instanceId, ApplyTasks.None);
+            if (!string.IsNullOrEmpty(fieldsXml))
+                model.LoadFieldsXml(fieldsXml);
+            context.CoreModel = model;
+            context.CurrentActionId = actionId.ToString();
+
+            foreach (var action in process.Actions ?? Enumerable.Empty<IActionDecorator>())
+            {
+                var sendFile = action.Action as FileSystemSendAction;
+                if (sendFile != null)
+                    context.AttachmentFilenameFormat = !string.IsNullOrEmpty(sendFile.AttachmentFilenamePattern) ? sendFile.AttachmentFilenamePattern : sendFile.FilenamePattern;
+            }
+            return context;
+        }
+    }
+}
