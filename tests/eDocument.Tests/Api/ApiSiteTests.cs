@@ -1,0 +1,71 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Xml.Linq;
+using eDocument.Tests.SqlServer;
+using eDocument.Tests.ViewerHost;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace eDocument.Tests.Api
+{
+    /// <summary>
+    /// The REST API as it runs: sites/eDocument.Api with the API's build output, served by build/serve.sh, its start
+    /// (Global.asax) on a fresh database of the SQL Server stand-in.
+    /// </summary>
+    public class ApiSiteTests : IDisposable
+    {
+        private readonly string _files = Path.Combine(Path.GetTempPath(), "api-site-" + Guid.NewGuid().ToString("N")) + "/";
+        private readonly Site _site;
+
+        public ApiSiteTests()
+        {
+            var connectionString = StandIn.CreateDatabase("eDocument.sql", "dal.sql", "procedures/*.sql");
+            _site = new Site("eDocument.Api", "bin/eDocument.Api/Debug", null, config =>
+            {
+                config.Descendants("add").Single(e => (string)e.Attribute("name") == "eDocumentConnectionString").SetAttributeValue("connectionString", connectionString);
+                config.Descendants("add").Single(e => (string)e.Attribute("key") == "eDocument.Server.BaseFolder").SetAttributeValue("value", _files);
+                config.Descendants("add").Single(e => (string)e.Attribute("key") == "eDocument.Api.ModelKeyPath").SetAttributeValue("value", _files + "modelkey.xml");
+            }, "status");
+        }
+
+        public void Dispose()
+        {
+            _site.Dispose();
+            if (Directory.Exists(_files)) Directory.Delete(_files, true);
+        }
+
+        private string Get(string path, HttpStatusCode expected)
+        {
+            var response = _site.Http.GetAsync(_site.Url + path).Result;
+            var body = response.Content.ReadAsStringAsync().Result;
+            Assert.True(expected == response.StatusCode, path + ": " + response.StatusCode + " " + body + "\n" + _site.Output);
+            return body;
+        }
+
+        [Fact]
+        public void The_api_starts_and_answers_its_status_and_a_vapour_agents_ping_and_refuses_an_agent_without_its_token()
+        {
+            // The start made the API's folders and the status route reads the database.
+            Assert.Equal("OK", (string)JObject.Parse(Get("status", HttpStatusCode.OK))["db"]);
+            Assert.True(Directory.Exists(_files + "AttachmentRepository"));
+
+            // An agent's hub connection (the SignalR long polling protocol) is alive for the ping; an unknown one is not.
+            var negotiate = JObject.Parse(Get("signalr/negotiate?clientProtocol=1.5&connectionData=" + Uri.EscapeDataString("[{\"name\":\"vapourhub\"}]"), HttpStatusCode.OK));
+            var connectionId = (string)negotiate["ConnectionId"];
+            Get("signalr/connect?transport=longPolling&clientProtocol=1.5&connectionToken=" + Uri.EscapeDataString((string)negotiate["ConnectionToken"])
+                + "&connectionData=" + Uri.EscapeDataString("[{\"name\":\"vapourhub\"}]"), HttpStatusCode.OK);
+            Get("vapour/ping?connectionId=" + connectionId, HttpStatusCode.OK);
+            Get("vapour/ping?connectionId=" + Guid.NewGuid(), HttpStatusCode.NotFound);
+
+            // The agent's downloads need its token: none, or one of no client, is refused.
+            var download = _site.Url + "vapour/download/json?pendingProcessId=" + Guid.NewGuid();
+            Assert.Equal(HttpStatusCode.Unauthorized, _site.Http.PostAsync(download, new StringContent("")).Result.StatusCode);
+            var request = new HttpRequestMessage(HttpMethod.Post, download) { Content = new StringContent("") };
+            request.Headers.Add("X-priroro-apiToken", Guid.NewGuid().ToString());
+            Assert.Equal(HttpStatusCode.Unauthorized, _site.Http.SendAsync(request).Result.StatusCode);
+        }
+    }
+}
