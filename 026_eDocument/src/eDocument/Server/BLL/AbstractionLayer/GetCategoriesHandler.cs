@@ -55,9 +55,9 @@ namespace eDocument.Server.BLL.AbstractionLayer
         }
 
 
-        static eDocumentTemplateCategory Convert(Category row)
+        static Model.eDocumentTemplateCategory Convert(Category row)
         {
-            var item = new eDocumentTemplateCategory();
+            var item = new Model.eDocumentTemplateCategory();
             item.Caption = row.Caption;
             item.Description = row.Description;
             item.eDocumentTemplateCategoryID = row.Id;
