@@ -106,4 +106,29 @@ namespace eDocument.Server.BLL
 			return sb.ToString();
 		}
 	}
+
+	/// <summary>
+	/// The schema of XmlAggregator's aggregated document: an eDocuments root holding any number of the
+	/// form's documents (the top element of priroRo.GetXsd).
+	/// </summary>
+	internal static class AggregatedDocumentXsd
+	{
+		public static XmlSchema GetAggregatedDocumentXSDefinition(this priroRo doc)
+		{
+			XmlSchema schema = doc.GetXsd();
+			XmlSchemaElement document = (XmlSchemaElement)schema.Items[0];
+			schema.Items.Clear();
+			document.MinOccurs = 0;
+			document.MaxOccursString = "unbounded";
+			XmlSchemaSequence sequence = new XmlSchemaSequence();
+			sequence.Items.Add(document);
+			XmlSchemaComplexType type = new XmlSchemaComplexType();
+			type.Particle = sequence;
+			XmlSchemaElement root = new XmlSchemaElement();
+			root.Name = "eDocuments";
+			root.SchemaType = type;
+			schema.Items.Add(root);
+			return schema;
+		}
+	}
 }

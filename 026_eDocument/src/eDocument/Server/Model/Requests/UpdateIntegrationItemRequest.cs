@@ -4,6 +4,6 @@ namespace eDocument.Server.Model.Requests
 {
     public sealed class UpdateIntegrationItemRequest
     {
-        public IntegrationItem[] IntegrationItem { get; set; }
+        public global::eDocument.Controls.FieldRelations.IntegrationItem[] IntegrationItem { get; set; }
     }
 }

@@ -1,0 +1,48 @@
+using System;
+using System.Linq;
+using System.Web.Services.Protocols;
+using eDocument.Model;
+using Xunit;
+using ConsumerProxy = global::eDocument.Consumer.Service;
+
+namespace eDocument.Tests.ServerSite
+{
+    /// <summary>The server's ConsumerService through 019's client proxy (see ServerSite).</summary>
+    public class ConsumerServiceTests : IClassFixture<ServerSite>
+    {
+        private readonly ServerSite _site;
+
+        public ConsumerServiceTests(ServerSite site)
+        {
+            _site = site;
+        }
+
+        [Fact]
+        public void A_consumer_gets_the_published_templates_it_subscribes_to_and_a_wrong_password_is_refused()
+        {
+            var publisher = _site.AddCustomer("utgiver", "Utgiveren", "hemmelig");
+            var subscriber = _site.AddCustomer("abonnent", "Abonnenten", "hemmelig");
+            using (var db = new DefaultDbFactory(_site.ConnectionString).CreateDbContext())
+            {
+                Func<string, bool, Guid> template = (formId, published) =>
+                {
+                    var id = Guid.NewGuid();
+                    db.Templates.Add(new Template { Id = id, Name = formId, FormId = formId, CustomerId = publisher, CurrentVersionId = Guid.NewGuid(), CreatedOn = DateTime.Now, IsPublished = published });
+                    db.Subscriptions.Add(new Subscription { Id = Guid.NewGuid(), TemplateId = id, SubscribedByCustomerId = subscriber, CreatedByCustomerId = publisher, PublisherIsActive = true, CreatedOn = DateTime.Now });
+                    return id;
+                };
+                template("PUBLISERT", true);
+                template("UTKAST", false);
+                db.SaveChanges();
+            }
+            var service = new ConsumerProxy.ConsumerService { Url = _site.Url + "Services/ConsumerService.asmx" };
+
+            var ds = service.GetPublishedEDocumentTemplates("abonnent", "hemmelig");
+
+            Assert.Equal(new[] { "PUBLISERT" }, ds.PublishedEDocumentTemplate.Select(t => t.FormID).ToArray());
+            Assert.Equal(subscriber, ds.PublishedEDocumentTemplate[0].SubscribedByConsumerID);
+            var refused = Assert.Throws<SoapException>(() => service.GetPublishedEDocumentTemplates("abonnent", "feil"));
+            Assert.Contains("Consumer was not authenticated", refused.Message);
+        }
+    }
+}
