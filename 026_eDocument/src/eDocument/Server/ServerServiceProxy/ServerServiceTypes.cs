@@ -216,6 +216,7 @@ namespace eDocument.Server.ServerServiceProxy
         public DateTime CreatedOn { get; set; }
         public string Comment { get; set; }
         public Guid CustomerId { get; set; }
+        public Guid ConsumerId { get; set; }
         public bool IsDsl { get; set; }
         public int? RestartAbortedProcessInterval { get; set; }
         public bool IsWizardCreated { get; set; }

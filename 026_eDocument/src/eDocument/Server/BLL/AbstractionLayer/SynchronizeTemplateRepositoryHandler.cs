@@ -11,6 +11,8 @@ using eDocument.Server.Model.Responses;
 
 namespace eDocument.Server.BLL.AbstractionLayer
 {
+    using Subscription = eDocument.Model.Subscription;
+
     internal sealed partial class SynchronizeTemplateRepositoryHandler : IApiService
     {
         private readonly ILicenseInfoProvider _licenseInfoProvider;

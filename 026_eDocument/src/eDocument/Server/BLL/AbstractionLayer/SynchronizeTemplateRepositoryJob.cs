@@ -467,7 +467,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 			AutoMapperSingleton.Mapper.Map(process, processDb);
 		}
 
-		private static void EnsureAction(PriroroContext db, ActionWithResponseItems actionWithResponseItems, Customer responseConsumer)
+		private static void EnsureAction(PriroroContext db, ServerServiceProxy.ActionWithResponseItems actionWithResponseItems, Customer responseConsumer)
 		{
 			var dbAction = db.Actions.SingleOrDefault(a => a.Id == actionWithResponseItems.Action.Id);
 			if (dbAction == null)

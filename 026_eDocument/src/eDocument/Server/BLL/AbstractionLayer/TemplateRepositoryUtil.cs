@@ -13,12 +13,13 @@ using System.Linq.Expressions;
 using Quartz;
 using eDocumentDataSet = eDocument.Server.Model.eDocumentDataSet;
 using Customer = eDocument.Model.Customer;
-using Consumer = eDocument.Server.ServerServiceProxy.Customer;
 using SynchronizedTemplate = eDocument.Server.ServerServiceProxy.SynchronizedTemplate;
 
 namespace eDocument.Server.BLL.AbstractionLayer
    {
     using Model = eDocument.Model;
+    using Consumer = eDocument.Server.ServerServiceProxy.Customer;
+    using XslOnTemplate = eDocument.Model.XslOnTemplate;
 
     /// <summary>
     /// Quartz job that pulls the template repository from the master server into the local database
@@ -39,7 +40,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
             Log.Debug("Synchronize() start");
             // Cloud installations return before touching the database. Only local installations
             // pull from the master.
-            var installationType = LicenseHandler.GetInstallationType();
+            var installationType = new LicenseHandler(null, null, null, ServerConfigurationSettings.Instance).GetInstallationType();
 
             if (installationType == LicenseHandler.InstallationType.Cloud)
                 {
@@ -589,7 +590,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
         /// Upserts an action and its response item types. Throws if the action type or any
         /// referenced response item type is missing locally, which aborts this customer's sync.
         /// </summary>
-        private static void EnsureAction(PriroroContext db, ActionWithResponseItems actionWithResponseItems, Consumer responseConsumer)
+        private static void EnsureAction(PriroroContext db, ServerServiceProxy.ActionWithResponseItems actionWithResponseItems, Consumer responseConsumer)
             {
             Model.Action dbAction = db.Actions.SingleOrDefault(a => a.Id == actionWithResponseItems.Action.Id);
             if (dbAction == null)
@@ -886,7 +887,6 @@ namespace eDocument.Server.BLL.AbstractionLayer
                 dbTemplate.IsPublished = true;
                 dbTemplate.IsDeleted = false;
                 dbTemplate.Name = template.Name;
-                dbTemplate.ShortName = template.ShortName;
                 // Only the host part of the master URL is stored. A non-null value marks the
                 // template as repository-owned for the delete pass in SynchronizeConsumer.
                 dbTemplate.TemplateRepositoryUrl = new Uri(url).Host;
@@ -904,11 +904,11 @@ namespace eDocument.Server.BLL.AbstractionLayer
                 // Guid.Empty means the subscription has no PDF, and any earlier link is cleared.
                 if (synchronizedSubscription.TemplatePdfID != Guid.Empty)
                     {
-                    dbTemplate.XftId = synchronizedSubscription.TemplatePdfID;
+                    dbTemplate.PdfTemplateId = synchronizedSubscription.TemplatePdfID;
                     }
                 else
                     {
-                    dbTemplate.XftId = null;
+                    dbTemplate.PdfTemplateId = null;
                     }
 
                 db.SaveChanges();
@@ -1025,7 +1025,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
                     versionRow.CreatedOn = DateTime.Now;
                     versionRow.MergeWithXftTemplateVersionID = Guid.Empty;
                     versionRow.Comment = template.Version.Comment;
-                    versionRow.Version = (decimal)template.Version.VersionNumber;
+                    versionRow.Version = template.Version.VersionNumber;
                     versionRow.Binary = template.Version.Binary;
                     versionRow.SignMode = 0;
                     versionRow.SignObject = 1;
@@ -1096,7 +1096,6 @@ namespace eDocument.Server.BLL.AbstractionLayer
                     customer.Telephone = string.Empty;
                     customer.Url = string.Empty;
                     customer.Username = new Uri(url).Host;
-                    customer.Vpn = string.Empty;
                     customer.Zip = string.Empty;
                     customer.IsTemplateSyncCustomer = true;
                     customer.IsSystemSourceCustomer = true;

@@ -12,7 +12,7 @@ namespace eDocument.Server.Model.Responses
         public DestinationSystem[] DestinationSystems { get; set; }
         public Customer Consumer { get; set; }
         public SynchronizedSubscription[] Subscriptions { get; set; }
-        public Process[] Processes { get; set; }
+        public eDocument.Model.Process[] Processes { get; set; }
 
         public List<XslOnDestinationSystem> XslOnDestinationSystem { get; set; }
         public List<ProcessOnDestinationSystem> ProcessOnSystem { get; set; }
