@@ -25,7 +25,7 @@ using eDocument.Server.Administrator.eDocument.Server.Services;
 				Response.Redirect("~/Forbidden.aspx");	
 			}
 
-			AdministratorService service = ServicgalneLin.GetService();
+			var service = ServicgalneLin.GetService();
 			GetInstanceXmlRequest request = new GetInstanceXmlRequest();
 			request.Credentials = new Credentials();
 			request.Credentials.Username = SessionData.CurrentConsumer.Username;
