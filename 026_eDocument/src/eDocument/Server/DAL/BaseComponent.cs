@@ -94,7 +94,7 @@ namespace eDocument.Server.DAL
         /// is a column of the database table of that name (but those named in notStored, which the
         /// business layer keeps elsewhere), and the table's primary key finds the row.
         /// </summary>
-        protected void Update(eDocumentDataSet ds, string table, params string[] notStored)
+        protected void Update(DataSet ds, string table, params string[] notStored)
         {
             DataTable dataTable = ds.Tables[table];
             DataColumn[] columns = dataTable.Columns.Cast<DataColumn>().Where(c => !notStored.Contains(c.ColumnName)).ToArray();

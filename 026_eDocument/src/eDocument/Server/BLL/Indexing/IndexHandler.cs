@@ -51,7 +51,7 @@ namespace eDocument.Server.BLL.Indexing
             try
             {
                 // A missing instance ends the run quietly and writes no rows.
-                ICoreModel model = new CoreModelRepository().GetCoreModelAsObject(_instanceID, ApplyTasks.None);
+                ICoreModel model = new DAL.CoreModelRepository().GetCoreModelAsObject(_instanceID, ApplyTasks.None);
 
                 if (model == null)
                     return;
