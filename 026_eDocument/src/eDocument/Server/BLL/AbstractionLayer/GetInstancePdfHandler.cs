@@ -9,6 +9,13 @@ namespace eDocument.Server.BLL.AbstractionLayer
 {
     internal sealed class GetInstancePdfHandler : GetInstanceDataHandler<GetInstancePdfRequest, GetInstancePdfResponse>
     {
+        public GetInstancePdfHandler(ITemplateVersionRepository templateVersionRepository, IInstanceRepository instanceRepository,
+                                 ICoreModelRepository coreModelRepository, IInstanceAccessHelper instanceAccessHelper,
+                                 Core.Model.IAttachmentRepository attachmentRepository, IResourceRepository resourceRepository, eDocument.Model.IDbFactory dbFactory)
+            : base(templateVersionRepository, instanceRepository, coreModelRepository, instanceAccessHelper, attachmentRepository, resourceRepository, dbFactory)
+        {
+        }
+
         protected override void Generate(GetInstancePdfRequest request, DOM.priroRo document, Core.Model.ICoreModel model, Core.Actions.IConsumer consumer,
             Guid instanceId)
         {
@@ -25,10 +32,10 @@ namespace eDocument.Server.BLL.AbstractionLayer
                     subscriptions.GetBySubscribedByConsumerIDIDAndEDocumentTemplateID(instance.SubmittedByConsumerID,
                         model.eDocumentTemplateID);
 
-                var ourTemplate = ctx.Templates.Single(x => x.Id == templateRow.Id);
+                var ourTemplate = ctx.Templates.Single(x => x.Id == templateRow.eDocumentTemplateID);
                 var hasMimelioBlanketId = subscriptionRow != null && !subscriptionRow.IsMimelioBlankettIDNull() &&
                                                  subscriptionRow.MimelioBlankettID != System.Guid.Empty;
-                var hasXftId = ourTemplate != null && ourTemplate.XftId != null;
+                var hasXftId = ourTemplate != null && ourTemplate.PdfTemplateId != null;
                 if (hasMimelioBlanketId || hasXftId)
                 {
                     var mimelioBlankett = new BLL.MimelioBlankett();
@@ -41,9 +48,9 @@ namespace eDocument.Server.BLL.AbstractionLayer
                 {
                     var pdfProducer = new FriendlyPdfGenerator();
                     Response.PdfBinary = pdfProducer.GeneratePdf(
-                        new GeneratePdfRequest(document, model, consumerx, null, templateRow, null, null, null)
+                        new GeneratePdfRequest(document, model, consumerx, null, ourTemplate, null, null, null)
                         {
-                            FlowHistory = Flow.FlowHistory.GetByInstanceId(instance.InstanceId)
+                            FlowHistory = Flow.FlowHistory.GetByInstanceId(instance.eDocumentInstanceID)
                         });
                 }
             }

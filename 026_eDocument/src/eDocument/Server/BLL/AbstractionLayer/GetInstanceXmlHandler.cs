@@ -10,10 +10,20 @@ namespace eDocument.Server.BLL.AbstractionLayer
 {
     internal sealed class GetInstanceXmlHandler : GetInstanceDataHandler<GetInstanceXmlRequest, GetInstanceXmlResponse>
     {
+        private readonly IInstanceRepository _instanceRepository;
+
+        public GetInstanceXmlHandler(ITemplateVersionRepository templateVersionRepository, IInstanceRepository instanceRepository,
+                                 ICoreModelRepository coreModelRepository, IInstanceAccessHelper instanceAccessHelper,
+                                 Core.Model.IAttachmentRepository attachmentRepository, IResourceRepository resourceRepository, eDocument.Model.IDbFactory dbFactory)
+            : base(templateVersionRepository, instanceRepository, coreModelRepository, instanceAccessHelper, attachmentRepository, resourceRepository, dbFactory)
+        {
+            _instanceRepository = instanceRepository;
+        }
+
         protected override void Generate(GetInstanceXmlRequest request, DOM.priroRo document, ICoreModel model,
             Core.Actions.IConsumer consumer, Guid instanceId)
         {
-            var instance = new eDocumentInstance().GetByEDocumentInstanceID(instanceId);
+            var instance = _instanceRepository.Get(instanceId);
             if (request.PerformXslTransform == false)
             {
                 var xmlDoc = document.GetXml(model);
@@ -30,7 +40,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
             using (var scope = AutofacFacade.Container.BeginLifetimeScope())
             {
                 var processHandler = scope.Resolve<BLL.Processing.ProcessHandler>();
-                processHandler.Process(processRequest, true);
+                processHandler.Process(processRequest).GetAwaiter().GetResult();
             }
 
             System.Xml.XmlDocument xml = null;
