@@ -50,6 +50,13 @@ namespace Brevity
             return text;
         }
 
+        /// <summary>The text itself; throws ArgumentException naming it when it is null or empty.</summary>
+        public static string Require(this string text, string name)
+        {
+            if (String.IsNullOrEmpty(text)) throw new ArgumentException(name + " is required.", name);
+            return text;
+        }
+
         /// <summary>The text as a whole number (invariant culture); throws when it is none.</summary>
         public static int ToInt(this string text)
         {

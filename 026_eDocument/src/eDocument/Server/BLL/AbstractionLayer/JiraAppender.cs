@@ -12,6 +12,10 @@ namespace eDocument.Server.BLL.AbstractionLayer
     using eDocument.Server.DAL;
     using eDocument.Server.Jira;
     using eDocument.Server.Model;
+    using Consumer = eDocument.Server.DAL.Consumer;
+    using Process = eDocument.Server.DAL.Process;
+    using eDocumentInstance = eDocument.Server.DAL.eDocumentInstance;
+    using eDocumentTemplate = eDocument.Server.BLL.eDocumentTemplate;
 
     /// <summary>
     /// JIra appender for application events, delegating failures in jobs to maintanence
