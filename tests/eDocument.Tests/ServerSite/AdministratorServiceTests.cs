@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Web.Services.Protocols;
+using eDocument.Model;
 using Xunit;
 using AdminProxy = global::eDocument.Server.Administrator.eDocument.Server.Services;
 
@@ -38,6 +40,35 @@ namespace eDocument.Tests.ServerSite
             service.Update(saved);
             var changed = service.GetEDocumentTemplateCategories(consumer);
             Assert.Equal(new[] { "Skoler" }, changed.eDocumentTemplateCategory.Select(c => c.Caption).ToArray());
+        }
+
+        [Fact]
+        public void DryDelete_marks_the_template_deleted_and_unpublished_and_deletes_its_subscriptions_and_an_unknown_template_is_refused()
+        {
+            var publisher = _site.AddCustomer("slettekunde", "Slettekunden", "hemmelig");
+            var subscriber = _site.AddCustomer("slettabonnent", "Slettabonnenten", "hemmelig");
+            Guid template = Guid.NewGuid(), other = Guid.NewGuid();
+            using (var db = new DefaultDbFactory(_site.ConnectionString).CreateDbContext())
+            {
+                foreach (var id in new[] { template, other })
+                {
+                    db.Templates.Add(new Template { Id = id, Name = "Skjema", FormId = id.ToString("N"), CustomerId = publisher, CurrentVersionId = Guid.NewGuid(), CreatedOn = DateTime.Now, IsPublished = true });
+                    db.Subscriptions.Add(new Subscription { Id = Guid.NewGuid(), TemplateId = id, SubscribedByCustomerId = subscriber, CreatedByCustomerId = publisher, PublisherIsActive = true, CreatedOn = DateTime.Now });
+                }
+                db.SaveChanges();
+            }
+            var service = new AdminProxy.AdministratorService { Url = _site.Url + "Services/AdministratorService.asmx" };
+
+            service.DryDeletevlaRenTemplate(template);
+
+            Func<Guid, int> subscriptions = id => Convert.ToInt32(_site.Scalar("SELECT COUNT(*) FROM [dbo].[Subscription] WHERE [eDocumentTemplateID] = @id", ("@id", id)));
+            Assert.Equal(0, subscriptions(template));
+            Assert.Equal(1, subscriptions(other));
+            var deleted = service.GetEDocumentTemplateByEDocumentTemplateID(template).eDocumentTemplate[0];
+            Assert.True(deleted.IsDeleted);
+            Assert.False(deleted.IsPublished);
+            var refused = Assert.Throws<SoapException>(() => service.DryDeletevlaRenTemplate(Guid.NewGuid()));
+            Assert.Contains("No template with ID", refused.Message);
         }
     }
 }
