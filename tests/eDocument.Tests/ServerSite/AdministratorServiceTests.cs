@@ -1,8 +1,15 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Web.Services.Protocols;
+using System.Xml;
+using eDocument.Controls;
+using eDocument.Core.Fluent;
 using eDocument.Model;
 using Xunit;
+using Assert = Xunit.Assert;
+using TextBox = eDocument.Controls.TextBox;
+using priroRo = eDocument.DOM.priroRo;
 using AdminProxy = global::eDocument.Server.Administrator.eDocument.Server.Services;
 
 namespace eDocument.Tests.ServerSite
@@ -69,6 +76,28 @@ namespace eDocument.Tests.ServerSite
             Assert.False(deleted.IsPublished);
             var refused = Assert.Throws<SoapException>(() => service.DryDeletevlaRenTemplate(Guid.NewGuid()));
             Assert.Contains("No template with ID", refused.Message);
+        }
+
+        [Fact]
+        public void The_aggregated_xsd_of_a_template_version_holds_any_number_of_the_forms_documents()
+        {
+            priroRo form;
+            TextBox name;
+            new FormBuilder(FormBuilder.ModelIdentifier.FieldName).Form(out form).Page("person", "Person").Field("name", out name);
+            var versionId = Guid.NewGuid();
+            var folder = Directory.CreateDirectory(Path.Combine(_site.DataFolder, "eDocumentTemplateVersion")).FullName;
+            File.WriteAllText(Path.Combine(folder, versionId + ".json"), form.JsonSerialize(JsonSerializeContext.Designer).ToString());
+            var service = new AdminProxy.AdministratorService { Url = _site.Url + "Services/AdministratorService.asmx" };
+
+            var xsd = new XmlDocument();
+            xsd.LoadXml(service.GetAggregatedXSDAsString(versionId));
+
+            var ns = new XmlNamespaceManager(xsd.NameTable);
+            ns.AddNamespace("xs", "http://www.w3.org/2001/XMLSchema");
+            var document = xsd.SelectSingleNode("/xs:schema/xs:element[@name='eDocuments']/xs:complexType/xs:sequence/xs:element[@name='belbeVex']", ns);
+            Assert.NotNull(document);
+            Assert.Equal("unbounded", document.Attributes["maxOccurs"].Value);
+            Assert.NotNull(document.SelectSingleNode(".//xs:element[@name='name']", ns));
         }
     }
 }
