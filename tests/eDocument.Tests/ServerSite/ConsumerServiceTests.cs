@@ -44,5 +44,35 @@ namespace eDocument.Tests.ServerSite
             var refused = Assert.Throws<SoapException>(() => service.GetPublishedEDocumentTemplates("abonnent", "feil"));
             Assert.Contains("Consumer was not authenticated", refused.Message);
         }
+
+        [Fact]
+        public void A_consumers_categories_are_those_of_its_own_and_its_subscribed_templates_under_the_caption_it_gave_them()
+        {
+            var publisher = _site.AddCustomer("kategoriutgiver", "Kategoriutgiveren", "hemmelig");
+            var subscriber = _site.AddCustomer("kategoriabonnent", "Kategoriabonnenten", "hemmelig");
+            var school = Guid.NewGuid();
+            using (var db = new DefaultDbFactory(_site.ConnectionString).CreateDbContext())
+            {
+                Func<Guid, Guid, string, Guid> template = (owner, categoryId, caption) =>
+                {
+                    var id = Guid.NewGuid();
+                    db.Templates.Add(new Template { Id = id, Name = caption, FormId = id.ToString("N"), CustomerId = owner, CurrentVersionId = Guid.NewGuid(), CreatedOn = DateTime.Now, IsPublished = true });
+                    db.Category.Add(new Category { Id = categoryId, Name = caption, Caption = caption, CustomerId = owner, CreatedOn = DateTime.Now });
+                    db.TemplateOnCategory.Add(new TemplateOnCategory(id, categoryId));
+                    return id;
+                };
+                var shared = template(publisher, school, "Skole");
+                template(subscriber, Guid.NewGuid(), "Bygg");
+                template(publisher, Guid.NewGuid(), "Helse");
+                db.Subscriptions.Add(new Subscription { Id = Guid.NewGuid(), TemplateId = shared, SubscribedByCustomerId = subscriber, CreatedByCustomerId = publisher, PublisherIsActive = true, CreatedOn = DateTime.Now });
+                db.SaveChanges();
+            }
+            var service = new ConsumerProxy.ConsumerService { Url = _site.Url + "Services/ConsumerService.asmx" };
+
+            service.UpdateConsumerOnEDocumentTemplateCategory(subscriber, school, "Skoler", null, null);
+            var ds = service.GetEDocumentTemplateCategories("kategoriabonnent", "hemmelig", false, false);
+
+            Assert.Equal(new[] { "Bygg", "Skoler" }, ds.eDocumentTemplateCategory.Select(c => c.Caption).ToArray());
+        }
     }
 }
