@@ -109,6 +109,18 @@ namespace eDocument.Tests.Api
         }
 
         [Fact]
+        public void A_form_without_payment_is_submitted_and_stored()
+        {
+            Directory.CreateDirectory(_folder);
+            Setup(null, null);
+
+            var answer = (string)ConfiguredDomain.Run(Config(), new object[] { _instance, null }, Submit, null, "answer")[0];
+
+            Assert.True(answer.StartsWith("True"), answer);
+            Assert.NotNull(Stored());
+        }
+
+        [Fact]
         public void A_payment_the_payment_service_does_not_confirm_refuses_the_submit()
         {
             Directory.CreateDirectory(_folder);

@@ -245,7 +245,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
 
 
-					if (submitModel.InitialCopy != null)
+					if (!string.IsNullOrWhiteSpace(submitModel.InitialCopy))
 					{
 						var instanceModel = (CoreModel)submitModel.CreateTaskModel();
 

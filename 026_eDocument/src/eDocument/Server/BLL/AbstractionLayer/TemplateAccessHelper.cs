@@ -1,9 +1,10 @@
 using System;
+using eDocument.Api.Common;
 using eDocument.Model;
 
 namespace eDocument.Server.BLL.AbstractionLayer
 {
-    public class TemplateAccessHelper : ITemplateAccessHelper
+    public class TemplateAccessHelper : ITemplateAccessHelper, IApiService
     {
         private readonly SubscriptionChecker _subscriptionChecker;
 
