@@ -2,6 +2,9 @@
 // SQL Server (the SQL Server stand-in of stubs/SqlServer plays the empty database), and a migration history naming
 // every migration of each model, so that the migrator finds a database made from the script current.
 // The models of the earlier migrations were lost with their .resx; the history keeps only the last: the current model.
+// A column that a migration added NOT NULL, or with a default, gets in a migrated SQL Server the default that
+// migration gave it (EF6 writes the CLR default for a NOT NULL column added without one; a later AlterColumn drops it
+// unless it names one): the script's column carries the same default, so inserts that leave it out work alike.
 // Run by db/generate.sh after a build (the vault's context is made from its connection string in Generate.exe.config).
 using System;
 using System.Collections.Generic;
@@ -9,6 +12,8 @@ using System.Data.Entity;
 using System.Data.Entity.Infrastructure;
 using System.Data.Entity.Migrations;
 using System.Data.Entity.Migrations.Infrastructure;
+using System.Data.Entity.Migrations.Model;
+using System.Data.Entity.SqlServer;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -30,6 +35,61 @@ public static class Generate
     }
 
     private static readonly string[] Views = { "ExecutedProcessListItem" };
+
+    /// <summary>Each column's default as the migrations left it, written into the script's CREATE TABLE.</summary>
+    private static string AddMigrationDefaults(string script, Assembly model, DbMigrationsConfiguration configuration, List<string> migrations)
+    {
+        var types = model.GetTypes().Where(t => t.IsSubclassOf(typeof(DbMigration)) && !t.IsAbstract && typeof(IMigrationMetadata).IsAssignableFrom(t)
+                                                && t.Namespace == configuration.MigrationsNamespace)
+                         .ToDictionary(t => ((IMigrationMetadata)Activator.CreateInstance(t, true)).Id);
+        var operations = typeof(DbMigration).GetProperty("Operations", BindingFlags.Instance | BindingFlags.NonPublic);
+        var defaults = new Dictionary<string, string>();
+        foreach (var id in migrations.Where(types.ContainsKey))
+        {
+            var migration = (DbMigration)Activator.CreateInstance(types[id], true);
+            migration.Up();
+            foreach (var operation in (IEnumerable<MigrationOperation>)operations.GetValue(migration))
+            {
+                var add = operation as AddColumnOperation;
+                var alter = operation as AlterColumnOperation;
+                var create = operation as CreateTableOperation;
+                var drop = operation as DropColumnOperation;
+                if (add != null)
+                    SetDefault(defaults, add.Table, add.Column, !add.Column.IsNullable.GetValueOrDefault(true));
+                else if (alter != null)
+                    SetDefault(defaults, alter.Table, alter.Column, false);
+                else if (create != null)
+                    foreach (var column in create.Columns)
+                        SetDefault(defaults, create.Name, column, false);
+                else if (drop != null)
+                    defaults.Remove(Key(drop.Table, drop.Name));
+            }
+        }
+        foreach (var entry in defaults)
+        {
+            var names = entry.Key.Split('|');
+            var table = Regex.Match(script, @"CREATE TABLE \[dbo\]\.\[" + Regex.Escape(names[0]) + @"\] \(.*?\r?\n\)", RegexOptions.Singleline);
+            if (!table.Success) continue;
+            var text = Regex.Replace(table.Value, @"(\n    \[" + Regex.Escape(names[1]) + @"\] [^\r\n]*?NOT NULL)(,?\r?\n)", m => m.Groups[1].Value + " " + entry.Value + m.Groups[2].Value);
+            script = script.Substring(0, table.Index) + text + script.Substring(table.Index + table.Length);
+        }
+        return script;
+    }
+
+    private static string Key(string table, string column)
+    {
+        return table.Substring(table.LastIndexOf('.') + 1) + "|" + column;
+    }
+
+    /// <summary>The DEFAULT clause EF6's SQL Server generator writes when it adds the column (or none).</summary>
+    private static void SetDefault(Dictionary<string, string> defaults, string table, ColumnModel column, bool clrDefault)
+    {
+        defaults.Remove(Key(table, column.Name));
+        if (column.DefaultValue == null && string.IsNullOrWhiteSpace(column.DefaultValueSql) && !clrDefault) return;
+        var statement = new SqlServerMigrationSqlGenerator().Generate(new MigrationOperation[] { new AddColumnOperation(table, column) }, "2008").Single().Sql;
+        var clause = Regex.Match(statement, @" (DEFAULT .*)$", RegexOptions.Singleline);
+        if (clause.Success) defaults[Key(table, column.Name)] = clause.Groups[1].Value.Trim();
+    }
 
     private static void Write(SqlServer.Server server, Assembly model, string contextName, string configurationName, string database, string file, string what)
     {
@@ -54,6 +114,8 @@ public static class Generate
             script = Regex.Replace(script, @"CREATE TABLE \[dbo\]\.\[" + view + @"\] \(.*?\r?\n\)\r?\n", "", RegexOptions.Singleline);
             script = Regex.Replace(script, @"(CREATE INDEX [^\r\n]* ON |ALTER TABLE )\[dbo\]\.\[" + view + @"\][^\r\n]*\r?\n", "");
         }
+
+        script = AddMigrationDefaults(script, model, configuration, migrations);
 
         var history = Regex.Match(script, @"INSERT \[dbo\]\.\[__MigrationHistory\].*?VALUES \(N'[^']*', N'[^']*', *(0x[0-9A-F]+) *, N'([^']*)'\)", RegexOptions.Singleline);
         var sql = new StringBuilder();

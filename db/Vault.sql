@@ -21,11 +21,11 @@ CREATE TABLE [dbo].[AdminUserOnVapourClients] (
 CREATE TABLE [dbo].[AdminUsers] (
     [Id] [uniqueidentifier] NOT NULL,
     [Username] [varchar](200) NOT NULL,
-    [Email] [varchar](400) NOT NULL,
+    [Email] [varchar](400) NOT NULL DEFAULT '',
     [Password] [nvarchar](max),
     [Salt] [varbinary](max),
     [PasswordReset] [nvarchar](max),
-    [IsSuperAdmin] [bit] NOT NULL,
+    [IsSuperAdmin] [bit] NOT NULL DEFAULT 0,
     CONSTRAINT [PK_dbo.AdminUsers] PRIMARY KEY ([Id])
 )
 CREATE TABLE [dbo].[AdminUserOnCustomers] (

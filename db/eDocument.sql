@@ -19,7 +19,7 @@ CREATE TABLE [dbo].[AbortedProcess] (
     [ExecutedActions] [nvarchar](max),
     [LastSuccessfulActionID] [uniqueidentifier] NOT NULL,
     [LastSuccessfulActionIndex] [int] NOT NULL,
-    [IsPending] [bit] NOT NULL,
+    [IsPending] [bit] NOT NULL DEFAULT 0,
     [PendingState] [nvarchar](max),
     CONSTRAINT [PK_dbo.AbortedProcess] PRIMARY KEY ([AbortedProcessID])
 )
@@ -39,7 +39,7 @@ CREATE TABLE [dbo].[Action] (
     [CreatedOn] [datetime] NOT NULL,
     [Comment] [nvarchar](max),
     [ConsumerID] [uniqueidentifier] NOT NULL,
-    [IsWizardCreated] [bit] NOT NULL,
+    [IsWizardCreated] [bit] NOT NULL DEFAULT 0,
     CONSTRAINT [PK_dbo.Action] PRIMARY KEY ([ActionID])
 )
 CREATE TABLE [dbo].[Process] (
@@ -50,7 +50,7 @@ CREATE TABLE [dbo].[Process] (
     [ConsumerID] [uniqueidentifier] NOT NULL,
     [IsDsl] [bit] NOT NULL,
     [RestartAbortedProcessInterval] [int],
-    [IsWizardCreated] [bit] NOT NULL,
+    [IsWizardCreated] [bit] NOT NULL DEFAULT 0,
     CONSTRAINT [PK_dbo.Process] PRIMARY KEY ([ProcessID])
 )
 CREATE TABLE [dbo].[ActionType] (
@@ -97,7 +97,7 @@ CREATE TABLE [dbo].[AdminUserInvitations] (
     [CreatedOn] [datetime] NOT NULL,
     [InvitedByAdminUserId] [uniqueidentifier] NOT NULL,
     [Roles] [nvarchar](max),
-    [InitiatedByUser] [bit] NOT NULL,
+    [InitiatedByUser] [bit] NOT NULL DEFAULT 0,
     CONSTRAINT [PK_dbo.AdminUserInvitations] PRIMARY KEY ([Id])
 )
 CREATE TABLE [dbo].[AdminUserLogs] (
@@ -149,15 +149,15 @@ CREATE TABLE [dbo].[AdminUsers] (
     [Salt] [varbinary](max),
     [PasswordReset] [nvarchar](max),
     [AdUser] [nvarchar](max),
-    [IsSuperAdmin] [bit] NOT NULL,
+    [IsSuperAdmin] [bit] NOT NULL DEFAULT 0,
     [LastSelectedCustomerId] [uniqueidentifier],
     [AzureAdUserId] [nvarchar](max),
-    [FailedLoginAttempts] [int] NOT NULL,
-    [IsLocked] [bit] NOT NULL,
-    [IsTwoFactorEnabled] [bit] NOT NULL,
+    [FailedLoginAttempts] [int] NOT NULL DEFAULT 0,
+    [IsLocked] [bit] NOT NULL DEFAULT 0,
+    [IsTwoFactorEnabled] [bit] NOT NULL DEFAULT 0,
     [TwoFactorSecretKey] [nvarchar](max),
     [TwoFactorRecoveryCodes] [nvarchar](max),
-    [TwoFactorSetupCompleted] [bit] NOT NULL,
+    [TwoFactorSetupCompleted] [bit] NOT NULL DEFAULT 0,
     CONSTRAINT [PK_dbo.AdminUsers] PRIMARY KEY ([Id])
 )
 CREATE TABLE [dbo].[AdminUserOnFlowEndpoints] (
@@ -212,8 +212,8 @@ CREATE TABLE [dbo].[Cases] (
     [WorkflowId] [uniqueidentifier] NOT NULL,
     [InstanceId] [uniqueidentifier],
     [FlowStatusId] [uniqueidentifier] NOT NULL,
-    [CreatedOn] [datetime] NOT NULL,
-    [IsAutoProcessed] [bit] NOT NULL,
+    [CreatedOn] [datetime] NOT NULL DEFAULT '1900-01-01T00:00:00.000',
+    [IsAutoProcessed] [bit] NOT NULL DEFAULT 0,
     [Title] [nvarchar](max),
     [TitleCustom] [nvarchar](max),
     [DefaultDiff] [nvarchar](max),
@@ -261,38 +261,38 @@ CREATE TABLE [dbo].[Consumer] (
     [DestinationSystemId] [uniqueidentifier],
     [JsonProperties] [nvarchar](max),
     [CssUrl] [nvarchar](max),
-    [IsPrivate] [bit] NOT NULL,
-    [IsCreatedBySuperAdmin] [bit] NOT NULL,
-    [LicenseType] [int] NOT NULL,
+    [IsPrivate] [bit] NOT NULL DEFAULT 0,
+    [IsCreatedBySuperAdmin] [bit] NOT NULL DEFAULT 0,
+    [LicenseType] [int] NOT NULL DEFAULT 0,
     [LicenseKey] [uniqueidentifier],
-    [IsLicenseActive] [bit] NOT NULL,
+    [IsLicenseActive] [bit] NOT NULL DEFAULT 0,
     [LicenseKeyActivatedOnMachineName] [nvarchar](max),
     [LicenseKeyActivatedOn] [datetime],
     [LicenseKeyActivatedByAdminUserEmail] [nvarchar](max),
-    [LicenseMaxActiveFormsCount] [int] NOT NULL,
-    [LicenseMaxAdminUserCount] [int] NOT NULL,
-    [LicenseMaxDesignerAdminUserCount] [int] NOT NULL,
-    [LicenseMaxDesigner2AdminUserCount] [int] NOT NULL,
-    [LicenseMaxPriroroCaseAdminUserCount] [int] NOT NULL,
-    [LicenseMaxCustomerCount] [int] NOT NULL,
-    [LicenseCurrentActiveFormsCount] [int] NOT NULL,
-    [LicenseCurrentAdminUserCount] [int] NOT NULL,
-    [LicenseCurrentDesignerAdminUserCount] [int] NOT NULL,
-    [LicenseCurrentPriroroCaseAdminUserCount] [int] NOT NULL,
-    [LicenseCurrentCustomerCount] [int] NOT NULL,
+    [LicenseMaxActiveFormsCount] [int] NOT NULL DEFAULT 0,
+    [LicenseMaxAdminUserCount] [int] NOT NULL DEFAULT 0,
+    [LicenseMaxDesignerAdminUserCount] [int] NOT NULL DEFAULT 0,
+    [LicenseMaxDesigner2AdminUserCount] [int] NOT NULL DEFAULT 0,
+    [LicenseMaxPriroroCaseAdminUserCount] [int] NOT NULL DEFAULT 0,
+    [LicenseMaxCustomerCount] [int] NOT NULL DEFAULT 0,
+    [LicenseCurrentActiveFormsCount] [int] NOT NULL DEFAULT 0,
+    [LicenseCurrentAdminUserCount] [int] NOT NULL DEFAULT 0,
+    [LicenseCurrentDesignerAdminUserCount] [int] NOT NULL DEFAULT 0,
+    [LicenseCurrentPriroroCaseAdminUserCount] [int] NOT NULL DEFAULT 0,
+    [LicenseCurrentCustomerCount] [int] NOT NULL DEFAULT 0,
     [LicenseLastRequestedOn] [datetime],
-    [LicenseCurrentInstanceCount] [int] NOT NULL,
+    [LicenseCurrentInstanceCount] [int] NOT NULL DEFAULT 0,
     [TemplateSyncOn] [datetime],
-    [TemplateSyncIsSuccess] [bit] NOT NULL,
+    [TemplateSyncIsSuccess] [bit] NOT NULL DEFAULT 0,
     [TemplateSyncResultData] [nvarchar](max),
     [OnPremisePriroroVersion] [nvarchar](max),
-    [IsTemplateSyncCustomer] [bit] NOT NULL,
-    [NeedsSuperAdminVerification] [bit] NOT NULL,
-    [IsVerifiedBySuperAdmin] [bit] NOT NULL,
+    [IsTemplateSyncCustomer] [bit] NOT NULL DEFAULT 0,
+    [NeedsSuperAdminVerification] [bit] NOT NULL DEFAULT 0,
+    [IsVerifiedBySuperAdmin] [bit] NOT NULL DEFAULT 0,
     [CreatedByAdminUserId] [uniqueidentifier],
     [CreatedByAdminUserEmail] [nvarchar](max),
-    [IsSystemSourceCustomer] [bit] NOT NULL,
-    [IsDeleted] [bit] NOT NULL,
+    [IsSystemSourceCustomer] [bit] NOT NULL DEFAULT 0,
+    [IsDeleted] [bit] NOT NULL DEFAULT 0,
     [EncryptionMode] [int],
     [EncryptionKeyId] [uniqueidentifier],
     [ParentConsumerID] [uniqueidentifier],
@@ -340,7 +340,7 @@ CREATE TABLE [dbo].[eDocumentTemplate] (
     [Name] [nvarchar](max),
     [FormID] [varchar](200) NOT NULL,
     [UploadedByConsumerID] [uniqueidentifier] NOT NULL,
-    [Visibility] [int] NOT NULL,
+    [Visibility] [int] NOT NULL DEFAULT 0,
     [CreatedOn] [datetime] NOT NULL,
     [CurrentEDocumentTemplateVersionID] [uniqueidentifier] NOT NULL,
     [IsDeleted] [bit] NOT NULL,
@@ -358,8 +358,8 @@ CREATE TABLE [dbo].[eDocumentTemplate] (
     [AvailableCultures] [nvarchar](max),
     [DefaultCulture] [nvarchar](max),
     [CurrentlyEditedByAdminUserId] [uniqueidentifier],
-    [IsMaintainedInWebDesigner] [bit] NOT NULL,
-    [IsLockedBySuperAdmin] [bit] NOT NULL,
+    [IsMaintainedInWebDesigner] [bit] NOT NULL DEFAULT 0,
+    [IsLockedBySuperAdmin] [bit] NOT NULL DEFAULT 0,
     CONSTRAINT [PK_dbo.eDocumentTemplate] PRIMARY KEY ([eDocumentTemplateID])
 )
 CREATE TABLE [dbo].[ConsumerDeleteProfile] (
@@ -393,7 +393,7 @@ CREATE TABLE [dbo].[DestinationSystem] (
     [Name] [varchar](200) NOT NULL,
     [ConsumerID] [uniqueidentifier] NOT NULL,
     [Description] [nvarchar](max),
-    [IsGlobal] [bit] NOT NULL,
+    [IsGlobal] [bit] NOT NULL DEFAULT 0,
     CONSTRAINT [PK_dbo.DestinationSystem] PRIMARY KEY ([DestinationSystemID])
 )
 CREATE TABLE [dbo].[DifiSignJobs] (
@@ -404,7 +404,7 @@ CREATE TABLE [dbo].[DifiSignJobs] (
     [IsCompleted] [bit] NOT NULL,
     [IsError] [bit] NOT NULL,
     [EncryptionKey] [nvarchar](max),
-    [JobCreatedDate] [datetime] NOT NULL,
+    [JobCreatedDate] [datetime] NOT NULL DEFAULT '1900-01-01T00:00:00.000',
     CONSTRAINT [PK_dbo.DifiSignJobs] PRIMARY KEY ([Id])
 )
 CREATE TABLE [dbo].[DsfConsumer] (
@@ -459,7 +459,7 @@ CREATE TABLE [dbo].[FieldRelation] (
     [Caption] [nvarchar](max),
     [Description] [nvarchar](max),
     [ParentFieldRelationName] [nvarchar](max),
-    [IsRequired] [bit] NOT NULL,
+    [IsRequired] [bit] NOT NULL DEFAULT 0,
     CONSTRAINT [PK_dbo.FieldRelation] PRIMARY KEY ([FieldRelationID])
 )
 CREATE TABLE [dbo].[FileSystemDirectory] (
@@ -545,12 +545,12 @@ CREATE TABLE [dbo].[FlowRule] (
     [RuleType] [nvarchar](max),
     [MatchModels] [nvarchar](max),
     [ConditionExpression] [nvarchar](max),
-    [IsMessageRequired] [bit] NOT NULL,
+    [IsMessageRequired] [bit] NOT NULL DEFAULT 0,
     [MessagePrompt] [nvarchar](max),
     [Description] [nvarchar](max),
     [RuleField] [nvarchar](max),
     [TimeoutDays] [int],
-    [CreateInstanceTask] [bit] NOT NULL,
+    [CreateInstanceTask] [bit] NOT NULL DEFAULT 0,
     [ExecuteOnFlowToADManager] [int] NOT NULL,
     CONSTRAINT [PK_dbo.FlowRule] PRIMARY KEY ([FlowRuleID])
 )
@@ -569,33 +569,33 @@ CREATE TABLE [dbo].[FormBoxes] (
     [Id] [uniqueidentifier] NOT NULL,
     [Name] [nvarchar](200),
     [PublicKey] [nvarchar](max),
-    [KeyInstanceId] [uniqueidentifier] NOT NULL,
+    [KeyInstanceId] [uniqueidentifier] NOT NULL DEFAULT '00000000-0000-0000-0000-000000000000',
     [CustomerId] [uniqueidentifier] NOT NULL,
     [VapourClientId] [uniqueidentifier],
-    [KeyId] [uniqueidentifier] NOT NULL,
+    [KeyId] [uniqueidentifier] NOT NULL DEFAULT '00000000-0000-0000-0000-000000000000',
     CONSTRAINT [PK_dbo.FormBoxes] PRIMARY KEY ([Id])
 )
 CREATE TABLE [dbo].[InstanceOnBundles] (
     [InstanceId] [uniqueidentifier] NOT NULL,
     [BundleId] [uniqueidentifier] NOT NULL,
     [Log] [nvarchar](max),
-    [DeliveryId] [uniqueidentifier] NOT NULL,
+    [DeliveryId] [uniqueidentifier] NOT NULL DEFAULT '00000000-0000-0000-0000-000000000000',
     CONSTRAINT [PK_dbo.InstanceOnBundles] PRIMARY KEY ([InstanceId], [BundleId])
 )
 CREATE TABLE [dbo].[InstanceOnFormBoxes] (
-    [DeliveryId] [uniqueidentifier] NOT NULL,
+    [DeliveryId] [uniqueidentifier] NOT NULL DEFAULT '00000000-0000-0000-0000-000000000000',
     [InstanceId] [uniqueidentifier] NOT NULL,
     [FormBoxId] [uniqueidentifier] NOT NULL,
-    [AddedOn] [datetime] NOT NULL,
-    [KeyInstanceId] [uniqueidentifier] NOT NULL,
-    [IsBundled] [bit] NOT NULL,
-    [ProcessId] [uniqueidentifier] NOT NULL,
+    [AddedOn] [datetime] NOT NULL DEFAULT '1900-01-01T00:00:00.000',
+    [KeyInstanceId] [uniqueidentifier] NOT NULL DEFAULT '00000000-0000-0000-0000-000000000000',
+    [IsBundled] [bit] NOT NULL DEFAULT 0,
+    [ProcessId] [uniqueidentifier] NOT NULL DEFAULT '00000000-0000-0000-0000-000000000000',
     CONSTRAINT [PK_dbo.InstanceOnFormBoxes] PRIMARY KEY ([DeliveryId])
 )
 CREATE TABLE [dbo].[eDocumentInstance] (
     [eDocumentInstanceId] [uniqueidentifier] NOT NULL,
     [AutosaveId] [uniqueidentifier],
-    [IsCreatedByAutosave] [bit] NOT NULL,
+    [IsCreatedByAutosave] [bit] NOT NULL DEFAULT 0,
     [SubmitUserID] [uniqueidentifier] NOT NULL,
     [eDocumentTemplateVersionID] [uniqueidentifier] NOT NULL,
     [SubmittedByConsumerID] [uniqueidentifier] NOT NULL,
@@ -631,9 +631,9 @@ CREATE TABLE [dbo].[InstanceTasks] (
     [CreatedOn] [datetime] NOT NULL,
     [UpdatedOn] [datetime],
     [DueOn] [datetime],
-    [IsCommited] [bit] NOT NULL,
+    [IsCommited] [bit] NOT NULL DEFAULT 0,
     [FlowStatusId] [uniqueidentifier],
-    [IsDeleted] [bit] NOT NULL,
+    [IsDeleted] [bit] NOT NULL DEFAULT 0,
     CONSTRAINT [PK_dbo.InstanceTasks] PRIMARY KEY ([Id])
 )
 CREATE TABLE [dbo].[InstanceTokens] (
@@ -669,7 +669,7 @@ CREATE TABLE [dbo].[LicenseChangeRequests] (
     [LicenseMaxPriroroCaseAdminUserCount] [int],
     [LicenseMaxCustomerCount] [int],
     [Modules] [nvarchar](max),
-    [SubscriptionId] [uniqueidentifier] NOT NULL,
+    [SubscriptionId] [uniqueidentifier] NOT NULL DEFAULT '00000000-0000-0000-0000-000000000000',
     [ContactType] [nvarchar](max),
     [ContactValue] [nvarchar](max),
     [Comment] [nvarchar](max),
@@ -716,7 +716,7 @@ CREATE TABLE [dbo].[MailReceipts] (
     [IsFromCustomer] [bit] NOT NULL,
     [IsHtml] [bit] NOT NULL,
     [ResponseItems] [nvarchar](max),
-    [IsDefault] [bit] NOT NULL,
+    [IsDefault] [bit] NOT NULL DEFAULT 0,
     CONSTRAINT [PK_dbo.MailReceipts] PRIMARY KEY ([Id])
 )
 CREATE TABLE [dbo].[Message] (
@@ -834,9 +834,9 @@ CREATE TABLE [dbo].[Subscription] (
     [XslId] [uniqueidentifier],
     [MailReceiptId] [uniqueidentifier],
     [ActionParameters] [nvarchar](max),
-    [IsWizardCreated] [bit] NOT NULL,
-    [IsWizardCompleted] [bit] NOT NULL,
-    [IsWizardAwaitingLicenseChanges] [bit] NOT NULL,
+    [IsWizardCreated] [bit] NOT NULL DEFAULT 0,
+    [IsWizardCompleted] [bit] NOT NULL DEFAULT 0,
+    [IsWizardAwaitingLicenseChanges] [bit] NOT NULL DEFAULT 0,
     [WizardData] [nvarchar](max),
     [IdentityProviders] [nvarchar](max),
     [DeleteSavedInstancesTime] [int],
@@ -944,7 +944,7 @@ CREATE TABLE [dbo].[SectionNote] (
     [ContainerId] [nvarchar](max),
     [LastEditedOn] [datetime],
     [NoteBody] [nvarchar](max),
-    [IsPrivate] [bit] NOT NULL,
+    [IsPrivate] [bit] NOT NULL DEFAULT 0,
     CONSTRAINT [PK_dbo.SectionNote] PRIMARY KEY ([Id])
 )
 CREATE TABLE [dbo].[SubmitUserOnCodeFieldColumn] (
@@ -973,7 +973,7 @@ CREATE TABLE [dbo].[TemplateCatalogs] (
     [Id] [uniqueidentifier] NOT NULL,
     [Name] [nvarchar](max) NOT NULL,
     [CreatedByConsumerId] [uniqueidentifier] NOT NULL,
-    [IsSharedWithSeveral] [bit] NOT NULL,
+    [IsSharedWithSeveral] [bit] NOT NULL DEFAULT 0,
     CONSTRAINT [PK_dbo.TemplateCatalogs] PRIMARY KEY ([Id])
 )
 CREATE TABLE [dbo].[TemplateNames] (
@@ -1020,7 +1020,7 @@ CREATE TABLE [dbo].[eDocumentTemplateVersion] (
     [Comment] [nvarchar](max),
     [SignMode] [int] NOT NULL,
     [SignObject] [int] NOT NULL,
-    [IsDraft] [bit] NOT NULL,
+    [IsDraft] [bit] NOT NULL DEFAULT 0,
     [ParentVersionId] [uniqueidentifier],
     [CreatedByAdminUserId] [uniqueidentifier],
     [LastSavedByAdminUserId] [uniqueidentifier],
@@ -1070,7 +1070,7 @@ CREATE TABLE [dbo].[VapourClients] (
     [ConnectedClientInfo] [nvarchar](max),
     [ConnectionStartedOn] [datetime],
     [ConnectionEndedOn] [datetime],
-    [VaultVapourClientId] [uniqueidentifier] NOT NULL,
+    [VaultVapourClientId] [uniqueidentifier] NOT NULL DEFAULT '00000000-0000-0000-0000-000000000000',
     CONSTRAINT [PK_dbo.VapourClients] PRIMARY KEY ([Id])
 )
 CREATE TABLE [dbo].[eDocumentViewer] (
@@ -1116,7 +1116,7 @@ CREATE TABLE [dbo].[Xsl] (
     [ConsumerID] [uniqueidentifier] NOT NULL,
     [Comment] [nvarchar](max),
     [CreatedOn] [datetime] NOT NULL,
-    [HasParams] [bit] NOT NULL,
+    [HasParams] [bit] NOT NULL DEFAULT 0,
     CONSTRAINT [PK_dbo.Xsl] PRIMARY KEY ([XslID])
 )
 CREATE TABLE [dbo].[XslOnDestinationSystem] (

@@ -6,7 +6,7 @@ cd "$(dirname "$0")/.."
 work=$(mktemp -d)
 trap 'rm -rf "$work"' EXIT
 cp bin/eDocument.Core/Debug/*.dll bin/SqlServer/Debug/SqlServer.exe bin/SqlServer/Debug/Mono.Data.Sqlite.dll "$work"/
-mcs -nologo -out:"$work/Generate.exe" -r:"$work/EntityFramework.dll" -r:"$work/SqlServer.exe" -r:System.Data db/Generate.cs
+mcs -nologo -out:"$work/Generate.exe" -r:"$work/EntityFramework.dll" -r:"$work/EntityFramework.SqlServer.dll" -r:"$work/SqlServer.exe" -r:System.Data db/Generate.cs
 port=$(python3 -c 'import socket; s = socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')
 cat > "$work/Generate.exe.config" <<CONFIG
 <configuration><connectionStrings>

@@ -10,11 +10,11 @@ using Xunit;
 
 namespace eDocument.Tests.Server
 {
-    /// <summary>The cmdlets' service (CommandService.AddConsumer, the Add-Consumer cmdlet's call) through ServiceUtil.GenericService and the DAL.</summary>
+    /// <summary>The cmdlets' service (CommandService.AddConsumer, the Add-Consumer cmdlet's call: a new consumer is inserted through the DAL, which leaves the columns the migrations added to their defaults) through ServiceUtil.GenericService and the DAL.</summary>
     public class CommandServiceTests
     {
         [Fact]
-        public void AddConsumer_refuses_an_existing_username_and_with_force_updates_that_consumer()
+        public void AddConsumer_creates_a_consumer_refuses_an_existing_username_and_with_force_updates_that_consumer()
         {
             var connectionString = ServerDatabase.Create();
             ConfigurationSettings.Instance.DatabaseConnectionString = connectionString;
@@ -37,6 +37,13 @@ namespace eDocument.Tests.Server
                 Assert.False(response.IsSuccess);
                 Assert.Contains("already exists", response.Message);
 
+                request.Username = "bydel";
+                response = new CommandService().AddConsumer(request);
+                Assert.True(response.IsSuccess, response.Message);
+                using (var db = dbFactory.CreateDbContext())
+                    Assert.Equal("Kommunen nye", db.Customers.Single(c => c.Username == "bydel").Name);
+
+                request.Username = "kommune";
                 request.Force = true;
                 response = new CommandService().AddConsumer(request);
                 Assert.True(response.IsSuccess, response.Message);

@@ -1096,6 +1096,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
                     customer.Telephone = string.Empty;
                     customer.Url = string.Empty;
                     customer.Username = new Uri(url).Host;
+                    customer.ImageUrl = string.Empty;
                     customer.Zip = string.Empty;
                     customer.IsTemplateSyncCustomer = true;
                     customer.IsSystemSourceCustomer = true;
