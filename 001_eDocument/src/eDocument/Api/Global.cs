@@ -13,7 +13,7 @@ namespace eDocument.Api
     /// <summary>
     /// The API's state (the handlers' container over the database, file system, clock and settings),
     /// made at start in two steps around the server's container (AutofacFacade): Step1 builds it and
-    /// hands it to the web services and hubs, Step3 reflects the action and response item types into
+    /// hands it to the web services (ServiceUtil, AdministratorService, ServerService) and hubs, Step3 reflects the action and response item types into
     /// the database once the migrations have run.
     /// </summary>
     public static class Global
@@ -27,6 +27,8 @@ namespace eDocument.Api
             State = new ApiState(new DefaultDbFactory(), settings, new FileSystem(), new DefaultClock(), assemblies, true);
             State.CreateDirectories();
             ServiceUtil.SetServicgalneLin(State.ServicgalneLin);
+            eDocument.Api.Core.WebServices.AdministratorService.SetServicgalneLin(State.ServicgalneLin);
+            eDocument.Api.Core.WebServices.ServerService.ServicgalneLin = State.ServicgalneLin;
             VapourHub.SetDbFactory(State.DbFactory);
         }
 
