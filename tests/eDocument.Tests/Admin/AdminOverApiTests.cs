@@ -1,0 +1,45 @@
+using System;
+using Xunit;
+
+namespace eDocument.Tests.Admin
+{
+    /// <summary>The administrator and the API as they run, side by side on one database.</summary>
+    public sealed class AdminAndApiSites : AdminSite
+    {
+        public AdminAndApiSites() : base(true)
+        {
+        }
+    }
+
+    /// <summary>The administrator's pages that ask the API's Services/AdministratorService.asmx (003's DataService) by its web reference.</summary>
+    public class AdminOverApiTests : IClassFixture<AdminAndApiSites>
+    {
+        private readonly AdminAndApiSites _sites;
+
+        public AdminOverApiTests(AdminAndApiSites sites)
+        {
+            _sites = sites;
+        }
+
+        [Fact]
+        public void A_template_versions_page_shows_the_version_the_apis_administrator_service_reads_from_the_database()
+        {
+            Guid template = Guid.NewGuid(), version = Guid.NewGuid();
+            _sites.Sql("INSERT INTO [dbo].[eDocumentTemplate] ([eDocumentTemplateID], [FormID], [Name], [UploadedByConsumerID], [Visibility], [CreatedOn], [CurrentEDocumentTemplateVersionID], [IsDeleted], [IsPublished], [IsPrefillEnabled], [FriendlyPDFResponse], [FriendlyPDFPrint], [UpdateSavedToCurrentVersion], [IsMaintainedInWebDesigner], [IsLockedBySuperAdmin]) VALUES (@id, 'soknad', 'Byggesak', @customer, 0, @now, @version, 0, 1, 0, 0, 0, 0, 0, 0)",
+                ("@id", template), ("@customer", _sites.CustomerId), ("@now", DateTime.Now), ("@version", version));
+            _sites.Sql("INSERT INTO [dbo].[eDocumentTemplateVersion] ([eDocumentTemplateVersionID], [eDocumentTemplateID], [CreatedOn], [Version], [MergeWithXftTemplateVersionID], [Comment], [SignMode], [SignObject], [IsDraft]) VALUES (@id, @template, @now, 7, @none, 'Ny vedleggsliste', 0, 0, 0)",
+                ("@id", version), ("@template", template), ("@now", DateTime.Now), ("@none", Guid.Empty));
+            var browser = _sites.NewBrowser();
+            browser.Get("User/LogIn.aspx");
+            browser.Post("btnLogIn", ("txtUsername", AdminSite.Super), ("txtPassword", AdminSite.Password));
+
+            var page = browser.Get("eDocumentTemplateVersion/Details.aspx?eDocumentTemplateVersionID=" + version);
+
+            var message = System.Text.RegularExpressions.Regex.Match(page, "lblMessage\">([^<]*)<").Groups[1].Value;
+            Assert.True(message == "", message);
+            Assert.Contains("Ny vedleggsliste", page);
+            Assert.Contains(">7<", page);
+            Assert.Contains("Byggesak", page);
+        }
+    }
+}
