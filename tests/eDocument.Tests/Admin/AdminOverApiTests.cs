@@ -1,5 +1,7 @@
 using System;
+using System.Data.SqlClient;
 using Xunit;
+using AdministratorService = eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
 
 namespace eDocument.Tests.Admin
 {
@@ -40,6 +42,23 @@ namespace eDocument.Tests.Admin
             Assert.Contains("Ny vedleggsliste", page);
             Assert.Contains(">7<", page);
             Assert.Contains("Byggesak", page);
+        }
+        [Fact]
+        public void A_template_repository_sync_asked_past_the_administrators_licence_check_is_refused_by_the_masters_server_service()
+        {
+            var customer = _sites.AddCustomer("lokal");
+            _sites.Sql("UPDATE [dbo].[Consumer] SET [LicenseKey] = @key WHERE [ConsumerID] = @id", ("@key", Guid.NewGuid()), ("@id", customer));
+
+            // The web reference as ServicgalneLin points it; the API's job asks the master (the API itself) by 026's ServerService client.
+            new AdministratorService { Url = _sites.ApiUrl + "Services/AdministratorService.asmx" }.SyncTemplateRepository(customer);
+
+            using (var connection = new SqlConnection(_sites.ConnectionString))
+            using (var command = new SqlCommand("SELECT [TemplateSyncResultData] FROM [dbo].[Consumer] WHERE [ConsumerID] = @id", connection))
+            {
+                connection.Open();
+                command.Parameters.AddWithValue("@id", customer);
+                Assert.Contains("License must be activated before synchronizing templates.", (string)command.ExecuteScalar());
+            }
         }
     }
 }

@@ -2,6 +2,7 @@ using System.IO.Abstractions;
 using System.Linq;
 using System.Reflection;
 using System.Web.Compilation;
+using Autofac;
 using eDocument.Api.Core;
 using eDocument.Core.Web;
 using eDocument.Model;
@@ -26,6 +27,8 @@ namespace eDocument.Api
             var assemblies = BuildManager.GetReferencedAssemblies().Cast<Assembly>().ToList();
             State = new ApiState(new DefaultDbFactory(), settings, new FileSystem(), new DefaultClock(), assemblies, true);
             State.CreateDirectories();
+            // The template repository sync that AdministratorService.SyncTemplateRepository runs (a job, no IApiService).
+            State.Register(builder => builder.RegisterType<eDocument.Server.BLL.AbstractionLayer.SynchronizeTemplateRepositoryJob>());
             ServiceUtil.SetServicgalneLin(State.ServicgalneLin);
             eDocument.Api.Core.WebServices.AdministratorService.SetServicgalneLin(State.ServicgalneLin);
             eDocument.Api.Core.WebServices.ServerService.ServicgalneLin = State.ServicgalneLin;
