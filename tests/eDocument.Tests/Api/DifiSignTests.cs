@@ -60,9 +60,12 @@ namespace eDocument.Tests.Api
                 ConfiguredDomain.Set("completed", completed.Id == job.Id && completed.IsCompleted && !completed.IsError);
                 ConfiguredDomain.Set("unknown", Send(client, HttpMethod.Get, "difiSign/getSignJobStatus/XX99-99"));
                 Send(client, HttpMethod.Post, "difiSign/savePDF", new { stream = Convert.ToBase64String(Encoding.ASCII.GetBytes("%PDF signert")), signJobId = job.Id, instanceId = job.InstanceId });
-                // Where PdfResponseItem (the model's attachment of that id) and AttachmentResponseItems look for the signed PDF.
+                // The instance's PDF response item hands on the signed PDF; AttachmentResponseItems find it under the job's id.
                 var attachments = new AttachmentRepository();
-                ConfiguredDomain.Set("pades", Encoding.ASCII.GetString(attachments.GetBinary(job.InstanceId, "belbeVex.Integration.DifiSignering.Pades")));
+                var model = new eDocument.Core.Model.CoreModel { eDocumentInstanceID = job.InstanceId, AttachmentRepository = attachments };
+                var pdf = new eDocument.Core.Actions.PdfResponseItem();
+                pdf.Load(new eDocument.Core.Actions.ActionContext(model, new eDocument.DOM.priroRo(), new Customer(), true, null, null, "test"));
+                ConfiguredDomain.Set("pades", Encoding.ASCII.GetString(pdf.GetData(null)));
                 ConfiguredDomain.Set("bySignJob", Encoding.ASCII.GetString(attachments.GetBinary(job.InstanceId, job.Id.ToString())));
 
                 var failed = new DifiSignJob { Id = Guid.NewGuid(), RefId = "CD34-56", InstanceId = Guid.NewGuid(), JobCreatedDate = DateTime.Now, IsCompleted = true, IsError = true, XadesInfo = new[] { Xades } };

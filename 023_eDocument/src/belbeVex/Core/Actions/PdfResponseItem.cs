@@ -55,7 +55,7 @@ namespace eDocument.Core.Actions
         {
             // A stored signed PDF always wins and is returned unchanged, so no later step can
             // alter a signed document.
-            byte[] signedPdf = context.CoreModel.GetAttachment(new FieldIdentificator("belbeVex.Integration.DifiSignering.Pades"), false);
+            byte[] signedPdf = context.CoreModel.GetAttachmentAsBinary(new FieldIdentificator("belbeVex.Integration.DifiSignering.Pades"));
             if (signedPdf != null)
             {
                 _binary = signedPdf;
