@@ -147,5 +147,171 @@ namespace eDocument.Server
         }
 
         #endregion
+
+        #region Consumer methods (the core-service clients' calls)
+
+        [System.Web.Services.WebMethod]
+        public GetInstancePdfResponse GetInstancePdf(GetInstancePdfRequest request)
+        {
+            return ServiceUtil.GenericService<GetInstancePdfRequest, GetInstancePdfResponse, GetInstancePdfHandler>(request);
+        }
+
+        [System.Web.Services.WebMethod]
+        public GetTemplatePdfResponse GetTemplatePdf(GetTemplatePdfRequest request)
+        {
+            return ServiceUtil.GenericService<GetTemplatePdfRequest, GetTemplatePdfResponse, GetTemplatePdfHandler>(request);
+        }
+
+        [System.Web.Services.WebMethod]
+        public GetInstanceSignObjectsResponse GetInstanceSignObjects(GetInstanceSignObjectsRequest request)
+        {
+            return ServiceUtil.GenericService<GetInstanceSignObjectsRequest, GetInstanceSignObjectsResponse, GetInstanceSignObjectsHandler>(request);
+        }
+
+        [System.Web.Services.WebMethod]
+        public GetInstanceAttachmentResponse GetInstanceAttachment(GetInstanceAttachmentRequest request)
+        {
+            return ServiceUtil.GenericService<GetInstanceAttachmentRequest, GetInstanceAttachmentResponse, GetInstanceAttachmentHandler>(request);
+        }
+
+        [System.Web.Services.WebMethod]
+        public GetTemplatesResponse GetTemplates(GetTemplatesRequest request)
+        {
+            return ServiceUtil.GenericService<GetTemplatesRequest, GetTemplatesResponse, GetTemplatesHandler>(request);
+        }
+
+        [System.Web.Services.WebMethod]
+        public GetCategoriesResponse GetCategories(GetCategoriesRequest request)
+        {
+            return ServiceUtil.GenericService<GetCategoriesRequest, GetCategoriesResponse, GetCategoriesHandler>(request);
+        }
+
+        [System.Web.Services.WebMethod]
+        public GetInstancesResponse GetInstances(GetInstancesRequest request)
+        {
+            return ServiceUtil.GenericService<GetInstancesRequest, GetInstancesResponse, GetInstancesHandler>(request);
+        }
+
+        [System.Web.Services.WebMethod]
+        public AuthenticateConsumerResponse AuthenticateConsumer(AuthenticateConsumerRequest request)
+        {
+            return ServiceUtil.GenericService<AuthenticateConsumerRequest, AuthenticateConsumerResponse, AuthenticateConsumerHandler>(request);
+        }
+
+        [System.Web.Services.WebMethod]
+        public GetInstanceXmlResponse GetInstanceXml(GetInstanceXmlRequest request)
+        {
+            return ServiceUtil.GenericService<GetInstanceXmlRequest, GetInstanceXmlResponse, GetInstanceXmlHandler>(request);
+        }
+
+        [System.Web.Services.WebMethod]
+        public ChangeInstanceOwnerResponse ChangeInstanceOwner(ChangeInstanceOwnerRequest request)
+        {
+            return ServiceUtil.GenericService<ChangeInstanceOwnerRequest, ChangeInstanceOwnerResponse, ChangeInstanceOwnerHandler>(request);
+        }
+
+        [System.Web.Services.WebMethod]
+        public SetExternalReferenceResponse SetExternalReference(SetExternalReferenceRequest request)
+        {
+            return ServiceUtil.GenericService<SetExternalReferenceRequest, SetExternalReferenceResponse, SetExternalReferenceHandler>(request);
+        }
+
+        [System.Web.Services.WebMethod]
+        public PreviewResponse Preview(Model.Requests.DesignerService.PreviewRequest request)
+        {
+            return ServiceUtil.GenericService<Model.Requests.DesignerService.PreviewRequest, PreviewResponse, CreatePreviewHandler>(request);
+        }
+
+        [System.Web.Services.WebMethod]
+        public GetXslParamsResponse GetXslParams(GetXslParamsRequest request)
+        {
+            return ServiceUtil.GenericService<GetXslParamsRequest, GetXslParamsResponse, GetXslParamsHandler>(request);
+        }
+
+        [System.Web.Services.WebMethod]
+        public Response SetXslParams(SetXslParamsRequest request)
+        {
+            return ServiceUtil.GenericService<SetXslParamsRequest, Response, SetXslParamsHandler>(request);
+        }
+
+        [System.Web.Services.WebMethod]
+        public GetFlowRulesResponse GetFlowRules(GetFlowRulesRequest request)
+        {
+            return ServiceUtil.GenericService<GetFlowRulesRequest, GetFlowRulesResponse, GetFlowRulesHandler>(request);
+        }
+
+        [System.Web.Services.WebMethod]
+        public GetFlowEndpointResponse GetFlowEndpoint(GetFlowEndpointRequest request)
+        {
+            return ServiceUtil.GenericService<GetFlowEndpointRequest, GetFlowEndpointResponse, GetFlowEndpointHandler>(request);
+        }
+
+        [System.Web.Services.WebMethod]
+        public GetFlowRuleResponse GetFlowRule(GetFlowRuleRequest request)
+        {
+            return ServiceUtil.GenericService<GetFlowRuleRequest, GetFlowRuleResponse, GetFlowRuleHandler>(request);
+        }
+
+        [System.Web.Services.WebMethod]
+        public GetActiveDirectoryUserPropertiesResponse GetActiveDirectoryUserProperties(GetActiveDirectoryUserPropertiesRequest request)
+        {
+            return ServiceUtil.GenericService<GetActiveDirectoryUserPropertiesRequest, GetActiveDirectoryUserPropertiesResponse, GetActiveDirectoryUserPropertiesHandler>(request);
+        }
+
+        [System.Web.Services.WebMethod]
+        public GetFlowEndpointsByFlowProcessResponse GetFlowEndpointsByFlowProcess(GetFlowEndpointsByFlowProcessRequest request)
+        {
+            return ServiceUtil.GenericService<GetFlowEndpointsByFlowProcessRequest, GetFlowEndpointsByFlowProcessResponse, GetFlowEndpointsByFlowProcessHandler>(request);
+        }
+
+        [System.Web.Services.WebMethod]
+        public SearchInstanceContentResponse SearchInstanceContent(SearchInstanceContentRequest request)
+        {
+            return ServiceUtil.GenericService<SearchInstanceContentRequest, SearchInstanceContentResponse, SearchInstanceContentHandler>(request);
+        }
+
+        [System.Web.Services.WebMethod]
+        public GetServerVersionResponse GetServerVersion(GetServerVersionRequest request)
+        {
+            return ServiceUtil.GenericService<GetServerVersionRequest, GetServerVersionResponse, GetServerVersionHandler>(request);
+        }
+
+        [System.Web.Services.WebMethod]
+        public GetDevicesForTemplateResponse GetDevicesForTemplate(GetDevicesForTemplateRequest request)
+        {
+            return ServiceUtil.GenericService<GetDevicesForTemplateRequest, GetDevicesForTemplateResponse, GetDevicesForTemplateHandler>(request);
+        }
+
+        [System.Web.Services.WebMethod]
+        public GetAllDevicesResponse GetAllDevices(GetAllDevicesRequest request)
+        {
+            return ServiceUtil.GenericService<GetAllDevicesRequest, GetAllDevicesResponse, GetAllDevicesHandler>(request);
+        }
+
+        [System.Web.Services.WebMethod]
+        public PublishVersionResponse PublishVersion(Model.Requests.DesignerService.PublishVersionRequest request)
+        {
+            return ServiceUtil.GenericService<Model.Requests.DesignerService.PublishVersionRequest, PublishVersionResponse, PublishVersionHandler>(request);
+        }
+
+        [System.Web.Services.WebMethod]
+        public PublishTemplateResponse PublishTemplate(Model.Requests.DesignerService.PublishTemplateRequest request)
+        {
+            return ServiceUtil.GenericService<Model.Requests.DesignerService.PublishTemplateRequest, PublishTemplateResponse, PublishTemplateHandler>(request);
+        }
+
+        [System.Web.Services.WebMethod]
+        public GetTemplatesWithDeviceResponse GetTemplatesWithDevice(GetTemplatesWithDeviceRequest request)
+        {
+            return ServiceUtil.GenericService<GetTemplatesWithDeviceRequest, GetTemplatesWithDeviceResponse, GetTemplatesWithDeviceHandler>(request);
+        }
+
+        [System.Web.Services.WebMethod]
+        public GetZipCodesResponse GetKommuneByZipCode(GetZipCodesRequest request)
+        {
+            return ServiceUtil.GenericService<GetZipCodesRequest, GetZipCodesResponse, GetZipCodesHandler>(request);
+        }
+
+        #endregion
     }
 }

@@ -11,8 +11,8 @@ using Instance = eDocument.Model.Instance;
 namespace eDocument.Server.BLL
 {
     /// <summary>
-    /// Read-only lookups of form instances. Each call opens its own context and returns untracked
-    /// entities, so changes to them are not saved by this class.
+    /// Lookups of form instances. Each call opens its own context and returns untracked entities;
+    /// changes to them are saved by Update.
     /// </summary>
     public class InstanceRepository : IInstanceRepository, IApiService
     {
@@ -102,6 +102,19 @@ namespace eDocument.Server.BLL
             using (var db = this._dbFactory.CreateDbContext())
             {
                 return db.Instances.AsNoTracking().SingleOrDefault(i => i.ExternalReferenceId == externalReferenceId);
+            }
+        }
+
+        /// <summary>
+        /// Saves an instance read by this class (untracked) with its changed values.
+        /// </summary>
+        public void Update(Instance instance)
+        {
+            using (var db = this._dbFactory.CreateDbContext())
+            {
+                db.Instances.Attach(instance);
+                db.Entry(instance).State = System.Data.Entity.EntityState.Modified;
+                db.SaveChanges();
             }
         }
 

@@ -37,7 +37,8 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
             if (Response.Instance != null)
             {
-                var subscription = dbContext.Subscriptions.SingleOrDefault(s => s.TemplateId == Response.Instance.TemplateId && s.SubscribedByCustomerId == request.SubscriberConsumerID.Value);
+                var subscriberId = request.SubscriberConsumerID ?? Consumer.Id;
+                var subscription = dbContext.Subscriptions.SingleOrDefault(s => s.TemplateId == Response.Instance.TemplateId && s.SubscribedByCustomerId == subscriberId);
                 
                 if (subscription?.FlowProcessId is not null)
                 {

@@ -5,7 +5,7 @@ using eDocument.Model;
 namespace eDocument.Server.BLL.AbstractionLayer
 {
     /// <summary>
-    /// Finds instances by id, reference id or external reference id.
+    /// Finds instances by id, reference id or external reference id, and saves a changed one.
     /// </summary>
     public interface IInstanceRepository
     {
@@ -17,5 +17,6 @@ namespace eDocument.Server.BLL.AbstractionLayer
         void SetInstanceName(Instance instance, Template template, CoreModel model);
         void SetInstanceName(Instance instance, ICoreModel model, Template template);
         Instance GetByExternalReferenceId(string externalReferenceId);
+        void Update(Instance instance);
     }
 }

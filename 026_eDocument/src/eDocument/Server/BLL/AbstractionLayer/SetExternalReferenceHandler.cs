@@ -2,8 +2,6 @@
 /// SetExternalReferenceHandler.
 /// </summary>
 
-using eDocument.Server.BLL;
-using eDocument.Server.DAL;
 using eDocument.Server.Model.Requests;
 using eDocument.Server.Model.Responses;
 
@@ -24,15 +22,6 @@ namespace eDocument.Server.BLL.AbstractionLayer
 		private readonly IInstanceRepository _instanceRepository;
 		private readonly IConsumerRepository _consumerRepository;
 
-		/// <summary>
-		/// Default constructor
-		/// </summary>
-		public SetExternalReferenceHandler()
-		{
-			_instanceRepository = new eDocumentInstance();
-			_consumerRepository = new Consumer();
-		}
-
 		public SetExternalReferenceHandler(IInstanceRepository instanceRepository, IConsumerRepository consumerRepository)
 		{
 			_instanceRepository = instanceRepository;
@@ -48,13 +37,13 @@ namespace eDocument.Server.BLL.AbstractionLayer
 			if (!AuthenticateConsumer(request, _consumerRepository))
 				return Response;
 
-			if (!GetInstance(request, _instanceRepository))
+			if (!GetInstance(new GetInstanceRequest { InstanceID = request.InstanceID, ReferenceNumber = request.ReferenceNumber }, _instanceRepository))
 				return Response;
 
 			if (!AuthorizeConsumer(request.SubscriberConsumerID))
 				return Response;
 
-			Instance.ExternalReferenceID = request.ExternalReferenceID;
+			Instance.ExternalReferenceId = request.ExternalReferenceID;
 			_instanceRepository.Update(Instance);
 			Success();
 

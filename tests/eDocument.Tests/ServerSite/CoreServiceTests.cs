@@ -1,0 +1,68 @@
+using System;
+using eDocument.Model;
+using Xunit;
+using Proxy = global::eDocument.Core.Services.Service;
+
+namespace eDocument.Tests.ServerSite
+{
+    /// <summary>The core service's consumer calls (Services/CoreService.asmx) through the client library of 024,
+    /// as 025's ExternalReferenceExample makes them.</summary>
+    public class CoreServiceTests : IClassFixture<ServerSite>
+    {
+        private readonly ServerSite _site;
+
+        public CoreServiceTests(ServerSite site)
+        {
+            _site = site;
+        }
+
+        private Guid AddSubmittedInstance(Guid customer, string refId)
+        {
+            Guid template = Guid.NewGuid(), version = Guid.NewGuid(), instance = Guid.NewGuid();
+            using (var db = new DefaultDbFactory(_site.ConnectionString).CreateDbContext())
+            {
+                db.Templates.Add(new Template { Id = template, Name = "Søknad", FormId = "F" + refId, CustomerId = customer, CreatedOn = DateTime.Now });
+                db.TemplateVersions.Add(new TemplateVersion { Id = version, TemplateId = template, CreatedOn = DateTime.Now, Version = 1 });
+                db.Instances.Add(new Instance { Id = instance, TemplateVersionId = version, CustomerId = customer, RefId = refId, IsSubmitted = true, CreatedOn = DateTime.Now, SubmittedOn = DateTime.Now });
+                db.SaveChanges();
+            }
+            return instance;
+        }
+
+        [Fact]
+        public void The_client_sets_an_instances_external_reference_and_the_instance_is_found_by_it()
+        {
+            var customer = _site.AddCustomer("refkunde", "Referansekunden", "hemmelig");
+            var instance = AddSubmittedInstance(customer, "EXT001");
+            var client = new eDocument.Core.Services.CoreService("refkunde", "hemmelig", _site.Url);
+
+            var set = client.SetExternalReference(instance, "123/ABC-001");
+            Assert.True(set.IsSuccess, set.Message);
+            Assert.Equal("123/ABC-001", client.GetInstanceMeta(instance).Instance.ExternalReferenceId);
+
+            // by the reference number, the new value replaces the old one
+            set = client.SetExternalReference("EXT001", "123/ABC-002");
+            Assert.True(set.IsSuccess, set.Message);
+            var request = client.CreateRequest<Proxy.GetInstanceMetaRequest>();
+            request.ExternalReferenceID = "123/ABC-002";
+            var meta = client.GetInstanceMeta(request);
+            Assert.True(meta.IsSuccess, meta.Message);
+            Assert.Equal(instance, meta.Instance.eDocumentInstanceID);
+            Assert.Equal("EXT001", meta.Instance.ReferenceNumber);
+        }
+
+        [Fact]
+        public void An_external_reference_for_an_instance_that_is_not_there_is_refused_and_nothing_is_written()
+        {
+            var customer = _site.AddCustomer("refkunde2", "Referansekunden", "hemmelig");
+            var instance = AddSubmittedInstance(customer, "EXT002");
+            var client = new eDocument.Core.Services.CoreService("refkunde2", "hemmelig", _site.Url);
+
+            var set = client.SetExternalReference("EXT999", "123/ABC-003");
+
+            Assert.False(set.IsSuccess);
+            Assert.Equal("instance_not_found", set.ErrorResource);
+            Assert.Equal(string.Empty, Convert.ToString(_site.Scalar("SELECT [ExternalReferenceID] FROM [dbo].[eDocumentInstance] WHERE [eDocumentInstanceID] = @id", ("@id", instance))));
+        }
+    }
+}
