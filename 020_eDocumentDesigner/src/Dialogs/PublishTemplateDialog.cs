@@ -40,6 +40,7 @@ namespace eDocument.Designer.Dialogs
             shortName = Field("Kortnavn", 40, "");
             formId = Field("Skjema-id", 70, "");
             category = Choice("Kategori", 100);
+            category.DropDownStyle = ComboBoxStyle.DropDown;
             box = Choice("Boks", 130);
             comment = Field("Kommentar", 160, "");
             isPublished = new CheckBox { Text = "Publisert (synlig for brukerne)", Location = new Point(120, 192), AutoSize = true, Checked = true };
@@ -99,7 +100,11 @@ namespace eDocument.Designer.Dialogs
             request.InstanceName = name.Text;
             request.ShortName = shortName.Text;
             request.FormID = formId.Text;
-            request.Category = category.SelectedItem as eDocumentTemplateCategory;
+            // The server stores the template under the id the request gives it, and a category that it does not
+            // hold under the caption typed here.
+            request.TemplateId = Guid.NewGuid();
+            request.Category = category.SelectedItem as eDocumentTemplateCategory ?? (string.IsNullOrWhiteSpace(category.Text) ? null
+                : new eDocumentTemplateCategory { eDocumentTemplateCategoryID = Guid.NewGuid(), Caption = category.Text.Trim() });
             var chosenBox = box.SelectedItem as Box;
             request.BoxId = chosenBox == null ? (Guid?)null : chosenBox.Id;
             request.TemplateComment = comment.Text;
