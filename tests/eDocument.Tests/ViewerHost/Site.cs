@@ -16,7 +16,7 @@ namespace eDocument.Tests.ViewerHost
     /// <summary>
     /// A web app as it runs: a copy of a site folder (sites/&lt;name&gt;, or one the test writes) served with its build
     /// output by build/serve.sh (nginx and fastcgi-mono-server4) on free ports of 127.0.0.1, its Web.config changed by
-    /// the test first. Ready once the given path answers.
+    /// the test first, on the given port or a free one. Ready once the given path answers.
     /// </summary>
     public sealed class Site : IDisposable
     {
@@ -27,9 +27,10 @@ namespace eDocument.Tests.ViewerHost
         public readonly string Url;
         public readonly string Folder;
 
-        public Site(string name, string buildOutput, Action<string> write, Action<XDocument> configure, string readyPath)
+        public Site(string name, string buildOutput, Action<string> write, Action<XDocument> configure, string readyPath, int port = 0)
         {
-            int port = FreePort(), fastCgiPort = FreePort();
+            int fastCgiPort = FreePort();
+            if (port == 0) port = FreePort();
             Url = "http://127.0.0.1:" + port + "/";
             Folder = Path.Combine(_folder, name);
             var source = Path.Combine(StandIn.Root, "sites", name);
