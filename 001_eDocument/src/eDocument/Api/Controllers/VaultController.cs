@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text;
+using System.Web.Http;
 using eDocument.Api.Core.Handlers.Vapour;
 using eDocument.Controls;
 using eDocument.Core.Actions;
@@ -16,16 +17,41 @@ using eDocument.Server.BLL.Processing;
 using eDocument.Server.BLL.Processing.Actions;
 using eDocument.Server.DAL;
 using eDocument.Server.Model;
+using AbortedProcess = eDocument.Server.DAL.AbortedProcess;
 
 namespace eDocument.Api.Controllers
 {
     /// <summary>
     /// The documents of a pending process that VapourController hands the Vapour agent: the form's data as
     /// XML and JSON, its PDF, and the list of its attachments, each made from the instance's stored model
-    /// with the field values the agent posts (the request's body), under the endpoint the process ran for.
+    /// with the field values the agent posts (the request's body), under the endpoint the process ran for;
+    /// and the attachments themselves, which the agent's vault fetches here.
     /// </summary>
-    public static class VaultController
+    public class VaultController : ApiController
     {
+        /// <summary>
+        /// An attachment of the pending process's instance as stored (the vault decrypts it), for the agent's client
+        /// of the process's box (its API token); the customer of the address is the vault's id of it.
+        /// </summary>
+        [AcceptVerbs("GET")]
+        [Route("{customerId}/vault/download/attachments/{pendingProcessId}/{attachmentId}")]
+        public HttpResponseMessage DownloadAttachment(string customerId, Guid pendingProcessId, string attachmentId)
+        {
+            using (var db = new PriroroContext())
+            {
+                if (!VapourController.AuthenticateVapourClient(db, out var client, out var errorResponse, Request))
+                    return errorResponse;
+                var pendingProcess = new AbortedProcess().GetByAbortedProcessID(pendingProcessId) ?? throw new Exception($"No pending process with id {pendingProcessId}");
+                var subscription = new Server.BLL.Subscription().GetByInstanceId(pendingProcess.eDocumentInstanceID);
+                VapourController.AuthorizeVapourClientOnBox(db.FormBoxes.Single(x => x.Id == subscription.FormBoxId), client);
+
+                var response = new HttpResponseMessage(HttpStatusCode.OK);
+                response.Content = new StreamContent(new AttachmentRepository().GetStream(pendingProcess.eDocumentInstanceID, attachmentId));
+                response.Content.Headers.ContentType = new MediaTypeHeaderValue("application/octet-stream");
+                return response;
+            }
+        }
+
         /// <summary>
         /// The attachments of the form (as the attachments response item loads them) that the agent fetches
         /// one by one from the vault: name, extension, id, and the file name the action saves it under.
