@@ -96,10 +96,11 @@ namespace eDocument.Tests.Vault
             var client = CreateVapourClient(_site.LogIn("admin@vault.test"));
             var model = Encrypt("{\"Felt1\":\"låst verdi\"}");
 
+            // as the API's PDF and CSV export send it: the encrypted model as CoreModel.JsonSerializeEncrypted writes it
             var decrypted = _site.Send(HttpMethod.Post, _site.Customer + "/api/decryptModel", null, new JObject
             {
                 ["vaultToken"] = client.Token,
-                ["encryptedModels"] = new JObject { ["model"] = model, ["taskModels"] = new JObject { ["oppgave"] = model } }
+                ["model"] = new JObject { ["vaultUrl"] = _site.Url, ["model"] = model, ["instanceId"] = Guid.NewGuid(), ["taskModels"] = new JObject { ["oppgave"] = model } }
             });
             Assert.Equal("{\"Felt1\":\"låst verdi\"}", Json(decrypted).Value<string>("model"));
             Assert.Equal("{\"Felt1\":\"låst verdi\"}", Json(decrypted)["taskModels"].Value<string>("oppgave"));
@@ -107,7 +108,7 @@ namespace eDocument.Tests.Vault
             var images = _site.Send(HttpMethod.Post, _site.Customer + "/api/decryptMapImages", null, new JArray(new JObject { ["id"] = 7, ["base64"] = model }));
             Assert.Equal("{\"Felt1\":\"låst verdi\"}", Encoding.UTF8.GetString(Convert.FromBase64String(Json(images).Value<string>("map_7"))));
 
-            var unknown = _site.Send(HttpMethod.Post, _site.Customer + "/api/decryptModel", null, new JObject { ["vaultToken"] = "ukjent", ["encryptedModels"] = new JObject { ["model"] = model } });
+            var unknown = _site.Send(HttpMethod.Post, _site.Customer + "/api/decryptModel", null, new JObject { ["vaultToken"] = "ukjent", ["model"] = new JObject { ["model"] = model } });
             Assert.Equal(HttpStatusCode.Forbidden, unknown.StatusCode);
         }
 

@@ -26,7 +26,8 @@ namespace eDocument.Vault.Controllers
             try
             {
                 var token = json["vaultToken"].Value<string>();
-                var encryptionModel = json["encryptedModels"] as JObject;
+                // the encrypted model as its callers send it (CoreModel.JsonSerializeEncrypted: model, taskModels)
+                var encryptionModel = json["model"] as JObject;
                 Log.Debug($"encryptionModel - {encryptionModel}");
 
                 return DecryptModels(encryptionModel, token);
