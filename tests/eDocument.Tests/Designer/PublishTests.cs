@@ -53,9 +53,9 @@ namespace eDocument.Tests.Designer
         public void A_form_is_published_as_a_new_template_then_as_its_next_version_and_a_wrong_password_is_refused()
         {
             AddCustomer(_connectionString, "designkunde", "Designkunden", "hemmelig");
-            Assert.Throws<InvalidOperationException>(() => new eDocumentServer(_site.Url + "Services/DesignerService.asmx", "designkunde", "feil").Connect());
             var server = new eDocumentServer(_site.Url + "Services/DesignerService.asmx", "designkunde", "hemmelig");
             server.Connect();
+            Assert.Throws<InvalidOperationException>(() => new eDocumentServer(_site.Url + "Services/DesignerService.asmx", "designkunde", "feil").Connect());
             var customer = server.Customers.Single();
 
             var template = server.CreateService().PublishTemplate(WithForm(server.Prepare(new PublishTemplateRequest
