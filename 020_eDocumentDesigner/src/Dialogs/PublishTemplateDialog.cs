@@ -50,11 +50,13 @@ namespace eDocument.Designer.Dialogs
             Controls.AddRange(new System.Windows.Forms.Control[] { isPublished, back, publish });
             CancelButton = back;
 
+            // one client a call: a client refuses a second call in the background while the first runs
             var service = FormManager.Instance.CurrentServer.CreateService();
             service.GetCategoriesCompleted += (sender, e) => Fill(category, () => e.Result, r => r.Categories);
-            service.GetBoxesCompleted += (sender, e) => Fill(box, () => e.Result, r => r.Boxes);
             service.GetCategoriesAsync(FormManager.Instance.CurrentServer.Prepare(new GetCategoriesRequest { SubscriberConsumerID = customer.Id }, customer));
-            service.GetBoxesAsync(FormManager.Instance.CurrentServer.Prepare(new GetBoxesRequest(), customer));
+            var boxService = FormManager.Instance.CurrentServer.CreateService();
+            boxService.GetBoxesCompleted += (sender, e) => Fill(box, () => e.Result, r => r.Boxes);
+            boxService.GetBoxesAsync(FormManager.Instance.CurrentServer.Prepare(new GetBoxesRequest(), customer));
         }
 
         private System.Windows.Forms.TextBox Field(string caption, int top, string text)
