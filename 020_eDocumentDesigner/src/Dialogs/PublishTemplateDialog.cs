@@ -40,6 +40,7 @@ namespace eDocument.Designer.Dialogs
             shortName = Field("Kortnavn", 40, "");
             formId = Field("Skjema-id", 70, "");
             category = Choice("Kategori", 100);
+            category.DropDownStyle = ComboBoxStyle.DropDown;
             box = Choice("Boks", 130);
             comment = Field("Kommentar", 160, "");
             isPublished = new CheckBox { Text = "Publisert (synlig for brukerne)", Location = new Point(120, 192), AutoSize = true, Checked = true };
@@ -49,11 +50,13 @@ namespace eDocument.Designer.Dialogs
             Controls.AddRange(new System.Windows.Forms.Control[] { isPublished, back, publish });
             CancelButton = back;
 
+            // one client a call: a client refuses a second call in the background while the first runs
             var service = FormManager.Instance.CurrentServer.CreateService();
             service.GetCategoriesCompleted += (sender, e) => Fill(category, () => e.Result, r => r.Categories);
-            service.GetBoxesCompleted += (sender, e) => Fill(box, () => e.Result, r => r.Boxes);
             service.GetCategoriesAsync(FormManager.Instance.CurrentServer.Prepare(new GetCategoriesRequest { SubscriberConsumerID = customer.Id }, customer));
-            service.GetBoxesAsync(FormManager.Instance.CurrentServer.Prepare(new GetBoxesRequest(), customer));
+            var boxService = FormManager.Instance.CurrentServer.CreateService();
+            boxService.GetBoxesCompleted += (sender, e) => Fill(box, () => e.Result, r => r.Boxes);
+            boxService.GetBoxesAsync(FormManager.Instance.CurrentServer.Prepare(new GetBoxesRequest(), customer));
         }
 
         private System.Windows.Forms.TextBox Field(string caption, int top, string text)
@@ -99,7 +102,11 @@ namespace eDocument.Designer.Dialogs
             request.InstanceName = name.Text;
             request.ShortName = shortName.Text;
             request.FormID = formId.Text;
-            request.Category = category.SelectedItem as eDocumentTemplateCategory;
+            // The server stores the template under the id the request gives it, and a category that it does not
+            // hold under the caption typed here.
+            request.TemplateId = Guid.NewGuid();
+            request.Category = category.SelectedItem as eDocumentTemplateCategory ?? (string.IsNullOrWhiteSpace(category.Text) ? null
+                : new eDocumentTemplateCategory { eDocumentTemplateCategoryID = Guid.NewGuid(), Caption = category.Text.Trim() });
             var chosenBox = box.SelectedItem as Box;
             request.BoxId = chosenBox == null ? (Guid?)null : chosenBox.Id;
             request.TemplateComment = comment.Text;
