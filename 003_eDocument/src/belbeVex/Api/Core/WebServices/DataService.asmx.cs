@@ -622,29 +622,13 @@ namespace eDocument.Api.Core.WebServices
         }
 
         [WebMethod]
-        public global::eDocument.Server.Model.IntegrationItem[] GetIntegrationItemsBySubscriptionIDAndFieldRelationNameAndParentKeyValueID(Guid subscriptionID, string fieldRelationName, Guid parentKeyValueID)
+        public global::eDocument.Controls.FieldRelations.IntegrationItem[] GetIntegrationItemsBySubscriptionIDAndFieldRelationNameAndParentKeyValueID(Guid subscriptionID, string fieldRelationName, Guid parentKeyValueID)
         {
             using (var scoped = _ServicgalneLin.BeginLifetimeScope())
             {
                 var integrationItem = scoped.Resolve<global::eDocument.Server.BLL.Components.IntegrationItem>();
                 var integrationItems = integrationItem.GetIntegrationItemsBySubscriptionIDAndFieldRelationName(subscriptionID, fieldRelationName, parentKeyValueID);
-                // Sent as the service's own IntegrationItem (the one its requests carry): one service
-                // cannot hold two types of one XML name.
-                return Array.ConvertAll(integrationItems, i => new global::eDocument.Server.Model.IntegrationItem
-                {
-                    Source = (global::eDocument.Server.Model.IntegrationItemSource)i.Source, SourceComment = i.SourceComment,
-                    KeyValue = i.KeyValue == null ? null : new global::eDocument.Server.Model.KeyValue
-                    {
-                        KeyValueID = i.KeyValue.KeyValueID, FieldRelationID = i.KeyValue.FieldRelationID, FieldRelationName = i.KeyValue.FieldRelationName,
-                        ParentKeyValueID = i.KeyValue.ParentKeyValueID, FieldValue = i.KeyValue.FieldValue, FieldCaption = i.KeyValue.FieldCaption,
-                        Sequence = i.KeyValue.Sequence, StartDate = i.KeyValue.StartDate, EndDate = i.KeyValue.EndDate,
-                        CreatedByConsumerID = i.KeyValue.CreatedByConsumerID, eDocumentTemplateID = i.KeyValue.eDocumentTemplateID, SubscriptionID = i.KeyValue.SubscriptionID
-                    },
-                    DependentValue = i.DependentValue == null ? null : Array.ConvertAll(i.DependentValue, d => new global::eDocument.Server.Model.DependentValue
-                    {
-                        DependentValueID = d.DependentValueID, KeyValueID = d.KeyValueID, FieldName = d.FieldName, FieldValue = d.FieldValue
-                    })
-                });
+                return integrationItems;
             }
         }
 
