@@ -1,1 +1,1 @@
-<%@ WebService Language="C#" Class="eDocument.Server.AdministratorService, eDocument.Core" %>
+<%@ WebService Language="C#" Class="eDocument.Api.Core.WebServices.AdministratorService, eDocument.Core" %>

@@ -44,6 +44,25 @@ namespace eDocument.Tests.Admin
             Assert.Contains("Byggesak", page);
         }
         [Fact]
+        public void The_template_search_page_finds_the_customers_templates_by_an_operation_of_026s_half_of_the_apis_administrator_service()
+        {
+            Guid found = Guid.NewGuid(), other = Guid.NewGuid();
+            foreach (var (id, name) in new[] { (found, "Byggesøknad"), (other, "Skolerute") })
+                _sites.Sql("INSERT INTO [dbo].[eDocumentTemplate] ([eDocumentTemplateID], [FormID], [Name], [UploadedByConsumerID], [Visibility], [CreatedOn], [CurrentEDocumentTemplateVersionID], [IsDeleted], [IsPublished], [IsPrefillEnabled], [FriendlyPDFResponse], [FriendlyPDFPrint], [UpdateSavedToCurrentVersion], [IsMaintainedInWebDesigner], [IsLockedBySuperAdmin]) VALUES (@id, @name, @name, @customer, 0, @now, @none, 0, 1, 0, 0, 0, 0, 0, 0)",
+                    ("@id", id), ("@name", name), ("@customer", _sites.CustomerId), ("@now", DateTime.Now), ("@none", Guid.Empty));
+            var browser = _sites.NewBrowser();
+            browser.Get("User/LogIn.aspx");
+            browser.Post("btnLogIn", ("txtUsername", AdminSite.Super), ("txtPassword", AdminSite.Password));
+            browser.Get("eDocumentTemplate/Search.aspx");
+
+            var page = browser.Post("btnSearch", ("txtSearch", "Bygg"));
+
+            var message = System.Text.RegularExpressions.Regex.Match(page, "lblMessage\">([^<]*)<").Groups[1].Value;
+            Assert.True(message == "", message);
+            Assert.Contains("eDocumentTemplateID=" + found, page);
+            Assert.DoesNotContain("eDocumentTemplateID=" + other, page);
+        }
+        [Fact]
         public void A_template_repository_sync_asked_past_the_administrators_licence_check_is_refused_by_the_masters_server_service()
         {
             var customer = _sites.AddCustomer("lokal");

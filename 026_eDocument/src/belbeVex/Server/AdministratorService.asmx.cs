@@ -26,45 +26,17 @@ using eDocument.Server.Model.Requests;
 using eDocument.Server.Model.Responses;
 using eDocument.Server.Services;
 
-namespace eDocument.Server
+namespace eDocument.Api.Core.WebServices
 {
+    using eDocument.Server;
+    using BLL = eDocument.Server.BLL;
+    using DAL = eDocument.Server.DAL;
+
     /// <summary>
     /// Summary description for AdministratorService
     /// </summary>
-    [WebService(Namespace = "http://belbevex.example/")]
-    public class AdministratorService : System.Web.Services.WebService
+    public partial class AdministratorService
     {
-        private static ILog log = LogManager.GetLogger(typeof(AdministratorService).FullName);
-        private System.ComponentModel.IContainer components = null;
-
-        public AdministratorService()
-        {
-            InitializeComponent();
-        }
-
-        #region Component Designer generated code
-
-        /// <summary> 
-        /// Required method for Designer support - do not modify 
-        /// the contents of this method with the code editor.
-        /// </summary>
-        private void InitializeComponent()
-        {
-        }
-
-        /// <summary> 
-        /// Clean up any resources being used.
-        /// </summary>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-        #endregion
-
         #region Administrator
 
         /// <summary>
@@ -189,48 +161,6 @@ namespace eDocument.Server
         }
 
         /// <summary>
-        /// Deletes an BelbevexTemplate. Even if it has instances.
-        /// </summary>
-        /// <param name="belbeVexTemplateID">ID of an BelbeVextemplate.</param>
-        [WebMethod]
-        public void DryDeletevlaRenTemplate(Guid eDocumentTemplateID)
-        {
-            BLL.eDocumentTemplate dal = new BLL.eDocumentTemplate();
-            eDocumentDataSet.eDocumentTemplateRow priroro = dal.GetByEDocumentTemplateID(eDocumentTemplateID);
-            if (priroro == null) throw new ArgumentException("No template with ID " + eDocumentTemplateID);
-
-            #region Clean up subscriptions
-            eDocumentDataSet subs = new DAL.SubscriptionListItem().GetByTemplateID(eDocumentTemplateID);
-            if (subs.SubscriptionListItem.Count != 0)
-            {
-                foreach (eDocumentDataSet.SubscriptionListItemRow row in subs.SubscriptionListItem)
-                {
-                    this.DeleteSubscription(row.SubscriptionID);
-                }
-            }
-            #endregion
-
-            priroro.IsDeleted = true;
-            priroro.IsPublished = false;
-            dal.Update((eDocumentDataSet)priroro.Table.DataSet);
-        }
-
-        /// <summary>
-        /// Restores an BelbevexTemplate, setting IsDeleted false and IsPublished true.
-        /// </summary>
-        /// <param name="belbeVexTemplateID">ID of an BelbeVextemplate.</param>
-        [WebMethod]
-        public void RestorevlaRenTemplate(Guid eDocumentTemplateID)
-        {
-            BLL.eDocumentTemplate dal = new BLL.eDocumentTemplate();
-            eDocumentDataSet.eDocumentTemplateRow priroro = dal.GetByEDocumentTemplateID(eDocumentTemplateID);
-            if (priroro == null) throw new ArgumentException("No template with ID " + eDocumentTemplateID);
-            priroro.IsDeleted = false;
-            priroro.IsPublished = true;
-            dal.Update((eDocumentDataSet)priroro.Table.DataSet);
-        }
-
-        /// <summary>
         /// Gets all BelbeVexTemplates created by the given Consumer.
         /// </summary>
         /// <param name="consumerID">The ID of the Consumer.</param>
@@ -315,12 +245,6 @@ namespace eDocument.Server
             return (eDocumentDataSet)priroro.Table.DataSet;
         }
 
-        [WebMethod]
-        public eDocument.Server.Model.Responses.Response SetCurrentTemplateVersion(eDocument.Server.BLL.AbstractionLayer.SetCurrentTemplateVersionRequest request)
-        {
-            return ServiceUtil.GenericService<eDocument.Server.BLL.AbstractionLayer.SetCurrentTemplateVersionRequest, eDocument.Server.Model.Responses.Response, eDocument.Server.BLL.AbstractionLayer.SetCurrentTemplateVersionHandler>(request);
-        }
-
         /// <summary>
         /// Gets the belbeVexTemplateVersion with Current = true, for the given belbeVexTemplateID.
         /// </summary>
@@ -370,18 +294,6 @@ namespace eDocument.Server
         }
 
         /// <summary>
-        /// Gets the xsd for the given belbeVexTemplateVersion.
-        /// </summary>
-        /// <param name="belbeVexTemplateVersionID">The ID of the EDocumenetTemplateVersion.</param>
-        /// <returns>The xsd as a string.</returns>
-        [WebMethod]
-        public string GetEDocumentTemplateVersionXsd(Guid eDocumentTemplateVersionID)
-        {
-            BLL.eDocumentTemplateVersion dal = new BLL.eDocumentTemplateVersion();
-            return dal.GetXsd(eDocumentTemplateVersionID);
-        }
-
-        /// <summary>
         /// Gets the current BelbeVexTemplateVersion
         /// </summary>
         /// <param name="belbeVexTemplateID">The ID of the BelbeVexTemplate.</param>
@@ -393,15 +305,6 @@ namespace eDocument.Server
             return dal.GetCurrentEDocumentTemplateVersion(eDocumentTemplateID);
         }
 
-        [WebMethod]
-        public eDocumentDataSet GetEDocumentTemplateVersionByEDocumentTemplateVersionID(Guid eDocumentTemplateVersionID)
-        {
-            BLL.eDocumentTemplateVersion dal = new BLL.eDocumentTemplateVersion();
-            eDocumentDataSet.eDocumentTemplateVersionRow priroro = dal.GetByEDocumentTemplateVersionID(eDocumentTemplateVersionID);
-            if (priroro == null) return null;
-
-            return (eDocumentDataSet)priroro.Table.DataSet;
-        }
         [WebMethod]
         public eDocumentDataSet GetEDocumentViewers(Guid consumerID)
         {
@@ -799,12 +702,6 @@ namespace eDocument.Server
             return (eDocumentDataSet)x.Table.DataSet;
         }
 
-        [WebMethod]
-        public string GetXslFileAsString(Guid xslID)
-        {
-            BLL.Xsl bll = new BLL.Xsl();
-            return bll.GetXslFileAsString(xslID);
-        }
         #endregion
 
         #region FileSystemDirectory
@@ -844,80 +741,9 @@ namespace eDocument.Server
         #endregion
 
         #region ResponseItemType
-        /// <summary>
-        /// Retrieves all ResponseItemTypes created from the given ActionType
-        /// </summary>
-        /// <param name="actionTypeID">Identifier of the action</param>
-        /// <returns>DataSet with all ResponseItemTypes related to the action</returns>
-        [WebMethod]
-        public eDocumentDataSet GetResponseItemTypes(Guid actionTypeID)
-        {
-            using (var scope = ServiceUtil.ServicgalneLin.BeginLifetimeScope())
-            {
-                ResponseItemTypeResolver dal = scope.Resolve<ResponseItemTypeResolver>();
-                return dal.ConverToDataSet(dal.GetByActionTypeID(actionTypeID));
-            }
-        }
         #endregion
 
         #region ActionPropertyAttribute
-
-
-        public class ActionPropertyWithItems
-        {
-            public ActionPropertyAttribute Attribute { get; set; }
-            // map out datasets or whatever custom items we need
-            public ActionPropertyItem[] Items { get; set; }
-        }
-
-        [WebMethod]
-        public ActionPropertyWithItems[] GetActionPropertyAttributes(Guid actionTypeID, Guid consumerId)
-        {
-
-            try
-            {
-                log.DebugFormat("GetActionPropertyAttributes(actionTypeId={0}, consumerId={1}) start", actionTypeID, consumerId);
-
-                List<ActionPropertyWithItems> list = new List<ActionPropertyWithItems>();
-                using var scope = ServiceUtil.ServicgalneLin.BeginLifetimeScope();
-                var reflectorx = scope.Resolve<global::eDocument.Api.Core.Handlers.Processing.ActionTypeReflector.ActionPropertyReflector>();
-
-                eDocumentDataSet.ActionTypeRow action = new DAL.ActionType().GetByActionTypeID(actionTypeID);
-                log.DebugFormat("\tFound action {0}", action.Name);
-
-                reflectorx.ReflectActionProperties(Type.GetType(action.TypeName, true), actionProperty =>
-                                                                                       {
-
-
-                                                                                           ActionPropertyWithItems actionPropDataset = new ActionPropertyWithItems();
-                                                                                           actionPropDataset.Attribute = actionProperty.Attribute;
-                                                                                           list.Add(actionPropDataset);
-                                                                                           if (string.IsNullOrEmpty(actionProperty.Attribute.Name)) actionProperty.Attribute.Name = actionProperty.Property.Name;
-                                                                                           if (string.IsNullOrEmpty(actionProperty.Attribute.Caption)) actionProperty.Attribute.Caption = actionProperty.Attribute.Name;
-                                                                                           if (string.IsNullOrEmpty(actionProperty.Attribute.ParameterID))
-                                                                                           {
-                                                                                               string actionPropertyKey = actionProperty.Attribute.Name ?? actionProperty.Property.Name;
-                                                                                               // find parameter from database (last resort)
-                                                                                               eDocumentDataSet.ParameterRow parameter = new DAL.Parameter().GetByActionTypeIDAndName(actionTypeID, actionPropertyKey);
-                                                                                               if (parameter == null)
-                                                                                                   throw new ApplicationException(string.Format("Unable to resolve parameterID from database for actionTypeId={0}, actionTypeName={1}, propertyName={2}", actionTypeID, action.TypeName, actionPropertyKey));
-                                                                                               actionProperty.Attribute.ParameterID = parameter.ParameterID.ToString();
-                                                                                           }
-
-                                                                                           actionPropDataset.Items = new ActionPropertyItemService().GetItems(actionProperty, consumerId, scope);
-                                                                                           actionProperty.Attribute.ItemRepository = null; // avoid serialization issue
-
-                                                                                       });
-
-                ActionPropertyWithItems[] actionPropertyAttributes = list.OrderBy(p => p.Attribute.Order).ToArray();
-                return actionPropertyAttributes;
-            }
-            catch (Exception ex)
-            {
-                log.Error(ex.Message, ex);
-                throw;
-            }
-        }
 
         #endregion
 
@@ -965,28 +791,6 @@ namespace eDocument.Server
         }
 
         /// <summary>
-        /// Executes and aborts a process as new job
-        /// </summary>
-        /// <param name="abortedProcessID">Identifier of aborted process</param>
-        [WebMethod]
-        public void RestartAbortedProcess(Guid abortedProcessID)
-        {
-            using (var scope = ServiceUtil.ServicgalneLin.BeginLifetimeScope())
-                scope.Resolve<ProcessHandler>().RunAbortedProcess(abortedProcessID, ProcessModes.WithUserInput, scope);
-        }
-
-        /// <summary>
-        /// Executes an aborted processes without user input! This also creates an new instance of the given aborted processes and executes that one instead (since we cant "continue" the process - just restart).
-        /// </summary>
-        /// <param name="abortedProcessID">Identifier of aborted process</param>
-        [WebMethod]
-        public void ResumeAbortedProcess(Guid abortedProcessID)
-        {
-            using (var scope = ServiceUtil.ServicgalneLin.BeginLifetimeScope())
-                scope.Resolve<ProcessHandler>().RunAbortedProcess(abortedProcessID, ProcessModes.WithoutUserInput, scope);
-        }
-
-        /// <summary>
         /// Cancles an aborted processes
         /// </summary>
         /// <param name="abortedProcessID">Identifier of aborted process</param>
@@ -999,36 +803,6 @@ namespace eDocument.Server
             eDocumentDataSet ds = (eDocumentDataSet)abortedProcess.Table.DataSet;
             abortedProcess.Delete();
             dal.Update(ds);
-        }
-
-        /// <summary>
-        /// Cancles an aborted processes
-        /// </summary>
-        /// <param name="abortedProcessID">Identifier of aborted process to cancel</param>
-        /// <param name="newProcessID">Identifier of new process to execute instead of the cancelled</param>
-        [WebMethod]
-        public void CancelAbortedProcessAndExecuteOther(Guid[] abortedProcessID, Guid newProcessID)
-        {
-            DAL.AbortedProcess dal = new DAL.AbortedProcess();
-            foreach (Guid aProcessID in abortedProcessID)
-            {
-                try
-                {
-                    eDocumentDataSet.AbortedProcessRow theAbortedProcess = dal.GetByAbortedProcessID(aProcessID);
-
-                    // Cancel the current process
-                    this.CancelAbortecProcess(aProcessID);
-
-                    // Execute the new process
-                    ExecuteProcessOnInstanceByInstanceIDAndProcessID(theAbortedProcess.eDocumentInstanceID, newProcessID);
-
-                }
-                catch (Exception)
-                {
-
-                }
-
-            }
         }
 
         /// <summary>
@@ -1063,17 +837,6 @@ namespace eDocument.Server
             return dal.GetByReferenceNumber(referenceNumber);
         }
 
-        /// <summary>
-        /// Resends ExecutedProcess through Processhandler
-        /// </summary>
-        /// <param name="executedProcessID">Identifier of an exectuedProcess</param>
-        [WebMethod]
-        public void ResendExecutedProcess(Guid executedProcessID)
-        {
-            using (var scope = ServiceUtil.ServicgalneLin.BeginLifetimeScope())
-                scope.Resolve<ProcessHandler>().RunExecutedProcess(executedProcessID, scope);
-        }
-
         #endregion
 
         #region InstanceWithNoExecutedProcess
@@ -1092,25 +855,6 @@ namespace eDocument.Server
         #endregion
 
         #region BelbeVexInstance
-
-        /// <summary>
-        /// Retrieves an BelbeVexInstance with the given ID and executes the process with the given ID on the instance
-        /// </summary>
-        /// <param name="belbeVexInstanceID">Instance ID to execute on</param>
-        /// <param name="processID">Process ID to execute</param>
-        [WebMethod]
-        public void ExecuteProcessOnInstanceByInstanceIDAndProcessID(Guid eDocumentInstanceID, Guid processID)
-        {
-            using (var lifetime = ServiceUtil.ServicgalneLin.BeginLifetimeScope())
-            {
-                eDocument.Model.Instance instance = lifetime.Resolve<InstanceRepository>().GetByInstanceId(eDocumentInstanceID);
-                // The process Request IS reusable, but will not be in this case since we are not losing the instance - just executing instance on a new process
-                ProcessRequest request = new ProcessRequest(instance, null, ProcessModes.Normal);
-                request.ProcessID = processID;
-                var processHandler = lifetime.Resolve<ProcessHandler>();
-                processHandler.Process(request).GetAwaiter().GetResult();
-            }
-        }
 
         /// <summary>
         /// Deletes an BelbevexInstance.
@@ -1578,24 +1322,6 @@ namespace eDocument.Server
         #endregion
 
         /// <summary>
-        /// Updates templates metadata in repository
-        /// </summary>
-        /// <param name="consumerID">the consumer to update</param>
-        [WebMethod]
-        public void SyncTemplateRepository(Guid consumerID)
-        {
-            try
-            {
-                TemplateRepositoryUtil.SynchronizeConsumer(consumerID);
-            }
-            catch (Exception e)
-            {
-                log.Error("Error in SyncTemplateRepository", e);
-                throw;
-            }
-        }
-
-        /// <summary>
         /// Scans all templates and reads culture resources from the priroro file.. should be run 
         /// once when updating from a systemversion without support for Multilanguage.
         /// </summary>
@@ -1910,54 +1636,6 @@ namespace eDocument.Server
             {
                 log.Error("Error in SearchInstanceContent(): " + exception.Message, exception);
                 throw;
-            }
-        }
-
-        /// <summary>
-        /// Service for executing processes
-        /// </summary>
-        /// <param name="request">The request containing the data, values and files needed to execute a process</param>
-        /// <returns>The response for the request</returns>
-        [WebMethod(EnableSession = false)]
-        public ExecuteProcessResponse ExecuteProcess(ExecuteProcessRequest request)
-        {
-            ExecuteProcessResponse response = new ExecuteProcessResponse();
-
-            try
-            {
-                //validate request
-                if (request != null)
-                {
-                    ValidateResult validateResult = request.Validate();
-                    if (validateResult.IsValid)
-                    {
-                        //execute request
-                        using (var scope = ServiceUtil.ServicgalneLin.BeginLifetimeScope())
-                            response = scope.Resolve<ExecuteProcessHandler>().Process(request);
-                    }
-                    else
-                    {
-                        ResponseUtil.SetInvalidRequestResponse(request, response, validateResult);
-                    }
-                }
-                else
-                {
-                    //request is null
-                    ResponseUtil.SetNullRequestResponse(response);
-                }
-
-                return response;
-
-            }
-            catch (Exception exception)
-            {
-                log.Error("Error in ExecuteProcess(): " + exception.Message, exception);
-                ResponseUtil.SetUnexpectedExceptionResponse(request, response, exception);
-                return response;
-            }
-            finally
-            {
-                LogResponse(request, response);
             }
         }
 

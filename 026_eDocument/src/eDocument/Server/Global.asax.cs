@@ -71,6 +71,7 @@ namespace eDocument.Server
             StartupLogger.LogAssemblyVersions(assemblies);
             State = new ApiState(new DefaultDbFactory(), ConfigurationSettings.Instance, new FileSystem(), new DefaultClock(), assemblies);
             ServiceUtil.SetServicgalneLin(State.ServicgalneLin);
+            eDocument.Api.Core.WebServices.AdministratorService.SetServicgalneLin(State.ServicgalneLin);
 
             State.Register(builder =>
             {
@@ -78,6 +79,8 @@ namespace eDocument.Server
                 builder.RegisterType<ReminderScheduler.ReminderCheckerJob>();
                 builder.RegisterType<WorkflowTimeoutScheduler.WorkflowTimeoutCheckerJob>();
                 builder.RegisterType<AbortedProcessRestartScheduler.AbortedProcessRestartCheckerJob>();
+                // The template repository sync that AdministratorService.SyncTemplateRepository runs (a job, no IApiService).
+                builder.RegisterType<eDocument.Server.BLL.AbstractionLayer.SynchronizeTemplateRepositoryJob>();
             });
             var scope = State.BuildContainer();
             var scheduler = scope.Resolve<IScheduler>();

@@ -25,7 +25,7 @@ using XmlAdapter = eDocument.Server.Model.XmlAdapter;
 namespace eDocument.Api.Core.WebServices
 {
     [WebService(Namespace = "http://belbevex.example/")]
-    public class AdministratorService : WebService, IDisposable
+    public partial class AdministratorService : WebService, IDisposable
     {
 
 
@@ -89,7 +89,7 @@ namespace eDocument.Api.Core.WebServices
                 var dbFactory = scoped.Resolve<IDbFactory>();
                 using (var context = dbFactory.CreateDbContext())
                 {
-                    var template = context.Templates.Single(t => t.Id == eDocumentTemplateID);
+                    var template = context.Templates.SingleOrDefault(t => t.Id == eDocumentTemplateID);
 
                     if (template == null)
                         throw new ArgumentException("No template with ID " + eDocumentTemplateID);
@@ -122,7 +122,7 @@ namespace eDocument.Api.Core.WebServices
 
                 using (var context = dbFactory.CreateDbContext())
                 {
-                    var template = context.Templates.Single(t => t.Id == eDocumentTemplateID);
+                    var template = context.Templates.SingleOrDefault(t => t.Id == eDocumentTemplateID);
 
                     if (template == null)
                         throw new ArgumentException("No template with ID " + eDocumentTemplateID);

@@ -1,5 +1,5 @@
 // The rest of the web reference's AdministratorService proxy: the operations the pages call, as
-// the service's web methods declare them (eDocument.Server.AdministratorService), under the
+// the service's web methods declare them (eDocument.Api.Core.WebServices.AdministratorService), under the
 // service's namespace. The second group names operations that the pages call and that no service
 // in this tree holds yet.
 namespace eDocument.Server.Administrator.eDocument.Server.Services {
