@@ -13,7 +13,7 @@ namespace eDocument.Tests.Admin
         }
     }
 
-    /// <summary>The administrator's pages that ask the API's Services/AdministratorService.asmx (003's DataService) by its web reference.</summary>
+    /// <summary>The administrator's pages that ask the API's Services/AdministratorService.asmx (003's and 026's halves of the one AdministratorService) by its web reference.</summary>
     public class AdminOverApiTests : IClassFixture<AdminAndApiSites>
     {
         private readonly AdminAndApiSites _sites;
