@@ -79,5 +79,18 @@ namespace eDocument.Tests.Admin
                 Assert.Contains("License must be activated before synchronizing templates.", (string)command.ExecuteScalar());
             }
         }
+        [Fact]
+        public void The_customer_log_in_page_lets_a_customer_in_by_its_username_and_password_as_the_apis_administrator_service_finds_them()
+        {
+            var customer = _sites.AddCustomer("innlogging");
+            _sites.Sql("UPDATE [dbo].[Consumer] SET [Password] = @password WHERE [ConsumerID] = @id", ("@password", "kunde passord"), ("@id", customer));
+            var browser = _sites.NewBrowser();
+            browser.Get("Consumer/LogIn.aspx");
+
+            var page = browser.Post("btnLogin", ("txtUsername", "innlogging"), ("txtPassword", "kunde passord"));
+
+            Assert.DoesNotContain("Not authenticated.", page);
+            Assert.EndsWith("/ConsumerIndex.aspx", browser.Address.AbsolutePath);
+        }
     }
 }

@@ -117,6 +117,41 @@ namespace eDocument.Api.Core.WebServices
             return consumerSet;
         }
 
+        /// <summary>
+        /// Retrieves the consumer with the given username and password.
+        /// </summary>
+        /// <returns>DataSet with the consumer or null if no consumer was found.</returns>
+        [WebMethod]
+        public eDocumentDataSet GetConsumer(string username, string password)
+        {
+            eDocumentDataSet.ConsumerRow consumer = new DAL.Consumer().Get(username, password);
+            if (consumer == null) return null;
+
+            return (eDocumentDataSet)consumer.Table.DataSet;
+        }
+
+        /// <summary>
+        /// Retrieves the consumer with the given ConsumerID.
+        /// </summary>
+        /// <returns>DataSet with the consumer or null if no consumer was found.</returns>
+        [WebMethod]
+        public eDocumentDataSet GetConsumerByConsumerID(Guid consumerID)
+        {
+            eDocumentDataSet.ConsumerRow consumer = new DAL.Consumer().GetByConsumerID(consumerID);
+            if (consumer == null) return null;
+
+            return (eDocumentDataSet)consumer.Table.DataSet;
+        }
+
+        /// <summary>
+        /// Retrieves the customer (a Consumer row) with the given identifier.
+        /// </summary>
+        [WebMethod]
+        public eDocumentDataSet GetCustomerByCustomerID(Guid customerID)
+        {
+            return GetConsumerByConsumerID(customerID);
+        }
+
         #endregion
 
         #region BelbeVex
@@ -821,6 +856,16 @@ namespace eDocument.Api.Core.WebServices
         {
             DAL.AbortedProcessListItem dal = new DAL.AbortedProcessListItem();
             return dal.GetByProcessID(processID, invokerConsumerID);
+        }
+
+        /// <summary>
+        /// Retrieves the aborted instances of the given template that the given consumer owns and the invoker consumer started.
+        /// </summary>
+        [WebMethod]
+        public eDocumentDataSet GetAbortedInstanceListItem(Guid eDocumentTemplateID, Guid consumerID, Guid invokerConsumerID)
+        {
+            DAL.AbortedInstanceListItem dal = new DAL.AbortedInstanceListItem();
+            return dal.GetByOwnerConsumerIDInvokerConsumerIDTemplateID(eDocumentTemplateID, invokerConsumerID, consumerID);
         }
         #endregion
 
@@ -1799,6 +1844,12 @@ namespace eDocument.Api.Core.WebServices
         public GetCsvInstancesResponse GetCsvInstances(GetCsvInstancesRequest request)
         {
             return ServiceUtil.GenericService<GetCsvInstancesRequest, GetCsvInstancesResponse, BLL.AbstractionLayer.GetCsvInstancesHandler>(request);
+        }
+
+        [WebMethod]
+        public GetInstanceXmlResponse GetInstanceXml(GetInstanceXmlRequest request)
+        {
+            return ServiceUtil.GenericService<GetInstanceXmlRequest, GetInstanceXmlResponse, BLL.AbstractionLayer.GetInstanceXmlHandler>(request);
         }
 
         public class SetWorkflowStatusResponse

@@ -59,8 +59,9 @@ namespace eDocument.Server.Administrator.Consumer {
 			eDocumentDataSet ds = Service.GetConsumer(txtUsername.Text, txtPassword.Text);
 
 			if(ds != null) {
+				Guid consumerID = ds.Consumer[0].ConsumerID;
 				using (var db = new global::eDocument.Model.PriroroContext())
-					SessionData.CurrentConsumer = db.Customers.Single(c => c.Id == ds.Consumer[0].ConsumerID);
+					SessionData.CurrentConsumer = db.Customers.Single(c => c.Id == consumerID);
 				SessionData.IsConsumerLoggedIn = true;
 				SessionData.IsAdministratorLoggedIn = true;
 			}

@@ -1,7 +1,7 @@
 // The rest of the web reference's AdministratorService proxy: the operations the pages call, as
 // the service's web methods declare them (eDocument.Api.Core.WebServices.AdministratorService), under the
-// service's namespace. The second group names operations that the pages call and that no service
-// in this tree holds yet.
+// service's namespace. The second group names operations that the pages call and that the service
+// gained later; ImportDataFromMimelio, ExecuteAbortedInstance, UpdateReceiveData and the two PDF responses it does not hold.
 namespace eDocument.Server.Administrator.eDocument.Server.Services {
     
     public partial class AdministratorService {
@@ -299,7 +299,7 @@ namespace eDocument.Server.Administrator.eDocument.Server.Services {
         }
 
 
-        // Operations that no service in this tree declares.
+        // Operations of the second group.
 
 
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://belbevex.example/ImportDataFromMimelio", RequestNamespace="http://belbevex.example/", ResponseNamespace="http://belbevex.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
