@@ -1297,6 +1297,18 @@ namespace eDocument.Api.Core.WebServices
                 return null;
             return (eDocumentDataSet)x.Table.DataSet;
         }
+
+        /// <summary>
+        /// The friendly PDF of the instance, made for the consumer that submitted it; null when no instance has the given ID.
+        /// </summary>
+        [WebMethod]
+        public byte[] GetEDocumentInstanceFriendlyPdfResponseAsBinary(Guid eDocumentInstanceID)
+        {
+            eDocumentDataSet.eDocumentInstanceRow instance = new BLL.eDocumentInstance().GetByEDocumentInstanceID(eDocumentInstanceID);
+            if (instance == null) return null;
+            var model = new DAL.CoreModelRepository().GetCoreModelAsObject(eDocumentInstanceID, ApplyTasks.CommittedOnly);
+            return ScopedServicgalneLin.Resolve<BLL.FriendlyPdfResponse>().GetFriendlyPdfResponseAsBinary(model, instance.SubmittedByConsumerID, null);
+        }
         
         /// <summary>
         /// Get aggregated xml response as a string

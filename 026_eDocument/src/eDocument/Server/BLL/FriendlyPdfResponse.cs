@@ -16,7 +16,7 @@ namespace eDocument.Server.BLL
     /// Builds the printable PDF of a form, filled in or blank, with the subscribing consumer's
     /// details, logo and subscription context attached.
     /// </summary>
-    internal class FriendlyPdfResponse
+    internal class FriendlyPdfResponse : eDocument.Api.Common.IApiService
     {
         
         /// <summary>ctor</summary>

@@ -1,7 +1,7 @@
 // The rest of the web reference's AdministratorService proxy: the operations the pages call, as
 // the service's web methods declare them (eDocument.Api.Core.WebServices.AdministratorService), under the
 // service's namespace. The second group names operations that the pages call and that the service
-// gained later; ImportDataFromMimelio, ExecuteAbortedInstance, UpdateReceiveData and the two PDF responses it does not hold.
+// gained later; ImportDataFromMimelio, ExecuteAbortedInstance, UpdateReceiveData and GetEDocumentInstancePdfResponseAsBinary it does not hold.
 namespace eDocument.Server.Administrator.eDocument.Server.Services {
     
     public partial class AdministratorService {
