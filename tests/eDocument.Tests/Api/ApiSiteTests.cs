@@ -23,12 +23,7 @@ namespace eDocument.Tests.Api
         public ApiSiteTests()
         {
             var connectionString = StandIn.CreateDatabase("eDocument.sql", "dal.sql", "procedures/*.sql");
-            _site = new Site("eDocument.Api", "bin/eDocument.Api/Debug", null, config =>
-            {
-                config.Descendants("add").Single(e => (string)e.Attribute("name") == "eDocumentConnectionString").SetAttributeValue("connectionString", connectionString);
-                config.Descendants("add").Single(e => (string)e.Attribute("key") == "eDocument.Server.BaseFolder").SetAttributeValue("value", _files);
-                config.Descendants("add").Single(e => (string)e.Attribute("key") == "eDocument.Api.ModelKeyPath").SetAttributeValue("value", _files + "modelkey.xml");
-            }, "status");
+            _site = Site.Api(connectionString, _files);
         }
 
         public void Dispose()

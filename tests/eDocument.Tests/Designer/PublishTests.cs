@@ -25,12 +25,7 @@ namespace eDocument.Tests.Designer
 
         public PublishTests()
         {
-            _site = new Site("eDocument.Api", "bin/eDocument.Api/Debug", null, config =>
-            {
-                config.Descendants("add").Single(e => (string)e.Attribute("name") == "eDocumentConnectionString").SetAttributeValue("connectionString", _connectionString);
-                config.Descendants("add").Single(e => (string)e.Attribute("key") == "eDocument.Server.BaseFolder").SetAttributeValue("value", _files);
-                config.Descendants("add").Single(e => (string)e.Attribute("key") == "eDocument.Api.ModelKeyPath").SetAttributeValue("value", _files + "modelkey.xml");
-            }, "status");
+            _site = Site.Api(_connectionString, _files);
         }
 
         public void Dispose()

@@ -42,12 +42,7 @@ namespace eDocument.Tests.Vault
             Directory.CreateDirectory(_files + "AttachmentRepository");
             new FileSystemAttachmentRepository(_files + "AttachmentRepository/").SetBinary(_instance, "v1", new byte[] { 1, 2, 3 });
 
-            _api = new Site("eDocument.Api", "bin/eDocument.Api/Debug", null, config =>
-            {
-                config.Descendants("add").Single(e => (string)e.Attribute("name") == "eDocumentConnectionString").SetAttributeValue("connectionString", connectionString);
-                config.Descendants("add").Single(e => (string)e.Attribute("key") == "eDocument.Server.BaseFolder").SetAttributeValue("value", _files);
-                config.Descendants("add").Single(e => (string)e.Attribute("key") == "eDocument.Api.ModelKeyPath").SetAttributeValue("value", _files + "modelkey.xml");
-            }, "status");
+            _api = Site.Api(connectionString, _files);
         }
 
         public void Dispose()

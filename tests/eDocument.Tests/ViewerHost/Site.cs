@@ -76,6 +76,19 @@ namespace eDocument.Tests.ViewerHost
             get { lock (_output) return _output.ToString(); }
         }
 
+        /// <summary>The API's site on the given database, its files below the given folder; configure changes the rest.</summary>
+        public static Site Api(string connectionString, string files, Action<XDocument> configure = null)
+        {
+            return new Site("eDocument.Api", "bin/eDocument.Api/Debug", null, config =>
+            {
+                XElement Setting(string key) => config.Descendants("add").Single(e => (string)e.Attribute("key") == key);
+                config.Descendants("add").Single(e => (string)e.Attribute("name") == "eDocumentConnectionString").SetAttributeValue("connectionString", connectionString);
+                Setting("eDocument.Server.BaseFolder").SetAttributeValue("value", files);
+                Setting("eDocument.Api.ModelKeyPath").SetAttributeValue("value", files + "modelkey.xml");
+                configure?.Invoke(config);
+            }, "status");
+        }
+
         public static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);

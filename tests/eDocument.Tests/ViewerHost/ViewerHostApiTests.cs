@@ -28,15 +28,12 @@ namespace eDocument.Tests.ViewerHost
             var port = Site.FreePort();
             _origin = "http://127.0.0.1:" + port;
             var connectionString = StandIn.CreateDatabase("eDocument.sql", "dal.sql", "procedures/*.sql");
-            _api = new Site("eDocument.Api", "bin/eDocument.Api/Debug", null, config =>
+            _api = Site.Api(connectionString, _files, config =>
             {
                 XElement Setting(string key) => config.Descendants("add").Single(e => (string)e.Attribute("key") == key);
-                config.Descendants("add").Single(e => (string)e.Attribute("name") == "eDocumentConnectionString").SetAttributeValue("connectionString", connectionString);
-                Setting("eDocument.Server.BaseFolder").SetAttributeValue("value", _files);
-                Setting("eDocument.Api.ModelKeyPath").SetAttributeValue("value", _files + "modelkey.xml");
                 var origins = ((string)Setting("eDocument.Api.CorsOrigins").Attribute("value")).Split(',');
                 Setting("eDocument.Api.CorsOrigins").SetAttributeValue("value", string.Join(",", origins.Select(o => o == "http://127.0.0.1:8087" ? _origin : o)));
-            }, "status");
+            });
             _host = new Site("eDocument.Viewer.Host", "bin/eDocument.Viewer.Host/Debug", null,
                 config => config.Descendants("add").Single(e => (string)e.Attribute("key") == "eDocument.Api.Url").SetAttributeValue("value", _api.Url), "status", port);
         }
