@@ -24,6 +24,8 @@ namespace eDocument.Commands
 
         protected void LoadPath()
         {
+            // A path written with backslashes (forms\invoice.form) names the same file where the separator is '/'.
+            Path = Path.Replace('\\', System.IO.Path.DirectorySeparatorChar);
             // A relative path is resolved against the PowerShell session's current location, not
             // the process working directory.
             if (!System.IO.Path.IsPathRooted(Path)) Path = System.IO.Path.Combine(SessionState.Path.CurrentFileSystemLocation.Path, Path);
