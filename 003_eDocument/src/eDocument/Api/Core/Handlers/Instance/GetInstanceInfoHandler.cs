@@ -34,27 +34,8 @@ namespace eDocument.Api.Core.Handlers.Instance
             var username = apiUser.IdHashed;
             using (var db = _dbFactory.CreateDbContext())
             {
-                var query = from instance in db.Instances.AsNoTracking()
-                            join submitUser in db.SubmitUsers on instance.SubmitUserId equals submitUser.Id
-                            join customer in db.Customers on instance.CustomerId equals customer.Id
-                            join version in db.TemplateVersions on instance.TemplateVersionId equals version.Id
-                            join template in db.Templates on version.TemplateId equals template.Id
-                            join period in db.Periods on instance.PeriodId equals period.Id into periods
-                            from period in periods.DefaultIfEmpty()
-                            where instance.RefId == refId && customer.Username == customerUsername && submitUser.Username == username
-                                  && instance.IsSubmitted == submitted && !instance.IsDeleted
-                            select new GetInstancesHandler.ListInstance
-                            {
-                                Instance = instance,
-                                Customer = customer,
-                                Template = template,
-                                Period = period,
-                                NewestSubtask = (from task in db.InstanceTasks
-                                                 join taskUser in db.SubmitUsers on task.SubmitUserId equals taskUser.Id
-                                                 where task.RootInstanceId == instance.Id && taskUser.Username == username && !task.IsDeleted
-                                                 orderby task.CreatedOn descending
-                                                 select task).FirstOrDefault()
-                            };
+                var query = GetInstancesHandler.UserInstances(db, username)
+                    .Where(i => i.Instance.RefId == refId && i.Customer.Username == customerUsername && i.Instance.IsSubmitted == submitted);
                 var found = await query.FirstOrDefaultAsync().ConfigureAwait(false);
                 if (found == null) return new Result<JObject>(HttpStatusCode.NotFound, $"Instance '{refId}' not found");
                 return new Result<JObject>(GetInstancesHandler.GetInstanceJson(found, culture, _templateNameRepository));

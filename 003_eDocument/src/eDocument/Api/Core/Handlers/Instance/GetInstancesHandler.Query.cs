@@ -15,8 +15,16 @@ namespace eDocument.Api.Core.Handlers.Instance
         private async Task<List<ListInstance>> GetInstancesHelperAsync(string username)
         {
             using (var db = _dbFactory.CreateDbContext())
-            {
-                var query = from instance in db.Instances.AsNoTracking()
+                return await UserInstances(db, username).OrderByDescending(i => i.Instance.CreatedOn).ToListAsync().ConfigureAwait(false);
+        }
+
+        /// <summary>
+        /// The user's instances that are not deleted, each with its customer, template, period and
+        /// the user's newest task on it (GetInstanceInfoHandler narrows it to one).
+        /// </summary>
+        internal static IQueryable<ListInstance> UserInstances(PriroroContext db, string username)
+        {
+            return from instance in db.Instances.AsNoTracking()
                             join submitUser in db.SubmitUsers on instance.SubmitUserId equals submitUser.Id
                             join customer in db.Customers on instance.CustomerId equals customer.Id
                             join version in db.TemplateVersions on instance.TemplateVersionId equals version.Id
@@ -24,7 +32,6 @@ namespace eDocument.Api.Core.Handlers.Instance
                             join period in db.Periods on instance.PeriodId equals period.Id into periods
                             from period in periods.DefaultIfEmpty()
                             where submitUser.Username == username && !instance.IsDeleted
-                            orderby instance.CreatedOn descending
                             select new ListInstance
                             {
                                 Instance = instance,
@@ -37,8 +44,6 @@ namespace eDocument.Api.Core.Handlers.Instance
                                                  orderby task.CreatedOn descending
                                                  select task).FirstOrDefault()
                             };
-                return await query.ToListAsync().ConfigureAwait(false);
-            }
         }
     }
 }
