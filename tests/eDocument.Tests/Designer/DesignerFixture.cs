@@ -1,12 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using eDocument.Designer;
 using eDocument.Designer.Model;
+using eDocument.Tests.SqlServer;
 using Xunit;
 
 namespace eDocument.Tests.Designer
@@ -14,13 +17,15 @@ namespace eDocument.Tests.Designer
     /// <summary>
     /// Runs the designer's main window on a thread of its own, on an X display of its own (Xvfb)
     /// when none is set, so the tests run headless. A modal window that a job opens (a message box)
-    /// is closed and its text kept, so a test fails on it instead of hanging.
+    /// is closed and its text kept, so a test fails on it instead of hanging. The window runs in the culture that README's
+    /// start command gives the program under Mono (its <c>LC_ALL=ll_CC…</c>), whatever the machine's own LANG.
     /// </summary>
     public sealed class DesignerFixture : IDisposable
     {
         private readonly Process xvfb;
         private readonly Thread ui;
         private readonly List<string> closedWindows = new List<string>();
+        private readonly CultureInfo culture;
 
         public DesignerFixture()
         {
@@ -35,12 +40,16 @@ namespace eDocument.Tests.Designer
             Folder = Path.Combine(Path.GetTempPath(), "designer-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Folder);
 
+            var start = File.ReadLines(Path.Combine(StandIn.Root, "README.md")).First(line => line.Contains("eDocument.Designer.exe"));
+            culture = new CultureInfo(Regex.Match(start, @"LC_ALL=([A-Za-z_]*)").Groups[1].Value.Replace('_', '-'));
+
             var ready = new ManualResetEventSlim();
             Exception failure = null;
             ui = new Thread(() =>
             {
                 try
                 {
+                    Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = culture;
                     MainForm = new MainForm();
                     var closer = new System.Windows.Forms.Timer { Interval = 250 };
                     closer.Tick += (sender, e) => CloseModalWindows();
@@ -81,12 +90,17 @@ namespace eDocument.Tests.Designer
 
         public void Ui(Action action)
         {
-            MainForm.Invoke(action);
+            Ui<object>(() => { action(); return null; });
         }
 
+        /// <summary>Runs the function on the window's thread, in its culture (Invoke brings the caller's along).</summary>
         public T Ui<T>(Func<T> function)
         {
-            return (T)MainForm.Invoke(function);
+            return (T)MainForm.Invoke((Func<T>)(() =>
+            {
+                Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = culture;
+                return function();
+            }));
         }
 
         /// <summary>Starts a new form in the designer, leaving the one before unsaved.</summary>

@@ -30,7 +30,7 @@ namespace eDocument.Tests.Designer
         }
 
         /// <summary>Drops a tool box entry on a page, as the tool box's drag does.</summary>
-        private static void Drop(SectionView page, System.Type coreType, string caption)
+        internal static void Drop(SectionView page, System.Type coreType, string caption)
         {
             Drop(page, new DesignerNode(coreType, caption, null, caption));
         }
@@ -53,7 +53,7 @@ namespace eDocument.Tests.Designer
             return toolBox.Nodes.Cast<DesignerNode>().SelectMany(group => group.Nodes.Cast<DesignerNode>()).First(node => node.Text == text);
         }
 
-        private static SectionView FirstPage()
+        internal static SectionView FirstPage()
         {
             return FormManager.Instance.Document.SelectedPath.Controls.OfType<SectionView>().First();
         }

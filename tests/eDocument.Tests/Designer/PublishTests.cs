@@ -1,30 +1,35 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Runtime.Serialization.Formatters.Binary;
-using System.Xml.Linq;
+using eDocument.Designer;
+using eDocument.Designer.Dialogs;
+using eDocument.Designer.Model;
 using eDocument.Designer.Service;
 using eDocument.Tests.SqlServer;
-using eDocument.Tests.Viewer;
 using eDocument.Tests.ViewerHost;
 using Xunit;
 using static eDocument.Tests.ServerSite.ServerSite;
+using CoreTextBox = eDocument.Controls.TextBox;
 
 namespace eDocument.Tests.Designer
 {
     /// <summary>
-    /// The designer's publishing client (eDocumentServer and its DesignerService proxy) against the REST API's
-    /// Services/DesignerService.asmx as served (sites/eDocument.Api, a fresh database of the SQL Server stand-in),
-    /// with the requests the publish dialogs fill.
+    /// Publishing a form made in the designer (as README starts it, see DesignerFixture) through its client (eDocumentServer
+    /// and its DesignerService proxy) to the REST API's Services/DesignerService.asmx as served (sites/eDocument.Api, a fresh
+    /// database of the SQL Server stand-in), with the requests the publish dialogs fill.
     /// </summary>
+    [Collection("Designer")]
     public class PublishTests : IDisposable
     {
+        private readonly DesignerFixture _designer;
         private readonly string _files = Path.Combine(Path.GetTempPath(), "designer-publish-" + Guid.NewGuid().ToString("N")) + "/";
         private readonly string _connectionString = StandIn.CreateDatabase("eDocument.sql", "dal.sql", "procedures/*.sql");
         private readonly Site _site;
 
-        public PublishTests()
+        public PublishTests(DesignerFixture designer)
         {
+            _designer = designer;
             _site = Site.Api(_connectionString, _files);
         }
 
@@ -34,19 +39,27 @@ namespace eDocument.Tests.Designer
             if (Directory.Exists(_files)) Directory.Delete(_files, true);
         }
 
-        private static T WithForm<T>(T request) where T : PublishVersionRequest
+        /// <summary>The request as the publish dialogs fill it from the designer's form (its document and languages).</summary>
+        private T WithForm<T>(T request) where T : PublishVersionRequest
         {
-            using (var stream = new MemoryStream())
-            {
-                new BinaryFormatter().Serialize(stream, ViewerModelTests.SmallForm());
-                request.Document = stream.ToArray();
-            }
+            Assert.True(_designer.Ui(() => PublishVersionDialog.FillVersion(request)));
             return request;
         }
 
         [Fact]
         public void A_form_is_published_as_a_new_template_then_as_its_next_version_and_a_wrong_password_is_refused()
         {
+            string file = Path.Combine(_designer.Folder, "soknad.jdoc");
+            _designer.NewDocument();
+            _designer.Ui(() =>
+            {
+                FormManagerTests.Drop(FormManagerTests.FirstPage(), typeof(CoreTextBox), "Etternavn");
+                FormManager.Instance.DocumentFileName = file;
+                Assert.True(FormManager.Instance.SaveDocument());
+                FormManager.Instance.CoreDocument = null;
+                FormManager.Instance.OpenDocument(file);
+                Assert.True(FormManager.Instance.CreateNewLanguage(new CultureInfoWrapper(new CultureInfo("nn-NO"))));
+            });
             AddCustomer(_connectionString, "designkunde", "Designkunden", "hemmelig");
             var server = new eDocumentServer(_site.Url + "Services/DesignerService.asmx", "designkunde", "hemmelig");
             server.Connect();
@@ -63,6 +76,7 @@ namespace eDocument.Tests.Designer
             eDocumentServer.Check(version);
 
             Assert.Equal((1, 2), (template.VersionNumber, version.VersionNumber));
+            Assert.Equal(2, Directory.GetFiles(_files + "Resource", "*_nb-NO.resx").Length);
             Assert.Equal(version.VersionId, Scalar(_connectionString, "SELECT [CurrentEDocumentTemplateVersionID] FROM [dbo].[eDocumentTemplate] WHERE [FormID] = 'soknad'"));
             Assert.Equal("Skjema", Scalar(_connectionString, "SELECT c.[Caption] FROM [dbo].[eDocumentTemplateCategory] c JOIN [dbo].[eDocumentTemplateOnEDocumentTemplateCategory] t ON t.[eDocumentTemplateCategoryID] = c.[eDocumentTemplateCategoryID]"));
             Assert.Contains(server.CreateService().GetTemplates(server.Prepare(new GetTemplatesRequest { SkipSubscribedTemplates = true }, customer)).Templates, t => t.eDocumentTemplateID == template.TemplateId);
