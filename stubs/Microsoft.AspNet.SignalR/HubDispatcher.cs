@@ -25,7 +25,11 @@ namespace Microsoft.AspNet.SignalR
             Connections.Disconnected = (connection, stopCalled) =>
             {
                 foreach (var hub in connection.Hubs)
-                    RunEvent(hub, connection.Id, null, h => h.OnDisconnected(stopCalled)).Wait();
+                {
+                    // As the server does, a hub's failing disconnect is logged and ends neither the others nor the process.
+                    try { RunEvent(hub, connection.Id, null, h => h.OnDisconnected(stopCalled)).Wait(); }
+                    catch (Exception e) { Console.Error.WriteLine("SignalR: " + hub + ".OnDisconnected of " + connection.Id + " failed: " + (e is AggregateException ? e.InnerException : e)); }
+                }
             };
         }
 
@@ -143,7 +147,7 @@ namespace Microsoft.AspNet.SignalR
                 case "send":
                     if (connection == null) return new JObject { ["E"] = "The connection is not active." };
                     connection.LastSeen = DateTime.UtcNow;
-                    return await Invoke(JObject.Parse(http.Request.Form["data"]), connectionId, request);
+                    return await Invoke(JObject.Parse(http.Request.Form["data"] ?? DataOfBody(http.Request)), connectionId, request);
                 default: // poll, reconnect
                     if (connection == null)
                     {
@@ -163,6 +167,16 @@ namespace Microsoft.AspNet.SignalR
                         connection.LastSeen = DateTime.UtcNow;
                     }
             }
+        }
+
+        /// <summary>
+        /// The "data" of a send posted without a form's Content-Type (as the .NET client does): the body read as one.
+        /// </summary>
+        private static string DataOfBody(HttpRequestBase request)
+        {
+            request.InputStream.Position = 0;
+            using (var reader = new System.IO.StreamReader(request.InputStream))
+                return HttpUtility.ParseQueryString(reader.ReadToEnd())["data"];
         }
 
         private static IHub CreateHub(string hubName, string connectionId, IRequest request)

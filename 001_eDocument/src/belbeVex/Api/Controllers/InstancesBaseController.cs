@@ -629,7 +629,7 @@ namespace eDocument.Api.Controllers
             InvokeStartEvent(newHelper2Response.form, newHelper2Response.model, apiUser);
 
             Log.Debug($"New() json-serialized model '{newHelper2Response.model.ReferenceNumber}' using endpoint: '{newHelper2Response.currentEndpointName}'");
-            JObject jsonResult = newHelper2Response.model.JsonSerialize(newHelper2Response.form, _privateKey, _debug, false);
+            JObject jsonResult = newHelper2Response.model.JsonSerialize(newHelper2Response.form, _privateKey, _debug);
 
             // Set or create autosaveID for new forms
             AutosaveStorage.Initialize(customerUsername, apiUser?.IdHashed, newHelper2Response.model.AutosaveId, null, true);

@@ -22,7 +22,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
         private static readonly ILog Log;
 
         public const string SessionDurationMinutes = "sessionDurationMinutes";
-        const int DefaultSessionDurationMinutes = 60;
+        internal const int DefaultSessionDurationMinutes = 60;
 
 
         static LockHandler()

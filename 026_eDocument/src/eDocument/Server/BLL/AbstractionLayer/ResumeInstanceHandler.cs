@@ -195,6 +195,10 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
             Response.FormId = _template.FormId;
 
+            // The lock asked for is held by the resuming user; held by another, the model opens read-only.
+            if (request.GetLock && !LockHandler.GetLock(_instanceRow.Id, request.AdminUserId?.ToString() ?? request.SubmitUser?.Username, request.SessionDurationMinutes ?? LockHandler.DefaultSessionDurationMinutes))
+                _model.IsReadOnly = true;
+
             bool vaultAdditionalmodule = !string.IsNullOrWhiteSpace(Consumer.AdditionalModules) && Consumer.AdditionalModules.Contains("priroro-vault");
 
             // With the priroro-vault module the model is returned even after a failure, so callers
