@@ -37,7 +37,7 @@ namespace eDocument.Tests.Integrations
         // The register's web services on 127.0.0.1 over HTTPS (the jobs' binding asks for transport
         // security with Basic auth): a 401 with a Basic challenge to a request without credentials,
         // to one with them the SOAP body the test gives for the service's path and the request.
-        private sealed class RegisterStandIn
+        internal sealed class RegisterStandIn
         {
             private readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 0);
             private readonly X509Certificate2 _certificate = SelfSigned();
@@ -113,7 +113,7 @@ namespace eDocument.Tests.Integrations
                 stream.Flush();
             }
 
-            private static X509Certificate2 SelfSigned()
+            internal static X509Certificate2 SelfSigned()
             {
                 var random = new SecureRandom();
                 var generator = new RsaKeyPairGenerator();
