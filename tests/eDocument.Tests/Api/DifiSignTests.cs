@@ -29,7 +29,7 @@ namespace eDocument.Tests.Api
         private string Config()
         {
             var path = _folder.TrimEnd('/') + ".config";
-            File.WriteAllText(path, "<configuration><appSettings><add key='eDocument.Server.BaseFolder' value='" + _folder + "'/></appSettings><connectionStrings><add name='eDocumentConnectionString' providerName='System.Data.SqlClient' connectionString='" + _connectionString + "'/></connectionStrings></configuration>");
+            File.WriteAllText(path, "<configuration><appSettings><add key='eDocument.Server.BaseFolder' value='" + _folder + "'/><add key='eDocument.Api.ModelKeyPath' value='" + _folder + "modelkey.xml'/></appSettings><connectionStrings><add name='eDocumentConnectionString' providerName='System.Data.SqlClient' connectionString='" + _connectionString + "'/></connectionStrings></configuration>");
             return path;
         }
 
