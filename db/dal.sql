@@ -8,6 +8,7 @@
 ALTER TABLE [dbo].[eDocumentInstance] ADD [Binary] [varbinary](max) NULL, [Hash] [nvarchar](max) NULL
 ALTER TABLE [dbo].[eDocumentTemplateVersion] ADD [Binary] [varbinary](max) NULL
 ALTER TABLE [dbo].[eDocumentPreview] ADD [Binary] [varbinary](max) NULL
+ALTER TABLE [dbo].[Xsl] ADD [Binary] [varbinary](max) NULL
 ALTER TABLE [dbo].[eDocumentTemplate] ADD [SecurityLevel] [int] NULL, [ParentTemplateId] [uniqueidentifier] NULL, [DeviceId] [uniqueidentifier] NULL
 ALTER TABLE [dbo].[eDocumentTemplate] ADD [ShortName] [nvarchar](200) NULL, [SignMode] [int] NOT NULL DEFAULT 0, [SignObject] [int] NOT NULL DEFAULT 0,
     [ForwardValidationMode] [int] NOT NULL DEFAULT 0, [BackwardValidationMode] [int] NOT NULL DEFAULT 0
@@ -196,6 +197,13 @@ FROM dbo.eDocumentInstance AS i
     INNER JOIN dbo.eDocumentTemplate AS t ON t.eDocumentTemplateID = v.eDocumentTemplateID
     LEFT OUTER JOIN dbo.Consumer AS c ON c.ConsumerID = i.SubmittedByConsumerID
 WHERE i.IsSubmitted = 1 AND NOT EXISTS (SELECT * FROM dbo.ExecutedProcess AS e WHERE e.eDocumentInstanceID = i.eDocumentInstanceId)
+GO
+-- The statistics' instances whose process was aborted or never ran.
+CREATE VIEW [dbo].[InstanceWithAbortedOrNoProcess] AS
+SELECT i.eDocumentInstanceId AS eDocumentInstanceID
+FROM dbo.eDocumentInstance AS i
+WHERE EXISTS (SELECT * FROM dbo.AbortedProcess AS a WHERE a.eDocumentInstanceID = i.eDocumentInstanceId)
+    OR NOT EXISTS (SELECT * FROM dbo.ExecutedProcess AS e WHERE e.eDocumentInstanceID = i.eDocumentInstanceId)
 GO
 CREATE VIEW [dbo].[SearchInstanceListItem] AS
 SELECT i.eDocumentInstanceId AS eDocumentInstanceID, i.IsSubmitted, i.IsSaved, i.SubmittedOn, i.SavedOn, i.CreatedOn,

@@ -111,7 +111,7 @@ namespace Brevity
         /// <summary>string.Format with the current culture.</summary>
         public static string FormatWith(this string format, params object[] args)
         {
-            return String.Format(CultureInfo.CurrentCulture, format, args);
+            return String.Format(CultureInfo.CurrentCulture, format, args ?? new object[0]);
         }
     }
 

@@ -1094,6 +1094,7 @@ namespace eDocument.Server {
             row.ConsumerID = consumerID;
             row.SubmitUserID = Guid.NewGuid();
             row.CreatedOn = DateTime.Now;
+            ds.SubmitUser.AddSubmitUserRow(row);
 
             BLL.SubmitUser BLL = new eDocument.Server.BLL.SubmitUser();
             BLL.Update(ds);

@@ -47,7 +47,7 @@ namespace eDocument.Server
         }
 
         /// <summary>
-        /// The settings: the server's settings object is the one the statistics DAL reads through
+        /// The settings: the server's settings object is the one read through
         /// ServerConfigurationSettings.Instance; they are logged and checked.
         /// </summary>
         public static void Step1()

@@ -37,7 +37,7 @@ namespace eDocument.Server.BLL
 			foreach (eDocumentDataSet.eDocumentInstanceRow row in ds.eDocumentInstance)
 			{
 				XmlElement child = edi.GetXmlElement(row.eDocumentInstanceID);
-				element.AppendChild(child);
+				element.AppendChild(doc.ImportNode(child, true));
 			}
 
 			doc.AppendChild(element);

@@ -16,8 +16,8 @@ namespace eDocument.Server.Common
 	public class ServerConfigurationSettings : IConfigurationSettings, IJwtConfigurationSettings
 	{
 		/// <summary>
-		/// The settings for code that has no container at hand (the statistics DAL); every value
-		/// is read from appSettings, so this instance reads the same as any other.
+		/// The settings for code that has no container at hand (the template repository's licence
+		/// check); every value is read from appSettings, so this instance reads the same as any other.
 		/// </summary>
 		public static IConfigurationSettings Instance = new ServerConfigurationSettings();
 

@@ -313,7 +313,7 @@ namespace eDocument.Api.Core.WebServices
         }
 
         [WebMethod]
-        public async Task CancelAbortedProcessAndExecuteOther(Guid[] abortedProcessID, Guid newProcessID)
+        public void CancelAbortedProcessAndExecuteOther(Guid[] abortedProcessID, Guid newProcessID)
         {
             foreach (var id in abortedProcessID)
             {
@@ -322,7 +322,7 @@ namespace eDocument.Api.Core.WebServices
                     using (var db = new PriroroContext())
                     {
                         var abortedProcess = db.AbortedProcesses.Single(x => x.Id == id);
-                        await ExecuteProcessOnInstanceByInstanceIDAndProcessID(abortedProcess.InstanceId, newProcessID).ConfigureAwait(false);
+                        ExecuteProcessOnInstanceByInstanceIDAndProcessID(abortedProcess.InstanceId, newProcessID);
                         db.AbortedProcesses.Remove(abortedProcess);
                         db.SaveChanges();
                     }
@@ -347,7 +347,7 @@ namespace eDocument.Api.Core.WebServices
         /// <param name="belbeVexInstanceID"></param>
         /// <param name="processID"></param>
         [WebMethod]
-        public async Task ExecuteProcessOnInstanceByInstanceIDAndProcessID(Guid eDocumentInstanceID, Guid processID)
+        public void ExecuteProcessOnInstanceByInstanceIDAndProcessID(Guid eDocumentInstanceID, Guid processID)
         {
             eDocument.Model.Instance instance = ScopedServicgalneLin.Resolve<InstanceRepository>().GetByInstanceId(eDocumentInstanceID);
             
@@ -357,7 +357,7 @@ namespace eDocument.Api.Core.WebServices
             using (var scope = ScopedServicgalneLin.BeginLifetimeScope())
             {
                 var processHandler = scope.Resolve<ProcessHandler>();
-                await processHandler.Process(request).ConfigureAwait(false);
+                processHandler.Process(request).GetAwaiter().GetResult();
             }
         }
 

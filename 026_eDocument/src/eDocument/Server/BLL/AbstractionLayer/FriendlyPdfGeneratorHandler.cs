@@ -34,7 +34,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
             if (culture == null)
             {
-                JObject consumerJsonProperties = JObject.Parse(request.Consumer.JsonProperties);
+                JObject consumerJsonProperties = JObject.Parse(request.Consumer.JsonProperties ?? "{}");
                 if (consumerJsonProperties["standardCulture"] != null)
                     culture = consumerJsonProperties["standardCulture"].ToString();
 

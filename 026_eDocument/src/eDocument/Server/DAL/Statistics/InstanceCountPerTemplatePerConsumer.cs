@@ -151,7 +151,7 @@ namespace eDocument.Server.DAL.Statistics
             SqlConnection connection = null;
             try
             {
-                connection = new SqlConnection(ServerConfigurationSettings.Instance.DatabaseConnectionString);
+                connection = new SqlConnection(ConfigurationSettings.Instance.DatabaseConnectionString);
                 using (connection)
                 {
                     //-- Connect to database.
