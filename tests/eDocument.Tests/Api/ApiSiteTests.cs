@@ -19,10 +19,11 @@ namespace eDocument.Tests.Api
     {
         private readonly string _files = Path.Combine(Path.GetTempPath(), "api-site-" + Guid.NewGuid().ToString("N")) + "/";
         private readonly Site _site;
+        private readonly string _connectionString;
 
         public ApiSiteTests()
         {
-            var connectionString = StandIn.CreateDatabase("eDocument.sql", "dal.sql", "procedures/*.sql");
+            var connectionString = _connectionString = StandIn.CreateDatabase("eDocument.sql", "dal.sql", "procedures/*.sql");
             _site = Site.Api(connectionString, _files);
         }
 
@@ -61,6 +62,37 @@ namespace eDocument.Tests.Api
             var request = new HttpRequestMessage(HttpMethod.Post, download) { Content = new StringContent("") };
             request.Headers.Add("X-priroro-apiToken", Guid.NewGuid().ToString());
             Assert.Equal(HttpStatusCode.Unauthorized, _site.Http.SendAsync(request).Result.StatusCode);
+        }
+
+        [Fact]
+        public void The_statistics_count_a_customers_submitted_executed_and_aborted_instances_and_refuse_a_wrong_password()
+        {
+            var customer = ServerSite.ServerSite.AddCustomer(_connectionString, "statistikk", "Statistikken", "hemmelig");
+            Guid template = Guid.NewGuid(), version = Guid.NewGuid(), executed = Guid.NewGuid(), aborted = Guid.NewGuid();
+            using (var db = new eDocument.Model.DefaultDbFactory(_connectionString).CreateDbContext())
+            {
+                db.Templates.Add(new eDocument.Model.Template { Id = template, Name = "Søknad", FormId = "SOKNAD", CustomerId = customer, CreatedOn = DateTime.Now });
+                db.TemplateVersions.Add(new eDocument.Model.TemplateVersion { Id = version, TemplateId = template, CreatedOn = DateTime.Now, Version = 1 });
+                foreach (var id in new[] { executed, aborted })
+                    db.Instances.Add(new eDocument.Model.Instance { Id = id, TemplateVersionId = version, CustomerId = customer, RefId = id.ToString("N").Substring(0, 6), IsSubmitted = true, CreatedOn = DateTime.Now, SubmittedOn = DateTime.Now });
+                db.ExecutedProcess.Add(new eDocument.Model.ExecutedProcess { Id = Guid.NewGuid(), InstanceId = executed, ProcessId = Guid.NewGuid(), InvokerCustomerId = customer, ProcessOwnerCustomerId = customer,
+                    StartedOn = DateTime.Now, EndedOn = DateTime.Now, ResponseItemLoadingStartedOn = DateTime.Now, ResponseItemLoadingEndedOn = DateTime.Now, ActionExecutionStartedOn = DateTime.Now, ActionExecutionEndedOn = DateTime.Now });
+                db.AbortedProcesses.Add(new eDocument.Model.AbortedProcess { Id = Guid.NewGuid(), InstanceId = aborted, ProcessId = Guid.NewGuid(), InvokerCustomerId = customer, CustomerId = customer, AbortedOn = DateTime.Now });
+                db.SaveChanges();
+            }
+            var service = new global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService { Url = _site.Url + "Services/AdministratorService.asmx" };
+            Func<string, global::eDocument.Server.Administrator.eDocument.Server.Services.GetStatInstanceCountResponse> count = password => service.GetStatInstanceCount(
+                new global::eDocument.Server.Administrator.eDocument.Server.Services.GetStatInstanceCountRequest
+                {
+                    Credentials = new global::eDocument.Server.Administrator.eDocument.Server.Services.Credentials { Username = "statistikk", Password = password },
+                    FilterCriteria = new global::eDocument.Server.Administrator.eDocument.Server.Services.FilterCriteria { StartDate = DateTime.Today.AddDays(-1), EndDate = DateTime.Today.AddDays(1) }
+                });
+
+            var counted = count("hemmelig");
+            Assert.True(counted.IsSuccess, counted.Message + "\n" + _site.Output);
+            var row = counted.SubmittedCountPerTemplate.Single();
+            Assert.Equal(("SOKNAD", 2, 1, 1), (row.TemplateFormID, row.SubmittedCount, row.ExecutedCount, row.AbortedCount));
+            Assert.False(count("feil").IsSuccess);
         }
     }
 }

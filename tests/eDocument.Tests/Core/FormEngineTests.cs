@@ -120,7 +120,7 @@ namespace eDocument.Tests.Core
 
         // The PDF generators read their fonts from SystemRoot's fonts folder (arial.ttf ...): one
         // made here from the installed DejaVu fonts.
-        private static void UseFontFolder()
+        internal static void UseFontFolder()
         {
             var root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "edocument-fonts");
             var fonts = Directory.CreateDirectory(System.IO.Path.Combine(root, "fonts")).FullName;

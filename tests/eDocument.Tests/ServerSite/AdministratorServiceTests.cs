@@ -1,11 +1,13 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Web.Services.Protocols;
 using System.Xml;
 using eDocument.Controls;
 using eDocument.Core.Fluent;
 using eDocument.Model;
+using eDocument.Core.Model;
 using Xunit;
 using Assert = Xunit.Assert;
 using TextBox = eDocument.Controls.TextBox;
@@ -98,6 +100,123 @@ namespace eDocument.Tests.ServerSite
             Assert.NotNull(document);
             Assert.Equal("unbounded", document.Attributes["maxOccurs"].Value);
             Assert.NotNull(document.SelectSingleNode(".//xs:element[@name='name']", ns));
+        }
+
+        private AdminProxy.AdministratorService Service() => new AdminProxy.AdministratorService { Url = _site.Url + "Services/AdministratorService.asmx" };
+
+        /// <summary>A consumer saved through Update, as the administrator's pages make one (no JSON properties).</summary>
+        private Guid SaveConsumer(string name, Guid? createdBy = null, string postUrl = null)
+        {
+            var ds = new AdminProxy.eDocumentDataSet();
+            var row = ds.Consumer.NewConsumerRow();
+            row.ConsumerID = Guid.NewGuid();
+            row.Username = row.ConsumerID.ToString("N");
+            row.Password = "hemmelig";
+            row.Name = name;
+            row.CreatedOn = DateTime.Now;
+            row.IsTest = false;
+            row.InstallationTypeCode = 0;
+            if (createdBy != null) row.CreatedByConsumerID = createdBy.Value;
+            if (postUrl != null) row.HttpPostUrl = postUrl;
+            ds.Consumer.AddConsumerRow(row);
+            Service().Update(ds);
+            return row.ConsumerID;
+        }
+
+        [Fact]
+        public void Consumers_saved_by_Update_are_found_by_part_of_their_name_and_only_those_with_a_post_url_are_asked_for_their_version()
+        {
+            var parent = SaveConsumer("Vestland fylke");
+            SaveConsumer("Vestland skole", parent);
+            SaveConsumer("Vestland sykehus", parent, "http://127.0.0.1:1/");
+            var service = Service();
+
+            Assert.Equal(new[] { "Vestland fylke", "Vestland skole", "Vestland sykehus" }, service.GetConsumerByName("Vestland").Consumer.Select(c => c.Name).OrderBy(n => n).ToArray());
+            Assert.Empty(service.GetConsumerByName("Nordland").Consumer);
+            var asked = service.GetConsumerWithPostUrl(parent);
+            Assert.Empty(asked.Success ?? new AdminProxy.ConsumerWithPostUrl[0]);
+            Assert.Equal(new[] { "Vestland sykehus" }, asked.Failures.Select(c => c.Name).ToArray());
+        }
+
+        [Fact]
+        public void An_xsl_uploaded_by_Update_is_read_back_and_an_unknown_one_is_refused()
+        {
+            const string xsl = "<xsl:stylesheet version=\"1.0\" xmlns:xsl=\"http://www.w3.org/1999/XSL/Transform\"><xsl:template match=\"/\"><kvittering /></xsl:template></xsl:stylesheet>";
+            var ds = new AdminProxy.eDocumentDataSet();
+            var row = ds.Xsl.NewXslRow();
+            row.XslID = Guid.NewGuid();
+            row.Name = "Kvittering";
+            row.ConsumerID = _site.AddCustomer("xslkunde", "Xslkunden", "hemmelig");
+            row.CreatedOn = DateTime.Now;
+            row.Binary = Encoding.UTF8.GetBytes(xsl);
+            ds.Xsl.AddXslRow(row);
+            var service = Service();
+
+            service.Update(ds);
+
+            Assert.Equal(xsl, service.GetXslFileAsString(row.XslID));
+            Assert.Throws<SoapException>(() => service.GetXslFileAsString(Guid.NewGuid()));
+        }
+
+        /// <summary>Submitted instances of a one-field form's version, each with its stored answer.</summary>
+        private (Guid Version, Guid[] Instances) SubmittedInstances(Guid customer, params string[] names)
+        {
+            priroRo form;
+            TextBox name;
+            new FormBuilder(FormBuilder.ModelIdentifier.FieldName).Form(out form).Page("person", "Person").Field("name", out name);
+            Guid template = Guid.NewGuid(), version = Guid.NewGuid();
+            var instances = names.Select(n => Guid.NewGuid()).ToArray();
+            File.WriteAllBytes(Path.Combine(Directory.CreateDirectory(Path.Combine(_site.DataFolder, "eDocumentTemplateVersion")).FullName, version.ToString()), form.BinarySerialize());
+            var models = Directory.CreateDirectory(Path.Combine(_site.DataFolder, "CoreModel")).FullName;
+            using (var db = new DefaultDbFactory(_site.ConnectionString).CreateDbContext())
+            {
+                db.Templates.Add(new Template { Id = template, Name = "Skjema", FormId = "SKJEMA-" + version.ToString("N"), CustomerId = customer, CurrentVersionId = version, CreatedOn = DateTime.Now, IsPublished = true });
+                db.TemplateVersions.Add(new TemplateVersion { Id = version, TemplateId = template, CreatedOn = DateTime.Now, Version = 1 });
+                for (int i = 0; i < names.Length; i++)
+                {
+                    db.Instances.Add(new Instance { Id = instances[i], TemplateVersionId = version, CustomerId = customer, RefId = "R" + i + version.ToString("N").Substring(0, 5), IsSubmitted = true, CreatedOn = DateTime.Now, SubmittedOn = DateTime.Now });
+                    File.WriteAllText(Path.Combine(models, instances[i].ToString()), new ModelBuilder().SetValue(name, names[i]).Model.ExtractXml(false, false, false).OuterXml);
+                }
+                db.SaveChanges();
+            }
+            return (version, instances);
+        }
+
+        [Fact]
+        public void The_aggregated_xml_holds_each_submitted_instance_and_a_consumer_without_json_properties_gets_its_friendly_pdf()
+        {
+            var consumer = SaveConsumer("Pdfkunden");
+            var (version, instances) = SubmittedInstances(consumer, "Kari", "Ola");
+            var service = Service();
+
+            var xml = new XmlDocument();
+            xml.LoadXml(service.GetAggregatedXmlResponseAsString(version));
+            Assert.Equal(new[] { "Kari", "Ola" }, xml.DocumentElement.SelectNodes("//*[local-name()='name']").Cast<XmlNode>().Select(n => n.InnerText).OrderBy(n => n).ToArray());
+
+            var pdf = service.GetEDocumentInstanceFriendlyPdfResponseAsBinary(instances[0]);
+            Assert.Equal("%PDF", Encoding.ASCII.GetString(pdf, 0, 4));
+            Assert.Null(service.GetEDocumentInstanceFriendlyPdfResponseAsBinary(Guid.NewGuid()));
+        }
+
+        [Fact]
+        public void A_process_run_on_an_instance_answers_with_the_run_recorded_and_one_on_an_unknown_instance_is_refused()
+        {
+            var consumer = _site.AddCustomer("proseskunde", "Prosesskunden", "hemmelig");
+            var (_, instances) = SubmittedInstances(consumer, "Kari");
+            var process = new eDocument.Model.Process("Tom prosess", consumer);
+            using (var db = new DefaultDbFactory(_site.ConnectionString).CreateDbContext())
+            {
+                db.Processes.Add(process);
+                db.SaveChanges();
+            }
+            var service = Service();
+
+            service.ExecuteProcessOnInstanceByInstanceIDAndProcessID(instances[0], process.Id);
+
+            // A process without actions runs to its abort, which is stored for the administrator to see.
+            Assert.Contains("No actions registered for process Tom prosess", (string)_site.Scalar("SELECT [Description] FROM [dbo].[AbortedProcess] WHERE [eDocumentInstanceID] = @id", ("@id", instances[0])));
+            var refused = Assert.Throws<SoapException>(() => service.ExecuteProcessOnInstanceByInstanceIDAndProcessID(Guid.NewGuid(), process.Id));
+            Assert.Contains("Parameter name: instance", refused.Message);
         }
     }
 }

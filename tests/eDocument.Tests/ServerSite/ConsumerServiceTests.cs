@@ -74,5 +74,16 @@ namespace eDocument.Tests.ServerSite
 
             Assert.Equal(new[] { "Bygg", "Skoler" }, ds.eDocumentTemplateCategory.Select(c => c.Caption).ToArray());
         }
+
+        [Fact]
+        public void CreateSubmitUser_stores_the_user_for_its_consumer()
+        {
+            var consumer = _site.AddCustomer("brukerkunde", "Brukerkunden", "hemmelig");
+            var service = new ConsumerProxy.ConsumerService { Url = _site.Url + "Services/ConsumerService.asmx" };
+
+            service.CreateSubmitUser("per", "", consumer);
+
+            Assert.Equal(consumer, _site.Scalar("SELECT [ConsumerID] FROM [dbo].[SubmitUser] WHERE [Username] = @name", ("@name", "per")));
+        }
     }
 }

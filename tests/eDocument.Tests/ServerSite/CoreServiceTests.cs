@@ -64,5 +64,29 @@ namespace eDocument.Tests.ServerSite
             Assert.Equal("instance_not_found", set.ErrorResource);
             Assert.Equal(string.Empty, Convert.ToString(_site.Scalar("SELECT [ExternalReferenceID] FROM [dbo].[eDocumentInstance] WHERE [eDocumentInstanceID] = @id", ("@id", instance))));
         }
+
+        [Fact]
+        public void A_submit_users_instances_are_read_and_deleting_an_unknown_instance_is_refused_with_its_message()
+        {
+            var customer = _site.AddCustomer("listekunde", "Listekunden", "hemmelig");
+            var instance = AddSubmittedInstance(customer, "LIST01");
+            var user = Guid.NewGuid();
+            using (var db = new DefaultDbFactory(_site.ConnectionString).CreateDbContext())
+            {
+                db.SubmitUsers.Add(new SubmitUser { Id = user, Username = "kari", ConsumerId = customer, CreatedOn = DateTime.Now });
+                db.SaveChanges();
+            }
+            _site.Scalar("UPDATE [dbo].[eDocumentInstance] SET [SubmitUserID] = @user WHERE [eDocumentInstanceID] = @id", ("@user", user), ("@id", instance));
+            var client = new eDocument.Core.Services.CoreService("listekunde", "hemmelig", _site.Url);
+
+            // The instance's view row (its form id among it) fills the answer; the client's message reads no more of it.
+            var listed = client.GetSubmittedInstances("kari");
+            Assert.True(listed.IsSuccess, listed.Message);
+
+            var deleted = client.DeleteInstance(Guid.NewGuid(), "kari", customer);
+            Assert.False(deleted.IsSuccess);
+            Assert.Equal("instance_not_found", deleted.ErrorResource);
+            Assert.Equal("Instance not found", deleted.Message);
+        }
     }
 }
