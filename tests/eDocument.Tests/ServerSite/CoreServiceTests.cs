@@ -66,7 +66,7 @@ namespace eDocument.Tests.ServerSite
         }
 
         [Fact]
-        public void A_submit_users_instances_are_read_and_deleting_an_unknown_instance_is_refused_with_its_message()
+        public void A_submit_users_instances_are_read_and_another_user_is_refused_their_deletion_with_its_message()
         {
             var customer = _site.AddCustomer("listekunde", "Listekunden", "hemmelig");
             var instance = AddSubmittedInstance(customer, "LIST01");
@@ -83,10 +83,10 @@ namespace eDocument.Tests.ServerSite
             var listed = client.GetSubmittedInstances("kari");
             Assert.True(listed.IsSuccess, listed.Message);
 
-            var deleted = client.DeleteInstance(Guid.NewGuid(), "kari", customer);
+            var deleted = client.DeleteInstance(instance, "ola", customer);
             Assert.False(deleted.IsSuccess);
-            Assert.Equal("instance_not_found", deleted.ErrorResource);
-            Assert.Equal("Instance not found", deleted.Message);
+            Assert.Equal("instance_does_not_belong_to_user_username_mismatch", deleted.ErrorResource);
+            Assert.Equal("Instance does not belong to user - username mismatch", deleted.Message);
         }
     }
 }
