@@ -120,7 +120,7 @@ namespace eDocument.Tests.Core
 
         // The PDF generators read their fonts from SystemRoot's fonts folder (arial.ttf ...): one
         // made here from the installed DejaVu fonts.
-        private static void UseFontFolder()
+        internal static void UseFontFolder()
         {
             var root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "edocument-fonts");
             var fonts = Directory.CreateDirectory(System.IO.Path.Combine(root, "fonts")).FullName;
@@ -133,7 +133,7 @@ namespace eDocument.Tests.Core
 
         // The text a PDF shows: its content streams' glyph strings (two-byte glyph ids, as
         // iText writes Unicode fonts) read through each font's ToUnicode map.
-        private static string PdfText(byte[] pdf)
+        internal static string PdfText(byte[] pdf)
         {
             var latin1 = Encoding.GetEncoding("ISO-8859-1");
             var raw = latin1.GetString(pdf);

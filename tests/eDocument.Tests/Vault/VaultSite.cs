@@ -35,7 +35,10 @@ namespace eDocument.Tests.Vault
         public readonly Guid AdminId;
         public readonly string Customer = "kunde" + Guid.NewGuid().ToString("N").Substring(0, 8);
 
-        public VaultSite()
+        public VaultSite() : this(null) { }
+
+        /// <summary>The vault with its main API at the given address (a served API) instead of the test's listener.</summary>
+        internal VaultSite(string apiUrl)
         {
             var connectionString = StandIn.CreateDatabase("Vault.sql");
             AdminId = AddAdminUser("admin@vault.test", true);
@@ -56,8 +59,11 @@ namespace eDocument.Tests.Vault
 
             int port = FreePort(), fastCgiPort = FreePort(), apiPort = FreePort();
             Url = "http://127.0.0.1:" + port + "/";
-            Api.Prefixes.Add("http://127.0.0.1:" + apiPort + "/");
-            Api.Start();
+            if (apiUrl == null)
+            {
+                Api.Prefixes.Add("http://127.0.0.1:" + apiPort + "/");
+                Api.Start();
+            }
 
             var site = Path.Combine(_folder, "belbeVex.Vault");
             var source = Path.Combine(StandIn.Root, "sites", "belbeVex.Vault");
@@ -69,7 +75,7 @@ namespace eDocument.Tests.Vault
             }
             var config = XDocument.Load(Path.Combine(site, "Web.config"));
             config.Descendants("add").Single(e => (string)e.Attribute("name") == "priroro-vault-ConnectionString").SetAttributeValue("connectionString", connectionString);
-            config.Descendants("add").Single(e => (string)e.Attribute("key") == "belbeVex.Vault.ApiUrl").SetAttributeValue("value", "http://127.0.0.1:" + apiPort);
+            config.Descendants("add").Single(e => (string)e.Attribute("key") == "belbeVex.Vault.ApiUrl").SetAttributeValue("value", apiUrl ?? "http://127.0.0.1:" + apiPort);
             config.Save(Path.Combine(site, "Web.config"));
 
             var start = new ProcessStartInfo("bash", $"build/serve.sh \"{site}\" {port} bin/belbeVex.Vault/Debug")

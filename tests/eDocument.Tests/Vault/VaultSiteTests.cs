@@ -167,9 +167,15 @@ namespace eDocument.Tests.Vault
         [Fact]
         public void A_citizen_signs_in_through_the_mock_id_porten_and_out_again()
         {
-            var login = _site.Send(HttpMethod.Get, _site.Customer + "/login?returnUrl=" + Uri.EscapeDataString(_site.Url + "client/" + _site.Customer));
+            var login = _site.Send(HttpMethod.Get, _site.Customer + "/login");
             Assert.Equal(HttpStatusCode.Found, login.StatusCode);
-            Assert.Contains("onBehalfOf=aldefen" + _site.Customer, login.Headers.Location.Query);
+            var query = System.Web.HttpUtility.ParseQueryString(login.Headers.Location.Query);
+            Assert.Equal("aldefen" + _site.Customer, query["onBehalfOf"]);
+            // the mock ID-porten comes back to the vault's own address (its port), then to the log-in status
+            Assert.Equal(_site.Url + _site.Customer + "/login/assertion", query["assertionConsumerUrl"]);
+            var back = _site.Send(HttpMethod.Get, query["assertionConsumerUrl"].Substring(_site.Url.Length) + "?returnUrl=" + Uri.EscapeDataString(query["returnUrl"])
+                + "&tokenJson=" + Uri.EscapeDataString(new JObject { ["uid"] = "01017012345", ["success"] = true, ["securityLevel"] = 4, ["idleTimeoutMinutes"] = "20" }.ToString()));
+            Assert.Equal(_site.Url + _site.Customer + "/login/authenticatedUser", back.Headers.Location.ToString());
 
             var token = CitizenToken();
             Assert.Equal("01017012345", Json(_site.Send(HttpMethod.Get, _site.Customer + "/login/authenticatedUser", token)).Value<string>("id"));

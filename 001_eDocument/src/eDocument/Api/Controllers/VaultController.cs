@@ -4,11 +4,14 @@ using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text;
+using System.Threading.Tasks;
 using System.Web.Http;
+using eDocument.Api.Core.Handlers.Instance;
 using eDocument.Api.Core.Handlers.Vapour;
 using eDocument.Controls;
 using eDocument.Core.Actions;
 using eDocument.Core.Model;
+using eDocument.Core.Web;
 using eDocument.Model;
 using eDocument.Server;
 using eDocument.Server.BLL;
@@ -17,6 +20,9 @@ using eDocument.Server.BLL.Processing;
 using eDocument.Server.BLL.Processing.Actions;
 using eDocument.Server.DAL;
 using eDocument.Server.Model;
+using eDocument.Server.Model.Requests;
+using eDocument.Server.Model.Responses;
+using Newtonsoft.Json.Linq;
 using AbortedProcess = eDocument.Server.DAL.AbortedProcess;
 
 namespace eDocument.Api.Controllers
@@ -50,6 +56,112 @@ namespace eDocument.Api.Controllers
                 response.Content.Headers.ContentType = new MediaTypeHeaderValue("application/octet-stream");
                 return response;
             }
+        }
+
+        /// <summary>
+        /// The instance's model with the field values the vault decrypted for the signed-in user (the body:
+        /// user, instanceId, model, taskModels), serialized with its form as the instance's model is read.
+        /// </summary>
+        [AcceptVerbs("POST")]
+        [Route("{customerUsername}/vault/model")]
+        public HttpResponseMessage UnlockedModel(string customerUsername)
+        {
+            return UnlockedModelHelper(customerUsername, false);
+        }
+
+        /// <summary>
+        /// The same for an administrator (the user's adminUserId, or else its id), who reads the instance
+        /// as the administrator of its case.
+        /// </summary>
+        [AcceptVerbs("POST")]
+        [Route("{customerUsername}/vault/adminModel")]
+        public HttpResponseMessage UnlockedAdminModel(string customerUsername)
+        {
+            return UnlockedModelHelper(customerUsername, true);
+        }
+
+        /// <summary>
+        /// The stored (encrypted) images of the unlocked model's map fields, { id, base64 }, for the vault to
+        /// decrypt.
+        /// </summary>
+        [AcceptVerbs("POST")]
+        [Route("vault/download/mapImagesList/{customerUsername}")]
+        public HttpResponseMessage MapImagesList(string customerUsername)
+        {
+            var json = JObject.Parse(Request.Content.ReadAsStringAsync().Result);
+            var errorResponse = GetUnlockedModel(customerUsername, json, new Guid(json["instanceId"].Value<string>()), false, out var model, out var templateResponse);
+            if (errorResponse != null)
+                return errorResponse;
+            using (ServerPropertyLayerManager.CreateScope(templateResponse.CurrentEndpointName))
+            {
+                var images = Global.State.ServicgalneLin.Resolve<GetPdfHandler>().GetEncryptedMapImages(templateResponse.Form, model);
+                return Request.CreateResponse(HttpStatusCode.OK, images ?? new JArray());
+            }
+        }
+
+        /// <summary>
+        /// The PDF of the unlocked model, its map images those the vault decrypted (map_&lt;id&gt; of the body).
+        /// </summary>
+        [AcceptVerbs("POST")]
+        [Route("vault/download/pdf/{customerUsername}")]
+        public async Task<HttpResponseMessage> DownloadCasePdf(string customerUsername, Guid instanceId)
+        {
+            var json = JObject.Parse(await Request.Content.ReadAsStringAsync());
+            var errorResponse = GetUnlockedModel(customerUsername, json, instanceId, false, out var model, out var templateResponse);
+            if (errorResponse != null)
+                return errorResponse;
+            JObject jsonModel;
+            using (ServerPropertyLayerManager.CreateScope(templateResponse.CurrentEndpointName))
+                jsonModel = model.JsonSerialize(templateResponse.Form, Global.State.GetCoreModelKey());
+            var pdf = await Global.State.ServicgalneLin.Resolve<GetPdfHandler>().GetPdfDraft(jsonModel, customerUsername, ApiUser.FromJson((JObject)json["user"]), new MapAttachmentRepository(json));
+            var response = new HttpResponseMessage(HttpStatusCode.OK);
+            response.Content = new ByteArrayContent(pdf.Content);
+            response.Content.Headers.ContentType = new MediaTypeHeaderValue(pdf.ContentType);
+            return response;
+        }
+
+        private HttpResponseMessage UnlockedModelHelper(string customerUsername, bool asAdmin)
+        {
+            var json = JObject.Parse(Request.Content.ReadAsStringAsync().Result);
+            var errorResponse = GetUnlockedModel(customerUsername, json, new Guid(json["instanceId"].Value<string>()), asAdmin, out var model, out var templateResponse);
+            if (errorResponse != null)
+                return errorResponse;
+            using (ServerPropertyLayerManager.CreateScope(templateResponse.CurrentEndpointName))
+                return Request.CreateResponse(HttpStatusCode.OK, model.JsonSerialize(templateResponse.Form, Global.State.GetCoreModelKey(), Global.State.ConfigurationSettings.IsDebug));
+        }
+
+        /// <summary>
+        /// The instance's stored model, read as the body's user (the core service's check of who may read
+        /// it), with the decrypted fields and task models of the body loaded; and its template.
+        /// </summary>
+        private HttpResponseMessage GetUnlockedModel(string customerUsername, JObject json, Guid instanceId, bool asAdmin, out CoreModel model, out GetEDocumentTemplateResponse templateResponse)
+        {
+            model = null;
+            templateResponse = null;
+            var apiUser = ApiUser.FromJson((JObject)json["user"]);
+            var request = BaseController.CreateRequest<ResumevlaRenInstanceRequest>(customerUsername);
+            request.SubmitUser = new eDocument.Server.Model.SubmitUser { Username = apiUser.IdHashed };
+            request.ApiUser = apiUser;
+            request.IgnoreIsSubmitted = true;
+            request.IgnoreSubscription = true;
+            request.eDocumentInstanceID = instanceId;
+            var service = new CoreService();
+            using (var db = new PriroroContext())
+            {
+                if (Guid.TryParse(asAdmin ? apiUser.AdminUserId ?? apiUser.Id : apiUser.AdminUserId, out var adminUserId) && db.AdminUsers.Any(u => u.Id == adminUserId))
+                    request.AdminUserId = adminUserId;
+                var response = service.GetModel(request);
+                if (!response.IsSuccess)
+                    return Request.CreateResponse(HttpStatusCode.Forbidden, JsonStatusResponse.FromResponse(response));
+
+                model = response.Model;
+                model.LoadFieldsXml(json["model"].Value<string>());
+                GetPdfHandler.ApplyTaskModels(db, model, json["taskModels"] as JObject);
+            }
+            templateResponse = TemplatesController.GetTemplate(service, model.eDocumentTemplateVersionID.ToString(), customerUsername, out _, model.ReferenceNumber, true);
+            if (!templateResponse.IsSuccess)
+                return Request.CreateResponse(HttpStatusCode.BadRequest, JsonStatusResponse.FromResponse(templateResponse));
+            return null;
         }
 
         /// <summary>

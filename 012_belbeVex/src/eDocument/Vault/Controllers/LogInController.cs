@@ -76,7 +76,7 @@ namespace eDocument.Vault.Controllers
             else
             {
                 string mockIdPortenUrl = ConfigurationManager.AppSettings["eDocument.Vault.MockIdPortenUrl"];
-                string callBackUrl = String.Format("{0}://{1}/{2}/assertion", this.Request.RequestUri.Scheme, this.Request.RequestUri.Host, this.Request.RequestUri.AbsolutePath);
+                string callBackUrl = this.Request.RequestUri.GetLeftPart(UriPartial.Path) + "/assertion";
                 string mockIdPortenLoginUrl = String.Format("{0}/Login.aspx?", mockIdPortenUrl) +
                     String.Format("onBehalfOf={0}&", HttpUtility.UrlEncode(onBehalfOf)) +
                     String.Format("returnUrl={0}&", HttpUtility.UrlEncode(returnUrl)) +
@@ -189,7 +189,7 @@ namespace eDocument.Vault.Controllers
 
         private string GetLoginStatusUrl(string customerId)
         {
-            return string.Format("{0}/{1}/login/authenticatedUser", Url.Content("~/"), customerId);
+            return string.Format("{0}{1}/login/authenticatedUser", Url.Content("~/"), customerId);
         }
 
         internal static void TokenAuthenticationSetup()

@@ -175,9 +175,10 @@ namespace eDocument.Api.Core.Handlers.Instance
 
         /// <summary>
         /// The PDF of a posted model, read against its template version under the template's
-        /// endpoint, with the customer's consumer data.
+        /// endpoint, with the customer's consumer data; its attachments from the given repository (by
+        /// default the stored ones).
         /// </summary>
-        public Task<AttachmentResult<byte[]>> GetPdfDraft(JObject json, string customerUsername, ApiUser apiUser)
+        public Task<AttachmentResult<byte[]>> GetPdfDraft(JObject json, string customerUsername, ApiUser apiUser, IAttachmentRepository attachmentRepository = null)
         {
             var templateResponse = _getTemplateHandler.GetTemplate(CoreModel.GetTemplateVersionIdFromJsonModel(json), customerUsername, CoreModel.GetRefIdFromJsonModel(json));
             if (!templateResponse.IsSuccess)
@@ -191,7 +192,7 @@ namespace eDocument.Api.Core.Handlers.Instance
             {
                 var model = CoreModel.JsonDeserialize(json, templateResponse.Form, _privateKey);
                 if (model.AttachmentRepository == null)
-                    model.AttachmentRepository = _attachmentRepository;
+                    model.AttachmentRepository = attachmentRepository ?? _attachmentRepository;
 
                 byte[] pdf = _pdfGen.GeneratePdf(
                     new GeneratePdfRequest(templateResponse.Form, model, consumerResponse.ConsumerContext.Consumer, templateResponse.SubscriptionContext,
@@ -308,55 +309,14 @@ namespace eDocument.Api.Core.Handlers.Instance
                     var baseModel = decryptedModels["model"].Value<string>();
                     model.LoadFieldsXml(baseModel);
 
-                    var taskModels = decryptedModels["taskModels"] as JObject;
-                    if (taskModels != null)
-                    {
-                        // Task changes are applied oldest first by CreatedOn, so a later task
-                        // overrides an earlier one for the same field. Tasks with no decrypted
-                        // entry are skipped.
-                        var tasks = db.InstanceTasks
-                            .Where(task => task.RootInstanceId == model.eDocumentInstanceID)
-                            .OrderBy(task => task.CreatedOn);
-                        foreach (InstanceTask task in tasks)
-                        {
-                            var taskModel = taskModels[task.Id.ToString()];
-                            if (taskModel == null)
-                            {
-                                continue;
-                            }
-                            var changesModel = new CoreModel(); 
-                            var changesXml = taskModel.Value<string>();
-                            changesModel.LoadFieldsXml(changesXml);
-                            model.ApplyChanges(changesModel);
-                        }
-
-                    }
+                    ApplyTaskModels(db, model, decryptedModels["taskModels"] as JObject);
 
                     // Decrypt map images:
                     using (global::eDocument.Server.BLL.ServerPropertyLayerManager.CreateScope(templateResponse.CurrentEndpointName ?? string.Empty))
                     {
-                        eDocument.Core.Model.IField[] mapFields = FieldSearcher.GetFieldsOfType(templateResponse.Form, model,
-                            typeof(eDocument.Controls.Map), (field, m, container) => true);
-                        JArray encryptedMapImages = new JArray();
-                        if (mapFields != null)
+                        JArray encryptedMapImages = GetEncryptedMapImages(templateResponse.Form, model);
+                        if (encryptedMapImages != null)
                         {
-                            foreach (eDocument.Core.Model.IField mapField in mapFields)
-                            {
-                                // Map fields with no value have no stored image, so they are left
-                                // out of the decrypt request.
-                                if (string.IsNullOrEmpty(mapField.Value))
-                                {
-                                    continue;
-                                }
-
-                                JObject item = new JObject(
-                                    new JProperty("id", mapField.FieldIdentificator.Id),
-                                    new JProperty("base64", Convert.ToBase64String(
-                                            _attachmentRepository.GetBinary(model.eDocumentInstanceID,
-                                                mapField.FieldIdentificator.Id))));
-                                encryptedMapImages.Add(item);
-                            }
-
                             url = customerUsername + "/api/decryptMapImages";
                             message = new HttpRequestMessage(HttpMethod.Post, url);
                             message.Content = new StringContent(encryptedMapImages.ToString(), Encoding.UTF8,
@@ -421,6 +381,62 @@ namespace eDocument.Api.Core.Handlers.Instance
                     return result;
                 }
             }
+        }
+
+        /// <summary>
+        /// Applies the decrypted task models to the model oldest task first by CreatedOn, so a later
+        /// task overrides an earlier one for the same field. Tasks with no decrypted entry are skipped.
+        /// </summary>
+        internal static void ApplyTaskModels(PriroroContext db, CoreModel model, JObject taskModels)
+        {
+            if (taskModels == null)
+                return;
+            var tasks = db.InstanceTasks
+                .Where(task => task.RootInstanceId == model.eDocumentInstanceID)
+                .OrderBy(task => task.CreatedOn);
+            foreach (InstanceTask task in tasks)
+            {
+                var taskModel = taskModels[task.Id.ToString()];
+                if (taskModel == null)
+                {
+                    continue;
+                }
+                var changesModel = new CoreModel(); 
+                var changesXml = taskModel.Value<string>();
+                changesModel.LoadFieldsXml(changesXml);
+                model.ApplyChanges(changesModel);
+            }
+        }
+
+        /// <summary>
+        /// The stored (encrypted) images of the form's map fields that have a value, as the vault
+        /// decrypts them: { id, base64 }; null when the form has no map fields. Runs inside the
+        /// template's endpoint scope.
+        /// </summary>
+        internal JArray GetEncryptedMapImages(eDocument.DOM.priroRo form, CoreModel model)
+        {
+            eDocument.Core.Model.IField[] mapFields = FieldSearcher.GetFieldsOfType(form, model,
+                typeof(eDocument.Controls.Map), (field, m, container) => true);
+            if (mapFields == null)
+                return null;
+            JArray encryptedMapImages = new JArray();
+            foreach (eDocument.Core.Model.IField mapField in mapFields)
+            {
+                // Map fields with no value have no stored image, so they are left
+                // out of the decrypt request.
+                if (string.IsNullOrEmpty(mapField.Value))
+                {
+                    continue;
+                }
+
+                JObject item = new JObject(
+                    new JProperty("id", mapField.FieldIdentificator.Id),
+                    new JProperty("base64", Convert.ToBase64String(
+                            _attachmentRepository.GetBinary(model.eDocumentInstanceID,
+                                mapField.FieldIdentificator.Id))));
+                encryptedMapImages.Add(item);
+            }
+            return encryptedMapImages;
         }
     }
 }

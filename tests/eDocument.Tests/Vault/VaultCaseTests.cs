@@ -1,0 +1,156 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Text;
+using eDocument.Controls;
+using eDocument.Core.Fluent;
+using eDocument.Core.Model;
+using eDocument.DOM;
+using eDocument.Model;
+using eDocument.Tests.Core;
+using eDocument.Tests.SqlServer;
+using eDocument.Tests.ViewerHost;
+using Newtonsoft.Json.Linq;
+using Xunit;
+using TextBox = eDocument.Controls.TextBox;
+using Path = System.IO.Path;
+using Assert = Xunit.Assert;
+
+namespace eDocument.Tests.Vault
+{
+    /// <summary>
+    /// The vault (VaultSite) with the REST API's site as its main API, on a fresh database of the SQL Server stand-in
+    /// holding a submitted instance of the vault customer (module priroro-vault), its model locked with the customer's
+    /// vault key as the API stores it, in a case whose endpoint the vault's super administrator may read.
+    /// </summary>
+    public sealed class VaultCase : IDisposable
+    {
+        private readonly string _files = Path.Combine(Path.GetTempPath(), "vault-case-" + Guid.NewGuid().ToString("N")) + "/";
+        public readonly Site Api;
+        public readonly VaultSite Vault;
+        public readonly Guid Instance = Guid.NewGuid();
+        public readonly string LockedModel;
+
+        public VaultCase()
+        {
+            FormEngineTests.UseFontFolder();
+            var connectionString = StandIn.CreateDatabase("eDocument.sql", "dal.sql", "procedures/*.sql");
+            Api = Site.Api(connectionString, _files);
+            Vault = new VaultSite(Api.Url);
+
+            priroRo form;
+            TextBox name;
+            new FormBuilder(FormBuilder.ModelIdentifier.FieldName).Form(out form).Page("person", "Person").Field("name", out name);
+            Guid customer = Guid.NewGuid(), template = Guid.NewGuid(), version = Guid.NewGuid(), process = Guid.NewGuid(), endpoint = Guid.NewGuid(), status = Guid.NewGuid();
+            Directory.CreateDirectory(_files + "eDocumentTemplateVersion");
+            Directory.CreateDirectory(_files + "CoreModel");
+            File.WriteAllText(_files + "eDocumentTemplateVersion/" + version + ".json", form.JsonSerialize(JsonSerializeContext.Designer).ToString());
+            using (var db = new PriroroContext(connectionString))
+            {
+                db.Customers.Add(new Customer { Id = customer, Username = Vault.Customer, Name = "Kunde", CreatedOn = DateTime.Now, AdditionalModules = "priroro-vault" });
+                db.Templates.Add(new Template { Id = template, Name = "Byggesak", FormId = "F1", CustomerId = customer, CurrentVersionId = version, CreatedOn = DateTime.Now, IsPublished = true });
+                db.TemplateVersions.Add(new TemplateVersion { Id = version, TemplateId = template, Version = 1, CreatedOn = DateTime.Now });
+                db.Subscriptions.Add(new Subscription { Id = Guid.NewGuid(), TemplateId = template, SubscribedByCustomerId = customer, CreatedByCustomerId = customer, CreatedOn = DateTime.Now, PublisherIsActive = true, SubscriberIsActive = true });
+                db.Instances.Add(new Instance { Id = Instance, TemplateVersionId = version, CustomerId = customer, RefId = "R1", CreatedOn = DateTime.Now, IsSubmitted = true });
+                db.FlowProcesses.Add(new FlowProcess { Id = process, Name = "Saksgang", CustomerId = customer, StartStatusId = status });
+                db.FlowEndpoints.Add(new FlowEndpoint { Id = endpoint, Name = "Saksbehandler", FlowProcessId = process });
+                db.FlowStatuses.Add(new FlowStatus { Id = status, Name = "Mottatt", ParentEndpointId = endpoint, FlowProcessId = process });
+                db.Cases.Add(new Case { Id = Guid.NewGuid(), WorkflowId = process, InstanceId = Instance, FlowStatusId = status, CreatedOn = DateTime.Now });
+                db.AdminUsers.Add(new AdminUser { Id = Vault.AdminId, Username = "admin@vault.test", Email = "admin@vault.test" });
+                db.AdminUsersOnFlowEndpoint.Add(new AdminUserOnFlowEndpoint { AdminUserId = Vault.AdminId, FlowEndpointId = endpoint, Permissions = "R" });
+                db.SaveChanges();
+            }
+
+            // as the API stores a submitted model of a vault customer: its fields encrypted with the customer's public key
+            var model = new ModelBuilder().SetValue(name, "Kari Nordmann").Model;
+            model.eDocumentInstanceID = Instance;
+            model.eDocumentTemplateVersionID = version;
+            model.eDocumentTemplateID = template;
+            model.ConsumerID = customer;
+            model.ReferenceNumber = "R1";
+            model.FormId = "F1";
+            model.EncryptionMode = Encrypt.Model;
+            model.EncryptionKeyId = Guid.NewGuid();
+            model.EncryptionKey = Key(Vault.Customer);
+            model.ExtractXml(false, false, false).Save(_files + "CoreModel/" + Instance);
+            LockedModel = model.EncryptedModel;
+        }
+
+        public string Key(string customer)
+        {
+            return JObject.Parse(Vault.Send(HttpMethod.Get, customer + "/key").Content.ReadAsStringAsync().Result).Value<string>("key");
+        }
+
+        public void Dispose()
+        {
+            Vault.Dispose();
+            Api.Dispose();
+            if (Directory.Exists(_files)) Directory.Delete(_files, true);
+        }
+    }
+
+    /// <summary>A case's locked model unlocked, and its PDF made, through the vault's routes and the API's.</summary>
+    public class VaultCaseTests : IClassFixture<VaultCase>
+    {
+        private readonly VaultCase _case;
+
+        public VaultCaseTests(VaultCase @case)
+        {
+            _case = @case;
+        }
+
+        /// <summary>The token of a citizen signed in through the mock ID-porten's assertion.</summary>
+        private string CitizenToken()
+        {
+            var tokenJson = new JObject { ["uid"] = "01017012345", ["success"] = true, ["securityLevel"] = 4, ["idleTimeoutMinutes"] = "20" }.ToString();
+            var assertion = _case.Vault.Send(HttpMethod.Get, _case.Vault.Customer + "/login/assertion?returnUrl=" + Uri.EscapeDataString(_case.Vault.Url) + "&tokenJson=" + Uri.EscapeDataString(tokenJson));
+            return assertion.Headers.GetValues("Set-Cookie").First(c => c.StartsWith("token=")).Split(';')[0].Substring(6);
+        }
+
+        private HttpResponseMessage Send(string path, string token, string model)
+        {
+            return _case.Vault.Send(HttpMethod.Post, _case.Vault.Customer + path, token, new JObject { ["instanceId"] = _case.Instance.ToString(), ["model"] = model });
+        }
+
+        private string Body(HttpResponseMessage response)
+        {
+            var body = response.Content.ReadAsStringAsync().Result;
+            Assert.True(response.IsSuccessStatusCode, response.StatusCode + " " + body + "\n" + _case.Api.Output);
+            return body;
+        }
+
+        [Fact]
+        public void A_citizen_unlocks_a_submitted_case_and_a_model_under_another_customers_key_is_refused()
+        {
+            var token = CitizenToken();
+            var unlocked = JObject.Parse(Body(Send("/case/unlock", token, _case.LockedModel)));
+            Assert.Equal("R1", unlocked["meta"]["refId"].Value<string>("v"));
+            Assert.Equal("Kari Nordmann", Uri.UnescapeDataString(unlocked["fields"]["name"]["value"].Value<string>("v")));
+
+            var other = "annen" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            _case.Vault.Send(HttpMethod.Post, "master/customers/create", _case.Vault.LogIn("admin@vault.test"), new JObject { ["customer"] = new JObject { ["id"] = other, ["name"] = "Annen" } });
+            var foreign = Convert.ToBase64String(new CoreModel().EncryptBinary(Encoding.UTF8.GetBytes("<Fields/>"), _case.Key(other)));
+            Assert.Equal(HttpStatusCode.Forbidden, Send("/case/unlock", token, foreign).StatusCode);
+        }
+
+        [Fact]
+        public void The_administrator_of_the_cases_endpoint_unlocks_it()
+        {
+            var unlocked = JObject.Parse(Body(Send("/priroro-case/unlock", _case.Vault.LogIn("admin@vault.test"), _case.LockedModel)));
+
+            Assert.Equal("Kari Nordmann", Uri.UnescapeDataString(unlocked["fields"]["name"]["value"].Value<string>("v")));
+        }
+
+        [Fact]
+        public void The_case_pdf_holds_the_instances_values()
+        {
+            var pdf = Send("/case/pdf", CitizenToken(), _case.LockedModel);
+            Body(pdf);
+
+            Assert.Equal("application/pdf", pdf.Content.Headers.ContentType.MediaType);
+            Assert.Contains("Kari Nordmann", FormEngineTests.PdfText(pdf.Content.ReadAsByteArrayAsync().Result));
+        }
+    }
+}
