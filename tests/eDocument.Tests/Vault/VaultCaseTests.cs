@@ -23,7 +23,7 @@ namespace eDocument.Tests.Vault
     /// <summary>
     /// The vault (VaultSite) with the REST API's site as its main API, on a fresh database of the SQL Server stand-in
     /// holding a submitted instance of the vault customer (module priroro-vault), its model locked with the customer's
-    /// vault key as the API stores it, in a case whose endpoint the vault's super administrator may read.
+    /// vault key as the API stores it (its map image too), in a case whose endpoint the vault's super administrator may read.
     /// </summary>
     public sealed class VaultCase : IDisposable
     {
@@ -42,7 +42,8 @@ namespace eDocument.Tests.Vault
 
             priroRo form;
             TextBox name;
-            new FormBuilder(FormBuilder.ModelIdentifier.FieldName).Form(out form).Page("person", "Person").Field("name", out name);
+            Map map;
+            new FormBuilder(FormBuilder.ModelIdentifier.FieldName).Form(out form).Page("person", "Person").Field("name", out name).Field("kart", out map);
             Guid customer = Guid.NewGuid(), template = Guid.NewGuid(), version = Guid.NewGuid(), process = Guid.NewGuid(), endpoint = Guid.NewGuid(), status = Guid.NewGuid();
             Directory.CreateDirectory(_files + "eDocumentTemplateVersion");
             Directory.CreateDirectory(_files + "CoreModel");
@@ -64,7 +65,7 @@ namespace eDocument.Tests.Vault
             }
 
             // as the API stores a submitted model of a vault customer: its fields encrypted with the customer's public key
-            var model = new ModelBuilder().SetValue(name, "Kari Nordmann").Model;
+            var model = new ModelBuilder().SetValue(name, "Kari Nordmann").SetValue(map, "{\"positions\":[[10.75,59.91]]}").Model;
             model.eDocumentInstanceID = Instance;
             model.eDocumentTemplateVersionID = version;
             model.eDocumentTemplateID = template;
@@ -75,6 +76,9 @@ namespace eDocument.Tests.Vault
             model.EncryptionKeyId = Guid.NewGuid();
             model.EncryptionKey = Key(Vault.Customer);
             model.ExtractXml(false, false, false).Save(_files + "CoreModel/" + Instance);
+            // the map's image as the viewer stores it for a vault customer: locked with the same key (a 1x1 PNG)
+            var image = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg==");
+            new FileSystemAttachmentRepository(_files + "AttachmentRepository/").SetBinary(Instance, map.Id.ToString(), model.EncryptBinary(image, model.EncryptionKey));
             LockedModel = model.EncryptedModel;
         }
 
@@ -144,13 +148,16 @@ namespace eDocument.Tests.Vault
         }
 
         [Fact]
-        public void The_case_pdf_holds_the_instances_values()
+        public void The_case_pdf_holds_the_instances_values_and_map_image()
         {
             var pdf = Send("/case/pdf", CitizenToken(), _case.LockedModel);
             Body(pdf);
 
             Assert.Equal("application/pdf", pdf.Content.Headers.ContentType.MediaType);
-            Assert.Contains("Kari Nordmann", FormEngineTests.PdfText(pdf.Content.ReadAsByteArrayAsync().Result));
+            var bytes = pdf.Content.ReadAsByteArrayAsync().Result;
+            Assert.Contains("Kari Nordmann", FormEngineTests.PdfText(bytes));
+            // the map's image, decrypted by the vault, is drawn
+            Assert.Contains("/Subtype/Image", Encoding.ASCII.GetString(bytes));
         }
     }
 }
