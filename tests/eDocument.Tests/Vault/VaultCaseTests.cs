@@ -32,12 +32,12 @@ namespace eDocument.Tests.Vault
         public readonly VaultSite Vault;
         public readonly Guid Instance = Guid.NewGuid();
         public readonly string LockedModel;
+        public readonly string ConnectionString = StandIn.CreateDatabase("eDocument.sql", "dal.sql", "procedures/*.sql");
 
         public VaultCase()
         {
             FormEngineTests.UseFontFolder();
-            var connectionString = StandIn.CreateDatabase("eDocument.sql", "dal.sql", "procedures/*.sql");
-            Api = Site.Api(connectionString, _files);
+            Api = Site.Api(ConnectionString, _files);
             Vault = new VaultSite(Api.Url);
 
             priroRo form;
@@ -48,7 +48,7 @@ namespace eDocument.Tests.Vault
             Directory.CreateDirectory(_files + "eDocumentTemplateVersion");
             Directory.CreateDirectory(_files + "CoreModel");
             File.WriteAllText(_files + "eDocumentTemplateVersion/" + version + ".json", form.JsonSerialize(JsonSerializeContext.Designer).ToString());
-            using (var db = new PriroroContext(connectionString))
+            using (var db = new PriroroContext(ConnectionString))
             {
                 db.Customers.Add(new Customer { Id = customer, Username = Vault.Customer, Name = "Kunde", CreatedOn = DateTime.Now, AdditionalModules = "priroro-vault" });
                 db.Templates.Add(new Template { Id = template, Name = "Byggesak", FormId = "F1", CustomerId = customer, CurrentVersionId = version, CreatedOn = DateTime.Now, IsPublished = true });
@@ -140,11 +140,22 @@ namespace eDocument.Tests.Vault
         }
 
         [Fact]
-        public void The_administrator_of_the_cases_endpoint_unlocks_it()
+        public void The_administrator_of_the_cases_endpoint_unlocks_it_another_administrator_is_refused()
         {
             var unlocked = JObject.Parse(Body(Send("/priroro-case/unlock", _case.Vault.LogIn("admin@vault.test"), _case.LockedModel)));
-
             Assert.Equal("Kari Nordmann", Uri.UnescapeDataString(unlocked["fields"]["name"]["value"].Value<string>("v")));
+
+            var member = _case.Vault.LogIn("member@vault.test");
+            var memberId = new Guid(JObject.Parse(_case.Vault.Send(HttpMethod.Get, _case.Vault.Customer + "/login/authenticatedUser", member).Content.ReadAsStringAsync().Result).Value<string>("id"));
+            using (var db = new PriroroContext(_case.ConnectionString))
+            {
+                db.AdminUsers.Add(new AdminUser { Id = memberId, Username = "member@vault.test", Email = "member@vault.test" });
+                db.SaveChanges();
+            }
+            // the API refuses (the vault hands its refusal on as 500): no permission on the case's endpoint
+            var refused = Send("/priroro-case/unlock", member, _case.LockedModel);
+            Assert.Equal(HttpStatusCode.InternalServerError, refused.StatusCode);
+            Assert.Contains("isSuccess", refused.Content.ReadAsStringAsync().Result);
         }
 
         [Fact]
