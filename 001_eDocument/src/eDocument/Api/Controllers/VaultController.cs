@@ -31,7 +31,9 @@ namespace eDocument.Api.Controllers
     /// The documents of a pending process that VapourController hands the Vapour agent: the form's data as
     /// XML and JSON, its PDF, and the list of its attachments, each made from the instance's stored model
     /// with the field values the agent posts (the request's body), under the endpoint the process ran for;
-    /// and the attachments themselves, which the agent's vault fetches here.
+    /// and the attachments themselves, which the agent's vault fetches here. For the vault's case unlock and
+    /// case PDF: the instance's model with the fields the vault decrypted, its map images for the vault to
+    /// decrypt, and its PDF.
     /// </summary>
     public class VaultController : ApiController
     {
