@@ -4,7 +4,7 @@
 #   bash build/serve.sh <site folder> <port> [<build output>]
 # The site folder may also be named as sites/<name> is, by its name alone. The site's bin/ gets the
 # built assemblies (by default bin/<name of the site folder>/Debug of `dotnet build`, or the library's
-# bin/eDocument.Core/Debug for a site that has no project of its own; bin/ is not committed).
+# bin/eDocument.Core/Debug, with the plug-ins, for a site that has no project of its own; bin/ is not committed).
 # nginx's config is generated into a temp folder; the FastCGI server listens on 127.0.0.1:<port + 1>
 # (FASTCGI_PORT chooses another). Runs in the foreground until it is stopped (Ctrl-C or SIGTERM), then
 # stops both servers; it also stops when either of them ends.
@@ -24,6 +24,14 @@ export MONO_IOMAP=all
 if [ ! -d "$out" ]; then echo "$out: no build output (dotnet build first)" >&2; exit 1; fi
 mkdir -p "$site/bin"
 cp -r "$out"/. "$site/bin/"
+# A site served from the library's output (the server site, which has no project) gets the plug-ins that the
+# programs' builds put beside them (build/plugins.props): its start scans bin/ for their types.
+if [ "$(cd "$out" && pwd)" = "$PWD/bin/eDocument.Core/Debug" ]; then
+  for p in $(sed -n 's|.*build/\([^/]*\)/[^/]*\.csproj.*|\1|p' build/plugins.props); do
+    if [ ! -d "bin/$p/Debug" ]; then echo "bin/$p/Debug: no build output (dotnet build first)" >&2; exit 1; fi
+    cp -r "bin/$p/Debug"/. "$site/bin/"
+  done
+fi
 
 tmp=$(mktemp -d)
 chmod 755 "$tmp"
