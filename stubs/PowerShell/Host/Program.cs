@@ -52,7 +52,7 @@ namespace PowerShell.Host
             catch (Exception e)
             {
                 while (e is TargetInvocationException && e.InnerException != null) e = e.InnerException;
-                error.WriteLine(name + " : " + e.Message);
+                error.WriteLine((name == null ? "" : name + " : ") + e.Message);
             }
         }
 

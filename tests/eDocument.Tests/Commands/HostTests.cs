@@ -1,0 +1,101 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using eDocument.Commands;
+using eDocument.Tests.SqlServer;
+using Xunit;
+using Host = PowerShell.Host.Program;
+
+namespace eDocument.Tests.Commands
+{
+    /// <summary>The cmdlets typed into the PowerShell stand-in's console host (stubs/PowerShell/Host).</summary>
+    public class HostTests : IClassFixture<eDocument.Tests.ServerSite.ServerSite>, IDisposable
+    {
+        private readonly eDocument.Tests.ServerSite.ServerSite _site;
+        private readonly string _data = Path.Combine(Path.GetTempPath(), "ps-host-" + Guid.NewGuid().ToString("N"));
+
+        public HostTests(eDocument.Tests.ServerSite.ServerSite site)
+        {
+            _site = site;
+            Directory.CreateDirectory(_data);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_data, true);
+        }
+
+        /// <summary>Types the lines into the host (started in the folder, its server list there too) and reads what it prints.</summary>
+        internal static (string Output, string Error) Type(string folder, params string[] lines)
+        {
+            var start = new ProcessStartInfo("mono", Path.Combine(StandIn.Root, "bin/powershell/Debug/powershell.exe") + " " +
+                Path.Combine(StandIn.Root, "bin/eDocument.Commands/Debug/eDocument.Commands.dll"))
+            {
+                WorkingDirectory = folder, UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true
+            };
+            start.EnvironmentVariables["XDG_DATA_HOME"] = folder;
+            using (var host = Process.Start(start))
+            {
+                var error = host.StandardError.ReadToEndAsync();
+                host.StandardInput.Write(string.Join("\n", lines) + "\nexit\n");
+                string output = host.StandardOutput.ReadToEnd();
+                Assert.True(host.WaitForExit(60000));
+                return (output, error.Result);
+            }
+        }
+
+        [Fact]
+        public void Typed_cmdlets_add_a_server_a_consumer_and_a_form_and_a_wrong_password_is_refused()
+        {
+            _site.AddCustomer("kommune", "Kommunen", "hemmelig");
+            Directory.CreateDirectory(Path.Combine(_site.DataFolder, "eDocumentTemplateVersion"));
+            File.WriteAllText(Path.Combine(_data, "soknad.form"), "form soknad \"Søknad\" page kontakt \"Kontakt\" TextBox epost \"E-post\"");
+            var (output, error) = Type(_data,
+                "Add-Server lokal " + _site.Url + " kommune hemmelig",
+                "add-consumer skole 'Skolen i byen' -Password nytt",
+                "Get-Consumer",
+                "Add-Form soknad.form",
+                "Add-Server feil " + _site.Url + " -u kommune -pass galt -Cur",
+                "Add-Consumer barnehage Barnehagen nytt");
+
+            Assert.Contains("Alias     : lokal", output);
+            Assert.Contains("Name      : Skolen i byen", output);
+            Assert.Contains("Added form soknad with initial version.", output);
+            Assert.Contains("Alias     : feil", output);
+            Assert.Equal("Add-Consumer : Consumer not authenticated", error.Trim());
+            Assert.Equal("Søknad", _site.Scalar("SELECT [Name] FROM [dbo].[eDocumentTemplate] WHERE [FormID] = 'soknad'"));
+            Assert.Null(_site.Scalar("SELECT [Username] FROM [dbo].[Consumer] WHERE [Username] = 'barnehage'"));
+        }
+
+        // A mistake in a command line is reported as PowerShell does, and nothing runs.
+        [Fact]
+        public void Mistakes_in_a_command_line_are_reported_and_nothing_runs()
+        {
+            var cmdlets = Host.CmdletsOf(typeof(AddServerCommand).Assembly).ToList();
+            string Run(string line, out string failed)
+            {
+                var output = new StringWriter();
+                var error = new StringWriter();
+                Host.Run(cmdlets, line, output, error);
+                failed = error.ToString().Trim();
+                return output.ToString();
+            }
+
+            foreach (var (line, message) in new[]
+            {
+                ("Add-Sever a", "Add-Sever : The term 'Add-Sever' is not recognized as the name of a cmdlet."),
+                ("Add-Server a b c", "Add-Server : Missing mandatory parameters: Password."),
+                ("Add-Server a b c d e", "Add-Server : A positional parameter cannot be found that accepts argument 'e'."),
+                ("Add-Server a b c d -Bogus", "Add-Server : A parameter cannot be found that matches parameter name 'Bogus'."),
+                ("Add-Server a b c -Password", "Add-Server : Missing an argument for parameter 'Password'."),
+                ("Add-Server a -Alias b c d", "Add-Server : Cannot bind parameter because parameter 'Alias' is specified more than once."),
+                ("Add-Server 'a b c d", "The string is missing the terminator: '."),
+            })
+            {
+                Assert.Equal("", Run(line, out string failed));
+                Assert.Equal(message, failed);
+            }
+        }
+    }
+}
