@@ -68,8 +68,8 @@ namespace eDocument.Server.Administrator.Action
         }
 
         /// <summary>
-        /// Maps the row's action type to its edit page, e.g.
-        /// "~/Action/EditMailSendAction.aspx?ActionID=0f8fad5b-d9cb-469f-a165-70867728950e". It
+        /// Maps the row's action type to the edit page (which edits any action type by its properties), e.g.
+        /// "~/Action/Edit.aspx?ActionID=0f8fad5b-d9cb-469f-a165-70867728950e". It
         /// returns null for a type with no edit page, and the caller then shows a message instead
         /// of redirecting.
         /// </summary>
@@ -81,51 +81,51 @@ namespace eDocument.Server.Administrator.Action
 
             if (actionTypeId == Constants.ACTIONTYPEID_XSLTRANSFORM)
             {
-                url = "~/Action/EditXslTransformAction.aspx";
+                url = "~/Action/Edit.aspx";
             }
             else if (actionTypeId == Constants.ACTIONTYPEID_XSLTRANSFORMFORK)
             {
-                url = "~/Action/EditXslTransformForkAction.aspx";
+                url = "~/Action/Edit.aspx";
             }
             else if (actionTypeId == Constants.ACTIONTYPEID_FILESYSTEMSEND)
             {
-                url = "~/Action/EditFileSystemSendAction.aspx";
+                url = "~/Action/Edit.aspx";
             }
             else if (actionTypeId == Constants.ACTIONTYPEID_MAILSEND)
             {
-                url = "~/Action/EditMailSendAction.aspx";
+                url = "~/Action/Edit.aspx";
             }
             else if (actionTypeId == Constants.ACTIONTYPEID_FTPSEND)
             {
-                url = "~/Action/EditFtpSendAction.aspx";
+                url = "~/Action/Edit.aspx";
             }
             else if (actionTypeId == Constants.ACTIONTYPEID_HTTPPOSTACTION)
             {
-                url = "~/Action/EditHttpPostAction.aspx";
+                url = "~/Action/Edit.aspx";
             }
             else if (actionTypeId == Constants.ACTIONTYPEID_LYRIXSENDACTION)
             {
-                url = "~/Action/EditLyrixSendAction.aspx";
+                url = "~/Action/Edit.aspx";
             }
             else if (actionTypeId == Constants.ACTIONTYPEID_ELAARCHIVEACTION)
             {
-                url = "~/Action/EditElaArchiveActions.aspx";
+                url = "~/Action/Edit.aspx";
             }
             else if (actionTypeId == Constants.ACTIONTYPEID_SOAPACTION)
             {
-                url = "~/Action/EditSoapAction.aspx";
+                url = "~/Action/Edit.aspx";
             }
             else if (actionTypeId == Constants.ACTIONTYPEID_ISIACTION)
             {
-                url = "~/Action/EditIsiAction.aspx";
+                url = "~/Action/Edit.aspx";
             }
             else if (actionTypeId == Constants.ACTIONTYPEID_OPPADACTION)
             {
-                url = "~/Action/EditOppadAction.aspx";
+                url = "~/Action/Edit.aspx";
             }
             else if (actionTypeId == Constants.ACTIONTYPEID_NOARK4WSACTION)
             {
-                url = "~/Action/EditNoark4WsAction.aspx";
+                url = "~/Action/Edit.aspx";
             }
 
             // legger til query parametere på slutten av url hvis url finnes for actionen som er valgt
@@ -138,7 +138,7 @@ namespace eDocument.Server.Administrator.Action
         }
 
         /// <summary>
-        /// Same mapping for details pages. It covers fewer types than edit, so the LYRIXSENDACTION,
+        /// Same mapping for the details page (Action/Details.aspx shows any action type). It covers fewer types than edit, so the LYRIXSENDACTION,
         /// ISIACTION, OPPADACTION and NOARK4WSACTION types get null here.
         /// </summary>
         private string GetDetailsUrl(DataGridCommandEventArgs e)
@@ -149,35 +149,35 @@ namespace eDocument.Server.Administrator.Action
 
             if (actionTypeId == Constants.ACTIONTYPEID_XSLTRANSFORM)
             {
-                url = "~/Action/XslTransformActionDetails.aspx";
+                url = "~/Action/Details.aspx";
             }
             else if (actionTypeId == Constants.ACTIONTYPEID_XSLTRANSFORMFORK)
             {
-                url = "~/Action/EditXslTransformForkAction.aspx";
+                url = "~/Action/Edit.aspx";
             }
             else if (actionTypeId == Constants.ACTIONTYPEID_FILESYSTEMSEND)
             {
-                url = "~/Action/FileSystemSendActionDetails.aspx";
+                url = "~/Action/Details.aspx";
             }
             else if (actionTypeId == Constants.ACTIONTYPEID_MAILSEND)
             {
-                url = "~/Action/MailSendActionDetails.aspx";
+                url = "~/Action/Details.aspx";
             }
             else if (actionTypeId == Constants.ACTIONTYPEID_FTPSEND)
             {
-                url = "~/Action/FtpSendActionDetails.aspx";
+                url = "~/Action/Details.aspx";
             }
             else if (actionTypeId == Constants.ACTIONTYPEID_HTTPPOSTACTION)
             {
-                url = "~/Action/HttpPostActionDetails.aspx";
+                url = "~/Action/Details.aspx";
             }
             else if (actionTypeId == Constants.ACTIONTYPEID_ELAARCHIVEACTION)
             {
-                url = "~/Action/ElaArchiveActionDetails.aspx";
+                url = "~/Action/Details.aspx";
             }
             else if (actionTypeId == Constants.ACTIONTYPEID_SOAPACTION)
             {
-                url = "~/Action/SoapActionDetails.aspx";
+                url = "~/Action/Details.aspx";
             }
 
             // legger til query parametere på slutten av url hvis url finnes for actionen som er valgt
