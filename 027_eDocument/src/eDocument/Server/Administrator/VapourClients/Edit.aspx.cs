@@ -43,9 +43,9 @@ namespace eDocument.Server.Administrator.VapourClients
 
 				context.SaveChanges();
 
-				// Passing false keeps the request running instead of aborting the thread inside
-				// the using block.
-				Response.Redirect("Details.aspx?id=" + id, false);
+				// Back to the clients' list, which shows the client. Passing false keeps the request
+				// running instead of aborting the thread inside the using block.
+				Response.Redirect("List.aspx", false);
 			}
 		}
 	}

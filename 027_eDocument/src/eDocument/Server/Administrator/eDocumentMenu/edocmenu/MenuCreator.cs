@@ -171,7 +171,7 @@ namespace eDocument.Server.Administrator.eDocumentMenu.edocmenu
 				new MenuItem("Innsendinger med feil", "AbortedProcess/List.aspx"),
 				new MenuItem("Avbrutte prosesser Detaljer", "AbortedProcess/Details.aspx", false),
 				new MenuItem("Mangler", "InstanceWithNoProcess/List.aspx"),
-				new MenuItem("GDPR", "Consumer/DeleteProfile.aspx"),
+				new MenuItem("GDPR", "Consumer/ListConsumerDeleteProfiles.aspx"),
 
 				new MenuItem("Process/Details.aspx"),
 				new MenuItem("Process/Execute.aspx"),
