@@ -1,0 +1,191 @@
+using System;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace eDocument.Tests.Admin
+{
+    /// <summary>The administrator's pages that other pages link to (issue 20, item 6), reached by those links.</summary>
+    public class AdminLinkedPagesTests : IClassFixture<AdminSite>
+    {
+        private readonly AdminSite _site;
+
+        public AdminLinkedPagesTests(AdminSite site)
+        {
+            _site = site;
+        }
+
+        private Browser LogIn() => LogIn(_site);
+
+        internal static Browser LogIn(AdminSite site)
+        {
+            var browser = site.NewBrowser();
+            browser.Get("User/LogIn.aspx");
+            browser.Post("btnLogIn", ("txtUsername", AdminSite.Super), ("txtPassword", AdminSite.Password));
+            return browser;
+        }
+
+        internal static string Message(string page) => Regex.Match(page, "lblMessage\">([^<]*)<").Groups[1].Value;
+
+        [Fact]
+        public void A_mail_address_is_edited_and_a_new_distribution_list_takes_the_chosen_address()
+        {
+            var browser = LogIn();
+            foreach (var (name, address) in new[] { ("Arkiv", "arkiv@kommune.test"), ("Postmottak", "post@kommune.test") })
+            {
+                browser.Get("MailAddress/Create.aspx");
+                browser.Post("btnCreate", ("txtName", name), ("txtAddress", address), ("txtComment", ""));
+            }
+
+            browser.Click("Postmottak", "Endre");
+            Assert.EndsWith("/MailAddress/Edit.aspx", browser.Address.AbsolutePath);
+            var page = browser.Post("btnUpdate", ("txtName", "Postmottak"), ("txtAddress", "postmottak@kommune.test"), ("txtComment", "hovedadresse"));
+            Assert.EndsWith("/MailAddress/Details.aspx", browser.Address.AbsolutePath);
+            Assert.Contains("postmottak@kommune.test", page);
+            Assert.Contains("hovedadresse", page);
+
+            browser.Get("MailDistributionList/List.aspx");
+            browser.Post("btnCreate");
+            page = browser.Post("btnCreate", ("txtName", "Ledere"), ("txtComment", "alle ledere"));
+            Assert.EndsWith("/MailDistributionList/List.aspx", browser.Address.AbsolutePath);
+            Assert.Contains("alle ledere", page);
+            browser.Click("Ledere", "Detaljer");
+            page = browser.Post("btnAttachMailAddress");
+            Assert.EndsWith("/MailDistributionList/AttachMailAddress.aspx", browser.Address.AbsolutePath);
+            Assert.Contains("Postmottak", page);
+            page = browser.Post("btnAttach", ("chkSelect", "on"));
+            Assert.EndsWith("/MailDistributionList/Details.aspx", browser.Address.AbsolutePath);
+            page = browser.Post("btnAttachMailAddress");
+            Assert.DoesNotContain("Arkiv", page);
+            Assert.Contains("Postmottak", page);
+        }
+
+        [Fact]
+        public void A_templates_edit_page_saves_its_name_category_and_active_flag()
+        {
+            Guid template = Guid.NewGuid(), category = Guid.NewGuid();
+            _site.Sql("INSERT INTO [dbo].[eDocumentTemplate] ([eDocumentTemplateID], [FormID], [Name], [UploadedByConsumerID], [Visibility], [CreatedOn], [CurrentEDocumentTemplateVersionID], [IsDeleted], [IsPublished], [IsPrefillEnabled], [FriendlyPDFResponse], [FriendlyPDFPrint], [UpdateSavedToCurrentVersion], [IsMaintainedInWebDesigner], [IsLockedBySuperAdmin]) VALUES (@id, 'soknad', 'Byggesak', @customer, 0, @now, @none, 0, 1, 0, 0, 0, 0, 0, 0)",
+                ("@id", template), ("@customer", _site.CustomerId), ("@now", DateTime.Now), ("@none", Guid.Empty));
+            _site.Sql("INSERT INTO [dbo].[Subscription] ([SubscriptionID], [SubscribedByConsumerID], [eDocumentTemplateID], [ConsumerID], [CreatedOn], [IsActive], [SignMode], [SignObject], [ProcessMode], [DifiSign], [ForwardValidationMode], [BackwardValidationMode]) VALUES (@id, @customer, @template, @customer, @now, 0, 0, 0, 0, 0, 0, 0)",
+                ("@id", Guid.NewGuid()), ("@customer", _site.CustomerId), ("@template", template), ("@now", DateTime.Now));
+            _site.Sql("INSERT INTO [dbo].[eDocumentTemplateCategory] ([eDocumentTemplateCategoryID], [Name], [Caption], [ConsumerID], [CreatedOn]) VALUES (@id, 'Bygg', 'Bygg og eiendom', @customer, @now)",
+                ("@id", category), ("@customer", _site.CustomerId), ("@now", DateTime.Now));
+            var browser = LogIn();
+
+            var page = browser.Get("eDocumentTemplate/Edit.aspx?eDocumentTemplateID=" + template);
+            Assert.Contains("value=\"Byggesak\"", page);
+            Assert.Contains("Bygg og eiendom", page);
+            // The save goes on to the template's details page (which asks the API, a stand-in here).
+            Record.Exception(() => browser.Post("btnUpdate", ("txtName", "Byggesøknad"), ("txtInstanceName", ""), ("txtComment", "ny"), ("ddlTemplateCategory", category.ToString()), ("checkActive", "on")));
+            Assert.EndsWith("/eDocumentTemplate/Details.aspx", browser.Address.AbsolutePath);
+
+            page = browser.Get("eDocumentTemplate/Edit.aspx?eDocumentTemplateID=" + template);
+            Assert.Contains("value=\"Byggesøknad\"", page);
+            Assert.Contains("selected=\"selected\" value=\"" + category + "\"", page);
+            Assert.Contains("checked=\"checked\"", page);
+        }
+
+        [Fact]
+        public void The_gdpr_menu_entry_opens_the_customers_delete_profiles()
+        {
+            var browser = LogIn();
+            Assert.Contains("Consumer/ListConsumerDeleteProfiles.aspx", browser.Get("eDocumentMenu/Menu.aspx"));
+            Assert.DoesNotContain("Consumer/DeleteProfile.aspx", browser.Page);
+            browser.Get("Consumer/ListConsumerDeleteProfiles.aspx");
+        }
+
+        [Fact]
+        public void A_receiving_clients_edit_page_saves_the_name_and_goes_back_to_the_clients_list()
+        {
+            Guid client = Guid.NewGuid();
+            _site.Sql("INSERT INTO [dbo].[VapourClients] ([Id], [Name], [CustomerId], [Token]) VALUES (@id, 'Mottak 1', @customer, 'token')", ("@id", client), ("@customer", _site.CustomerId));
+            _site.Sql("INSERT INTO [dbo].[FormBoxes] ([Id], [Name], [CustomerId], [VapourClientId]) VALUES (@id, 'Mottak 1', @customer, @client)", ("@id", Guid.NewGuid()), ("@customer", _site.CustomerId), ("@client", client));
+            var browser = LogIn();
+
+            browser.Get("VapourClients/Edit.aspx?id=" + client);
+            Record.Exception(() => browser.Post("btnUpdate", ("txtName", " Arkivmottak ")));
+            Assert.EndsWith("/VapourClients/List.aspx", browser.Address.AbsolutePath);
+
+            Assert.Contains("value=\"Arkivmottak\"", browser.Get("VapourClients/Edit.aspx?id=" + client));
+        }
+    }
+
+    /// <summary>The linked pages whose siblings ask the API's AdministratorService (the action types are the API's).</summary>
+    public class AdminLinkedPagesOverApiTests : IClassFixture<AdminAndApiSites>
+    {
+        private readonly AdminAndApiSites _sites;
+
+        public AdminLinkedPagesOverApiTests(AdminAndApiSites sites)
+        {
+            _sites = sites;
+        }
+
+        /// <summary>An action (of the mail type) through Action/Create1 and Create2, which also make its process of the same name.</summary>
+        private static void CreateAction(Browser browser, string name)
+        {
+            browser.Get("Action/Create1.aspx");
+            browser.Post("btnNext", ("ddlActionType", "80f23851-a942-4e7c-b00a-1e21e1a8899e"), ("txtName", name), ("txtComment", ""));
+            if (browser.Address.AbsolutePath.EndsWith("/Create2.aspx"))
+            {
+                // The action type's properties, left empty (or at their first choice) as a browser posts them.
+                var fields = Regex.Matches(browser.Page, "<(?:input type=\"text\"|textarea[^>]*?) name=\"([^\"]+)\"").Cast<Match>().Select(m => (m.Groups[1].Value, ""))
+                    .Concat(Regex.Matches(browser.Page, "<select name=\"([^\"]+)\"[^>]*>\\s*<option[^>]*value=\"([^\"]*)\"").Cast<Match>().Select(m => (m.Groups[1].Value, m.Groups[2].Value)));
+                browser.Post("btnCreate", fields.ToArray());
+            }
+            Assert.EndsWith("/Process/List.aspx", browser.Address.AbsolutePath);
+        }
+
+        [Fact]
+        public void A_subscription_takes_a_process_attached_and_no_longer_offers_it()
+        {
+            Guid template = Guid.NewGuid(), subscription = Guid.NewGuid();
+            _sites.Sql("INSERT INTO [dbo].[eDocumentTemplate] ([eDocumentTemplateID], [FormID], [Name], [UploadedByConsumerID], [Visibility], [CreatedOn], [CurrentEDocumentTemplateVersionID], [IsDeleted], [IsPublished], [IsPrefillEnabled], [FriendlyPDFResponse], [FriendlyPDFPrint], [UpdateSavedToCurrentVersion], [IsMaintainedInWebDesigner], [IsLockedBySuperAdmin]) VALUES (@id, 'melding', 'Melding', @customer, 0, @now, @none, 0, 1, 0, 0, 0, 0, 0, 0)",
+                ("@id", template), ("@customer", _sites.CustomerId), ("@now", DateTime.Now), ("@none", Guid.Empty));
+            _sites.Sql("INSERT INTO [dbo].[Subscription] ([SubscriptionID], [SubscribedByConsumerID], [eDocumentTemplateID], [ConsumerID], [CreatedOn], [IsActive], [SignMode], [SignObject], [ProcessMode], [DifiSign], [ForwardValidationMode], [BackwardValidationMode]) VALUES (@id, @customer, @template, @customer, @now, 1, 0, 0, 0, 0, 0, 0)",
+                ("@id", subscription), ("@customer", _sites.CustomerId), ("@template", template), ("@now", DateTime.Now));
+            var browser = AdminLinkedPagesTests.LogIn(_sites);
+            CreateAction(browser, "Arkivering");
+            CreateAction(browser, "Utsending");
+
+            var page = browser.Get($"Subscription/AttachProcess.aspx?SubscriptionID={subscription}&TemplateID={template}");
+            Assert.Contains("Arkivering", page);
+            // Goes back to the template's details page.
+            Record.Exception(() => browser.Post("btnAttach", ("chkSelect", "on")));
+            Assert.EndsWith("/eDocumentTemplate/Details.aspx", browser.Address.AbsolutePath);
+
+            page = browser.Get("Subscription/AttachProcess.aspx?SubscriptionID=" + subscription);
+            Assert.DoesNotContain("Arkivering", page);
+            Assert.Contains("Utsending", page);
+        }
+
+        [Fact]
+        public void The_action_lists_edit_and_details_open_the_action_and_a_process_takes_another_action_attached()
+        {
+            var browser = AdminLinkedPagesTests.LogIn(_sites);
+            CreateAction(browser, "Varsel");
+            CreateAction(browser, "Kopi");
+
+            browser.Get("Action/List.aspx");
+            var page = browser.Click("Varsel", "Endre");
+            Assert.EndsWith("/Action/Edit.aspx", browser.Address.AbsolutePath);
+            Assert.Contains("value=\"Varsel\"", page);
+            browser.Get("Action/List.aspx");
+            page = browser.Click("Kopi", "Detaljer");
+            Assert.Contains("value=\"Kopi\"", page);
+
+            // A process of one action opens that action's edit page, whose Attach leads to the process's attach page.
+            var process = Regex.Match(browser.Get("Process/List.aspx"), "ProcessID=([0-9a-f-]{36})\">Varsel<").Groups[1].Value;
+            browser.Get("Process/Details.aspx?ProcessID=" + process);
+            page = browser.Post("btnAttach", ("txtActionName", "Varsel"));
+            Assert.EndsWith("/Process/AttachAction.aspx", browser.Address.AbsolutePath);
+            Assert.Contains("Kopi", page);
+            var kopi = Regex.Match(page, "name=\"([^\"]*chkSelect)\"[^<]*</td><td>Kopi<").Groups[1].Value;
+            page = browser.Post("btnAttach", (kopi, "on"));
+            Assert.EndsWith("/Process/Details.aspx", browser.Address.AbsolutePath);
+            Assert.True(AdminLinkedPagesTests.Message(page) == "", AdminLinkedPagesTests.Message(page));
+            Assert.Contains("Varsel", page);
+            Assert.Contains("Kopi", page);
+            Assert.DoesNotContain(">Kopi<", browser.Get("Process/AttachAction.aspx?ProcessID=" + process));
+        }
+    }
+}
