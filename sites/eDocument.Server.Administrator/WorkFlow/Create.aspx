@@ -1,0 +1,9 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="eDocument.Server.Administrator.WorkFlow.Create" MasterPageFile="~/Site.Master" %>
+<asp:Content ContentPlaceHolderID="MainContent" runat="server">
+Name: <asp:TextBox ID="txtName" runat="server" /><br />
+<asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtName" ErrorMessage="*" />
+Caption: <asp:TextBox ID="txtCaption" runat="server" /><br />
+Description: <asp:TextBox ID="txtDescription" runat="server" TextMode="MultiLine" /><br />
+<asp:Button ID="btnCreate" runat="server" Text="Create" OnClick="btnCreate_Click" />
+<asp:Label ID="lblMessage" runat="server" />
+</asp:Content>
