@@ -86,12 +86,48 @@ namespace eDocument.Tests.Admin
         }
 
         [Fact]
-        public void The_gdpr_menu_entry_opens_the_customers_delete_profiles()
+        public void A_new_work_flow_is_listed_and_its_details_lead_to_its_rules_editor_which_saves_back_to_them()
         {
             var browser = LogIn();
-            Assert.Contains("Consumer/ListConsumerDeleteProfiles.aspx", browser.Get("eDocumentMenu/Menu.aspx"));
-            Assert.DoesNotContain("Consumer/DeleteProfile.aspx", browser.Page);
+            browser.Get("WorkFlow/List.aspx");
+            browser.Post("btnCreate");
+            var page = browser.Post("btnCreate", ("txtName", "Byggesaksflyt"), ("txtCaption", "Byggesak"), ("txtDescription", "behandling"));
+            Assert.EndsWith("/WorkFlow/Details.aspx", browser.Address.AbsolutePath);
+            Assert.Contains("Byggesaksflyt", page);
+            var flow = Regex.Match(browser.Get("WorkFlow/List.aspx"), "FlowProcessID=([0-9a-f-]{36})\">Byggesaksflyt<").Groups[1].Value;
+
+            Guid from = Guid.NewGuid(), to = Guid.NewGuid(), rule = Guid.NewGuid();
+            foreach (var (id, name) in new[] { (from, "Mottatt"), (to, "Godkjent") })
+                _site.Sql("INSERT INTO [dbo].[FlowStatus] ([FlowStatusID], [Name], [FlowProcessID], [ParentEndpointId], [IsLocked]) VALUES (@id, @name, @flow, @id, 0)", ("@id", id), ("@name", name), ("@flow", flow));
+            _site.Sql("INSERT INTO [dbo].[FlowRule] ([FlowRuleID], [FlowProcessID], [FromFlowStatusID], [ToFlowStatusID], [Name], [ExecuteOnFlowToADManager]) VALUES (@id, @flow, @from, @to, 'Godkjenn', 0)",
+                ("@id", rule), ("@flow", flow), ("@from", from), ("@to", to));
+
+            page = browser.Get("WorkFlow/Details.aspx?FlowProcessID=" + flow);
+            Assert.Contains("Mottatt", page);
+            Assert.Contains("FlowRuleOnFlowProcessEdit.aspx?FlowRuleID=" + rule, page);
+            browser.Get("WorkFlow/FlowRuleOnFlowProcessEdit.aspx?FlowRuleID=" + rule);
+            page = browser.Post("btnUpdate", ("txtName", "Godkjenn søknad"), ("txtMatchModels", "{ikke json"));
+            Assert.Contains("ikke gyldig JSON", page);
+            page = browser.Post("btnUpdate", ("txtName", "Godkjenn søknad"), ("txtMatchModels", ""));
+            Assert.EndsWith("/WorkFlow/Details.aspx", browser.Address.AbsolutePath);
+            Assert.Contains("Godkjenn søknad", page);
+        }
+
+        [Fact]
+        public void The_menus_gdpr_xsl_and_mail_receipt_entries_open_the_customers_lists()
+        {
+            _site.Sql("INSERT INTO [dbo].[Xsl] ([XslID], [Name], [ConsumerID], [CreatedOn], [HasParams]) VALUES (@id, 'Til arkiv-XML', @customer, @now, 1)", ("@id", Guid.NewGuid()), ("@customer", _site.CustomerId), ("@now", DateTime.Now));
+            _site.Sql("INSERT INTO [dbo].[MailReceipts] ([Id], [Name], [CustomerId], [FromAddress], [IsReceipt], [IsFromCustomer], [IsHtml]) VALUES (@id, 'Kvittering', @customer, 'noreply@kommune.test', 1, 1, 0)", ("@id", Guid.NewGuid()), ("@customer", _site.CustomerId));
+            var browser = LogIn();
+            var menu = browser.Get("eDocumentMenu/Menu.aspx");
+
+            Assert.Contains("Consumer/ListConsumerDeleteProfiles.aspx", menu);
+            Assert.DoesNotContain("Consumer/DeleteProfile.aspx", menu);
             browser.Get("Consumer/ListConsumerDeleteProfiles.aspx");
+            Assert.Contains("XSL/List.aspx", menu);
+            Assert.Contains("Til arkiv-XML", browser.Get("XSL/List.aspx"));
+            Assert.Contains("MailReceipts/List.aspx", menu);
+            Assert.Contains("noreply@kommune.test", browser.Get("MailReceipts/List.aspx"));
         }
 
         [Fact]
@@ -136,7 +172,7 @@ namespace eDocument.Tests.Admin
         }
 
         [Fact]
-        public void A_subscription_takes_a_process_attached_and_no_longer_offers_it()
+        public void A_subscription_takes_a_process_attached_and_a_new_period()
         {
             Guid template = Guid.NewGuid(), subscription = Guid.NewGuid();
             _sites.Sql("INSERT INTO [dbo].[eDocumentTemplate] ([eDocumentTemplateID], [FormID], [Name], [UploadedByConsumerID], [Visibility], [CreatedOn], [CurrentEDocumentTemplateVersionID], [IsDeleted], [IsPublished], [IsPrefillEnabled], [FriendlyPDFResponse], [FriendlyPDFPrint], [UpdateSavedToCurrentVersion], [IsMaintainedInWebDesigner], [IsLockedBySuperAdmin]) VALUES (@id, 'melding', 'Melding', @customer, 0, @now, @none, 0, 1, 0, 0, 0, 0, 0, 0)",
@@ -156,6 +192,33 @@ namespace eDocument.Tests.Admin
             page = browser.Get("Subscription/AttachProcess.aspx?SubscriptionID=" + subscription);
             Assert.DoesNotContain("Arkivering", page);
             Assert.Contains("Utsending", page);
+
+            browser.Get("Subscription/Details.aspx?SubscriptionID=" + subscription);
+            browser.Post("btnNewPeriodOnSubscription");
+            browser.Post("btnCreate", ("txtName", "Sommerferie"), ("txtStartDate", "2027-01-01"), ("txtStopDate", "2027-06-30"), ("txtReminderDaysBeforeStopDate", "7"));
+            Assert.EndsWith("/Subscription/Details.aspx", browser.Address.AbsolutePath);
+            var period = _sites.Sql("SELECT [Id] FROM [dbo].[PeriodOnSubscription] WHERE [SubscriptionId] = @id", ("@id", subscription));
+            page = browser.Get($"Subscription/PeriodOnSubscriptionEdit.aspx?SubscriptionId={subscription}&PeriodOnSubscriptionId={period}");
+            Assert.Contains("value=\"Sommerferie\"", page);
+            Assert.Contains("value=\"7\"", page);
+        }
+
+        [Fact]
+        public void A_category_shown_to_a_consumer_opens_its_details_from_the_list()
+        {
+            _sites.Sql("INSERT INTO [dbo].[eDocumentTemplateCategory] ([eDocumentTemplateCategoryID], [Name], [Caption], [ConsumerID], [CreatedOn]) VALUES (@id, 'Skole', 'Skole', @customer, @now)",
+                ("@id", Guid.NewGuid()), ("@customer", _sites.CustomerId), ("@now", DateTime.Now));
+            var browser = AdminLinkedPagesTests.LogIn(_sites);
+            var page = browser.Get("ConsumerOnEDocumentTemplateCategory/Create.aspx");
+            string First(string list) => Regex.Match(page, "name=\"" + list + "\"[^>]*>\\s*<option[^>]*value=\"([^\"]*)\"").Groups[1].Value;
+            browser.Post("btnCreate", ("ddlConsumer", First("ddlConsumer")), ("ddlTemplateCategory", First("ddlTemplateCategory")), ("txtCaption", "Skolefritid"), ("txtImageUrl", "skole.png"), ("txtDescription", "SFO"));
+            Assert.EndsWith("/ConsumerOnEDocumentTemplateCategory/List.aspx", browser.Address.AbsolutePath);
+
+            page = browser.Click("Skolefritid", "Detaljer");
+            Assert.EndsWith("/ConsumerOnEDocumentTemplateCategory/Details.aspx", browser.Address.AbsolutePath);
+            Assert.True(AdminLinkedPagesTests.Message(page) == "", AdminLinkedPagesTests.Message(page));
+            Assert.Contains("skole.png", page);
+            Assert.Contains("Skole<", page);
         }
 
         [Fact]
@@ -186,6 +249,37 @@ namespace eDocument.Tests.Admin
             Assert.Contains("Varsel", page);
             Assert.Contains("Kopi", page);
             Assert.DoesNotContain(">Kopi<", browser.Get("Process/AttachAction.aspx?ProcessID=" + process));
+        }
+    }
+
+    /// <summary>The administrator with the vault's database beside its own.</summary>
+    public sealed class AdminAndVaultSites : AdminSite
+    {
+        public AdminAndVaultSites() : base(false, true)
+        {
+        }
+    }
+
+    public class AdminLinkedPagesWithVaultTests : IClassFixture<AdminAndVaultSites>
+    {
+        private readonly AdminAndVaultSites _site;
+
+        public AdminLinkedPagesWithVaultTests(AdminAndVaultSites site)
+        {
+            _site = site;
+        }
+
+        [Fact]
+        public void A_new_receiving_client_gets_its_form_box_and_opens_for_editing()
+        {
+            var browser = AdminLinkedPagesTests.LogIn(_site);
+            browser.Get("VapourClients/Create.aspx");
+            // Goes on to the clients' list.
+            Record.Exception(() => browser.Post("btnCreate", ("txtName", " Arkivmottak ")));
+            Assert.EndsWith("/VapourClients/List.aspx", browser.Address.AbsolutePath);
+
+            var client = _site.Sql("SELECT [VapourClientId] FROM [dbo].[FormBoxes] WHERE [Name] = 'Arkivmottak' AND [KeyId] <> @none", ("@none", Guid.Empty));
+            Assert.Contains("value=\"Arkivmottak\"", browser.Get("VapourClients/Edit.aspx?id=" + client));
         }
     }
 }
