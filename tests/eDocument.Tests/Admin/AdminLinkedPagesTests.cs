@@ -61,13 +61,13 @@ namespace eDocument.Tests.Admin
         }
 
         [Fact]
-        public void A_templates_edit_page_saves_its_name_category_and_active_flag()
+        public void The_edit_pages_of_a_template_and_of_its_subscriber_save_their_settings()
         {
-            Guid template = Guid.NewGuid(), category = Guid.NewGuid();
+            Guid template = Guid.NewGuid(), category = Guid.NewGuid(), subscription = Guid.NewGuid();
             _site.Sql("INSERT INTO [dbo].[eDocumentTemplate] ([eDocumentTemplateID], [FormID], [Name], [UploadedByConsumerID], [Visibility], [CreatedOn], [CurrentEDocumentTemplateVersionID], [IsDeleted], [IsPublished], [IsPrefillEnabled], [FriendlyPDFResponse], [FriendlyPDFPrint], [UpdateSavedToCurrentVersion], [IsMaintainedInWebDesigner], [IsLockedBySuperAdmin]) VALUES (@id, 'soknad', 'Byggesak', @customer, 0, @now, @none, 0, 1, 0, 0, 0, 0, 0, 0)",
                 ("@id", template), ("@customer", _site.CustomerId), ("@now", DateTime.Now), ("@none", Guid.Empty));
             _site.Sql("INSERT INTO [dbo].[Subscription] ([SubscriptionID], [SubscribedByConsumerID], [eDocumentTemplateID], [ConsumerID], [CreatedOn], [IsActive], [SignMode], [SignObject], [ProcessMode], [DifiSign], [ForwardValidationMode], [BackwardValidationMode]) VALUES (@id, @customer, @template, @customer, @now, 0, 0, 0, 0, 0, 0, 0)",
-                ("@id", Guid.NewGuid()), ("@customer", _site.CustomerId), ("@template", template), ("@now", DateTime.Now));
+                ("@id", subscription), ("@customer", _site.CustomerId), ("@template", template), ("@now", DateTime.Now));
             _site.Sql("INSERT INTO [dbo].[eDocumentTemplateCategory] ([eDocumentTemplateCategoryID], [Name], [Caption], [ConsumerID], [CreatedOn]) VALUES (@id, 'Bygg', 'Bygg og eiendom', @customer, @now)",
                 ("@id", category), ("@customer", _site.CustomerId), ("@now", DateTime.Now));
             var browser = LogIn();
@@ -83,6 +83,15 @@ namespace eDocument.Tests.Admin
             Assert.Contains("value=\"Byggesøknad\"", page);
             Assert.Contains("selected=\"selected\" value=\"" + category + "\"", page);
             Assert.Contains("checked=\"checked\"", page);
+
+            // The subscriber's side of the subscription, back to its details (which ask the API).
+            browser.Get("Subscription/SubscriberEdit.aspx?SubscriptionID=" + subscription);
+            Record.Exception(() => browser.Post("btnUpdate", ("ddlTemplateCategory", ""), ("txtPropertyBag", "kommune=0301")));
+            Assert.EndsWith("/Subscription/SubscriberDetails.aspx", browser.Address.AbsolutePath);
+            page = browser.Get("Subscription/SubscriberEdit.aspx?SubscriptionID=" + subscription);
+            Assert.Contains("kommune=0301", page);
+            Assert.DoesNotContain("checked=\"checked\"", page);
+            Assert.DoesNotContain("selected=\"selected\" value=\"" + category + "\"", page);
         }
 
         [Fact]
@@ -111,6 +120,20 @@ namespace eDocument.Tests.Admin
             page = browser.Post("btnUpdate", ("txtName", "Godkjenn søknad"), ("txtMatchModels", ""));
             Assert.EndsWith("/WorkFlow/Details.aspx", browser.Address.AbsolutePath);
             Assert.Contains("Godkjenn søknad", page);
+        }
+
+        [Fact]
+        public void A_users_edit_page_shows_the_users_roles_and_saves_none_past_the_licences_refusal()
+        {
+            var member = _site.Sql("SELECT [Id] FROM [dbo].[AdminUsers] WHERE [Username] = @username", ("@username", AdminSite.Member));
+            var browser = LogIn();
+
+            var page = browser.Get("User/Edit.aspx?id=" + member);
+            Assert.Contains(AdminSite.Member, page);
+            Assert.Matches("chkDesigner\" type=\"checkbox\" name=\"[^\"]*\" checked=\"checked\"|checked=\"checked\"[^>]*chkDesigner\"", page);
+            // The roles are counted against the licence, which the API refuses.
+            Assert.Throws<Exception>(() => browser.Post("btnUpdate", ("chkDesigner", "on"), ("chkCase", "on")));
+            Assert.Contains("Redaktør, Sending", browser.Get("User/List.aspx"));
         }
 
         [Fact]
@@ -206,9 +229,16 @@ namespace eDocument.Tests.Admin
         [Fact]
         public void A_category_shown_to_a_consumer_opens_its_details_from_the_list()
         {
+            // These pages are the customer's own (Consumer/LogIn).
+            var customer = _sites.AddCustomer("skolekunde");
+            _sites.Sql("UPDATE [dbo].[Consumer] SET [Password] = 'kunde passord' WHERE [ConsumerID] = @id", ("@id", customer));
+            // The consumer the category is shown to: one the customer made.
+            _sites.Sql("UPDATE [dbo].[Consumer] SET [CreatedByConsumerID] = @customer, [Name] = 'Skole A' WHERE [ConsumerID] = @id", ("@customer", customer), ("@id", _sites.AddCustomer("skole-a")));
             _sites.Sql("INSERT INTO [dbo].[eDocumentTemplateCategory] ([eDocumentTemplateCategoryID], [Name], [Caption], [ConsumerID], [CreatedOn]) VALUES (@id, 'Skole', 'Skole', @customer, @now)",
-                ("@id", Guid.NewGuid()), ("@customer", _sites.CustomerId), ("@now", DateTime.Now));
-            var browser = AdminLinkedPagesTests.LogIn(_sites);
+                ("@id", Guid.NewGuid()), ("@customer", customer), ("@now", DateTime.Now));
+            var browser = _sites.NewBrowser();
+            browser.Get("Consumer/LogIn.aspx");
+            browser.Post("btnLogin", ("txtUsername", "skolekunde"), ("txtPassword", "kunde passord"));
             var page = browser.Get("ConsumerOnEDocumentTemplateCategory/Create.aspx");
             string First(string list) => Regex.Match(page, "name=\"" + list + "\"[^>]*>\\s*<option[^>]*value=\"([^\"]*)\"").Groups[1].Value;
             browser.Post("btnCreate", ("ddlConsumer", First("ddlConsumer")), ("ddlTemplateCategory", First("ddlTemplateCategory")), ("txtCaption", "Skolefritid"), ("txtImageUrl", "skole.png"), ("txtDescription", "SFO"));
@@ -219,6 +249,7 @@ namespace eDocument.Tests.Admin
             Assert.True(AdminLinkedPagesTests.Message(page) == "", AdminLinkedPagesTests.Message(page));
             Assert.Contains("skole.png", page);
             Assert.Contains("Skole<", page);
+            Assert.Contains("Skole A<", page);
         }
 
         [Fact]
