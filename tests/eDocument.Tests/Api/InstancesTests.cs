@@ -79,9 +79,9 @@ namespace eDocument.Tests.Api
             Site = Site.Api(ConnectionString, Files, config =>
             {
                 config.Descendants("appSettings").Single().Add(new XElement("add", new XAttribute("key", "Digipost.Signature.Api.Url"), new XAttribute("value", signingUrl)));
-                config.Root.AddFirst(new XElement("configSections", new XElement("sectionGroup", new XAttribute("name", "applicationSettings"),
+                config.Root.Element("configSections").Add(new XElement("sectionGroup", new XAttribute("name", "applicationSettings"),
                     new XAttribute("type", typeof(System.Configuration.ApplicationSettingsGroup).AssemblyQualifiedName),
-                    new XElement("section", new XAttribute("name", "eDocument.Integration.Properties.Settings"), new XAttribute("type", typeof(System.Configuration.ClientSettingsSection).AssemblyQualifiedName)))));
+                    new XElement("section", new XAttribute("name", "eDocument.Integration.Properties.Settings"), new XAttribute("type", typeof(System.Configuration.ClientSettingsSection).AssemblyQualifiedName))));
                 config.Root.Add(new XElement("applicationSettings", new XElement("eDocument.Integration.Properties.Settings",
                     new XElement("setting", new XAttribute("name", "eDocument_Server_Difi_Signering_CertificateThumbprint"), new XAttribute("serializeAs", "String"), new XElement("value", _certificate.Thumbprint)))));
             });
