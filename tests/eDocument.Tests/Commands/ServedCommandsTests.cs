@@ -43,8 +43,6 @@ namespace eDocument.Tests.Commands
             var listed = new GetConsumer().Run();
             Assert.Equal(("skole", "Skolen"), (listed.Single().Username, listed.Single().Name));
 
-            // The server keeps the versions' files in this folder of its base folder, which it does not make.
-            Directory.CreateDirectory(Path.Combine(_site.DataFolder, "eDocumentTemplateVersion"));
             // A .form file named with a Windows-style relative path, as the cmdlets' users write it.
             var forms = Path.Combine(_data, "forms");
             Directory.CreateDirectory(forms);

@@ -5,7 +5,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml.Linq;
 using eDocument.Designer.Service;
 using eDocument.Tests.SqlServer;
-using eDocument.Tests.Viewer;
 using eDocument.Tests.ViewerHost;
 using Xunit;
 using static eDocument.Tests.ServerSite.ServerSite;
@@ -38,7 +37,7 @@ namespace eDocument.Tests.Designer
         {
             using (var stream = new MemoryStream())
             {
-                new BinaryFormatter().Serialize(stream, ViewerModelTests.SmallForm());
+                new BinaryFormatter().Serialize(stream, ViewerSiteTests.SmallForm());
                 request.Document = stream.ToArray();
             }
             return request;

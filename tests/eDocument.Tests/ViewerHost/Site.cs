@@ -9,7 +9,6 @@ using System.Text;
 using System.Threading;
 using System.Xml.Linq;
 using eDocument.Tests.SqlServer;
-using eDocument.Tests.Viewer;
 
 namespace eDocument.Tests.ViewerHost
 {
@@ -113,16 +112,44 @@ namespace eDocument.Tests.ViewerHost
         }
     }
 
-    /// <summary>The viewer's site (sites/eDocument.Viewer) with its server's ViewerService answered by the viewer tests' listener.</summary>
+    /// <summary>
+    /// The viewer's site (sites/eDocument.Viewer) on the served server site (see ServerSite), signed in there as the
+    /// customer "kommune", with the FS plug-in in both sites and a postal code register of two places in its App_Data.
+    /// </summary>
     public sealed class ViewerSite : IDisposable
     {
-        internal readonly ViewerModelTests.Server Server = new ViewerModelTests.Server(ViewerModelTests.SmallForm());
+        private static readonly string FsPlugin = typeof(skjema.fs.FsStudentInfoPrefill).Assembly.Location;
+        public readonly ServerSite.ServerSite Server = new ServerSite.ServerSite(new[] { FsPlugin });
         public readonly Site Site;
 
         public ViewerSite()
         {
-            Site = new Site("eDocument.Viewer", "bin/eDocument.Viewer/Debug", null,
-                config => config.Root.Element("eDocument").Element("server").SetAttributeValue("url", Server.Url), "Default.aspx");
+            Server.AddCustomer("kommune", "Kommunen", "hemmelig");
+            Site = new Site("eDocument.Viewer", "bin/eDocument.Viewer/Debug", folder =>
+            {
+                Directory.CreateDirectory(Path.Combine(folder, "bin"));
+                File.Copy(FsPlugin, Path.Combine(folder, "bin", Path.GetFileName(FsPlugin)));
+                Directory.CreateDirectory(Path.Combine(folder, "App_Data"));
+                File.WriteAllText(Path.Combine(folder, "App_Data", "Postnummerregister-ansi.txt"),
+                    "7010\tTRONDHEIM\t5001\tTRONDHEIM\tG\r\n9990\tBÅTSFJORD\t5632\tBÅTSFJORD\tG\r\n", Encoding.GetEncoding(1252));
+            }, config =>
+            {
+                var server = config.Root.Element("eDocument").Element("server");
+                server.SetAttributeValue("url", Server.Url);
+                server.SetAttributeValue("password", "hemmelig");
+            }, "Default.aspx");
+        }
+
+        /// <summary>Publishes the form as the cmdlets' Add-Form does (CommandService's EnsureForm); gives its template's id.</summary>
+        public Guid Publish(string formId, eDocument.DOM.priroRo form)
+        {
+            var service = new eDocument.Commands.CommandService.CommandService { Url = Server.Url + "Services/CommandService.asmx" };
+            var response = service.EnsureForm(new eDocument.Commands.CommandService.EnsureTemplateRequest
+            {
+                Credentials = new eDocument.Commands.CommandService.Credentials { Username = "kommune", Password = "hemmelig" }, FormId = formId, Form = form.BinarySerialize()
+            });
+            if (!response.IsSuccess) throw new Exception(response.Message + "\n" + Server.Output);
+            return (Guid)Server.Scalar("SELECT [eDocumentTemplateID] FROM [dbo].[eDocumentTemplate] WHERE [FormID] = @id", ("@id", formId));
         }
 
         public void Dispose()

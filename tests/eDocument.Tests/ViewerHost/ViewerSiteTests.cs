@@ -1,12 +1,20 @@
+using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using System.Web;
+using eDocument.Core.Fluent;
+using eDocument.DOM;
+using eDocument.Integration.KommuneFraPostnr;
+using skjema.fs;
 using Xunit;
+using TextBox = eDocument.Controls.TextBox;
+using Assert = Xunit.Assert;
 
 namespace eDocument.Tests.ViewerHost
 {
+    /// <summary>The viewer's site as a user's browser uses it, on the served server site with forms published to it.</summary>
     public class ViewerSiteTests : IClassFixture<ViewerSite>
     {
         private readonly ViewerSite _viewer;
@@ -16,39 +24,160 @@ namespace eDocument.Tests.ViewerHost
             _viewer = viewer;
         }
 
+        /// <summary>A form of two pages, its first page's field required.</summary>
+        internal static priroRo SmallForm()
+        {
+            priroRo form;
+            TextBox name, address;
+            new FormBuilder(FormBuilder.ModelIdentifier.FieldName)
+                .Form(out form)
+                    .Page("person", "Person")
+                        .Field("name", out name)
+                    .Page("address", "Adresse")
+                        .Field("address", out address);
+            name.Caption = "Navn";
+            name.Required = true;
+            address.Caption = "Adresse";
+            return form;
+        }
+
+        // One user's browser: its session cookie, the page it shows, and the page's form posted back as a link of it does.
+        private sealed class Browser
+        {
+            private readonly HttpClient _http = new HttpClient();
+            private string _url;
+            public string Html;
+
+            public Browser Open(string url)
+            {
+                _url = url;
+                var response = _http.GetAsync(url).Result;
+                Html = response.Content.ReadAsStringAsync().Result;
+                Assert.True(response.StatusCode == HttpStatusCode.OK, Html);
+                return this;
+            }
+
+            public Browser Click(string target, params (string Name, string Value)[] typed)
+            {
+                var fields = new Dictionary<string, string>();
+                foreach (Match input in Regex.Matches(Html, "<input [^>]*name=\"([^\"]*)\"[^>]*>"))
+                    fields[input.Groups[1].Value] = HttpUtility.HtmlDecode(Regex.Match(input.Value, "value=\"([^\"]*)\"").Groups[1].Value);
+                foreach (var t in typed) fields[t.Name] = t.Value;
+                fields["__EVENTTARGET"] = target;
+                var response = _http.PostAsync(_url, new FormUrlEncodedContent(fields)).Result;
+                Html = response.Content.ReadAsStringAsync().Result;
+                Assert.True(response.StatusCode == HttpStatusCode.OK, Html);
+                return this;
+            }
+        }
+
+        private string FormUrl(string formId, priroRo form, string user = null)
+        {
+            return _viewer.Site.Url + "Default.aspx?eDocumentTemplateID=" + _viewer.Publish(formId, form) + (user == null ? "" : "&User=" + user);
+        }
+
         // A link to a form (its template id) opens the viewer's page on the form's first page: its title, its fields as
         // the inputs of the page's form, and the button to the next page.
         [Fact]
         public void A_form_opens_on_its_first_page()
         {
-            var html = _viewer.Site.Get("Default.aspx?eDocumentTemplateID=" + _viewer.Server.TemplateId, out var status);
+            var html = new Browser().Open(FormUrl("forside", SmallForm())).Html;
 
-            Assert.True(status == HttpStatusCode.OK, html);
             Assert.Contains(">Navn *</span>", html);
             Assert.Contains("name=\"section$name$name\"", html);
             Assert.Contains("__doPostBack(&#39;next$ctl00&#39;,&#39;&#39;)\">Next</a>", html);
             Assert.DoesNotContain("Adresse", html);
         }
 
-        // The button to the next page posts the page back in the user's session (its cookie, through the site's
-        // servers): the filled-in first page leads to the second.
+        // Next checks the page as the template's forward validation mode says (strict, the server's default): a required
+        // field left empty keeps the user on the page with its message; filled in, the next page follows in the user's
+        // session.
         [Fact]
-        public void The_next_button_moves_on_in_the_users_session()
+        public void Next_stays_on_a_page_with_an_empty_required_field_and_moves_on_once_it_is_filled()
         {
-            using (var browser = new HttpClient())
-            {
-                var url = _viewer.Site.Url + "Default.aspx?eDocumentTemplateID=" + _viewer.Server.TemplateId;
-                var fields = new Dictionary<string, string>();
-                foreach (Match input in Regex.Matches(browser.GetStringAsync(url).Result, "<input [^>]*name=\"([^\"]*)\"[^>]*>"))
-                    fields[input.Groups[1].Value] = HttpUtility.HtmlDecode(Regex.Match(input.Value, "value=\"([^\"]*)\"").Groups[1].Value);
-                fields["__EVENTTARGET"] = "next$ctl00";
-                fields["section$name$name"] = "Kari Nordmann";
+            var browser = new Browser().Open(FormUrl("neste", SmallForm()));
 
-                var html = browser.PostAsync(url, new FormUrlEncodedContent(fields)).Result.Content.ReadAsStringAsync().Result;
+            browser.Click("next$ctl00", ("section$name$name", ""));
+            Assert.Contains("Navn is required.", browser.Html);
+            Assert.Contains("name=\"section$name$name\"", browser.Html);
 
-                Assert.Contains("<h2>Adresse</h2>", html);
-                Assert.DoesNotContain("name=\"section$name$name\"", html);
-            }
+            browser.Click("next$ctl00", ("section$name$name", "Kari Nordmann"));
+            Assert.Contains("<h2>Adresse</h2>", browser.Html);
+            Assert.DoesNotContain("name=\"section$name$name\"", browser.Html);
+        }
+
+        // A signed-in user's draft is saved on the server, opens again by its instance id with its values (in another
+        // browser of the same user) and is submitted from there: the server keeps the instance as submitted with the
+        // values.
+        [Fact]
+        public void A_draft_is_saved_reopened_by_its_id_and_submitted()
+        {
+            var browser = new Browser().Open(FormUrl("utkast", SmallForm(), "kari"));
+            browser.Click("save$ctl00", ("section$name$name", "Kari Nordmann"));
+            var instance = (Guid)_viewer.Server.Scalar("SELECT i.[eDocumentInstanceID] FROM [dbo].[eDocumentInstance] i JOIN [dbo].[SubmitUser] u ON u.[SubmitUserID] = i.[SubmitUserID] WHERE u.[Username] = 'kari'");
+            Assert.Equal(false, _viewer.Server.Scalar("SELECT [IsSubmitted] FROM [dbo].[eDocumentInstance] WHERE [eDocumentInstanceID] = @id", ("@id", instance)));
+
+            var again = new Browser().Open(_viewer.Site.Url + "Default.aspx?eDocumentInstanceID=" + instance + "&User=kari");
+            Assert.Contains("value=\"Kari Nordmann\"", again.Html);
+            again.Click("next$ctl00").Click("next$ctl00", ("section$address$address", "Storgata 1")).Click("submit$ctl00");
+
+            Assert.Contains((string)_viewer.Server.Scalar("SELECT [ReferenceNumber] FROM [dbo].[eDocumentInstance] WHERE [eDocumentInstanceID] = @id", ("@id", instance)), again.Html);
+            Assert.Equal(true, _viewer.Server.Scalar("SELECT [IsSubmitted] FROM [dbo].[eDocumentInstance] WHERE [eDocumentInstanceID] = @id", ("@id", instance)));
+        }
+
+        // The server's preview of a form (CommandService's Preview, as the designer's preview sends it) opens in the
+        // viewer by the preview's id.
+        [Fact]
+        public void A_preview_opens_in_the_viewer()
+        {
+            var soap = "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><Preview xmlns=\"http://docservice.example/\"><request>" +
+                "<Credentials><Username>kommune</Username><Password>hemmelig</Password></Credentials><Document>" + Convert.ToBase64String(SmallForm().BinarySerialize()) +
+                "</Document><SkipViewerUrlValidation>true</SkipViewerUrlValidation></request></Preview></soap:Body></soap:Envelope>";
+            var content = new StringContent(soap, System.Text.Encoding.UTF8, "text/xml");
+            content.Headers.Add("SOAPAction", "\"http://docservice.example/Preview\"");
+            var answer = new HttpClient().PostAsync(_viewer.Server.Url + "Services/CommandService.asmx", content).Result.Content.ReadAsStringAsync().Result;
+            var previewId = Regex.Match(answer, "<PreviewId>([^<]*)</PreviewId>").Groups[1].Value;
+            Assert.True(Guid.TryParse(previewId, out var id) && id != Guid.Empty, answer);
+
+            var html = new Browser().Open(_viewer.Site.Url + "Default.aspx?eDocumentPreviewID=" + previewId).Html;
+
+            Assert.Contains(">Navn *</span>", html);
+            Assert.Contains("name=\"section$name$name\"", html);
+        }
+
+        // A postal code typed into the box the postal code lookup listens to posts the page back: the lookup fills the
+        // place's box from the register.
+        [Fact]
+        public void The_postal_code_prefill_fills_the_place_name()
+        {
+            priroRo form;
+            TextBox postalCode, place;
+            var lookup = new KommuneFraPostnr();
+            new FormBuilder(FormBuilder.ModelIdentifier.FieldName).Form(out form).Page("adresse", "Adresse")
+                .Field("postnr", out postalCode).Field("poststed", out place).Field(lookup);
+            Prefill.Using(lookup).Input(postalCode).Output(Output.Poststed, place);
+
+            var browser = new Browser().Open(FormUrl("postnr", form));
+            browser.Click("section$postnr$postnr", ("section$postnr$postnr", "7010"));
+
+            Assert.Matches("value=\"TRONDHEIM\"[^>]*name=\"section\\$poststed\\$poststed\"", browser.Html);
+        }
+
+        // The FS student lookup refuses a student number that is not a number: its message is shown on the page.
+        [Fact]
+        public void The_FS_prefills_refusal_shows_its_message()
+        {
+            priroRo form;
+            TextBox studentNr, name;
+            var lookup = new FsStudentInfoPrefill();
+            new FormBuilder(FormBuilder.ModelIdentifier.FieldName).Form(out form).Page("student", "Student")
+                .Field("studentnr", out studentNr).Field("fornavn", out name).Field(lookup);
+            Prefill.Using(lookup).Input(studentNr).Output(FsStudentInfoPrefill.PrefillOutput.Fornavn, name);
+
+            var browser = new Browser().Open(FormUrl("fs", form));
+            browser.Click("section$studentnr$studentnr", ("section$studentnr$studentnr", "12a45")).Click("next$ctl00");
+
+            Assert.Contains("Ikke et gyldig studentnummer.", browser.Html);
         }
 
         // Without a form or an instance named, the page has no handler for the viewer's error: it fails with the error.

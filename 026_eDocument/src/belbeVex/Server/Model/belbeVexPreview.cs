@@ -22,6 +22,9 @@ namespace eDocument.Server.Model
       public priroRo Form { get; set; }
       [DataMember]
       public string ModelXml { get; set; }
+      /// <summary>The form as the viewer reads it (priroRo's binary).</summary>
+      [DataMember]
+      public byte[] Binary { get; set; }
       [DataMember]
       [System.Xml.Serialization.XmlIgnore]
       public JObject JsonPreview { get; set; }

@@ -141,6 +141,14 @@ namespace eDocument.Server.Model
         [DataMember]
         public string Json { get; set; }
 
+        /// <summary>How the viewer checks a page's fields on Next (the template's column in the DAL).</summary>
+        [DataMember]
+        public ValidationModes ForwardValidationMode { get; set; }
+
+        /// <summary>How the viewer checks a page's fields on Previous.</summary>
+        [DataMember]
+        public ValidationModes BackwardValidationMode { get; set; }
+
         #endregion
 
         /// <summary>
@@ -161,6 +169,8 @@ namespace eDocument.Server.Model
             if (!row.IsIsDeletedNull()) IsDeleted = row.IsDeleted;
             if (!row.IseDocumentTemplateCategoryIDNull()) CategoryId = row.eDocumentTemplateCategoryID;
             if (!row.IsXftIdNull()) PdfTemplateId = row.XftId;
+            if (!row.IsForwardValidationModeNull()) ForwardValidationMode = (ValidationModes)row.ForwardValidationMode;
+            if (!row.IsBackwardValidationModeNull()) BackwardValidationMode = (ValidationModes)row.BackwardValidationMode;
         }
     }
 }

@@ -258,6 +258,13 @@ namespace eDocument.Server.Common
             }
         }
 
+        // The interface's names of the folders above (the server's handlers read these), made when missing as they are.
+        public new string TemplateVersionFolder => eDocumentTemplateVersionFolder;
+        public new string PreviewFolder => eDocumentPreviewFolder;
+        public new string InstanceFolder => eDocumentInstanceFolder;
+        public new string AttachmentRepositoryFolder => AttacmentRepositoryFolder;
+        public new string PdfTemplateFolder => MimelioBlankettFolder;
+
         /// <summary>
         /// If the key is absent, a built-in download address is returned. If the key is present but
         /// not an absolute URI, the getter throws instead of using the default.

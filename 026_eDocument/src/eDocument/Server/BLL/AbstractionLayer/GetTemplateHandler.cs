@@ -332,6 +332,9 @@ namespace eDocument.Server.BLL.AbstractionLayer
                 TemplateRepositoryUrl = mainTemplate.TemplateRepositoryUrl,
                 FormId = mainTemplate.FormId
             };
+            // The validation modes stand in columns that only the DAL reads; the rest of its row is the same as above.
+            var row = new global::eDocument.Server.DAL.eDocumentTemplate().GetByEDocumentTemplateID(mainTemplate.Id);
+            if (row != null) convert.LoadRow(row);
 
             return convert;
         }

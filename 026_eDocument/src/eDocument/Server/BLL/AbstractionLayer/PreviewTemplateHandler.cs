@@ -39,6 +39,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
             {
                 return Fail("preview_binary_not_found");
             }
+            Response.eDocumentPreview.Binary = Response.eDocumentPreview.Form.BinarySerialize();
 
             string requestKey = $"{request.eDocumentPreviewID}";
 

@@ -63,9 +63,8 @@ namespace eDocument.Server.Model.Requests
 		public Guid eDocumentInstanceID { get; set; }
 
 		/// <summary>
-		/// A json string of a CoreModel.cs
+		/// The CoreModel's XML, as the viewer (028) sends it over SOAP; the API passes the model itself in Model.
 		/// </summary>
-		[Obsolete("API is now the consumer of server, and server is embedded in api. Skipping unecessary and complicating model serialization/deserialization by passing the model ref-instead.", true)]
 		public string ModelXml { get; set; }
 
         // In case of saving, model is tied to a partially populated database message (date and some reference numbers might be missing etc).
@@ -108,6 +107,10 @@ namespace eDocument.Server.Model.Requests
 				if (SubmitUser != null)
 					if (SubmitUser.Username == null || (SubmitUser.Username != null && SubmitUser.Username.Length == 0))
 						return new ValidateResult(false, "PersistEDocumentInstanceRequest.SubmitUser is supplied, but a Username for the SubmitUser is missing. Avoid sending the SubmitUser, or give the SubmitUser a Username.");
+
+			// Over SOAP the model comes as ModelXml.
+			if (Model == null && !string.IsNullOrEmpty(ModelXml))
+				Model = new CoreModel().LoadXml(ModelXml);
 
 			// Model must be checked before any of the comparisons below, which all dereference it.
 			if (Model == null)

@@ -174,6 +174,7 @@ namespace eDocument.Viewer.Controls.Fields
             // The viewer context's execution context carries the DSF account, the cities and the
             // shared per-context data for the integration.
             context.ExecutionContext = ViewerModel.ViewerContext.ExecutionContext;
+            context.DependencyContainer = ViewerModel.ViewerContext.ExecutionContext.DependencyContainer;
 
             return context;
         }

@@ -254,7 +254,8 @@ namespace eDocument.Viewer.Controls.Fields {
 
 		private UpdatePanel CreateUpdatePanel() {
 			UpdatePanel updatePanel = new UpdatePanel();
-			updatePanel.Attributes.Add("style", "float: left;");
+			// The float stands on the text box: Mono's UpdatePanel has no Attributes.
+			txtTextBox.Style.Add("float", "left");
 			// The page-unique control id keeps panel ids distinct when many text boxes share a
 			// page.
 			updatePanel.ID = "UpdatePanel1_" + this.UniqueID;

@@ -373,6 +373,12 @@ namespace eDocument.Viewer.Model.Context
             Autofac.ContainerBuilder containerBuilder = new Autofac.ContainerBuilder();
             
             containerBuilder.RegisterInstance(consumerService).As<IDsfConsumerService>();
+            // The population register's lookup, which the DSF prefills resolve from the context's DependencyContainer.
+            containerBuilder.RegisterType<eDocument.Integration.Dsf.Freg.FregService>().As<eDocument.Integration.Dsf.Freg.IFregService>();
+            containerBuilder.RegisterInstance(new eDocument.Model.DefaultDbFactory()).As<eDocument.Model.IDbFactory>();
+            var container = containerBuilder.Build();
+            var servicgalneLin = new eDocument.Api.Core.AutofacServicgalneLin();
+            servicgalneLin.SetContainer(container);
 
             DefaultErrorInformation cityInfo;
 
@@ -385,7 +391,8 @@ namespace eDocument.Viewer.Model.Context
                 Cities = ZipCodesRepository.GetZipCodes(this._configuration, out cityInfo),
                 SecurityLevel = context.SecurityLevel,
                 EnhetsregisteretConsumer = context.ConsumerContext.EnhetsregisteretConsumer,
-                Container = containerBuilder.Build()
+                Container = container,
+                DependencyContainer = new eDocument.Server.BLL.Processing.Actions.AutofacResolver(servicgalneLin)
             };
         }
         
