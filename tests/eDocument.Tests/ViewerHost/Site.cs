@@ -114,17 +114,22 @@ namespace eDocument.Tests.ViewerHost
 
     /// <summary>
     /// The viewer's site (sites/eDocument.Viewer) on the served server site (see ServerSite), signed in there as the
-    /// customer "kommune", with the FS plug-in in both sites and a postal code register of two places in its App_Data.
+    /// customer "kommune" (its FS on a free port), with the FS plug-in in both sites and a postal code register of two
+    /// places in its App_Data.
     /// </summary>
     public sealed class ViewerSite : IDisposable
     {
         private static readonly string FsPlugin = typeof(skjema.fs.FsStudentInfoPrefill).Assembly.Location;
         public readonly ServerSite.ServerSite Server = new ServerSite.ServerSite(new[] { FsPlugin });
         public readonly Site Site;
+        /// <summary>The port of the customer's FS (its fs.baseUri) on this machine.</summary>
+        public readonly int FsPort = Site.FreePort();
 
         public ViewerSite()
         {
-            Server.AddCustomer("kommune", "Kommunen", "hemmelig");
+            var customer = Server.AddCustomer("kommune", "Kommunen", "hemmelig");
+            Server.Scalar("UPDATE [dbo].[Consumer] SET [JsonProperties] = @json WHERE [ConsumerID] = @id", ("@id", customer),
+                ("@json", "{\"fs\":{\"baseUri\":\"http://127.0.0.1:" + FsPort + "/\",\"username\":\"fs\",\"password\":\"fs\"}}"));
             Site = new Site("eDocument.Viewer", "bin/eDocument.Viewer/Debug", folder =>
             {
                 Directory.CreateDirectory(Path.Combine(folder, "bin"));

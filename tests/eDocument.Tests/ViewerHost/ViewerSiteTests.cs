@@ -163,21 +163,42 @@ namespace eDocument.Tests.ViewerHost
             Assert.Matches("value=\"TRONDHEIM\"[^>]*name=\"section\\$poststed\\$poststed\"", browser.Html);
         }
 
-        // The FS student lookup refuses a student number that is not a number: its message is shown on the page.
+        // The FS exam lookup of a student with no exam registration (FS answers none) refuses: its message is shown on
+        // the page.
         [Fact]
         public void The_FS_prefills_refusal_shows_its_message()
         {
             priroRo form;
-            TextBox studentNr, name;
-            var lookup = new FsStudentInfoPrefill();
+            TextBox personNr;
+            eDocument.Controls.CheckBoxList exams;
+            var lookup = new FsMeldtTilEksamenPrefill { StudentFagNotFoundMessage = "Studenten er ikke meldt opp til eksamener." };
             new FormBuilder(FormBuilder.ModelIdentifier.FieldName).Form(out form).Page("student", "Student")
-                .Field("studentnr", out studentNr).Field("fornavn", out name).Field(lookup);
-            Prefill.Using(lookup).Input(studentNr).Output(FsStudentInfoPrefill.PrefillOutput.Fornavn, name);
+                .Field("fnr", out personNr).Field("emner", out exams).Field(lookup);
+            Prefill.Using(lookup).Input(personNr).Output(FsMeldtTilEksamenPrefill.PrefillOutput.EksamensEmner, exams);
+            var url = FormUrl("fs", form);
 
-            var browser = new Browser().Open(FormUrl("fs", form));
-            browser.Click("section$studentnr$studentnr", ("section$studentnr$studentnr", "12a45")).Click("next$ctl00");
+            var fs = new HttpListener();
+            fs.Prefixes.Add("http://127.0.0.1:" + _viewer.FsPort + "/");
+            fs.Start();
+            var answer = System.Threading.Tasks.Task.Run(() =>
+            {
+                var request = fs.GetContext();
+                var bytes = System.Text.Encoding.UTF8.GetBytes("<doSelectResponse xmlns='http://fsws.usit.no/schemas/crud'/>");
+                request.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                request.Response.Close();
+            });
+            try
+            {
+                var browser = new Browser().Open(url).Click("section$fnr$fnr", ("section$fnr$fnr", "01019012345"));
+                Assert.True(answer.Wait(1000));
+                browser.Click("next$ctl00");
 
-            Assert.Contains("Ikke et gyldig studentnummer.", browser.Html);
+                Assert.Contains("Studenten er ikke meldt opp til eksamener.", browser.Html);
+            }
+            finally
+            {
+                fs.Close();
+            }
         }
 
         // Without a form or an instance named, the page has no handler for the viewer's error: it fails with the error.

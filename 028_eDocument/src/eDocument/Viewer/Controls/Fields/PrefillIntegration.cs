@@ -113,7 +113,7 @@ namespace eDocument.Viewer.Controls.Fields
                         if (!prefill.IsInitialized(context))
                         {
                             prefill.SetInititalized(context);
-                            ((System.Threading.Tasks.Task)prefill.Trigger(context)).GetAwaiter().GetResult();
+                            RunTrigger(() => (System.Threading.Tasks.Task)prefill.Trigger(context));
                         }
                     }
                     else
@@ -158,6 +158,57 @@ namespace eDocument.Viewer.Controls.Fields
             else
             {
                 log.Debug(string.Format("Not registering eventlistener for prefillIntegration {0}. RequiredSecurityLevel {1} not met. Current securityLevel is {2}", coreComponent.GetType().Name, coreComponent.RequiredSecurityLevel, ViewerModel.ViewerContext.SecurityLevel));
+            }
+        }
+
+        /// <summary>
+        /// Runs a prefill's trigger to its end in this request. The continuations of its awaits run on pool threads:
+        /// they get the request's HttpContext, whose session the viewer's property layer reads (a validation error's
+        /// field visibility, for one). Mono keeps HttpContext.Current in the thread's call context, which a flowed
+        /// execution context would clear in a continuation, so the flow is suppressed.
+        /// </summary>
+        private static void RunTrigger(Func<System.Threading.Tasks.Task> trigger)
+        {
+            var previous = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new RequestContext(System.Web.HttpContext.Current));
+            var flow = System.Threading.ExecutionContext.SuppressFlow();
+            System.Threading.Tasks.Task task;
+            try
+            {
+                task = trigger();
+            }
+            finally
+            {
+                flow.Undo();
+                System.Threading.SynchronizationContext.SetSynchronizationContext(previous);
+            }
+            task.GetAwaiter().GetResult();
+        }
+
+        private sealed class RequestContext : System.Threading.SynchronizationContext
+        {
+            private readonly System.Web.HttpContext _context;
+
+            public RequestContext(System.Web.HttpContext context)
+            {
+                _context = context;
+            }
+
+            public override void Post(System.Threading.SendOrPostCallback callback, object state)
+            {
+                System.Threading.ThreadPool.UnsafeQueueUserWorkItem(_ =>
+                {
+                    System.Web.HttpContext.Current = _context;
+                    SetSynchronizationContext(this);
+                    var flow = System.Threading.ExecutionContext.SuppressFlow();
+                    try { callback(state); }
+                    finally
+                    {
+                        flow.Undo();
+                        SetSynchronizationContext(null);
+                        System.Web.HttpContext.Current = null;
+                    }
+                }, null);
             }
         }
 
@@ -218,7 +269,7 @@ namespace eDocument.Viewer.Controls.Fields
 
                     if (renderIntegration && !viewerInputField.CoreInputField.IsEmpty(context.Model, cid))
                     {
-                        ((System.Threading.Tasks.Task)coreComponent.Trigger(context)).GetAwaiter().GetResult();
+                        RunTrigger(() => (System.Threading.Tasks.Task)coreComponent.Trigger(context));
                         coreComponent.RegisterTriggered(context);
                     }
 
