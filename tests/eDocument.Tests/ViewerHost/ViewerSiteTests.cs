@@ -7,6 +7,8 @@ using System.Web;
 using eDocument.Core.Fluent;
 using eDocument.DOM;
 using eDocument.Integration.KommuneFraPostnr;
+using eDocument.Model;
+using System.Linq;
 using skjema.fs;
 using Xunit;
 using TextBox = eDocument.Controls.TextBox;
@@ -107,12 +109,28 @@ namespace eDocument.Tests.ViewerHost
         }
 
         // A signed-in user's draft is saved on the server, opens again by its instance id with its values (in another
-        // browser of the same user) and is submitted from there: the server keeps the instance as submitted with the
-        // values.
+        // browser of the same user) and is submitted from there: the receipt names the instance's reference number, the
+        // server keeps the instance as submitted and starts the process of the form's subscription.
         [Fact]
         public void A_draft_is_saved_reopened_by_its_id_and_submitted()
         {
-            var browser = new Browser().Open(FormUrl("utkast", SmallForm(), "kari"));
+            var url = FormUrl("utkast", SmallForm(), "kari");
+            Guid process;
+            using (var db = new DefaultDbFactory(_viewer.Server.ConnectionString).CreateDbContext())
+            {
+                // The subscription's process: one file-system send action.
+                var subscription = db.Subscriptions.Single(s => s.Template.FormId == "utkast");
+                var archive = new eDocument.Model.Process("Arkiv", subscription.SubscribedByCustomerId);
+                var actionType = typeof(eDocument.Server.BLL.Processing.Actions.FileSystemSendAction).AssemblyQualifiedName;
+                var action = new eDocument.Model.Action("Lagre", db.ActionTypes.Single(t => t.TypeName == actionType).Id, archive.CustomerId);
+                db.Processes.Add(archive);
+                db.Actions.Add(action);
+                db.ActionOnProcesses.Add(new ActionOnProcess(action.Id, archive.Id, 0));
+                db.ProcessesOnSubscriptions.Add(new ProcessOnSubscription(archive.Id, subscription.Id));
+                db.SaveChanges();
+                process = archive.Id;
+            }
+            var browser = new Browser().Open(url);
             browser.Click("save$ctl00", ("section$name$name", "Kari Nordmann"));
             var instance = (Guid)_viewer.Server.Scalar("SELECT i.[eDocumentInstanceID] FROM [dbo].[eDocumentInstance] i JOIN [dbo].[SubmitUser] u ON u.[SubmitUserID] = i.[SubmitUserID] WHERE u.[Username] = 'kari'");
             Assert.Equal(false, _viewer.Server.Scalar("SELECT [IsSubmitted] FROM [dbo].[eDocumentInstance] WHERE [eDocumentInstanceID] = @id", ("@id", instance)));
@@ -121,8 +139,19 @@ namespace eDocument.Tests.ViewerHost
             Assert.Contains("value=\"Kari Nordmann\"", again.Html);
             again.Click("next$ctl00").Click("next$ctl00", ("section$address$address", "Storgata 1")).Click("submit$ctl00");
 
-            Assert.Contains((string)_viewer.Server.Scalar("SELECT [ReferenceNumber] FROM [dbo].[eDocumentInstance] WHERE [eDocumentInstanceID] = @id", ("@id", instance)), again.Html);
+            var reference = (string)_viewer.Server.Scalar("SELECT [ReferenceNumber] FROM [dbo].[eDocumentInstance] WHERE [eDocumentInstanceID] = @id", ("@id", instance));
+            Assert.Contains(reference, again.Html);
             Assert.Equal(true, _viewer.Server.Scalar("SELECT [IsSubmitted] FROM [dbo].[eDocumentInstance] WHERE [eDocumentInstanceID] = @id", ("@id", instance)));
+            // The process runs up to its action's licence check, which the licence master here refuses.
+            for (var waited = System.Diagnostics.Stopwatch.StartNew(); ; System.Threading.Thread.Sleep(200))
+            {
+                if (_viewer.Server.Scalar("SELECT [Description] FROM [dbo].[AbortedProcess] WHERE [eDocumentInstanceID] = @id AND [ProcessID] = @process", ("@id", instance), ("@process", process)) is string aborted)
+                {
+                    Assert.Contains("licenseKey", aborted);
+                    break;
+                }
+                Assert.True(waited.Elapsed < TimeSpan.FromSeconds(20), "The process did not run:\n" + _viewer.Server.Output);
+            }
         }
 
         // The server's preview of a form (CommandService's Preview, as the designer's preview sends it) opens in the
