@@ -332,9 +332,14 @@ namespace eDocument.Server.BLL.AbstractionLayer
                 TemplateRepositoryUrl = mainTemplate.TemplateRepositoryUrl,
                 FormId = mainTemplate.FormId
             };
-            // The validation modes stand in columns that only the DAL reads; the rest of its row is the same as above.
-            var row = new global::eDocument.Server.DAL.eDocumentTemplate().GetByEDocumentTemplateID(mainTemplate.Id);
-            if (row != null) convert.LoadRow(row);
+            // The validation modes stand in columns that only the DAL's SQL reads (db/dal.sql).
+            using (var db = _dbFactory.CreateDbContext())
+            {
+                ValidationModes Mode(string column) => (ValidationModes)db.Database.SqlQuery<int>("SELECT [" + column + "] FROM [dbo].[eDocumentTemplate] WHERE [eDocumentTemplateID] = @id",
+                    new System.Data.SqlClient.SqlParameter("@id", mainTemplate.Id)).Single();
+                convert.ForwardValidationMode = Mode("ForwardValidationMode");
+                convert.BackwardValidationMode = Mode("BackwardValidationMode");
+            }
 
             return convert;
         }
