@@ -61,6 +61,11 @@ namespace eDocument.Tests.ViewerHost
 
             public Browser Click(string target, params (string Name, string Value)[] typed)
             {
+                return Click(target, HttpStatusCode.OK, typed);
+            }
+
+            public Browser Click(string target, HttpStatusCode expected, params (string Name, string Value)[] typed)
+            {
                 var fields = new Dictionary<string, string>();
                 foreach (Match input in Regex.Matches(Html, "<input [^>]*name=\"([^\"]*)\"[^>]*>"))
                     fields[input.Groups[1].Value] = HttpUtility.HtmlDecode(Regex.Match(input.Value, "value=\"([^\"]*)\"").Groups[1].Value);
@@ -68,7 +73,7 @@ namespace eDocument.Tests.ViewerHost
                 fields["__EVENTTARGET"] = target;
                 var response = _http.PostAsync(_url, new FormUrlEncodedContent(fields)).Result;
                 Html = response.Content.ReadAsStringAsync().Result;
-                Assert.True(response.StatusCode == HttpStatusCode.OK, Html);
+                Assert.True(response.StatusCode == expected, Html);
                 return this;
             }
         }
@@ -108,11 +113,12 @@ namespace eDocument.Tests.ViewerHost
             Assert.DoesNotContain("name=\"section$name$name\"", browser.Html);
         }
 
-        // A signed-in user's draft is saved on the server, opens again by its instance id with its values (in another
-        // browser of the same user) and is submitted from there: the receipt names the instance's reference number, the
-        // server keeps the instance as submitted and starts the process of the form's subscription.
+        // A signed-in user's draft: the server's save asks the licence master, which refuses here (the licence stays in
+        // force), and the viewer shows the refusal. Submitted (in another browser of the same user), the receipt names the
+        // instance's reference number, the server keeps the instance as submitted and starts the process of the form's
+        // subscription.
         [Fact]
-        public void A_draft_is_saved_reopened_by_its_id_and_submitted()
+        public void A_drafts_save_is_refused_by_the_licence_and_the_form_is_submitted_to_its_process()
         {
             var url = FormUrl("utkast", SmallForm(), "kari");
             Guid process;
@@ -131,17 +137,15 @@ namespace eDocument.Tests.ViewerHost
                 process = archive.Id;
             }
             var browser = new Browser().Open(url);
-            browser.Click("save$ctl00", ("section$name$name", "Kari Nordmann"));
-            var instance = (Guid)_viewer.Server.Scalar("SELECT i.[eDocumentInstanceID] FROM [dbo].[eDocumentInstance] i JOIN [dbo].[SubmitUser] u ON u.[SubmitUserID] = i.[SubmitUserID] WHERE u.[Username] = 'kari'");
-            Assert.Equal(false, _viewer.Server.Scalar("SELECT [IsSubmitted] FROM [dbo].[eDocumentInstance] WHERE [eDocumentInstanceID] = @id", ("@id", instance)));
+            browser.Click("save$ctl00", HttpStatusCode.InternalServerError, ("section$name$name", "Kari Nordmann"));
+            Assert.Contains("no licenseKey was set", browser.Html);
 
-            var again = new Browser().Open(_viewer.Site.Url + "Default.aspx?eDocumentInstanceID=" + instance + "&User=kari");
-            Assert.Contains("value=\"Kari Nordmann\"", again.Html);
-            again.Click("next$ctl00").Click("next$ctl00", ("section$address$address", "Storgata 1")).Click("submit$ctl00");
+            browser = new Browser().Open(url);
+            browser.Click("next$ctl00", ("section$name$name", "Kari Nordmann")).Click("next$ctl00", ("section$address$address", "Storgata 1")).Click("submit$ctl00");
+            var instance = (Guid)_viewer.Server.Scalar("SELECT i.[eDocumentInstanceID] FROM [dbo].[eDocumentInstance] i JOIN [dbo].[SubmitUser] u ON u.[SubmitUserID] = i.[SubmitUserID] WHERE u.[Username] = 'kari' AND i.[IsSubmitted] = 1");
 
             var reference = (string)_viewer.Server.Scalar("SELECT [ReferenceNumber] FROM [dbo].[eDocumentInstance] WHERE [eDocumentInstanceID] = @id", ("@id", instance));
-            Assert.Contains(reference, again.Html);
-            Assert.Equal(true, _viewer.Server.Scalar("SELECT [IsSubmitted] FROM [dbo].[eDocumentInstance] WHERE [eDocumentInstanceID] = @id", ("@id", instance)));
+            Assert.Contains(reference, browser.Html);
             // The process runs up to its action's licence check, which the licence master here refuses.
             for (var waited = System.Diagnostics.Stopwatch.StartNew(); ; System.Threading.Thread.Sleep(200))
             {

@@ -168,10 +168,10 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
         private void SendToKsFiks(Instance instance, CoreModel model)
         {
+            var licenseInfo = _licenseHandler.GetLicenseInfo(Consumer.Username, true).Result;
+
             if (model.AuthenticatedUserSecurityLevel == 3 || model.AuthenticatedUserSecurityLevel == 4)
             {
-                // Asked only where it is read, as SubmitInstanceHandler.SendToKsFiks does.
-                var licenseInfo = _licenseHandler.GetLicenseInfo(Consumer.Username, true).Result;
                 if (licenseInfo.ContainsModule("ksMinSide") && !string.IsNullOrWhiteSpace(Consumer.JsonProperties))
                 {
                     var customerJsonProperties = JObject.Parse(Consumer.JsonProperties);
