@@ -39,7 +39,7 @@
     <asp:BoundColumn DataField="Version" HeaderText="Versjon" SortExpression="Version" />
     <asp:BoundColumn DataField="CreatedOn" HeaderText="Opprettet" SortExpression="CreatedOn" />
     <asp:BoundColumn DataField="Comment" HeaderText="Kommentar" />
-    <asp:BoundColumn DataField="PublishDate" HeaderText="Publiseres" />
+    <asp:TemplateColumn HeaderText="Publiseres"><ItemTemplate><%# Eval("[PublishDate]") %></ItemTemplate></asp:TemplateColumn>
     <asp:BoundColumn DataField="IsDraft" HeaderText="Utkast" />
     <asp:HyperLinkColumn Text="XSD" DataNavigateUrlField="eDocumentTemplateVersionID" DataNavigateUrlFormatString="~/eDocumentTemplateVersion/DownloadXsd.aspx?eDocumentTemplateVersionID={0}" />
     <asp:HyperLinkColumn Text="Binær" DataNavigateUrlField="eDocumentTemplateVersionID" DataNavigateUrlFormatString="~/eDocumentTemplateVersion/DownloadEDocumentBinary.aspx?eDocumentTemplateVersionID={0}" />

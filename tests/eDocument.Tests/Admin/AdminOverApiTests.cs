@@ -44,6 +44,26 @@ namespace eDocument.Tests.Admin
             Assert.Contains("Byggesak", page);
         }
         [Fact]
+        public void A_templates_details_page_lists_its_versions_and_tells_the_draft_from_the_published()
+        {
+            Guid template = Guid.NewGuid(), published = Guid.NewGuid();
+            _sites.Sql("INSERT INTO [dbo].[eDocumentTemplate] ([eDocumentTemplateID], [FormID], [Name], [Comment], [UploadedByConsumerID], [Visibility], [CreatedOn], [CurrentEDocumentTemplateVersionID], [IsDeleted], [IsPublished], [IsPrefillEnabled], [FriendlyPDFResponse], [FriendlyPDFPrint], [UpdateSavedToCurrentVersion], [IsMaintainedInWebDesigner], [IsLockedBySuperAdmin]) VALUES (@id, 'utkast', 'Utkastskjema', '', @customer, 0, @now, @version, 0, 1, 0, 0, 0, 0, 0, 0)",
+                ("@id", template), ("@customer", _sites.CustomerId), ("@now", DateTime.Now), ("@version", published));
+            foreach (var (id, version, draft) in new[] { (published, 1, false), (Guid.NewGuid(), 2, true) })
+                _sites.Sql("INSERT INTO [dbo].[eDocumentTemplateVersion] ([eDocumentTemplateVersionID], [eDocumentTemplateID], [CreatedOn], [Version], [MergeWithXftTemplateVersionID], [Comment], [SignMode], [SignObject], [IsDraft]) VALUES (@id, @template, @now, @version, @none, @comment, 0, 0, @draft)",
+                    ("@id", id), ("@template", template), ("@now", DateTime.Now), ("@version", version), ("@none", Guid.Empty), ("@comment", "versjon " + version), ("@draft", draft));
+            _sites.Sql("INSERT INTO [dbo].[Subscription] ([SubscriptionID], [SubscribedByConsumerID], [eDocumentTemplateID], [ConsumerID], [CreatedOn], [IsActive], [SignMode], [SignObject], [ProcessMode], [DifiSign], [ForwardValidationMode], [BackwardValidationMode]) VALUES (@id, @customer, @template, @customer, @now, 1, 0, 0, 0, 0, 0, 0)",
+                ("@id", Guid.NewGuid()), ("@customer", _sites.CustomerId), ("@template", template), ("@now", DateTime.Now));
+            var browser = _sites.NewBrowser();
+            browser.Get("User/LogIn.aspx");
+            browser.Post("btnLogIn", ("txtUsername", AdminSite.Super), ("txtPassword", AdminSite.Password));
+
+            var page = browser.Get("eDocumentTemplate/Details.aspx?eDocumentTemplateID=" + template);
+
+            Assert.Matches("versjon 1</td><td>[^<]*</td><td>False<", page);
+            Assert.Matches("versjon 2</td><td>[^<]*</td><td>True<", page);
+        }
+        [Fact]
         public void The_template_search_page_finds_the_customers_templates_by_an_operation_of_026s_half_of_the_apis_administrator_service()
         {
             Guid found = Guid.NewGuid(), other = Guid.NewGuid();

@@ -88,5 +88,46 @@ namespace eDocument.Tests.Admin
             Assert.Contains("videresendt", page);
             Assert.DoesNotContain("arkivert", page);
         }
+
+        [Fact]
+        public void The_vapour_client_list_shows_a_running_receiver_and_a_stopped_one()
+        {
+            foreach (var (name, started, ended) in new[] { ("Mottak i drift", (object)DateTime.Now, (object)DBNull.Value), ("Mottak stoppet", DateTime.Now.AddDays(-2), DateTime.Now.AddDays(-1)) })
+            {
+                var client = Guid.NewGuid();
+                _site.Sql("INSERT INTO [dbo].[VapourClients] ([Id], [Name], [CustomerId], [ConnectionStartedOn], [ConnectionEndedOn]) VALUES (@id, @name, @customer, @started, @ended)",
+                    ("@id", client), ("@name", name), ("@customer", _site.CustomerId), ("@started", started), ("@ended", ended));
+                _site.Sql("INSERT INTO [dbo].[FormBoxes] ([Id], [Name], [CustomerId], [VapourClientId]) VALUES (@id, @name, @customer, @client)",
+                    ("@id", Guid.NewGuid()), ("@name", name), ("@customer", _site.CustomerId), ("@client", client));
+            }
+
+            var page = LogIn(AdminSite.Super).Get("VapourClients/List.aspx");
+
+            Assert.Contains("men er ikke i bruk av noen skjema. Vurder", page);
+            Assert.Contains("men er heller ikke bruk av noen skjema.", page);
+        }
+
+        [Fact]
+        public void The_licence_list_shows_each_customers_licence()
+        {
+            _site.Sql("UPDATE [dbo].[Consumer] SET [LicenseMaxActiveFormsCount] = 17, [LicenseKeyActivatedOnMachineName] = 'lisensmaskin' WHERE [ConsumerID] = @id", ("@id", _site.CustomerId));
+
+            var page = LogIn(AdminSite.Super).Get("SuperUser/Licenses.aspx");
+
+            Assert.Contains(">17<", page);
+            Assert.Contains("lisensmaskin", page);
+        }
+
+        [Fact]
+        public void A_category_made_on_a_fresh_database_is_listed_with_its_name()
+        {
+            var browser = LogIn(AdminSite.Super);
+            browser.Get("eDocumentTemplateCategory/Create.aspx");
+
+            browser.Post("btnCreate", ("txtName", "Barnehage"), ("txtCode", "barnehage"), ("txtCaption", "Barnehage og skole"), ("txtImageUrl", ""), ("txtDescription", ""));
+
+            Assert.EndsWith("/eDocumentTemplateCategory/List.aspx", browser.Address.AbsolutePath);
+            Assert.Contains("Barnehage", browser.Page);
+        }
     }
 }

@@ -106,7 +106,8 @@ namespace eDocument.Server.DAL
                         new global::System.Data.Common.DataColumnMapping("Binary", "Binary"),
                         new global::System.Data.Common.DataColumnMapping("SignMode", "SignMode"),
                         new global::System.Data.Common.DataColumnMapping("SignObject", "SignObject"),
-                        new global::System.Data.Common.DataColumnMapping("PublishDate", "PublishDate")})});
+                        new global::System.Data.Common.DataColumnMapping("PublishDate", "PublishDate"),
+                        new global::System.Data.Common.DataColumnMapping("IsDraft", "IsDraft")})});
             this.eDocumentTemplateVersionAdapter.UpdateCommand = this.sqlUpdateCommand1;
             this.eDocumentTemplateVersionAdapter.RowUpdated += new System.Data.SqlClient.SqlRowUpdatedEventHandler(this.Adapter_RowUpdated);
             this.eDocumentTemplateVersionAdapter.RowUpdating += new System.Data.SqlClient.SqlRowUpdatingEventHandler(this.Adapter_RowUpdating);
@@ -172,7 +173,8 @@ namespace eDocument.Server.DAL
                         new global::System.Data.Common.DataColumnMapping("Binary", "Binary"),
                         new global::System.Data.Common.DataColumnMapping("SignMode", "SignMode"),
                         new global::System.Data.Common.DataColumnMapping("SignObject", "SignObject"),
-                        new global::System.Data.Common.DataColumnMapping("PublishDate", "PublishDate")})});
+                        new global::System.Data.Common.DataColumnMapping("PublishDate", "PublishDate"),
+                        new global::System.Data.Common.DataColumnMapping("IsDraft", "IsDraft")})});
             // 
             // sqlSelectCommand3
             // 
@@ -195,7 +197,8 @@ namespace eDocument.Server.DAL
                         new global::System.Data.Common.DataColumnMapping("Binary", "Binary"),
                         new global::System.Data.Common.DataColumnMapping("SignMode", "SignMode"),
                         new global::System.Data.Common.DataColumnMapping("SignObject", "SignObject"),
-                        new global::System.Data.Common.DataColumnMapping("PublishDate", "PublishDate")})});
+                        new global::System.Data.Common.DataColumnMapping("PublishDate", "PublishDate"),
+                        new global::System.Data.Common.DataColumnMapping("IsDraft", "IsDraft")})});
             // 
             // sqlSelectCommand2
             // 
@@ -250,7 +253,8 @@ WHERE     (eDocumentTemplateID = @templateId) AND (Version = @version)";
                         new global::System.Data.Common.DataColumnMapping("Binary", "Binary"),
                         new global::System.Data.Common.DataColumnMapping("SignMode", "SignMode"),
                         new global::System.Data.Common.DataColumnMapping("SignObject", "SignObject"),
-                        new global::System.Data.Common.DataColumnMapping("PublishDate", "PublishDate")})});
+                        new global::System.Data.Common.DataColumnMapping("PublishDate", "PublishDate"),
+                        new global::System.Data.Common.DataColumnMapping("IsDraft", "IsDraft")})});
         }
 		
 		public void Update(eDocument.Server.Model.eDocumentDataSet ds)
