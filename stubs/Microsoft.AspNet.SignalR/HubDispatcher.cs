@@ -135,11 +135,12 @@ namespace Microsoft.AspNet.SignalR
             switch (operation)
             {
                 case "connect":
-                    connection = new Connection(connectionId, HubsOf(http.Request));
-                    Connections.Add(connection);
-                    foreach (var hub in connection.Hubs) await RunEvent(hub, connectionId, request, h => h.OnConnected());
+                    Connections.Add(new Connection(connectionId, HubsOf(http.Request)));
                     return new JObject { ["C"] = "d-0", ["S"] = 1, ["M"] = new JArray() };
                 case "start":
+                    // As the server does for the clients of protocol 1.4 on (delayed start), the hubs' OnConnected runs on
+                    // start, which the client waits for, not on connect, which it gives up on after TransportConnectTimeout.
+                    foreach (var hub in connection?.Hubs ?? new string[0]) await RunEvent(hub, connectionId, request, h => h.OnConnected());
                     return new JObject { ["Response"] = "started" };
                 case "abort":
                     Connections.Remove(connectionId, true);
