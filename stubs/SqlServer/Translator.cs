@@ -395,6 +395,8 @@ namespace SqlServer
                     {
                         if (t[k - 1].IsName)
                         {
+                            // [Project1].[C1] AS [C1] hands the column on: the level it comes from types it.
+                            if (string.Equals(t[k - 1].Value, alias, StringComparison.OrdinalIgnoreCase)) continue;
                             links[alias] = t[k - 1].Value;
                             typed.Remove(alias);
                             depths[alias] = functions.Count;

@@ -55,6 +55,8 @@ namespace eDocument.Tests.Admin
             Assert.Contains("Postmottak", page);
             page = browser.Post("btnAttach", ("chkSelect", "on"));
             Assert.EndsWith("/MailDistributionList/Details.aspx", browser.Address.AbsolutePath);
+            Assert.Equal("", Message(page));
+            Assert.Contains("arkiv@kommune.test", page);
             page = browser.Post("btnAttachMailAddress");
             Assert.DoesNotContain("Arkiv", page);
             Assert.Contains("Postmottak", page);

@@ -65,6 +65,28 @@ namespace eDocument.Tests.SqlServer
         }
 
         [Fact]
+        public void A_parameter_selected_as_a_column_through_a_subquery_comes_back_with_its_declared_type()
+        {
+            using (var connection = Open())
+            {
+                Run(connection, "CREATE TABLE [dbo].[Item] ([Name] [nvarchar](50)); INSERT [dbo].[Item] VALUES (N'a')");
+                using (var select = new SqlCommand("SELECT [Project1].[C1] AS [C1], [Project1].[C2] AS [C2] FROM (SELECT [Extent1].[Name] AS [Name], @id AS [C1], @on AS [C2] "
+                                                   + "FROM [dbo].[Item] AS [Extent1] WHERE EXISTS (SELECT 1 AS [C1] FROM [dbo].[Item])) AS [Project1]", connection))
+                {
+                    var id = Guid.NewGuid();
+                    select.Parameters.Add("@id", SqlDbType.UniqueIdentifier).Value = id;
+                    select.Parameters.Add("@on", SqlDbType.Bit).Value = true;
+                    using (var r = select.ExecuteReader())
+                    {
+                        Assert.True(r.Read());
+                        Assert.Equal(id, r.GetValue(0));
+                        Assert.Equal(true, r.GetValue(1));
+                    }
+                }
+            }
+        }
+
+        [Fact]
         public void A_T_SQL_error_comes_back_as_a_SqlException_and_the_transaction_is_rolled_back()
         {
             using (var connection = Open())
