@@ -73,6 +73,8 @@ namespace eDocument.Tests.Api
             using (var store = new X509Store(StoreName.My, StoreLocation.LocalMachine))
             {
                 store.Open(OpenFlags.ReadWrite);
+                // Mono's store takes no second certificate of the same issuer and serial number (one a stopped run left).
+                store.RemoveRange(store.Certificates.Find(X509FindType.FindByIssuerDistinguishedName, _certificate.Issuer, false));
                 store.Add(_certificate);
             }
             Core.FormEngineTests.UseFontFolder();
