@@ -388,12 +388,9 @@ namespace SqlServer
                     int start = ExpressionStart(k);
                     if (start >= k) continue;
                     var alias = t[k + 1].Value;
-                    // The same alias may stand at several levels (EF's C1): the outermost one names the result column,
-                    // unless it only hands on the same-named column of a derived table ([Project1].[C1] AS [C1]).
+                    // The same alias may stand at several levels (EF's C1): the outermost one names the result column.
                     int known;
-                    string passed;
-                    if (depths.TryGetValue(alias, out known) && known <= functions.Count
-                        && !(links.TryGetValue(alias, out passed) && string.Equals(passed, alias, StringComparison.OrdinalIgnoreCase))) continue;
+                    if (depths.TryGetValue(alias, out known) && known <= functions.Count) continue;
                     if (k - start == 1 || (k - start >= 3 && t[k - 2].IsSymbol(".") && Enumerable.Range(start, k - start).All(j => t[j].IsName || t[j].IsSymbol("."))))
                     {
                         if (t[k - 1].IsName)
