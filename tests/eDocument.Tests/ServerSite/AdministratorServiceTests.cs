@@ -1,9 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Text;
+using System.Threading.Tasks;
 using System.Web.Services.Protocols;
 using System.Xml;
+using System.Xml.Linq;
 using eDocument.Controls;
 using eDocument.Core.Fluent;
 using eDocument.Model;
@@ -159,16 +162,16 @@ namespace eDocument.Tests.ServerSite
         }
 
         /// <summary>Submitted instances of a one-field form's version, each with its stored answer.</summary>
-        private (Guid Version, Guid[] Instances) SubmittedInstances(Guid customer, params string[] names)
+        private static (Guid Version, Guid[] Instances) SubmittedInstances(ServerSite site, Guid customer, params string[] names)
         {
             priroRo form;
             TextBox name;
             new FormBuilder(FormBuilder.ModelIdentifier.FieldName).Form(out form).Page("person", "Person").Field("name", out name);
             Guid template = Guid.NewGuid(), version = Guid.NewGuid();
             var instances = names.Select(n => Guid.NewGuid()).ToArray();
-            File.WriteAllBytes(Path.Combine(Directory.CreateDirectory(Path.Combine(_site.DataFolder, "eDocumentTemplateVersion")).FullName, version.ToString()), form.BinarySerialize());
-            var models = Directory.CreateDirectory(Path.Combine(_site.DataFolder, "CoreModel")).FullName;
-            using (var db = new DefaultDbFactory(_site.ConnectionString).CreateDbContext())
+            File.WriteAllBytes(Path.Combine(Directory.CreateDirectory(Path.Combine(site.DataFolder, "eDocumentTemplateVersion")).FullName, version.ToString()), form.BinarySerialize());
+            var models = Directory.CreateDirectory(Path.Combine(site.DataFolder, "CoreModel")).FullName;
+            using (var db = new DefaultDbFactory(site.ConnectionString).CreateDbContext())
             {
                 db.Templates.Add(new Template { Id = template, Name = "Skjema", FormId = "SKJEMA-" + version.ToString("N"), CustomerId = customer, CurrentVersionId = version, CreatedOn = DateTime.Now, IsPublished = true });
                 db.TemplateVersions.Add(new TemplateVersion { Id = version, TemplateId = template, CreatedOn = DateTime.Now, Version = 1 });
@@ -186,7 +189,7 @@ namespace eDocument.Tests.ServerSite
         public void The_aggregated_xml_holds_each_submitted_instance_and_a_consumer_without_json_properties_gets_its_friendly_pdf()
         {
             var consumer = SaveConsumer("Pdfkunden");
-            var (version, instances) = SubmittedInstances(consumer, "Kari", "Ola");
+            var (version, instances) = SubmittedInstances(_site, consumer, "Kari", "Ola");
             var service = Service();
 
             var xml = new XmlDocument();
@@ -202,7 +205,7 @@ namespace eDocument.Tests.ServerSite
         public void A_process_run_on_an_instance_answers_with_the_run_recorded_and_one_on_an_unknown_instance_is_refused()
         {
             var consumer = _site.AddCustomer("proseskunde", "Prosesskunden", "hemmelig");
-            var (_, instances) = SubmittedInstances(consumer, "Kari");
+            var (_, instances) = SubmittedInstances(_site, consumer, "Kari");
             var process = new eDocument.Model.Process("Tom prosess", consumer);
             using (var db = new DefaultDbFactory(_site.ConnectionString).CreateDbContext())
             {
@@ -217,6 +220,103 @@ namespace eDocument.Tests.ServerSite
             Assert.Contains("No actions registered for process Tom prosess", (string)_site.Scalar("SELECT [Description] FROM [dbo].[AbortedProcess] WHERE [eDocumentInstanceID] = @id", ("@id", instances[0])));
             var refused = Assert.Throws<SoapException>(() => service.ExecuteProcessOnInstanceByInstanceIDAndProcessID(Guid.NewGuid(), process.Id));
             Assert.Contains("Parameter name: instance", refused.Message);
+        }
+
+        /// <summary>
+        /// The JIRA appender, turned on by the server's settings jira.*, against a local stand-in of JIRA's SOAP service
+        /// (this test's listener, which answers each call and keeps what it was sent).
+        /// </summary>
+        [Fact]
+        public void With_jira_settings_an_aborted_process_opens_an_issue_a_failed_restart_comments_on_it_and_a_cancel_resolves_it()
+        {
+            var listener = new HttpListener();
+            int port = FreeJiraPort(listener);
+            var calls = new System.Collections.Concurrent.BlockingCollection<(string Operation, string Body)>();
+            var jira = Task.Run(() =>
+            {
+                while (listener.IsListening)
+                {
+                    HttpListenerContext ctx;
+                    try { ctx = listener.GetContext(); } catch (HttpListenerException) { return; }
+                    string body = new StreamReader(ctx.Request.InputStream).ReadToEnd();
+                    string operation = XDocument.Parse(body).Descendants(XName.Get("Body", "http://schemas.xmlsoap.org/soap/envelope/")).Single().Elements().First().Name.LocalName;
+                    calls.Add((operation, body));
+                    const string issue = "xsi:type='ns2:RemoteIssue' xmlns:ns2='http://beans.soap.rpc.jira.atlassian.com'><key xsi:type='xsd:string'>EDOC-1</key>";
+                    string ns = operation == "progressWorkflowAction" ? "https://support.tracker.example/jira/rpc/soap/jirasoapservice-v2" : "https://tracker.example/jira/rpc/soap/jirasoapservice-v2";
+                    string answer =
+                        operation == "login" ? "<loginReturn xsi:type='xsd:string'>tok-7</loginReturn>"
+                        : operation == "getIssuesFromJqlSearch" ? "<getIssuesFromJqlSearchReturn soapenc:arrayType='ns2:RemoteIssue[1]' xsi:type='soapenc:Array' xmlns:ns2='http://beans.soap.rpc.jira.atlassian.com'><item " + issue + "</item></getIssuesFromJqlSearchReturn>"
+                        : operation == "addComment" ? ""
+                        : "<" + operation + "Return " + issue + "</" + operation + "Return>";
+                    byte[] bytes = Encoding.UTF8.GetBytes(
+                        "<soapenv:Envelope xmlns:soapenv='http://schemas.xmlsoap.org/soap/envelope/' xmlns:soapenc='http://schemas.xmlsoap.org/soap/encoding/' xmlns:xsd='http://www.w3.org/2001/XMLSchema' xmlns:xsi='http://www.w3.org/2001/XMLSchema-instance'><soapenv:Body>" +
+                        "<ns1:" + operation + "Response soapenv:encodingStyle='http://schemas.xmlsoap.org/soap/encoding/' xmlns:ns1='" + ns + "'>" + answer + "</ns1:" + operation + "Response></soapenv:Body></soapenv:Envelope>");
+                    ctx.Response.ContentType = "text/xml; charset=utf-8";
+                    ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                    ctx.Response.Close();
+                }
+            });
+            try
+            {
+                using (var site = new ServerSite(new string[0], ("jira.url", "http://127.0.0.1:" + port + "/"), ("jira.username", "edoc"), ("jira.password", "hemmelig"),
+                    ("jira.project", "EDOC"), ("jira.canceledresolution", "6"), ("jira.fieldabortedprocessid", "10100"), ("jira.fieldrefid", "10101")))
+                {
+                    var consumer = site.AddCustomer("jirakunde", "Jirakunden", "hemmelig");
+                    var (_, instances) = SubmittedInstances(site, consumer, "Kari");
+                    var process = new eDocument.Model.Process("Tom prosess", consumer);
+                    using (var db = new DefaultDbFactory(site.ConnectionString).CreateDbContext())
+                    {
+                        db.Processes.Add(process);
+                        db.SaveChanges();
+                    }
+                    var service = new AdminProxy.AdministratorService { Url = site.Url + "Services/AdministratorService.asmx" };
+                    Func<string, string> next = operation =>
+                    {
+                        for (;;)
+                        {
+                            Assert.True(calls.TryTake(out var call, 60000), "JIRA was not called: " + operation + "\n" + site.Output);
+                            if (call.Operation == operation) return call.Body;
+                        }
+                    };
+
+                    service.ExecuteProcessOnInstanceByInstanceIDAndProcessID(instances[0], process.Id);
+                    Assert.Contains(">edoc<", next("login"));
+                    string created = next("createIssue");
+                    var aborted = (Guid)site.Scalar("SELECT [AbortedProcessID] FROM [dbo].[AbortedProcess] WHERE [eDocumentInstanceID] = @id", ("@id", instances[0]));
+                    var refId = (string)site.Scalar("SELECT [ReferenceNumber] FROM [dbo].[eDocumentInstance] WHERE [eDocumentInstanceID] = @id", ("@id", instances[0]));
+                    Assert.Contains(">customfield_10100<", created);
+                    Assert.Contains(">" + aborted + "<", created);
+                    Assert.Contains(">" + refId + "<", created);
+                    Assert.Contains("Jirakunden - ", created);
+
+                    service.RestartAbortedProcess(aborted);
+                    Assert.Contains(aborted.ToString(), next("getIssuesFromJqlSearch"));
+                    string comment = next("addComment");
+                    Assert.Contains(">EDOC-1<", comment);
+                    Assert.Contains(" failed@", comment);
+
+                    service.CancelAbortedProcessAndExecuteOther(new[] { aborted }, process.Id);
+                    Assert.Contains("Canceled@", next("addComment"));
+                    string resolved = next("progressWorkflowAction");
+                    Assert.Contains(">resolution<", resolved);
+                    Assert.Contains(">6<", resolved);
+                }
+            }
+            finally
+            {
+                listener.Close();
+            }
+        }
+
+        private static int FreeJiraPort(HttpListener listener)
+        {
+            var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            return port;
         }
     }
 }

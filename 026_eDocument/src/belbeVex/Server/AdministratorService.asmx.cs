@@ -838,6 +838,7 @@ namespace eDocument.Api.Core.WebServices
             eDocumentDataSet ds = (eDocumentDataSet)abortedProcess.Table.DataSet;
             abortedProcess.Delete();
             dal.Update(ds);
+            JiraAppender.Instance.Canceled(abortedProcessID);
         }
 
         /// <summary>

@@ -325,6 +325,7 @@ namespace eDocument.Api.Core.WebServices
                         ExecuteProcessOnInstanceByInstanceIDAndProcessID(abortedProcess.InstanceId, newProcessID);
                         db.AbortedProcesses.Remove(abortedProcess);
                         db.SaveChanges();
+                        JiraAppender.Instance.Canceled(id);
                     }
                 }
                 catch (Exception)

@@ -24,6 +24,9 @@ namespace eDocument.Server.BLL.AbstractionLayer
     {
         private static readonly ILog Log = LogManager.GetLogger(typeof(JiraAppender).FullName);
 
+        /// <summary>The one appender of the process, logged in once when the settings jira.* turn it on.</summary>
+        public static readonly JiraAppender Instance = new JiraAppender();
+
         private readonly JiraSoapServiceService _service;
         private readonly string _token;
         private readonly string _username;
@@ -96,6 +99,8 @@ namespace eDocument.Server.BLL.AbstractionLayer
                 Log.Fatal("Failed to initialize JIRA appender: " + e.Message, e);
             }
         }
+
+        public bool IsEnabled => _isInitialized;
 
         public Issue AbortedProcess(eDocumentDataSet.AbortedProcessRow abortedProcess)
         {

@@ -180,12 +180,28 @@ namespace eDocument.Server.BLL.Processing
                     log.Debug($"Persisted aborted prosess [{abortedProcess.Id}].");
                     log.Error(
                         $"Aborted process: ReferenceNumber={context.Instance.RefId}, Process={process.Name}, Consumer={(consumer != null ? $"{consumer.Name} ({consumer.Username})" : "null")}, Message={abortedProcess.Description}, \nStackTrace={abortedProcess.StackTrace}");
+                    NotifyJira(context, abortedProcess.Id);
                 }
             }
             catch (Exception exc)
             {
                 log.Error("Failed to persist aborted process: " + exc.Message, exc);
             }
+        }
+
+        /// <summary>
+        /// Tells JIRA, when the settings jira.* turn it on, of a new aborted process or of a failed
+        /// restart or resume of one.
+        /// </summary>
+        private static void NotifyJira(ProcessContext context, Guid abortedProcessId)
+        {
+            if (!JiraAppender.Instance.IsEnabled)
+                return;
+            var row = new DAL.AbortedProcess().GetByAbortedProcessID(abortedProcessId);
+            if (context.ResumeInformation == null)
+                JiraAppender.Instance.AbortedProcess(row);
+            else
+                JiraAppender.Instance.RestartedOrResumedWithFailure(row, context.ProcessModes);
         }
 
         /// <summary>
@@ -426,6 +442,7 @@ namespace eDocument.Server.BLL.Processing
                     log.Error(
                         "Aborted process: ReferenceNumber=" + context.Instance.RefId + ", Process=" + process.Name + ", Message=" + abortedProcess.Description + ", \nStackTrace=" + abortedProcess.StackTrace
                     );
+                    NotifyJira(context, abortedProcess.Id);
                 }
             }
             catch (Exception exc)
@@ -494,6 +511,10 @@ namespace eDocument.Server.BLL.Processing
                     }
 
                     db.SaveChanges();
+
+                    if (context.ResumeInformation != null && JiraAppender.Instance.IsEnabled)
+                        JiraAppender.Instance.RestartedOrResumedWithSuccess(context.ResumeInformation.Id, context.ProcessModes,
+                            new DAL.ExecutedProcess().GetByEDocumentInstanceID(execProcess.InstanceId).ExecutedProcess.Single(p => p.ExecutedProcessID == execProcess.Id));
                 }
             }
             catch (Exception exc)
