@@ -335,13 +335,19 @@ namespace eDocument.Server.BLL.AbstractionLayer
             // The validation modes stand in columns that only the DAL's SQL reads (db/dal.sql).
             using (var db = _dbFactory.CreateDbContext())
             {
-                ValidationModes Mode(string column) => (ValidationModes)db.Database.SqlQuery<int>("SELECT [" + column + "] FROM [dbo].[eDocumentTemplate] WHERE [eDocumentTemplateID] = @id",
+                var modes = db.Database.SqlQuery<ValidationModeColumns>("SELECT [ForwardValidationMode], [BackwardValidationMode] FROM [dbo].[eDocumentTemplate] WHERE [eDocumentTemplateID] = @id",
                     new System.Data.SqlClient.SqlParameter("@id", mainTemplate.Id)).Single();
-                convert.ForwardValidationMode = Mode("ForwardValidationMode");
-                convert.BackwardValidationMode = Mode("BackwardValidationMode");
+                convert.ForwardValidationMode = (ValidationModes)modes.ForwardValidationMode;
+                convert.BackwardValidationMode = (ValidationModes)modes.BackwardValidationMode;
             }
 
             return convert;
+        }
+
+        private sealed class ValidationModeColumns
+        {
+            public int ForwardValidationMode { get; set; }
+            public int BackwardValidationMode { get; set; }
         }
     }
 }
