@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Text;
 using System.Web.UI.WebControls;
 using eDocument.Core.Web;
 using eDocument.Model;
@@ -81,24 +80,7 @@ namespace eDocument.Server.Administrator.User
                     return;
                 }
 
-                StringBuilder roles = new StringBuilder();
-                if (chkSuper.Checked)
-                    roles.Append(UserRoles.Super);
-                if (chkIntegration.Checked)
-                    roles.Append(UserRoles.Integration);
-                if (chkCase.Checked)
-                    roles.Append(UserRoles.Case);
-                if (chkDesigner.Checked)
-                {
-                    roles.Append(UserRoles.Designer);
-                    roles.Append(UserRoles.Values);
-                }
-                if (chkDesigner2.Checked)
-                    roles.Append(UserRoles.Designer2);
-                if (chkVault.Checked)
-                    roles.Append(UserRoles.Vault);
-
-                userOnCustomer.Roles = roles.ToString();
+                userOnCustomer.Roles = Invite.BuildRoles(chkSuper.Checked, chkIntegration.Checked, chkCase.Checked, chkDesigner.Checked, chkDesigner2.Checked, chkVault.Checked);
                 ctx.SaveChanges();
             }
             Response.Redirect("~/User/List.aspx");

@@ -67,6 +67,37 @@ namespace eDocument.Server.Administrator.User
             }
         }
 
+        /// <summary>
+        /// The roles string for the checked roles, in this order: Super, Integration, Case,
+        /// Designer (with Values), Designer2, Vault. User/Edit builds the same string.
+        /// </summary>
+        internal static string BuildRoles(bool super, bool integration, bool caseWorker, bool designer, bool designer2, bool vault)
+        {
+            StringBuilder roles = new StringBuilder();
+            if (super)
+                roles.Append(UserRoles.Super);
+
+            if (integration)
+                roles.Append(UserRoles.Integration);
+
+            if (caseWorker)
+                roles.Append(UserRoles.Case);
+
+            if (designer)
+            {
+                roles.Append(UserRoles.Designer);
+                roles.Append(UserRoles.Values);
+            }
+
+            if (designer2)
+                roles.Append(UserRoles.Designer2);
+
+            if (vault)
+                roles.Append(UserRoles.Vault);
+
+            return roles.ToString();
+        }
+
         protected void btnInvite_Click(object sender, EventArgs e)
         {
             if (!authorized) return;
@@ -126,28 +157,6 @@ namespace eDocument.Server.Administrator.User
 
                 if (existingInvite != null) ctx.AdminUserInvitations.Remove(existingInvite);
 
-                StringBuilder roles = new StringBuilder();
-                if (chkSuper.Checked)
-                    roles.Append(UserRoles.Super);
-
-                if (chkIntegration.Checked)
-                    roles.Append(UserRoles.Integration);
-
-                if (chkCase.Checked)
-                    roles.Append(UserRoles.Case);
-
-                if (chkDesigner.Checked)
-                {
-                    roles.Append(UserRoles.Designer);
-                    roles.Append(UserRoles.Values);
-                }
-
-                if (chkDesigner2.Checked)
-                    roles.Append(UserRoles.Designer2);
-               
-                if (chkVault.Checked)
-                    roles.Append(UserRoles.Vault);
-
                 AdminUserInvitation invite = new AdminUserInvitation()
                 {
                     Id = Guid.NewGuid(),
@@ -156,7 +165,7 @@ namespace eDocument.Server.Administrator.User
                     CreatedOn = DateTime.Now,
                     Email = email,
                     InvitedByAdminUserId = currentAdminUser.Id,
-                    Roles = roles.ToString(),
+                    Roles = BuildRoles(chkSuper.Checked, chkIntegration.Checked, chkCase.Checked, chkDesigner.Checked, chkDesigner2.Checked, chkVault.Checked),
                     InitiatedByUser = false
                 };
                 if (existingUser != null)

@@ -68,6 +68,40 @@ namespace eDocument.Server.Administrator.Action
         }
 
         /// <summary>
+        /// The action types that have an edit page. Action/Edit.aspx edits any of them by its properties.
+        /// </summary>
+        private static readonly Guid[] EditableActionTypeIds =
+        {
+            Constants.ACTIONTYPEID_XSLTRANSFORM,
+            Constants.ACTIONTYPEID_XSLTRANSFORMFORK,
+            Constants.ACTIONTYPEID_FILESYSTEMSEND,
+            Constants.ACTIONTYPEID_MAILSEND,
+            Constants.ACTIONTYPEID_FTPSEND,
+            Constants.ACTIONTYPEID_HTTPPOSTACTION,
+            Constants.ACTIONTYPEID_LYRIXSENDACTION,
+            Constants.ACTIONTYPEID_ELAARCHIVEACTION,
+            Constants.ACTIONTYPEID_SOAPACTION,
+            Constants.ACTIONTYPEID_ISIACTION,
+            Constants.ACTIONTYPEID_OPPADACTION,
+            Constants.ACTIONTYPEID_NOARK4WSACTION
+        };
+
+        /// <summary>
+        /// The action types that have a details page (XSLTRANSFORMFORK is among them but is sent to the edit page).
+        /// </summary>
+        private static readonly Guid[] DetailsActionTypeIds =
+        {
+            Constants.ACTIONTYPEID_XSLTRANSFORM,
+            Constants.ACTIONTYPEID_XSLTRANSFORMFORK,
+            Constants.ACTIONTYPEID_FILESYSTEMSEND,
+            Constants.ACTIONTYPEID_MAILSEND,
+            Constants.ACTIONTYPEID_FTPSEND,
+            Constants.ACTIONTYPEID_HTTPPOSTACTION,
+            Constants.ACTIONTYPEID_ELAARCHIVEACTION,
+            Constants.ACTIONTYPEID_SOAPACTION
+        };
+
+        /// <summary>
         /// Maps the row's action type to the edit page (which edits any action type by its properties), e.g.
         /// "~/Action/Edit.aspx?ActionID=0f8fad5b-d9cb-469f-a165-70867728950e". It
         /// returns null for a type with no edit page, and the caller then shows a message instead
@@ -79,51 +113,7 @@ namespace eDocument.Server.Administrator.Action
 
             var actionTypeId = GetActionTypeID(e);
 
-            if (actionTypeId == Constants.ACTIONTYPEID_XSLTRANSFORM)
-            {
-                url = "~/Action/Edit.aspx";
-            }
-            else if (actionTypeId == Constants.ACTIONTYPEID_XSLTRANSFORMFORK)
-            {
-                url = "~/Action/Edit.aspx";
-            }
-            else if (actionTypeId == Constants.ACTIONTYPEID_FILESYSTEMSEND)
-            {
-                url = "~/Action/Edit.aspx";
-            }
-            else if (actionTypeId == Constants.ACTIONTYPEID_MAILSEND)
-            {
-                url = "~/Action/Edit.aspx";
-            }
-            else if (actionTypeId == Constants.ACTIONTYPEID_FTPSEND)
-            {
-                url = "~/Action/Edit.aspx";
-            }
-            else if (actionTypeId == Constants.ACTIONTYPEID_HTTPPOSTACTION)
-            {
-                url = "~/Action/Edit.aspx";
-            }
-            else if (actionTypeId == Constants.ACTIONTYPEID_LYRIXSENDACTION)
-            {
-                url = "~/Action/Edit.aspx";
-            }
-            else if (actionTypeId == Constants.ACTIONTYPEID_ELAARCHIVEACTION)
-            {
-                url = "~/Action/Edit.aspx";
-            }
-            else if (actionTypeId == Constants.ACTIONTYPEID_SOAPACTION)
-            {
-                url = "~/Action/Edit.aspx";
-            }
-            else if (actionTypeId == Constants.ACTIONTYPEID_ISIACTION)
-            {
-                url = "~/Action/Edit.aspx";
-            }
-            else if (actionTypeId == Constants.ACTIONTYPEID_OPPADACTION)
-            {
-                url = "~/Action/Edit.aspx";
-            }
-            else if (actionTypeId == Constants.ACTIONTYPEID_NOARK4WSACTION)
+            if (EditableActionTypeIds.Contains(actionTypeId))
             {
                 url = "~/Action/Edit.aspx";
             }
@@ -147,35 +137,11 @@ namespace eDocument.Server.Administrator.Action
 
             var actionTypeId = GetActionTypeID(e);
 
-            if (actionTypeId == Constants.ACTIONTYPEID_XSLTRANSFORM)
-            {
-                url = "~/Action/Details.aspx";
-            }
-            else if (actionTypeId == Constants.ACTIONTYPEID_XSLTRANSFORMFORK)
+            if (actionTypeId == Constants.ACTIONTYPEID_XSLTRANSFORMFORK)
             {
                 url = "~/Action/Edit.aspx";
             }
-            else if (actionTypeId == Constants.ACTIONTYPEID_FILESYSTEMSEND)
-            {
-                url = "~/Action/Details.aspx";
-            }
-            else if (actionTypeId == Constants.ACTIONTYPEID_MAILSEND)
-            {
-                url = "~/Action/Details.aspx";
-            }
-            else if (actionTypeId == Constants.ACTIONTYPEID_FTPSEND)
-            {
-                url = "~/Action/Details.aspx";
-            }
-            else if (actionTypeId == Constants.ACTIONTYPEID_HTTPPOSTACTION)
-            {
-                url = "~/Action/Details.aspx";
-            }
-            else if (actionTypeId == Constants.ACTIONTYPEID_ELAARCHIVEACTION)
-            {
-                url = "~/Action/Details.aspx";
-            }
-            else if (actionTypeId == Constants.ACTIONTYPEID_SOAPACTION)
+            else if (DetailsActionTypeIds.Contains(actionTypeId))
             {
                 url = "~/Action/Details.aspx";
             }

@@ -41,16 +41,8 @@ namespace eDocument.Server.Administrator.Subscription
                     context.Subscriptions.Single(s => s.Id == subscriptionId && s.SubscribedByCustomerId == SessionData.ConsumerID);
                     var period = new Period { Id = Guid.NewGuid(), SubscriptionId = subscriptionId };
 
-                    period.Name = txtName.Text.Trim();
-                    period.StartDate = System.Convert.ToDateTime(txtStartDate.Text);
-                    period.StopDate = System.Convert.ToDateTime(txtStopDate.Text);
-
-                    period.BeforeStartMessage = txtBeforeStartMessage.Text;
-                    period.AfterStopMessage = txtAfterStopMessage.Text;
-                    period.ReminderMessage = txtReminderMessage.Text;
-
-                    if (!String.IsNullOrEmpty(txtReminderDaysBeforeStopDate.Text))
-                        period.ReminderDaysBeforeStopDate = Convert.ToInt32(txtReminderDaysBeforeStopDate.Text);
+                    PeriodOnSubscriptionEdit.SetPeriodFields(period, txtName.Text, txtStartDate.Text, txtStopDate.Text, txtBeforeStartMessage.Text,
+                        txtAfterStopMessage.Text, txtReminderMessage.Text, txtReminderDaysBeforeStopDate.Text);
 
                     context.Periods.Add(period);
                     context.SaveChanges();

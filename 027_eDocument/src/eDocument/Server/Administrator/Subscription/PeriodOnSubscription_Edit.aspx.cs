@@ -68,6 +68,28 @@ namespace eDocument.Server.Administrator.Subscription
             }
         }
 
+        /// <summary>
+        /// Copies the form's fields to the period; PeriodOnSubscriptionCreate fills a new period with it too.
+        /// The dates go through Convert.ToDateTime and the reminder days through Convert.ToInt32, which
+        /// throw on text they cannot read; empty reminder days clear the reminder.
+        /// </summary>
+        internal static void SetPeriodFields(Period period, string name, string startDate, string stopDate, string beforeStartMessage,
+            string afterStopMessage, string reminderMessage, string reminderDaysBeforeStopDate)
+        {
+            period.Name = name.Trim();
+            period.StartDate = System.Convert.ToDateTime(startDate);
+            period.StopDate = System.Convert.ToDateTime(stopDate);
+
+            period.BeforeStartMessage = beforeStartMessage;
+            period.AfterStopMessage = afterStopMessage;
+            period.ReminderMessage = reminderMessage;
+
+            if (!String.IsNullOrEmpty(reminderDaysBeforeStopDate))
+                period.ReminderDaysBeforeStopDate = Convert.ToInt32(reminderDaysBeforeStopDate);
+            else
+                period.ReminderDaysBeforeStopDate = null;
+        }
+
         protected void btnUpdate_Click(object sender, EventArgs e)
         {
             try
@@ -76,18 +98,8 @@ namespace eDocument.Server.Administrator.Subscription
                 {
                     var period = context.Periods.Single(p => p.Id == periodOnSubscriptionId);
 
-                    period.Name = txtName.Text.Trim();
-                    period.StartDate = System.Convert.ToDateTime(txtStartDate.Text);
-                    period.StopDate = System.Convert.ToDateTime(txtStopDate.Text);
-
-                    period.BeforeStartMessage = txtBeforeStartMessage.Text;
-                    period.AfterStopMessage = txtAfterStopMessage.Text;
-                    period.ReminderMessage = txtReminderMessage.Text;
-
-                    if (!String.IsNullOrEmpty(txtReminderDaysBeforeStopDate.Text))
-                        period.ReminderDaysBeforeStopDate = Convert.ToInt32(txtReminderDaysBeforeStopDate.Text);
-                    else
-                        period.ReminderDaysBeforeStopDate = null;
+                    SetPeriodFields(period, txtName.Text, txtStartDate.Text, txtStopDate.Text, txtBeforeStartMessage.Text,
+                        txtAfterStopMessage.Text, txtReminderMessage.Text, txtReminderDaysBeforeStopDate.Text);
 
                     context.SaveChanges();
                 }

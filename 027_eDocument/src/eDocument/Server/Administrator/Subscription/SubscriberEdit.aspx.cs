@@ -34,13 +34,9 @@ namespace eDocument.Server.Administrator.Subscription
                     var subscriptionId = SubscriptionID;
                     var subscription = context.Subscriptions.AsNoTracking().Single(s => s.Id == subscriptionId && s.SubscribedByCustomerId == SessionData.ConsumerID);
 
-                    ddlTemplateCategory.DataSource = eDocumentTemplate.Edit.GetCategories();
-                    ddlTemplateCategory.DataBind();
-                    ddlTemplateCategory.Items.Insert(0, new ListItem("---", ""));
+                    eDocumentTemplate.Edit.BindCategories(ddlTemplateCategory, subscription.CategoryId);
 
                     checkActive.Checked = subscription.SubscriberIsActive == true;
-                    if (subscription.CategoryId.HasValue && ddlTemplateCategory.Items.FindByValue(subscription.CategoryId.ToString()) != null)
-                        ddlTemplateCategory.SelectedValue = subscription.CategoryId.ToString();
                     txtPropertyBag.Text = subscription.PropertyBag;
                 }
             }
@@ -53,7 +49,7 @@ namespace eDocument.Server.Administrator.Subscription
                 var subscriptionId = SubscriptionID;
                 var subscription = context.Subscriptions.Single(s => s.Id == subscriptionId && s.SubscribedByCustomerId == SessionData.ConsumerID);
                 subscription.SubscriberIsActive = checkActive.Checked;
-                subscription.CategoryId = ddlTemplateCategory.SelectedValue == "" ? (Guid?)null : new Guid(ddlTemplateCategory.SelectedValue);
+                subscription.CategoryId = eDocumentTemplate.Edit.GetSelectedCategory(ddlTemplateCategory);
                 subscription.PropertyBag = txtPropertyBag.Text;
                 context.SaveChanges();
             }

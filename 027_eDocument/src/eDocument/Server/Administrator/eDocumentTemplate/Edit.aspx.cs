@@ -34,6 +34,28 @@ namespace eDocument.Server.Administrator.eDocumentTemplate
             }
         }
 
+        /// <summary>
+        /// Binds the customer's categories to the drop-down under a "---" item (value "") and
+        /// selects the given category when it is among them. Subscription/SubscriberEdit binds its drop-down with it too.
+        /// </summary>
+        internal static void BindCategories(DropDownList ddlCategory, Guid? selectedCategoryId)
+        {
+            ddlCategory.DataSource = GetCategories();
+            ddlCategory.DataBind();
+            ddlCategory.Items.Insert(0, new ListItem("---", ""));
+
+            if (selectedCategoryId.HasValue && ddlCategory.Items.FindByValue(selectedCategoryId.ToString()) != null)
+                ddlCategory.SelectedValue = selectedCategoryId.ToString();
+        }
+
+        /// <summary>
+        /// The category chosen in a drop-down bound by BindCategories: null for "---", else its id.
+        /// </summary>
+        internal static Guid? GetSelectedCategory(DropDownList ddlCategory)
+        {
+            return ddlCategory.SelectedValue == "" ? (Guid?)null : new Guid(ddlCategory.SelectedValue);
+        }
+
         private Guid TemplateID => new Guid(Request.QueryString["eDocumentTemplateID"]);
 
         protected void Page_Load(object sender, EventArgs e)
@@ -52,9 +74,8 @@ namespace eDocument.Server.Administrator.eDocumentTemplate
                     var template = ctx.Templates.AsNoTracking().Single(t => t.Id == templateId && t.CustomerId == SessionData.ConsumerID);
                     var subscription = GetSubscription(ctx, templateId);
 
-                    ddlTemplateCategory.DataSource = GetCategories();
-                    ddlTemplateCategory.DataBind();
-                    ddlTemplateCategory.Items.Insert(0, new ListItem("---", ""));
+                    // With no subscription there is no category to select.
+                    BindCategories(ddlTemplateCategory, subscription?.CategoryId);
 
                     txtName.Text = template.Name;
                     txtInstanceName.Text = template.InstanceName;
@@ -62,8 +83,6 @@ namespace eDocument.Server.Administrator.eDocumentTemplate
                     if (subscription != null)
                     {
                         checkActive.Checked = subscription.PublisherIsActive;
-                        if (subscription.CategoryId.HasValue && ddlTemplateCategory.Items.FindByValue(subscription.CategoryId.ToString()) != null)
-                            ddlTemplateCategory.SelectedValue = subscription.CategoryId.ToString();
                     }
                 }
             }
@@ -89,7 +108,7 @@ namespace eDocument.Server.Administrator.eDocumentTemplate
                 {
                     subscription.PublisherIsActive = checkActive.Checked;
                     subscription.SubscriberIsActive = checkActive.Checked;
-                    subscription.CategoryId = ddlTemplateCategory.SelectedValue == "" ? (Guid?)null : new Guid(ddlTemplateCategory.SelectedValue);
+                    subscription.CategoryId = GetSelectedCategory(ddlTemplateCategory);
                 }
                 ctx.SaveChanges();
             }
