@@ -15,22 +15,12 @@ namespace eDocument.Tests.Admin
             _site = site;
         }
 
-        private Browser LogIn() => LogIn(_site);
-
-        internal static Browser LogIn(AdminSite site)
-        {
-            var browser = site.NewBrowser();
-            browser.Get("User/LogIn.aspx");
-            browser.Post("btnLogIn", ("txtUsername", AdminSite.Super), ("txtPassword", AdminSite.Password));
-            return browser;
-        }
-
         internal static string Message(string page) => Regex.Match(page, "lblMessage\">([^<]*)<").Groups[1].Value;
 
         [Fact]
         public void A_mail_address_is_edited_and_a_new_distribution_list_takes_the_chosen_address()
         {
-            var browser = LogIn();
+            var browser = _site.LogIn();
             foreach (var (name, address) in new[] { ("Arkiv", "arkiv@kommune.test"), ("Postmottak", "post@kommune.test") })
             {
                 browser.Get("MailAddress/Create.aspx");
@@ -72,7 +62,7 @@ namespace eDocument.Tests.Admin
                 ("@id", subscription), ("@customer", _site.CustomerId), ("@template", template), ("@now", DateTime.Now));
             _site.Sql("INSERT INTO [dbo].[eDocumentTemplateCategory] ([eDocumentTemplateCategoryID], [Name], [Caption], [ConsumerID], [CreatedOn]) VALUES (@id, 'Bygg', 'Bygg og eiendom', @customer, @now)",
                 ("@id", category), ("@customer", _site.CustomerId), ("@now", DateTime.Now));
-            var browser = LogIn();
+            var browser = _site.LogIn();
 
             var page = browser.Get("eDocumentTemplate/Edit.aspx?eDocumentTemplateID=" + template);
             Assert.Contains("value=\"Byggesak\"", page);
@@ -99,7 +89,7 @@ namespace eDocument.Tests.Admin
         [Fact]
         public void A_new_work_flow_is_listed_and_its_details_lead_to_its_rules_editor_which_saves_back_to_them()
         {
-            var browser = LogIn();
+            var browser = _site.LogIn();
             browser.Get("WorkFlow/List.aspx");
             browser.Post("btnCreate");
             var page = browser.Post("btnCreate", ("txtName", "Byggesaksflyt"), ("txtCaption", "Byggesak"), ("txtDescription", "behandling"));
@@ -128,7 +118,7 @@ namespace eDocument.Tests.Admin
         public void A_users_edit_page_shows_the_users_roles_and_saves_none_past_the_licences_refusal()
         {
             var member = _site.Sql("SELECT [Id] FROM [dbo].[AdminUsers] WHERE [Username] = @username", ("@username", AdminSite.Member));
-            var browser = LogIn();
+            var browser = _site.LogIn();
 
             var page = browser.Get("User/Edit.aspx?id=" + member);
             Assert.Contains(AdminSite.Member, page);
@@ -143,7 +133,7 @@ namespace eDocument.Tests.Admin
         {
             _site.Sql("INSERT INTO [dbo].[Xsl] ([XslID], [Name], [ConsumerID], [CreatedOn], [HasParams]) VALUES (@id, 'Til arkiv-XML', @customer, @now, 1)", ("@id", Guid.NewGuid()), ("@customer", _site.CustomerId), ("@now", DateTime.Now));
             _site.Sql("INSERT INTO [dbo].[MailReceipts] ([Id], [Name], [CustomerId], [FromAddress], [IsReceipt], [IsFromCustomer], [IsHtml]) VALUES (@id, 'Kvittering', @customer, 'noreply@kommune.test', 1, 1, 0)", ("@id", Guid.NewGuid()), ("@customer", _site.CustomerId));
-            var browser = LogIn();
+            var browser = _site.LogIn();
             var menu = browser.Get("eDocumentMenu/Menu.aspx");
 
             Assert.Contains("Consumer/ListConsumerDeleteProfiles.aspx", menu);
@@ -161,7 +151,7 @@ namespace eDocument.Tests.Admin
             Guid client = Guid.NewGuid();
             _site.Sql("INSERT INTO [dbo].[VapourClients] ([Id], [Name], [CustomerId], [Token]) VALUES (@id, 'Mottak 1', @customer, 'token')", ("@id", client), ("@customer", _site.CustomerId));
             _site.Sql("INSERT INTO [dbo].[FormBoxes] ([Id], [Name], [CustomerId], [VapourClientId]) VALUES (@id, 'Mottak 1', @customer, @client)", ("@id", Guid.NewGuid()), ("@customer", _site.CustomerId), ("@client", client));
-            var browser = LogIn();
+            var browser = _site.LogIn();
 
             browser.Get("VapourClients/Edit.aspx?id=" + client);
             Record.Exception(() => browser.Post("btnUpdate", ("txtName", " Arkivmottak ")));
@@ -204,7 +194,7 @@ namespace eDocument.Tests.Admin
                 ("@id", template), ("@customer", _sites.CustomerId), ("@now", DateTime.Now), ("@none", Guid.Empty));
             _sites.Sql("INSERT INTO [dbo].[Subscription] ([SubscriptionID], [SubscribedByConsumerID], [eDocumentTemplateID], [ConsumerID], [CreatedOn], [IsActive], [SignMode], [SignObject], [ProcessMode], [DifiSign], [ForwardValidationMode], [BackwardValidationMode]) VALUES (@id, @customer, @template, @customer, @now, 1, 0, 0, 0, 0, 0, 0)",
                 ("@id", subscription), ("@customer", _sites.CustomerId), ("@template", template), ("@now", DateTime.Now));
-            var browser = AdminLinkedPagesTests.LogIn(_sites);
+            var browser = _sites.LogIn();
             CreateAction(browser, "Arkivering");
             CreateAction(browser, "Utsending");
 
@@ -257,7 +247,7 @@ namespace eDocument.Tests.Admin
         [Fact]
         public void The_action_lists_edit_and_details_open_the_action_and_a_process_takes_another_action_attached()
         {
-            var browser = AdminLinkedPagesTests.LogIn(_sites);
+            var browser = _sites.LogIn();
             CreateAction(browser, "Varsel");
             CreateAction(browser, "Kopi");
 
@@ -305,7 +295,7 @@ namespace eDocument.Tests.Admin
         [Fact]
         public void A_new_receiving_client_gets_its_form_box_and_opens_for_editing()
         {
-            var browser = AdminLinkedPagesTests.LogIn(_site);
+            var browser = _site.LogIn();
             browser.Get("VapourClients/Create.aspx");
             // Goes on to the clients' list.
             Record.Exception(() => browser.Post("btnCreate", ("txtName", " Arkivmottak ")));

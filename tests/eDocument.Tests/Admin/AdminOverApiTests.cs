@@ -31,9 +31,7 @@ namespace eDocument.Tests.Admin
                 ("@id", template), ("@customer", _sites.CustomerId), ("@now", DateTime.Now), ("@version", version));
             _sites.Sql("INSERT INTO [dbo].[eDocumentTemplateVersion] ([eDocumentTemplateVersionID], [eDocumentTemplateID], [CreatedOn], [Version], [MergeWithXftTemplateVersionID], [Comment], [SignMode], [SignObject], [IsDraft]) VALUES (@id, @template, @now, 7, @none, 'Ny vedleggsliste', 0, 0, 0)",
                 ("@id", version), ("@template", template), ("@now", DateTime.Now), ("@none", Guid.Empty));
-            var browser = _sites.NewBrowser();
-            browser.Get("User/LogIn.aspx");
-            browser.Post("btnLogIn", ("txtUsername", AdminSite.Super), ("txtPassword", AdminSite.Password));
+            var browser = _sites.LogIn();
 
             var page = browser.Get("eDocumentTemplateVersion/Details.aspx?eDocumentTemplateVersionID=" + version);
 
@@ -54,9 +52,7 @@ namespace eDocument.Tests.Admin
                     ("@id", id), ("@template", template), ("@now", DateTime.Now), ("@version", version), ("@none", Guid.Empty), ("@comment", "versjon " + version), ("@draft", draft));
             _sites.Sql("INSERT INTO [dbo].[Subscription] ([SubscriptionID], [SubscribedByConsumerID], [eDocumentTemplateID], [ConsumerID], [CreatedOn], [IsActive], [SignMode], [SignObject], [ProcessMode], [DifiSign], [ForwardValidationMode], [BackwardValidationMode]) VALUES (@id, @customer, @template, @customer, @now, 1, 0, 0, 0, 0, 0, 0)",
                 ("@id", Guid.NewGuid()), ("@customer", _sites.CustomerId), ("@template", template), ("@now", DateTime.Now));
-            var browser = _sites.NewBrowser();
-            browser.Get("User/LogIn.aspx");
-            browser.Post("btnLogIn", ("txtUsername", AdminSite.Super), ("txtPassword", AdminSite.Password));
+            var browser = _sites.LogIn();
 
             var page = browser.Get("eDocumentTemplate/Details.aspx?eDocumentTemplateID=" + template);
 
@@ -70,9 +66,7 @@ namespace eDocument.Tests.Admin
             foreach (var (id, name) in new[] { (found, "Byggesøknad"), (other, "Skolerute") })
                 _sites.Sql("INSERT INTO [dbo].[eDocumentTemplate] ([eDocumentTemplateID], [FormID], [Name], [UploadedByConsumerID], [Visibility], [CreatedOn], [CurrentEDocumentTemplateVersionID], [IsDeleted], [IsPublished], [IsPrefillEnabled], [FriendlyPDFResponse], [FriendlyPDFPrint], [UpdateSavedToCurrentVersion], [IsMaintainedInWebDesigner], [IsLockedBySuperAdmin]) VALUES (@id, @name, @name, @customer, 0, @now, @none, 0, 1, 0, 0, 0, 0, 0, 0)",
                     ("@id", id), ("@name", name), ("@customer", _sites.CustomerId), ("@now", DateTime.Now), ("@none", Guid.Empty));
-            var browser = _sites.NewBrowser();
-            browser.Get("User/LogIn.aspx");
-            browser.Post("btnLogIn", ("txtUsername", AdminSite.Super), ("txtPassword", AdminSite.Password));
+            var browser = _sites.LogIn();
             browser.Get("eDocumentTemplate/Search.aspx");
 
             var page = browser.Post("btnSearch", ("txtSearch", "Bygg"));

@@ -13,14 +13,6 @@ namespace eDocument.Tests.Admin
             _site = site;
         }
 
-        private Browser LogIn(string username)
-        {
-            var browser = _site.NewBrowser();
-            browser.Get("User/LogIn.aspx");
-            browser.Post("btnLogIn", ("txtUsername", username), ("txtPassword", AdminSite.Password));
-            return browser;
-        }
-
         [Fact]
         public void The_start_asks_for_a_log_in_that_refuses_a_wrong_password_and_takes_the_right_one_to_the_home_page()
         {
@@ -39,7 +31,7 @@ namespace eDocument.Tests.Admin
         [Fact]
         public void The_user_list_shows_the_customers_administrators_from_the_database()
         {
-            var page = LogIn(AdminSite.Super).Get("User/List.aspx");
+            var page = _site.LogIn(AdminSite.Super).Get("User/List.aspx");
 
             Assert.Contains(AdminSite.Member, page);
             Assert.Contains(AdminSite.Super, page);
@@ -49,14 +41,14 @@ namespace eDocument.Tests.Admin
         [Fact]
         public void Without_a_licence_from_the_API_a_customers_administrator_gets_no_menu_and_is_turned_away_from_its_pages()
         {
-            var browser = LogIn(AdminSite.Member);
+            var browser = _site.LogIn(AdminSite.Member);
 
             Assert.DoesNotContain("@Href", browser.Get("eDocumentMenu/Menu.aspx"));
             browser.Get("eDocumentTemplate/List.aspx");
             Assert.EndsWith("/_Main/Forbidden.aspx", browser.Address.AbsolutePath);
             Assert.Contains("reason=2", browser.Address.Query);
 
-            Assert.Contains("@Href", LogIn(AdminSite.Super).Get("eDocumentMenu/Menu.aspx"));
+            Assert.Contains("@Href", _site.LogIn(AdminSite.Super).Get("eDocumentMenu/Menu.aspx"));
         }
     
 
@@ -77,7 +69,7 @@ namespace eDocument.Tests.Admin
                 _site.Sql("INSERT INTO [dbo].[ExecutedProcess] ([ExecutedProcessID], [ProcessStartedOn], [ProcessEndedOn], [ResponseItemLoadingStartedOn], [ResponseItemLoadingEndedOn], [ActionExecutionStartedOn], [ActionExecutionEndedOn], [ExecutionRequestedByConsumerID], [ProcessOwnerConsumerID], [eDocumentInstanceID], [ProcessID], [Text], [ProcessName], [AncestorIds]) VALUES (@id, @now, @now, @now, @now, @now, @now, @customer, @customer, @instance, @process, @text, 'Til arkiv', @ancestors)",
                     ("@id", Guid.NewGuid()), ("@now", DateTime.Now), ("@customer", _site.CustomerId), ("@instance", instance), ("@process", process), ("@text", text), ("@ancestors", ancestors));
             }
-            var browser = LogIn(AdminSite.Super);
+            var browser = _site.LogIn(AdminSite.Super);
 
             var page = browser.Get("ExecutedProcess/Search.aspx?ReferenceNumber=REF-FORELDER");
             Assert.Contains("Byggesak", page);
@@ -101,7 +93,7 @@ namespace eDocument.Tests.Admin
                     ("@id", Guid.NewGuid()), ("@name", name), ("@customer", _site.CustomerId), ("@client", client));
             }
 
-            var page = LogIn(AdminSite.Super).Get("VapourClients/List.aspx");
+            var page = _site.LogIn(AdminSite.Super).Get("VapourClients/List.aspx");
 
             Assert.Contains("men er ikke i bruk av noen skjema. Vurder", page);
             Assert.Contains("men er heller ikke bruk av noen skjema.", page);
@@ -112,7 +104,7 @@ namespace eDocument.Tests.Admin
         {
             _site.Sql("UPDATE [dbo].[Consumer] SET [LicenseMaxActiveFormsCount] = 17, [LicenseKeyActivatedOnMachineName] = 'lisensmaskin' WHERE [ConsumerID] = @id", ("@id", _site.CustomerId));
 
-            var page = LogIn(AdminSite.Super).Get("SuperUser/Licenses.aspx");
+            var page = _site.LogIn(AdminSite.Super).Get("SuperUser/Licenses.aspx");
 
             Assert.Contains(">17<", page);
             Assert.Contains("lisensmaskin", page);
@@ -121,7 +113,7 @@ namespace eDocument.Tests.Admin
         [Fact]
         public void A_category_made_on_a_fresh_database_is_listed_with_its_name()
         {
-            var browser = LogIn(AdminSite.Super);
+            var browser = _site.LogIn(AdminSite.Super);
             browser.Get("eDocumentTemplateCategory/Create.aspx");
 
             browser.Post("btnCreate", ("txtName", "Barnehage"), ("txtCode", "barnehage"), ("txtCaption", "Barnehage og skole"), ("txtImageUrl", ""), ("txtDescription", ""));

@@ -23,8 +23,8 @@ namespace eDocument.Tests.Api
 
         public ApiSiteTests()
         {
-            var connectionString = _connectionString = StandIn.CreateDatabase("eDocument.sql", "dal.sql", "procedures/*.sql");
-            _site = Site.Api(connectionString, _files);
+            _connectionString = StandIn.CreateDatabase("eDocument.sql", "dal.sql", "procedures/*.sql");
+            _site = Site.Api(_connectionString, _files);
         }
 
         public void Dispose()

@@ -77,7 +77,6 @@ namespace eDocument.Tests.Api
                 store.RemoveRange(store.Certificates.Find(X509FindType.FindByIssuerDistinguishedName, _certificate.Issuer, false));
                 store.Add(_certificate);
             }
-            Core.FormEngineTests.UseFontFolder();
             Site = Site.Api(ConnectionString, Files, config =>
             {
                 config.Descendants("appSettings").Single().Add(new XElement("add", new XAttribute("key", "Digipost.Signature.Api.Url"), new XAttribute("value", signingUrl)));

@@ -49,7 +49,6 @@ namespace eDocument.Tests.Commands
         public void Typed_cmdlets_add_a_server_a_consumer_and_a_form_and_a_wrong_password_is_refused()
         {
             _site.AddCustomer("kommune", "Kommunen", "hemmelig");
-            Directory.CreateDirectory(Path.Combine(_site.DataFolder, "eDocumentTemplateVersion"));
             File.WriteAllText(Path.Combine(_data, "soknad.form"), "form soknad \"Søknad\" page kontakt \"Kontakt\" TextBox epost \"E-post\"");
             var (output, error) = Type(_data,
                 "Add-Server lokal " + _site.Url + " kommune hemmelig",

@@ -79,7 +79,7 @@ namespace eDocument.Tests.Integrations
             var consumer = new eDocument.Model.Customer { EmailAddress = "skjema@kommune.test" };
             var context = new ActionContext(model, form, consumer, true, null, null, "test");
 
-            UseFontFolder();
+            Core.FormEngineTests.UseFontFolder();
             var pdf = new PdfResponseItem();
             Assert.True(pdf.Load(context).IsSuccess);
 
@@ -110,19 +110,6 @@ namespace eDocument.Tests.Integrations
             var content = new MemoryStream();
             attachment.Content.DecodeTo(content);
             Assert.Equal(pdf.GetData(context), content.ToArray());
-        }
-
-        // The PDF generators read their fonts from SystemRoot's fonts folder: one made here from the
-        // installed DejaVu fonts (as FormEngineTests does).
-        private static void UseFontFolder()
-        {
-            var root = Path.Combine(Path.GetTempPath(), "edocument-fonts");
-            var fonts = Directory.CreateDirectory(Path.Combine(root, "fonts")).FullName;
-            var installed = Directory.GetFiles("/usr/share/fonts", "*.ttf", SearchOption.AllDirectories);
-            System.Func<string, string> pick = n => installed.FirstOrDefault(f => Path.GetFileName(f) == n) ?? installed.First();
-            foreach (var font in new[] { "arial.ttf", "arialbd.ttf", "times.ttf", "wingding.ttf", "wingdng2.ttf" })
-                File.Copy(pick(font == "arialbd.ttf" ? "DejaVuSans-Bold.ttf" : font == "times.ttf" ? "DejaVuSerif.ttf" : "DejaVuSans.ttf"), Path.Combine(fonts, font), true);
-            System.Environment.SetEnvironmentVariable("SystemRoot", root);
         }
     }
 }

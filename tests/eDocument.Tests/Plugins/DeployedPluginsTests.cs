@@ -53,7 +53,6 @@ namespace eDocument.Tests.Plugins
                 using (var server = new eDocument.Tests.ServerSite.ServerSite())
                 {
                     server.AddCustomer("kommune", "Kommunen", "hemmelig");
-                    Directory.CreateDirectory(Path.Combine(server.DataFolder, "eDocumentTemplateVersion"));
                     priroRo form;
                     TextBox type;
                     DropDownList subtypes;

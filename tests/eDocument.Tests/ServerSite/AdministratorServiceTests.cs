@@ -11,6 +11,7 @@ using eDocument.Controls;
 using eDocument.Core.Fluent;
 using eDocument.Model;
 using eDocument.Core.Model;
+using eDocument.Tests.ViewerHost;
 using Xunit;
 using Assert = Xunit.Assert;
 using TextBox = eDocument.Controls.TextBox;
@@ -105,7 +106,8 @@ namespace eDocument.Tests.ServerSite
             Assert.NotNull(document.SelectSingleNode(".//xs:element[@name='name']", ns));
         }
 
-        private AdminProxy.AdministratorService Service() => new AdminProxy.AdministratorService { Url = _site.Url + "Services/AdministratorService.asmx" };
+        /// <summary>The site's AdministratorService (this class's site unless another is given).</summary>
+        private AdminProxy.AdministratorService Service(ServerSite site = null) => new AdminProxy.AdministratorService { Url = (site ?? _site).Url + "Services/AdministratorService.asmx" };
 
         /// <summary>A consumer saved through Update, as the administrator's pages make one (no JSON properties).</summary>
         private Guid SaveConsumer(string name, Guid? createdBy = null, string postUrl = null)
@@ -185,6 +187,20 @@ namespace eDocument.Tests.ServerSite
             return (version, instances);
         }
 
+        /// <summary>A submitted instance (see SubmittedInstances) of a new customer of the site and a process of the customer without actions, saved.</summary>
+        private static (Guid Instance, Guid Process) InstanceWithEmptyProcess(ServerSite site, string username, string name)
+        {
+            var consumer = site.AddCustomer(username, name, "hemmelig");
+            var (_, instances) = SubmittedInstances(site, consumer, "Kari");
+            var process = new eDocument.Model.Process("Tom prosess", consumer);
+            using (var db = new DefaultDbFactory(site.ConnectionString).CreateDbContext())
+            {
+                db.Processes.Add(process);
+                db.SaveChanges();
+            }
+            return (instances[0], process.Id);
+        }
+
         [Fact]
         public void The_aggregated_xml_holds_each_submitted_instance_and_a_consumer_without_json_properties_gets_its_friendly_pdf()
         {
@@ -204,21 +220,14 @@ namespace eDocument.Tests.ServerSite
         [Fact]
         public void A_process_run_on_an_instance_answers_with_the_run_recorded_and_one_on_an_unknown_instance_is_refused()
         {
-            var consumer = _site.AddCustomer("proseskunde", "Prosesskunden", "hemmelig");
-            var (_, instances) = SubmittedInstances(_site, consumer, "Kari");
-            var process = new eDocument.Model.Process("Tom prosess", consumer);
-            using (var db = new DefaultDbFactory(_site.ConnectionString).CreateDbContext())
-            {
-                db.Processes.Add(process);
-                db.SaveChanges();
-            }
+            var (instance, process) = InstanceWithEmptyProcess(_site, "proseskunde", "Prosesskunden");
             var service = Service();
 
-            service.ExecuteProcessOnInstanceByInstanceIDAndProcessID(instances[0], process.Id);
+            service.ExecuteProcessOnInstanceByInstanceIDAndProcessID(instance, process);
 
             // A process without actions runs to its abort, which is stored for the administrator to see.
-            Assert.Contains("No actions registered for process Tom prosess", (string)_site.Scalar("SELECT [Description] FROM [dbo].[AbortedProcess] WHERE [eDocumentInstanceID] = @id", ("@id", instances[0])));
-            var refused = Assert.Throws<SoapException>(() => service.ExecuteProcessOnInstanceByInstanceIDAndProcessID(Guid.NewGuid(), process.Id));
+            Assert.Contains("No actions registered for process Tom prosess", (string)_site.Scalar("SELECT [Description] FROM [dbo].[AbortedProcess] WHERE [eDocumentInstanceID] = @id", ("@id", instance)));
+            var refused = Assert.Throws<SoapException>(() => service.ExecuteProcessOnInstanceByInstanceIDAndProcessID(Guid.NewGuid(), process));
             Assert.Contains("Parameter name: instance", refused.Message);
         }
 
@@ -229,8 +238,10 @@ namespace eDocument.Tests.ServerSite
         [Fact]
         public void With_jira_settings_an_aborted_process_opens_an_issue_a_failed_restart_comments_on_it_and_a_cancel_resolves_it()
         {
+            int port = Site.FreePort();
             var listener = new HttpListener();
-            int port = FreeJiraPort(listener);
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
             var calls = new System.Collections.Concurrent.BlockingCollection<(string Operation, string Body)>();
             var jira = Task.Run(() =>
             {
@@ -261,15 +272,8 @@ namespace eDocument.Tests.ServerSite
                 using (var site = new ServerSite(new string[0], ("jira.url", "http://127.0.0.1:" + port + "/"), ("jira.username", "edoc"), ("jira.password", "hemmelig"),
                     ("jira.project", "EDOC"), ("jira.canceledresolution", "6"), ("jira.fieldabortedprocessid", "10100"), ("jira.fieldrefid", "10101")))
                 {
-                    var consumer = site.AddCustomer("jirakunde", "Jirakunden", "hemmelig");
-                    var (_, instances) = SubmittedInstances(site, consumer, "Kari");
-                    var process = new eDocument.Model.Process("Tom prosess", consumer);
-                    using (var db = new DefaultDbFactory(site.ConnectionString).CreateDbContext())
-                    {
-                        db.Processes.Add(process);
-                        db.SaveChanges();
-                    }
-                    var service = new AdminProxy.AdministratorService { Url = site.Url + "Services/AdministratorService.asmx" };
+                    var (instance, process) = InstanceWithEmptyProcess(site, "jirakunde", "Jirakunden");
+                    var service = Service(site);
                     Func<string, string> next = operation =>
                     {
                         for (;;)
@@ -279,11 +283,11 @@ namespace eDocument.Tests.ServerSite
                         }
                     };
 
-                    service.ExecuteProcessOnInstanceByInstanceIDAndProcessID(instances[0], process.Id);
+                    service.ExecuteProcessOnInstanceByInstanceIDAndProcessID(instance, process);
                     Assert.Contains(">edoc<", next("login"));
                     string created = next("createIssue");
-                    var aborted = (Guid)site.Scalar("SELECT [AbortedProcessID] FROM [dbo].[AbortedProcess] WHERE [eDocumentInstanceID] = @id", ("@id", instances[0]));
-                    var refId = (string)site.Scalar("SELECT [ReferenceNumber] FROM [dbo].[eDocumentInstance] WHERE [eDocumentInstanceID] = @id", ("@id", instances[0]));
+                    var aborted = (Guid)site.Scalar("SELECT [AbortedProcessID] FROM [dbo].[AbortedProcess] WHERE [eDocumentInstanceID] = @id", ("@id", instance));
+                    var refId = (string)site.Scalar("SELECT [ReferenceNumber] FROM [dbo].[eDocumentInstance] WHERE [eDocumentInstanceID] = @id", ("@id", instance));
                     Assert.Contains(">customfield_10100<", created);
                     Assert.Contains(">" + aborted + "<", created);
                     Assert.Contains(">" + refId + "<", created);
@@ -295,7 +299,7 @@ namespace eDocument.Tests.ServerSite
                     Assert.Contains(">EDOC-1<", comment);
                     Assert.Contains(" failed@", comment);
 
-                    service.CancelAbortedProcessAndExecuteOther(new[] { aborted }, process.Id);
+                    service.CancelAbortedProcessAndExecuteOther(new[] { aborted }, process);
                     Assert.Contains("Canceled@", next("addComment"));
                     string resolved = next("progressWorkflowAction");
                     Assert.Contains(">resolution<", resolved);
@@ -306,17 +310,6 @@ namespace eDocument.Tests.ServerSite
             {
                 listener.Close();
             }
-        }
-
-        private static int FreeJiraPort(HttpListener listener)
-        {
-            var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            listener.Start();
-            return port;
         }
     }
 }

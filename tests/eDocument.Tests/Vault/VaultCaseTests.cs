@@ -36,7 +36,6 @@ namespace eDocument.Tests.Vault
 
         public VaultCase()
         {
-            FormEngineTests.UseFontFolder();
             Api = Site.Api(ConnectionString, _files);
             Vault = new VaultSite(Api.Url);
 
@@ -105,14 +104,6 @@ namespace eDocument.Tests.Vault
             _case = @case;
         }
 
-        /// <summary>The token of a citizen signed in through the mock ID-porten's assertion.</summary>
-        private string CitizenToken()
-        {
-            var tokenJson = new JObject { ["uid"] = "01017012345", ["success"] = true, ["securityLevel"] = 4, ["idleTimeoutMinutes"] = "20" }.ToString();
-            var assertion = _case.Vault.Send(HttpMethod.Get, _case.Vault.Customer + "/login/assertion?returnUrl=" + Uri.EscapeDataString(_case.Vault.Url) + "&tokenJson=" + Uri.EscapeDataString(tokenJson));
-            return assertion.Headers.GetValues("Set-Cookie").First(c => c.StartsWith("token=")).Split(';')[0].Substring(6);
-        }
-
         private HttpResponseMessage Send(string path, string token, string model)
         {
             return _case.Vault.Send(HttpMethod.Post, _case.Vault.Customer + path, token, new JObject { ["instanceId"] = _case.Instance.ToString(), ["model"] = model });
@@ -128,7 +119,7 @@ namespace eDocument.Tests.Vault
         [Fact]
         public void A_citizen_unlocks_a_submitted_case_and_a_model_under_another_customers_key_is_refused()
         {
-            var token = CitizenToken();
+            var token = _case.Vault.CitizenToken();
             var unlocked = JObject.Parse(Body(Send("/case/unlock", token, _case.LockedModel)));
             Assert.Equal("R1", unlocked["meta"]["refId"].Value<string>("v"));
             Assert.Equal("Kari Nordmann", Uri.UnescapeDataString(unlocked["fields"]["name"]["value"].Value<string>("v")));
@@ -161,7 +152,7 @@ namespace eDocument.Tests.Vault
         [Fact]
         public void The_case_pdf_holds_the_instances_values_and_map_image()
         {
-            var pdf = Send("/case/pdf", CitizenToken(), _case.LockedModel);
+            var pdf = Send("/case/pdf", _case.Vault.CitizenToken(), _case.LockedModel);
             Body(pdf);
 
             Assert.Equal("application/pdf", pdf.Content.Headers.ContentType.MediaType);

@@ -13,6 +13,7 @@ using eDocument.Tests.SqlServer;
 using eDocument.Vault.Common;
 using eDocument.Vault.Models;
 using Newtonsoft.Json.Linq;
+using Xunit;
 
 namespace eDocument.Tests.Vault
 {
@@ -34,6 +35,8 @@ namespace eDocument.Tests.Vault
         public readonly string Url;
         public readonly Guid AdminId;
         public readonly string Customer = "kunde" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        /// <summary>The mock ID-porten's token JSON (its tokenJson) of the citizen its assertion signs in.</summary>
+        public static readonly string CitizenTokenJson = new JObject { ["uid"] = "01017012345", ["success"] = true, ["securityLevel"] = 4, ["idleTimeoutMinutes"] = "20" }.ToString();
 
         public VaultSite() : this(null) { }
 
@@ -128,6 +131,14 @@ namespace eDocument.Tests.Vault
         {
             var response = Send(HttpMethod.Post, "login", null, new JObject { ["username"] = username, ["password"] = password });
             return response.Headers.TryGetValues("Set-Cookie", out var cookies) ? cookies.First(c => c.StartsWith("token=")).Split(';')[0].Substring(6) : null;
+        }
+
+        /// <summary>The token of a citizen (CitizenTokenJson) signed in to the customer through the mock ID-porten's assertion.</summary>
+        public string CitizenToken()
+        {
+            var assertion = Send(HttpMethod.Get, Customer + "/login/assertion?returnUrl=" + Uri.EscapeDataString(Url) + "&tokenJson=" + Uri.EscapeDataString(CitizenTokenJson));
+            Assert.Equal(HttpStatusCode.Found, assertion.StatusCode);
+            return assertion.Headers.GetValues("Set-Cookie").First(c => c.StartsWith("token=")).Split(';')[0].Substring(6);
         }
 
         /// <summary>A request with the token in both of the vault's cookies, and a JSON body when given.</summary>

@@ -38,15 +38,6 @@ namespace eDocument.Tests.Vault
             return (id, client.Value<string>("Token"));
         }
 
-        /// <summary>The token of a citizen signed in through the mock ID-porten's assertion.</summary>
-        private string CitizenToken()
-        {
-            var tokenJson = new JObject { ["uid"] = "01017012345", ["success"] = true, ["securityLevel"] = 4, ["idleTimeoutMinutes"] = "20" }.ToString();
-            var assertion = _site.Send(HttpMethod.Get, _site.Customer + "/login/assertion?returnUrl=" + Uri.EscapeDataString(_site.Url) + "&tokenJson=" + Uri.EscapeDataString(tokenJson));
-            Assert.Equal(HttpStatusCode.Found, assertion.StatusCode);
-            return assertion.Headers.GetValues("Set-Cookie").First(c => c.StartsWith("token=")).Split(';')[0].Substring(6);
-        }
-
         [Fact]
         public void Status_answers_with_the_database_reached()
         {
@@ -156,7 +147,7 @@ namespace eDocument.Tests.Vault
                 context.Response.Close();
             });
 
-            var unlocked = Json(_site.Send(HttpMethod.Post, _site.Customer + "/case/unlock", CitizenToken(), new JObject { ["instanceId"] = Guid.NewGuid().ToString(), ["model"] = Encrypt("{\"Felt1\":\"låst verdi\"}") }));
+            var unlocked = Json(_site.Send(HttpMethod.Post, _site.Customer + "/case/unlock", _site.CitizenToken(), new JObject { ["instanceId"] = Guid.NewGuid().ToString(), ["model"] = Encrypt("{\"Felt1\":\"låst verdi\"}") }));
 
             Assert.True(api.Wait(10000));
             Assert.Equal("/" + _site.Customer + "/vault/model", unlocked.Value<string>("path"));
@@ -174,10 +165,10 @@ namespace eDocument.Tests.Vault
             // the mock ID-porten comes back to the vault's own address (its port), then to the log-in status
             Assert.Equal(_site.Url + _site.Customer + "/login/assertion", query["assertionConsumerUrl"]);
             var back = _site.Send(HttpMethod.Get, query["assertionConsumerUrl"].Substring(_site.Url.Length) + "?returnUrl=" + Uri.EscapeDataString(query["returnUrl"])
-                + "&tokenJson=" + Uri.EscapeDataString(new JObject { ["uid"] = "01017012345", ["success"] = true, ["securityLevel"] = 4, ["idleTimeoutMinutes"] = "20" }.ToString()));
+                + "&tokenJson=" + Uri.EscapeDataString(VaultSite.CitizenTokenJson));
             Assert.Equal(_site.Url + _site.Customer + "/login/authenticatedUser", back.Headers.Location.ToString());
 
-            var token = CitizenToken();
+            var token = _site.CitizenToken();
             Assert.Equal("01017012345", Json(_site.Send(HttpMethod.Get, _site.Customer + "/login/authenticatedUser", token)).Value<string>("id"));
 
             var page = _site.Send(HttpMethod.Get, "client/" + _site.Customer, token);

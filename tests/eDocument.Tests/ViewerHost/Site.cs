@@ -75,9 +75,13 @@ namespace eDocument.Tests.ViewerHost
             get { lock (_output) return _output.ToString(); }
         }
 
-        /// <summary>The API's site on the given database, its files below the given folder; configure changes the rest.</summary>
+        /// <summary>
+        /// The API's site on the given database, its files below the given folder; configure changes the rest. The PDF
+        /// generators' fonts (FormEngineTests.UseFontFolder) are made first, for the served site too.
+        /// </summary>
         public static Site Api(string connectionString, string files, Action<XDocument> configure = null)
         {
+            Core.FormEngineTests.UseFontFolder();
             return new Site("eDocument.Api", "bin/eDocument.Api/Debug", null, config =>
             {
                 XElement Setting(string key) => config.Descendants("add").Single(e => (string)e.Attribute("key") == key);
