@@ -60,7 +60,7 @@ namespace eDocument.Tests.Vault
                 return user.Id;
             }
 
-            int port = FreePort(), fastCgiPort = FreePort(), apiPort = FreePort();
+            int port = ViewerHost.Site.FreePort(), fastCgiPort = ViewerHost.Site.FreePort(), apiPort = ViewerHost.Site.FreePort();
             Url = "http://127.0.0.1:" + port + "/";
             if (apiUrl == null)
             {
@@ -104,15 +104,6 @@ namespace eDocument.Tests.Vault
 
             var created = Send(HttpMethod.Post, "master/customers/create", LogIn("admin@vault.test"), new JObject { ["customer"] = new JObject { ["id"] = Customer, ["name"] = "Kunde" } });
             if (created.StatusCode != HttpStatusCode.OK) throw new Exception("The customer was not created: " + created.Content.ReadAsStringAsync().Result);
-        }
-
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
 
         private static void Sql(string connectionString, string sql, params (string Name, object Value)[] parameters)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.IO;
@@ -92,13 +93,20 @@ namespace eDocument.Tests.ViewerHost
             }, "status");
         }
 
+        private static readonly HashSet<int> GivenPorts = new HashSet<int>();
+
+        /// <summary>A port free on 127.0.0.1 that this process has not been given before (the system may hand out a just-closed port again).</summary>
         public static int FreePort()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
+            lock (GivenPorts)
+                for (;;)
+                {
+                    var listener = new TcpListener(IPAddress.Loopback, 0);
+                    listener.Start();
+                    var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+                    listener.Stop();
+                    if (GivenPorts.Add(port)) return port;
+                }
         }
 
         public string Get(string path, out HttpStatusCode status)
