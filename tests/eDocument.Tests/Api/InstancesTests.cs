@@ -39,7 +39,9 @@ namespace eDocument.Tests.Api
         public readonly ApiUser User = ApiUser.FromSsno(Ssn);
         public readonly string Token;
         public readonly HttpListener Signing = new HttpListener();
+        public readonly string SigningUrl = "http://127.0.0.1:" + Site.FreePort() + "/";
         public string SignJob;
+        public bool Confirmed;
         private readonly X509Certificate2 _certificate = Integrations.MatrikkelTests.RegisterStandIn.SelfSigned();
         public readonly Site Site;
 
@@ -66,8 +68,7 @@ namespace eDocument.Tests.Api
                 .Single(e => (string)e.Attribute("key") == "eDocument.Api.JwtTokenKey").Attribute("value");
             Token = User.ToToken(DateTime.Now.AddHours(2), key);
 
-            var signingUrl = "http://127.0.0.1:" + Site.FreePort() + "/";
-            Signing.Prefixes.Add(signingUrl);
+            Signing.Prefixes.Add(SigningUrl);
             Signing.Start();
             new Thread(AnswerSigning) { IsBackground = true }.Start();
             using (var store = new X509Store(StoreName.My, StoreLocation.LocalMachine))
@@ -79,7 +80,7 @@ namespace eDocument.Tests.Api
             }
             Site = Site.Api(ConnectionString, Files, config =>
             {
-                config.Descendants("appSettings").Single().Add(new XElement("add", new XAttribute("key", "Digipost.Signature.Api.Url"), new XAttribute("value", signingUrl)));
+                config.Descendants("appSettings").Single().Add(new XElement("add", new XAttribute("key", "Digipost.Signature.Api.Url"), new XAttribute("value", SigningUrl)));
                 config.Root.Element("configSections").Add(new XElement("sectionGroup", new XAttribute("name", "applicationSettings"),
                     new XAttribute("type", typeof(System.Configuration.ApplicationSettingsGroup).AssemblyQualifiedName),
                     new XElement("section", new XAttribute("name", "eDocument.Integration.Properties.Settings"), new XAttribute("type", typeof(System.Configuration.ClientSettingsSection).AssemblyQualifiedName))));
@@ -97,7 +98,10 @@ namespace eDocument.Tests.Api
             db.Subscriptions.Add(new Subscription { Id = Guid.NewGuid(), TemplateId = template, SubscribedByCustomerId = CustomerId, CreatedByCustomerId = CustomerId, CreatedOn = DateTime.Now, PublisherIsActive = true, SubscriberIsActive = true });
         }
 
-        /// <summary>The signing service: a direct signing job is created, its signing page and status addresses answered.</summary>
+        /// <summary>
+        /// The signing service: a direct signing job is created, its signing page and status addresses answered; with the
+        /// signer's token (T1) its status is signed, the signed PAdES fetched and the job confirmed.
+        /// </summary>
         private void AnswerSigning()
         {
             while (true)
@@ -105,11 +109,24 @@ namespace eDocument.Tests.Api
                 HttpListenerContext context;
                 try { context = Signing.GetContext(); }
                 catch (HttpListenerException) { return; }
-                using (var reader = new StreamReader(context.Request.InputStream))
-                    SignJob = context.Request.Url.AbsolutePath + " " + reader.ReadToEnd();
-                var answer = Encoding.UTF8.GetBytes("{'signatureJobId':1,'redirectUrl':'http://signing.test/sign/1','statusUrl':'http://signing.test/status/1'}".Replace('\'', '"'));
+                var path = context.Request.Url.AbsolutePath;
+                var answer = "";
+                if (path.EndsWith("/direct/signature-jobs"))
+                {
+                    using (var reader = new StreamReader(context.Request.InputStream))
+                        SignJob = path + " " + reader.ReadToEnd();
+                    answer = "{'signatureJobId':1,'redirectUrl':'http://signing.test/sign/1','statusUrl':'" + SigningUrl + "status/1'}";
+                }
+                else if (path == "/status/1")
+                    answer = "{'signatureJobId':1,'status':'" + (context.Request.QueryString["status_query_token"] == "T1" ? "COMPLETED_SUCCESSFULLY" : "FAILED") +
+                        "','padesUrl':'" + SigningUrl + "pades/1','confirmationUrl':'" + SigningUrl + "confirm/1'}";
+                else if (path == "/pades/1")
+                    answer = "%PDF signert";
+                else
+                    Confirmed = path == "/confirm/1";
+                var bytes = Encoding.UTF8.GetBytes(answer.Replace('\'', '"'));
                 context.Response.ContentType = "application/json";
-                context.Response.OutputStream.Write(answer, 0, answer.Length);
+                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
                 context.Response.Close();
             }
         }
@@ -214,16 +231,24 @@ namespace eDocument.Tests.Api
         }
 
         [Fact]
-        public void A_form_asking_for_its_signature_starts_its_sign_job_at_the_signing_service()
+        public void A_form_asking_for_its_signature_starts_its_sign_job_and_is_submitted_with_the_signed_document()
         {
             var model = _api.New("S1", "ssn", InstancesSite.Ssn);
+            var viewerUrl = Uri.EscapeDataString("http://viewer.test/kommune/S1");
 
-            Assert.Equal(HttpStatusCode.OK, _api.Send(HttpMethod.Post, "kommune/instances/submit?viewerUrl=" + Uri.EscapeDataString("http://viewer.test/kommune/S1"), model, out var started));
+            Assert.Equal(HttpStatusCode.OK, _api.Send(HttpMethod.Post, "kommune/instances/submit?viewerUrl=" + viewerUrl, model, out var started));
             Assert.Equal("http://signing.test/sign/1", (string)JObject.Parse(started)["redirectUrl"]);
             Assert.StartsWith("/999888777/direct/signature-jobs ", _api.SignJob);
             var job = JObject.Parse(_api.SignJob.Substring(_api.SignJob.IndexOf(' ')));
             Assert.Equal(InstancesSite.Ssn, (string)job["signers"][0]["personalIdentificationNumber"]);
             Assert.Equal("http://viewer.test/kommune/S1", (string)job["exitUrls"]["completionUrl"]);
+
+            // The signer comes back with the token; the status address comes back in the API's cookie (the client's cookies).
+            Assert.Equal(HttpStatusCode.OK, _api.Send(HttpMethod.Post, "kommune/instances/submit?viewerUrl=" + viewerUrl + "&signJobToken=T1", model, out var submitted));
+            Assert.True((bool)JObject.Parse(submitted)["success"], submitted);
+            Assert.True(_api.Confirmed);
+            var instanceId = GetInstanceId((string)JObject.Parse(submitted)["referenceNumber"]);
+            Assert.Equal("%PDF signert", File.ReadAllText(_api.Files + "AttachmentRepository/" + instanceId + "_priroro-singelsigning"));
         }
 
         [Fact]

@@ -50,7 +50,8 @@ namespace eDocument.Api.Controllers
             var created = new DirectClient(configuration).Create(job).GetAwaiter().GetResult();
 
             var response = request.CreateResponse(HttpStatusCode.OK, new JObject { ["redirectUrl"] = created.RedirectUrl.ToString() });
-            response.Headers.AddCookies(new[] { new CookieHeaderValue(ApiUtilities.CookieName(model.eDocumentInstanceID.ToString()), created.StatusUrl.ToString()) { HttpOnly = true, Path = "/" } });
+            // Written as it stands (as DifiSignHandler's HttpCookie does): CookieHeaderValue would URL-encode it, and ApiUtilities reads it raw.
+            response.Headers.Add("Set-Cookie", ApiUtilities.CookieName(model.eDocumentInstanceID.ToString()) + "=" + created.StatusUrl + "; path=/; HttpOnly");
             return response;
         }
 
