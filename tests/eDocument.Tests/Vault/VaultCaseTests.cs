@@ -31,7 +31,7 @@ namespace eDocument.Tests.Vault
         public readonly Site Api;
         public readonly VaultSite Vault;
         public readonly Guid Instance = Guid.NewGuid();
-        public readonly string LockedModel;
+        public readonly string LockedModel, LockedModelWithoutMap;
         public readonly string ConnectionString = StandIn.CreateDatabase("eDocument.sql", "dal.sql", "procedures/*.sql");
 
         public VaultCase()
@@ -79,6 +79,10 @@ namespace eDocument.Tests.Vault
             var image = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg==");
             new FileSystemAttachmentRepository(_files + "AttachmentRepository/").SetBinary(Instance, map.Id.ToString(), model.EncryptBinary(image, model.EncryptionKey));
             LockedModel = model.EncryptedModel;
+            // the same model with its (optional) map left empty
+            new ModelBuilder(model).SetValue(map, "");
+            model.ExtractXml(false, false, false);
+            LockedModelWithoutMap = model.EncryptedModel;
         }
 
         public string Key(string customer)
@@ -150,7 +154,7 @@ namespace eDocument.Tests.Vault
         }
 
         [Fact]
-        public void The_case_pdf_holds_the_instances_values_and_map_image()
+        public void The_case_pdf_holds_the_instances_values_and_map_image_and_is_made_with_the_map_left_empty()
         {
             var pdf = Send("/case/pdf", _case.Vault.CitizenToken(), _case.LockedModel);
             Body(pdf);
@@ -160,6 +164,10 @@ namespace eDocument.Tests.Vault
             Assert.Contains("Kari Nordmann", FormEngineTests.PdfText(bytes));
             // the map's image, decrypted by the vault, is drawn
             Assert.Contains("/Subtype/Image", Encoding.ASCII.GetString(bytes));
+
+            var withoutMap = Send("/case/pdf", _case.Vault.CitizenToken(), _case.LockedModelWithoutMap);
+            Body(withoutMap);
+            Assert.Contains("Kari Nordmann", FormEngineTests.PdfText(withoutMap.Content.ReadAsByteArrayAsync().Result));
         }
     }
 }

@@ -605,7 +605,7 @@ namespace eDocument.Core.ResponseGen.FriendlyPdf
 					}
 
 					string pointStr = ((IInput)field).GetPresentationStringValue(_model, containerIdentificator);
-					if(pointStr != null)
+					if(!string.IsNullOrEmpty(pointStr))
 					{
 						// The greedy pattern replaces everything from the first '{' up to the last
 						// "positions" with {"positions, and backslashes are then stripped.
