@@ -42,7 +42,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
             {
                 var subTemplates = subscribedRepo.GetBySubscribedByConsumerID(Consumer.Id).Select(x => ConvertToTemplateListItem(x));
                 subscribedTemplates = new List<eDocumentTemplateListItem>(subTemplates);
-                templates = templates.Union(subscribedTemplates);
+                templates = templates.Concat(subscribedTemplates).GroupBy(t => t.eDocumentTemplateID).Select(g => g.First());
             }
 
             Response.Templates = templates.ToArray();
