@@ -2,7 +2,8 @@
 // named on its command line (as Import-Module does), reads typed command lines ("Add-Server alias http://… user pass",
 // "Add-Subscription user formId -Force"), finds the cmdlet by its [Cmdlet] verb and noun, sets its [Parameter]
 // properties by name (or alias, or a unique prefix) and by position, runs it and prints what it writes.
-// Supported: single- and double-quoted words, switches (-Force, -Force:$false), the common -Verbose and -Debug.
+// Supported: single- and double-quoted words, switches (-Force, -Force:$false), comma lists for array parameters
+// ("a,b" or "a, b", each part converted to the element type), the common -Verbose and -Debug.
 // No pipeline, variables or expressions.
 using System;
 using System.Collections;
@@ -73,6 +74,7 @@ namespace PowerShell.Host
                 else if (c == '\'' || c == '"') { quote = c; inWord = true; }
                 else if (char.IsWhiteSpace(c))
                 {
+                    if (word.Length > 0 && word[word.Length - 1] == ',') continue;
                     if (inWord) words.Add(word.ToString());
                     word.Clear();
                     inWord = false;
@@ -161,6 +163,13 @@ namespace PowerShell.Host
         {
             if (type == typeof(SwitchParameter))
                 return new SwitchParameter(value == null || !string.Equals(value, "$false", StringComparison.OrdinalIgnoreCase));
+            if (type.IsArray)
+            {
+                var parts = value.Split(',');
+                var array = Array.CreateInstance(type.GetElementType(), parts.Length);
+                for (int i = 0; i < parts.Length; i++) array.SetValue(Convert(parts[i], type.GetElementType(), name), i);
+                return array;
+            }
             try
             {
                 return TypeDescriptor.GetConverter(Nullable.GetUnderlyingType(type) ?? type).ConvertFromInvariantString(value);

@@ -46,25 +46,32 @@ namespace eDocument.Tests.Commands
         }
 
         [Fact]
-        public void Typed_cmdlets_add_a_server_a_consumer_and_a_form_and_a_wrong_password_is_refused()
+        public void Typed_cmdlets_add_a_server_consumers_and_forms_list_each_form_once_remove_a_comma_list_and_a_wrong_password_is_refused()
         {
             _site.AddCustomer("kommune", "Kommunen", "hemmelig");
-            File.WriteAllText(Path.Combine(_data, "soknad.form"), "form soknad \"Søknad\" page kontakt \"Kontakt\" TextBox epost \"E-post\"");
+            foreach (var form in new[] { "soknad", "klage" })
+                File.WriteAllText(Path.Combine(_data, form + ".form"), "form " + form + " \"Søknad\" page kontakt \"Kontakt\" TextBox epost \"E-post\"");
             var (output, error) = Type(_data,
                 "Add-Server lokal " + _site.Url + " kommune hemmelig",
                 "add-consumer skole 'Skolen i byen' -Password nytt",
+                "Add-Consumer sfo SFO nytt",
                 "Get-Consumer",
                 "Add-Form soknad.form",
+                "Add-Form klage.form",
+                "Get-Form",
+                "Remove-Consumer skole, sfo",
                 "Add-Server feil " + _site.Url + " -u kommune -pass galt -Cur",
                 "Add-Consumer barnehage Barnehagen nytt");
 
             Assert.Contains("Alias     : lokal", output);
             Assert.Contains("Name      : Skolen i byen", output);
             Assert.Contains("Added form soknad with initial version.", output);
+            // Add-Form subscribes the owner to its form: the owner's forms are listed once each.
+            Assert.Equal(new[] { "klage", "soknad" }, output.Split('\n').Where(l => l.StartsWith("FormId")).Select(l => l.Split(':')[1].Trim()).ToArray());
             Assert.Contains("Alias     : feil", output);
             Assert.Equal("Add-Consumer : Consumer not authenticated", error.Trim());
             Assert.Equal("Søknad", _site.Scalar("SELECT [Name] FROM [dbo].[eDocumentTemplate] WHERE [FormID] = 'soknad'"));
-            Assert.Null(_site.Scalar("SELECT [Username] FROM [dbo].[Consumer] WHERE [Username] = 'barnehage'"));
+            Assert.Null(_site.Scalar("SELECT [Username] FROM [dbo].[Consumer] WHERE [Username] IN ('barnehage', 'skole', 'sfo')"));
         }
 
         // A mistake in a command line is reported as PowerShell does, and nothing runs.
