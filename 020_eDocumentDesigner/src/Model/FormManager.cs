@@ -1371,12 +1371,8 @@ namespace eDocument.Designer.Model
                 }
                 else
                 {
-                    using (FileStream stream = File.OpenRead(path))
-                    {
-                        BinaryFormatter formatter = new BinaryFormatter();
-                        formatter.Binder = new CustomSerializationBinder();
-                        CoreDocument = (priroRo)formatter.Deserialize(stream);
-                    }
+                    // Read as the form engine reads it, which gives each field back its page and panel.
+                    CoreDocument = BinaryDeserializer.Deserialize(File.ReadAllBytes(path), new CustomSerializationBinder());
                 }
                 log.Debug("Deserialized core document");
                 _errorDialog.SetErrors(null);

@@ -84,6 +84,36 @@ namespace eDocument.Tests.Designer
             Assert.Equal(2, designer.Ui(() => FormManager.Instance.Document.SelectedPath.Controls.OfType<SectionView>().Count()));
         }
 
+        /// <summary>A field's page is not in the binary form; reading it back must give it again, or Del removes only the control.</summary>
+        [Fact]
+        public void FieldsDeletedFromAReopenedPriroro_LeaveTheSavedForm()
+        {
+            string file = Path.Combine(designer.Folder, "slett.priroro"), saved = Path.Combine(designer.Folder, "slett2.priroro");
+            designer.NewDocument();
+            var left = designer.Ui(() =>
+            {
+                Drop(FirstPage(), typeof(Zenvolin.Map.MapField), "Kart");
+                Drop(FirstPage(), typeof(CoreTextBox), "Navn");
+                Drop(FirstPage(), typeof(eDocument.Controls.NumberBox), "Alder");
+                FormManager.Instance.DocumentFileName = file;
+                Assert.True(FormManager.Instance.SaveDocument());
+                FormManager.Instance.CoreDocument = null;
+                FormManager.Instance.OpenDocument(file);
+                foreach (var field in FormManager.Instance.CoreDocument.RootPath.Sections[0].GetFields().Where(f => f.Caption != "Alder").ToList())
+                {
+                    FormManager.Instance.SetFocusedObject(FormManager.Instance.FindDesignerObject(field));
+                    FormManager.Instance.DeleteFocusedObjects(false);
+                }
+                FormManager.Instance.DocumentFileName = saved;
+                Assert.True(FormManager.Instance.SaveDocument());
+                FormManager.Instance.CoreDocument = null;
+                FormManager.Instance.OpenDocument(saved);
+                return FormManager.Instance.CoreDocument.RootPath.Sections[0].GetFields().Select(f => f.Caption).ToList();
+            });
+            Assert.Equal(new[] { "Alder" }, left);
+            Assert.Equal("", designer.TakeClosedWindows());
+        }
+
         [Fact]
         public void FieldDroppedOnPage_IsAddedToTheCorePageAndShown()
         {

@@ -6,6 +6,7 @@ using eDocument.Controls;
 using System.Linq;
 using System.Reflection;
 using eDocument.Controls;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 namespace eDocument.DOM
@@ -65,11 +66,11 @@ namespace eDocument.DOM
             }
         }
 
-        public static priroRo Deserialize(byte[] binary)
+        public static priroRo Deserialize(byte[] binary, SerializationBinder binder = null)
         {
             priroRo form;
             using (var stream = new MemoryStream(binary))
-                form = (priroRo)new BinaryFormatter().Deserialize(stream);
+                form = (priroRo)new BinaryFormatter { Binder = binder }.Deserialize(stream);
 
             // The links from a field to its page, panel and form are not serialized: they are
             // restored as adding the field made them.
