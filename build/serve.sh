@@ -32,6 +32,10 @@ if [ "$(cd "$out" && pwd)" = "$PWD/bin/eDocument.Core/Debug" ]; then
     cp -r "bin/$p/Debug"/. "$site/bin/"
   done
 fi
+# Posten's postal code register (the zip code import's eDocument.Server.PostenElektroniskPostAdresseBokUrl): a setting that
+# names the sample db/Postnummerregister-ansi.txt gets its file: address in this checkout.
+register="file://$PWD/db/Postnummerregister-ansi.txt"
+sed -i "s|\(key=\"eDocument.Server.PostenElektroniskPostAdresseBokUrl\" value=\"\)[^\"]*db/Postnummerregister-ansi.txt\"|\1$register\"|" "$site/Web.config"
 
 tmp=$(mktemp -d)
 chmod 755 "$tmp"
