@@ -1,4 +1,4 @@
-<%@ Page Language="C#" %>
+<%@ Page Language="C#" UICulture="auto" Culture="auto" %>
 <%@ Register TagPrefix="viewer" Namespace="eDocument.Viewer.Model" Assembly="eDocument.Viewer" %>
 <%@ Register TagPrefix="viewer" Namespace="eDocument.Viewer.Controls" Assembly="eDocument.Viewer" %>
 <%-- The viewer's page: a form of the server (Default.aspx?ShortName=<form id>, ?eDocumentTemplateID=<id> or, for a saved
