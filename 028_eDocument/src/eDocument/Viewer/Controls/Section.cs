@@ -552,6 +552,10 @@ namespace eDocument.Viewer.Controls
 					coreField.UseRelativePositioning = true;
 
 				var viewerField = ViewerFieldFactory.GetViewerField(coreField, ViewerModel, null, false);
+				// A core field with no Web Forms control (such as a plug-in's field that only the
+				// browser viewer draws) is not drawn.
+				if (viewerField == null)
+					continue;
 
 				preconstructedFields.Add(viewerField);
 				log.Debug( "Adding field " + coreField.Caption + " (CoreType: " + coreField.GetType().FullName + ", ViewerType: " + viewerField.GetType().FullName + ")."); 

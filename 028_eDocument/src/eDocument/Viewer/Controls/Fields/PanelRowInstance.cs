@@ -178,6 +178,9 @@ namespace eDocument.Viewer.Controls.Fields
 
                 Field viewerField = ViewerFieldFactory.GetViewerField(coreField, this.viewerModel,
                     new FieldIdentificator(ID), true);
+                // A core field with no Web Forms control is not drawn.
+                if (viewerField == null)
+                    continue;
 
                 if (addTab)
                     this.viewerModel.TabsToAdd++;

@@ -203,6 +203,12 @@ namespace eDocument.Viewer.Controls.Fields
                 // The field is created before the tab counter is raised, so the counter only
                 // changes for fields that were actually built.
                 Field viewerField = ViewerFieldFactory.GetViewerField(coreField, viewerModel, new FieldIdentificator(ID), true);
+                // A core field with no Web Forms control is not drawn: its column keeps an empty cell.
+                if (viewerField == null)
+                {
+                    Cells.Add(new TableCell());
+                    continue;
+                }
 
                 if (countTab)
                 {
