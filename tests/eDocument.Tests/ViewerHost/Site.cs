@@ -126,8 +126,8 @@ namespace eDocument.Tests.ViewerHost
 
     /// <summary>
     /// The viewer's site (sites/eDocument.Viewer) on the served server site (see ServerSite), signed in there as the
-    /// customer "kommune" (its FS on a free port), with the FS plug-in in both sites and a postal code register of two
-    /// places in its App_Data.
+    /// customer "kommune" (its FS on a free port), with the FS plug-in in both sites and the server's zip codes filled from
+    /// the shipped register (db/Postnummerregister-ansi.txt) before the viewer starts.
     /// </summary>
     public sealed class ViewerSite : IDisposable
     {
@@ -142,13 +142,12 @@ namespace eDocument.Tests.ViewerHost
             var customer = Server.AddCustomer("kommune", "Kommunen", "hemmelig");
             Server.Scalar("UPDATE [dbo].[Consumer] SET [JsonProperties] = @json WHERE [ConsumerID] = @id", ("@id", customer),
                 ("@json", "{\"fs\":{\"baseUri\":\"http://127.0.0.1:" + FsPort + "/\",\"username\":\"fs\",\"password\":\"fs\"}}"));
+            // As the Administrator's "Update Zip Codes" does (the sites keep the zip codes they have read for a while).
+            new eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService { Url = Server.Url + "Services/AdministratorService.asmx" }.UpdateZipCodes(customer);
             Site = new Site("eDocument.Viewer", "bin/eDocument.Viewer/Debug", folder =>
             {
                 Directory.CreateDirectory(Path.Combine(folder, "bin"));
                 File.Copy(FsPlugin, Path.Combine(folder, "bin", Path.GetFileName(FsPlugin)));
-                Directory.CreateDirectory(Path.Combine(folder, "App_Data"));
-                File.WriteAllText(Path.Combine(folder, "App_Data", "Postnummerregister-ansi.txt"),
-                    "7010\tTRONDHEIM\t5001\tTRONDHEIM\tG\r\n9990\tBÅTSFJORD\t5632\tBÅTSFJORD\tG\r\n", Encoding.GetEncoding(1252));
             }, config =>
             {
                 var server = config.Root.Element("eDocument").Element("server");

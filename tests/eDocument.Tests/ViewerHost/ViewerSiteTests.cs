@@ -50,6 +50,12 @@ namespace eDocument.Tests.ViewerHost
             private string _url;
             public string Html;
 
+            /// <summary>A browser that asks for the given languages (Accept-Language), or none.</summary>
+            public Browser(string languages = null)
+            {
+                if (languages != null) _http.DefaultRequestHeaders.Add("Accept-Language", languages);
+            }
+
             public Browser Open(string url)
             {
                 _url = url;
@@ -158,42 +164,103 @@ namespace eDocument.Tests.ViewerHost
             }
         }
 
-        // The server's preview of a form (CommandService's Preview, as the designer's preview sends it) opens in the
-        // viewer by the preview's id.
-        [Fact]
-        public void A_preview_opens_in_the_viewer()
+        // The server's preview of a form (CommandService's Preview, as the designer's preview sends it, with the form's
+        // texts of each language as .resx) gives the viewer's address of the preview.
+        private string PreviewUrl(priroRo form, params (string Culture, byte[] Resx)[] resources)
         {
             var soap = "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><Preview xmlns=\"http://docservice.example/\"><request>" +
-                "<Credentials><Username>kommune</Username><Password>hemmelig</Password></Credentials><Document>" + Convert.ToBase64String(SmallForm().BinarySerialize()) +
-                "</Document><SkipViewerUrlValidation>true</SkipViewerUrlValidation></request></Preview></soap:Body></soap:Envelope>";
+                "<Credentials><Username>kommune</Username><Password>hemmelig</Password></Credentials><Document>" + Convert.ToBase64String(form.BinarySerialize()) +
+                "</Document><Resources>" + string.Concat(resources.Select(r => "<Resource><Binary>" + Convert.ToBase64String(r.Resx) + "</Binary><Culture>" + r.Culture + "</Culture></Resource>")) +
+                "</Resources><SkipViewerUrlValidation>true</SkipViewerUrlValidation></request></Preview></soap:Body></soap:Envelope>";
             var content = new StringContent(soap, System.Text.Encoding.UTF8, "text/xml");
             content.Headers.Add("SOAPAction", "\"http://docservice.example/Preview\"");
             var answer = new HttpClient().PostAsync(_viewer.Server.Url + "Services/CommandService.asmx", content).Result.Content.ReadAsStringAsync().Result;
             var previewId = Regex.Match(answer, "<PreviewId>([^<]*)</PreviewId>").Groups[1].Value;
             Assert.True(Guid.TryParse(previewId, out var id) && id != Guid.Empty, answer);
+            return _viewer.Site.Url + "Default.aspx?eDocumentPreviewID=" + previewId;
+        }
 
-            var html = new Browser().Open(_viewer.Site.Url + "Default.aspx?eDocumentPreviewID=" + previewId).Html;
+        // A preview opens in the viewer by the preview's id.
+        [Fact]
+        public void A_preview_opens_in_the_viewer()
+        {
+            var html = new Browser().Open(PreviewUrl(SmallForm())).Html;
 
             Assert.Contains(">Navn *</span>", html);
             Assert.Contains("name=\"section$name$name\"", html);
         }
 
-        // A postal code typed into the box the postal code lookup listens to posts the page back: the lookup fills the
-        // place's box from the register.
+        // A form with bokmål (its standard language) and nynorsk texts opens in nynorsk for a browser that asks for nn.
         [Fact]
-        public void The_postal_code_prefill_fills_the_place_name()
+        public void A_form_with_nb_and_nn_texts_opens_in_nn_for_a_browser_that_asks_for_nn()
         {
             priroRo form;
-            TextBox postalCode, place;
+            TextBox name;
+            new FormBuilder(FormBuilder.ModelIdentifier.FieldName).Form(out form).Page("person", "Person").Field("name", out name);
+            form.DefaultCulture = new System.Globalization.CultureInfo("nb-NO");
+            byte[] Texts(string caption)
+            {
+                name.Caption = caption;
+                var resx = new System.IO.MemoryStream();
+                using (var writer = new System.Resources.ResXResourceWriter(resx)) form.GetResources(writer);
+                return resx.ToArray();
+            }
+            var url = PreviewUrl(form, ("nn-NO", Texts("Namn")), ("nb-NO", Texts("Navn")));
+
+            var html = new Browser("nn").Open(url).Html;
+
+            Assert.Contains(">Namn</span>", html);
+            Assert.DoesNotContain(">Navn</span>", html);
+        }
+
+        // After the zip codes are filled from the shipped register (see ViewerSite), a postal code typed into the box the
+        // postal code lookup listens to fills place, municipality number and name from the server's zip codes, and a
+        // postal code box fills its place; a code not in the register leaves them empty.
+        [Fact]
+        public void Postal_codes_fill_place_and_municipality_from_the_servers_zip_codes()
+        {
+            priroRo form;
+            TextBox postalCode, place, number, name, boxPlace;
+            eDocument.Controls.PostalCodeBoxCityLookup box;
             var lookup = new KommuneFraPostnr();
             new FormBuilder(FormBuilder.ModelIdentifier.FieldName).Form(out form).Page("adresse", "Adresse")
-                .Field("postnr", out postalCode).Field("poststed", out place).Field(lookup);
-            Prefill.Using(lookup).Input(postalCode).Output(Output.Poststed, place);
-
+                .Field("postnr", out postalCode).Field("poststed", out place).Field("kommunenr", out number).Field("kommune", out name)
+                .Field("boks", out box).Field("boksted", out boxPlace).Field(lookup);
+            Prefill.Using(lookup).Input(postalCode).Output(Output.Poststed, place).Output(Output.Kommunenummer, number).Output(Output.Kommunenavn, name);
+            box.FieldToUpdate = boxPlace;
             var browser = new Browser().Open(FormUrl("postnr", form));
-            browser.Click("section$postnr$postnr", ("section$postnr$postnr", "7010"));
+            string Value(string field) => HttpUtility.HtmlDecode(Regex.Match(browser.Html, "<input [^>]*value=\"([^\"]*)\"[^>]*name=\"section\\$" + field + "\\$").Groups[1].Value);
 
-            Assert.Matches("value=\"TRONDHEIM\"[^>]*name=\"section\\$poststed\\$poststed\"", browser.Html);
+            foreach (var (code, expected) in new[] { ("7011", "Trondheim 5001 TRONDHEIM"), ("9008", "Tromsø 5501 TROMSØ"), ("1234", "  ") })
+            {
+                browser.Click("section$postnr$postnr", ("section$postnr$postnr", code));
+                Assert.Equal(expected, Value("poststed") + " " + Value("kommunenr") + " " + Value("kommune"));
+                browser.Click("section$boks$boks", ("section$boks$boks", code));
+                Assert.Equal(expected.Split(' ')[0], Value("boksted"));
+            }
+        }
+
+        // A form with a map field (Zenvolin.Map's, which only the browser viewer draws) opens without it, and its two text
+        // fields are filled and submitted.
+        [Fact]
+        public void A_form_with_a_map_field_opens_and_is_submitted()
+        {
+            priroRo form;
+            TextBox name, address;
+            var page = new FormBuilder(FormBuilder.ModelIdentifier.FieldName).Form(out form).Page("kart", "Kart");
+            page.Field("name", out name);
+            page.AddFieldInput("kart", "Kart", new Zenvolin.Map.MapField { StartPos = "10.75,59.91" });
+            page.Field("address", out address);
+            var browser = new Browser().Open(FormUrl("kart", form));
+            Assert.Contains("name=\"section$address$address\"", browser.Html);
+
+            browser.Click("next$ctl00", ("section$name$name", "Kari Nordmann"), ("section$address$address", "Storgata 1"));
+            Assert.Contains("Kari Nordmann", browser.Html);
+            Assert.Contains("Storgata 1", browser.Html);
+            browser.Click("submit$ctl00");
+
+            var reference = (string)_viewer.Server.Scalar("SELECT i.[ReferenceNumber] FROM [dbo].[eDocumentInstance] i JOIN [dbo].[eDocumentTemplateVersion] v ON v.[eDocumentTemplateVersionID] = i.[eDocumentTemplateVersionID] JOIN [dbo].[eDocumentTemplate] t ON t.[eDocumentTemplateID] = v.[eDocumentTemplateID] WHERE t.[FormID] = 'kart' AND i.[IsSubmitted] = 1");
+            Assert.Contains(reference, browser.Html);
         }
 
         // The FS exam lookup of a student with no exam registration (FS answers none) refuses: its message is shown on
