@@ -4,6 +4,7 @@
 <head runat="server"><title>List Consumer Delete Profiles</title></head>
 <body>
 <form id="form1" runat="server">
+<a href="CreateConsumerDeleteProfile.aspx">Opprett</a>
 <asp:DataGrid ID="dgDeleteProfiles" runat="server" AutoGenerateColumns="false" OnItemCommand="dgDeleteProfiles_ItemCommand">
   <Columns>
     <asp:BoundColumn DataField="ConsumerDeleteProfileID" Visible="false" />

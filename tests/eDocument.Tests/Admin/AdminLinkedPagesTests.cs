@@ -129,23 +129,6 @@ namespace eDocument.Tests.Admin
         }
 
         [Fact]
-        public void The_menus_gdpr_xsl_and_mail_receipt_entries_open_the_customers_lists()
-        {
-            _site.Sql("INSERT INTO [dbo].[Xsl] ([XslID], [Name], [ConsumerID], [CreatedOn], [HasParams]) VALUES (@id, 'Til arkiv-XML', @customer, @now, 1)", ("@id", Guid.NewGuid()), ("@customer", _site.CustomerId), ("@now", DateTime.Now));
-            _site.Sql("INSERT INTO [dbo].[MailReceipts] ([Id], [Name], [CustomerId], [FromAddress], [IsReceipt], [IsFromCustomer], [IsHtml]) VALUES (@id, 'Kvittering', @customer, 'noreply@kommune.test', 1, 1, 0)", ("@id", Guid.NewGuid()), ("@customer", _site.CustomerId));
-            var browser = _site.LogIn();
-            var menu = browser.Get("eDocumentMenu/Menu.aspx");
-
-            Assert.Contains("Consumer/ListConsumerDeleteProfiles.aspx", menu);
-            Assert.DoesNotContain("Consumer/DeleteProfile.aspx", menu);
-            browser.Get("Consumer/ListConsumerDeleteProfiles.aspx");
-            Assert.Contains("XSL/List.aspx", menu);
-            Assert.Contains("Til arkiv-XML", browser.Get("XSL/List.aspx"));
-            Assert.Contains("MailReceipts/List.aspx", menu);
-            Assert.Contains("noreply@kommune.test", browser.Get("MailReceipts/List.aspx"));
-        }
-
-        [Fact]
         public void A_receiving_clients_edit_page_saves_the_name_and_goes_back_to_the_clients_list()
         {
             Guid client = Guid.NewGuid();
@@ -272,6 +255,26 @@ namespace eDocument.Tests.Admin
             Assert.Contains("Varsel", page);
             Assert.Contains("Kopi", page);
             Assert.DoesNotContain(">Kopi<", browser.Get("Process/AttachAction.aspx?ProcessID=" + process));
+        }
+
+        [Fact]
+        public void The_menus_gdpr_xsl_and_mail_receipt_entries_open_the_customers_lists()
+        {
+            _sites.Sql("INSERT INTO [dbo].[Xsl] ([XslID], [Name], [ConsumerID], [CreatedOn], [HasParams]) VALUES (@id, 'Til arkiv-XML', @customer, @now, 1)", ("@id", Guid.NewGuid()), ("@customer", _sites.CustomerId), ("@now", DateTime.Now));
+            _sites.Sql("INSERT INTO [dbo].[MailReceipts] ([Id], [Name], [CustomerId], [FromAddress], [IsReceipt], [IsFromCustomer], [IsHtml]) VALUES (@id, 'Kvittering', @customer, 'noreply@kommune.test', 1, 1, 0)", ("@id", Guid.NewGuid()), ("@customer", _sites.CustomerId));
+            // A delete profile that leaves one of its periods empty.
+            _sites.Sql("INSERT INTO [dbo].[ConsumerDeleteProfile] ([ConsumerDeleteProfileID], [ConsumerID], [CreatedOn], [LoggedIn_DeleteSaved], [Anonymous_DeleteSubmitted], [CreatedByConsumerID]) VALUES (@id, @customer, @now, 45, 14, @customer)",
+                ("@id", Guid.NewGuid()), ("@customer", _sites.CustomerId), ("@now", DateTime.Now));
+            var browser = _sites.LogIn();
+            var menu = browser.Get("eDocumentMenu/Menu.aspx");
+
+            Assert.Contains("Consumer/ListConsumerDeleteProfiles.aspx", menu);
+            Assert.DoesNotContain("Consumer/DeleteProfile.aspx", menu);
+            Assert.Contains("<td>Kunden</td><td>45</td><td>&nbsp;</td><td>14</td>", browser.Get("Consumer/ListConsumerDeleteProfiles.aspx"));
+            Assert.Contains("XSL/List.aspx", menu);
+            Assert.Contains("Til arkiv-XML", browser.Get("XSL/List.aspx"));
+            Assert.Contains("MailReceipts/List.aspx", menu);
+            Assert.Contains("noreply@kommune.test", browser.Get("MailReceipts/List.aspx"));
         }
     }
 

@@ -22,7 +22,7 @@ namespace eDocument.Server.Administrator.Consumer {
 		#region Web Form Designer generated code
 
 		protected void Page_Load(object sender, System.EventArgs e) {
-			if (!SessionData.IsAdministratorLoggedIn) {
+			if (!SessionData.IsAdministratorLoggedIn && !Authorizor.IsAuthorized(false, false)) {
 				Response.Redirect("~/Forbidden.aspx");
 			}
 			

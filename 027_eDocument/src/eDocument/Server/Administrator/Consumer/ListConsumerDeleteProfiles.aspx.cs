@@ -17,7 +17,7 @@ namespace eDocument.Server.Administrator.Consumer {
 		#region Web Form Designer generated code
 
 		protected void Page_Load(object sender, System.EventArgs e) {
-			if (!SessionData.IsAdministratorLoggedIn) {
+			if (!SessionData.IsAdministratorLoggedIn && !Authorizor.IsAuthorized(false, false)) {
 				Response.Redirect("~/Forbidden.aspx");
 			}
 			
@@ -25,7 +25,7 @@ namespace eDocument.Server.Administrator.Consumer {
 				AdministratorService Service = ServicgalneLin.GetService();
 				eDocumentDataSet ds = Service.GetConsumerDeleteProfileListItemByCreatedByConsumerID(SessionData.ConsumerID);
 
-				dgDeleteProfiles.DataSource = ds.ConsumerDeleteProfileListItem;
+				dgDeleteProfiles.DataSource = ds.ConsumerDeleteProfileListItem.DefaultView;
 				dgDeleteProfiles.DataBind();
 			}
 		}

@@ -15,7 +15,7 @@ namespace eDocument.Server.Administrator.Consumer
         /// </summary>
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (!SessionData.IsAdministratorLoggedIn)
+            if (!SessionData.IsAdministratorLoggedIn && !Authorizor.IsAuthorized(false, false))
             {
                 Response.Redirect("~/Forbidden.aspx");
             }
