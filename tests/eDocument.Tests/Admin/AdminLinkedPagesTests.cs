@@ -258,6 +258,27 @@ namespace eDocument.Tests.Admin
         }
 
         [Fact]
+        public void The_return_addresses_of_a_subscription_and_of_the_customer_are_saved_and_lead_home()
+        {
+            Guid template = Guid.NewGuid(), subscription = Guid.NewGuid();
+            _sites.Sql("INSERT INTO [dbo].[eDocumentTemplate] ([eDocumentTemplateID], [FormID], [Name], [UploadedByConsumerID], [Visibility], [CreatedOn], [CurrentEDocumentTemplateVersionID], [IsDeleted], [IsPublished], [IsPrefillEnabled], [FriendlyPDFResponse], [FriendlyPDFPrint], [UpdateSavedToCurrentVersion], [IsMaintainedInWebDesigner], [IsLockedBySuperAdmin]) VALUES (@id, 'retur', 'Retur', @customer, 0, @now, @none, 0, 1, 0, 0, 0, 0, 0, 0)",
+                ("@id", template), ("@customer", _sites.CustomerId), ("@now", DateTime.Now), ("@none", Guid.Empty));
+            _sites.Sql("INSERT INTO [dbo].[Subscription] ([SubscriptionID], [SubscribedByConsumerID], [eDocumentTemplateID], [ConsumerID], [CreatedOn], [IsActive], [SignMode], [SignObject], [ProcessMode], [DifiSign], [ForwardValidationMode], [BackwardValidationMode]) VALUES (@id, @customer, @template, @customer, @now, 1, 0, 0, 0, 0, 0, 0)",
+                ("@id", subscription), ("@customer", _sites.CustomerId), ("@template", template), ("@now", DateTime.Now));
+            var browser = _sites.LogIn();
+
+            foreach (var page in new[] { "Solnozo.Administrator/ReturnUrlOnSubscription.aspx?SubscriptionID=" + subscription + "&Name=Retur", "Solnozo.Administrator/EditConsumerProfile.aspx" })
+            {
+                browser.Get(page);
+                browser.Click(null, "Lagre", ("txtReturnUrlSend", "ikke en adresse"), ("txtReturnUrlAbort", "https://kommune.test/avbrutt"), ("txtReturnUrlSave", "https://kommune.test/lagret"));
+                Assert.EndsWith(page.Split('?')[0], browser.Address.AbsolutePath);
+                browser.Click(null, "Lagre", ("txtReturnUrlSend", "https://kommune.test/sendt"), ("txtReturnUrlAbort", "https://kommune.test/avbrutt"), ("txtReturnUrlSave", "https://kommune.test/lagret"));
+                Assert.EndsWith("/User/Home.aspx", browser.Address.AbsolutePath);
+                Assert.Contains("value=\"https://kommune.test/sendt\"", browser.Get(page));
+            }
+        }
+
+        [Fact]
         public void The_menus_gdpr_xsl_and_mail_receipt_entries_open_the_customers_lists()
         {
             _sites.Sql("INSERT INTO [dbo].[Xsl] ([XslID], [Name], [ConsumerID], [CreatedOn], [HasParams]) VALUES (@id, 'Til arkiv-XML', @customer, @now, 1)", ("@id", Guid.NewGuid()), ("@customer", _sites.CustomerId), ("@now", DateTime.Now));

@@ -162,7 +162,7 @@ namespace Solnozo.Administrator
 
                     this.log.Info("Saved UpdateReturnUrlOnConsumer. Consumer = " + SessionData.Consumer.Username);
 
-                    Response.Redirect("Main.aspx", false);
+                    Response.Redirect("~/User/Home.aspx", false);
                 }
             }
             catch (Exception exc)

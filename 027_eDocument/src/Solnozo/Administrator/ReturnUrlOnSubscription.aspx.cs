@@ -169,7 +169,7 @@ namespace Solnozo.Administrator
 
                     this.log.Info("Saved UpdateReturnUrlOnSubscription. Consumer = " + SessionData.Consumer.Username + " SubscriptionID = " + SessionData.SubscriptionID.ToString());
                     
-                    Response.Redirect("Main.aspx", false);                    
+                    Response.Redirect("~/User/Home.aspx", false);                    
                 }                
             }
             catch (Exception exc)
