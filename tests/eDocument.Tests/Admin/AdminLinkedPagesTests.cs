@@ -1,7 +1,13 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using eDocument.Controls;
+using eDocument.Controls.FieldRelations;
+using eDocument.Core.Fluent;
+using eDocument.DOM;
 using Xunit;
+using Assert = Xunit.Assert;
 
 namespace eDocument.Tests.Admin
 {
@@ -255,6 +261,50 @@ namespace eDocument.Tests.Admin
             Assert.Contains("Varsel", page);
             Assert.Contains("Kopi", page);
             Assert.DoesNotContain(">Kopi<", browser.Get("Process/AttachAction.aspx?ProcessID=" + process));
+        }
+
+        [Fact]
+        public void A_forms_field_relation_lists_the_key_values_added_and_drops_the_one_removed()
+        {
+            Guid template = Guid.NewGuid(), version = Guid.NewGuid(), subscription = Guid.NewGuid();
+            priroRo form;
+            DropDownList municipality;
+            TextBox county;
+            new FormBuilder().Form(out form).Page().Field(out municipality).Field(out county);
+            county.Name = "fylke";
+            var relation = new FieldRelation { Name = "kommuner", Caption = "Kommuner" };
+            Prefill.Using(relation).KeyField(municipality).DependentField(county);
+            relation.KeyField.Caption = "Kommune";
+            relation.DependentFields[0].Caption = "Fylke";
+            Directory.CreateDirectory(_sites.Files + "eDocumentTemplateVersion");
+            form.Save(_sites.Files + "eDocumentTemplateVersion/" + version);
+            _sites.Sql("INSERT INTO [dbo].[eDocumentTemplate] ([eDocumentTemplateID], [FormID], [Name], [UploadedByConsumerID], [Visibility], [CreatedOn], [CurrentEDocumentTemplateVersionID], [IsDeleted], [IsPublished], [IsPrefillEnabled], [FriendlyPDFResponse], [FriendlyPDFPrint], [UpdateSavedToCurrentVersion], [IsMaintainedInWebDesigner], [IsLockedBySuperAdmin]) VALUES (@id, 'adresse', 'Adresse', @customer, 0, @now, @version, 0, 1, 0, 0, 0, 0, 0, 0)",
+                ("@id", template), ("@customer", _sites.CustomerId), ("@now", DateTime.Now), ("@version", version));
+            _sites.Sql("INSERT INTO [dbo].[eDocumentTemplateVersion] ([eDocumentTemplateVersionID], [eDocumentTemplateID], [CreatedOn], [Version], [MergeWithXftTemplateVersionID], [Comment], [SignMode], [SignObject], [IsDraft]) VALUES (@id, @template, @now, 1, @none, '', 0, 0, 0)",
+                ("@id", version), ("@template", template), ("@now", DateTime.Now), ("@none", Guid.Empty));
+            _sites.Sql("INSERT INTO [dbo].[Subscription] ([SubscriptionID], [SubscribedByConsumerID], [eDocumentTemplateID], [ConsumerID], [CreatedOn], [IsActive], [SignMode], [SignObject], [ProcessMode], [DifiSign], [ForwardValidationMode], [BackwardValidationMode]) VALUES (@id, @customer, @template, @customer, @now, 1, 0, 0, 0, 0, 0, 0)",
+                ("@id", subscription), ("@customer", _sites.CustomerId), ("@template", template), ("@now", DateTime.Now));
+            _sites.Sql("INSERT INTO [dbo].[FieldRelation] ([FieldRelationID], [ConsumerID], [eDocumentTemplateID], [Name], [Caption], [IsRequired]) VALUES (@id, @customer, @template, 'kommuner', 'Kommuner', 0)",
+                ("@id", Guid.NewGuid()), ("@customer", _sites.CustomerId), ("@template", template));
+            var browser = _sites.LogIn();
+
+            // The form's only relation opens at once.
+            browser.Get($"Solnozo.Administrator/SelectFieldRelation.aspx?eDocumentTemplateID={template}&SubscriptionID={subscription}&Name=Adresse");
+            Assert.EndsWith("/Solnozo.Administrator/ShowFieldRelation.aspx", browser.Address.AbsolutePath);
+            foreach (var (name, countyName) in new[] { ("Oslo", "Oslo"), ("Bergen", "Vestland"), ("", "Troms") })
+                browser.Click("[Legg til]", "[Legg til]", (municipality.InnerGuid + "_caption", name), ("fylke", countyName), ("___from", ""), ("___to", ""));
+            Assert.Contains("Du må angi ledetekst for Kommune", browser.Page);
+            Assert.Matches("(?s)<td>Bergen</td><td>Vestland</td>.*<td>Oslo</td><td>Oslo</td>", browser.Page);
+            Assert.DoesNotContain("<td>Troms</td>", browser.Page);
+
+            // The first row's delete.
+            browser.Post("lnkDelete");
+            var page = browser.Get("Solnozo.Administrator/ShowFieldRelation.aspx?FieldRelationID=&FieldRelationCaption=Kommuner&FieldRelationName=kommuner");
+            Assert.DoesNotContain("<td>Bergen</td>", page);
+            Assert.Contains("<td>Oslo</td><td>Oslo</td>", page);
+
+            page = browser.Get("Solnozo.Administrator/ShowFieldRelation.aspx?FieldRelationID=&FieldRelationCaption=Skoler&FieldRelationName=skoler");
+            Assert.Equal("Skjemaet har ingen feltrelasjon med navnet skoler.", AdminLinkedPagesTests.Message(page));
         }
 
         [Fact]

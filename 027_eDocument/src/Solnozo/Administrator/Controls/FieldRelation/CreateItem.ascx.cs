@@ -92,6 +92,87 @@ namespace Solnozo.Administrator.Controls.FieldRelation
 
     #endregion
 
+    protected override void CreateChildControls()
+    {
+      // One row a text box, in the order lnkCreateItem_Click reads _controls: the key (its value
+      // box, then its caption box), the dependent fields that are no relations themselves, then
+      // the dates.
+      Controls.Clear();
+      _controls = new ArrayList();
+      lblMissingKeyField = new Label();
+      lblMissingKeyField.ForeColor = System.Drawing.Color.Red;
+      lblInvalidFromDate = new Label();
+      lblInvalidFromDate.ForeColor = System.Drawing.Color.Red;
+      lblInvalidToDate = new Label();
+      lblInvalidToDate.ForeColor = System.Drawing.Color.Red;
+
+      if (SessionData.FieldRelation == null || SessionData.FieldRelation.KeyField == null)
+        return;
+
+      Table table = new Table();
+      Controls.Add(table);
+      FieldWrapper keyField = (FieldWrapper)SessionData.FieldRelation.KeyField;
+      if (ModulHjelper.HasTwoKeyValueFields(SessionData.Consumer))
+        AddRow(table, keyField.Caption + " VALUE", NewTextBox(keyField.Field.InnerGuid), null);
+      AddRow(table, keyField.Caption, NewTextBox(keyField.Field.InnerGuid + "_caption"), lblMissingKeyField);
+
+      if (SessionData.FieldRelation.DependentFields != null)
+      {
+        foreach (DependentField dependentField in SessionData.FieldRelation.DependentFields)
+        {
+          if (!(dependentField.Field is eDocument.Controls.FieldRelations.FieldRelation))
+            AddRow(table, dependentField.Caption, NewTextBox(((eDocument.Core.INameable)dependentField.Field).Name), null);
+        }
+      }
+
+      txtFromDate = NewTextBox("___from");
+      cldFrom = new Calendar();
+      cldFrom.Visible = _cldFromVisible;
+      cldFrom.SelectionChanged += new EventHandler(cldFrom_SelectionChanged);
+      AddRow(table, "Fra dato", txtFromDate, NewLinkButton("[Kalender]", btnShowHideFromCalendar_Click), cldFrom, lblInvalidFromDate);
+
+      txtToDate = NewTextBox("___to");
+      cldTo = new Calendar();
+      cldTo.Visible = _cldToVisible;
+      cldTo.SelectionChanged += new EventHandler(cldTo_SelectionChanged);
+      AddRow(table, "Til dato", txtToDate, NewLinkButton("[Kalender]", btnShowHideToCalendar_Click), cldTo, lblInvalidToDate);
+
+      AddRow(table, string.Empty, NewLinkButton("[Legg til]", lnkCreateItem_Click), new LiteralControl("&nbsp;"), NewLinkButton("[Tøm feltene]", lnkEmptyItem_Click));
+    }
+
+    private TextBox NewTextBox(string id)
+    {
+      TextBox textBox = new TextBox();
+      textBox.ID = id;
+      textBox.Width = Unit.Pixel(300);
+      _controls.Add(textBox);
+      return textBox;
+    }
+
+    private static LinkButton NewLinkButton(string text, EventHandler click)
+    {
+      LinkButton linkButton = new LinkButton();
+      linkButton.Text = text;
+      // The input is checked in the handlers, as Item's save does.
+      linkButton.CausesValidation = false;
+      linkButton.Click += click;
+      return linkButton;
+    }
+
+    private static void AddRow(Table table, string caption, params Control[] controls)
+    {
+      TableRow row = new TableRow();
+      table.Rows.Add(row);
+      row.Cells.Add(new TableCell());
+      row.Cells[0].Text = HttpUtility.HtmlEncode(caption);
+      row.Cells.Add(new TableCell());
+      foreach (Control control in controls)
+      {
+        if (control != null)
+          row.Cells[1].Controls.Add(control);
+      }
+    }
+
     private void lnkCreateItem_Click(object sender, System.EventArgs e)
     {
 

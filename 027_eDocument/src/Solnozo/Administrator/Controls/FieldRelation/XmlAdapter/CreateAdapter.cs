@@ -49,6 +49,12 @@ namespace Solnozo.Administrator.Controls.FieldRelation.XmlAdapter
 
         #region Members
 
+        /// <summary>
+        /// The group of this control's required fields and of its two links, so that the other
+        /// buttons of the page (the key values' list and form) post without these fields filled.
+        /// </summary>
+        private const string ValidationGroup = "xmladapter";
+
         private System.Collections.ArrayList _controls;
         private System.Web.UI.WebControls.Label lblXmlUrlError;
         private System.Web.UI.WebControls.Label lblXPathItemError;
@@ -105,6 +111,7 @@ namespace Solnozo.Administrator.Controls.FieldRelation.XmlAdapter
                         vld.Display = ValidatorDisplay.Dynamic;
                         vld.ControlToValidate = txb.ID;
                         vld.ErrorMessage = "*";
+                        vld.ValidationGroup = ValidationGroup;
                         TableRow row = new TableRow();
                         tbl.Rows.Add(row);
                         row.Cells.Add(new TableCell());
@@ -125,6 +132,7 @@ namespace Solnozo.Administrator.Controls.FieldRelation.XmlAdapter
                         vld.Display = ValidatorDisplay.Dynamic;
                         vld.ControlToValidate = txb.ID;
                         vld.ErrorMessage = "*";
+                        vld.ValidationGroup = ValidationGroup;
                         row = new TableRow();
                         tbl.Rows.Add(row);
                         row.Cells.Add(new TableCell());
@@ -146,6 +154,7 @@ namespace Solnozo.Administrator.Controls.FieldRelation.XmlAdapter
                         vld.Display = ValidatorDisplay.Dynamic;
                         vld.ControlToValidate = txb.ID;
                         vld.ErrorMessage = "*";
+                        vld.ValidationGroup = ValidationGroup;
                         row = new TableRow();
                         tbl.Rows.Add(row);
                         row.Cells.Add(new TableCell());
@@ -182,6 +191,7 @@ namespace Solnozo.Administrator.Controls.FieldRelation.XmlAdapter
                         vld.Display = ValidatorDisplay.Dynamic;
                         vld.ControlToValidate = txb.ID;
                         vld.ErrorMessage = "*";
+                        vld.ValidationGroup = ValidationGroup;
                         row = new TableRow();
                         tbl.Rows.Add(row);
                         row.Cells.Add(new TableCell());
@@ -202,6 +212,7 @@ namespace Solnozo.Administrator.Controls.FieldRelation.XmlAdapter
                         vld.Display = ValidatorDisplay.Dynamic;
                         vld.ControlToValidate = txb.ID;
                         vld.ErrorMessage = "*";
+                        vld.ValidationGroup = ValidationGroup;
                         row = new TableRow();
                         tbl.Rows.Add(row);
                         row.Cells.Add(new TableCell());
@@ -233,6 +244,7 @@ namespace Solnozo.Administrator.Controls.FieldRelation.XmlAdapter
                                             vld.Display = ValidatorDisplay.Dynamic;
                                             vld.ControlToValidate = txb.ID;
                                             vld.ErrorMessage = "*";
+                                            vld.ValidationGroup = ValidationGroup;
                                             row = new TableRow();
                                             tbl.Rows.Add(row);
                                             row.Cells.Add(new TableCell());
@@ -278,6 +290,7 @@ namespace Solnozo.Administrator.Controls.FieldRelation.XmlAdapter
                         LinkButton lnkCreateItems = new LinkButton();
                         lnkCreateItems.Text = "[Hent verdier fra XML dokument]";
                         lnkCreateItems.Click +=new EventHandler(this.lnkCreateItems_Click);
+                        lnkCreateItems.ValidationGroup = ValidationGroup;
                         row.Cells[1].Controls.Add(lnkCreateItems);
 
                         row = new TableRow();
@@ -289,6 +302,7 @@ namespace Solnozo.Administrator.Controls.FieldRelation.XmlAdapter
                         LinkButton lnkCreateAdapter = new LinkButton();
                         lnkCreateAdapter.Text = "[Lagre XML dokument som kilde]";
                         lnkCreateAdapter.Click +=new EventHandler(this.lnkCreateAdapter_Click);
+                        lnkCreateAdapter.ValidationGroup = ValidationGroup;
                         row.Cells[1].Controls.Add(lnkCreateAdapter);
                     }
                 }
@@ -353,14 +367,14 @@ namespace Solnozo.Administrator.Controls.FieldRelation.XmlAdapter
 
                 while (iterator.MoveNext())
                 {
-                    eDocument.Controls.FieldRelations.IntegrationItem item = new eDocument.Controls.FieldRelations.IntegrationItem();
+                    eDocument.Server.Administrator.eDocument.Server.Services.IntegrationItem item = new eDocument.Server.Administrator.eDocument.Server.Services.IntegrationItem();
 
                     XPathNodeIterator keyfieldnavigator = iterator.Current.Select(adapter.XPathKeyFieldValue);
                     XPathNodeIterator keyfieldcaptionnavigator = iterator.Current.Select(adapter.XPathKeyFieldCaption);
 
                     while (keyfieldnavigator.MoveNext() && keyfieldcaptionnavigator.MoveNext())
                     {
-                        item.KeyValue = new eDocument.Controls.FieldRelations.FieldRelation.KeyValue();
+                        item.KeyValue = new eDocument.Server.Administrator.eDocument.Server.Services.KeyValue();
                         item.KeyValue.CreatedByConsumerID = SessionData.Consumer.Id;
                         item.KeyValue.eDocumentTemplateID = SessionData.eDocumentTemplateID;
                         item.KeyValue.FieldCaption = keyfieldcaptionnavigator.Current.ToString().Replace("\n",""); ;
@@ -390,7 +404,7 @@ namespace Solnozo.Administrator.Controls.FieldRelation.XmlAdapter
                     {
                         this.log.Debug("Found XmlIntegrationDependentFieldValue. Iterating objects.");
 
-                        item.DependentValue = new eDocument.Controls.FieldRelations.FieldRelation.DependentValue[ds.XmlIntegrationDependentFieldValue.Count];
+                        item.DependentValue = new eDocument.Server.Administrator.eDocument.Server.Services.DependentValue[ds.XmlIntegrationDependentFieldValue.Count];
 
                         for (int r=0;r<ds.XmlIntegrationDependentFieldValue.Count;r++)
                         {
@@ -398,7 +412,7 @@ namespace Solnozo.Administrator.Controls.FieldRelation.XmlAdapter
 
                             while (dependentfieldnavigator.MoveNext())
                             {
-                                item.DependentValue[r] = new eDocument.Controls.FieldRelations.FieldRelation.DependentValue();
+                                item.DependentValue[r] = new eDocument.Server.Administrator.eDocument.Server.Services.DependentValue();
                                 item.DependentValue[r].DependentValueID = Guid.NewGuid();
                                 item.DependentValue[r].FieldName = ds.XmlIntegrationDependentFieldValue[r].FieldName;
                                 item.DependentValue[r].FieldValue = dependentfieldnavigator.Current.ToString();
@@ -413,7 +427,7 @@ namespace Solnozo.Administrator.Controls.FieldRelation.XmlAdapter
                             // if no items were returned by XPath lookup, create a blind one
                             if(item.DependentValue[r] == null)
                             {
-                                item.DependentValue[r] = new eDocument.Controls.FieldRelations.FieldRelation.DependentValue();
+                                item.DependentValue[r] = new eDocument.Server.Administrator.eDocument.Server.Services.DependentValue();
                                 item.DependentValue[r].DependentValueID = Guid.NewGuid();
                                 item.DependentValue[r].FieldName = ds.XmlIntegrationDependentFieldValue[r].FieldName;
                                 item.DependentValue[r].FieldValue = string.Empty;
