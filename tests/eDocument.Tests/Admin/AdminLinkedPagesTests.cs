@@ -1,7 +1,13 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using eDocument.Controls;
+using eDocument.Controls.FieldRelations;
+using eDocument.Core.Fluent;
+using eDocument.DOM;
 using Xunit;
+using Assert = Xunit.Assert;
 
 namespace eDocument.Tests.Admin
 {
@@ -126,23 +132,6 @@ namespace eDocument.Tests.Admin
             // The roles are counted against the licence, which the API refuses.
             Assert.Throws<Exception>(() => browser.Post("btnUpdate", ("chkDesigner", "on"), ("chkCase", "on")));
             Assert.Contains("Redaktør, Sending", browser.Get("User/List.aspx"));
-        }
-
-        [Fact]
-        public void The_menus_gdpr_xsl_and_mail_receipt_entries_open_the_customers_lists()
-        {
-            _site.Sql("INSERT INTO [dbo].[Xsl] ([XslID], [Name], [ConsumerID], [CreatedOn], [HasParams]) VALUES (@id, 'Til arkiv-XML', @customer, @now, 1)", ("@id", Guid.NewGuid()), ("@customer", _site.CustomerId), ("@now", DateTime.Now));
-            _site.Sql("INSERT INTO [dbo].[MailReceipts] ([Id], [Name], [CustomerId], [FromAddress], [IsReceipt], [IsFromCustomer], [IsHtml]) VALUES (@id, 'Kvittering', @customer, 'noreply@kommune.test', 1, 1, 0)", ("@id", Guid.NewGuid()), ("@customer", _site.CustomerId));
-            var browser = _site.LogIn();
-            var menu = browser.Get("eDocumentMenu/Menu.aspx");
-
-            Assert.Contains("Consumer/ListConsumerDeleteProfiles.aspx", menu);
-            Assert.DoesNotContain("Consumer/DeleteProfile.aspx", menu);
-            browser.Get("Consumer/ListConsumerDeleteProfiles.aspx");
-            Assert.Contains("XSL/List.aspx", menu);
-            Assert.Contains("Til arkiv-XML", browser.Get("XSL/List.aspx"));
-            Assert.Contains("MailReceipts/List.aspx", menu);
-            Assert.Contains("noreply@kommune.test", browser.Get("MailReceipts/List.aspx"));
         }
 
         [Fact]
@@ -272,6 +261,91 @@ namespace eDocument.Tests.Admin
             Assert.Contains("Varsel", page);
             Assert.Contains("Kopi", page);
             Assert.DoesNotContain(">Kopi<", browser.Get("Process/AttachAction.aspx?ProcessID=" + process));
+        }
+
+        [Fact]
+        public void A_forms_field_relation_lists_the_key_values_added_and_drops_the_one_removed()
+        {
+            Guid template = Guid.NewGuid(), version = Guid.NewGuid(), subscription = Guid.NewGuid();
+            priroRo form;
+            DropDownList municipality;
+            TextBox county;
+            new FormBuilder().Form(out form).Page().Field(out municipality).Field(out county);
+            county.Name = "fylke";
+            var relation = new FieldRelation { Name = "kommuner", Caption = "Kommuner" };
+            Prefill.Using(relation).KeyField(municipality).DependentField(county);
+            relation.KeyField.Caption = "Kommune";
+            relation.DependentFields[0].Caption = "Fylke";
+            Directory.CreateDirectory(_sites.Files + "eDocumentTemplateVersion");
+            form.Save(_sites.Files + "eDocumentTemplateVersion/" + version);
+            _sites.Sql("INSERT INTO [dbo].[eDocumentTemplate] ([eDocumentTemplateID], [FormID], [Name], [UploadedByConsumerID], [Visibility], [CreatedOn], [CurrentEDocumentTemplateVersionID], [IsDeleted], [IsPublished], [IsPrefillEnabled], [FriendlyPDFResponse], [FriendlyPDFPrint], [UpdateSavedToCurrentVersion], [IsMaintainedInWebDesigner], [IsLockedBySuperAdmin]) VALUES (@id, 'adresse', 'Adresse', @customer, 0, @now, @version, 0, 1, 0, 0, 0, 0, 0, 0)",
+                ("@id", template), ("@customer", _sites.CustomerId), ("@now", DateTime.Now), ("@version", version));
+            _sites.Sql("INSERT INTO [dbo].[eDocumentTemplateVersion] ([eDocumentTemplateVersionID], [eDocumentTemplateID], [CreatedOn], [Version], [MergeWithXftTemplateVersionID], [Comment], [SignMode], [SignObject], [IsDraft]) VALUES (@id, @template, @now, 1, @none, '', 0, 0, 0)",
+                ("@id", version), ("@template", template), ("@now", DateTime.Now), ("@none", Guid.Empty));
+            _sites.Sql("INSERT INTO [dbo].[Subscription] ([SubscriptionID], [SubscribedByConsumerID], [eDocumentTemplateID], [ConsumerID], [CreatedOn], [IsActive], [SignMode], [SignObject], [ProcessMode], [DifiSign], [ForwardValidationMode], [BackwardValidationMode]) VALUES (@id, @customer, @template, @customer, @now, 1, 0, 0, 0, 0, 0, 0)",
+                ("@id", subscription), ("@customer", _sites.CustomerId), ("@template", template), ("@now", DateTime.Now));
+            _sites.Sql("INSERT INTO [dbo].[FieldRelation] ([FieldRelationID], [ConsumerID], [eDocumentTemplateID], [Name], [Caption], [IsRequired]) VALUES (@id, @customer, @template, 'kommuner', 'Kommuner', 0)",
+                ("@id", Guid.NewGuid()), ("@customer", _sites.CustomerId), ("@template", template));
+            var browser = _sites.LogIn();
+
+            // The form's only relation opens at once.
+            browser.Get($"Solnozo.Administrator/SelectFieldRelation.aspx?eDocumentTemplateID={template}&SubscriptionID={subscription}&Name=Adresse");
+            Assert.EndsWith("/Solnozo.Administrator/ShowFieldRelation.aspx", browser.Address.AbsolutePath);
+            foreach (var (name, countyName) in new[] { ("Oslo", "Oslo"), ("Bergen", "Vestland"), ("", "Troms") })
+                browser.Click("[Legg til]", "[Legg til]", (municipality.InnerGuid + "_caption", name), ("fylke", countyName), ("___from", ""), ("___to", ""));
+            Assert.Contains("Du må angi ledetekst for Kommune", browser.Page);
+            Assert.Matches("(?s)<td>Bergen</td><td>Vestland</td>.*<td>Oslo</td><td>Oslo</td>", browser.Page);
+            Assert.DoesNotContain("<td>Troms</td>", browser.Page);
+
+            // The first row's delete.
+            browser.Post("lnkDelete");
+            var page = browser.Get("Solnozo.Administrator/ShowFieldRelation.aspx?FieldRelationID=&FieldRelationCaption=Kommuner&FieldRelationName=kommuner");
+            Assert.DoesNotContain("<td>Bergen</td>", page);
+            Assert.Contains("<td>Oslo</td><td>Oslo</td>", page);
+
+            page = browser.Get("Solnozo.Administrator/ShowFieldRelation.aspx?FieldRelationID=&FieldRelationCaption=Skoler&FieldRelationName=skoler");
+            Assert.Equal("Skjemaet har ingen feltrelasjon med navnet skoler.", AdminLinkedPagesTests.Message(page));
+        }
+
+        [Fact]
+        public void The_return_addresses_of_a_subscription_and_of_the_customer_are_saved_and_lead_home()
+        {
+            Guid template = Guid.NewGuid(), subscription = Guid.NewGuid();
+            _sites.Sql("INSERT INTO [dbo].[eDocumentTemplate] ([eDocumentTemplateID], [FormID], [Name], [UploadedByConsumerID], [Visibility], [CreatedOn], [CurrentEDocumentTemplateVersionID], [IsDeleted], [IsPublished], [IsPrefillEnabled], [FriendlyPDFResponse], [FriendlyPDFPrint], [UpdateSavedToCurrentVersion], [IsMaintainedInWebDesigner], [IsLockedBySuperAdmin]) VALUES (@id, 'retur', 'Retur', @customer, 0, @now, @none, 0, 1, 0, 0, 0, 0, 0, 0)",
+                ("@id", template), ("@customer", _sites.CustomerId), ("@now", DateTime.Now), ("@none", Guid.Empty));
+            _sites.Sql("INSERT INTO [dbo].[Subscription] ([SubscriptionID], [SubscribedByConsumerID], [eDocumentTemplateID], [ConsumerID], [CreatedOn], [IsActive], [SignMode], [SignObject], [ProcessMode], [DifiSign], [ForwardValidationMode], [BackwardValidationMode]) VALUES (@id, @customer, @template, @customer, @now, 1, 0, 0, 0, 0, 0, 0)",
+                ("@id", subscription), ("@customer", _sites.CustomerId), ("@template", template), ("@now", DateTime.Now));
+            var browser = _sites.LogIn();
+
+            foreach (var page in new[] { "Solnozo.Administrator/ReturnUrlOnSubscription.aspx?SubscriptionID=" + subscription + "&Name=Retur", "Solnozo.Administrator/EditConsumerProfile.aspx" })
+            {
+                browser.Get(page);
+                browser.Click(null, "Lagre", ("txtReturnUrlSend", "ikke en adresse"), ("txtReturnUrlAbort", "https://kommune.test/avbrutt"), ("txtReturnUrlSave", "https://kommune.test/lagret"));
+                Assert.EndsWith(page.Split('?')[0], browser.Address.AbsolutePath);
+                browser.Click(null, "Lagre", ("txtReturnUrlSend", "https://kommune.test/sendt"), ("txtReturnUrlAbort", "https://kommune.test/avbrutt"), ("txtReturnUrlSave", "https://kommune.test/lagret"));
+                Assert.EndsWith("/User/Home.aspx", browser.Address.AbsolutePath);
+                Assert.Contains("value=\"https://kommune.test/sendt\"", browser.Get(page));
+            }
+        }
+
+        [Fact]
+        public void The_menus_gdpr_xsl_and_mail_receipt_entries_open_the_customers_lists()
+        {
+            _sites.Sql("INSERT INTO [dbo].[Xsl] ([XslID], [Name], [ConsumerID], [CreatedOn], [HasParams]) VALUES (@id, 'Til arkiv-XML', @customer, @now, 1)", ("@id", Guid.NewGuid()), ("@customer", _sites.CustomerId), ("@now", DateTime.Now));
+            _sites.Sql("INSERT INTO [dbo].[MailReceipts] ([Id], [Name], [CustomerId], [FromAddress], [IsReceipt], [IsFromCustomer], [IsHtml]) VALUES (@id, 'Kvittering', @customer, 'noreply@kommune.test', 1, 1, 0)", ("@id", Guid.NewGuid()), ("@customer", _sites.CustomerId));
+            // A delete profile that leaves one of its periods empty.
+            _sites.Sql("INSERT INTO [dbo].[ConsumerDeleteProfile] ([ConsumerDeleteProfileID], [ConsumerID], [CreatedOn], [LoggedIn_DeleteSaved], [Anonymous_DeleteSubmitted], [CreatedByConsumerID]) VALUES (@id, @customer, @now, 45, 14, @customer)",
+                ("@id", Guid.NewGuid()), ("@customer", _sites.CustomerId), ("@now", DateTime.Now));
+            var browser = _sites.LogIn();
+            var menu = browser.Get("eDocumentMenu/Menu.aspx");
+
+            Assert.Contains("Consumer/ListConsumerDeleteProfiles.aspx", menu);
+            Assert.DoesNotContain("Consumer/DeleteProfile.aspx", menu);
+            Assert.Contains("<td>Kunden</td><td>45</td><td>&nbsp;</td><td>14</td>", browser.Get("Consumer/ListConsumerDeleteProfiles.aspx"));
+            Assert.Contains("XSL/List.aspx", menu);
+            Assert.Contains("Til arkiv-XML", browser.Get("XSL/List.aspx"));
+            Assert.Contains("MailReceipts/List.aspx", menu);
+            Assert.Contains("noreply@kommune.test", browser.Get("MailReceipts/List.aspx"));
         }
     }
 
