@@ -1,8 +1,10 @@
-// Stand-in for Autofac.Extras.Quartz: registers Quartz's scheduler factory and one scheduler whose job factory
-// resolves each job, with its constructor's services, from a lifetime scope of the container; the scope ends when
-// Quartz hands the job back.
+// Stand-in for Autofac.Extras.Quartz: registers Quartz's scheduler factory and one scheduler of its own (named apart
+// from Quartz's default scheduler, which other jobs of the process take with its default job factory) whose job
+// factory resolves each job, with its constructor's services, from a lifetime scope of the container; the scope ends
+// when Quartz hands the job back.
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Specialized;
 using Quartz;
 using Quartz.Impl;
 using Quartz.Spi;
@@ -14,7 +16,8 @@ namespace Autofac.Extras.Quartz
         protected override void Load(ContainerBuilder builder)
         {
             builder.Register(c => new AutofacJobFactory(c.Resolve<ILifetimeScope>())).As<IJobFactory>().SingleInstance();
-            builder.Register(c => new StdSchedulerFactory()).As<ISchedulerFactory>().SingleInstance();
+            builder.Register(c => new StdSchedulerFactory(new NameValueCollection { [StdSchedulerFactory.PropertySchedulerInstanceName] = "QuartzAutofacScheduler" }))
+                .As<ISchedulerFactory>().SingleInstance();
             builder.Register(c =>
             {
                 IScheduler scheduler = c.Resolve<ISchedulerFactory>().GetScheduler().GetAwaiter().GetResult();
