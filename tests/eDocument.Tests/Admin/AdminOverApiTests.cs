@@ -94,6 +94,19 @@ namespace eDocument.Tests.Admin
             }
         }
         [Fact]
+        public void The_server_sites_template_repository_sync_fires_on_its_cron_setting_and_ends_at_the_masters_refusal()
+        {
+            var customer = _sites.AddCustomer("synk");
+            _sites.Sql("UPDATE [dbo].[Consumer] SET [LicenseKey] = @key WHERE [ConsumerID] = @id", ("@key", Guid.NewGuid()), ("@id", customer));
+
+            string result = null;
+            for (var waited = System.Diagnostics.Stopwatch.StartNew(); result == null && waited.Elapsed < TimeSpan.FromMinutes(1); System.Threading.Thread.Sleep(1000))
+                result = _sites.Sql("SELECT [TemplateSyncResultData] FROM [dbo].[Consumer] WHERE [ConsumerID] = @id", ("@id", customer)) as string;
+
+            Assert.Contains("License must be activated before synchronizing templates.", result);
+            Assert.Contains("Trigger started with cron expression 0/5 * * * * ?", _sites.Output);
+        }
+        [Fact]
         public void The_customer_log_in_page_lets_a_customer_in_by_its_username_and_password_as_the_apis_administrator_service_finds_them()
         {
             var customer = _sites.AddCustomer("innlogging");

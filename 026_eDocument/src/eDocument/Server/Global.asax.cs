@@ -87,6 +87,7 @@ namespace eDocument.Server
             scope.Resolve<ReminderScheduler>().ScheduleJob(scheduler);
             scope.Resolve<WorkflowTimeoutScheduler>().ScheduleJob(scheduler);
             scope.Resolve<AbortedProcessRestartScheduler>().ScheduleJob(scheduler);
+            scope.Resolve<eDocument.Server.BLL.AbstractionLayer.Maintenance.SynchronizeTemplateRepository>().ScheduleJob(scheduler);
             scheduler.Start().GetAwaiter().GetResult();
             StartupLogger.LogSuccessfullStart();
         }

@@ -88,7 +88,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 				try
 				{
 					var url = _configurationSettings.MasterUrl;
-					url += "/services/serverservice.asmx";
+					url += "/Services/ServerService.asmx";
 
 					var response = SendRequest(url, customer);
 
