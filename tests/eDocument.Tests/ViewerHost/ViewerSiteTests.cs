@@ -301,6 +301,25 @@ namespace eDocument.Tests.ViewerHost
             }
         }
 
+        // A host page with a Pay button (the site's page with one added) opens the form's pages: an image field shows its
+        // image, and on the payable form's summary the Pay link calls payment() with the button's text.
+        [Fact]
+        public void A_page_with_a_pay_button_shows_an_image_field_and_on_the_summary_the_pay_link()
+        {
+            priroRo form;
+            eDocument.Controls.ImageControl image;
+            new FormBuilder(FormBuilder.ModelIdentifier.FieldName).Form(out form).Page("bilde", "Bilde").Field(out image);
+            image.ImageUrl = new Uri("http://127.0.0.1/logo.png");
+            form.PaymentFixedAmount = 100;
+            var page = System.IO.File.ReadAllText(System.IO.Path.Combine(_viewer.Site.Folder, "Default.aspx"));
+            System.IO.File.WriteAllText(System.IO.Path.Combine(_viewer.Site.Folder, "Pay.aspx"), page.Replace("</form>", "<viewer:NavigatorButton ID=\"pay\" runat=\"server\" ButtonAction=\"Pay\" Text=\"Betal\" /></form>"));
+            var browser = new Browser().Open(_viewer.Site.Url + "Pay.aspx?eDocumentTemplateID=" + _viewer.Publish("betal", form));
+            Assert.Contains("src=\"http://127.0.0.1/logo.png\"", browser.Html);
+
+            browser.Click("next$ctl00");
+            Assert.Contains("href='javascript:payment();'>Betal</a>", browser.Html);
+        }
+
         // Without a form or an instance named, the page has no handler for the viewer's error: it fails with the error.
         [Fact]
         public void A_page_naming_no_form_fails_with_the_viewers_error()

@@ -76,6 +76,8 @@ namespace eDocument.Viewer.Controls
 					}
 				}
 
+				// A Pay button's markup is written from ButtonText when it is created.
+				ButtonText = Text;
 				base.CreateChildControls();
 				CreateImage();
 				DetermineVisibility();
@@ -86,7 +88,8 @@ namespace eDocument.Viewer.Controls
 					SetupAbortButton();
 				}				
 				// Called last so the text matches the possibly changed ButtonAction.
-				SetButtonText();
+				if (button != null)
+					SetButtonText();
 			}
 			}
 			catch

@@ -37,6 +37,7 @@ namespace eDocument.Viewer.Controls.Fields
             base.Construct(field);
             eDocument.Controls.ImageControl coreImage = (eDocument.Controls.ImageControl)field;
             this.image = new System.Web.UI.HtmlControls.HtmlImage();
+            this.image.Src = coreImage.ImageUrl?.ToString();
             this.image.Alt = coreImage.AlternativeText;
             this.image.Height = coreImage.Height;
             this.image.Width = coreImage.Width;
