@@ -320,6 +320,23 @@ namespace eDocument.Tests.ViewerHost
             Assert.Contains("href='javascript:payment();'>Betal</a>", browser.Html);
         }
 
+        // A letter in a number box and in a telephone box: each message names its field, though the number box fills the
+        // shared wrong-format message itself and the telephone box through StrictTextBox.
+        [Fact]
+        public void A_wrong_format_message_names_its_field()
+        {
+            priroRo form;
+            eDocument.Controls.NumberBox age;
+            eDocument.Controls.TelephoneBox phone;
+            new FormBuilder(FormBuilder.ModelIdentifier.FieldName).Form(out form).Page("person", "Person").Field("age", out age).Field("phone", out phone);
+            age.Caption = "Alder";
+            phone.Caption = "Telefon";
+
+            var browser = new Browser().Open(FormUrl("format", form)).Click("next$ctl00", ("section$age$age", "tolv"), ("section$phone$phone", "tlf"));
+            Assert.Contains("Alder: the value has the wrong format.", browser.Html);
+            Assert.Contains("Telefon: the value has the wrong format.", browser.Html);
+        }
+
         // Without a form or an instance named, the page has no handler for the viewer's error: it fails with the error.
         [Fact]
         public void A_page_naming_no_form_fails_with_the_viewers_error()

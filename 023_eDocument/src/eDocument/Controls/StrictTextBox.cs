@@ -83,9 +83,9 @@ namespace eDocument.Controls
                             {
                                 // A custom message takes precedence over the localized default.
                                 result.ErrorMessage = !string.IsNullOrEmpty(MessageIncorrectInputFormat) ? MessageIncorrectInputFormat : GetValidationMessage(IncorrectInputFormat, request);
-                                // The message can use {0} or {caption}, and both are replaced with
-                                // Caption.
-                                if (!string.IsNullOrEmpty(result.ErrorMessage)) result.ErrorMessage = result.ErrorMessage.Set("0", Caption).Set("caption", Caption).Render(StringExtensions.Delimiter.Curly);
+                                // The message can use <0> or <caption>, as the subclasses' messages do, and both
+                                // are replaced with Caption.
+                                if (!string.IsNullOrEmpty(result.ErrorMessage)) result.ErrorMessage = result.ErrorMessage.Set("0", Caption).Set("caption", Caption).Render();
                                 result.ErrorResource = GetErrorResource(nameof(MessageIncorrectInputFormat), request.HasResources);
                             }
                         }
