@@ -43,7 +43,8 @@ namespace eDocument.Tests.ViewerHost
             return form;
         }
 
-        // One user's browser: its session cookie, the page it shows, and the page's form posted back as a link of it does.
+        // One user's browser: its session cookie, the page it shows, and the page's form posted back as a link of it does
+        // (its inputs, but the radio buttons and check boxes not checked, and each list's chosen option).
         private sealed class Browser
         {
             private readonly HttpClient _http = new HttpClient();
@@ -74,7 +75,10 @@ namespace eDocument.Tests.ViewerHost
             {
                 var fields = new Dictionary<string, string>();
                 foreach (Match input in Regex.Matches(Html, "<input [^>]*name=\"([^\"]*)\"[^>]*>"))
-                    fields[input.Groups[1].Value] = HttpUtility.HtmlDecode(Regex.Match(input.Value, "value=\"([^\"]*)\"").Groups[1].Value);
+                    if (!Regex.IsMatch(input.Value, "type=\"(radio|checkbox)\"") || input.Value.Contains("checked=\"checked\""))
+                        fields[input.Groups[1].Value] = HttpUtility.HtmlDecode(Regex.Match(input.Value, "value=\"([^\"]*)\"").Groups[1].Value);
+                foreach (Match select in Regex.Matches(Html, "<select name=\"([^\"]*)\"(?:(?!</select>)[\\s\\S])*?<option selected=\"selected\" value=\"([^\"]*)\""))
+                    fields[select.Groups[1].Value] = HttpUtility.HtmlDecode(select.Groups[2].Value);
                 foreach (var t in typed) fields[t.Name] = t.Value;
                 fields["__EVENTTARGET"] = target;
                 var response = _http.PostAsync(_url, new FormUrlEncodedContent(fields)).Result;
@@ -309,6 +313,41 @@ namespace eDocument.Tests.ViewerHost
 
             Assert.Equal(HttpStatusCode.InternalServerError, status);
             Assert.Contains("neithter templateID nor instanceID was supplied", html);
+        }
+
+        // A drop-down, an XML drop-down (its options from an XML file), a radio-button list and a check-box list: the
+        // required drop-down left at "---" keeps the page with its message; chosen, the choices show on the summary and
+        // are stored in the submitted instance's model.
+        [Fact]
+        public void Choices_of_drop_downs_radio_buttons_and_check_boxes_show_on_the_summary_and_are_stored()
+        {
+            priroRo form;
+            eDocument.Controls.DropDownList colour;
+            eDocument.Controls.XmlDropDownList county;
+            eDocument.Controls.RadioButtonList answer;
+            eDocument.Controls.CheckBoxList fruit;
+            new FormBuilder(FormBuilder.ModelIdentifier.FieldName).Form(out form).Page("valg", "Valg")
+                .Field("farge", out colour).Field("fylke", out county).Field("svar", out answer).Field("frukt", out fruit);
+            colour.Caption = "Farge";
+            colour.Required = true;
+            (county.Source, county.NamePath, county.CaptionPath) = (System.IO.Path.GetTempFileName(), "//fylke/@nr", "//fylke/@navn");
+            System.IO.File.WriteAllText(county.Source, "<fylker><fylke nr='50' navn='Trøndelag'/><fylke nr='55' navn='Troms'/></fylker>");
+            foreach (var (field, options) in new (eDocument.Controls.IChoiceControl, string)[] { (colour, "r:Rød,b:Blå"), (answer, "j:Ja,n:Nei"), (fruit, "x:Eple,y:Pære,z:Plomme") })
+                foreach (var option in options.Split(','))
+                    field.Options.Add(new eDocument.Controls.FieldOption(option.Split(':')[0], option.Split(':')[1], field));
+            var browser = new Browser().Open(FormUrl("valg", form));
+
+            browser.Click("next$ctl00", ("section$svar$svar", "n"));
+            Assert.Contains("Farge is required.", browser.Html);
+
+            browser.Click("next$ctl00", ("section$farge$farge", "b"), ("section$fylke$fylke", "55"), ("section$svar$svar", "j"),
+                ("section$frukt$frukt$0", "x"), ("section$frukt$frukt$2", "z"));
+            foreach (var shown in new[] { ">Blå<", ">Troms<", ">Ja<", ">Eple, Plomme<" }) Assert.Contains(shown, HttpUtility.HtmlDecode(browser.Html));
+            browser.Click("submit$ctl00");
+
+            var instance = (Guid)_viewer.Server.Scalar("SELECT i.[eDocumentInstanceID] FROM [dbo].[eDocumentInstance] i JOIN [dbo].[eDocumentTemplateVersion] v ON v.[eDocumentTemplateVersionID] = i.[eDocumentTemplateVersionID] JOIN [dbo].[eDocumentTemplate] t ON t.[eDocumentTemplateID] = v.[eDocumentTemplateID] WHERE t.[FormID] = 'valg' AND i.[IsSubmitted] = 1");
+            var model = System.IO.File.ReadAllText(System.IO.Path.Combine(_viewer.Server.DataFolder, "CoreModel", instance.ToString()));
+            foreach (var stored in new[] { "[b]~[Blå]", "[55]~[Troms]", "[j]~[Ja]", "[x]~[Eple]|[z]~[Plomme]" }) Assert.Contains(stored, model);
         }
     }
 }
