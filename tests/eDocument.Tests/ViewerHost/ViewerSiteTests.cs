@@ -94,11 +94,14 @@ namespace eDocument.Tests.ViewerHost
         }
 
         // A link to a form (its template id) opens the viewer's page on the form's first page: its title, its fields as
-        // the inputs of the page's form, and the button to the next page.
+        // the inputs of the page's form, and the button to the next page; so does one by its short name before it, the
+        // template's version then cached again.
         [Fact]
         public void A_form_opens_on_its_first_page()
         {
-            var html = new Browser().Open(FormUrl("forside", SmallForm())).Html;
+            var url = FormUrl("forside", SmallForm());
+            Assert.Contains(">Navn *</span>", new Browser().Open(_viewer.Site.Url + "Default.aspx?ShortName=forside").Html);
+            var html = new Browser().Open(url).Html;
 
             Assert.Contains(">Navn *</span>", html);
             Assert.Contains("name=\"section$name$name\"", html);
@@ -306,7 +309,8 @@ namespace eDocument.Tests.ViewerHost
         }
 
         // A host page with a Pay button (the site's page with one added) opens the form's pages: an image field shows its
-        // image, and on the payable form's summary the Pay link calls payment() with the button's text.
+        // image, and on the payable form's summary the Pay link calls payment() with the button's text, or with no text set
+        // the viewer's.
         [Fact]
         public void A_page_with_a_pay_button_shows_an_image_field_and_on_the_summary_the_pay_link()
         {
@@ -316,12 +320,13 @@ namespace eDocument.Tests.ViewerHost
             image.ImageUrl = new Uri("http://127.0.0.1/logo.png");
             form.PaymentFixedAmount = 100;
             var page = System.IO.File.ReadAllText(System.IO.Path.Combine(_viewer.Site.Folder, "Default.aspx"));
-            System.IO.File.WriteAllText(System.IO.Path.Combine(_viewer.Site.Folder, "Pay.aspx"), page.Replace("</form>", "<viewer:NavigatorButton ID=\"pay\" runat=\"server\" ButtonAction=\"Pay\" Text=\"Betal\" /></form>"));
+            System.IO.File.WriteAllText(System.IO.Path.Combine(_viewer.Site.Folder, "Pay.aspx"), page.Replace("</form>", "<viewer:NavigatorButton ID=\"pay\" runat=\"server\" ButtonAction=\"Pay\" Text=\"Betal\" /><viewer:NavigatorButton ID=\"paydefault\" runat=\"server\" ButtonAction=\"Pay\" /></form>"));
             var browser = new Browser().Open(_viewer.Site.Url + "Pay.aspx?eDocumentTemplateID=" + _viewer.Publish("betal", form));
             Assert.Contains("src=\"http://127.0.0.1/logo.png\"", browser.Html);
 
             browser.Click("next$ctl00");
             Assert.Contains("href='javascript:payment();'>Betal</a>", browser.Html);
+            Assert.Contains("href='javascript:payment();'>Pay</a>", browser.Html);
         }
 
         // A letter in a number box and in a telephone box: each message names its field, though the number box fills the

@@ -58,6 +58,9 @@ namespace eDocument.Viewer.Model.Context.Cache
         {
             // The null arguments mean no cache dependency and no removal callback; only the two
             // expirations and the priority decide when the item leaves.
+            // A key already there is removed first, so that the item replaces it as on .NET: Mono's cache fails
+            // replacing an entry of priority NotRemovable.
+            cache.Remove(GetKeyWithConfigurationSectionName(key));
             cache.Insert(GetKeyWithConfigurationSectionName(key), value, null, absoluteExpiration, slidingExpiration, priority, null);
         }
     }
