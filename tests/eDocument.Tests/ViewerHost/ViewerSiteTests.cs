@@ -44,7 +44,7 @@ namespace eDocument.Tests.ViewerHost
         }
 
         // One user's browser: its session cookie, the page it shows, and the page's form posted back as a link of it does
-        // (its inputs, but the radio buttons and check boxes not checked, and each list's chosen option).
+        // (its inputs, leaving out radio buttons and check boxes that are not checked, and each list's chosen option).
         private sealed class Browser
         {
             private readonly HttpClient _http = new HttpClient();

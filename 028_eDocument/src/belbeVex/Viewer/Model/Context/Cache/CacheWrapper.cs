@@ -56,12 +56,13 @@ namespace eDocument.Viewer.Model.Context.Cache
         /// <param name="priority">The relative importance of the cached object compared to other cached objects.</param>
         public void Insert(string key, object value, DateTime absoluteExpiration, TimeSpan slidingExpiration, System.Web.Caching.CacheItemPriority priority)
         {
-            // The null arguments mean no cache dependency and no removal callback; only the two
-            // expirations and the priority decide when the item leaves.
+            string cacheKey = GetKeyWithConfigurationSectionName(key);
             // A key already there is removed first, so that the item replaces it as on .NET: Mono's cache fails
             // replacing an entry of priority NotRemovable.
-            cache.Remove(GetKeyWithConfigurationSectionName(key));
-            cache.Insert(GetKeyWithConfigurationSectionName(key), value, null, absoluteExpiration, slidingExpiration, priority, null);
+            cache.Remove(cacheKey);
+            // The null arguments mean no cache dependency and no removal callback; only the two
+            // expirations and the priority decide when the item leaves.
+            cache.Insert(cacheKey, value, null, absoluteExpiration, slidingExpiration, priority, null);
         }
     }
 
