@@ -236,7 +236,7 @@ namespace eDocument.Api.Controllers
                     if (requireIdentityProvider && !String.IsNullOrWhiteSpace(endpoint.IdentityProviders))
                     {
                         //Check identity provider
-                        string userIdp = apiUser.IdentityProvider?.ToUpperInvariant();
+                        string userIdp = apiUser?.IdentityProvider?.ToUpperInvariant();
                         bool userIsNemId = (userIdp == "MINID" || userIdp == "IDPORTEN");
                         bool userIsFeide = userIdp == "FEIDE";
 
@@ -249,7 +249,7 @@ namespace eDocument.Api.Controllers
 
                         if(!userHasAcceptableIdentityProvider)
                         {
-                            string message = $"User is logged in with identityProvider '{apiUser.IdentityProvider}', which is not among the available identityProviders: '{endpoint.IdentityProviders}', responding with GotoPrompt";
+                            string message = $"User is logged in with identityProvider '{apiUser?.IdentityProvider}', which is not among the available identityProviders: '{endpoint.IdentityProviders}', responding with GotoPrompt";
 
                             var promptResponse = httpRequestMessage.CreateResponse(HttpStatusCode.Unauthorized, JsonStatusResponse.Error(message));
                             promptResponse.Headers.Add("X-priroro-gotoPrompt", "true");
@@ -786,6 +786,7 @@ namespace eDocument.Api.Controllers
                             var jsonModel = JObject.Parse(file.ReadToEnd());
 
                             model = CoreModel.JsonDeserialize(jsonModel, newHelper2Response.form, privateKey);
+                            newHelper2Response.model = model;
                         }
                     }
                 }
