@@ -94,7 +94,7 @@ namespace eDocument.Api
             };
 
             // Initializing the same user and id again replaces the earlier entry.
-            Cache[key] = info;
+            lock (Cache) Cache[key] = info;
 
             if (_isDebug)
             {
@@ -114,9 +114,12 @@ namespace eDocument.Api
         {
             var key = GetAutosaveKey(userId, autosaveId);
 
-            if (!Cache.ContainsKey(key))
-                return null;
-            return Cache[key] as AutosaveInfo;
+            lock (Cache)
+            {
+                if (!Cache.ContainsKey(key))
+                    return null;
+                return Cache[key] as AutosaveInfo;
+            }
         }
 
         public static void AssociateWithConnectionId(string userId, Guid autosaveId, string connectionId)
@@ -124,7 +127,7 @@ namespace eDocument.Api
             var connectionIdKey = GetConnectionKey(connectionId);
             var autoSaveKey = GetAutosaveKey(userId, autosaveId);
 
-            Cache[connectionIdKey] = autoSaveKey;
+            lock (Cache) Cache[connectionIdKey] = autoSaveKey;
         }
 
         private static string GetConnectionKey(string connectionId)
@@ -136,19 +139,22 @@ namespace eDocument.Api
         {
             var connectionIdKey = GetConnectionKey(connectionId);
 
-            if (!Cache.ContainsKey(connectionIdKey))
-                return null;
+            lock (Cache)
+            {
+                if (!Cache.ContainsKey(connectionIdKey))
+                    return null;
 
-            // The connection entry only points at a key, and that autosave may already be removed,
-            // so it is checked again.
-            var autosaveKey = (string)Cache[connectionIdKey];
-            if (autosaveKey == null)
-                return null;
+                // The connection entry only points at a key, and that autosave may already be removed,
+                // so it is checked again.
+                var autosaveKey = (string)Cache[connectionIdKey];
+                if (autosaveKey == null)
+                    return null;
 
-            if (!Cache.ContainsKey(autosaveKey))
-                return null;
+                if (!Cache.ContainsKey(autosaveKey))
+                    return null;
 
-            return Cache[autosaveKey] as AutosaveInfo;
+                return Cache[autosaveKey] as AutosaveInfo;
+            }
         }
 
         public static void Update(string username, Guid autosaveId, JObject model)
@@ -168,22 +174,25 @@ namespace eDocument.Api
         public static void RemoveByConnectionId(string connectionId)
         {
             var connectionIdKey = GetConnectionKey(connectionId);
-            if (!Cache.ContainsKey(connectionIdKey))
-                return;
-
-            var autosaveKey = (string)Cache[connectionIdKey];
-
-            // The connection mapping is dropped even when it holds no autosave key.
-            Cache.Remove(connectionIdKey);
-
-            if (autosaveKey == null)
-                return;
-
-            Cache.Remove(autosaveKey);
-
-            if (_isDebug)
+            lock (Cache)
             {
-                File.Delete(GetPath(autosaveKey));
+                if (!Cache.ContainsKey(connectionIdKey))
+                    return;
+
+                var autosaveKey = (string)Cache[connectionIdKey];
+
+                // The connection mapping is dropped even when it holds no autosave key.
+                Cache.Remove(connectionIdKey);
+
+                if (autosaveKey == null)
+                    return;
+
+                Cache.Remove(autosaveKey);
+
+                if (_isDebug)
+                {
+                    File.Delete(GetPath(autosaveKey));
+                }
             }
         }
 
@@ -212,7 +221,7 @@ namespace eDocument.Api
 
             // Connection entries that point at this key stay in place, and GetByConnectionId
             // returns null for them afterwards.
-            Cache.Remove(autosaveKey);
+            lock (Cache) Cache.Remove(autosaveKey);
 
             if (_isDebug)
             {
@@ -231,11 +240,14 @@ namespace eDocument.Api
         {
             var connectionIdKey = GetConnectionKey(connectionId);
 
-            if (!Cache.ContainsKey(connectionIdKey))
-                return null;
+            lock (Cache)
+            {
+                if (!Cache.ContainsKey(connectionIdKey))
+                    return null;
 
-            var autosaveKey = (string)Cache[connectionIdKey];
-            return autosaveKey;
+                var autosaveKey = (string)Cache[connectionIdKey];
+                return autosaveKey;
+            }
         }
 
         private static readonly bool _isDebug;
