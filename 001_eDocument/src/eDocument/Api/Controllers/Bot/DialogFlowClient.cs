@@ -250,10 +250,17 @@ namespace eDocument.Api.Controllers.Bot
             }
 
             /// <inheritdoc />
-            public async void Dispose()
+            public void Dispose()
             {
                 // Cleanup session data
-                await _client.DeleteSessionEntity(_sessionId);
+                try
+                {
+                    Task.Run(() => _client.DeleteSessionEntity(_sessionId)).GetAwaiter().GetResult();
+                }
+                catch (Exception e)
+                {
+                    Log.Warn("Session cleanup failed for " + _sessionId + ": " + e.Message, e);
+                }
             }
 
             /// <summary>
