@@ -175,6 +175,7 @@ namespace eDocument.Api.Controllers
 				{
 					perUserMessageState = new UserOnMessageThread
 					{
+						Id = Guid.NewGuid(),
 						MessageThreadId = messageThreadId,
 						IsThreadResolved = false,
 						UserId = currentUserId
