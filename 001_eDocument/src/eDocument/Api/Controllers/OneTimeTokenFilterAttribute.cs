@@ -1,6 +1,7 @@
 using eDocument.Core.Web.Filters;
 using eDocument.Model;
 using System;
+using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
 using System.Net;
@@ -21,7 +22,8 @@ namespace eDocument.Api.Controllers
 
         public Task AuthenticateAsync(HttpAuthenticationContext context, CancellationToken cancellationToken)
         {
-            var headerToken = context.Request.Headers.GetValues(HttpHeaderName_XPriroroInstanceToken).FirstOrDefault();
+            IEnumerable<string> headerValues;
+            var headerToken = context.Request.Headers.TryGetValues(HttpHeaderName_XPriroroInstanceToken, out headerValues) ? headerValues.FirstOrDefault() : null;
             //Verify one-time-token in header
             using (var db = new PriroroContext())
             {
