@@ -160,11 +160,11 @@ namespace eDocument.Api.Controllers
                         name =  model.eDocumentTemplateName, 
                         quantity = 1, 
                         unit = "stk", 
-                        unitPrice = amount, 
+                        unitPrice = amount - Convert.ToInt32(Math.Round(amount / 5.0, 0)), 
                         taxRate = 2500, 
-                        taxAmount = Convert.ToInt32(Math.Round(amount*0.25, 0)),
+                        taxAmount = Convert.ToInt32(Math.Round(amount / 5.0, 0)),
                         grossTotalAmount = amount,
-                        netTotalAmount = amount - Convert.ToInt32(Math.Round(amount*0.25, 0))
+                        netTotalAmount = amount - Convert.ToInt32(Math.Round(amount / 5.0, 0))
                     }
                 },
                     amount = amount,
