@@ -121,8 +121,8 @@ namespace eDocument.Api.Hubs
             string userId = null;
             if (TokenAuthenticationFilter.IsAd)
             {
-                if (HttpContext.Current.User.Identity.IsAuthenticated)
-                    userId = HttpContext.Current.User.Identity.Name;
+                if (Context.User.Identity.IsAuthenticated)
+                    userId = Context.User.Identity.Name;
             }
             else
             {
