@@ -78,6 +78,8 @@ namespace eDocument.Api.Jobs
                     // The subject must hold a bracketed six-letter uppercase code, for example
                     // "Re: [ABCDEF]", which becomes the refId.
                     var regex = new Regex(@"(\[[A-Z]{6}\])");
+                    try
+                    {
                     using (var db = new PriroroContext())
                     {
                         foreach (var uid in uids)
@@ -104,6 +106,11 @@ namespace eDocument.Api.Jobs
                                 continue;
                             }
                             var text = GetMessageText(message.TextBody);
+                            if (text == null)
+                            {
+                                Log.DebugFormat("No plain-text body for refId {0}", refId);
+                                continue;
+                            }
                             var instanceMessage = new CaseMessage
                             {
                                 AdminUserId = null,
@@ -115,14 +122,18 @@ namespace eDocument.Api.Jobs
                             };
                             db.CaseMessages.Add(instanceMessage);
                             // Each message is saved before its uid is queued for deletion, so a
-                            // failure later in the loop leaves saved mail still in the inbox.
+                            // failure later in the loop still flags and expunges saved mail.
                             db.SaveChanges();
                             deleteUids.Add(uid);
                         }
                     }
+                    }
+                    finally
+                    {
                     // Only messages that were stored as case messages are flagged and expunged.
                     inbox.AddFlags(deleteUids, MessageFlags.Deleted, true);
                     inbox.Expunge(deleteUids);
+                    }
                     client.Disconnect(true);
                 }
                 Log.Debug($"{nameof(CaseMessageFetcherJob)}.{nameof(Execute)}() end");
