@@ -72,7 +72,7 @@ namespace eDocument.Api
 
         private static RSACryptoServiceProvider CreateKey()
         {
-            var provider = new RSACryptoServiceProvider();
+            var provider = new RSACryptoServiceProvider(2048);
             return provider;
         }
 
