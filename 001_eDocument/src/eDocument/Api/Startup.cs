@@ -153,8 +153,9 @@ namespace eDocument.Api
     public class SignalRConfig
     {
         /// <summary>
-        /// The hub gets its own CORS policy that copies only the origins from the Web API
-        /// attribute. Headers and methods are always open and credentials are allowed.
+        /// The hub gets its own CORS policy that copies the origins from the Web API attribute, or
+        /// any origin when it lists none (its "*"). Headers and methods are always open and
+        /// credentials are allowed.
         /// </summary>
         public static void Register(IAppBuilder app, EnableCorsAttribute cors)
         {
@@ -172,6 +173,7 @@ namespace eDocument.Api
                             {
                                 AllowAnyHeader = true,
                                 AllowAnyMethod = true,
+                                AllowAnyOrigin = cors.Origins.Count == 0,
                                 SupportsCredentials = true
                             };
                             cors.Origins.ToList().ForEach(o => policy.Origins.Add(o));
