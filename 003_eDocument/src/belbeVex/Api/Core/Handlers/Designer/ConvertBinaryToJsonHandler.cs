@@ -317,27 +317,27 @@ namespace eDocument.Api.Core.Handlers.Designer
                                                                 if (!string.IsNullOrEmpty(item3.ResourceKey)) resourceKeyFieldId.Add(item3.ResourceKey, item3.Id);
 
                                                                 IfFieldIsDropDownList(item3, ref resourceKeyFieldId);
-                                                                IfFieldIsCheckBoxList(field, ref resourceKeyFieldId);
-                                                                IfFieldIsRadioButtonList(field, ref resourceKeyFieldId);
+                                                                IfFieldIsCheckBoxList(item3, ref resourceKeyFieldId);
+                                                                IfFieldIsRadioButtonList(item3, ref resourceKeyFieldId);
 
-                                                                IfFieldIsDataGrid(field, ref resourceKeyFieldId);
+                                                                IfFieldIsDataGrid(item3, ref resourceKeyFieldId);
 
                                                             }
                                                         }
                                                     }
 
                                                     IfFieldIsDropDownList(item2, ref resourceKeyFieldId);
-                                                    IfFieldIsCheckBoxList(field, ref resourceKeyFieldId);
-                                                    IfFieldIsRadioButtonList(field, ref resourceKeyFieldId);
+                                                    IfFieldIsCheckBoxList(item2, ref resourceKeyFieldId);
+                                                    IfFieldIsRadioButtonList(item2, ref resourceKeyFieldId);
 
-                                                    IfFieldIsDataGrid(field, ref resourceKeyFieldId);
+                                                    IfFieldIsDataGrid(item2, ref resourceKeyFieldId);
                                                 }
                                             }
                                         }
                                         IfFieldIsDropDownList(item, ref resourceKeyFieldId);
-                                        IfFieldIsCheckBoxList(field, ref resourceKeyFieldId);
-                                        IfFieldIsRadioButtonList(field, ref resourceKeyFieldId);
-                                        IfFieldIsDataGrid(field, ref resourceKeyFieldId);
+                                        IfFieldIsCheckBoxList(item, ref resourceKeyFieldId);
+                                        IfFieldIsRadioButtonList(item, ref resourceKeyFieldId);
+                                        IfFieldIsDataGrid(item, ref resourceKeyFieldId);
                                     }
                                 }
                             }
@@ -1143,9 +1143,8 @@ namespace eDocument.Api.Core.Handlers.Designer
                         }
                     }
                 }
-                // Trim is called on the condition field's caption, so that caption must not be
-                // null.
-                if (conditionElement.ConditionField != null && string.IsNullOrEmpty(conditionElement.ConditionField.Caption.Trim()) && section != null && !string.IsNullOrWhiteSpace(section.Name))
+                // A condition field whose caption is null, empty or whitespace is reported.
+                if (conditionElement.ConditionField != null && string.IsNullOrWhiteSpace(conditionElement.ConditionField.Caption) && section != null && !string.IsNullOrWhiteSpace(section.Name))
                 {
                     jsonMessage = "";
                     jsonMessage += $"<li>Betingelse '{name}' mangler verdi i seksjon '{section.Name}'.</li>";
