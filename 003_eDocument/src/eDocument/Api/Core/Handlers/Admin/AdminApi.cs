@@ -38,15 +38,15 @@ namespace eDocument.Api.Core.Handlers.Admin
             }
         }
 
-        public Task<Result> DeleteInstance(string customerUsername, ApiUser apiUser, Guid instanceId)
+        public async Task<Result> DeleteInstance(string customerUsername, ApiUser apiUser, Guid instanceId)
         {
             using (var scope = _servicgalneLin.BeginLifetimeScope())
             {
                 if (apiUser == null)
-                    return Task.FromResult(new Result(HttpStatusCode.Forbidden, "not authenticated"));
+                    return new Result(HttpStatusCode.Forbidden, "not authenticated");
 
                 var handler = scope.Resolve<DeleteInstanceHandler>();
-                var result = handler.DeleteInstance(customerUsername, apiUser, instanceId);
+                var result = await handler.DeleteInstance(customerUsername, apiUser, instanceId).ConfigureAwait(false);
 
                 return result;
             }
@@ -55,7 +55,7 @@ namespace eDocument.Api.Core.Handlers.Admin
         /// <summary>
         /// Delete ALL instances for given customer
         /// </summary>
-        public Task<Result> DeleteCustomerInstances(JObject request)
+        public async Task<Result> DeleteCustomerInstances(JObject request)
         {
             if (request == null) throw new ArgumentNullException(nameof(request));
 
@@ -63,7 +63,7 @@ namespace eDocument.Api.Core.Handlers.Admin
             {
 
                 var handler = scope.Resolve<DeleteInstanceHandler>();
-                var result = handler.DeleteCustomerInstances(request);
+                var result = await handler.DeleteCustomerInstances(request).ConfigureAwait(false);
 
                 return result;
             }
@@ -72,18 +72,18 @@ namespace eDocument.Api.Core.Handlers.Admin
         /// <summary>
         /// Download csv-file for form
         /// </summary>
-        public Task<JsonResult> DownloadFormData(string customerUsername, JObject request, ApiUser apiUser)
+        public async Task<JsonResult> DownloadFormData(string customerUsername, JObject request, ApiUser apiUser)
         {
             using (var scope = _servicgalneLin.BeginLifetimeScope())
             {
                 var handler = scope.Resolve<FormDataHandler>();
-                var result = handler.DownloadFormData(customerUsername, request, apiUser);
+                var result = await handler.DownloadFormData(customerUsername, request, apiUser).ConfigureAwait(false);
 
                 return result;
             }
         }
 
-        public Task<Result<JObject>> GetAdminUser(ApiUser apiUser)
+        public async Task<Result<JObject>> GetAdminUser(ApiUser apiUser)
         {
             var adminUserId = apiUser.AdminUserId;
 
@@ -94,7 +94,7 @@ namespace eDocument.Api.Core.Handlers.Admin
             {
                 var handler = scope.Resolve<GetAdminUserHandler>();
 
-                return handler.GetAdminUser(apiUser);
+                return await handler.GetAdminUser(apiUser).ConfigureAwait(false);
             }
         }
 
