@@ -82,7 +82,7 @@ namespace eDocument.Api.Core.Handlers.Admin
                         new Result(HttpStatusCode.BadRequest, "Customer with given id and username does not exist."));
                 }
 
-                var ids = db.Instances.Where(i => i.CustomerId == existingCustomer.Id).Select(i => i.Id);
+                var ids = db.Instances.Where(i => i.CustomerId == existingCustomer.Id).Select(i => i.Id).ToList();
 
                 foreach (var id in ids)
                 {
