@@ -429,28 +429,32 @@ namespace eDocument.Api.Core.Handlers.Case
                     });
 
 
+                var isCustomerAssignUser = false;
                 if (!string.IsNullOrEmpty(customerUsername))
                 {
                     var customer = db.Customers.Single(u => u.Username == customerUsername);
                     var customerid = customer.Id;
 
-                    var isCustomerAssignUser = db.AdminUsersOnCustomer.Any(
+                    baseQuery = baseQuery.Where(h => h.Case.CustomerId == customerid);
+
+                    isCustomerAssignUser = db.AdminUsersOnCustomer.Any(
                                                 u =>
                                                     u.AdminUserId == userId &&
                                                     u.CustomerId == customerid &&
                                                     u.IsCustomerAssignUser);
+                }
 
-                    if (isCustomerAssignUser == false)
-                    {
+                baseQuery = baseQuery.Where(h => h.Process.IsArchived == archived);
 
-                        baseQuery = baseQuery
-                        .Where(h => h.Process.IsArchived == archived)
-                        .Where(
-                                h =>
-                                    h.Endpoint.AdminUsersOnEndpoint.Any(oe => oe.AdminUserId == userId) ||
-                                    (h.Case.AssignedUserId == userId && h.Endpoint.AdminUsersOnEndpoint.Any(oe => oe.AdminUserId == userId))
-                            );
-                    }
+                if (isCustomerAssignUser == false)
+                {
+
+                    baseQuery = baseQuery
+                    .Where(
+                            h =>
+                                h.Endpoint.AdminUsersOnEndpoint.Any(oe => oe.AdminUserId == userId) ||
+                                (h.Case.AssignedUserId == userId && h.Endpoint.AdminUsersOnEndpoint.Any(oe => oe.AdminUserId == userId))
+                        );
                 }
 
                 var result = await baseQuery.ToListAsync();
@@ -598,6 +602,10 @@ namespace eDocument.Api.Core.Handlers.Case
             var userId = new Guid(apiUser.AdminUserId);
             using (var db = _dbFactory.CreateDbContext())
             {
+                if (_caseHandler.GetCaseHelper(note.CaseId, userId) == null)
+                {
+                    return Task.FromResult(new JsonResult(HttpStatusCode.Unauthorized, String.Empty));
+                }
                 CaseNote noteEntity = new CaseNote()
                 {
                     Id = Guid.NewGuid(),
