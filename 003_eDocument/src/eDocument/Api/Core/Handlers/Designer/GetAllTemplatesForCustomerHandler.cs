@@ -221,9 +221,8 @@ namespace eDocument.Api.Core.Handlers.Designer
         }
         /// <summary>
         /// Date of the draft when one exists, otherwise of the template's current version, limited
-        /// to templates owned by customerId. For catalog templates owned by another customer, or
-        /// when Single finds zero or several rows, the exception is swallowed and today's date is
-        /// shown instead.
+        /// to templates owned by customerId or coming from a catalog. When several rows match, the
+        /// latest date is used; when none match, the latest version of the template is used.
         /// </summary>
         string GetLastChangedDate(bool hasDraft, PriroroContext db, TemplateWithSubscription template, Guid customerId)
         {
@@ -236,18 +235,18 @@ namespace eDocument.Api.Core.Handlers.Designer
                     createdOn = db.TemplateVersions.Join(
                     db.Templates, version => version.TemplateId, temp => temp.Id,
                     (version, temp) => new { version, temp })
-                    .Where(h => h.temp.Id == template.TemplateId && h.version.IsDraft == true && h.temp.CustomerId == customerId)
-                    .Select(g => g.version)
-                    .Single().CreatedOn;
+                    .Where(h => h.temp.Id == template.TemplateId && h.version.IsDraft == true && (h.temp.CustomerId == customerId || template.IsFromCatalog))
+                    .Select(g => (DateTime?)g.version.CreatedOn)
+                    .Max() ?? db.TemplateVersions.Where(v => v.TemplateId == template.TemplateId).Select(v => (DateTime?)v.CreatedOn).Max() ?? createdOn;
                 }
                 else
                 {
                     createdOn = db.TemplateVersions.Join(
                     db.Templates, version => version.Id, temp => temp.CurrentVersionId,
                     (version, temp) => new { version, temp })
-                    .Where(h => h.temp.Id == template.TemplateId && h.temp.CustomerId == customerId)
-                    .Select(g => g.version)
-                    .Single().CreatedOn;
+                    .Where(h => h.temp.Id == template.TemplateId && (h.temp.CustomerId == customerId || template.IsFromCatalog))
+                    .Select(g => (DateTime?)g.version.CreatedOn)
+                    .Max() ?? db.TemplateVersions.Where(v => v.TemplateId == template.TemplateId).Select(v => (DateTime?)v.CreatedOn).Max() ?? createdOn;
                 }
             }
             catch (Exception)
