@@ -24,13 +24,13 @@ namespace eDocument.Api.Core.Handlers
         }
 
         /// <summary>
-        /// Returns null when no resource set exists for the culture, because parent-culture
-        /// fallback is enabled but the set is not created when missing.
+        /// Returns null when no resource set is found for the culture; parent-culture
+        /// fallback is enabled and the set is loaded when not yet cached.
         /// </summary>
         private static JObject GetResourceAsJson(System.Type resourceType, CultureInfo culture, string library)
         {
             var rm = new ResourceManager(resourceType);
-            var rsOut = rm.GetResourceSet(culture, true, false);
+            var rsOut = rm.GetResourceSet(culture, true, true);
             if (rsOut == null)
                 return null;
             var resOutEnumerator = rsOut.GetEnumerator();
