@@ -62,7 +62,7 @@ namespace eDocument.Api.Core.Handlers.Instance
             };
 
             // Overwrites any existing entry for the same user and id. IsDirty starts out false.
-            Cache[key] = info;
+            lock (Cache) { Cache[key] = info; }
 
             // In debug mode the model is also written to a file for inspection. A null model skips
             // the file write but is still cached.
@@ -82,10 +82,13 @@ namespace eDocument.Api.Core.Handlers.Instance
         public static AutosaveInfo Get(string userId, Guid autosaveId)
         {
             var key = GetAutosaveKey(userId, autosaveId);
-            if (!Cache.ContainsKey(key))
-                return null;
+            lock (Cache)
+            {
+                if (!Cache.ContainsKey(key))
+                    return null;
 
-            return Cache[key] as AutosaveInfo;
+                return Cache[key] as AutosaveInfo;
+            }
         }
 
 
@@ -95,7 +98,7 @@ namespace eDocument.Api.Core.Handlers.Instance
             string autosaveKey = GetAutosaveKey(userId, autosaveId);
             // A connection maps to a key, not to the info object, so re-initialising the autosave
             // is still visible through the connection.
-            Cache[connectionKey] = autosaveKey;
+            lock (Cache) { Cache[connectionKey] = autosaveKey; }
         }
 
         private static string GetConnectionKey(string connectionId)
@@ -106,17 +109,20 @@ namespace eDocument.Api.Core.Handlers.Instance
         public static AutosaveInfo GetByConnectionId(string connectionId)
         {
             var connectionKey = GetConnectionKey(connectionId);
-            if (!Cache.ContainsKey(connectionKey))
-                return null;
+            lock (Cache)
+            {
+                if (!Cache.ContainsKey(connectionKey))
+                    return null;
 
-            var key = (string)Cache[connectionKey];
-            if (key == null)
-                return null;
+                var key = (string)Cache[connectionKey];
+                if (key == null)
+                    return null;
 
-            if (!Cache.ContainsKey(key))
-                return null;
+                if (!Cache.ContainsKey(key))
+                    return null;
 
-            return Cache[key] as AutosaveInfo;
+                return Cache[key] as AutosaveInfo;
+            }
         }
 
         /// <summary>
@@ -138,17 +144,21 @@ namespace eDocument.Api.Core.Handlers.Instance
         public void RemoveByConnectionId(string connectionId)
         {
             var connectionKey = GetConnectionKey(connectionId);
-            if (!Cache.ContainsKey(connectionKey))
-                return;
+            string key;
+            lock (Cache)
+            {
+                if (!Cache.ContainsKey(connectionKey))
+                    return;
 
-            var key = (string)Cache[connectionKey];
-            // The connection mapping is removed before the autosave entry, so a null key still
-            // clears the connection.
-            Cache.Remove(connectionKey);
-            if (key == null)
-                return;
+                key = (string)Cache[connectionKey];
+                // The connection mapping is removed before the autosave entry, so a null key still
+                // clears the connection.
+                Cache.Remove(connectionKey);
+                if (key == null)
+                    return;
 
-            Cache.Remove(key);
+                Cache.Remove(key);
+            }
             if (_isDebug)
             {
                 File.Delete(GetPath(key));
@@ -177,7 +187,7 @@ namespace eDocument.Api.Core.Handlers.Instance
         internal void RemoveByAutosaveId(string username, Guid autosaveId)
         {
             string key = GetAutosaveKey(username, autosaveId);
-            Cache.Remove(key);
+            lock (Cache) { Cache.Remove(key); }
             if (_isDebug)
             {
                 try
@@ -193,11 +203,14 @@ namespace eDocument.Api.Core.Handlers.Instance
         public static string GetAutosaveKeyByConnectionId(string connectionId)
         {
             var connectionKey = GetConnectionKey(connectionId);
-            if (!Cache.ContainsKey(connectionKey))
-                return null;
+            lock (Cache)
+            {
+                if (!Cache.ContainsKey(connectionKey))
+                    return null;
 
-            var key = (string)Cache[connectionKey];
-            return key;
+                var key = (string)Cache[connectionKey];
+                return key;
+            }
         }
 
         /// <summary>
