@@ -68,6 +68,8 @@ namespace eDocument.Api.Core.Handlers.Instance
             model.SubmituserUsername = hashedRespondentId;
 
             GetEDocumentTemplateResponse templateResponse = _getTemplateHandler.GetTemplate(model.eDocumentTemplateVersionID.ToString(), customerUsername, id, false, false);
+            if (!templateResponse.IsSuccess)
+                throw new ApiException(HttpStatusCode.BadRequest, JsonStatusResponse.FromResponse(templateResponse));
             var saveInstanceRequest = SaveInstanceHandler.CreatePersistRequest<SavevlaRenInstanceRequest>(templateResponse.Form, model, customerUsername, _dbFactory);
 
             var saveInstanceResponse = _service.SaveInstance(saveInstanceRequest);
