@@ -259,7 +259,7 @@ namespace eDocument.Api.Core.Handlers.Instance {
                     // The first argument is true here, while NewInstance passes false.
                     var authorizeResult = apiUserAuthorizeHandler.Authorize(true, apiUser, customerUsername, securityLevelAndIdp?.RequiredSecurityLevel, securityLevelAndIdp?.RequiredIdentityProviders, isAdminAnonymousCall: options.IsAdmin);
                     if (!authorizeResult.IsAuthorized) {
-                        authorizeResult.FormId = securityLevelAndIdp.FormId;
+                        authorizeResult.FormId = securityLevelAndIdp?.FormId;
                         return new ResumeInstanceHandler.Result(authorizeResult);
                     }
                     var handler = scope.Resolve<ResumeInstanceHandler>();
