@@ -60,9 +60,9 @@ namespace eDocument.Api.Core.Handlers.Instance
             resumeRequest.ApiUser = apiUser;
             resumeRequest.IgnoreIsSubmitted = options.IgnoreIsSubmitted;
             resumeRequest.IgnoreSubscription = options.IgnoreSubscription;
-            // Anonymous-allowed customers skip the submit-user check for reference-number resumes
-            // too, not only for external reference ids.
-            resumeRequest.IgnoreSubmitUser = _apiUserAuthorizeHandler.AllowAnon(customerUsername);
+            // Reference-number resumes keep the submit-user check; only external reference ids
+            // for anonymous-allowed customers skip it.
+            resumeRequest.IgnoreSubmitUser = false;
 
             var isGuid = false;
             var externalReferenceID = Guid.Empty;
