@@ -159,6 +159,7 @@ namespace eDocument.Api.Core.Handlers.Instance
         public async Task<Result> Submit(string customerUsername, ApiUser apiUser, JObject json, bool logIn, string viewerUrl, string paymentId = null, string signJobToken = null)
         {
             var submitTask = _clock.Now;
+            var httpContext = HttpContext.Current;
             if (!string.IsNullOrWhiteSpace(paymentId))
             {
                 // if paymentId is available, we might have edited the form (without storing it) before submit, so we want to check that retrieved
@@ -336,7 +337,7 @@ namespace eDocument.Api.Core.Handlers.Instance
                     // stops. The client comes back with the token after signing.
                     if (string.IsNullOrEmpty(signJobToken))
                     {
-                        var signResult = await _difiSignHandler.SignJobResponseMessage(customerUsername, viewerUrl, templateResponse.Form, model, consumerContextResponse, templateResponse, signers, customer.OrgNo, HttpContext.Current.Response).ConfigureAwait(false);
+                        var signResult = await _difiSignHandler.SignJobResponseMessage(customerUsername, viewerUrl, templateResponse.Form, model, consumerContextResponse, templateResponse, signers, customer.OrgNo, httpContext.Response).ConfigureAwait(false);
                         return new Result(signResult);
                     }
 
@@ -354,9 +355,9 @@ namespace eDocument.Api.Core.Handlers.Instance
                     {
                         // Reset cookie
                         var cookieId = $"eSign_{model.eDocumentInstanceID}";
-                        if (HttpContext.Current.Request.Cookies[cookieId] != null)
+                        if (httpContext.Request.Cookies[cookieId] != null)
                         {
-                            HttpContext.Current.Request.Cookies[cookieId].Expires = _clock.Now.AddDays(-1);
+                            httpContext.Request.Cookies[cookieId].Expires = _clock.Now.AddDays(-1);
                         }
                     }
 
