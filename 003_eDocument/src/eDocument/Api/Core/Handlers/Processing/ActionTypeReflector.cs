@@ -293,7 +293,7 @@ namespace eDocument.Api.Core.Handlers.Processing
                         ? _context.Parameters.FirstOrDefault(p => p.ActionTypeId == _actionTypeRow.Id && p.Name == (actionProperty.Attribute.Name ?? actionProperty.Property.Name))
                         : _context.Parameters.FirstOrDefault(p => p.Id == new Guid(actionProperty.Attribute.ParameterID));
 
-                    // Existing rows are left unchanged; only missing ones are created.
+                    // Only missing rows are created; existing rows get only their name refreshed.
                     if (parameterRow == null)
                     {
                         parameterRow = CreateParameter(actionProperty);
@@ -302,6 +302,7 @@ namespace eDocument.Api.Core.Handlers.Processing
                     else
                         _log.DebugFormat("Parameter already exists, skipping creation: {0}", parameterRow.Name);
 
+                    parameterRow.Name = actionProperty.Attribute.Name ?? actionProperty.Property.Name;
                     _context.SaveChanges();
 
                     // register itemrepo if any
