@@ -54,6 +54,8 @@ namespace eDocument.Api.Core.Handlers.Template
                 // A non-GUID refId leaves instanceId empty, and then the row is looked up by
                 // RefId.
                 Guid.TryParse(refId, out var instanceId);
+                if (instanceId == Guid.Empty && refId.EndsWith("-start"))
+                    refId = refId.Replace("-start", string.Empty);
 
                 // Single throws when no instance or more than one has this RefId, while the GUID
                 // path returns null for a missing row.
