@@ -83,7 +83,7 @@ namespace eDocument.Core.Web
 
         private static RSACryptoServiceProvider CreateKey()
         {
-            var rsa = new RSACryptoServiceProvider();
+            var rsa = new RSACryptoServiceProvider(2048);
             return rsa;
         }
 
