@@ -21,13 +21,17 @@ namespace eDocument.Core.Web.Filters
             _isAdmin = isAdmin;
         }
 
-        public override Task OnActionExecutingAsync(HttpActionContext actionContext, CancellationToken cancellationToken)
+        public override async Task OnActionExecutingAsync(HttpActionContext actionContext, CancellationToken cancellationToken)
         {
             // Relies on HttpContext.Current, so this filter only works when hosted in ASP.NET.
             var context = new HttpAuthenticationContext(actionContext, HttpContext.Current.User);
 
             var filter = new TokenAuthenticationFilter(_required, _isAdmin);
-            return filter.AuthenticateAsync(context, cancellationToken);
+            await filter.AuthenticateAsync(context, cancellationToken);
+            if (context.ErrorResult != null)
+            {
+                actionContext.Response = await context.ErrorResult.ExecuteAsync(cancellationToken);
+            }
         }
     }
 }
