@@ -32,8 +32,7 @@ namespace eDocument.Core.Web
                 Subject = new ClaimsIdentity(new Claim[] {   
                     new Claim(ClaimTypes.Name, user.IdHashed),
                     new Claim("id", user.Id),
-                    new Claim(ClaimTypes.AuthenticationMethod, user.SecurityLevel.ToString()),
-                    new Claim(ClaimTypes.Expiration, user.IdleTimeoutMinutes?.ToString())
+                    new Claim(ClaimTypes.AuthenticationMethod, user.SecurityLevel.ToString())
                 }),
 
                 Expires = expires,
@@ -41,6 +40,11 @@ namespace eDocument.Core.Web
                     new SymmetricSecurityKey(key),
                     "http://www.w3.org/2001/04/xmldsig-more#hmac-sha256")
             };
+
+            // Without an idle timeout the claim stays out, and FromToken leaves IdleTimeoutMinutes null.
+            if (user.IdleTimeoutMinutes.HasValue) {
+                tokenDescriptor.Subject.AddClaim(new Claim(ClaimTypes.Expiration, user.IdleTimeoutMinutes.ToString()));
+            }
 
             if (!String.IsNullOrEmpty(user.DisplayName)) {
                 tokenDescriptor.Subject.AddClaim(new Claim("DisplayName", user.DisplayName));
