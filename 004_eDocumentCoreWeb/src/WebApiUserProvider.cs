@@ -162,7 +162,6 @@ namespace eDocument.Core.Web
         /// </summary>
         private ApiUser GetApiUserFromAd(string preservedAdminUserId)
         {
-            var principalContext = new System.DirectoryServices.AccountManagement.PrincipalContext(System.DirectoryServices.AccountManagement.ContextType.Domain);
             var authArgs = new ALDEFEN.MinID.Core.AuthenticatedArgs
             {
                 authMethod = "AD",
@@ -172,14 +171,17 @@ namespace eDocument.Core.Web
                 RelayState = Convert.ToString(_configurationSettings.JwtTokenLifetimeMinutes > 0 ? _configurationSettings.JwtTokenLifetimeMinutes : DefaultIdleTimeoutMinutes)
             };
 
-            System.DirectoryServices.AccountManagement.UserPrincipal userPrincipal = System.DirectoryServices.AccountManagement.UserPrincipal.FindByIdentity(principalContext, HttpContext.Current.User.Identity.Name);
-            if (userPrincipal != null)
+            using (var principalContext = new System.DirectoryServices.AccountManagement.PrincipalContext(System.DirectoryServices.AccountManagement.ContextType.Domain))
+            using (System.DirectoryServices.AccountManagement.UserPrincipal userPrincipal = System.DirectoryServices.AccountManagement.UserPrincipal.FindByIdentity(principalContext, HttpContext.Current.User.Identity.Name))
             {
-                authArgs.email = userPrincipal.EmailAddress;
-                authArgs.mobilePhone = userPrincipal.VoiceTelephoneNumber;
-                // should probably come from some configuration since the app can have a policy that says AD is NOT the default.
-                authArgs.securitylevel = 2;
-                authArgs.sessionIndex = Guid.NewGuid().ToString();
+                if (userPrincipal != null)
+                {
+                    authArgs.email = userPrincipal.EmailAddress;
+                    authArgs.mobilePhone = userPrincipal.VoiceTelephoneNumber;
+                    // should probably come from some configuration since the app can have a policy that says AD is NOT the default.
+                    authArgs.securitylevel = 2;
+                    authArgs.sessionIndex = Guid.NewGuid().ToString();
+                }
             }
 
             var apiUser = authArgs.FromIdPortenAuthenticatedArgs();
