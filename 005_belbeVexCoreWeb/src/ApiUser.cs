@@ -148,7 +148,7 @@ namespace eDocument.Core.Web
             try
             {
                 // GetPrincipal returns null when the text is not a JWT at all, and that null is
-                // not checked before the claims are read below.
+                // checked before the claims are read below.
                 claimpr = JwtManager.GetPrincipal(token, symmetricKey);
             }
             catch (SecurityTokenExpiredException expiredEx)
@@ -173,6 +173,9 @@ namespace eDocument.Core.Web
 
                 return null;
             }
+
+            if (claimpr == null)
+                return null;
 
             // The name claim carries the hashed id, not the plain id; if it is missing the
             // constructor throws.
