@@ -164,9 +164,9 @@ namespace eDocument.Fotoware
             if (obj.HasValues) metaDataArray.Add(obj);
 
 
-            // Null when value is null or empty, and then nothing is added.
-            MetaData metadata = AddMetadataFromAdministator(value);
-            if (metadata != null) metaDataArray.Add(metadata.ToJson());
+            // One keyword entry per comma-separated value; none when value is null or empty.
+            MetaData metadata;
+            metaDataArray.Merge(AddMetadataFromAdministator(value));
 
             Log.Debug("Attachementtpe = " + attachementtype);
             // Only "Illustrasjoner" and "Foto" add a type keyword and title. Any other type string
@@ -201,8 +201,8 @@ namespace eDocument.Fotoware
             JArray metaDataArray = new JArray();
             JArray arr = new JArray();
 
-            MetaData metadata = AddMetadataFromAdministator(value);
-            if (metadata != null) metaDataArray.Add(metadata.ToJson());
+            MetaData metadata;
+            metaDataArray.Merge(AddMetadataFromAdministator(value));
 
             Log.Debug("Attachementtpe = " + attachementtype);
             if (attachementtype == ILLUSTRASJON)
@@ -243,15 +243,15 @@ namespace eDocument.Fotoware
         }
 
         //Emneord fra administrator, kommaseparert
-        private static MetaData AddMetadataFromAdministator(string value)
+        private static JArray AddMetadataFromAdministator(string value)
         {
-            MetaData metadata = null;
+            JArray metadata = new JArray();
             if (!String.IsNullOrEmpty(value))
             {
                 List<string> values = value.Split(',').ToList();
                 foreach (string item in values)
                 {
-                    metadata = new MetaData(FotoFieldName.Emneord, "add", item);
+                    metadata.Add(new MetaData(FotoFieldName.Emneord, "add", item).ToJson());
                 }
             }
             return metadata;
@@ -269,8 +269,8 @@ namespace eDocument.Fotoware
             arr = GetObjekterJasonMetadata(context, "PanelRevneObjekt", "REVNE_Objekttype", FotoFieldName.Emneord, exif);
             if (arr.HasValues) metaDataArray.Merge(arr);
 
-            MetaData metadata = AddMetadataFromAdministator(value);
-            if (metadata != null) metaDataArray.Add(metadata.ToJson());
+            MetaData metadata;
+            metaDataArray.Merge(AddMetadataFromAdministator(value));
 
             Log.Debug("Attachementtpe = " + attachementtype);
             if (attachementtype == ILLUSTRASJON)
@@ -302,8 +302,8 @@ namespace eDocument.Fotoware
             JArray metaDataArray = new JArray();
             JArray arr = new JArray();
 
-            MetaData metadata = AddMetadataFromAdministator(value);
-            if (metadata != null) metaDataArray.Add(metadata.ToJson());
+            MetaData metadata;
+            metaDataArray.Merge(AddMetadataFromAdministator(value));
 
             Log.Debug("Attachementtpe = " + attachementtype);
             if (attachementtype == ILLUSTRASJON)
@@ -349,8 +349,8 @@ namespace eDocument.Fotoware
             JArray metaDataArray = new JArray();
             JArray arr = new JArray();
 
-            MetaData metadata = AddMetadataFromAdministator(value);
-            if (metadata != null) metaDataArray.Add(metadata.ToJson());
+            MetaData metadata;
+            metaDataArray.Merge(AddMetadataFromAdministator(value));
 
             Log.Debug("Attachementtpe = " + attachementtype);
             if (attachementtype == ILLUSTRASJON)
@@ -407,8 +407,8 @@ namespace eDocument.Fotoware
             if (arr.HasValues) metaDataArray.Merge(arr);
 
 
-            MetaData metadata = AddMetadataFromAdministator(value);
-            if (metadata != null) metaDataArray.Add(metadata.ToJson());
+            MetaData metadata;
+            metaDataArray.Merge(AddMetadataFromAdministator(value));
 
             Log.Debug("Attachementtpe = " + attachementtype);
             if (attachementtype == ILLUSTRASJON)
@@ -471,8 +471,8 @@ namespace eDocument.Fotoware
             if (arr.HasValues) metaDataArray.Merge(arr);
 
 
-            MetaData metadata = AddMetadataFromAdministator(value);
-            if (metadata != null) metaDataArray.Add(metadata.ToJson());
+            MetaData metadata;
+            metaDataArray.Merge(AddMetadataFromAdministator(value));
 
             Log.Debug("Attachementtpe = " + attachementtype);
             if (attachementtype == ILLUSTRASJON)
@@ -518,8 +518,8 @@ namespace eDocument.Fotoware
             JArray metaDataArray = new JArray();
             JArray arr = new JArray();
 
-            MetaData metadata = AddMetadataFromAdministator(value);
-            if (metadata != null) metaDataArray.Add(metadata.ToJson());
+            MetaData metadata;
+            metaDataArray.Merge(AddMetadataFromAdministator(value));
 
             Log.Debug("Attachementtpe = " + attachementtype);
             if (attachementtype == ILLUSTRASJON)
@@ -565,8 +565,8 @@ namespace eDocument.Fotoware
             JArray metaDataArray = new JArray();
             JArray arr = new JArray();
 
-            MetaData metadata = AddMetadataFromAdministator(value);
-            if (metadata != null) metaDataArray.Add(metadata.ToJson());
+            MetaData metadata;
+            metaDataArray.Merge(AddMetadataFromAdministator(value));
 
             Log.Debug("Attachementtpe = " + attachementtype);
             if (attachementtype == ILLUSTRASJON)
@@ -612,8 +612,8 @@ namespace eDocument.Fotoware
             JArray metaDataArray = new JArray();
             JArray arr = new JArray();
 
-            MetaData metadata = AddMetadataFromAdministator(value);
-            if (metadata != null) metaDataArray.Add(metadata.ToJson());
+            MetaData metadata;
+            metaDataArray.Merge(AddMetadataFromAdministator(value));
 
             Log.Debug("Attachementtpe = " + attachementtype);
             if (attachementtype == ILLUSTRASJON)
@@ -662,8 +662,8 @@ namespace eDocument.Fotoware
 
 
 
-            MetaData metadata = AddMetadataFromAdministator(value);
-            if (metadata != null) metaDataArray.Add(metadata.ToJson());
+            MetaData metadata;
+            metaDataArray.Merge(AddMetadataFromAdministator(value));
 
             if (attachementtype == ILLUSTRASJON)
             {
@@ -707,8 +707,8 @@ namespace eDocument.Fotoware
             JArray metaDataArray = new JArray();
             JArray arr = new JArray();
 
-            MetaData metadata = AddMetadataFromAdministator(value);
-            if (metadata != null) metaDataArray.Add(metadata.ToJson());
+            MetaData metadata;
+            metaDataArray.Merge(AddMetadataFromAdministator(value));
 
             Log.Debug("Attachementtpe = " + attachementtype);
             if (attachementtype == ILLUSTRASJON)
@@ -756,8 +756,8 @@ namespace eDocument.Fotoware
 
           
 
-            MetaData metadata = AddMetadataFromAdministator(value);
-            if (metadata != null) metaDataArray.Add(metadata.ToJson());
+            MetaData metadata;
+            metaDataArray.Merge(AddMetadataFromAdministator(value));
 
             Log.Debug("Attachementtpe = " + attachementtype);
             if (attachementtype == ILLUSTRASJON)
@@ -803,8 +803,8 @@ namespace eDocument.Fotoware
 
 
 
-            MetaData metadata = AddMetadataFromAdministator(value);
-            if (metadata != null) metaDataArray.Add(metadata.ToJson());
+            MetaData metadata;
+            metaDataArray.Merge(AddMetadataFromAdministator(value));
 
             Log.Debug("Attachementtpe = " + attachementtype);
             if (attachementtype == ILLUSTRASJON)
@@ -848,8 +848,8 @@ namespace eDocument.Fotoware
 
 
 
-            MetaData metadata = AddMetadataFromAdministator(value);
-            if (metadata != null) metaDataArray.Add(metadata.ToJson());
+            MetaData metadata;
+            metaDataArray.Merge(AddMetadataFromAdministator(value));
 
             Log.Debug("Attachementtpe = " + attachementtype);
             if (attachementtype == ILLUSTRASJON)
