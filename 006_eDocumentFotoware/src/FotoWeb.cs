@@ -134,10 +134,12 @@ namespace eDocument.Fotoware
                     {
                         Log.Debug("TaskCanceledException: " + tcex.CancellationToken.IsCancellationRequested +
                                   " Try to increase timeoutminutes in appsettings ");
+                        throw;
                     }
                     catch (Exception ex)
                     {
                         Log.Debug("Exception: " + ex);
+                        throw;
                     }
 
                     Log.Debug("Status: " + result.StatusCode);
