@@ -163,7 +163,7 @@ namespace eDocument.Integration.DifiSignering
             // Confirm and Cancel are blocking calls wrapped in a Task run on this thread, so a
             // fault is stored in task.Exception instead of thrown; it is checked here and rethrown
             // so the caller's per-org catch logs it.
-            var task = new Task(() => portalClient.Confirm(jobStatus.ConfirmationReference));
+            var task = new Task(() => portalClient.Confirm(jobStatus.ConfirmationReference).Wait());
             task.RunSynchronously();
             if (task.Exception != null)
             {
@@ -204,7 +204,7 @@ namespace eDocument.Integration.DifiSignering
             if (!string.IsNullOrEmpty(signJob.CancelReference))
             {
                 var signeringCancelRef = new CancellationReference(new Uri(signJob.CancelReference));
-                var cancelTask = new Task(() => portalClient.Cancel(signeringCancelRef));
+                var cancelTask = new Task(() => portalClient.Cancel(signeringCancelRef).Wait());
                 cancelTask.RunSynchronously();
                 if (cancelTask.Exception != null)
                 {
