@@ -33,8 +33,9 @@ namespace eDocument.Integration.Dsf.Freg {
         }
 
         /// <summary>
-        /// Returns an empty Result when the register reply deserializes to null. Only the first
-        /// entry of each register list is used.
+        /// Returns an empty Result when the register reply deserializes to null, and one with only
+        /// the failed call's reason when the reply holds no name. Only the first entry of each
+        /// register list is used.
         /// </summary>
         public async Task<Result> HentDetaljer(string fødselsnr, bool inkluderEktefelle, IConsumer consumer) {
 
@@ -56,6 +57,11 @@ namespace eDocument.Integration.Dsf.Freg {
             FregObject.Navn navn = fregData.navn?[0];
             FregObject.Postadresse postadressse = fregData.postadresse?[0];
             FregObject.Adressebeskyttelse adressebeskyttelse = fregData.adressebeskyttelse?[0];
+
+            if (navn == null) {
+                result.Message = ResponseMessage;
+                return result;
+            }
 
             result.Fødselsdato = foedsel?.foedselsdato != null ? DateTime.Parse(foedsel.foedselsdato).ToString("dd.MM.yyyy") : "";
             // Takes the five digits after the six-digit date part. For "01019012345" this gives
@@ -244,6 +250,8 @@ namespace eDocument.Integration.Dsf.Freg {
                     Barn barn = new Barn();
                     string fnr = ansvarssubjekt.ansvarssubjekt;
                     FregObject.Root fregBarneData = await GetFregData(fnr, consumer).ConfigureAwait(false);
+                    if (fregBarneData?.navn == null)
+                        continue;
                     FregObject.Navn navn = fregBarneData.navn?[0];
                     FregObject.Foedsel foedsel = fregBarneData.foedsel?[0];
                     FregObject.Bostedsadresse bostedsadresse = fregBarneData.bostedsadresse?[0];
@@ -253,7 +261,7 @@ namespace eDocument.Integration.Dsf.Freg {
                     string status = fregBarneData.status?[0].status;
                     FregObject.Adressebeskyttelse adressebeskyttelseBarn = fregBarneData.adressebeskyttelse?[0];
                     FregObject.Identifikasjonsnummer barnfnr = fregBarneData.identifikasjonsnummer?[0];
-                    string fødselsdato = foedsel.foedselsdato;
+                    string fødselsdato = foedsel?.foedselsdato;
 
                     // A maksAlder of zero or less turns off the age filter. Children with no birth
                     // date are never filtered out by age.
@@ -293,7 +301,7 @@ namespace eDocument.Integration.Dsf.Freg {
                     if (fellesBarnMedEktefelle) {
                         // A child is kept only when the person is married and the child lists the
                         // spouse's number among its family relations.
-                        if (fregData.sivilstand[0] != null && fregData.sivilstand[0].sivilstand == "gift") {
+                        if (fregData.sivilstand?.FirstOrDefault()?.sivilstand == "gift" && fregBarneData.familierelasjon != null) {
                             string ektefelleFødselsnummer = fregData.sivilstand[0].relatertVedSivilstand;
                             var match = fregBarneData.familierelasjon.Where(c => c.relatertPerson == ektefelleFødselsnummer);
                             if (match.Any())
@@ -325,8 +333,8 @@ namespace eDocument.Integration.Dsf.Freg {
             if (bostedsadresse != null) {
                 if (bostedsadresse.vegadresse != null) {
                     string husnummer =
-                        bostedsadresse.vegadresse.adressenummer.husnummer +
-                        bostedsadresse.vegadresse.adressenummer.husbokstav;
+                        bostedsadresse.vegadresse.adressenummer?.husnummer +
+                        bostedsadresse.vegadresse.adressenummer?.husbokstav;
                     // The house number is the number followed by its letter, for example "12" and
                     // "B" giving "12B". With neither, only the street name is used.
                     if (!string.IsNullOrWhiteSpace(husnummer))
@@ -373,8 +381,8 @@ namespace eDocument.Integration.Dsf.Freg {
             }
             else if (oppholdsadresse != null) {
                 string husnummer =
-                    oppholdsadresse.vegadresse.adressenummer.husnummer +
-                    oppholdsadresse.vegadresse.adressenummer.husbokstav;
+                    oppholdsadresse.vegadresse.adressenummer?.husnummer +
+                    oppholdsadresse.vegadresse.adressenummer?.husbokstav;
                 if (!string.IsNullOrWhiteSpace(husnummer))
                     adresse = string.Format("{0} {1}", oppholdsadresse.vegadresse.adressenavn, husnummer);
                 else
@@ -388,12 +396,12 @@ namespace eDocument.Integration.Dsf.Freg {
                     dictionary.Countries();
                     string landkode = postadresseIUtlandet.utenlandskAdresse.landkode;
                     string landsnavn;
-                    // A two-letter code is passed to CountryNames directly. Any other code must be
-                    // present in CountryCodesMapping.
+                    // A two-letter code is passed to CountryNames directly. Any other code is looked
+                    // up in CountryCodesMapping, and an unmapped code is shown as the raw code.
                     if (landkode.Length == 2)
                         landsnavn = CountryNames.GetName(System.Threading.Thread.CurrentThread.CurrentCulture, landkode);
                     else {
-                        landsnavn = CountryNames.GetName(System.Threading.Thread.CurrentThread.CurrentCulture, dictionary.CountryCodesMapping[landkode]);
+                        landsnavn = dictionary.CountryCodesMapping.ContainsKey(landkode) ? CountryNames.GetName(System.Threading.Thread.CurrentThread.CurrentCulture, dictionary.CountryCodesMapping[landkode]) : landkode;
                     }
 
                     // Empty parts are dropped, so the joined address has no doubled ", "
