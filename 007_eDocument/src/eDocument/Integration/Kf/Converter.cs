@@ -34,8 +34,8 @@ namespace eDocument.Integration.Kf
 			_xmlNamespaceManager.AddNamespace("xsi", "http://www.w3.org/2001/XMLSchema-instance");
 			_xmlNamespaceManager.AddNamespace("xsl", "http://www.w3.org/1999/XSL/Transform");
 
-			// Looked up once and dereferenced in CreateField for every ref attribute, so a form
-			// with a ref but no ks:style section throws there.
+			// Looked up once and used in CreateField for every ref attribute; a form with no
+			// ks:style section leaves it null and its fields get no style values.
 			_styleNode = _kfSkjema.SelectSingleNode("/ks:form/ks:style", _xmlNamespaceManager);
 		}
 
@@ -153,7 +153,7 @@ namespace eDocument.Integration.Kf
 
 					// The ref value is quoted with single quotes inside the XPath; a value
 					// containing an apostrophe breaks the expression.
-					var classNode = _styleNode.SelectSingleNode($"class[@name='{refAttribute.Value}']", _xmlNamespaceManager);
+					var classNode = _styleNode?.SelectSingleNode($"class[@name='{refAttribute.Value}']", _xmlNamespaceManager);
 					if (classNode != null)
 					{
 						size = classNode.Select("size");
