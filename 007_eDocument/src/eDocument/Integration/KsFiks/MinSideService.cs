@@ -211,7 +211,7 @@ namespace eDocument.Integration.KsFiks
             }
             SetMaskinportenConfiguration(innsyn);
 
-            var response = await innsyn.DeleteMessage("innsendtskjema");
+            var response = await innsyn.DeleteMessage(instance.IsSubmitted ? "innsendtskjema" : "skjemakladd");
             var responsemessage = await response.Content.ReadAsStringAsync();
             Log.Debug("Delete:" + responsemessage + "InstanceId: " + instance.Id.ToString());
             if (!response.IsSuccessStatusCode)
