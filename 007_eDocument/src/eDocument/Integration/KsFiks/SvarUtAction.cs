@@ -414,7 +414,7 @@ namespace eDocument.Integration.KsFiks
                 
                 X509CertificateParser certParser = new X509CertificateParser();
 
-                using (FileStream fileStream = new FileStream(publicCryptoCertifikate, FileMode.Open))
+                using (FileStream fileStream = new FileStream(publicCryptoCertifikate, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
                     X509Certificate cer = certParser.ReadCertificate(fileStream);
                     return cer;
