@@ -42,9 +42,9 @@ namespace eDocument.Integration.Mail
       public const string ERROR_TOADDRESS_NOTFOUND = "Unable to resolve to-address.";
       public const string ERROR_FROMADDRESS_NOTFOUND = "Unable to resolve from-address.";
 
-      static string graphClientId { get; set; }
-      static string graphClientSecret { get; set; }
-      static string graphTenantId { get; set; }
+      string graphClientId { get; set; }
+      string graphClientSecret { get; set; }
+      string graphTenantId { get; set; }
 
       public MailSendAction()
       {
@@ -524,7 +524,7 @@ namespace eDocument.Integration.Mail
                   body = new TextPart("plain");                  
                }
 
-               body.SetText(Encoding.UTF7, SelectCulture(_bodyReplacedText, culture));
+               body.SetText(Encoding.UTF8, SelectCulture(_bodyReplacedText, culture));
                var multipart = new Multipart("mixed") { body };
                if (_attachments.Count != 0)
                {
@@ -675,7 +675,8 @@ namespace eDocument.Integration.Mail
             var addresses = To.Split(',');
             foreach (var address in addresses)
             {
-               mailMessage.To.Add(new MailboxAddress("", address));
+               if (!string.IsNullOrWhiteSpace(address))
+                  mailMessage.To.Add(new MailboxAddress("", address.Trim()));
             }
          }
          else
@@ -689,7 +690,7 @@ namespace eDocument.Integration.Mail
          var culture = SelectCulture(subjectText, cultureName);
          // A subject is a single header line. LF is removed and CR becomes a space, so "Hei\r\nDu"
          // becomes "Hei Du".
-         culture = culture.Replace("\n", "").Replace("\r", " ");
+         culture = (culture ?? string.Empty).Replace("\n", "").Replace("\r", " ");
          return culture;
       }
 
@@ -727,6 +728,7 @@ namespace eDocument.Integration.Mail
          // Bare ampersands are escaped so the text can be parsed as XML further down, while the
          // five named entities are left as they are. For example, "A & B &amp; C" becomes "A &amp;
          // B &amp; C".
+         var originalText = bodyText;
          bodyText = Regex.Replace(bodyText, "&(?!amp;|lt;|gt;|quot;|apos;)", "&amp;");
 
          string startText;
@@ -782,7 +784,7 @@ namespace eDocument.Integration.Mail
 
             // no need to try to find the correct node if there are no nodes at all
             if (!foundSomething)
-               return bodyText;
+               return originalText;
 
             XmlElement element1 = null;
 
@@ -812,7 +814,7 @@ namespace eDocument.Integration.Mail
          catch (Exception ex)
          {
             Log.Error($"Feil i SelectCulture ({cultureName}): {ex.Message}\n{ex.StackTrace}");
-            return bodyText;
+            return originalText;
          }
 
          return bodyText;
