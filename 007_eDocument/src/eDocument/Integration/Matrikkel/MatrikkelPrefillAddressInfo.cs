@@ -192,7 +192,7 @@ namespace eDocument.Integration.Matrikkel
             // Same pattern as IfValueIsCompleteAddress; changing one without the other lets values
             // through that this parse reads differently. Only street name, house number and letter
             // are copied; groups 4 to 6 are matched but not used.
-            string exp = "([A-Za-z\\s]*)([0-9]*)([A-Z]*)-?([A-Z0-9]*),\\s*([0-9]*)\\s*([A-Za-z]*)";
+            string exp = "([A-Za-zÆØÅæøå\\s]*)([0-9]*)([A-Z]*)-?([A-Z0-9]*),\\s*([0-9]*)\\s*([A-Za-z]*)";
             Regex regEx = new Regex(exp, RegexOptions.IgnoreCase);
             Match M = regEx.Match(value);
             if (M.Success)
@@ -210,7 +210,7 @@ namespace eDocument.Integration.Matrikkel
         private bool IfValueIsCompleteAddress(string value)
         {
             //Check if 'value' is a complete address.
-            string exp = "([A-Za-z\\s]*)([0-9]*)([A-Z]*)-?([A-Z0-9]*),\\s*([0-9]*)\\s*([A-Za-z]*)";
+            string exp = "([A-Za-zÆØÅæøå\\s]*)([0-9]*)([A-Z]*)-?([A-Z0-9]*),\\s*([0-9]*)\\s*([A-Za-z]*)";
             Regex regEx = new Regex(exp, RegexOptions.IgnoreCase);
             Match match = regEx.Match(value);
             if (match.Success)
