@@ -191,7 +191,7 @@ namespace eDocument.Integration.Matrikkel.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("findBygningerForIdent", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Bare)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("findBygningForIdent", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Bare)]
         [return: System.Xml.Serialization.XmlArrayAttribute("FindBygningForIdentResponse", Namespace="http://matrikkel.statkart.no/eksternapi/innsyn/v3/modell/bygning")]
         [return: System.Xml.Serialization.XmlArrayItemAttribute("bygning", IsNullable=false)]
         public Bygg[] findBygningForIdent([System.Xml.Serialization.XmlElementAttribute(Namespace="http://matrikkel.statkart.no/eksternapi/innsyn/v3/modell/bygning")] FindBygningForIdentRequest FindBygningForIdentRequest) {
