@@ -176,10 +176,7 @@ namespace eDocument.Integration.ePhorte
 				// Close dataReader
 				dataReader.Close();
 
-				if (items.Count > 0)
-				{
-					stillinger = (Stilling[])items.ToArray(typeof(Stilling));
-				}
+				stillinger = (Stilling[])items.ToArray(typeof(Stilling));
 			}
 			catch
 			{
