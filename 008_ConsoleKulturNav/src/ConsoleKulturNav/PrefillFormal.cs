@@ -82,6 +82,10 @@ namespace ConsoleKulturNav
                         else  if (string.CompareOrdinal(nObjectId, "49154475-c17c-4511-a750-2e5572606a01") == 0)
                         {
                             var innerJson = PrefillHelper.GetArrayJson(nObjectId, client);
+                            if (innerJson == null)
+                            {
+                                continue;
+                            }
                             foreach (var innerObject in innerJson)
                             {
                                 nObjectId = innerObject["value"].ToString();
