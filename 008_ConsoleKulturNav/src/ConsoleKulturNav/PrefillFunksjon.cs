@@ -38,8 +38,9 @@ namespace ConsoleKulturNav
                         if (string.CompareOrdinal(nObjectId, "7e15a564-a63c-4361-960c-a6aa13dae2d6") == 0)
                         {
                             var innerJson = PrefillHelper.GetArrayJson(nObjectId, client);
-                            // innerJson is not null-checked; a child with no narrower list throws
-                            // here.
+                            // A child with no narrower list adds no options.
+                            if (innerJson == null)
+                                continue;
                             foreach (var innerObject in innerJson)
                             {
                                 nObjectId = innerObject["value"].ToString();
