@@ -33,7 +33,8 @@ namespace ConsoleKulturNav
                         if (string.CompareOrdinal(nObjectId, "e08fd4ed-21ae-45b0-bbaa-784f33494d0c") == 0)
                         {
                             var innerJson = PrefillHelper.GetArrayJson(nObjectId, client);
-                            // innerJson is not null-checked; a missing narrower list throws here.
+                            // A missing narrower list yields no options.
+                            if (innerJson == null) continue;
                             foreach (var innerObject in innerJson)
                             {
                                 nObjectId = innerObject["value"].ToString();
