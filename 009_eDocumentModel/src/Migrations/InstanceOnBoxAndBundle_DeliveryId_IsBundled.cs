@@ -11,6 +11,7 @@ namespace eDocument.Model.Migrations
             DropPrimaryKey("dbo.InstanceOnFormBoxes");
             AddColumn("dbo.InstanceOnBundles", "DeliveryId", c => c.Guid(nullable: false));
             AddColumn("dbo.InstanceOnFormBoxes", "DeliveryId", c => c.Guid(nullable: false));
+            Sql("UPDATE dbo.InstanceOnFormBoxes SET DeliveryId = NEWID()");
             AddColumn("dbo.InstanceOnFormBoxes", "IsBundled", c => c.Boolean(nullable: false));
             AddColumn("dbo.VapourClients", "ConnectedClientInfo", c => c.String());
             AddPrimaryKey("dbo.InstanceOnFormBoxes", "DeliveryId");
