@@ -28,6 +28,7 @@ namespace eDocument.Model.Migrations
         {
             AddColumn("dbo.FlowProcess", "IsIncludedMessage", c => c.Boolean());
             AddColumn("dbo.Message", "MessageBody", c => c.String());
+            Sql("UPDATE dbo.Message SET MessageBody = Body");
             DropColumn("dbo.Message", "Body");
         }
 
