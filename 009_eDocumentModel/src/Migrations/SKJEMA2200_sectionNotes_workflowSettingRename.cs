@@ -11,15 +11,16 @@ namespace eDocument.Model.Migrations
         public override void Up()
         {
             // New columns are added and the old ones dropped rather than renamed. Stored values
-            // are not copied, so every workflow starts at null.
+            // are copied across before the old columns are dropped.
             AddColumn("dbo.FlowProcess", "EnableMessageFeature", c => c.Boolean());
             AddColumn("dbo.FlowProcess", "EnableSectionNotesFeature", c => c.Boolean());
+            Sql("UPDATE dbo.FlowProcess SET EnableMessageFeature = IsIncludedMessage, EnableSectionNotesFeature = IsIncludedSectionNotes");
             DropColumn("dbo.FlowProcess", "IsIncludedMessage");
             DropColumn("dbo.FlowProcess", "IsIncludedSectionNotes");
         }
         
         /// <summary>
-        /// Down likewise brings back the old columns empty and loses the Enable values.
+        /// Down brings back the old columns empty and loses the Enable values.
         /// </summary>
         public override void Down()
         {
