@@ -8,8 +8,8 @@ namespace eDocument.Model.Migrations
         {
             // Removes the explicitly named keys. The cascading keys from
             // processOnSubscription_addForeignKeys stay on the same columns.
-            DropForeignKey("ProcessOnSubscription", "FK_ProcessOnSubscription_Process");
-            DropForeignKey("ProcessOnSubscription", "FK_ProcessOnSubscription_Subscription");
+            Sql("IF OBJECT_ID(N'[dbo].[FK_ProcessOnSubscription_Process]', N'F') IS NOT NULL ALTER TABLE [dbo].[ProcessOnSubscription] DROP CONSTRAINT [FK_ProcessOnSubscription_Process]");
+            Sql("IF OBJECT_ID(N'[dbo].[FK_ProcessOnSubscription_Subscription]', N'F') IS NOT NULL ALTER TABLE [dbo].[ProcessOnSubscription] DROP CONSTRAINT [FK_ProcessOnSubscription_Subscription]");
         }
         
         public override void Down()
