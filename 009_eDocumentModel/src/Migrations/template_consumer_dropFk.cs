@@ -7,7 +7,7 @@ namespace eDocument.Model.Migrations
         public override void Up()
         {
             // The second argument is the constraint name and must match the database exactly.
-            DropForeignKey("eDocumentTemplate", "UploadedByConsumerID");
+            DropForeignKey("eDocumentTemplate", "FK_eDocumentTemplate_Consumer");
         }
         
         public override void Down()
