@@ -91,7 +91,9 @@ namespace eDocument.Vapour.Actions
         {
             _log.Clear();
             var path = await GetPath(context).ConfigureAwait(false);
-            var pathAndFilename = await GetPathAndFilename(context, path).ConfigureAwait(false);
+            var pathAndFilename = item.GetType() == typeof(AttachmentResponseItem)
+                ? null
+                : await GetPathAndFilename(context, path).ConfigureAwait(false);
 
             // Exact type checks, so a subclass of one of these items falls through to the
             // exception.
