@@ -199,9 +199,15 @@ namespace eDocument.Vapour
         /// </summary>
         private async void PingServer()
         {
+            var connection = _hubConnection;
             while (true)
             {
                 await Task.Delay(TimeSpan.FromSeconds(_configurationSettings.PingIntervalSeconds), _cancellationToken).ConfigureAwait(false);
+
+                if (connection != _hubConnection || _connectionStoppedByUs)
+                {
+                    return;
+                }
 
                 if (IsHubConnected())
                 {
@@ -220,7 +226,7 @@ namespace eDocument.Vapour
             Log.Info($"Stopping connection, which will trigger start again.");
             // This stop does not set _connectionStoppedByUs, which is what lets
             // HandleConnectionClosed reconnect.
-            _hubConnection.Stop();
+            connection.Stop();
         }
 
         private bool IsHubConnected()
@@ -339,11 +345,20 @@ namespace eDocument.Vapour
                         break;
                     }
 
+                    if (_connectionStoppedByUs)
+                    {
+                        break;
+                    }
+
                     var delay = new TimeSpan(hours: 0, minutes: _configurationSettings.ReconnectAfterMinutes, seconds: 0);
                     // The assignment inside the interpolation increments the counter, so the first
                     // failure logs as try 2.
                     Log.Error($"Trycount - {retryCount = retryCount + 1}. Failed to connect, trying again in {delay.TotalMinutes} minutes ({DateTime.Now.Add(delay):s}).");
                     await Task.Delay(delay).ConfigureAwait(false);
+                    if (_connectionStoppedByUs)
+                    {
+                        break;
+                    }
                 }
                 catch (Exception ex)
                 {
