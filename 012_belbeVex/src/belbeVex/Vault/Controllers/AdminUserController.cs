@@ -60,7 +60,7 @@ namespace eDocument.Vault.Controllers
             {
                 var resetToken = request.Value<string>("token");
                 password = request.Value<string>("password");
-                var user = db.AdminUsers.Where(u => u.PasswordReset == resetToken).SingleOrDefault();
+                var user = db.AdminUsers.Where(u => u.PasswordReset != null && u.PasswordReset == resetToken).SingleOrDefault();
                 if (user == null)
                     throw new Exception("Unknown resetToken.");
                 if (string.IsNullOrWhiteSpace(password))
