@@ -55,10 +55,14 @@ namespace eDocument.Vault.Controllers
                 // key.
                 var key = db.Keys.Add(new Key() { Id = keyId, CustomerId = customer.Id, CreatedOn = now, Status = "active", ActiveKeyInstanceId = keyInstanceId });
                 var keyInstance = db.KeyInstances.Add(new KeyInstance() { Id = keyInstanceId, KeyId = key.Id, CreatedOn = now, Size = 3072, Status = "active" });
-                // The rows are saved before the key material is created. If CreateKey fails, the
-                // customer and key rows stay in the database.
-                db.SaveChanges();
-                Crypto.CreateKey(key, keyInstance);
+                // The rows are saved before the key material is created, inside a transaction that
+                // is committed only after CreateKey succeeds.
+                using (var tx = db.Database.BeginTransaction())
+                {
+                    db.SaveChanges();
+                    Crypto.CreateKey(key, keyInstance);
+                    tx.Commit();
+                }
                 return Request.CreateResponse(HttpStatusCode.OK, customer.Id);
             }
         }
