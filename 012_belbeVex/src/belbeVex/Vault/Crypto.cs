@@ -22,14 +22,14 @@ namespace eDocument.Vault
             {
                 // KeySize >> 3 turns bits into bytes: 2048 becomes 256.
                 var encryptedSymmetricKey = new byte[rsa.KeySize >> 3];
-                encryptedStream.Read(encryptedSymmetricKey, 0, encryptedSymmetricKey.Length);
+                ReadFully(encryptedStream, encryptedSymmetricKey);
 
                 var symmetricKey = new RSAOAEPKeyExchangeDeformatter(rsa).DecryptKeyExchange(encryptedSymmetricKey);
                 using (var rij = new RijndaelManaged())
                 {
                     // RijndaelManaged defaults to a 128-bit block, so the IV is 16 bytes.
                     var inputIV = new byte[rij.IV.Length];
-                    encryptedStream.Read(inputIV, 0, inputIV.Length);
+                    ReadFully(encryptedStream, inputIV);
 
                     var decryptor = rij.CreateDecryptor(symmetricKey, inputIV);
                     var cryptoStream = new CryptoStream(encryptedStream, decryptor, CryptoStreamMode.Read);
@@ -128,6 +128,19 @@ namespace eDocument.Vault
             {
                 // false exports only the public key.
                 return rsa.ExportCspBlob(false);
+            }
+        }
+        private static void ReadFully(Stream stream, byte[] buffer)
+        {
+            var offset = 0;
+            while (offset < buffer.Length)
+            {
+                var read = stream.Read(buffer, offset, buffer.Length - offset);
+                if (read == 0)
+                {
+                    break;
+                }
+                offset += read;
             }
         }
   }
