@@ -14,6 +14,7 @@ namespace eDocument.Vault.Migrations
             // The unique Email index below requires every existing admin user to end up with a
             // distinct Email.
             AddColumn("dbo.AdminUsers", "Email", c => c.String(nullable: false, maxLength: 400, unicode: false));
+            Sql("UPDATE dbo.AdminUsers SET Email = Username WHERE Username IS NOT NULL");
             // Fails if any existing row has a null Username.
             AlterColumn("dbo.AdminUsers", "Username", c => c.String(nullable: false, maxLength: 200, unicode: false));
             CreateIndex("dbo.AdminUsers", "Username", unique: true);
