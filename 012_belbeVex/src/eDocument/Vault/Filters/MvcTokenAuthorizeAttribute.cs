@@ -29,7 +29,7 @@ namespace eDocument.Vault.Filters
                 string customerId = (string)filterContext.Controller.ControllerContext.RouteData.Values["customerId"];
                 // RawUrl is encoded whole so its own query string stays inside the returnUrl
                 // parameter instead of splitting into separate parameters.
-                string returnUrl = $"{GetFullSiteRoot()}/{HttpUtility.UrlEncode(filterContext.HttpContext.Request.RawUrl)}";
+                string returnUrl = HttpUtility.UrlEncode($"{GetFullSiteRoot(false)}{filterContext.HttpContext.Request.RawUrl}");
                 string logInurl = $"{GetFullSiteRoot()}/{customerId}/LogIn/?returnUrl={returnUrl}";
                 filterContext.Result = new RedirectResult(logInurl);
                 return;
