@@ -136,8 +136,9 @@ namespace eDocument.Core.Fluent
       StreamWriter sw = new StreamWriter(memoryStream);
 
       xsl.Transform(xDoc, xslArgs, sw);
-      // The writer is not flushed before the stream is rewound and loaded, so the result depends
-      // on what StreamWriter has already pushed to the underlying stream.
+      // The writer is flushed before the stream is rewound and loaded, so all buffered output
+      // has reached the underlying stream.
+      sw.Flush();
       sw.BaseStream.Position = 0;
 
       XmlDocument xmlResult = new XmlDocument();
@@ -1150,7 +1151,7 @@ namespace eDocument.Core.Fluent
         // When the condition fails, the child asserter gets NoNode together with Skip = true.
         // Every assert in that branch then turns into a NotExists() check, whatever behaviour the
         // caller asked for.
-        XmlAsserter child = new XmlAsserter(Xml, Model, execute ? behaviour : XPathAsserter.EmptyFieldBehaviour.NoNode, ContextNode, this) { Skip = !execute };
+        XmlAsserter child = new XmlAsserter(Xml, Model, execute ? behaviour : XPathAsserter.EmptyFieldBehaviour.NoNode, ContextNode, this) { Skip = !execute, XslArgs = XslArgs, _namespaceManager = _namespaceManager };
         return child;
       }
 
@@ -1179,7 +1180,7 @@ namespace eDocument.Core.Fluent
         // empty or unreachable input sends the branch into the skip path.
         bool execute = input.IsInSelectedPath(Model) && !input.IsEmpty(Model);
 
-        XmlAsserter child = new XmlAsserter(Xml, Model, execute ? behaviour : XPathAsserter.EmptyFieldBehaviour.NoNode, ContextNode, this) { Skip = !execute };
+        XmlAsserter child = new XmlAsserter(Xml, Model, execute ? behaviour : XPathAsserter.EmptyFieldBehaviour.NoNode, ContextNode, this) { Skip = !execute, XslArgs = XslArgs, _namespaceManager = _namespaceManager };
 
         return child;
       }
@@ -1821,7 +1822,7 @@ namespace eDocument.Core.Fluent
           if (xpath.EndsWith("/"))
             throw new ArgumentException(string.Format("XPath cannot end with / - '{0}'", xpath), "xpath");
 
-          xpath = xpath.Replace("{0}", string.Empty);
+          xpath = xpath.Replace("[{0}]", string.Empty).Replace("{0}", string.Empty);
 
           // With no "/" in the path, position is -1, so start is empty and the whole path becomes
           // the name.
@@ -1875,9 +1876,8 @@ namespace eDocument.Core.Fluent
           if (Skip())
             return _xmlAsserter;
 
-          // Unlike the other lookups, this one passes no namespace manager, so prefixed XPaths
-          // cannot resolve here.
-          XmlNode node = _xmlAsserter.ContextNode != null ? _xmlAsserter.ContextNode.SelectSingleNode(_xpath) : _xmlAsserter.Xml.SelectSingleNode(_xpath);
+          // Prefixed XPaths resolve through the namespace manager, as in the other lookups.
+          XmlNode node = _xmlAsserter.ContextNode != null ? _xmlAsserter.ContextNode.SelectSingleNode(_xpath, _namespaceManager) : _xmlAsserter.Xml.SelectSingleNode(_xpath, _namespaceManager);
 
           if (node != null)
             NUnit.Framework.Assert.Fail(string.Format("{0} --> expected XPath '{1}' to return no node, but node with OuterXml {2} found.", _statement, _xpath, node.OuterXml));
@@ -1893,7 +1893,7 @@ namespace eDocument.Core.Fluent
           if (Skip())
             return _xmlAsserter;
 
-          XmlNode node = _xmlAsserter.ContextNode != null ? _xmlAsserter.ContextNode.SelectSingleNode(_xpath) : _xmlAsserter.Xml.SelectSingleNode(_xpath, _namespaceManager);
+          XmlNode node = _xmlAsserter.ContextNode != null ? _xmlAsserter.ContextNode.SelectSingleNode(_xpath, _namespaceManager) : _xmlAsserter.Xml.SelectSingleNode(_xpath, _namespaceManager);
 
           if (node == null)
             NUnit.Framework.Assert.Fail(string.Format("Expected XPath {0} to return a node, but no node found at given XPath.", _xpath));
