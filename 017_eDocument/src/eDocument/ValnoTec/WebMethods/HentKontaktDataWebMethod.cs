@@ -16,13 +16,14 @@ namespace eDocument.ValnoTec.WebMethods
             {
                 try
                 {
-                    // On exception the stored WebMethodResult is not replaced; only
-                    // IsInvocationSuccess is cleared.
+                    // On exception the stored WebMethodResult and
+                    // IsInvocationSuccess are both cleared.
                     WebMethodResult = EnhetsregisteretService.HentKontaktData(orgNo);
                     IsInvocationSuccess = WebMethodResult.IsSuccess;
                 }
                 catch
                 {
+                    WebMethodResult = null;
                     IsInvocationSuccess = false;
                 }
                 finally
@@ -36,7 +37,7 @@ namespace eDocument.ValnoTec.WebMethods
             {
                 IsInvoked = true;
                 // Repeat number: no service call; success comes from the result already held.
-                IsInvocationSuccess = WebMethodResult.IsSuccess;
+                IsInvocationSuccess = WebMethodResult != null && WebMethodResult.IsSuccess;
             }
         }
     }
