@@ -16,13 +16,14 @@ namespace eDocument.ValnoTec.WebMethods
             {
                 try
                 {
-                    // If the call throws, the previous WebMethodResult remains and
+                    // If the call throws, WebMethodResult is cleared and
                     // IsInvocationSuccess is set to false.
                     WebMethodResult = EnhetsregisteretService.HentOpplysningerTilknyttedeRegister(orgNo);
                     IsInvocationSuccess = WebMethodResult.IsSuccess;
                 }
                 catch
                 {
+                    WebMethodResult = null;
                     IsInvocationSuccess = false;
                 }
                 finally
@@ -38,7 +39,7 @@ namespace eDocument.ValnoTec.WebMethods
                 IsInvoked = true;
                 // Cached branch: no new request, success is re-read from the stored result for
                 // this number.
-                IsInvocationSuccess = WebMethodResult.IsSuccess;
+                IsInvocationSuccess = WebMethodResult != null && WebMethodResult.IsSuccess;
             }
         }
     }
