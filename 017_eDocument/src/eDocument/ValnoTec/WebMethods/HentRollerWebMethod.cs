@@ -16,13 +16,14 @@ namespace eDocument.ValnoTec.WebMethods
             {
                 try
                 {
-                    // On exception WebMethodResult stays as before and IsInvocationSuccess becomes
+                    // On exception WebMethodResult is cleared and IsInvocationSuccess becomes
                     // false.
                     WebMethodResult = EnhetsregisteretService.HentRoller(orgNo);
                     IsInvocationSuccess = WebMethodResult.IsSuccess;
                 }
                 catch
                 {
+                    WebMethodResult = null;
                     IsInvocationSuccess = false;
                 }
                 finally
@@ -37,7 +38,7 @@ namespace eDocument.ValnoTec.WebMethods
                 IsInvoked = true;
                 // Same number as last call: the stored result is reused instead of calling the
                 // service.
-                IsInvocationSuccess = WebMethodResult.IsSuccess;
+                IsInvocationSuccess = WebMethodResult != null && WebMethodResult.IsSuccess;
             }
         }
     }
