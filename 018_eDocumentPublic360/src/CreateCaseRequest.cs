@@ -76,6 +76,9 @@ namespace eDocument.Public360
             if (!string.IsNullOrWhiteSpace(AccessCode))
                 param.Add(new JProperty("AccessCode", AccessCode));
 
+            if (!string.IsNullOrWhiteSpace(ResponsiblePersonEmail))
+                param.Add(new JProperty("ResponsiblePersonEmail", ResponsiblePersonEmail));
+
             // Optional parameters
 
             if (!string.IsNullOrWhiteSpace(Status))
