@@ -142,13 +142,13 @@ namespace eDocument.Public360
 
             // A new client and handler are built on every call, so no connection state is shared
             // between calls.
-            HttpClient client = new HttpClient(handler);
+            using HttpClient client = new HttpClient(handler);
             // Five minutes, to leave room for large uploads.
             client.Timeout = TimeSpan.FromSeconds(300);
 
 
             StringContent requestcontent = new StringContent(request.ToString(), Encoding.UTF8, "application/json");
-            HttpResponseMessage result = await client.PostAsync(url, requestcontent).ConfigureAwait(false);
+            using HttpResponseMessage result = await client.PostAsync(url, requestcontent).ConfigureAwait(false);
             string content = await result.Content.ReadAsStringAsync().ConfigureAwait(false);
 
             if (Log.IsDebugEnabled)
