@@ -440,8 +440,11 @@ namespace eDocument.Designer.Common {
         /// </summary>
         public void RecursiveRearrange(priroRo doc)
         {
+            _rearrangedPaths.Clear();
             RecursiveRearrangePath(doc.RootPath);
         }
+
+        private readonly HashSet<DOM.Path> _rearrangedPaths = new HashSet<DOM.Path>();
 
         /// <summary>
         /// Resets the collection indexes that have effect on nagivation
@@ -452,6 +455,8 @@ namespace eDocument.Designer.Common {
         /// <param name="p"></param>
         private void RecursiveRearrangePath(DOM.Path p)        
         {
+            if (!_rearrangedPaths.Add(p))
+                return;
             // The index comes from the position in the document's path list, which the navigation
             // code uses to decide where to go.
             p.LocationIndex = p.ParentEDocument.PathList.IndexOf(p);
@@ -478,8 +483,8 @@ namespace eDocument.Designer.Common {
                     foreach (PathNavigatorOption option in pnc.Options)
                     {
                         option.ParentField = pnc;
-                        // A cycle of paths linked back to each other through navigator options
-                        // would recurse here without end.
+                        // A path already visited is skipped, so a cycle of paths linked back to
+                        // each other through navigator options ends here.
                         if (option.GoToPath != null)
                             RecursiveRearrangePath(option.GoToPath);
                     }
