@@ -466,7 +466,10 @@ namespace eDocument.Designer.Model
 
                 DialogResult r = MessageBox.Show("Vil du lagre dette dokumentet?", "Lagre åpnet dokument", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 if (r == DialogResult.Yes)
-                    SaveDocument();
+                {
+                    if (!SaveDocument())
+                        return false;
+                }
                 else if (r == DialogResult.Cancel)
                     return false;
             }
@@ -478,6 +481,8 @@ namespace eDocument.Designer.Model
         {
             if (_cutList.Count != 0)
             {
+                if (FocusedObject == null || !(FocusedObject.CoreObject is Section || FocusedObject.CoreObject is eDocument.Controls.Panel))
+                    return;
                 if (FocusedObject != null)
                 {
                     if (FocusedObject.CoreObject is Section)
@@ -513,6 +518,7 @@ namespace eDocument.Designer.Model
                                     minY = panelField.YPos;
                             }
                         }
+                        if (minX == int.MaxValue) { minX = 0; minY = 0; }
 
                         foreach (var cutObject in _cutList)
                         {
@@ -640,6 +646,7 @@ namespace eDocument.Designer.Model
                                         if (panelField.YPos < minY) minY = panelField.YPos;
                                     }
                                 }
+                                if (minX == int.MaxValue) { minX = 0; minY = 0; }
 
                                 foreach (IeDocumentCoreObject o in copiedObjects)
                                 {
@@ -698,7 +705,7 @@ namespace eDocument.Designer.Model
 
         public void CutObjects()
         {
-            var allFields = focusedObjects.All(o => o.CoreObject is Field);
+            var allFields = focusedObjects.Count > 0 && focusedObjects.All(o => o.CoreObject is Field);
             bool allFieldsInSameSection = false;
             if (allFields)
             {
@@ -758,6 +765,7 @@ namespace eDocument.Designer.Model
                     if (!disableScroll || obj is Views.Section)
                     {
                         IeDocumentCoreObject n;
+                        copyok = true;
                         if (obj.CoreObject is eDocument.Controls.Field)
                         {
                             n = ((eDocument.Controls.Field) obj.CoreObject).Clone();
@@ -1102,9 +1110,9 @@ namespace eDocument.Designer.Model
             {
                 DocumentFileName = save.FileName;
 
-                SaveHelper();
+                bool saved = SaveHelper();
                 UpdateMainFormTitle();
-                return true;
+                return saved;
             }
             return false;
         }
@@ -1213,8 +1221,8 @@ namespace eDocument.Designer.Model
 
         public void CloseDesigner()
         {
-            CloseDocument();
-            Instance.MainForm.Close();
+            if (CloseDocument())
+                Instance.MainForm.Close();
         }
 
         public void InsertSectionAtPosition()
@@ -1658,7 +1666,7 @@ namespace eDocument.Designer.Model
             string[] allResourceList = Directory.GetFiles(dirName, docName + "*.resx", SearchOption.TopDirectoryOnly);
             foreach (var s in allResourceList)
             {
-                Regex cultureExpression = new Regex("^" + docName + @"\.(?<culture>[^\.]+)\.resx$", RegexOptions.IgnoreCase);
+                Regex cultureExpression = new Regex("^" + Regex.Escape(docName) + @"\.(?<culture>[^\.]+)\.resx$", RegexOptions.IgnoreCase);
 
                 string fileName = Path.GetFileName(s);
                 IEnumerator matchEnumerator = cultureExpression.Matches(fileName).GetEnumerator();
@@ -1745,7 +1753,7 @@ namespace eDocument.Designer.Model
                 string[] allResourceList = Directory.GetFiles(dirName, docName + "*.resx", SearchOption.TopDirectoryOnly);
                 foreach (var s in allResourceList)
                 {
-                    Regex cultureExpression = new Regex("^" + docName + @"\.(?<culture>[^\.]+)\.resx$", RegexOptions.IgnoreCase);
+                    Regex cultureExpression = new Regex("^" + Regex.Escape(docName) + @"\.(?<culture>[^\.]+)\.resx$", RegexOptions.IgnoreCase);
 
                     string fileName = Path.GetFileName(s);
                     IEnumerator matchEnumerator = cultureExpression.Matches(fileName).GetEnumerator();
