@@ -154,8 +154,8 @@ namespace eDocument.Designer.Util
 		private void MyValidationEventHandler(object sender, System.Xml.Schema.ValidationEventArgs args)
 		{
 			i++;
-			XmlSchemaElement xse = (XmlSchemaElement) args.Exception.SourceSchemaObject;
-			string feil= "Compile " + args.Severity.ToString() + " " + i.ToString() + ": Feil i element [" + xse.Name + "]";
+			XmlSchemaElement xse = args.Exception.SourceSchemaObject as XmlSchemaElement;
+			string feil= "Compile " + args.Severity.ToString() + " " + i.ToString() + ": Feil i element [" + (xse != null ? xse.Name : string.Empty) + "]";
 
 			// Recognised framework message texts get a Norwegian description, and any other
 			// message is appended unchanged.
