@@ -74,6 +74,8 @@ namespace eDocument.Designer.Views
                 return;
 
             var n = e.Data.GetData(typeof (DesignerNode)) as DesignerNode;
+            if (n == null)
+                return;
             
             if (n.CoreType == typeof (eDocument.DOM.Section)
                 || n.CoreType == typeof(SectionGroup)
