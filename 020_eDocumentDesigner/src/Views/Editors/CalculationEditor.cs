@@ -504,6 +504,14 @@ namespace eDocument.Designer.Views.Editors
             }
         }
 
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            // Any close other than OK hands back the snapshot, including the window close box.
+            if (this.DialogResult != DialogResult.OK)
+                this.Collection = this.coreObjectsTmp;
+            base.OnFormClosing(e);
+        }
+
         private void btnCancel_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.Cancel;
