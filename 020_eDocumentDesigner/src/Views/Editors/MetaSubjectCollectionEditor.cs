@@ -282,9 +282,10 @@ namespace eDocument.Designer.Views.Editors
 					}
 					catch ( Exception exp )
 					{
-						// A failed refresh stops the load even when an older cached file exists.
+						// A failed refresh falls back to an older cached file when one exists.
 						// Only the cause's message is carried over.
-						throw new Exception("Can not copy xml file ("+FormManager.Instance.Configuration.LosSubjectXmlUrl.ToString()+" - "+filename+"). " + exp.Message );
+						if (!File.Exists(filename))
+							throw new Exception("Can not copy xml file ("+FormManager.Instance.Configuration.LosSubjectXmlUrl.ToString()+" - "+filename+"). " + exp.Message );
 					}
 				}
 
@@ -369,6 +370,13 @@ namespace eDocument.Designer.Views.Editors
 			this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.losSubject.LosSubjectItems = this.losSubjectTmp;
 			this.Close();
+		}
+
+		protected override void OnClosing(CancelEventArgs e)
+		{
+			base.OnClosing(e);
+			if (!e.Cancel && this.DialogResult != System.Windows.Forms.DialogResult.OK)
+				this.losSubject.LosSubjectItems = this.losSubjectTmp;
 		}
 	}
 }
