@@ -344,6 +344,14 @@ namespace eDocument.Designer.Views.Editors
 			this.readMoreControl.ReadMoreItems = this.collectionTmp;
 			this.Close();
 		}
+
+		protected override void OnClosing(CancelEventArgs e)
+		{
+			// Any close other than OK puts back the snapshot taken on open.
+			if(!e.Cancel && DialogResult != DialogResult.OK)
+				this.readMoreControl.ReadMoreItems = this.collectionTmp;
+			base.OnClosing(e);
+		}
 	}
 
 	public class ReadMoreControlUITypeEditor : System.Drawing.Design.UITypeEditor
