@@ -93,7 +93,7 @@ namespace eDocument.Designer.Views
             // Name.
             if (String.IsNullOrEmpty(Title))
             {
-                corePath.Caption = corePath.Name = "Sti";
+                if (corePath != null) corePath.Caption = corePath.Name = "Sti";
                 Title = "Sti";
             }
 
@@ -143,14 +143,14 @@ namespace eDocument.Designer.Views
             {
                 isNew = true;
                 coreSection = new DOM.SectionGroup();
+                CoreSectionContainer.AddSection(coreSection);
                 // A new group's parent is the document's root path, not this tab's path.
                 coreSection.Parent = FormManager.Instance.CoreDocument.RootPath;
-                CorePath.Sections.Add(coreSection);
             }
             var shellControl = new SectionGroup(coreSection, this);
-            // Count - 1 is read after the group has been added, so it is the index of the last
-            // section.
-            shellControl.Top = (shellControl.Height + SECTION_GAP) * (CorePath.Sections.Count - 1) + SECTION_GAP + AutoScrollPosition.Y;
+            // The index is read after the group has been added, so it is the group's slot among
+            // the container's sections.
+            shellControl.Top = (shellControl.Height + SECTION_GAP) * CoreSectionContainer.Sections.ToList().IndexOf(coreSection) + SECTION_GAP + AutoScrollPosition.Y;
             shellControl.Left = _parentDocument.Width / 2 - shellControl.Width / 2;
 
             Controls.Add(shellControl);
