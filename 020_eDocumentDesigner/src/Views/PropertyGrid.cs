@@ -137,7 +137,7 @@ namespace eDocument.Designer.Views
                         layers.OrderBy(l => l.Name))
                 {
                     propertyLayer.Items.Add(layer.Name);
-                    if (!String.IsNullOrEmpty(previouslySelected) && (string)layer == previouslySelected) propertyLayer.SelectedItem = layer;
+                    if (!String.IsNullOrEmpty(previouslySelected) && (string)layer == previouslySelected) propertyLayer.SelectedItem = layer.Name;
                 }
 
                 if (propertyLayer.SelectedIndex == -1)
