@@ -308,12 +308,13 @@ namespace eDocument.Designer.Views
 
 		private void treeControl_MouseDown(object sender, MouseEventArgs e)
 		{
-			// A drag starts on every mouse down. The payload is the tree's currently selected
-			// node.
+			// A drag starts on every mouse down while a node is selected. The payload is the
+			// tree's currently selected node.
 			TreeControl node = (TreeControl)sender;
 			// Copy is used so the toolbox node stays in the tree and the form receives its own
 			// copy of the item.
-			this.DoDragDrop(node.SelectedNode, DragDropEffects.Copy);
+			if (node.SelectedNode != null)
+				this.DoDragDrop(node.SelectedNode, DragDropEffects.Copy);
 		}
 
 	}
