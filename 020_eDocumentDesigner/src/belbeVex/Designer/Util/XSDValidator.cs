@@ -154,11 +154,11 @@ namespace eDocument.Designer.Util
 		private void MyValidationEventHandler(object sender, ValidationEventArgs args)
 		{
 			i++;
-			// The cast assumes every compile event comes from an element.
+			// Compile events may come from an element, another schema object or none at all.
 			XmlSchemaElement element =
-				(XmlSchemaElement)args.Exception.SourceSchemaObject;
+				args.Exception == null ? null : args.Exception.SourceSchemaObject as XmlSchemaElement;
 
-			string str = "Compile " + args.Severity.ToString() + " " + i + ": Feil i element [" + element.Name + "]";
+			string str = "Compile " + args.Severity.ToString() + " " + i + ": Feil i element [" + (element != null ? element.Name : string.Empty) + "]";
 
 			//formelt felt navn
 			if (args.Message.IndexOf("hexadecimal value") > 0) str += "\r\n\tBeskrivelse: Du har brukt ulovlige tegn i navnet til et element.";
