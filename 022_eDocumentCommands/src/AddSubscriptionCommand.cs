@@ -20,10 +20,10 @@ namespace eDocument.Commands
         public SwitchParameter Force { get; set; }
 
         [Parameter(HelpMessage = "Optional start-date for the subscription.")]
-        protected DateTime? Start { get; set; }
+        public DateTime? Start { get; set; }
 
         [Parameter(HelpMessage = "Optional end-date for the subscription.")]
-        protected DateTime? End { get; set; }
+        public DateTime? End { get; set; }
 
         protected override void BeginProcessing()
         {
