@@ -56,15 +56,17 @@ namespace eDocument.Commands
             if(fileInfo.Extension == ".form")
             {
                 Type = FormType.Dsl;
-                Dsl = fileInfo.OpenText().ReadToEnd();
+                using (StreamReader reader = fileInfo.OpenText()) Dsl = reader.ReadToEnd();
                 if(string.IsNullOrEmpty(Dsl)) ThrowTerminatingError("File is empty: {0}", Path);
             }
             else
             {
                 Type = FormType.Binary;
-                FileStream stream = fileInfo.OpenRead();
-                Binary = new byte[stream.Length];
-                stream.Read(Binary, 0, (int)stream.Length);
+                using (FileStream stream = fileInfo.OpenRead())
+                {
+                    Binary = new byte[stream.Length];
+                    stream.Read(Binary, 0, (int)stream.Length);
+                }
             }
 
             // For example, "invoice.form" gives FileName "invoice".
