@@ -16,6 +16,19 @@ namespace eDocument.Commands
         {
             EnsureXmlConfig();
 
+            if (All)
+            {
+                while (Servers.FirstChild != null)
+                {
+                    var removed = new ManageServerCommand.Server(Servers.FirstChild);
+                    Servers.RemoveChild(removed.Node);
+                    WriteObject(removed);
+                }
+                CurrentServer = null;
+                Save();
+                return;
+            }
+
             ManageServerCommand.Server server = GetServer(Alias);
             if (server == null)
             {
