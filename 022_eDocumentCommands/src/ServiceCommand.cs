@@ -19,7 +19,7 @@ namespace eDocument.Commands
         protected CommandService.CommandService Service { get; private set; }
 
         [Parameter(HelpMessage = "The server to send the request to."), Alias("s")]
-        protected ManageServerCommand.Server Server { get; set; }
+        public ManageServerCommand.Server Server { get; set; }
 
         protected ServiceCommand()
         {
