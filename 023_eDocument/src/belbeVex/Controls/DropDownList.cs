@@ -159,9 +159,15 @@ namespace eDocument.Controls
 
         public override void AppendJsonData(ICoreModel model, IFieldIdentificator container, JsonWriter writer, Options options1 )
         {
-            // This takes the first selected option without checks; an empty or null selection
-            // throws here.
-            IFieldOption selectedOption = GetSelectedOptions(model, container)[0];
+            // This takes the first selected option; an empty or null selection writes JSON null,
+            // as RadioButtonList does.
+            IFieldOption[] selectedOptions = GetSelectedOptions(model, container);
+            if (selectedOptions == null || selectedOptions.Length == 0)
+            {
+                writer.WriteNull();
+                return;
+            }
+            IFieldOption selectedOption = selectedOptions[0];
             writer.WriteValue(selectedOption.Name);
         }
 
