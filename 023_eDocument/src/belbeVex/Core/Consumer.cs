@@ -58,7 +58,7 @@ namespace eDocument.Core
         /// <summary>
         /// Avialable cultures sepreated by ;
         /// </summary>
-        public string AvailableCultures { get; }
+        public string AvailableCultures { get; set; }
 
       public string JsonProperties { get; set; }
     }
