@@ -56,6 +56,8 @@ namespace eDocument.Core.PropertyLayer
 
         private void EnsureLayerDictionary()
         {
+            // Legacy values are moved in first, so a later Upgrade cannot replace what is added.
+            Upgrade();
             if (_layerValues2 == null)
                 _layerValues2 = new Dictionary<string, PropertyLayer>(StringComparer.OrdinalIgnoreCase);
         }
