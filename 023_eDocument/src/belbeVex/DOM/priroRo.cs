@@ -677,7 +677,7 @@ namespace eDocument.DOM
 
 					if (onlyInput && field is IInput)
 						fields.Add(field);
-					else
+					else if (!onlyInput)
 						fields.Add(field);
 
 					// The fields of a panel follow the panel itself, and nested panels are
@@ -697,7 +697,7 @@ namespace eDocument.DOM
 			{
 				if (onlyInput && field is IInput)
 					fields.Add(field);
-				else
+				else if (!onlyInput)
 					fields.Add(field);
 
 				if (field is Panel)
@@ -1283,7 +1283,7 @@ namespace eDocument.DOM
         /// </summary>
         public IList<IResource> Resources
         {
-            get { return _resources; }
+            get { return _resources ?? (_resources = new List<IResource>()); }
         }
 
         public IPropertyLayerStorage GetPropertyLayerStorage()
@@ -2628,11 +2628,16 @@ namespace eDocument.DOM
             if (!string.IsNullOrEmpty(paymentFixedAmount))
             {
                 // The amount is parsed with nb-NO rules, where ',' is the decimal separator, so
-                // "250,50" gives 250.5. A missing or unparsable value gives 0, never null.
+                // "250,50" gives 250.5. Values those rules reject are retried with invariant rules.
+                // A missing or unparsable value gives 0, never null.
                 var culture = new CultureInfo("nb-NO");
                 if (double.TryParse(paymentFixedAmount, NumberStyles.Any, culture, out var paymentFixedAmountDouble))
                 {
                     builder.Document.PaymentFixedAmount = paymentFixedAmountDouble;
+                }
+                else if (double.TryParse(paymentFixedAmount, NumberStyles.Any, CultureInfo.InvariantCulture, out var paymentFixedAmountInvariant))
+                {
+                    builder.Document.PaymentFixedAmount = paymentFixedAmountInvariant;
                 }
                 else
                 {
@@ -3635,7 +3640,7 @@ namespace eDocument.DOM
 						if (fieldRelation != null)
 						{
 							if (!json.ContainsKey("fieldRelations")) json.Add("fieldRelations", fieldRelationArr);
-							fieldRelationArr.Add(fieldRelation.JsonSerialize(context));
+							((JArray)json["fieldRelations"]).Add(fieldRelation.JsonSerialize(context));
 						}
 					}
 				}
@@ -3650,7 +3655,7 @@ namespace eDocument.DOM
 						if (valueTransfer != null)
 						{
 							if (!json.ContainsKey("validations")) json.Add("validations", validatorArr);
-							validatorArr.Add(valueTransfer.JsonSerialize(context));
+							((JArray)json["validations"]).Add(valueTransfer.JsonSerialize(context));
 						}
 					}
 				}
@@ -3659,6 +3664,7 @@ namespace eDocument.DOM
 				{
 					JArray validatorArr = new JArray(); //validFlow
 					if (!json.ContainsKey("valueTransfers")) json.Add("valueTransfers", validatorArr);
+					else validatorArr = (JArray)json["valueTransfers"];
 					foreach (var transf in ValueTransfers)
 					{
 						var valueTransfer = transf as ValueTransferer;
@@ -3670,6 +3676,7 @@ namespace eDocument.DOM
 				{
 					JArray validatorArr = new JArray(); //validFlow
 					if (!json.ContainsKey("prefills")) json.Add("prefills", validatorArr);
+					else validatorArr = (JArray)json["prefills"];
 					foreach (var transf in Prefills)
 					{
                         var prefillItem = transf as Field;
