@@ -154,6 +154,7 @@ namespace eDocument.Controls.Calculation
             Calculation calc = (Calculation)to;
             calc.DelayCalculation = DelayCalculation;
             calc.Precision = Precision;
+            calc.Absolute = Absolute;
             // Number units are copied as null placeholders because they point at fields of the
             // source form; every other unit instance is shared with the clone.
             calc.CalculationUnits = new ArrayList(CalculationUnits.Count);
@@ -381,8 +382,8 @@ namespace eDocument.Controls.Calculation
         }
         /// <summary>
         /// This walks up the chain of calculations whose outputs feed this one and collects their
-        /// Number units. It throws when a field is both input and output of the same calculation;
-        /// longer cycles through several calculations are not detected.
+        /// Number units. It throws when a field is both input and output of the same calculation,
+        /// directly or through a cycle of several calculations.
         /// </summary>
         private static void GetDependentCalculationUnitNumbers(Calculation currentCalculation, List<Number> numbers)
         {
@@ -399,7 +400,7 @@ namespace eDocument.Controls.Calculation
 
                 foreach (var calculation in calculationsThisFieldIsOutputFieldIn)
                 {
-                    if (calculation == currentCalculation)
+                    if (FeedsInto(calculation, currentCalculation, new HashSet<Calculation>()))
                     {
                         var nameable = number.SourceField as INameable;
                         var calculationName = nameable != null ? nameable.Name : string.Empty;
@@ -417,6 +418,21 @@ namespace eDocument.Controls.Calculation
                     }
                 }
             }
+        }
+
+        private static bool FeedsInto(Calculation source, Calculation target, HashSet<Calculation> visited)
+        {
+            if (source == target) return true;
+            if (!visited.Add(source)) return false;
+            foreach (CalculationUnit unit in source.CalculationUnits)
+            {
+                var number = unit as Number;
+                var calculations = number?.SourceField?.GetCalculationsThisFieldIsOutputFieldIn(false);
+                if (calculations == null) continue;
+                foreach (var calculation in calculations)
+                    if (FeedsInto(calculation, target, visited)) return true;
+            }
+            return false;
         }
 
         internal bool IsInputField(Field field)
@@ -489,6 +505,8 @@ namespace eDocument.Controls.Calculation
             }
 
 	        double expression = GetEvaluatedExpression(request.Model, request.ContainerIdentificator);
+            if (Absolute)
+                expression = Math.Abs(expression);
             // The server rounds half away from zero to Precision decimals before comparing, while
             // the client value is parsed from the output field's text.
             double serverResult = Math.Round(expression, Precision, MidpointRounding.AwayFromZero);
@@ -723,6 +741,7 @@ namespace eDocument.Controls.Calculation
                 }
             }
             Precision = Convert.ToInt32(json.GetValue("precision"));
+            Absolute = json["absolute"]?.Value<bool>() ?? false;
             string expressionInput = json.GetValue("expressionInput")?.ToString();
             if (string.IsNullOrEmpty(expressionInput)) context.AddError("Kalkulasjon '" + caption + "' mangler obligatorisk inputfelt.");
             if (expressionInput != null)
