@@ -253,7 +253,7 @@ namespace eDocument.Controls
                 {
                     if(value != null)
                     {
-                        int index_of_condition_in_value = v.IndexOf(c);                       
+                        int index_of_condition_in_value = v.IndexOf(c ?? string.Empty);                       
                         if (index_of_condition_in_value != -1)
                             return true;
                         return false;
