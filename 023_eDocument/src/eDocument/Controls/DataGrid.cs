@@ -731,7 +731,7 @@ namespace eDocument.Controls {
 					// Empty rows are never written, and when HideUnmodifiedRows is set, rows that
 					// are not modified are skipped too.
 					if (!row.IsEmpty(request.Model)) {
-						if (!this.HideUnmodifiedRows || row.IsModified(request.Model, request.ContainerIdentificator)) {
+						if (!this.HideUnmodifiedRows || row.IsModified(request.Model, oldIdentificator)) {
 
 							row.Name = this.RowTemplate.Name;
 							request.ContainerIdentificator = new FieldIdentificator(row.RowInstanceID);
