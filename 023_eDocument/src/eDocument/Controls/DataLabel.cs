@@ -253,10 +253,12 @@ namespace eDocument.Controls
             // and PdfKey still apply on the copy.
             toTyped.name = this.name;
             toTyped.pdfKey = this.pdfKey;
+            toTyped._hideOnSummaryPage = this._hideOnSummaryPage;
+            toTyped._inputTextAlignment = this._inputTextAlignment;
 
-            if (this.SummaryPageCaption != null)
+            if (this.SummaryPageCaptionRaw != null)
             {
-                toTyped.SummaryPageCaption = this.SummaryPageCaption;
+                toTyped.SummaryPageCaptionRaw = this.SummaryPageCaptionRaw;
             }
 
         }
