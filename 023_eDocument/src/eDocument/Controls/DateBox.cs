@@ -331,6 +331,8 @@ namespace eDocument.Controls
 		var dateBox = (DateBox)to;
 		dateBox.minDate = this.minDate;
 		dateBox.maxDate = this.maxDate;
+		dateBox.minRelativeDate = this.minRelativeDate;
+		dateBox.maxRelativeDate = this.maxRelativeDate;
 		dateBox.validDateRange = this.validDateRange;
 		dateBox.dateFormat = this.dateFormat;
 		dateBox.messageIncorrectDateRange = this.messageIncorrectDateRange;
@@ -371,10 +373,9 @@ namespace eDocument.Controls
 				DateTime value;
 
 				bool canParseDate;
-				// Time-only fields are parsed with the invariant culture and all other formats
-				// with the current culture.
+				// Time-only fields and all other formats are parsed with the current culture.
 				if (this.DateFormat == "t")
-					canParseDate = DateTime.TryParseExact(valueString, this.DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out value);
+					canParseDate = DateTime.TryParseExact(valueString, this.DateFormat, CultureInfo.CurrentCulture, DateTimeStyles.None, out value);
 				else
 					canParseDate = DateTime.TryParseExact(valueString, this.DateFormat, CultureInfo.CurrentCulture, DateTimeStyles.None, out value);
 
