@@ -295,6 +295,9 @@ namespace eDocument.Controls.Enhetsregisteret
         private Field[] SetValues(ICoreModel model, IFieldIdentificator container, ExecutableState state)
         {
             ArrayList excludeFields = new ArrayList();
+            // The output state is emptied once, so after the loop it holds one entry for each
+            // non-grid field that has a Parent.
+            state.Output.Clear();
             foreach (EnhetsregisteretOutputField enhetsregisteretOutputField in this.outputFields)
             {
                 if (enhetsregisteretOutputField is EnhetsregisteretDatagridOutputField)
@@ -308,11 +311,6 @@ namespace eDocument.Controls.Enhetsregisteret
                     IWebMethod webMethod = (IWebMethod)this.WebMethods[webMethodType];
 
                     bool enable = this.SetFieldValue(enhetsregisteretOutputField, webMethod, model, container);
-
-                    // The output state is emptied on every pass through this loop, so after the
-                    // loop it holds only the entry added for the last non-grid field that has a
-                    // Parent.
-                    state.Output.Clear();
 
                     var wasEnabled = false;
                     var disableable = enhetsregisteretOutputField.Field as IDisableable;
@@ -328,7 +326,7 @@ namespace eDocument.Controls.Enhetsregisteret
                     if (enhetsregisteretOutputField.Field.Parent == null) continue;
                     var containers = enhetsregisteretOutputField.Field.GetRealContainer(model, container);
                     var firstRepeatable = containers?.FirstOrDefault();
-                    state.Output.Add(enhetsregisteretOutputField.Field.GetFieldIdentificator(firstRepeatable).Id, new ExecutableState.OutputInfo { IsLocked = !wasEnabled });
+                    state.Output[enhetsregisteretOutputField.Field.GetFieldIdentificator(firstRepeatable).Id] = new ExecutableState.OutputInfo { IsLocked = !wasEnabled };
 
                     if (enable)
                         excludeFields.Add(enhetsregisteretOutputField.Field);
@@ -633,7 +631,7 @@ namespace eDocument.Controls.Enhetsregisteret
                 {
                     foreach (var item in OutputFields)
                     {
-                        if (item == null) continue;
+                        if (item == null || item.Field == null) continue;
                         var output = new JObject();
                         etOutputs.Add(output);
                         output["id"] = item.Field.Id;
