@@ -938,9 +938,13 @@ namespace eDocument.Controls
                 throw new ArgumentNullException("model");
             }
 
-            // Without a row, the lock is keyed under the panel's own id.
+            // Without a row, the lock is keyed under the panel's first row, where IsLocked reads it.
             if (parentPanel != null && containerIdentificator == null)
-                containerIdentificator = new FieldIdentificator(parentPanel.Id);
+            {
+                var ids = parentPanel.GetRowInstances(model, null, true);
+                if (ids != null && ids.Length != 0 && ids[0] != null)
+                    containerIdentificator = new FieldIdentificator(ids[0].Id);
+            }
 
             IFieldIdentificator identifier = GetFieldIdentificator(containerIdentificator);
 
