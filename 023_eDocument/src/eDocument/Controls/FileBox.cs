@@ -217,6 +217,13 @@ namespace eDocument.Controls
       field.AcceptedExtension = AcceptedExtension;
       field.MessageIllegalExtension = MessageIllegalExtension;
       field.MessageFileNotFound = MessageFileNotFound;
+      field.MessageNoExtension = MessageNoExtension;
+      field.MessageTooManyChars = MessageTooManyChars;
+      field.MessageMaxFileSizeReached = MessageMaxFileSizeReached;
+      field.MaxFileSizeMb = MaxFileSizeMb;
+      field.MaxCharsFilename = MaxCharsFilename;
+      field.AcceptedMimeTypes = AcceptedMimeTypes;
+      field.Width = Width;
       field.Enabled = Enabled;
     }
 
@@ -662,12 +669,13 @@ namespace eDocument.Controls
       // With a list configured, a name without an extension is rejected.
       if (string.IsNullOrEmpty(ext)) return false;
 
-      // Entries are split on ';' without trimming. Each is compared, ignoring case, against the
-      // extension without its dot, so "pdf" matches "report.PDF".
+      // Entries are split on ';' without trimming whitespace, and a leading dot is ignored. Each is
+      // compared, ignoring case, against the extension without its dot, so "pdf" or ".pdf" matches
+      // "report.PDF".
       var acceptedExtensions = AcceptedExtension.Split(';');
       foreach (var acceptedExtension in acceptedExtensions)
       {
-        if (String.Compare(acceptedExtension, ext, StringComparison.OrdinalIgnoreCase) == 0)
+        if (String.Compare(acceptedExtension.TrimStart('.'), ext, StringComparison.OrdinalIgnoreCase) == 0)
           return true;
       }
 
