@@ -100,7 +100,7 @@ namespace eDocument.Controls
             // TryParse then fails and Size keeps its current value. Example: "large" becomes
             // "Large".
             var firstCharToUpper = FirstCharToUpper(jObject.GetValue("size")?.Value<string>());
-            if (Enum.TryParse(firstCharToUpper, out FontUnit fontSize))
+            if (Enum.TryParse(firstCharToUpper, true, out FontUnit fontSize))
                 this.Size = fontSize;
         }
 
