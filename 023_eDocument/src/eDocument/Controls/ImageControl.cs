@@ -162,12 +162,14 @@ namespace eDocument.Controls
         }
 
         /// <summary>
-        /// Does not call base.CopyTo, and Description and Base64 are not copied, so a Clone lacks
-        /// those values.
+        /// Copies the base field properties and all image properties to the target control.
         /// </summary>
         public override void CopyTo(Field to)
         {
+            base.CopyTo(to);
             ImageControl otherControl = (ImageControl)to;
+            otherControl.Description = this.Description;
+            otherControl.Base64 = this.Base64;
             otherControl.imageUrl = this.imageUrl;
             otherControl.owner = this.owner;
             otherControl.copyright = this.copyright;
