@@ -27,13 +27,13 @@ namespace eDocument.Controls
         }
 
         /// <summary>
-        /// In Viewer mode the stored Json text is sent as it stands. It must parse as a JSON
-        /// object, otherwise JObject.Parse throws.
+        /// In Viewer mode the stored Json text is sent as it stands; a field without Json text is
+        /// left out. The text must parse as a JSON object, otherwise JObject.Parse throws.
         /// </summary>
         public override JObject JsonSerialize(JsonSerializeContext context)
         {
             if (context.SerializationMode.GetValueOrDefault() == JsonSerializeContext.Mode.Viewer)
-                return JObject.Parse(Json);
+                return string.IsNullOrEmpty(Json) ? null : JObject.Parse(Json);
 
             return base.JsonSerialize(context);
         }
