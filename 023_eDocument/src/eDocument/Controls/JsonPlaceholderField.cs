@@ -45,7 +45,9 @@ namespace eDocument.Controls
 
         public override Field Clone()
         {
-            return new JsonPlaceholderField();
+            var clone = new JsonPlaceholderField();
+            clone._json = _json;
+            return clone;
         }
 
         internal override void JsonDeserialize(JObject json, JsonDeserializeContext context)
