@@ -787,8 +787,8 @@ namespace eDocument.Controls
                     PanelRowInstance firstRowInstance = rows.First();
 
                     firstRowInstance.Name = PanelRowName;
-                    // The request keeps the first row's identificator after this branch returns;
-                    // only the repeating branch below restores the caller's one.
+                    // The caller's identificator is kept and restored once the row is exported.
+                    IFieldIdentificator outerContainerIdentificator = request.ContainerIdentificator;
                     request.ContainerIdentificator =
                         new FieldIdentificator(firstRowInstance.RowInstanceID);
 
@@ -807,6 +807,8 @@ namespace eDocument.Controls
                         XmlNode xmlNode = xmlElement.FirstChild;
                         node.AppendChild(xmlNode);
                     }
+
+                    request.ContainerIdentificator = outerContainerIdentificator;
                 }
 
                 // Continue to the next sibling.
@@ -1150,13 +1152,14 @@ namespace eDocument.Controls
                         MaxRequiredFields != null ||
                         ExactRequiredFields != null)
                     {
-                        // Fields with data are counted under the panel's container identificator,
-                        // not for each row; e.g. with MinRequiredFields 2 and only one non-empty
-                        // input field, validation fails.
+                        // Each input field with data in any of the panel's rows counts once; e.g.
+                        // with MinRequiredFields 2 and only one non-empty input field, validation
+                        // fails.
+                        var rows = GetRows(request.Model, request.ContainerIdentificator) ?? Enumerable.Empty<IFieldIdentificator>();
                         foreach (var field in Fields)
                         {
                             if (field is InputField)
-                                if (!((InputField)field).IsEmpty(request.Model, request.ContainerIdentificator))
+                                if (rows.Any(row => !((InputField)field).IsEmpty(request.Model, row)))
                                     fieldsWithDataCount++;
                         }
                         // Min is checked before max and exact, so only the first failing rule sets
