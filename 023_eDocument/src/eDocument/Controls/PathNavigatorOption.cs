@@ -108,6 +108,8 @@ namespace eDocument.Controls
 
             element.Name = Name;
             XmlSchemaComplexType ct = new XmlSchemaComplexType();
+            // Mixed, because an unselected option carries "false" as text content.
+            ct.IsMixed = true;
             element.SchemaType = ct;
 
             // The schema lists every section, visible or not, because visibility is known only per
