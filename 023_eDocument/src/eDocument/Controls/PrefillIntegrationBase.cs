@@ -135,12 +135,10 @@ namespace eDocument.Controls
                 PrefillIntegrationOutputField<TOutputEnum> prefillOutput = 
                     new PrefillIntegrationOutputField<TOutputEnum>();
 
-                // Mode and type names are parsed ignoring case. An empty value is reported as an
-                // error and leaves that property at its default.
-                if (string.IsNullOrWhiteSpace(output.Value<string>("lockMode")))
-                    context.AddError(
-                        "LockMode i outputfelt for prefill " + GetType().Name + " '" + Caption + "' med id '" + Id + "' er tom.");
-                else
+                // Mode and type names are parsed ignoring case. An empty lockMode leaves the
+                // per-output LockMode null. Other empty values are reported as errors and leave
+                // that property at its default.
+                if (!string.IsNullOrWhiteSpace(output.Value<string>("lockMode")))
                     prefillOutput.LockMode =
                         (PrefillIntegrationLockMode)Enum.Parse(typeof(PrefillIntegrationLockMode), output.Value<string>("lockMode"), true);
 
@@ -1056,9 +1054,11 @@ namespace eDocument.Controls
             {
                 List<ICoreModelField> coreOutputFields = GetCoreOutputFields();
                 List<Field> retVal = new List<Field>();
+                // Outputs whose field id did not resolve hold a null Field and are left out.
                 foreach (Field field in coreOutputFields)
                 {
-                    retVal.Add(field);
+                    if (field != null)
+                        retVal.Add(field);
                 }
 
                 return retVal;
