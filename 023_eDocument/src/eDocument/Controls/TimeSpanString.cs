@@ -81,9 +81,8 @@ namespace eDocument.Controls
         ///<return>Returns a new instance of <see cref="TimeSpanString"/>.</return>
         public static implicit operator TimeSpanString(TimeSpan timeSpan)
         {
-            // TotalDays can have a fraction, for example "1.5d". The block regex then reads only
-            // the digits after the decimal point ("5d"), so the round trip is lossy.
-            return (TimeSpanString)$"{ timeSpan.TotalDays }d";
+            // Only whole days are expressed; any remaining hours, minutes and seconds are dropped.
+            return (TimeSpanString)$"{ timeSpan.Days }d";
         }
         #endregion
 
@@ -267,9 +266,8 @@ namespace eDocument.Controls
         /// <inheritdoc cref="IJsonSerializable.JsonDeserialize(JToken, JsonDeserializeContext)"/>
         public void JsonDeserialize(JToken json, JsonDeserializeContext context)
         {
-            // Does not parse, so the unit fields stay empty. IsWithin still acts on _s and
-            // compares against today's date.
-            _s = json.Value<string>();
+            // Parses the stored string so the unit fields and direction are restored.
+            ParseString(this, json.Value<string>());
         }
 
         /// <inheritdoc cref="Object.Equals(Object)"/>
