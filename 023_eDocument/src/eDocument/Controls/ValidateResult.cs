@@ -91,9 +91,12 @@ namespace eDocument.Controls
         {
             get
             {
-                // Steps back a single link only. For A then B then C, C gives B and A gives
+                // Walks back to the head of the chain. For A then B then C, C gives A and A gives
                 // itself.
-                return PreviousResult ?? this;
+                var first = this;
+                while (first.PreviousResult != null)
+                    first = first.PreviousResult;
+                return first;
             }
 
         }
