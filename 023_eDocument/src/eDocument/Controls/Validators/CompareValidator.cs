@@ -252,6 +252,8 @@ namespace eDocument.Controls.Validators
             vto.ComparisonOperator = this.ComparisonOperator;
             vto.IgnoreCase = this.IgnoreCase;
             vto.OnlyValidateIfBothValuesExist = this.OnlyValidateIfBothValuesExist;
+            vto.ValidateOnCurrentPage = this.ValidateOnCurrentPage;
+            vto.SkipValidation = this.SkipValidation;
         }
 
         /// <summary>
