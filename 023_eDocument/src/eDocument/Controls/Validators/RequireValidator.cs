@@ -53,9 +53,9 @@ namespace eDocument.Controls.Validators
 
         public override Field Clone()
         {
-            // The clone shares this instance's Fields list and copies only ErrorMessage; other
-            // settings take the constructor defaults.
-            return new RequireValidator() { Fields = Fields, ErrorMessage = ErrorMessage };
+            // The clone gets its own copy of the Fields list and copies ErrorMessage, FieldCount
+            // and Compare.
+            return new RequireValidator() { Fields = Fields == null ? null : new List<InputField>(Fields), ErrorMessage = ErrorMessage, FieldCount = FieldCount, Compare = Compare };
         }
 
         public override JObject JsonSerialize(JsonSerializeContext context)
@@ -93,9 +93,9 @@ namespace eDocument.Controls.Validators
 
             Match match;
             // Expects the enum name as written by JsonSerialize, such as "AtLeast". If parsing
-            // fails, match is left at 0.
-            Enum.TryParse(json.GetValue(JsonProperty_Match)?.Value<string>(), out match);
-            Compare = match;
+            // fails, Compare keeps its current value.
+            if (Enum.TryParse(json.GetValue(JsonProperty_Match)?.Value<string>(), out match))
+                Compare = match;
 
             JArray fields = json[JsonProperty_FieldIdToValidate]?.Value<JArray>();
             if (fields != null)
