@@ -117,7 +117,7 @@ namespace eDocument.Controls
                     if (Type == TransferType.Value)
                     {
                         //if transfer type is value, transfer the name of the option not the caption
-                        IFieldOption selectedOption = multipleChoiceControl.GetSelectedOptions(model, containerIdentificator)?.FirstOrDefault();
+                        IFieldOption selectedOption = multipleChoiceControl.GetSelectedOptions(model, sourceFieldContainerIdentificator ?? containerIdentificator)?.FirstOrDefault();
                         valueToTransfer = selectedOption?.Name;
                     }
                     else
