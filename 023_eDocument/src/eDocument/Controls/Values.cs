@@ -157,10 +157,14 @@ namespace eDocument.Controls
                         return false;
                     }
 
-                    var parentAvaiableValues = KeyValuesDictionary[choice.FieldRelation.ParentFieldRelation.Name];
-                    // This throws if the parent's value is not in the parent relation's
-                    // dictionary.
-                    var parentKeyValue = parentAvaiableValues[keyFieldValue];
+                    Dictionary<string, FieldRelations.FieldRelation.KeyValue> parentAvaiableValues;
+                    FieldRelations.FieldRelation.KeyValue parentKeyValue;
+                    // A parent value that is not in the parent relation's dictionary, or whose
+                    // entry there is null, hides the child.
+                    if (!KeyValuesDictionary.TryGetValue(choice.FieldRelation.ParentFieldRelation.Name, out parentAvaiableValues)
+                        || !parentAvaiableValues.TryGetValue(keyFieldValue, out parentKeyValue)
+                        || parentKeyValue == null)
+                        return false;
 
                     if (keyValue.ParentKeyValueID != parentKeyValue.KeyValueID)
                         return false;
