@@ -86,7 +86,7 @@ namespace eDocument.Controls
         {
             // Kept so the previous options can be put back if loading or querying the source
             // throws.
-            var currentOptions = this.Options;
+            var currentOptions = this.Options.ToList();
 
             // The first selected option's name is captured before the list is cleared, so the
             // choice can be found again by name afterwards.
@@ -151,7 +151,9 @@ namespace eDocument.Controls
             }
             catch
             {
-                Options = currentOptions;
+                Options.Clear();
+                foreach (var option in currentOptions)
+                    Options.Add(option);
             }
         }
 
