@@ -75,6 +75,7 @@ namespace eDocument.Core.Actions
                 if (secondIndex != -1)
                 {
                     var searchtest = text.Substring(firstIndex + 1, secondIndex - firstIndex - 1);
+                    culture = null;
 
                     var keys = searchtest.Split('.');
 
@@ -137,9 +138,10 @@ namespace eDocument.Core.Actions
 
                         if (!String.IsNullOrEmpty(resultValue))
                         {
-                            // Replace swaps every occurrence of the same placeholder at once, not
-                            // just the one at firstIndex.
-                            text = text.Replace("{" + searchtest + "}", resultValue);
+                            // Only the occurrence at firstIndex is swapped. Later occurrences of
+                            // the same placeholder are reached by the scan.
+                            text = text.Substring(0, firstIndex) + resultValue + text.Substring(secondIndex + 1);
+                            firstIndex += resultValue.Length - 1;
                             foundReplacements = true;
                         }
                         else
@@ -147,7 +149,8 @@ namespace eDocument.Core.Actions
                             // The form field was found, but there is no value in the field. Resulting response may depend on the method.
                             if (insertEmptyStringForMissingValues)
                             {
-                                text = text.Replace("{" + searchtest + "}", String.Empty);
+                                text = text.Remove(firstIndex, secondIndex - firstIndex + 1);
+                                firstIndex -= 1;
                             }
                             else
                             {
@@ -158,7 +161,8 @@ namespace eDocument.Core.Actions
                                 {
                                     unspecifiedFieldText = @"[Ikke angitt]";
                                 }
-                                text = text.Replace("{" + searchtest + "}", unspecifiedFieldText);
+                                text = text.Substring(0, firstIndex) + unspecifiedFieldText + text.Substring(secondIndex + 1);
+                                firstIndex += unspecifiedFieldText.Length - 1;
                             }
                         }
                     }
@@ -167,10 +171,10 @@ namespace eDocument.Core.Actions
                     {
                         break;
                     }
-                    // Replacing a trailing placeholder with an empty string can leave firstIndex
-                    // equal to the length. For example, "a{x}" becomes "a" with firstIndex 1, and
-                    // searching from firstIndex + 1 would be past the end, which makes IndexOf
-                    // throw.
+                    // firstIndex now sits on the last character inserted, or just before a removed
+                    // placeholder ("a{x}" becomes "a" with firstIndex 0), so the search below
+                    // starts right after the replacement. This guard stops a search that would
+                    // start past the end, which makes IndexOf throw.
                     if (text.Length == firstIndex)
                     {
                         break;
