@@ -1367,8 +1367,8 @@ namespace eDocument.Core.Fluent
                     if (Skip()) return _xmlAsserter;
 
                     var node = _xmlAsserter.ContextNode != null
-                        ? _xmlAsserter.ContextNode.SelectSingleNode(_xpath)
-                        : _xmlAsserter.Xml.SelectSingleNode(_xpath);
+                        ? _xmlAsserter.ContextNode.SelectSingleNode(_xpath, _namespaceManager)
+                        : _xmlAsserter.Xml.SelectSingleNode(_xpath, _namespaceManager);
 
                     if (node != null)
                         NUnit.Framework.Assert.Fail(string.Format("{0} --> expected XPath '{1}' to return no node, but node with OuterXml {2} found.", _statement, _xpath, node.OuterXml));
@@ -1383,7 +1383,7 @@ namespace eDocument.Core.Fluent
                     if (Skip()) return _xmlAsserter;
 
                     var node = _xmlAsserter.ContextNode != null
-                        ? _xmlAsserter.ContextNode.SelectSingleNode(_xpath)
+                        ? _xmlAsserter.ContextNode.SelectSingleNode(_xpath, _namespaceManager)
                         : _xmlAsserter.Xml.SelectSingleNode(_xpath, _namespaceManager);
                     
                     if (node == null)
@@ -1945,6 +1945,7 @@ namespace eDocument.Core.Fluent
                 
                 var skip = !option.IsInSelectedPath(Model) || !option.IsSelected(Model, null);
                 var asserter = new XmlAsserter(Xml, Model, skip ? XPathAsserter.EmptyFieldBehaviour.NoNode : behaviour, ContextNode, this) { Skip = skip };
+                asserter._namespaceManager = _namespaceManager;
                 return asserter;
             }
 
@@ -1960,6 +1961,7 @@ namespace eDocument.Core.Fluent
                 // Skips when the input is outside the selected path or empty.
                 var skip = !input.IsInSelectedPath(Model) || input.IsEmpty(Model, null);
                 var asserter = new XmlAsserter(Xml, Model, skip ? XPathAsserter.EmptyFieldBehaviour.NoNode : behaviour, ContextNode, this) {Skip = skip};
+                asserter._namespaceManager = _namespaceManager;
                 return asserter;
             }
 
