@@ -79,7 +79,8 @@ namespace eDocument.Core.Fluent
 
                 if(exists != null)
                 {
-                    option = AddOption(exists);
+                    option = exists;
+                    option.ParentField = (Builder.CurrentChoice as Field);
                 }
                 else
                 {
