@@ -747,9 +747,11 @@ namespace eDocument.Core.Fluent
             /// </summary>
             public ConditionBuilder Or(InputField field)
             {
-                // Leaves All unchanged. Every collection is created with All = true, so Or by
-                // itself does not switch the collection to any-match.
+                // Clears All for the entire collection, so it becomes any-match, including
+                // conditions added earlier.
                 if (field == null) throw new ArgumentNullException(nameof(field));
+
+                _expressionBuilder.ConditionCollection.All = false;
 
                 return new ConditionBuilder(_expressionBuilder, field);
             }
@@ -760,6 +762,8 @@ namespace eDocument.Core.Fluent
             {
                 if (text == null) throw new ArgumentNullException(nameof(text));
 
+                _expressionBuilder.ConditionCollection.All = false;
+
                 return new TextConditionBuilder(_expressionBuilder, text);
             }
             /// <summary>
@@ -768,6 +772,8 @@ namespace eDocument.Core.Fluent
             public NumberConditionBuilder Or(NumberBox number)
             {
                 if (number == null) throw new ArgumentNullException(nameof(number));
+
+                _expressionBuilder.ConditionCollection.All = false;
 
                 return new NumberConditionBuilder(_expressionBuilder, number);
             }
@@ -778,6 +784,8 @@ namespace eDocument.Core.Fluent
             {
                 if (date == null) throw new ArgumentNullException(nameof(date));
 
+                _expressionBuilder.ConditionCollection.All = false;
+
                 return new NumberConditionBuilder(_expressionBuilder, date);
             }
             /// <summary>
@@ -786,6 +794,8 @@ namespace eDocument.Core.Fluent
             public ChoiceConditionBuilder Or(MultipleChoiceControl choice)
             {
                 if (choice == null) throw new ArgumentNullException(nameof(choice));
+
+                _expressionBuilder.ConditionCollection.All = false;
 
                 return new ChoiceConditionBuilder(_expressionBuilder, choice);
             }
@@ -796,6 +806,8 @@ namespace eDocument.Core.Fluent
             {
                 if (option == null) throw new ArgumentNullException(nameof(option));
                 if (option.ParentField == null) throw new ArgumentException("Option must be added to a choiceControl first.", nameof(option));
+
+                _expressionBuilder.ConditionCollection.All = false;
 
                 return new OptionConditionBuilder(_expressionBuilder, option);
             }
