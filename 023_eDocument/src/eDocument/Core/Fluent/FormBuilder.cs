@@ -110,11 +110,11 @@ namespace eDocument.Core.Fluent
         public FormBuilder(String file, MountMode mode) : this()
         {
             if (file == null) throw new ArgumentNullException(nameof(file));
-            this.IsMounted = true;
+            this.IsMounted = File.Exists(file);
             _file = file;
             Mode = mode;
-            // A missing file is not an error. The builder starts from an empty priroRo, still counts
-            // as mounted, and Dispose writes the file.
+            // A missing file is not an error. The builder starts from an empty priroRo, does not
+            // count as mounted, and Dispose writes the file.
             if (File.Exists(_file))
             {
                 byte[] data = File.ReadAllBytes(file);
