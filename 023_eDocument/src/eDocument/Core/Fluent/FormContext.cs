@@ -58,7 +58,7 @@ namespace eDocument.Core.Fluent
                 if (newPage == null)
                 {
                     if (Builder.Mode == FormBuilder.MountMode.ReadWrite)
-                        newPage = new Section();
+                        newPage = new Section { Name = name ?? caption, Caption = caption ?? name };
                     else if (Builder.Mode == FormBuilder.MountMode.Read)
                         throw new ArgumentException("MountMode is read and the page name specified does not exist in the mounted form: " + name);
                 }
