@@ -83,8 +83,8 @@ namespace eDocument.Core.Fluent
 			IFieldIdentificator result = null;
 			if (_currentContainer != null)
 			{
-				// Only the grid or panel context is tested when one is set. An open group is never
-				// consulted while a container is active, even if the field belongs to the group.
+				// The grid or panel context is tested first. An open group is consulted only when the
+				// field lies outside that context.
 				if (_currentContainer.ContainsField(field))
 					result = _currentRow;
 				else
@@ -93,7 +93,7 @@ namespace eDocument.Core.Fluent
 					_currentRow = null;
 				}
 			}
-			else if (_currentGroup != null)
+			if (_currentContainer == null && _currentGroup != null)
 			{
 				if (_currentGroup.ContainsField(field))
 				{
@@ -111,6 +111,12 @@ namespace eDocument.Core.Fluent
 		private IFieldIdentificator GetContainer(FieldOption option)
 		{
 			return GetContainer(option.ParentField);
+		}
+
+		private void PopUnrelatedRows(Field field)
+		{
+			while (_panelStack.Count > 0 && !_panelStack.Peek().Item1.ContainsField(field))
+				_panelStack.Pop();
 		}
 
 		/// <summary>
@@ -360,6 +366,14 @@ namespace eDocument.Core.Fluent
           _currentRow = new FieldIdentificator(dataGrid.AddRow(_model, _currentRowContainer));
           _panelStack.Push(new Tuple<IFieldContainer, IFieldIdentificator>(dataGrid, _currentRow));
         }
+        else
+        {
+          // Close rows that do not contain this grid, then add the row under what remains
+          PopUnrelatedRows(dataGrid);
+          _currentRowContainer = _panelStack.Count == 0 ? null : _panelStack.Peek().Item2;
+          _currentRow = new FieldIdentificator(dataGrid.AddRow(_model, _currentRowContainer));
+          _panelStack.Push(new Tuple<IFieldContainer, IFieldIdentificator>(dataGrid, _currentRow));
+        }
       }
 
       _currentContainer = dataGrid;
@@ -416,6 +430,14 @@ namespace eDocument.Core.Fluent
 					_currentRow = new FieldIdentificator(panel.AddRow(_model, _currentRowContainer, id));
 					_panelStack.Push(new Tuple<IFieldContainer, IFieldIdentificator>(panel, _currentRow));
 				}
+        else
+        {
+          // Close rows that do not contain this panel, then add the row under what remains
+          PopUnrelatedRows(panel);
+          _currentRowContainer = _panelStack.Count == 0 ? null : _panelStack.Peek().Item2;
+          _currentRow = new FieldIdentificator(panel.AddRow(_model, _currentRowContainer, id));
+          _panelStack.Push(new Tuple<IFieldContainer, IFieldIdentificator>(panel, _currentRow));
+        }
 			}
 
 			_currentContainer = panel;
