@@ -351,10 +351,16 @@ namespace eDocument.Core.Fluent
                 field = (T)foundField;
                 if (field != null)
                 {
-                    // Unlike Field<T>(string, out T), a found choice is added again to the current
-                    // page or panel and gets a tab index. Because the form is mounted, its name
-                    // and caption are left alone.
-                    AddFieldInput(name, null, field);
+                    // As in Field<T>(string, out T), a found choice already sits in the mounted
+                    // form, so it is not added again and gets no tab index. Only the current-field
+                    // state that AddField would set is repeated here.
+                    Builder.CurrentField = field;
+                    field.FormBuilder = Builder;
+                    Builder.CurrentDataGrid = null;
+
+                    var numberField = field as NumberBox;
+                    if (numberField != null)
+                        numberField.CurrentCalculation = null;
                 }
                 else
                 {
