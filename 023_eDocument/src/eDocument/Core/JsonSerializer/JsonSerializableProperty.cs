@@ -307,8 +307,8 @@ namespace eDocument.Core.JsonSerializer
                 return Enum.Parse(Property.PropertyType, enumString, true);
             }
 
-            // Only IEnumerable or List<> properties match; the result is always a
-            // List<IEnumerable>, whatever the declared element type.
+            // Only IEnumerable or List<> properties match; a List<T> property gets a List<T>,
+            // and a plain IEnumerable property gets a List<IEnumerable>.
             if (Property.PropertyType == typeof(IEnumerable) || (Property.PropertyType.IsGenericType && Property.PropertyType.GetGenericTypeDefinition() == typeof(List<>)))
             {
                 if (property.Type != JTokenType.Array)
@@ -316,13 +316,13 @@ namespace eDocument.Core.JsonSerializer
                     throw new ArgumentException("Invalid JToken type. Expected JArray.");
                 }
 
-                Type genericType = typeof(List<>).MakeGenericType(typeof(IEnumerable));
+                Type elementType = Property.PropertyType.IsGenericType ? Property.PropertyType.GetGenericArguments()[0] : typeof(IEnumerable);
+                Type genericType = typeof(List<>).MakeGenericType(elementType);
                 IList TargetVar = Activator.CreateInstance(genericType) as IList;
                 foreach (JToken jToken in (JArray)property)
                 {
-                    // Elements are converted with target type IEnumerable, so only the null and
-                    // ToObject paths of GetDeserializedValue apply here.
-                    object value = GetDeserializedValue(jToken, typeof(IEnumerable), context);
+                    // Elements are converted to the list's element type.
+                    object value = GetDeserializedValue(jToken, elementType, context);
                     TargetVar.Add(value);
                 }
                 return TargetVar;
