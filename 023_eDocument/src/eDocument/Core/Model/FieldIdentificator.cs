@@ -95,9 +95,8 @@ namespace eDocument.Core.Model
         
         public override int GetHashCode()  
         {
-            // Equals compares by Id while the hash is reference-based, so equal identificators can
-            // hash differently in dictionaries and sets.
-            return base.GetHashCode();
+            // Equals compares by Id, so the hash is derived from the Id as well.
+            return _outerGuid == null ? 0 : _outerGuid.GetHashCode();
         }
 
 		public static implicit operator string(FieldIdentificator id)
