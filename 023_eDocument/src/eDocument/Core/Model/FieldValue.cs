@@ -64,12 +64,12 @@ namespace eDocument.Core.Model
 		}
 		
 		/// <summary>
-		/// Equals compares Value while the hash is reference-based, so equal values may land in
-		/// different hash buckets.
+		/// The hash is derived from Value under the same invariant-culture comparison that
+		/// Equals uses, so equal values land in the same hash bucket.
 		/// </summary>
 		public override int GetHashCode()  
         {
-            return base.GetHashCode();
+            return this.Value == null ? 0 : StringComparer.InvariantCulture.GetHashCode(this.Value);
         }
 	}
 }
