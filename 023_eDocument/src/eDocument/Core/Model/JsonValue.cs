@@ -578,7 +578,7 @@ namespace eDocument.Core.Model
                             setObjectValue = new Guid(value);
                         else if (property.PropertyType == typeof(Guid?))
                         {
-                            if (value != null)
+                            if (!string.IsNullOrEmpty(value))
                                 setObjectValue = new Guid(value);
                         }
                         else if (property.PropertyType == typeof(bool))
