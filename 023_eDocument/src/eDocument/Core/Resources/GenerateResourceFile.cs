@@ -325,7 +325,13 @@ namespace eDocument.Core.Resources
               
                   hasValue = HasValue(value);
                   if (_resourceOperation == ResourceOperation.Set || hasValue)
-                    _resources.Add(new ResourceKeyValue(GetKeyName(resourceKey, propertyName, layer), value, property, field));
+                  {
+                    if (!EnsureResourceKey())
+                    {
+                      return false;
+                    }
+                    _resources.Add(new ResourceKeyValue(GetKeyName(_resourceLookupObject.ResourceKey, propertyName, layer), value, property, field));
+                  }
                 }
               }
               finally
@@ -475,7 +481,8 @@ namespace eDocument.Core.Resources
         try
         {
           PropertyLayerAttribute.Skip.Value = true;
-          _property.SetValue(_object, value, null);
+          object converted = value == null || _property.PropertyType == typeof(string) ? (object)value : Convert.ChangeType(value, _property.PropertyType);
+          _property.SetValue(_object, converted, null);
         }
         finally
         {
