@@ -67,7 +67,7 @@ namespace eDocument.Core.ResponseGen.AcroPdf
       {
         for (var depth = 1; depth < field.Parts.Length + 1; depth++)
         {
-          if (fields.All(f => ReferenceEquals(f, field) || f.GetName(depth) != field.GetName(depth)))
+          if (fields.All(f => ReferenceEquals(f, field) || !fieldNameComparer.Equals(f.GetName(depth), field.GetName(depth))))
           {
             field.Depth = depth;
             field.Id = field.GetName(depth);
@@ -75,15 +75,14 @@ namespace eDocument.Core.ResponseGen.AcroPdf
           }
         }
 
-        // Only possible when two fields have the same full name even at full depth.
+        // Only possible when two fields have the same full name, ignoring case, even at full depth.
         if (!field.Depth.HasValue)
           throw new Exception("Unable to find unique name for field '" + field.FullName + "'");
       }
 
       foreach (var field in fields)
       {
-        // Ids are unique by exact comparison, so Ids differing only in case still make Add throw,
-        // since the dictionary ignores case.
+        // Ids are unique ignoring case, the same comparison the dictionary uses.
         _fieldDictionary.Add(field.Id, field);
       }
     }
