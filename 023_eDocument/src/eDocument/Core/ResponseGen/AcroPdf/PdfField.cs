@@ -96,9 +96,9 @@ namespace eDocument.Core.ResponseGen.AcroPdf
       if (field.TypeCode == AcroFields.FIELD_TYPE_CHECKBOX || field.TypeCode == AcroFields.FIELD_TYPE_RADIOBUTTON)
       {
         field.IsBoolean = true;
-        // The first appearance state is taken as the "on" value; it is null when the field has
-        // none.
-        field.OnStateValue = pdfFormFields.GetAppearanceStates(acroField.Key)?.FirstOrDefault();
+        // The first appearance state other than "Off" is taken as the "on" value; it is null when
+        // the field has none.
+        field.OnStateValue = pdfFormFields.GetAppearanceStates(acroField.Key)?.FirstOrDefault(s => s != "Off");
       }
       else if (field.TypeCode == AcroFields.FIELD_TYPE_COMBO || field.TypeCode == AcroFields.FIELD_TYPE_LIST)
       {
