@@ -531,7 +531,8 @@ namespace eDocument.Core.ResponseGen.FriendlyPdf
 				imageControlItem.ColSpan = generateColSpan(field);
 
 				//Fjerner evt. propertyer etter "base64," hvis det finnes. Sjekker derfor på en generell match for "base64"/"base64,".
-				int startIndex = fieldImageControl.Base64.IndexOf("base64,") + ("base64,").Length;
+				int prefixIndex = fieldImageControl.Base64.IndexOf("base64,");
+				int startIndex = prefixIndex < 0 ? 0 : prefixIndex + ("base64,").Length;
 				byte[] data = Convert.FromBase64String(fieldImageControl.Base64.Substring(startIndex));
 				var image = iTextSharp.text.Image.GetInstance(data);
 
