@@ -104,14 +104,14 @@ namespace eDocument.Core.ResponseGen.FriendlyPdf
     }
 
     /// <summary>
-    /// Runs after the last page, so PageNumber here is taken as the total page count shown in every
+    /// Runs after the last page, so PageNumber here is one past the total page count shown in every
     /// footer.
     /// </summary>
     public void OnCloseDocument(PdfWriter writer, Document document)
     {
       totalPagesTemplate.BeginText();
       totalPagesTemplate.SetFontAndSize(new FriendlyPdfGenerator().GeneratorSettings.Arial7.BaseFont, 7);
-      totalPagesTemplate.ShowText((writer.PageNumber).ToString());
+      totalPagesTemplate.ShowText((writer.PageNumber - 1).ToString());
       totalPagesTemplate.EndText();
     }
 
