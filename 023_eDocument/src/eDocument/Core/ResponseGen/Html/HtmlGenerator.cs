@@ -98,6 +98,7 @@ namespace eDocument.Core.ResponseGen.Html
 
         private void GeneratePages()
         {
+            _pages.Clear();
             eDocumentIterator iterator = new eDocumentIterator(document);
             while (iterator.MoveNext(model))
             {
