@@ -381,7 +381,7 @@ namespace eDocument.Core.ResponseGen.Xft
 				eDocumentMandatory = eDocumentField.Required;
 			}
 
-			if (!eDocumentMandatory && xftMandatory)
+			if (eDocumentField != null && !eDocumentMandatory && xftMandatory)
 			{
 				AddMessage("WARNING: Non-mandatory eDocument field (caption = \"" + eDocumentField.Caption + "\") is linked with a mandatory XFT field (caption = \"" + xftField.Caption + "\"). PDF key: " + input.PdfKey, MessageType.Warning);
 			}
