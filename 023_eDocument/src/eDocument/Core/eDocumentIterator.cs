@@ -103,8 +103,8 @@ namespace eDocument.Core
 			return CanMoveOutOfPathAndMoveNextHelper(CurrentSection, model);
 		}
 		/// <summary>
-		/// Climbs from section to option to field to the parent section, for as long as the opening
-		/// section is the last one in its path.
+		/// Climbs from section to option to field to the parent section, for as long as no visible
+		/// section follows the opening section in its path.
 		/// </summary>
 		private bool CanMoveOutOfPathAndMoveNextHelper(Section section, ICoreModel model){
 			
@@ -129,7 +129,7 @@ namespace eDocument.Core
 							return true;
 						}
 					}
-					return false;
+					return CanMoveOutOfPathAndMoveNextHelper(parentSection, model);
 				}
 			}
 			
@@ -417,7 +417,7 @@ namespace eDocument.Core
 			eDocumentIterator tempIterator = new eDocumentIterator(this.Document);
 			int retValue = 0;
 			while(tempIterator.CurrentSection != this.CurrentSection){
-				tempIterator.MoveNext(model);
+				if(!tempIterator.MoveNext(model)) break;
 				retValue++;
 			}
 			return retValue;
