@@ -151,9 +151,9 @@ namespace eDocument.DOM
 			// The key is field id plus container id; with a null container the key ends in a bare
 			// dash.
 			var key = field.Id + "-" + (container?.Id);
-			// Only the executable pre-processing list is checked here, so the same field can be
-			// queued once per pass.
-			if ( !_preProcessed.Contains(key) )
+			// Ordinary fields are queued only in the last pass, after executables and their
+			// inputs have been registered as pre-processed.
+			if ( _pass == 2 && !_preProcessed.Contains(key) )
 				_actions.Add(() => readField(field, container));
 		}
 		
