@@ -380,7 +380,7 @@ namespace eDocument.DOM
 										{
 											// Ettersom typen ble funnet må alle rader tas med.
 											// Iterere igjennom alle rader.
-											for(int y=0;y<instances.Length;y++)
+											for(int y=0;y<instances.Length && (max == -1 || fields.Count < max);y++)
 											{
 												GetFieldIdentificatorsWithNameIterateField(rc.Field, fields, sectionName, fieldName, model, new FieldIdentificator(instances[y].RowInstanceID), max);
 											} 
@@ -436,7 +436,7 @@ namespace eDocument.DOM
 					foreach(PathNavigatorOption tmp in ((PathNavigatorControl)f).Options)
 					{
 						// Iterer igjennom alle paths som ikke ble gått i første runde ...
-						if(tmp.GoToPath != null)
+						if(tmp.GoToPath != null && (max == -1 || fields.Count < max))
 						{
 							GetFieldIdentificatorsWithNameIteratePath(tmp.GoToPath, fields, sectionName, fieldName, model, max);
 						}
