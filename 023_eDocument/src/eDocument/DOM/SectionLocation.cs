@@ -20,9 +20,9 @@ namespace eDocument.DOM
 
         public override bool Equals(object o)
         {
-            // Casts directly, so a non-SectionLocation argument throws instead of returning false.
-            SectionLocation pl = (SectionLocation)o;
-            if (pl.PathIndex == this.PathIndex && pl.SectionIndex == this.SectionIndex)
+            // A null or non-SectionLocation argument returns false.
+            SectionLocation pl = o as SectionLocation;
+            if (pl != null && pl.PathIndex == this.PathIndex && pl.SectionIndex == this.SectionIndex)
             {
                 return true;
             }
