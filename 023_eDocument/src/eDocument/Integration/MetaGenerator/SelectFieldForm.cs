@@ -74,7 +74,7 @@ namespace eDocument.Integration.MetaGenerator
 			treeControl1.Nodes.Clear();
 			DOM.FieldCollection fields = new DOM.FieldCollection();
 			// Panels are expanded one level so only their IInput children are listed; FieldOption
-			// entries are dropped and every other entry is added as a Field.
+			// entries are dropped and every other IInput entry is added as a Field.
 			foreach ( object f in _fields )
 			{
 				if ( f is eDocument.Controls.Panel ) 
@@ -83,12 +83,12 @@ namespace eDocument.Integration.MetaGenerator
 						if ( ff is IInput )
 							fields.Add(ff);
 				}
-				else if ( !(f is FieldOption) )
+				else if ( f is IInput && !(f is FieldOption) )
 					fields.Add(f as Field);
 			}
 
-			// Each entry must implement IInput or this cast throws, so non-panel entries in the
-			// list need to be input fields.
+			// Only entries implementing IInput are collected above, so this cast holds for
+			// every entry.
 			foreach ( IInput f in fields )
 			{
 				// Labels read "Parent.Name (Type)", so every listed field needs a non-null Parent.
