@@ -238,9 +238,14 @@ namespace eDocument.Integration.Prefill
         private void btnAdd_Click(object sender, EventArgs e)
         {
             var tmp = new PrefillIntegrationInputField<T>();
-            // The cast throws if the combo holds FieldOption or other non-InputField items, which
-            // fillFields can put there.
-            tmp.Field = (InputField)comboFields.SelectedItem;
+            // The combo can hold FieldOption or other non-InputField items, which fillFields can put
+            // there; those are not added.
+            var inputField = comboFields.SelectedItem as InputField;
+            if (inputField == null && comboFields.SelectedItem != null)
+            {
+                return;
+            }
+            tmp.Field = inputField;
 
             collection.Add(tmp);
 
