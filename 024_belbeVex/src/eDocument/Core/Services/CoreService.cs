@@ -826,7 +826,7 @@ namespace eDocument.Core.Services
             // to the instance credentials.
             if (username == null) throw new ArgumentNullException("username");
 
-            string key = String.Format("GetConsumerContext({0})", username);
+            string key = getEncryptionKey ? String.Format("GetConsumerContext({0}, {1})", username, getEncryptionKey) : String.Format("GetConsumerContext({0})", username);
 
             GetConsumerContextResponse response = GetCachedObject(key) as GetConsumerContextResponse;
             if (response == null)
@@ -1195,9 +1195,8 @@ namespace eDocument.Core.Services
             if (subscriptionId == Guid.Empty)
                 throw new ArgumentException("subscriptionId cannot be Guid.Empty", "subscriptionId");
 
-            // Only the subscription ID is in the key. The container and consumer IDs of the first
-            // call decide what is cached for that subscription.
-            string key = String.Format("GetXslParamsBySubscriptionId({0})", subscriptionId);
+            // The subscription, container and consumer IDs together form the key.
+            string key = String.Format("GetXslParamsBySubscriptionId({0}, {1}, {2})", subscriptionId, xslParamsContainerId, subscriberConsumerId);
 
             GetXslParamsResponse response = GetCachedObject(key) as GetXslParamsResponse;
             if (response == null)
@@ -1220,9 +1219,8 @@ namespace eDocument.Core.Services
         {
             if (xslId == Guid.Empty)
                 throw new ArgumentException("xslId cannot be Guid.Empty", "xslId");
-            // Only the XSL ID is in the key. Later calls with other container, subscription or
-            // consumer IDs get the first cached response.
-            string key = String.Format("GetXslParamsByXslId({0})", xslId);
+            // The XSL, container, subscription and consumer IDs together form the key.
+            string key = String.Format("GetXslParamsByXslId({0}, {1}, {2}, {3})", xslId, xslParamsContainer, subscriptionId, subscriberConsumerId);
 
             GetXslParamsResponse response = GetCachedObject(key) as GetXslParamsResponse;
             if (response == null)
@@ -1248,9 +1246,8 @@ namespace eDocument.Core.Services
             if (destinationSystemId == Guid.Empty)
                 throw new ArgumentException("destinationSystemId cannot be Guid.Empty", "destinationSystemId");
 
-            // Only the destination system ID is in the key. The subscription and consumer IDs of
-            // the first call decide the cached response.
-            string key = String.Format("GetXslParamsByDestinationSystemId({0})", destinationSystemId);
+            // The destination system, subscription and consumer IDs together form the key.
+            string key = String.Format("GetXslParamsByDestinationSystemId({0}, {1}, {2})", destinationSystemId, subscriptionId, subscriberConsumerId);
 
             GetXslParamsResponse response = GetCachedObject(key) as GetXslParamsResponse;
             if (response == null)
@@ -1286,6 +1283,7 @@ namespace eDocument.Core.Services
             request.XslParamsContainerId = xslParamsContainerId;
 
             Response response = _service.SetXslParams(request);
+            if (response.IsSuccess) RemoveCachedObject(String.Format("GetXslParamsBySubscriptionId({0}, {1}, {2})", subscriptionId, xslParamsContainerId, subscriberConsumerId));
             return response;
         }
 
@@ -1309,7 +1307,7 @@ namespace eDocument.Core.Services
 
             // Only the by-subscription entry is dropped. Entries cached by XSL ID or destination
             // system keep their old values until they expire.
-            if (response.IsSuccess) RemoveCachedObject(String.Format("GetXslParamsBySubscriptionId({0})", subscriptionId));
+            if (response.IsSuccess) RemoveCachedObject(String.Format("GetXslParamsBySubscriptionId({0}, {1}, {2})", subscriptionId, xslParamsContainerId, subscriberConsumerId));
 
             return response;
         }
