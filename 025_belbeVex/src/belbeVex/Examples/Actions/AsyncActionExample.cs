@@ -40,7 +40,7 @@ namespace eDocument.Examples.Actions
             var pdfInBytes = context.GetResponseItem<PdfResponseItem>().GetData(context);
 
             // Done
-            return Task.FromResult<Result>(null);
+            return Task.FromResult(Result.Ok);
         }
     }
 }
