@@ -32,7 +32,7 @@ namespace eDocument.Examples.Prefill
         {
             using (var httpClient = new HttpClient())
             {
-                httpClient.BaseAddress = new Uri(!string.IsNullOrWhiteSpace(RestUrl) ? RestUrl : "https://your.rest.api/some-path");
+                httpClient.BaseAddress = new Uri((!string.IsNullOrWhiteSpace(RestUrl) ? RestUrl : "https://your.rest.api/some-path").TrimEnd('/') + "/");
                 httpClient.DefaultRequestHeaders.Add("X-Requested-By", "eDocument");
 
                 var lookupValue = GetInputValue(context);
@@ -41,7 +41,7 @@ namespace eDocument.Examples.Prefill
                 var responseJson = JObject.Parse(response);
 
                 if (Log.IsDebugEnabled)
-                    Log.Debug($"Response for {httpClient.BaseAddress}/{lookupValue}: \n{responseJson.ToString(Newtonsoft.Json.Formatting.Indented)}");
+                    Log.Debug($"Response for {httpClient.BaseAddress}{lookupValue}: \n{responseJson.ToString(Newtonsoft.Json.Formatting.Indented)}");
 
                 SetOutputValue(PrefillOutput.Firstname, responseJson?["firstName"]?.ToString(), context);
                 SetOutputValue(PrefillOutput.Lastname, responseJson?["lastName"]?.ToString(), context);
