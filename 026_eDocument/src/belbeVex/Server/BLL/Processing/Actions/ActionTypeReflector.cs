@@ -179,6 +179,7 @@ namespace eDocument.Server.BLL.Processing.Actions {
 				                                    	: _parameterRepository.GetByParameterID( new Guid( actionProperty.Attribute.ParameterID ) );
 				if ( row == null ) row = CreateParameter( actionProperty );
 				else _log.DebugFormat( "Parameter already exists, skipping creation: {0}", row.Name );
+				row.Name = actionProperty.Attribute.Name ?? actionProperty.Property.Name;
 				_parameterRepository.Update( row );
 				// A property may name an item repository type, which is registered with Autofac so
 				// it can be resolved later.
