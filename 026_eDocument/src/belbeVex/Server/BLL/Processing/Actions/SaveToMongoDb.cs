@@ -63,10 +63,10 @@ namespace eDocument.Server.BLL.Processing.Actions {
 			JTokenReader reader = new JTokenReader( JObject.Parse( json ) );
 			BsonDocument document = new BsonDocument();
 			// The first Read reaches StartObject and the second reaches the first PropertyName. An
-			// empty object "{}" would leave the reader on EndObject, and ReadProperty would throw.
+			// empty object "{}" leaves the reader on EndObject, and no property is read.
 			reader.Read();
 			reader.Read();
-			while ( ReadProperty( document, reader ) ) ;
+			while ( reader.TokenType != Newtonsoft.Json.JsonToken.EndObject && ReadProperty( document, reader ) ) ;
 			return document;
 		}
 
@@ -85,18 +85,18 @@ namespace eDocument.Server.BLL.Processing.Actions {
 			if ( reader.TokenType == Newtonsoft.Json.JsonToken.StartObject ) {
 				BsonDocument subDocument = new BsonDocument();
 				reader.Read();
-				while ( ReadProperty( subDocument, reader ) ) ;
+				while ( reader.TokenType != Newtonsoft.Json.JsonToken.EndObject && ReadProperty( subDocument, reader ) ) ;
 				return subDocument;
 			}
 			if ( reader.TokenType == Newtonsoft.Json.JsonToken.StartArray ) {
 				List<BsonValue> items = new List<BsonValue>();
 				reader.Read();
-				// The do-while adds one item before checking for EndArray, so an empty array "[]"
-				// has GetPropertyValue called on EndArray.
-				do {
+				// The loop checks for EndArray before each item, so an empty array "[]" yields
+				// no items.
+				while ( reader.TokenType != Newtonsoft.Json.JsonToken.EndArray ) {
 					items.Add( GetPropertyValue( reader ) );
 					reader.Read();
-				} while ( reader.TokenType != Newtonsoft.Json.JsonToken.EndArray );
+				}
 				return new BsonArray( items );
 			}
 			// Scalars are returned as the reader's value, such as a string, long, double, bool or
