@@ -414,8 +414,9 @@ namespace eDocument.Server.BLL.Processing.Actions
 				transform.Load(xsl);
 				transform.Transform(xpathNav, xslArgs, outputStream, null);
 
-				// Rewinds without flushing the writer, so unflushed output in the StreamWriter
-				// buffer does not reach resultDoc.
+				// Flushes the writer before rewinding, so all output in the StreamWriter
+				// buffer reaches resultDoc.
+				outputStream.Flush();
 				outputStream.BaseStream.Position = 0;
 
 				var resultDoc = new XmlDocument();
