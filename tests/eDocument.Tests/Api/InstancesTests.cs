@@ -187,7 +187,7 @@ namespace eDocument.Tests.Api
             // The prefill run of a form with a calculation asks the licence master, as the save does.
             Assert.Equal(HttpStatusCode.InternalServerError, _api.Send(HttpMethod.Get, "kommune/instances/new/C1", null, out var refused));
             Assert.Contains("licenseKey", refused);
-            Assert.Equal(HttpStatusCode.InternalServerError, _api.Send(HttpMethod.Post, _api.CustomerId + "/instances/save", model, out refused));
+            Assert.Equal(HttpStatusCode.Forbidden, _api.Send(HttpMethod.Post, _api.CustomerId + "/instances/save", model, out refused));
             Assert.Contains("licenseKey", refused);
 
             Assert.Equal(HttpStatusCode.OK, _api.Send(HttpMethod.Get, "kommune/instances/resume/" + refId + "?getLock=true", null, out var resumed));

@@ -106,6 +106,10 @@ namespace eDocument.Server.Services
                     ResponseUtil.SetInvalidRequestResponse(request, response, validateResult);
                 }
             }
+            catch (Exception ex)
+            {
+                ResponseUtil.SetUnexpectedExceptionResponse(request, response, ex);
+            }
             finally
             {
                 // Runs in the finally block, so valid, invalid and failed outcomes all get stamped
