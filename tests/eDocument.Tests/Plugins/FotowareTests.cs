@@ -48,5 +48,17 @@ namespace eDocument.Tests.Plugins
                 (25, "add", "Kulturminner")
             }, metadata.Select(m => ((int)m["id"], (string)m["action"], (string)m["value"])).ToArray());
         }
+
+        // The keywords of the action's setting (comma-separated) each become a keyword of the attachment.
+        [Fact]
+        public void Every_configured_keyword_is_added_to_an_attachments_metadata()
+        {
+            var builder = typeof(FotowareAction).Assembly.GetType("eDocument.Fotoware.AttachmentMetadata");
+            var metadata = (JArray)builder.GetMethod("GetMetadataForTilstand")
+                .Invoke(System.Activator.CreateInstance(builder, true), new object[] { new ActionContext(), "Dam,Flomluke", "Video", null, null });
+
+            Assert.Equal(new[] { (25, "add", "Dam"), (25, "add", "Flomluke") },
+                metadata.Select(m => ((int)m["id"], (string)m["action"], (string)m["value"])).ToArray());
+        }
     }
 }
