@@ -33,11 +33,11 @@ namespace eDocument.Tests.Api
             new Thread(Serve) { IsBackground = true }.Start();
         }
 
-        /// <summary>A plain text mail arrives.</summary>
-        public void Add(string subject, string text)
+        /// <summary>A mail arrives, plain text unless another type is given.</summary>
+        public void Add(string subject, string text, string type = "text/plain")
         {
             lock (Mails)
-                Mails.Add((++_uid, $"From: innbygger@example.test\r\nTo: sak@example.test\r\nSubject: {subject}\r\nDate: Mon, 3 Jun 2024 10:00:00 +0200\r\nContent-Type: text/plain\r\n\r\n{text}\r\n"));
+                Mails.Add((++_uid, $"From: innbygger@example.test\r\nTo: sak@example.test\r\nSubject: {subject}\r\nDate: Mon, 3 Jun 2024 10:00:00 +0200\r\nContent-Type: {type}\r\n\r\n{text}\r\n"));
         }
 
         private void Serve()
@@ -188,6 +188,37 @@ namespace eDocument.Tests.Api
             }
             lock (_api.Mailbox.Mails)
                 Assert.Contains("Subject: Nyhetsbrev", Assert.Single(_api.Mailbox.Mails).Mail);
+        }
+
+        [Fact]
+        public void A_reply_without_a_plain_text_body_stays_in_the_mailbox_and_is_not_taken_as_an_empty_message()
+        {
+            _api.Mailbox.Add("Re: Byggesak [ABCDEF]", "<p>Se vedlegg.</p>", "text/html");
+            _api.Mailbox.Add("Re: Byggesak [ABCDEF]", "Vedlegget kommer.");
+            try
+            {
+                // The plain reply after it shows that a run has read the HTML one.
+                _api.WaitFor(db => db.CaseMessages.Any(m => m.Message == "Vedlegget kommer."));
+
+                using (var db = new PriroroContext(_api.ConnectionString))
+                {
+                    Assert.Contains(db.CaseMessages.ToList(), m => m.Message == "Vedlegget kommer.");
+                    Assert.DoesNotContain(db.CaseMessages.ToList(), m => m.Message == null);
+                }
+                lock (_api.Mailbox.Mails)
+                    Assert.Contains(_api.Mailbox.Mails, m => m.Mail.Contains("<p>Se vedlegg.</p>"));
+            }
+            finally
+            {
+                // The other case of this class counts the case messages and the mails.
+                lock (_api.Mailbox.Mails)
+                    _api.Mailbox.Mails.RemoveAll(m => m.Mail.Contains("<p>Se vedlegg.</p>"));
+                using (var db = new PriroroContext(_api.ConnectionString))
+                {
+                    db.CaseMessages.RemoveRange(db.CaseMessages.Where(m => m.Message == null || m.Message == "Vedlegget kommer."));
+                    db.SaveChanges();
+                }
+            }
         }
 
         [Fact]
