@@ -52,7 +52,7 @@ namespace eDocument.Integration.Dibs {
                             name = model.eDocumentTemplateName,
                             quantity = 1,
                             unit = "stk",
-                            unitPrice = amount,
+                            unitPrice = amount - Convert.ToInt32(Math.Round(amount * 0.2, 0)),
                             taxRate = 2500,
                             taxAmount = Convert.ToInt32(Math.Round(amount * 0.2, 0)),
                             grossTotalAmount = amount,
