@@ -146,7 +146,7 @@ namespace eDocument.Server.Administrator.priroro_designer
                         .Where(h =>
                             h.temp.Id == template.TemplateId &&
                             h.version.IsDraft == true &&
-                            h.temp.CustomerId == SessionData.ConsumerID)
+                            (h.temp.CustomerId == SessionData.ConsumerID || template.IsFromCatalog))
                         .Select(h => h.version).Single().CreatedOn;
 
                 }
@@ -162,7 +162,7 @@ namespace eDocument.Server.Administrator.priroro_designer
                     date = db.TemplateVersions.Join(db.Templates, version => version.Id, temp => temp.CurrentVersionId, (version, temp) => new { version, temp })
                         .Where(h =>
                             h.temp.Id == template.TemplateId &&
-                            h.temp.CustomerId == SessionData.ConsumerID)
+                            (h.temp.CustomerId == SessionData.ConsumerID || template.IsFromCatalog))
                         .Select(h => h.version).Single().CreatedOn;
                 }
                 catch (Exception e)
