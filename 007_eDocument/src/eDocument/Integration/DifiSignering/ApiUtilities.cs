@@ -16,23 +16,23 @@ namespace eDocument.Integration.DifiSignering
 	{
 		public static string CookieName(string instanceId) => "eSign_" + instanceId;
 
-		public static Stream GetSignedDocument(string signJobToken, string instanceId, string orgNo)
+		public static Stream GetSignedDocument(string signJobToken, string instanceId, string orgNo, HttpRequest request = null)
 		{
-			var status = GetStatus(signJobToken, instanceId, orgNo, out var client);
+			var status = GetStatus(signJobToken, instanceId, orgNo, request, out var client);
 			if (status.Status != JobStatus.CompletedSuccessfully)
 				throw new Exception($"Sign job {status.JobId} for instance {instanceId} is not signed: {status.Status}");
 			return client.GetPades(status.References.Pades).GetAwaiter().GetResult();
 		}
 
-		public static void PostCompletion(string signJobToken, string instanceId, string orgNo)
+		public static void PostCompletion(string signJobToken, string instanceId, string orgNo, HttpRequest request = null)
 		{
-			var status = GetStatus(signJobToken, instanceId, orgNo, out var client);
+			var status = GetStatus(signJobToken, instanceId, orgNo, request, out var client);
 			client.Confirm(status.References.Confirmation).GetAwaiter().GetResult();
 		}
 
-		private static JobStatusResponse GetStatus(string signJobToken, string instanceId, string orgNo, out DirectClient client)
+		private static JobStatusResponse GetStatus(string signJobToken, string instanceId, string orgNo, HttpRequest request, out DirectClient client)
 		{
-			var statusUrl = HttpContext.Current?.Request.Cookies[CookieName(instanceId)]?.Value;
+			var statusUrl = (request ?? HttpContext.Current?.Request)?.Cookies[CookieName(instanceId)]?.Value;
 			if (string.IsNullOrWhiteSpace(statusUrl))
 				throw new Exception($"No sign job was started for instance {instanceId}.");
 			var configuration = PortalSignAction.GetClientConfiguration(orgNo);

@@ -344,7 +344,7 @@ namespace eDocument.Api.Core.Handlers.Instance
                     Stream signedPdf;
                     try
                     {
-                        signedPdf = ApiUtilities.GetSignedDocument(signJobToken, model.eDocumentInstanceID.ToString(), customer.OrgNo);
+                        signedPdf = ApiUtilities.GetSignedDocument(signJobToken, model.eDocumentInstanceID.ToString(), customer.OrgNo, httpContext?.Request);
                     }
                     catch (Exception ex)
                     {
@@ -386,7 +386,7 @@ namespace eDocument.Api.Core.Handlers.Instance
                     }
 
                     // Completion is posted only after the signed file has been written to disk.
-                    ApiUtilities.PostCompletion(signJobToken, model.eDocumentInstanceID.ToString(), customer.OrgNo);
+                    ApiUtilities.PostCompletion(signJobToken, model.eDocumentInstanceID.ToString(), customer.OrgNo, httpContext?.Request);
                 }
 
                 // The consumer context is checked only here, after signing. A failed context
