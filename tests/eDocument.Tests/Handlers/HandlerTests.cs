@@ -121,6 +121,23 @@ namespace eDocument.Tests.Handlers
             Assert.Equal(loaded.Concat(new[] { "Gone.Used, Gone" }).OrderBy(n => n), stored.OrderBy(n => n));
         }
 
+        [Fact]
+        public void The_start_keeps_a_stored_parameter_found_by_its_id_and_gives_it_the_propertys_name()
+        {
+            Guid mail = new Guid("80F23851-A942-4E7C-B00A-1E21E1A8899E"), smtpServer = new Guid("21F23851-A942-4E7C-B00A-1E21E1A8899E");
+            using (var db = new PriroroContext(_connectionString))
+            {
+                db.ActionTypes.Add(new ActionType { Id = mail, Name = "Send e-post", TypeName = typeof(eDocument.Integration.Mail.MailSendAction).AssemblyQualifiedName });
+                db.Parameters.Add(new Parameter { Id = smtpServer, ActionTypeId = mail, Name = "SmtpHost" });
+                db.SaveChanges();
+            }
+
+            ConfiguredDomain.Run(Config(), null, Reflect, null, "types");
+
+            using (var db = new PriroroContext(_connectionString))
+                Assert.Equal("SmtpServer", db.Parameters.SingleOrDefault(p => p.Id == smtpServer)?.Name);
+        }
+
         private static void ListInstances()
         {
             using (var api = Start())
