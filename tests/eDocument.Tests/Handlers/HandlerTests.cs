@@ -181,6 +181,40 @@ namespace eDocument.Tests.Handlers
             Assert.Equal(new[] { "S-1 True" }, results[1]);
         }
 
+        private static void DeleteCustomerInstances()
+        {
+            var ids = (Guid[])ConfiguredDomain.Input;
+            using (var api = Start())
+            using (var scope = api.ServicgalneLin.BeginLifetimeScope())
+            {
+                var request = new JObject { ["customer"] = new JObject { ["id"] = ids[0].ToString(), ["username"] = "kommune" } };
+                scope.Resolve<eDocument.Api.Core.Handlers.Admin.DeleteInstanceHandler>().DeleteCustomerInstances(request).Wait();
+                using (var db = new PriroroContext())
+                    ConfiguredDomain.Set("left", ids.Select(id => db.Instances.Count(i => i.CustomerId == id)).ToArray());
+            }
+        }
+
+        [Fact]
+        public void Deleting_a_customers_instances_deletes_each_of_them_and_none_of_another_customer()
+        {
+            Guid customer = Guid.NewGuid(), other = Guid.NewGuid(), template = Guid.NewGuid(), version = Guid.NewGuid(), user = Guid.NewGuid();
+            using (var db = new PriroroContext(_connectionString))
+            {
+                db.Customers.Add(new Customer { Id = customer, Username = "kommune", Name = "Kommunen", CreatedOn = DateTime.Now });
+                db.Customers.Add(new Customer { Id = other, Username = "nabo", Name = "Nabokommunen", CreatedOn = DateTime.Now });
+                db.Templates.Add(new Template { Id = template, Name = "Byggesak", FormId = "F1", CustomerId = customer, CurrentVersionId = version, CreatedOn = DateTime.Now });
+                db.TemplateVersions.Add(new TemplateVersion { Id = version, TemplateId = template, CreatedOn = DateTime.Now });
+                db.SubmitUsers.Add(new SubmitUser { Id = user, Username = "hash-kari", ConsumerId = customer, CreatedOn = DateTime.Now });
+                foreach (var owner in new[] { customer, customer, other })
+                    db.Instances.Add(new Instance { Id = Guid.NewGuid(), SubmitUserId = user, TemplateVersionId = version, CustomerId = owner, RefId = "R-" + db.Instances.Local.Count, IsSubmitted = true, CreatedOn = DateTime.Now });
+                db.SaveChanges();
+            }
+
+            var left = (int[])ConfiguredDomain.Run(Config(), new[] { customer, other }, DeleteCustomerInstances, null, "left")[0];
+
+            Assert.Equal(new[] { 0, 1 }, left);
+        }
+
         private static void ListTemplates()
         {
             var ids = (Guid[])ConfiguredDomain.Input;
