@@ -215,6 +215,22 @@ namespace eDocument.Tests.Handlers
             Assert.Equal(new[] { 0, 1 }, left);
         }
 
+        [Fact]
+        public void The_conversion_check_reports_a_condition_on_a_field_without_a_caption()
+        {
+            priroRo form;
+            TextBox name;
+            new FormBuilder(FormBuilder.ModelIdentifier.FieldName).Form(out form).Page("person", "Person").Field("name", out name);
+            name.Caption = null;
+            var conditions = new ConditionCollection { Name = "Vis" };
+            conditions.Add(new Condition { Name = "Vis", ConditionField = name, LogicalOperator = LogicalOperator.True });
+            name.Parent.AddConditionCollection(conditions);
+
+            var errors = eDocument.Api.Core.Handlers.Designer.ConvertBinaryToJsonHandler.GetConversionErrors(form);
+
+            Assert.Contains(errors, e => e.Message.Contains("<li>Betingelse 'Vis' mangler verdi i seksjon 'person'.</li>"));
+        }
+
         private static void ListTemplates()
         {
             var ids = (Guid[])ConfiguredDomain.Input;
