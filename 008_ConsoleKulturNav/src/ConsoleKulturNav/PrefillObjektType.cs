@@ -39,7 +39,9 @@ namespace ConsoleKulturNav
                         if (string.CompareOrdinal(nObjectId, "49154475-c17c-4511-a750-2e5572606a01") == 0)
                         {
                             var innerJson = PrefillHelper.GetArrayJson(nObjectId, client);
-                            // innerJson is not null-checked here, unlike the outer array.
+                            // A missing narrower list adds no options.
+                            if (innerJson == null)
+                                break;
                             foreach (var innerObject in innerJson)
                             {
                                 nObjectId = innerObject["value"].ToString();
