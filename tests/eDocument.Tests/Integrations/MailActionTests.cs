@@ -111,5 +111,28 @@ namespace eDocument.Tests.Integrations
             attachment.Content.DecodeTo(content);
             Assert.Equal(pdf.GetData(context), content.ToArray());
         }
+
+        // A mail action with no subject sends the mail all the same, its text in UTF-8.
+        [Fact]
+        public async Task Mail_action_without_a_subject_sends_the_mail()
+        {
+            priroRo form;
+            TextBox name;
+            new FormBuilder(FormBuilder.ModelIdentifier.FieldName).Form(out form).Page("soknad", "Søknad").Field("name", out name);
+            var model = new ModelBuilder().SetValue(name, "Kari Nordmann").Model;
+            var context = new ActionContext(model, form, new eDocument.Model.Customer { EmailAddress = "skjema@kommune.test" }, true, null, null, "test");
+            var smtp = new SmtpReceiver();
+            Task server = smtp.Start();
+            var action = new MailSendAction { To = "kari@example.test", Body = "Takk for søknaden.", SmtpServer = "127.0.0.1", Port = smtp.Port };
+
+            Assert.True((await action.InitAsync(context)).IsSuccess);
+            Result sent = await action.ExecuteAsync(context);
+            Assert.True(sent.IsSuccess, sent.Message);
+            Assert.True(server.Wait(5000));
+
+            TextPart body = MimeMessage.Load(new MemoryStream(Encoding.ASCII.GetBytes(smtp.Data))).BodyParts.OfType<TextPart>().Single();
+            Assert.Equal("utf-8", body.ContentType.Charset);
+            Assert.Equal("Takk for søknaden.", body.Text);
+        }
     }
 }
