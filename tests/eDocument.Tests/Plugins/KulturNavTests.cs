@@ -58,6 +58,47 @@ namespace eDocument.Tests.Plugins
             }
         }
 
+        // The Funksjon prefill offers the concepts beneath one fixed child of the picked concept; that child
+        // having none beneath it, it offers none.
+        [Fact]
+        public async Task Funksjon_prefill_offers_nothing_for_a_child_without_narrower_concepts()
+        {
+            var registry = new HttpListener();
+            registry.Prefixes.Add("http://127.0.0.1:48131/api/");
+            registry.Start();
+            var server = Task.Run(() =>
+            {
+                for (var i = 0; i < 2; i++)
+                {
+                    var ctx = registry.GetContext();
+                    byte[] answer = Encoding.UTF8.GetBytes(ctx.Request.Url.AbsolutePath == "/api/c0ffee"
+                        ? "{\"properties\":{\"concept.narrower\":[{\"value\":\"7e15a564-a63c-4361-960c-a6aa13dae2d6\",\"displayValue\":{\"no\":\"Funksjon\"}}]}}"
+                        : "{\"properties\":{}}");
+                    ctx.Response.ContentType = "application/json";
+                    ctx.Response.OutputStream.Write(answer, 0, answer.Length);
+                    ctx.Response.Close();
+                }
+            });
+            try
+            {
+                TextBox type;
+                DropDownList functions;
+                new FormBuilder().Form().Page().Field(out type).Field(out functions);
+                var prefill = new PrefillFunksjon();
+                Prefill.Using(prefill).Input(type).Output(PrefillFunksjon.Output.Funksjon, functions);
+                CoreModel model = new ModelBuilder().SetValue(type, "c0ffee");
+
+                await prefill.Trigger(new PrefillIntegrationContext(model));
+                await server;
+
+                Assert.Empty(functions.GetModelOptions(model, null));
+            }
+            finally
+            {
+                registry.Close();
+            }
+        }
+
         // The Objekt prefill, run by the engine at the form's set-up, first clears its output in the rows of
         // the form's page group, then offers, for this one lookup input, only the first concept beneath it;
         // in a validation run it asks the registry nothing and leaves the options as they are.
