@@ -16,13 +16,14 @@ namespace eDocument.ValnoTec.WebMethods
             {
                 try
                 {
-                    // On exception the earlier WebMethodResult stays, but IsInvocationSuccess
+                    // On exception WebMethodResult is cleared, and IsInvocationSuccess
                     // becomes false.
                     WebMethodResult = EnhetsregisteretService.HentBasisData(orgNo);
                     IsInvocationSuccess = WebMethodResult.IsSuccess;
                 }
                 catch
                 {
+                    WebMethodResult = null;
                     IsInvocationSuccess = false;
                 }
                 finally
@@ -38,7 +39,7 @@ namespace eDocument.ValnoTec.WebMethods
                 IsInvoked = true;
                 // Same number as before: the service is not called again and success is read from
                 // the kept result.
-                IsInvocationSuccess = WebMethodResult.IsSuccess;
+                IsInvocationSuccess = WebMethodResult != null && WebMethodResult.IsSuccess;
             }
         }
     }
