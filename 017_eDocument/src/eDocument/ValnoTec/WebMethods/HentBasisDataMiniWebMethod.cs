@@ -15,13 +15,14 @@ namespace eDocument.ValnoTec.WebMethods
             {
                 try
                 {
-                    // A thrown call leaves WebMethodResult as it was, but success is still set to
+                    // A thrown call clears WebMethodResult, and success is set to
                     // false.
                     WebMethodResult = EnhetsregisteretService.HentBasisDataMini(orgNo);
                     IsInvocationSuccess = WebMethodResult.IsSuccess;
                 }
                 catch 
                 {
+                    WebMethodResult = null;
                     IsInvocationSuccess = false;
                 }
                 finally
@@ -35,7 +36,7 @@ namespace eDocument.ValnoTec.WebMethods
             {
                 IsInvoked = true;
                 // Repeat number: reuses the cached result without calling the service again.
-                IsInvocationSuccess = WebMethodResult.IsSuccess;
+                IsInvocationSuccess = WebMethodResult != null && WebMethodResult.IsSuccess;
             }
         }
     }
