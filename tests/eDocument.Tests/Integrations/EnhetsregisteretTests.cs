@@ -92,6 +92,48 @@ namespace eDocument.Tests.Integrations
             }
         }
 
+        // A lookup that fails (the register cannot be reached) and is asked again for the same number:
+        // the number is reported as not found, and no earlier answer is taken for it.
+        [Fact]
+        public void A_failed_lookup_asked_again_reports_the_number_as_not_found()
+        {
+            string site = Path.Combine(Path.GetTempPath(), "valnotec-" + Guid.NewGuid());
+            Directory.CreateDirectory(site);
+            File.WriteAllText(Path.Combine(site, "Web.config"), "<configuration><appSettings><add key='valnotec.url' value='http://127.0.0.1:" + FreePort() + "/grunndataWS/'/></appSettings></configuration>");
+            AppDomain domain = AppDomain.CreateDomain("valnotec", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.SetData(".appPath", site + Path.DirectorySeparatorChar);
+                domain.SetData(".appVPath", "/");
+                domain.SetData(".appId", "valnotec-test");
+                domain.SetData(".:!MonoAspNetHostedApp!:.", "yes");
+                domain.DoCallBack(LookupTwice);
+                var failure = (string)domain.GetData("failure");
+                Assert.True(failure == null, failure);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                Directory.Delete(site, true);
+            }
+        }
+
+        private static void LookupTwice()
+        {
+            try
+            {
+                IWebMethod contact = new WebMethodFactory(new EnhetsregisteretService("bruker", "hemmelig")).GetWebMethod(Informations.ForetakKontaktEpostadresse);
+                contact.Invoke("123456785");
+                contact.Invoke("123456785");
+                Assert.False(contact.IsValidOrgNo());
+                Assert.Null(contact.GetValue(Informations.ForetakKontaktEpostadresse));
+            }
+            catch (System.Exception ex)
+            {
+                AppDomain.CurrentDomain.SetData("failure", ex.ToString());
+            }
+        }
+
         private static void Lookup()
         {
             // Failures travel back as text: assertion exceptions do not cross application domains.
