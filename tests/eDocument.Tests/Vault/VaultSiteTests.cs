@@ -185,5 +185,16 @@ namespace eDocument.Tests.Vault
             Assert.Equal(HttpStatusCode.Found, page.StatusCode);
             Assert.StartsWith(_site.Url + _site.Customer + "/LogIn/?returnUrl=", page.Headers.Location.ToString());
         }
+
+        [Fact]
+        public void The_login_brings_a_visitor_without_token_back_to_the_client_page()
+        {
+            var page = _site.Send(HttpMethod.Get, "client/" + _site.Customer);
+            var returnUrl = System.Web.HttpUtility.ParseQueryString(page.Headers.Location.Query)["returnUrl"];
+
+            var back = _site.Send(HttpMethod.Get, _site.Customer + "/login/assertion?returnUrl=" + Uri.EscapeDataString(returnUrl) + "&tokenJson=" + Uri.EscapeDataString(VaultSite.CitizenTokenJson));
+
+            Assert.Equal(_site.Url + "client/" + _site.Customer, back.Headers.Location.ToString());
+        }
     }
 }
