@@ -93,5 +93,13 @@ namespace eDocument.Tests.Integrations
                 sif.Close();
             }
         }
+
+        [Fact]
+        public void A_case_request_carries_the_responsible_persons_email()
+        {
+            JObject request = new CreateCaseRequest { Title = "Søknad om byggetillatelse", ResponsiblePersonEmail = "saksbehandler@kommune.no" }.ToJson();
+
+            Assert.Equal("saksbehandler@kommune.no", (string)request["parameter"]["ResponsiblePersonEmail"]);
+        }
     }
 }
