@@ -90,9 +90,10 @@ namespace eDocument.Designer.Views
 
 		private void Section_DragOver(object sender, DragEventArgs e)
 		{
-			// Unlike the handler in Section, this one has no null check. A drag whose data is not
-			// a DesignerNode reaches d.CoreType with d null.
 			eDocument.Designer.Controls.DesignerNode d = e.Data.GetData(typeof(eDocument.Designer.Controls.DesignerNode)) as eDocument.Designer.Controls.DesignerNode;
+			// Data that is not a DesignerNode leaves the effect unset, so the drop is refused.
+			if (d == null)
+				return;
 			// Sections, whole documents and MetaGenerator types are not accepted as drops. Any
 			// other type gets the Copy effect, and leaving the effect unset refuses the drop.
 			if ((d.CoreType != typeof(eDocument.DOM.Section))
