@@ -114,6 +114,32 @@ namespace eDocument.Tests.Designer
             Assert.Equal("", designer.TakeClosedWindows());
         }
 
+        /// <summary>Closing a new form, choosing to save it and then cancelling the save dialog keeps the form open.</summary>
+        [Fact]
+        public void ClosingAFormAndCancellingItsSave_KeepsTheFormOpen()
+        {
+            designer.NewDocument();
+            designer.Ui(() => Drop(FirstPage(), typeof(CoreTextBox), "Navn"));
+            var closed = new ManualResetEventSlim();
+            designer.CloseModals = false;
+            try
+            {
+                designer.MainForm.BeginInvoke((Action)(() => { FormManager.Instance.CloseDocument(); closed.Set(); }));
+                Form question = null;
+                for (int i = 0; i < 1200 && question == null; i++, Thread.Sleep(50))
+                    question = designer.Ui(() => Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Text == "Lagre åpnet dokument"));
+                Assert.NotNull(question);
+                designer.Ui(() => question.Controls.OfType<Button>().First(button => button.Text == "Yes").PerformClick());
+            }
+            finally
+            {
+                designer.CloseModals = true;
+            }
+            // The save dialog that follows is closed unanswered.
+            Assert.True(closed.Wait(TimeSpan.FromSeconds(60)));
+            Assert.NotNull(designer.Ui(() => FormManager.Instance.CoreDocument));
+        }
+
         [Fact]
         public void FieldDroppedOnPage_IsAddedToTheCorePageAndShown()
         {
