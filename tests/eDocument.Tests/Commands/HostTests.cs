@@ -74,6 +74,20 @@ namespace eDocument.Tests.Commands
             Assert.Null(_site.Scalar("SELECT [Username] FROM [dbo].[Consumer] WHERE [Username] IN ('barnehage', 'skole', 'sfo')"));
         }
 
+        [Fact]
+        public void Typed_add_subscription_stores_its_start_and_end_dates()
+        {
+            var customer = _site.AddCustomer("datoer", "Datokommunen", "hemmelig");
+            File.WriteAllText(Path.Combine(_data, "frist.form"), "form frist \"Frist\" page side \"Side\" TextBox navn \"Navn\"");
+            var (_, error) = Type(_data,
+                "Add-Server lokal " + _site.Url + " datoer hemmelig",
+                "Add-Form frist.form",
+                "Add-Subscription datoer frist -f -Start 2030-01-01 -End 2030-12-31");
+
+            Assert.Equal("", error.Trim());
+            Assert.Equal(new DateTime(2030, 12, 31), Convert.ToDateTime(_site.Scalar("SELECT [ToDate] FROM [dbo].[Subscription] WHERE [SubscribedByConsumerID] = @id", ("@id", customer))));
+        }
+
         // A mistake in a command line is reported as PowerShell does, and nothing runs.
         [Fact]
         public void Mistakes_in_a_command_line_are_reported_and_nothing_runs()
