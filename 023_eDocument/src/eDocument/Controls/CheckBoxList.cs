@@ -240,8 +240,8 @@ namespace eDocument.Controls
 		{
 			writer.WriteStartArray();
 
-			// Writes the names of the selected options as a JSON array.
-			foreach (IFieldOption option in GetSelectedOptions(model, container))
+			// Writes the names of the selected options as a JSON array, empty when none is selected.
+			foreach (IFieldOption option in GetSelectedOptions(model, container) ?? new IFieldOption[0])
 				writer.WriteValue(option.Name);
 
 			writer.WriteEndArray();
