@@ -231,5 +231,16 @@ namespace eDocument.Tests.Core
                 Assert.Throws<CoreModelTamperedException>(() => CoreModel.JsonDeserialize(json, form, key));
             }
         }
+
+        [Fact]
+        public void FixedPaymentAmountWithDecimalsSurvivesTheFormsJson()
+        {
+            TextBox name;
+            NumberBox age;
+            var form = BuildForm(out name, out age);
+            form.PaymentFixedAmount = 250.5;
+
+            Assert.Equal(250.5, priroRo.JsonDeserialize(form.JsonSerialize(JsonSerializeContext.Designer)).PaymentFixedAmount);
+        }
     }
 }
