@@ -242,5 +242,21 @@ namespace eDocument.Tests.Core
 
             Assert.Equal(250.5, priroRo.JsonDeserialize(form.JsonSerialize(JsonSerializeContext.Designer)).PaymentFixedAmount);
         }
+
+        [Fact]
+        public void FormsJsonKeepsFormAndPageValueTransfers()
+        {
+            priroRo form;
+            TextBox name, copy;
+            new FormBuilder(FormBuilder.ModelIdentifier.FieldName)
+                .Form(out form)
+                    .Page("p")
+                        .Field("name", out name)
+                        .Field("copy", out copy);
+            ((Section)name.Parent).AddField(new ValueTransferer { SourceField = name, DestinationField = copy });
+            form.AddValueTransfers(new ValueTransferer { SourceField = copy, DestinationField = name });
+
+            Assert.Equal(2, priroRo.JsonDeserialize(form.JsonSerialize(JsonSerializeContext.Designer)).ValueTransfers.Count());
+        }
     }
 }
