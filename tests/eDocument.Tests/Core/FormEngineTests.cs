@@ -258,5 +258,26 @@ namespace eDocument.Tests.Core
 
             Assert.Equal(2, priroRo.JsonDeserialize(form.JsonSerialize(JsonSerializeContext.Designer)).ValueTransfers.Count());
         }
+
+        [Fact]
+        public void AbsoluteCalculationStaysAbsoluteAfterTheFormsJson()
+        {
+            priroRo form;
+            NumberBox a, b, difference;
+            new FormBuilder(FormBuilder.ModelIdentifier.FieldName)
+                .Form(out form)
+                    .Page("p")
+                        .Field("a", out a)
+                        .Field("b", out b)
+                        .Field("difference", out difference);
+            Calculate.Into(difference).From(a - b);
+            difference.GetCalculationsThisFieldIsOutputFieldIn().Single().Absolute = true;
+
+            var reloaded = priroRo.JsonDeserialize(form.JsonSerialize(JsonSerializeContext.Designer));
+            var model = new ModelBuilder().SetValue(a, 3).SetValue(b, 4).Model;
+            ExecutionRunnerRun(reloaded, model, reloaded.GetFieldWithName("b"));
+
+            Assert.Equal("1", reloaded.GetFieldWithName("difference").GetStringValue(model, null));
+        }
     }
 }
