@@ -279,5 +279,23 @@ namespace eDocument.Tests.Core
 
             Assert.Equal("1", reloaded.GetFieldWithName("difference").GetStringValue(model, null));
         }
+
+        [Fact]
+        public void JsonOfAFormWithNothingChosenHoldsEmptyChoices()
+        {
+            priroRo form;
+            DropDownList municipality;
+            CheckBoxList interests;
+            new FormBuilder(FormBuilder.ModelIdentifier.FieldName)
+                .Form(out form)
+                    .Page("p")
+                        .Field("municipality", out municipality)
+                        .Field("interests", out interests);
+
+            var json = JObject.Parse(eDocument.Core.ResponseGen.Json.JsonExtension.ToJson(form, new ModelBuilder().Model));
+
+            Assert.Equal(JTokenType.Null, json["municipality"].Type);
+            Assert.Empty((JArray)json["interests"]);
+        }
     }
 }
