@@ -3,6 +3,8 @@ using eDocument.Controls;
 using eDocument.Core.Actions;
 using eDocument.Core.Fluent;
 using eDocument.Core.Model;
+using eDocument.Core.PrefillExecution;
+using eDocument.DOM;
 using eDocument.Integration.Dsf;
 using eDocument.Integration.Dsf.Freg;
 using eDocument.Integration.Dsf.Model;
@@ -80,6 +82,28 @@ namespace eDocument.Tests.Integrations
             eDocument.Core.Fluent.Assert.Using(model)
                 .That(children).ContainsRows(2)
                 .That(children).Row("Kari", "01011512345").Row("Ola", "01011812345");
+        }
+
+        // A designer-saved form whose prefill still names an output field since removed from the
+        // page runs as the engine runs it: that output is left out and the others are filled.
+        [Fact]
+        public async Task A_removed_output_field_leaves_the_other_outputs_filled()
+        {
+            priroRo form;
+            TextBox ssn, surname, removed;
+            var prefill = new DsfPrefill();
+            new FormBuilder().Form(out form).Page().Field(out ssn).Field(out surname).Field(out removed).Field(prefill);
+            Prefill.Using(prefill).Input(ssn).Output(Output.Etternavn, surname).Output(Output.Postnr, removed);
+            ((Section)removed.Parent).RemoveField(removed);
+            string[] errors;
+            priroRo saved = priroRo.JsonDeserialize(form.JsonSerialize(JsonSerializeContext.Designer), out errors);
+            CoreModel model = new ModelBuilder().SetValue(saved.GetFieldWithId(ssn.Id), "01019012345");
+            var register = new Register { Answer = new Result { Etternavn = "Nordmann", Postnr = "0150" } };
+
+            var run = await ExecutionRunner.Run(saved, model, new ExecutionContext { DependencyContainer = register, SecurityLevel = 4 });
+
+            Assert.True(run.IsSuccess);
+            Assert.Equal("Nordmann", ((TextBox)saved.GetFieldWithId(surname.Id)).GetStringValue(model, null));
         }
     }
 }
