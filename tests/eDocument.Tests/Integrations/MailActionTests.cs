@@ -134,5 +134,19 @@ namespace eDocument.Tests.Integrations
             Assert.Equal("utf-8", body.ContentType.Charset);
             Assert.Equal("Takk for søknaden.", body.Text);
         }
+
+        // The mail's texts take the form's values for their placeholders; an empty field gives
+        // nothing, and a placeholder right after it is still filled.
+        [Fact]
+        public void A_placeholder_right_after_an_empty_field_is_filled()
+        {
+            priroRo form;
+            TextBox title, name;
+            new FormBuilder(FormBuilder.ModelIdentifier.FieldName).Form(out form).Page("soknad", "Søknad").Field("tittel", out title).Field("navn", out name);
+            var model = new ModelBuilder().SetValue(name, "Kari Nordmann").Model;
+            var context = new ActionContext(model, form, new eDocument.Model.Customer(), true, null, null, "test");
+
+            Assert.Equal("Søknad fra Kari Nordmann", new MailSendAction().GetReplacedText("Søknad fra {tittel}{navn}", context));
+        }
     }
 }
