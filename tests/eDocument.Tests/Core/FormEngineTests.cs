@@ -118,6 +118,60 @@ namespace eDocument.Tests.Core
             Assert.Contains("Kari Nordmann", PdfText(pdf));
         }
 
+        [Fact]
+        public void HtmlSummaryGoesOnToTheNextRootPageAfterNestedPathsEndingInAHiddenPage()
+        {
+            priroRo form;
+            PathNavigatorControl outer, inner;
+            PathNavigatorOption toP1, toP2;
+            TextBox d, b;
+            Section hidden;
+            // a, then its path p1: c, then c's path p2: d; p1 ends in the hidden e; b follows a.
+            new FormBuilder(FormBuilder.ModelIdentifier.FieldName)
+                .Form(out form)
+                    .Page("a").PathNavigator("outer", out outer).Path("p1", out toP1)
+                        .Page("c").PathNavigator("inner", out inner).Path("p2", out toP2)
+                            .Page("d").Field("d", out d).EndPathNavigator()
+                        .Page("e", out hidden).EndPathNavigator()
+                    .Page("b").Field("b", out b);
+            hidden.IsHidden = true;
+            var model = new ModelBuilder().SetValue(d, "nested").SetValue(b, "last").Model;
+            outer.SetSelected(toP1, model);
+            inner.SetSelected(toP2, model);
+
+            var html = new HtmlGenerator().GenerateHtml(form, model, null, null, false, Encoding.UTF8);
+            Assert.Contains("nested", html);
+            Assert.Contains("last", html);
+        }
+
+        [Fact]
+        public void PdfShowsAnImageStoredAsPlainBase64()
+        {
+            TextBox name;
+            NumberBox age;
+            var form = BuildForm(out name, out age);
+            var image = new eDocument.Controls.ImageControl { Caption = "Logo", Base64 = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg==" };
+            name.Parent.AddField(image);
+            var model = new ModelBuilder().SetValue(name, "Kari Nordmann").Model;
+
+            UseFontFolder();
+            var pdf = new FriendlyPdfGenerator().GeneratePdf(new GeneratePdfRequest(form, model, null, null, null, "nb-NO"));
+            Assert.Contains("Kari Nordmann", PdfText(pdf));
+        }
+
+        [Fact]
+        public void CsvResponseHoldsEachValueOnce()
+        {
+            TextBox name;
+            NumberBox age;
+            var form = BuildForm(out name, out age);
+            var model = new ModelBuilder().SetValue(name, "Kari Nordmann").SetValue(age, 42).Model;
+
+            var csv = new eDocument.Examples.Actions.CsvResponseItem();
+            csv.Load(new eDocument.Core.Actions.ActionContext { CoreModel = model, Document = form });
+            Assert.Equal("\"Kari Nordmann\",\"42\",", csv.GetData(null));
+        }
+
         // The PDF generators read their fonts from SystemRoot's fonts folder (arial.ttf ...): one
         // made here from the installed DejaVu fonts.
         internal static void UseFontFolder()
