@@ -372,12 +372,8 @@ namespace eDocument.Controls
 				string valueString = GetStringValue(request.Model, request.ContainerIdentificator);
 				DateTime value;
 
-				bool canParseDate;
 				// Time-only fields and all other formats are parsed with the current culture.
-				if (this.DateFormat == "t")
-					canParseDate = DateTime.TryParseExact(valueString, this.DateFormat, CultureInfo.CurrentCulture, DateTimeStyles.None, out value);
-				else
-					canParseDate = DateTime.TryParseExact(valueString, this.DateFormat, CultureInfo.CurrentCulture, DateTimeStyles.None, out value);
+				bool canParseDate = DateTime.TryParseExact(valueString, this.DateFormat, CultureInfo.CurrentCulture, DateTimeStyles.None, out value);
 
 				if (canParseDate)
 				{
