@@ -38,7 +38,12 @@ namespace eDocument.Core.Fluent
             if (focusable != null)
                 focusable.TabIndex = Builder.TabIndex++;
 
-            // The new field becomes the target of later fluent calls. Clearing CurrentDataGrid
+            SetCurrentField(field);
+        }
+
+        private void SetCurrentField(Field field)
+        {
+            // The field becomes the target of later fluent calls. Clearing CurrentDataGrid
             // keeps column calls from reaching a grid added earlier. CurrentChoice is left as is,
             // which lets Path calls continue after fields added inside a path.
             Builder.CurrentField = field;
@@ -50,7 +55,6 @@ namespace eDocument.Core.Fluent
             var numberField = field as NumberBox;
             if (numberField != null)
                 numberField.CurrentCalculation = null;
-
         }
 
         /// <summary>
@@ -252,15 +256,8 @@ namespace eDocument.Core.Fluent
                 if (field != null)
                 {
                     // A found field already sits in the mounted form, so it is not added to the
-                    // page again and gets no tab index. Only the current-field state that AddField
-                    // would set is repeated here.
-                    Builder.CurrentField = field;
-                    field.FormBuilder = Builder;
-                    Builder.CurrentDataGrid = null;
-
-                    var numberField = field as NumberBox;
-                    if (numberField != null)
-                        numberField.CurrentCalculation = null;
+                    // page again and gets no tab index; it only becomes the current field.
+                    SetCurrentField(field);
                 }
                 else
                 {
@@ -352,15 +349,9 @@ namespace eDocument.Core.Fluent
                 if (field != null)
                 {
                     // As in Field<T>(string, out T), a found choice already sits in the mounted
-                    // form, so it is not added again and gets no tab index. Only the current-field
-                    // state that AddField would set is repeated here.
-                    Builder.CurrentField = field;
-                    field.FormBuilder = Builder;
-                    Builder.CurrentDataGrid = null;
-
-                    var numberField = field as NumberBox;
-                    if (numberField != null)
-                        numberField.CurrentCalculation = null;
+                    // form, so it is not added again and gets no tab index; it only becomes the
+                    // current field.
+                    SetCurrentField(field);
                 }
                 else
                 {
