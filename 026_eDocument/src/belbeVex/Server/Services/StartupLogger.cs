@@ -62,9 +62,9 @@ namespace eDocument.Server.Services
                         // Upper-casing makes the match case-insensitive, so "DbConnectionString"
                         // and "dbPassword" are both masked.
                         var mask = setting.ToUpper();
-                        // Only values whose key contains PASSWORD or CONNECTION are masked. Any
-                        // other secret is logged in full.
-                        if (mask.Contains("PASSWORD") || mask.Contains("CONNECTION"))
+                        // Only values whose key contains PASSWORD, CONNECTION, KEY, SECRET or TOKEN
+                        // are masked. Other values are logged in full.
+                        if (mask.Contains("PASSWORD") || mask.Contains("CONNECTION") || mask.Contains("KEY") || mask.Contains("SECRET") || mask.Contains("TOKEN"))
                             log.Info($"ConfigurationSetting {setting} = {ConfigurationManager.AppSettings[setting].Mask()}");
                         else
                             log.Info($"ConfigurationSetting {setting} = {ConfigurationManager.AppSettings[setting]}");
