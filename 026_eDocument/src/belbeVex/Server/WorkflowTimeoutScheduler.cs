@@ -129,9 +129,9 @@ namespace eDocument.Server
             {
                 try
                 {
-                    // The same injected handler is used and disposed for every flow object, so
-                    // from the second object on it has already been disposed once.
-                    using (var flowHandler = _flowHandler)
+                    // The same injected handler is shared by every flow object and is not
+                    // disposed here; whoever injected it owns its lifetime.
+                    var flowHandler = _flowHandler;
                     {
                         //Check timeout requirements; FlowObject has not been updated for as long as defined in the FlowRule
                         if ((DateTime.Now - flowObject.UpdatedOn).TotalDays >= (double?)flowRule.TimeoutDays)
