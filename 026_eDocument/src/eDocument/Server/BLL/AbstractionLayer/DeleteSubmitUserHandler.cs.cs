@@ -44,7 +44,8 @@ namespace eDocument.Server.BLL.AbstractionLayer
                     DeletePrefillData(submitUser.Id, db);
                     if (!Response.IsSuccess) return Response;
 
-                    db.SubmitUsers.Remove(submitUser);
+                    if (Request.DeleteSubmitUser)
+                        db.SubmitUsers.Remove(submitUser);
                     db.SaveChanges();
                 } else
                     Success("User not found [Consumer={0}] [Username={1}]", request.Credentials.Username, request.SubmitUser.Username);
