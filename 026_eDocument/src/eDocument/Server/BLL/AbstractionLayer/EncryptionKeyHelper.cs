@@ -40,7 +40,10 @@ namespace eDocument.Server.BLL.AbstractionLayer
                 }
                 else if (consumer.EncryptionKeyId != null && consumer.EncryptionKeyId != keyInstanceId)
                 {
-                    mustCreateOrAssignKey = true;
+                    Customer consumerRow = db.Customers.Single(x => x.Id == consumer.Id);
+                    consumerRow.EncryptionKeyId = encryptionKeyRow.Id;
+                    consumer.EncryptionKeyId = encryptionKeyRow.Id;
+                    db.SaveChanges();
                 }
 
                 if (mustCreateOrAssignKey)
