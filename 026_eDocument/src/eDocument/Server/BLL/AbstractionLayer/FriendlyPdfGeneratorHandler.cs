@@ -127,6 +127,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
                 // 2. Hent baseverdi for resurse
                 value = db.ResourceValue.SingleOrDefault(x =>
                     x.ResourceKeyId == resourceKey.Id
+                    && x.ResourceCultureId == resourceCulture.Id
                     && x.IsBaseValue == true);
 
                 return value?.Value;
