@@ -99,7 +99,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
                 _case = db.Cases.AsNoTracking().SingleOrDefault(c => c.InstanceId == _model.eDocumentInstanceID);
                 if (_case != null)
                 {
-                    _endpoint = GetEndpointForUser(request.SubmitUser.Username, _case, _model, _subscription, _dbFactory);
+                    _endpoint = GetEndpointForUser(request.SubmitUser?.Username, _case, _model, _subscription, _dbFactory);
                 }
                 else
                 {
