@@ -113,7 +113,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
                 consumer.ParentConsumerID = consumerRow.ParentConsumerID;
             }
 
-            consumer.Password = consumerRow.Password;
+            consumer.Password = null;
             consumer.Telefax = consumerRow.Telefax;
             consumer.Telephone = consumerRow.Telephone;
             consumer.Url = consumerRow.Url;
