@@ -42,7 +42,9 @@ namespace eDocument.Server.BLL.AbstractionLayer
             }
 
             var subscriberConsumerId = request.SubscriberConsumerId ?? Consumer.Id;
-            if(subscriptionRow.CreatedByCustomerId != subscriberConsumerId && subscriptionRow.SubscribedByCustomerId != subscriberConsumerId)
+            if((subscriptionRow.CreatedByCustomerId != subscriberConsumerId && subscriptionRow.SubscribedByCustomerId != subscriberConsumerId)
+               || (subscriptionRow.CreatedByCustomerId != Consumer.Id && subscriptionRow.SubscribedByCustomerId != Consumer.Id
+                   && _consumerRepository.GetByCustomerId(subscriberConsumerId)?.CreatedByCustomerId != Consumer.Id))
             {
                 Response.Message = $"Requesting consumer is neither the owner nor subscriber of subscription with ID {request.SubscriptionID}";
                 return Response;
@@ -117,7 +119,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
                         var actionList = (from action in db.Actions.AsNoTracking()
                                           join actionOnProcess in db.ActionOnProcesses on action.Id equals actionOnProcess.ActionId
-                                          where actionOnProcess.Id == (Guid)process.ProcessId
+                                          where actionOnProcess.ProcessId == (Guid)process.ProcessId
                                           orderby actionOnProcess.Sequence
                                           select action);
 
