@@ -53,7 +53,10 @@ namespace eDocument.Server.BLL.AbstractionLayer
                         Response.ZipCodes[0].City = zipCode.City;
                         Response.ZipCodes[0].Kommunenummer = zipCode.KommuneNummer;
                         Response.ZipCodes[0].Kommunenavn = zipCode.KommuneNavn;
+                        Success("Fant kommune {0} med kommunenummer {1}.", zipCode.KommuneNavn, zipCode.KommuneNummer);
                     }
+                    else
+                        return FailFormat("Finner ingen kommune for angitt kommunenummer: {0}.", request.KommuneNr);
                 }
             }
             else
