@@ -1,6 +1,7 @@
 using Common.Logging;
 using System;
 using System.IO;
+using System.Runtime.CompilerServices;
 using Newtonsoft.Json.Linq;
 using Autofac;
 using Quartz;
@@ -43,6 +44,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
         /// <param name="instanceId"></param>
         /// <param name="username"></param>
         /// <returns></returns>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         internal static bool GetLock(Guid instanceId, string username, int? sessionDurationMinutes = DefaultSessionDurationMinutes)
         {
             string filepath = GetPath(instanceId);
