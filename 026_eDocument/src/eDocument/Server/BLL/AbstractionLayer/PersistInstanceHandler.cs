@@ -1,5 +1,6 @@
 using System;
 using System.Data.Entity.Core;
+using System.Data.Entity.Infrastructure;
 using System.Data.SqlClient;
 using eDocument.Core.Model;
 using eDocument.Core.Web;
@@ -155,9 +156,10 @@ namespace eDocument.Server.BLL.AbstractionLayer
                     db.SaveChanges();
                     uniqueRowReceived = true;
                 }
-                catch (SqlException ex)
+                catch (DbUpdateException ex)
                 {
-                    if (!ex.Message.Contains("IX_eDocumentInstance_ReferenceNumber")) throw;
+                    var sqlEx = ex.GetBaseException() as SqlException;
+                    if (sqlEx == null || !sqlEx.Message.Contains("IX_eDocumentInstance_ReferenceNumber")) throw;
 
                     ++retries;
                     if (retries == 100 && refNoLength < 7)
