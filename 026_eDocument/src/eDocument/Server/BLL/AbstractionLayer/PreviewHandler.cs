@@ -77,6 +77,8 @@ namespace eDocument.Server.BLL.AbstractionLayer
             {
 				foreach(Resource resource in request.Resources)
                 {
+					if(resource.Culture != null && resource.Culture.IndexOfAny(System.IO.Path.GetInvalidFileNameChars()) >= 0)
+						return FailFormat("Invalid resource culture: {0}", resource.Culture);
 					string resourceFileName = $"{ConfigurationSettings.Instance.eDocumentPreviewFolder}\\{previewRow.eDocumentPreviewID}_{resource.Culture}.resx";
 					new ResourceRepository().Persist(resourceFileName, resource);
                 }
