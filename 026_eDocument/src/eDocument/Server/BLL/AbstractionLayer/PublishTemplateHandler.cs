@@ -42,7 +42,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
             {
                 if (request.Category != null
                     && context.Category.AsNoTracking().SingleOrDefault(
-                        c => c.Id == request.Category.eDocumentTemplateCategoryID) == null)
+                        c => c.Id == request.Category.eDocumentTemplateCategoryID && c.CustomerId == Consumer.Id) == null)
                 {
                     var categoryWithSameName = context.Category.AsNoTracking().SingleOrDefault(
                         c => c.Caption == request.Category.Caption && c.CustomerId == Consumer.Id);
@@ -53,6 +53,9 @@ namespace eDocument.Server.BLL.AbstractionLayer
                     }
                     else
                     {
+                        // The id may be another customer's category: the new one then gets its own.
+                        if (context.Category.Any(c => c.Id == request.Category.eDocumentTemplateCategoryID))
+                            request.Category.eDocumentTemplateCategoryID = Guid.NewGuid();
                         var category = new Category();
                         context.Category.Add(category);
                         category.Caption = request.Category.Caption;
@@ -97,6 +100,8 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
                 if (!Response.IsSuccess)
                 {
+                    context.Templates.Remove(formTemplate);
+                    context.SaveChanges();
                     Response.Message = response.Message;
                     Response.ErrorCode = response.ErrorCode;
                     return Response;
