@@ -78,6 +78,13 @@ namespace eDocument.Server.BLL.AbstractionLayer
                 
                 if (request.CopyTemplateVersionId != null)
                 {
+                    Guid sourceTemplateId = context.TemplateVersions.AsNoTracking().Single(x => x.Id == request.CopyTemplateVersionId.Value).TemplateId;
+                    // Another customer's template is copied only where it is shared (as the administrator's Shared page lists them).
+                    var source = context.Templates.AsNoTracking().Single(t => t.Id == sourceTemplateId);
+                    if (source.CustomerId != Consumer.Id && (source.Visibility == 0
+                            || !(context.Customers.AsNoTracking().Single(c => c.Id == source.CustomerId).AdditionalModules ?? string.Empty).Contains("templatesShare|")))
+                        return Fail("consumer_not_owner_of_template");
+
                     var sourceJson = _templateVersionRepository.GetJson(request.CopyTemplateVersionId.Value);
 
                     if (!String.IsNullOrWhiteSpace(sourceJson))
@@ -91,7 +98,6 @@ namespace eDocument.Server.BLL.AbstractionLayer
                         template.IsMaintainedInWebDesigner = false;
                     }
                        
-                    Guid sourceTemplateId = context.TemplateVersions.AsNoTracking().Single(x => x.Id == request.CopyTemplateVersionId.Value).TemplateId;
                     string requestKeyFrom = $"{sourceTemplateId}#{request.CopyTemplateVersionId.Value}";
                     request.Resources = _resourceRepository
                         .GetResources(_configurationSettings.ResourceFolder, requestKeyFrom)?.ToArray();
