@@ -93,7 +93,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
                     // Reached by admins without read permission as well as by submit users; an
                     // open task for the requesting submit user is what allows resuming a case.
-                    InstanceTask uncommitedTask = GetUncommitedTaskForRequestingUser(db);
+                    InstanceTask uncommitedTask = Request.SubmitUser != null ? GetUncommitedTaskForRequestingUser(db) : null;
                     if (uncommitedTask != null)
                     {
                         return true;
@@ -285,7 +285,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
                             // same submit user; otherwise it is committed and a new task chained
                             // to it through PreviousTaskId is created.
                             if ((latestTask.AdminUserId != null && latestTask.AdminUserId == Request.AdminUserId)
-                                || (latestTask.SubmitUserId != null && latestTask.SubmitUserId == db.SubmitUsers.SingleOrDefault(x => x.Username == Request.SubmitUser.Username)?.Id))
+                                || (latestTask.SubmitUserId != null && Request.SubmitUser != null && latestTask.SubmitUserId == db.SubmitUsers.SingleOrDefault(x => x.Username == Request.SubmitUser.Username)?.Id))
                             {
                                 // There exists an unsaved instance task from the admin user already, simply use that one
                                 _model.TaskId = latestTask.Id;
