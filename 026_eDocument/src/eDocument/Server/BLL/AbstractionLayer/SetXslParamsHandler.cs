@@ -33,7 +33,9 @@ namespace eDocument.Server.BLL.AbstractionLayer
                 }
 
                 var subscriberConsumerId = request.SubscriberConsumerId ?? Consumer.Id;
-                if (subscription.CreatedByCustomerId != subscriberConsumerId && subscription.SubscribedByCustomerId != subscriberConsumerId)
+                if ((subscription.CreatedByCustomerId != subscriberConsumerId && subscription.SubscribedByCustomerId != subscriberConsumerId)
+                    || (subscription.CreatedByCustomerId != Consumer.Id && subscription.SubscribedByCustomerId != Consumer.Id
+                        && _consumerRepository.GetByCustomerId(subscriberConsumerId)?.CreatedByCustomerId != Consumer.Id))
                 {
                     Response.Message = string.Format("Requesting consumer is neither the owner nor subscriber of subscription with ID {0}", request.SubscriptionID);
                     return Response;
