@@ -316,13 +316,16 @@ namespace eDocument.Server.BLL.AbstractionLayer
 		{
 			using (var context = DbFactory.CreateDbContext())
 			{
-				var isCaseSubscriber = context.Cases.AsNoTracking().SingleOrDefault(c => c.InstanceId == request.eDocumentInstanceID);
+				var instanceId = instanceRow.Id;
+				var isCaseSubscriber = context.Cases.AsNoTracking().SingleOrDefault(c => c.InstanceId == instanceId);
 				if (isCaseSubscriber == null)
 				{
 					return !instanceRow.IsSubmitted;
 				}
 
-				var pendingTask = context.InstanceTasks.Join(context.SubmitUsers, task => task.SubmitUserId, user => user.Id, (task, user) => new { task, user }).Where(r => r.task.RootInstanceId == request.eDocumentInstanceID && !r.task.IsCommited && r.user.Username == Request.SubmitUser.Username).Select(r => r.task).SingleOrDefault();
+				var username = request.SubmitUser?.Username;
+				var instanceSubmitUserId = instanceRow.SubmitUserId;
+				var pendingTask = context.InstanceTasks.Join(context.SubmitUsers, task => task.SubmitUserId, user => user.Id, (task, user) => new { task, user }).Where(r => r.task.RootInstanceId == instanceId && !r.task.IsCommited && (username != null ? r.user.Username == username : r.user.Id == instanceSubmitUserId)).Select(r => r.task).SingleOrDefault();
 				if (pendingTask != null)
 				{
 					return true;
