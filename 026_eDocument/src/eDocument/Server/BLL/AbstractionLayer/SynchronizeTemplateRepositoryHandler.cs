@@ -106,6 +106,8 @@ namespace eDocument.Server.BLL.AbstractionLayer
                         response.Subscriptions[i].TemplatePdfID = pdfTemplate.Id;
                         allTemplatePdf[pdfTemplate.Id] = templatePdf;
                     }
+                    if (template.PdfTemplateId.HasValue)
+                        response.Subscriptions[i].TemplatePdfID = template.PdfTemplateId.Value;
                     // Names are gathered across all subscriptions into one flat list, not per
                     // subscription.
                     var templateNames = context.TemplateNames.Where(t => t.TemplateId == templateId).AsNoTracking().ToList();
