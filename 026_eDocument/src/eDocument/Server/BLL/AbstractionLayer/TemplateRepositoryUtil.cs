@@ -969,7 +969,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
         /// <summary>
         /// Keeps exactly the category link for template.CategoryID. Links to other categories are
-        /// deleted; a new link is added unless the last row read already points to the right
+        /// deleted; a new link is added unless a row read already points to the right
         /// category.
         /// </summary>
         private static void EnsureTemplateOnCategory(SynchronizedTemplate template, Guid consumerID)
@@ -978,8 +978,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
             Guid localCategoryID = Guid.Empty;
             foreach (var row in templateOnCategory.eDocumentTemplateOnEDocumentTemplateCategory)
                 {
-                localCategoryID = row.eDocumentTemplateCategoryID;
-                if (localCategoryID != template.CategoryID)
+                if (row.eDocumentTemplateCategoryID != template.CategoryID)
                     {
                     //delete wrong link
                     Log.Debug(string.Format("- TemplateOnCategory deleted: template '{0}', category '{1}'", template.Name, row.eDocumentTemplateCategoryID));
@@ -987,6 +986,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
                     }
                 else
                     {
+                    localCategoryID = row.eDocumentTemplateCategoryID;
                     Log.Debug("# TemplateOnCategory is up to date");
                     }
                 }
@@ -1045,7 +1045,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
         private static void EnsureResource(SynchronizedSubscription subscription)
             {
-            if (subscription.Resources != null)
+            if (subscription.Resources != null && subscription.Template.Version != null)
                 {
                 foreach (var resource in subscription.Resources)
                     {
