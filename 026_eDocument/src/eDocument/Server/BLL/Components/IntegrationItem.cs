@@ -633,8 +633,8 @@ namespace eDocument.Server.BLL.Components
 						}
 					}
 
-					// Changes are saved once per copied key value. A failure is logged and the
-					// loop goes on with the next one.
+					// Changes are saved once per copied key value. A failure is logged and passed
+					// on to the caller.
 					try
 					{
 						context.SaveChanges();
@@ -642,6 +642,7 @@ namespace eDocument.Server.BLL.Components
 					catch (Exception exception)
 					{
 						log.Warn("Error in Duplicate(): " + exception.Message, exception);
+						throw;
 					}
 				}
 			}
