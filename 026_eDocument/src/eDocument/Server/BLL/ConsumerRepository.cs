@@ -57,7 +57,22 @@ namespace eDocument.Server.BLL
 
     public IEnumerable<Customer> GetAllChildConsumers(Guid parentConsumerID)
     {
-      return GetByCreatedByConsumerID(parentConsumerID);
+      List<Customer> result = new List<Customer>();
+      HashSet<Guid> seen = new HashSet<Guid>();
+      Queue<Guid> pending = new Queue<Guid>();
+      pending.Enqueue(parentConsumerID);
+      while (pending.Count > 0)
+      {
+        foreach (Customer child in GetByCreatedByConsumerID(pending.Dequeue()))
+        {
+          if (seen.Add(child.Id))
+          {
+            result.Add(child);
+            pending.Enqueue(child.Id);
+          }
+        }
+      }
+      return result;
     }
   }
 }
