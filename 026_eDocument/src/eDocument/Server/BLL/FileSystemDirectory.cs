@@ -180,7 +180,10 @@ namespace eDocument.Server.BLL
 				string newFolder = GetFileSystemDirectoryFolder(consumerID) + @"\" + newPath;
 				EnsureInsideFolder(GetFileSystemDirectoryFolder(consumerID), oldFolder);
 				EnsureInsideFolder(GetFileSystemDirectoryFolder(consumerID), newFolder);
-				Directory.Move(oldFolder, newFolder);
+				if (!string.Equals(oldFolder, newFolder, StringComparison.Ordinal))
+				{
+					Directory.Move(oldFolder, newFolder);
+				}
 			}
 			catch(Exception ex)
 			{
