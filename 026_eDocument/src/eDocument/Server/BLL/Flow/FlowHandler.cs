@@ -288,7 +288,7 @@ namespace eDocument.Server.BLL.Flow
             string ADManagerUsername = string.Empty;
             // Checked only when the rule asks for it and a username is given; otherwise an empty
             // manager name is returned and no rights are checked.
-            if (flowRule.ExecuteOnFlowToADManager == 1 && loggedInUsername.Length > 0)
+            if (flowRule.ExecuteOnFlowToADManager == 1 && !string.IsNullOrEmpty(loggedInUsername))
             {
                 // need to check that the loggedin user is a manager
                 // in ad for the SubmitUser on the instance
