@@ -33,7 +33,7 @@ namespace eDocument.Server.BLL.Flow
                     eDocument.Model.FlowStatus mFlowStatus = db.FlowStatuses.AsNoTracking().Single(x => x.Id == row.CurrentFlowStatusId);
                     rowFlowObject.CurrentEndpointID = mFlowStatus.ParentEndpointId;
                     rowFlowObject.CurrentFlowStatusID = row.CurrentFlowStatusId;
-                    rowFlowObject.eDocumentInstanceID = row.Id;
+                    rowFlowObject.eDocumentInstanceID = row.InstanceId;
                     rowFlowObject.FlowObjectID = row.Id;
                     rowFlowObject.UpdatedOn = row.UpdatedOn;
                 }
@@ -60,6 +60,7 @@ namespace eDocument.Server.BLL.Flow
                 if (row == null)
                 {
                     row = new eDocument.Model.FlowObject();
+                    row.InstanceId = instanceId;
                     db.FlowObjects.Add(row);
                 }
                 row.CurrentUsername = contextFlowObject.CurrentUsername;
