@@ -104,19 +104,16 @@ namespace eDocument.Server.BLL
                     users.Add(user);
                     search = new DirectorySearcher(entry);
 
-                    // The member's first RDN is used as the filter. For example, "CN=Ann,OU=X"
-                    // gives "(CN=Ann)". A DN without a comma makes Substring throw, because
-                    // IndexOf returns -1.
-                    int idx = user.IndexOf(",");
-                    search.Filter = String.Format("({0})", user.Substring(0, idx));
+                    // The member's whole DN is used as the filter. For example, "CN=Ann,OU=X"
+                    // gives "(distinguishedName=CN=Ann,OU=X)", so escaped commas in an RDN stay intact.
+                    search.Filter = String.Format("(distinguishedName={0})", escapeLdapFilterValue(user));
                     search.PropertiesToLoad.Add("mail");
 
                     try
                     {
                         SearchResult r = search.FindOne();
-                        // If FindOne returns null here, getFirstOccurenceOfProperty throws, and
-                        // that error is not a COMException, so the catch below does not handle it.
-                        string address = getFirstOccurenceOfProperty(r, "mail");
+                        // If FindOne returns null here, the member is skipped.
+                        string address = r != null ? getFirstOccurenceOfProperty(r, "mail") : string.Empty;
                         if (address != string.Empty)
                         {
                             addresses.Append(address + ";");
@@ -141,9 +138,9 @@ namespace eDocument.Server.BLL
         /// <returns></returns>
         public static string GetEmail(string username)
         {
-            // If the user does not exist, the result is null and getFirstOccurenceOfProperty
-            // throws.
+            // If the user does not exist, the result is null and an empty string is returned.
             SearchResult result = getSearchResult(username); // takes care of the username being of the format 'domain\username' or 'username' 
+            if (result == null) return string.Empty;
 
             return getFirstOccurenceOfProperty(result, "mail");
         }
@@ -188,6 +185,7 @@ namespace eDocument.Server.BLL
 
             SearchResult result = getSearchResult(username); // takes care of the username being of the format 'domain\username' or 'username' 
 
+            if (result == null) return false;
             ResultPropertyValueCollection propertyValues = result.Properties["memberOf"];
 
             foreach (string propertyValue in propertyValues)
@@ -222,6 +220,7 @@ namespace eDocument.Server.BLL
             SearchResult result = getSearchResult(username); // takes care of the username being of the format 'domain\username' or 'username' 
 
             // A user with no reports gives an empty collection.
+            if (result == null) return reports;
             ResultPropertyValueCollection propertyValues = result.Properties["directReports"];
             foreach (string propertyValue in propertyValues)
             {
@@ -248,6 +247,7 @@ namespace eDocument.Server.BLL
 
             SearchResult result = getSearchResult(username); // takes care of the username being of the format 'domain\username' or 'username' 
 
+            if (result == null) return groups;
             ResultPropertyValueCollection propertyValues = result.Properties["memberOf"];
             foreach (string propertyValue in propertyValues)
             {
@@ -280,8 +280,7 @@ namespace eDocument.Server.BLL
 
             if (HttpContext.Current != null)
             {
-                // A null result is cached as well, but a cached null cannot be told apart from a
-                // cache miss, so such DNs are queried again each time.
+                // A null result is not cached, so such DNs are queried again each time.
                 result = (SearchResult)HttpContext.Current.Cache[cachekey];
                 log.Debug(String.Format("Cache for cachekey '{0}': {1}", cachekey, result != null));
             }
@@ -297,7 +296,7 @@ namespace eDocument.Server.BLL
 
                 result = search.FindOne();
 
-                if (HttpContext.Current != null)
+                if (HttpContext.Current != null && result != null)
                 {
                     HttpContext.Current.Cache[cachekey] = result;
                 }
@@ -346,7 +345,7 @@ namespace eDocument.Server.BLL
 
                 result = getSearchResultHelper(entry, username);
 
-                if (HttpContext.Current != null)
+                if (HttpContext.Current != null && result != null)
                 {
                     HttpContext.Current.Cache[cachekey] = result;
                 }
