@@ -218,10 +218,11 @@ namespace eDocument.Server.BLL
                     if (fields != null && fields.Length != 0 && fields[0] != null && fields[0].Value != null)
                     {
                         text = text.Replace("{" + fieldName + "}", fields[0].Value);
+                        fieldStart += fields[0].Value.Length - 1;
                     }
 
-                    // The search resumes just after the previous "{", so a "{" inside a
-                    // substituted value is scanned as well.
+                    // The search resumes just after the previous "{", or just after the value
+                    // substituted there, so a "{" inside that value is not scanned.
                     fieldStart = text.IndexOf("{", fieldStart + 1);
                 }
                 else
