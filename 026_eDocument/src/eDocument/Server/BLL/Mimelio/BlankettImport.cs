@@ -69,8 +69,12 @@ namespace eDocument.Server.BLL.Mimelio
 				MimelioDataSet.tblBLANKETTRow blankettRow = dbBlankett.GetByBlankettID(importedBlanketterRow.BlankettID);
 				if (blankettRow == null)
 				{
-					dsMimelioBlanketter.MimelioBlankett.FindByMimelioBlankettID(importedBlanketterRow.MimelioBlankettID).Delete();
-					deleted++;
+					eDocumentDataSet.MimelioBlankettRow mimelioBlankettRow = dsMimelioBlanketter.MimelioBlankett.FindByMimelioBlankettID(importedBlanketterRow.MimelioBlankettID);
+					if (mimelioBlankettRow != null)
+					{
+						mimelioBlankettRow.Delete();
+						deleted++;
+					}
 				}
 			}
 		}
