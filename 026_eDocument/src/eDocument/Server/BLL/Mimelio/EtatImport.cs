@@ -150,8 +150,12 @@ namespace eDocument.Server.BLL.Mimelio
         {
           //Etat has been deleted from the import source (Mimelio). Delete the corresponding consumer.
 
-          dsEDocumentConsumers.Consumer.FindByConsumerID(importedEtatRow.ConsumerID).Delete();
-          deleted++;
+          var consumerRow = dsEDocumentConsumers.Consumer.FindByConsumerID(importedEtatRow.ConsumerID);
+          if (consumerRow != null)
+          {
+            consumerRow.Delete();
+            deleted++;
+          }
         }
       }
     }
