@@ -75,7 +75,8 @@ namespace eDocument.Server.BLL.Mimelio
           //Delete the corresponding consumer.
 
           RemoveEtaterForImportedKommune(importedKommuneRow);
-          dsEDocumentConsumers.Consumer.FindByConsumerID(importedKommuneRow.ConsumerID).Delete();
+          dsEDocumentConsumers.Consumer.FindByConsumerID(importedKommuneRow.ConsumerID)?.Delete();
+          importedKommuneRow.Delete();
           deleted++;
         }
       }
