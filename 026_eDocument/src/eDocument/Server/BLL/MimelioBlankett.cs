@@ -457,6 +457,8 @@ namespace eDocument.Server.BLL
         private void mimelioBlankettDal_RowUpdated(object sender, SqlRowUpdatedEventArgs e)
         {
             eDocumentDataSet.MimelioBlankettRow row = (eDocumentDataSet.MimelioBlankettRow)e.Row;
+            // Deleted rows have no current values to read
+            if (e.StatementType == System.Data.StatementType.Delete) return;
             // Only save if the XftBinary has been updated
             if (!row.IsXftBinaryNull())
             {
