@@ -67,6 +67,8 @@ namespace eDocument.Server.BLL.PrefillSupport
                     var inputField = (InputField)codeFields[i];
 
                     var codeField = _codeFieldRepository.GetByCode(inputField.Code);
+                    if (codeField == null)
+                        continue;
 
                     if (inputField is DataGrid)
                     {
@@ -78,8 +80,8 @@ namespace eDocument.Server.BLL.PrefillSupport
                     }
                     else
                     {
-                        // A code with no saved CodeField row makes codeField null here and this
-                        // line throws; grids and panels hit the same null in their merge methods.
+                        // Codes with no saved CodeField row were skipped above, so codeField is
+                        // set here.
                         var submitUserOnCodeField = db.SubmitUserOnCodeFields.FirstOrDefault(x => x.SubmitUserId == submitUserID && x.CodeFieldId == codeField.Id);
 
                         if (submitUserOnCodeField != null)
@@ -442,9 +444,12 @@ namespace eDocument.Server.BLL.PrefillSupport
             {
                 log.Debug("codeField.CodeFieldID = " + codeField.Id.ToString());
             }
+            else
+            {
+                return;
+            }
 
-            // codeField is null when the code was never registered, and this line then throws; the
-            // null check above only guards the log call.
+            // A code that was never registered returns above, so codeField is set here.
             var submitUserOnCodeFieldRow = db.SubmitUserOnCodeFields.SingleOrDefault(x => x.SubmitUserId == submitUserID && x.CodeFieldId == codeField.Id);
 
             if (submitUserOnCodeFieldRow == null)
