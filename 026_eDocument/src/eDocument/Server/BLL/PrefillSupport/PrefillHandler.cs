@@ -59,6 +59,8 @@ namespace eDocument.Server.BLL.PrefillSupport
             {
                 var field = (InputField)fields[i];
                 codeField = codeFieldDAL.GetByCode(field.Code);
+                if (codeField == null)
+                    continue;
 
                 if (field is DataGrid)
                 {
@@ -478,6 +480,10 @@ namespace eDocument.Server.BLL.PrefillSupport
 		    if (codeFieldRow != null)
 		    {
 		        log.Debug("codeField.CodeFieldID = " + codeFieldRow.CodeFieldID.ToString());
+		    }
+		    else
+		    {
+		        return;
 		    }
 
 			
