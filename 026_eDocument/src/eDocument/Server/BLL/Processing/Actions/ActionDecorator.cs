@@ -149,6 +149,7 @@ namespace eDocument.Server.BLL.Processing.Actions
 					IActionAsync asyncAction = action as IActionAsync;
 					if (asyncAction != null)
 					{                                              // Hack to make syncronous calls when running asynchronous IActions since we don't want
+						Task<Result> pending;
 						using (CreateSynchronizationContext())         // to give this responsibility to Action Authors.
 						{
 							// IActionAsync<T> actions run through ActionAsyncWrapper<T>, built by
@@ -159,15 +160,15 @@ namespace eDocument.Server.BLL.Processing.Actions
 								var asyncWrapperOpenGenericType = typeof(ActionAsyncWrapper<>);
 								var asyncWrapperClosedGenericType = asyncWrapperOpenGenericType.MakeGenericType(genericArgument);
 								var wrapperObject = (IActionAsync)Activator.CreateInstance(asyncWrapperClosedGenericType, asyncAction);
-								var result = await wrapperObject.ExecuteAsync(context).ConfigureAwait(false);
-								return result;
+								pending = wrapperObject.ExecuteAsync(context);
 							}
 							else
 							{
-								var result = await asyncAction.ExecuteAsync(context).ConfigureAwait(false);
-								return result;
+								pending = asyncAction.ExecuteAsync(context);
 							}
 						}
+						var result = await pending.ConfigureAwait(false);
+						return result;
 					}
 					else
 					{
