@@ -102,19 +102,27 @@ namespace eDocument.Server.BLL.Processing.Actions
             actualPath = _path;
             var actionTextReplacer = new ActionTextReplacer();
             var prepath = actualPath;
-            // Placeholders are resolved before the rooted check, so a placeholder can itself
-            // produce an absolute path.
-            actualPath = actionTextReplacer.Replace(actualPath, context);
-            actualPath = actionTextReplacer.ReplaceWithFieldValues(actualPath, context, false);
+            // Context placeholders are resolved before the rooted check, so they can produce an
+            // absolute path; field values are resolved after it and must stay below that path.
+            var resolvedPath = actionTextReplacer.Replace(actualPath, context);
+            bool resolvedIsRooted = System.IO.Path.IsPathRooted(resolvedPath);
+            actualPath = actionTextReplacer.ReplaceWithFieldValues(resolvedPath, context, false);
 
             if (prepath != actualPath)
                 Log.DebugFormat("Found placeholders in path: '{0}' -> '{1}'", prepath, actualPath);
 
             // Relative paths, including ones produced by placeholders, are placed under the
             // configured base folder.
-            if (!System.IO.Path.IsPathRooted(actualPath))
+            if (!resolvedIsRooted)
             {
                 actualPath = _configurationSettings.FileSystemDirectoryFolder + actualPath;
+                resolvedPath = _configurationSettings.FileSystemDirectoryFolder + resolvedPath;
+            }
+
+            int fieldPlaceholder = resolvedPath.IndexOf('{');
+            if (fieldPlaceholder >= 0 && !IsWithinDirectory(actualPath, resolvedPath.Substring(0, fieldPlaceholder)))
+            {
+                return Result.Failed(string.Format("The path '{0}' resolves to a location outside its configured folder.", actualPath));
             }
 
             if (CreateDirectory)
@@ -168,6 +176,31 @@ namespace eDocument.Server.BLL.Processing.Actions
 
             _fileSystem.File.WriteAllBytes(filepath, data);
             return Task.FromResult<Result>(Result.Success("Saved to: '" + filepath + "'"));
+        }
+
+        private bool IsWithinDirectory(string path, string directoryPrefix)
+        {
+            try
+            {
+                int separator = directoryPrefix.LastIndexOfAny(new[] { '\\', '/' });
+                string basePath = _fileSystem.Path.GetFullPath(separator >= 0 ? directoryPrefix.Substring(0, separator + 1) : ".");
+                if (!basePath.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
+                {
+                    basePath += System.IO.Path.DirectorySeparatorChar;
+                }
+
+                string fullPath = _fileSystem.Path.GetFullPath(path);
+                if (!fullPath.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
+                {
+                    fullPath += System.IO.Path.DirectorySeparatorChar;
+                }
+
+                return fullPath.StartsWith(basePath, System.StringComparison.OrdinalIgnoreCase);
+            }
+            catch (System.Exception)
+            {
+                return false;
+            }
         }
 
         private bool IsWithinActualPath(string filepath)
