@@ -197,6 +197,7 @@ namespace eDocument.Server.BLL.Processing.Actions
             this._mailMessage.Subject = GetReplacedText(this._subject,context);
             this._mailMessage.Body = GetReplacedText(this._body,context);
             this._mailMessage.IsBodyHtml = this._isBodyHtml;
+            this._mailMessage.Priority = this.Priority;
 
             #endregion
 
