@@ -74,7 +74,7 @@ namespace eDocument.Server.BLL.Processing.Actions
                 if (isInitialProcess || context.ProcessModes == ProcessModes.Redeliver)
                 {
                     // Cleared so that, if CreatePendingProcess throws, the exception handler gets
-                    // null and only logs the error.
+                    // null, logs the error and reports a failed Result.
                     resumeInformation = null;
                     try
                     {
@@ -85,6 +85,8 @@ namespace eDocument.Server.BLL.Processing.Actions
                     catch (Exception ex)
                     {
                         UpdatePendingProcessWithException(context, resumeInformation, ex);
+                        if (resumeInformation == null)
+                            return Task.FromResult(Result.Failed("Could not create pending process for box '" + box.Name + "': " + ex.Message));
                     }
 
                     // Returns success even if sending failed. That failure is recorded on the
