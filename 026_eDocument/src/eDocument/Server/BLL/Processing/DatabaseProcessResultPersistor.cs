@@ -111,7 +111,7 @@ namespace eDocument.Server.BLL.Processing
                                 skipMailSend = result.FailedAction.Action is SendToVapourAction;
 
                             if (!skipMailSend)
-                                SendAbortedProcessMail(context.Instance.RefId, consumer, processID, abortedProcess.IsPending);
+                                SendAbortedProcessMail(context.Instance.RefId, consumer, processID, result.Result == ProcessExecutionResult.ResultState.Pending);
                         }
                     }
                     abortedProcess.AbortedOn = _clock.Now;
@@ -124,6 +124,7 @@ namespace eDocument.Server.BLL.Processing
                         Exception exc = result.Exception.InnerException ?? result.Exception; // pick innerexception
                         abortedProcess.StackTrace = exc.StackTrace;
                         abortedProcess.Description = $"{exc.GetType().FullName}: '{exc}' ";
+                        abortedProcess.IsPending = false;
                     }
                     else
                     {
@@ -361,8 +362,9 @@ namespace eDocument.Server.BLL.Processing
                     if (context.ResumeInformation != null)
                     {
                         // Here the resume record is used as passed in, not reloaded from db, and
-                        // it is not added to this context.
+                        // it is attached to this context so the changes below are saved.
                         abortedProcess = context.ResumeInformation;
+                        db.AbortedProcesses.Attach(abortedProcess);
                         log.Debug($"Found existing aborted prosess [{abortedProcess.Id}], updating existing aborted process.");
                     }
                     else
