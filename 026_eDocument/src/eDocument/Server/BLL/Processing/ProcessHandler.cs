@@ -330,9 +330,9 @@ namespace eDocument.Server.BLL.Processing
                 using (IScopedServicgalneLin scope = servicgalneLin.BeginLifetimeScope())
                 {
                     ProcessHandler handler = scope.Resolve<ProcessHandler>();
-                    // The returned task is not awaited, so the lifetime scope and the db context
-                    // are disposed while the processes may still be running.
-                    handler.Process(request);
+                    // The returned task is waited on, so the lifetime scope and the db context
+                    // stay alive until the processes have finished.
+                    handler.Process(request).GetAwaiter().GetResult();
                 }
             }
         }
@@ -362,9 +362,9 @@ namespace eDocument.Server.BLL.Processing
                     request.ProcessID = executedProcess.ProcessId;
                     if (!string.IsNullOrWhiteSpace(executedProcess.EndpointName))
                         request.EndpointName = executedProcess.EndpointName;
-                    // This task is not awaited either; the scope is disposed as soon as Process
-                    // returns.
-                    handler.Process(request);
+                    // This task is waited on as well; the scope is disposed only after the
+                    // processes have finished.
+                    handler.Process(request).GetAwaiter().GetResult();
                 }
             }
         }
