@@ -206,8 +206,13 @@ namespace eDocument.Server.BLL.Processing.ResponseItems
 			if (actionType.IsGenericType)
 				return actionType.GetGenericArguments()[0];
 
-			if (actionType.BaseType != typeof(object))
-				return GetResponseItemContainedType(actionType.BaseType);
+			for (var baseType = actionType.BaseType; baseType != null && baseType != typeof(object); baseType = baseType.BaseType)
+				if (baseType.IsGenericType)
+					return baseType.GetGenericArguments()[0];
+
+			var actionInterface = actionType.GetInterfaces().FirstOrDefault(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IAction<>));
+			if (actionInterface != null)
+				return actionInterface.GetGenericArguments()[0];
 
 			throw new Exception("Failed to resolve item types.");
 		}
