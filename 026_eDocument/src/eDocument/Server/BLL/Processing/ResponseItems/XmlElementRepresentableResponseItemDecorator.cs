@@ -64,10 +64,10 @@ namespace eDocument.Server.BLL.Processing.ResponseItems
                 XmlDocument targetDoc = xmlResp.GetData(context).Clone() as XmlDocument;
                 if (targetDoc != null)
                 {
-                    // Removes the first child, normally the XML declaration, because a declaration
-                    // is not allowed inside InnerXml. If the first child is the root element, the
-                    // content is dropped.
-                    targetDoc.RemoveChild(targetDoc.ChildNodes[0]);
+                    // Removes the first child when it is the XML declaration, because a declaration
+                    // is not allowed inside InnerXml. Any other first child is kept.
+                    if (targetDoc.FirstChild is XmlDeclaration)
+                        targetDoc.RemoveChild(targetDoc.FirstChild);
                     responseItemElement.InnerXml = targetDoc.InnerXml;
                     success = true;
                 }
