@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using eDocument.Server.Common;
 using eDocument.Server.Model;
@@ -15,12 +17,29 @@ namespace eDocument.Server.BLL
         {
             var eDocumentPreviewDal = new DAL.eDocumentPreview();
 
-            // Inserting and deleting rows also write and delete the .priroro file on disk. File work
-            // runs before the SQL command, so a failed file step stops that row.
+            // Inserting and deleting rows also write and delete the .priroro file on disk. Insert file work
+            // runs before the SQL command, so a failed file step stops that row; a deleted row's file is
+            // removed only after its SQL delete succeeded.
+            // The deleted row's id comes from the delete command parameter because the deleted row no
+            // longer exposes current values.
+            var deletedPreviews = new List<KeyValuePair<DataRow, Guid>>();
             eDocumentPreviewDal.RowInserting += new System.Data.SqlClient.SqlRowUpdatingEventHandler(eDocumentPreviewDal_RowInserting);
-            eDocumentPreviewDal.RowDeleting += new System.Data.SqlClient.SqlRowUpdatingEventHandler(eDocumentPreviewDal_RowDeleting);
+            eDocumentPreviewDal.RowDeleting += (sender, e) => deletedPreviews.Add(new KeyValuePair<DataRow, Guid>(e.Row, (Guid)e.Command.Parameters["@Original_eDocumentPreviewID"].Value));
 
-            eDocumentPreviewDal.Update(ds);
+            bool updated = false;
+            try
+            {
+                eDocumentPreviewDal.Update(ds);
+                updated = true;
+            }
+            finally
+            {
+                foreach (var deleted in deletedPreviews)
+                {
+                    if (deleted.Key.RowState == DataRowState.Detached || (updated && !deleted.Key.HasErrors))
+                        DeletevlaRenPreviewBinary(deleted.Value);
+                }
+            }
         }
 
         public eDocumentDataSet.eDocumentPreviewRow GetByEDocumentPreviewID(Guid eDocumentPreviewID)
@@ -118,15 +137,6 @@ namespace eDocument.Server.BLL
                     SavevlaRenPreviewToFileSystem(row);
                 }
             }
-        }
-
-        private void eDocumentPreviewDal_RowDeleting(object sender, System.Data.SqlClient.SqlRowUpdatingEventArgs e)
-        {
-            var row = (eDocumentDataSet.eDocumentPreviewRow)e.Row;
-            // The id comes from the delete command parameter because the deleted row no longer
-            // exposes current values.
-            var eDocumentPreviewID = (Guid)e.Command.Parameters["@Original_eDocumentPreviewID"].Value;
-            DeletevlaRenPreviewBinary(eDocumentPreviewID);
         }
 
     }
