@@ -142,7 +142,12 @@ namespace eDocument.Server.BLL
                 // A reached publish date wins over CurrentEDocumentTemplateVersionID; the stored
                 // current version is used only when no dated version has been reached.
                 if (dayTemplateVersion != null)
-                    return dayTemplateVersion.Table.DataSet as eDocumentDataSet;
+                {
+                    eDocumentDataSet dayDs = new eDocumentDataSet();
+                    dayDs.EnforceConstraints = false;
+                    dayDs.eDocumentTemplateVersion.ImportRow(dayTemplateVersion);
+                    return dayDs;
+                }
             }
 
             // Guid.Empty means no current version is set, so the caller gets null rather than an
