@@ -87,7 +87,7 @@ namespace eDocument.Server.BLL
 
 			if (subscriptionRow != null)
 			{
-				Result = GetBinary(subscriptionRow.eDocumentTemplateID);
+				Result = new eDocumentTemplate().GetBinary(subscriptionRow.eDocumentTemplateID);
 			}
 
 			return Result;
@@ -150,8 +150,7 @@ namespace eDocument.Server.BLL
             eDocumentInstance inst = new eDocumentInstance();
             eDocumentDataSet.eDocumentInstanceRow inst_row = inst.GetByEDocumentInstanceID(instanceID);
 
-            var templateVersionsBinary = GetBinary(inst_row.eDocumentTemplateVersionID);
-            var doc = BinaryDeserializer.Deserialize(templateVersionsBinary);
+            var doc = GetEDocumentObject(inst_row.eDocumentTemplateVersionID);
 
             return doc;
         }
