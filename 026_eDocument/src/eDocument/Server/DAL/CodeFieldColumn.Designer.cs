@@ -30,6 +30,7 @@ namespace eDocument.Server.DAL {
         public CodeFieldColumn(global::System.ComponentModel.IContainer container) {
             container.Add(this);
             this.InitializeComponent();
+            this.connection.ConnectionString = ConfigurationSettings.Instance.DatabaseConnectionString;
         }
         
         public CodeFieldColumn() {
