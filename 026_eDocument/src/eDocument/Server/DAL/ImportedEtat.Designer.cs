@@ -20,6 +20,9 @@ namespace eDocument.Server.DAL {
         public ImportedEtat(global::System.ComponentModel.IContainer container) {
 			container.Add(this);
 			this.InitializeComponent();
+
+			//----- Assign application configured connection string
+			connection.ConnectionString = Common.ConfigurationSettings.Instance.DatabaseConnectionString;
 		}
 
 		public ImportedEtat() {
