@@ -40,8 +40,8 @@ namespace eDocument.Server.DAL
 		public ReadMoreOnEDocumentTemplate()
 		{
 			this.InitializeComponent();
-			// Only this constructor replaces the connection string set in InitializeComponent with
-			// the configured one. The container constructor keeps the string from
+			// InitializeComponent already sets the configured connection string; this constructor
+			// sets it again. The container constructor keeps the string from
 			// InitializeComponent.
 			connection.ConnectionString = ConfigurationSettings.Instance.DatabaseConnectionString;
 		}
@@ -104,8 +104,7 @@ namespace eDocument.Server.DAL
 			// 
 			// connection
 			// 
-			this.connection.ConnectionString = "workstation id=WORKSTATION01;packet size=4096;user id=eDocument_2005;data source=dbhost.example;pers" +
-    "ist security info=True;initial catalog=eDocument_2005;password=<password>";
+			this.connection.ConnectionString = ConfigurationSettings.Instance.DatabaseConnectionString;
 			// 
 			// sqlInsertCommand1
 			// 
