@@ -14,6 +14,7 @@ namespace eDocument.Server.DAL {
         public SearchInstance(System.ComponentModel.IContainer container) {
             container.Add(this);
             this.InitializeComponent();
+            this.sqlConnection1.ConnectionString = eDocument.Server.Common.ConfigurationSettings.Instance.DatabaseConnectionString;
         }
 
         public SearchInstance() {
@@ -45,7 +46,7 @@ namespace eDocument.Server.DAL {
         public eDocument.Server.Model.SearchInstanceResult Search(eDocument.Server.Model.SearchInstanceRequest request) {
             try {
                 eDocument.Server.Model.SearchInstanceResult result = new eDocument.Server.Model.SearchInstanceResult();
-                using (this.sqlConnection1) {
+                {
                     this.sqlConnection1.Open();
                     this.searchInstanceCommand.CommandText = request.GetSqlStatement();
                     this.searchInstanceCommand.Connection = this.sqlConnection1;
