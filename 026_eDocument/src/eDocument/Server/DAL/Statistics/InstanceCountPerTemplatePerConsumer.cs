@@ -56,7 +56,7 @@ namespace eDocument.Server.DAL.Statistics
                         AND eDocumentInstance.SubmittedOn >= CONVERT(DATETIME, '$startDate$', 104) 
                         AND eDocumentInstance.SubmittedOn <= CONVERT(DATETIME, '$endDate$', 104)
                         AND SubmittedByConsumerID = '$consumerID$'
-                        $if(referenceNumber)$
+                        $if(hasReferenceNumber)$
                             AND (eDocumentInstance.ReferenceNumber = @referenceNumber) 
                         $endif$
                     $else$
@@ -115,19 +115,19 @@ namespace eDocument.Server.DAL.Statistics
             if (criteria.StartDate != null)
                 t.Add("startDate", criteria.StartDate.Value.ToString("dd.MM.yyyy"));
             
-            // With no end date the attribute is absent and renders as empty text between the
-            // quotes of CONVERT.
+            // With no end date the latest representable date is used as the upper bound.
             if (criteria.EndDate != null)
                 t.Add("endDate", criteria.EndDate.Value.ToString("dd.MM.yyyy"));
+            else
+                t.Add("endDate", DateTime.MaxValue.ToString("dd.MM.yyyy"));
             
             // The consumer id and template ids are written into the SQL text. Only
             // @referenceNumber is passed as a real parameter.
             t.Add("consumerID", consumerID);
             t.Add("templateID", templateIDs);
             t.Add("hasReferenceNumber", !String.IsNullOrEmpty(criteria.ReferenceNumber));
-            // The no-template branch tests referenceNumber and the per-template branch tests
-            // hasReferenceNumber. Both must stay set for either branch to add the reference
-            // filter.
+            // Both the no-template branch and the per-template branch test hasReferenceNumber
+            // to decide whether to add the reference filter.
             t.Add("referenceNumber", (criteria.ReferenceNumber));
 
             // The != All test is implied by the == test. Both flags are false for All, so at most
