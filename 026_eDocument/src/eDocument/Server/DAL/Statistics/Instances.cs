@@ -77,8 +77,8 @@ namespace eDocument.Server.DAL.Statistics
                     dbo.eDocumentTemplate.FormID
                 HAVING
                     $if(!templateID)$
-                        (dbo.eDocumentInstance.SubmittedOn >= @startDate) 
-                        AND (dbo.eDocumentInstance.SubmittedOn <= @endDate)
+                        (@startDate IS NULL OR dbo.eDocumentInstance.SubmittedOn >= @startDate) 
+                        AND (@endDate IS NULL OR dbo.eDocumentInstance.SubmittedOn < @endDate)
                         $if(hasReferenceNumber)$
                             AND (dbo.eDocumentInstance.ReferenceNumber = @referenceNumber) 
                         $endif$
@@ -94,8 +94,8 @@ namespace eDocument.Server.DAL.Statistics
                         $if(!id.IsFirst)$
                             OR
                         $endif$
-                        (dbo.eDocumentInstance.SubmittedOn >= @startDate) 
-                        AND (dbo.eDocumentInstance.SubmittedOn <= @endDate)
+                        (@startDate IS NULL OR dbo.eDocumentInstance.SubmittedOn >= @startDate) 
+                        AND (@endDate IS NULL OR dbo.eDocumentInstance.SubmittedOn < @endDate)
                         $if(hasReferenceNumber)$
                             AND (dbo.eDocumentInstance.ReferenceNumber = @referenceNumber) 
                         $endif$
@@ -166,6 +166,10 @@ namespace eDocument.Server.DAL.Statistics
                                 command2.Parameters.AddWithValue("@startDate", startDate.ToString("yyyy-MM-dd"));
                             }
                         }
+                        else
+                        {
+                            command2.Parameters.AddWithValue("@startDate", DBNull.Value);
+                        }
                         
                         if (criteria.EndDate != null)
                         {
@@ -173,8 +177,12 @@ namespace eDocument.Server.DAL.Statistics
                             if (DateTime.TryParseExact(criteria.EndDate.Value.ToString("yyyy-MM-dd"), "yyyy-MM-dd",
                                 System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out endDate))
                             {
-                                command2.Parameters.AddWithValue("@endDate", endDate.ToString("yyyy-MM-dd"));
+                                command2.Parameters.AddWithValue("@endDate", endDate.AddDays(1).ToString("yyyy-MM-dd"));
                             }
+                        }
+                        else
+                        {
+                            command2.Parameters.AddWithValue("@endDate", DBNull.Value);
                         }
                         
                         command2.Parameters.AddWithValue("@consumerID", consumerID);
