@@ -11,13 +11,14 @@ namespace eDocument.Server.DAL.Statistics
     {
         private T _inner;
         private T[] _array;
+        private int _index = -1;
 
         //-- Properties -------------------------------------------
         // Gets whether the element is the first in the array.
-        public bool IsFirst { get { return _array.Length >= 1 && _array[0].Equals(_inner); } }
+        public bool IsFirst { get { return _index >= 0 ? _index == 0 : _array.Length >= 1 && _array[0].Equals(_inner); } }
 
         // Gets whether the element is the last in the array.
-        public bool IsLast { get { return _array.Length >= 1 && _array[_array.Length - 1].Equals(_inner); } }
+        public bool IsLast { get { return _index >= 0 ? _index == _array.Length - 1 : _array.Length >= 1 && _array[_array.Length - 1].Equals(_inner); } }
 
         //-- Constructors -----------------------------------------
         public PositionInListDecorator(T inner, T[] array)
@@ -39,9 +40,10 @@ namespace eDocument.Server.DAL.Statistics
 
             if (array != null && array.Length > 0)
             {
+                int index = 0;
                 foreach (var item in array)
                 {
-                    retVal.Add(new PositionInListDecorator<T>(item, array));
+                    retVal.Add(new PositionInListDecorator<T>(item, array) { _index = index++ });
                 }
             }
 
