@@ -19,6 +19,7 @@ namespace eDocument.Server.DAL
         public SubscribedCategories(System.ComponentModel.IContainer container) {
             container.Add(this);
             this.InitializeComponent();
+            this.connection.ConnectionString = eDocument.Server.Common.ConfigurationSettings.Instance.DatabaseConnectionString;
         }
         
         public SubscribedCategories() {
