@@ -19,6 +19,7 @@ namespace eDocument.Server.DAL
 		{
 			container.Add(this);
 			InitializeComponent();
+			this.connection.ConnectionString = Common.ConfigurationSettings.Instance.DatabaseConnectionString;
 		}
 
 		public Xsl()
