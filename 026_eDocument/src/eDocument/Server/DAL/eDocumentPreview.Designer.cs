@@ -92,7 +92,7 @@ namespace eDocument.Server.DAL
 			// 
 			// connection
 			// 
-			this.connection.ConnectionString = "workstation id=WORKSTATION01;packet size=4096;user id=eDocument_2005;data source=dbhost.example;persist security info=True;initial catalog=eDocument_2005;password=<password>";
+			this.connection.ConnectionString = ConfigurationSettings.Instance.DatabaseConnectionString;
 			// 
 			// sqlInsertCommand1
 			// 
@@ -105,7 +105,7 @@ namespace eDocument.Server.DAL
 			this.sqlInsertCommand1.Parameters.Add(new System.Data.SqlClient.SqlParameter("@UploadedByAdministratorID", System.Data.SqlDbType.UniqueIdentifier, 16, "UploadedByAdministratorID"));
 			this.sqlInsertCommand1.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ForwardValidationMode", System.Data.SqlDbType.Int, 4, "ForwardValidationMode"));
 			this.sqlInsertCommand1.Parameters.Add(new System.Data.SqlClient.SqlParameter("@BackwardValidationMode", System.Data.SqlDbType.Int, 4, "BackwardValidationMode"));
-			this.sqlInsertCommand1.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Binary", System.Data.SqlDbType.VarBinary, 50, "Binary"));
+			this.sqlInsertCommand1.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Binary", System.Data.SqlDbType.VarBinary, -1, "Binary"));
 			// 
 			// sqlSelectCommand1
 			// 
@@ -125,7 +125,7 @@ namespace eDocument.Server.DAL
 			this.sqlUpdateCommand1.Parameters.Add(new System.Data.SqlClient.SqlParameter("@UploadedByAdministratorID", System.Data.SqlDbType.UniqueIdentifier, 16, "UploadedByAdministratorID"));
 			this.sqlUpdateCommand1.Parameters.Add(new System.Data.SqlClient.SqlParameter("@ForwardValidationMode", System.Data.SqlDbType.Int, 4, "ForwardValidationMode"));
 			this.sqlUpdateCommand1.Parameters.Add(new System.Data.SqlClient.SqlParameter("@BackwardValidationMode", System.Data.SqlDbType.Int, 4, "BackwardValidationMode"));
-			this.sqlUpdateCommand1.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Binary", System.Data.SqlDbType.VarBinary, 50, "Binary"));
+			this.sqlUpdateCommand1.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Binary", System.Data.SqlDbType.VarBinary, -1, "Binary"));
 			this.sqlUpdateCommand1.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Original_eDocumentPreviewID", System.Data.SqlDbType.UniqueIdentifier, 16, System.Data.ParameterDirection.Input, false, ((byte)(0)), ((byte)(0)), "eDocumentPreviewID", System.Data.DataRowVersion.Original, null));
 			// 
 			// getEDocumentPreviewByEDocumentPreviewIDAdapter
