@@ -60,6 +60,8 @@ namespace eDocument.Server.DAL {
         public eDocumentTemplate(global::System.ComponentModel.IContainer container) {
 			container.Add(this);
 			InitializeComponent();
+            connection.ConnectionString = Common.ConfigurationSettings.Instance.DatabaseConnectionString;
+            sqlConnection1.ConnectionString = Common.ConfigurationSettings.Instance.DatabaseConnectionString;
 		}
 		
         public eDocumentTemplate() {
