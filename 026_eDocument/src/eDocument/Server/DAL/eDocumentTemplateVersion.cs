@@ -132,7 +132,7 @@ namespace eDocument.Server.DAL
             new global::System.Data.SqlClient.SqlParameter("@MergeWithXftTemplateVersionID", global::System.Data.SqlDbType.UniqueIdentifier, 16, "MergeWithXftTemplateVersionID"),
             new global::System.Data.SqlClient.SqlParameter("@Comment", global::System.Data.SqlDbType.VarChar, 1000, "Comment"),
             new global::System.Data.SqlClient.SqlParameter("@Version", global::System.Data.SqlDbType.Float, 8, "Version"),
-            new global::System.Data.SqlClient.SqlParameter("@Binary", global::System.Data.SqlDbType.VarBinary, 50, "Binary"),
+            new global::System.Data.SqlClient.SqlParameter("@Binary", global::System.Data.SqlDbType.VarBinary, -1, "Binary"),
             new global::System.Data.SqlClient.SqlParameter("@SignMode", global::System.Data.SqlDbType.Int, 4, "SignMode"),
             new global::System.Data.SqlClient.SqlParameter("@SignObject", global::System.Data.SqlDbType.Int, 4, "SignObject"),
             new global::System.Data.SqlClient.SqlParameter("@PublishDate", global::System.Data.SqlDbType.DateTime, 8, "PublishDate")});
@@ -153,7 +153,7 @@ namespace eDocument.Server.DAL
             new global::System.Data.SqlClient.SqlParameter("@MergeWithXftTemplateVersionID", global::System.Data.SqlDbType.UniqueIdentifier, 16, "MergeWithXftTemplateVersionID"),
             new global::System.Data.SqlClient.SqlParameter("@Comment", global::System.Data.SqlDbType.VarChar, 1000, "Comment"),
             new global::System.Data.SqlClient.SqlParameter("@Version", global::System.Data.SqlDbType.Float, 8, "Version"),
-            new global::System.Data.SqlClient.SqlParameter("@Binary", global::System.Data.SqlDbType.VarBinary, 50, "Binary"),
+            new global::System.Data.SqlClient.SqlParameter("@Binary", global::System.Data.SqlDbType.VarBinary, -1, "Binary"),
             new global::System.Data.SqlClient.SqlParameter("@SignMode", global::System.Data.SqlDbType.Int, 4, "SignMode"),
             new global::System.Data.SqlClient.SqlParameter("@SignObject", global::System.Data.SqlDbType.Int, 4, "SignObject"),
             new global::System.Data.SqlClient.SqlParameter("@PublishDate", global::System.Data.SqlDbType.DateTime, 8, "PublishDate"),
