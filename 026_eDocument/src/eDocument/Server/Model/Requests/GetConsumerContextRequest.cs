@@ -13,7 +13,7 @@ namespace eDocument.Server.Model.Requests
         {
             var result = base.Validate();
 
-            if (!result && (ConsumerID != Guid.Empty && !string.IsNullOrEmpty(Username)))
+            if (result.IsValid && (ConsumerID != Guid.Empty && !string.IsNullOrEmpty(Username)))
             {
                 return new ValidateResult { IsValid = false, InvalidMessage = "Specify either (or neither) ConsumerID or Username, not both." };
             }
