@@ -34,7 +34,7 @@ namespace eDocument.Server.Model.Requests
             if (!String.IsNullOrEmpty(FormId)) idsUsed++;
             if (!String.IsNullOrEmpty(ReferenceNumber)) idsUsed++;
 
-            if (idsUsed == 0) return new ValidateResult(false, "No IDs. Either TemplateID or TemplateVersionID or IntanceID or ReferenceNumber or ShortName must be supplied.");
+            if (idsUsed == 0 && InstanceID.GetValueOrDefault() == Guid.Empty) return new ValidateResult(false, "No IDs. Either TemplateID or TemplateVersionID or IntanceID or ReferenceNumber or ShortName must be supplied.");
             if (idsUsed > 1) return new ValidateResult(false, "Too many IDs. Either TemplateID or TemplateVersionID or IntanceID or ReferenceNumber or ShortName must be supplied.");
             return new ValidateResult(true, String.Empty);
         }
