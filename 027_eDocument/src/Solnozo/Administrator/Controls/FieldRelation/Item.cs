@@ -152,9 +152,11 @@ namespace Solnozo.Administrator.Controls.FieldRelation
 			}
 			catch (Exception ex)
 			{
-				// Any failure while building the row is written to the message label instead of
-				// propagating to the page.
-				lblMessage.Text = ex.Message + ": " + ex.StackTrace;
+				// Any failure while building the row is logged and written to the message label,
+				// when it exists, instead of propagating to the page.
+				log.Error(ex.Message, ex);
+				if (lblMessage != null)
+					lblMessage.Text = ex.Message + ": " + ex.StackTrace;
 			}
 		}
 
@@ -259,7 +261,8 @@ namespace Solnozo.Administrator.Controls.FieldRelation
 					catch (Exception ex)
 					{
 						log.Error("Failed to convert StartDate to DateTime. StartDate = [" + _innerItem.KeyValue.StartDate + "]: " + ex.Message, ex);
-						lblMessage.Text = ex.Message + ": " + ex.StackTrace;
+						if (lblMessage != null)
+							lblMessage.Text = ex.Message + ": " + ex.StackTrace;
 					}
 				}
 				Cells.Add(tableCell);
