@@ -27,8 +27,8 @@ namespace Solnozo.Administrator.Controls.FieldRelation.XmlAdapter
         private ItemMode _itemMode = ItemMode.View;
         /// <summary>
         /// Only created in CreateEdit, so it is null in view mode; the Set*Message helpers guard
-        /// for this, but the catch blocks in CreateChildControls and lnkSave_Click write to it
-        /// directly.
+        /// for this, and the catch block in CreateChildControls creates it when missing, but the
+        /// catch block in lnkSave_Click writes to it directly.
         /// </summary>
         private Label lblMessage;
 
@@ -196,6 +196,13 @@ namespace Solnozo.Administrator.Controls.FieldRelation.XmlAdapter
             {
                 // An exception here is shown in the row rather than rethrown, so one broken
                 // adapter does not stop the page from rendering the others.
+                if (this.lblMessage == null)
+                {
+                    this.lblMessage = new Label();
+                    TableCell messageCell = new TableCell();
+                    messageCell.Controls.Add(this.lblMessage);
+                    this.Cells.Add(messageCell);
+                }
                 this.lblMessage.Text = ex.Message + ": " + ex.StackTrace;
             } //catch
         } //CreateChildControls
@@ -255,18 +262,14 @@ namespace Solnozo.Administrator.Controls.FieldRelation.XmlAdapter
                     // Empty cells are added first so GetIndexOfDependentValue can address them by
                     // position; the XPaths fill them in the next loop in field-relation order, not
                     // in array order.
-                    for (int i = 0; i < _innerAdapter.DependentXPath.Length; i++)
+                    int dependentFieldCount = (SessionData.FieldRelation.DependentFields != null) ? SessionData.FieldRelation.DependentFields.Count : 0;
+                    for (int i = 0; i < dependentFieldCount; i++)
                     {
-                        //Chek DependentValue exists
-                        if (_innerAdapter.DependentXPath[i] != null)
-                        {
-                            //add tablecell
-                            tableCell = new TableCell();
-                            // One cell per non-null DependentXPath; if that count differs from the
-                            // session's DependentFields, the computed index can point at a wrong
-                            // cell or past the end.
-                            this.Cells.Add(tableCell);
-                        } //if
+                        //add tablecell
+                        tableCell = new TableCell();
+                        // One cell per dependent field in the session relation, so every
+                        // computed index lands on its own cell.
+                        this.Cells.Add(tableCell);
                     } //for
                     #endregion
 
@@ -321,9 +324,7 @@ namespace Solnozo.Administrator.Controls.FieldRelation.XmlAdapter
 
                 #region add Delete
                 ImageButton lnkDelete = new ImageButton();
-                // The button is wired to both Command and Click, and both handlers call
-                // DeleteXmlAdapter, so one press can send the delete request twice.
-                lnkDelete.Command += new CommandEventHandler(lnkDelete_Command);
+                // The button is wired to Click only, so one press sends one delete request.
                 lnkDelete.Click += new ImageClickEventHandler(lnkDelete_Click);
                 lnkDelete.ToolTip = "Slett";
                 lnkDelete.AlternateText = "Slett";
@@ -779,7 +780,7 @@ namespace Solnozo.Administrator.Controls.FieldRelation.XmlAdapter
         } //lnkCancel_Click
 
         /// <summary>
-        /// Does the same delete as lnkDelete_Click; both are attached to the same button.
+        /// Does the same delete as lnkDelete_Click.
         /// </summary>
         private void lnkDelete_Command(Object sender, CommandEventArgs e)
         {
