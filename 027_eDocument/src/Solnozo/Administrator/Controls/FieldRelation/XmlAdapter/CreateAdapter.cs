@@ -362,15 +362,25 @@ namespace Solnozo.Administrator.Controls.FieldRelation.XmlAdapter
                 this.log.Debug("Creating a navigator for the document.");
                 XPathNavigator navigator = doc.CreateNavigator();
                 this.log.Debug("Creating an iterator from the navigator.");
-                XPathNodeIterator iterator = navigator.Select(adapter.XPathItem);
+                XmlNamespaceManager nsManager = new XmlNamespaceManager(navigator.NameTable);
+                if (!string.IsNullOrEmpty(adapter.XmlNamespaces))
+                {
+                    foreach (string ns in adapter.XmlNamespaces.Split(','))
+                    {
+                        int eq = ns.IndexOf('=');
+                        if (eq > 0)
+                            nsManager.AddNamespace(ns.Substring(0, eq).Trim(), ns.Substring(eq + 1).Trim());
+                    }
+                }
+                XPathNodeIterator iterator = navigator.Select(adapter.XPathItem, nsManager);
                 this.log.Debug("Iterating items in the iterator.");
 
                 while (iterator.MoveNext())
                 {
                     eDocument.Server.Administrator.eDocument.Server.Services.IntegrationItem item = new eDocument.Server.Administrator.eDocument.Server.Services.IntegrationItem();
 
-                    XPathNodeIterator keyfieldnavigator = iterator.Current.Select(adapter.XPathKeyFieldValue);
-                    XPathNodeIterator keyfieldcaptionnavigator = iterator.Current.Select(adapter.XPathKeyFieldCaption);
+                    XPathNodeIterator keyfieldnavigator = iterator.Current.Select(adapter.XPathKeyFieldValue, nsManager);
+                    XPathNodeIterator keyfieldcaptionnavigator = iterator.Current.Select(adapter.XPathKeyFieldCaption, nsManager);
 
                     while (keyfieldnavigator.MoveNext() && keyfieldcaptionnavigator.MoveNext())
                     {
@@ -408,7 +418,7 @@ namespace Solnozo.Administrator.Controls.FieldRelation.XmlAdapter
 
                         for (int r=0;r<ds.XmlIntegrationDependentFieldValue.Count;r++)
                         {
-                            XPathNodeIterator dependentfieldnavigator = iterator.Current.Select(ds.XmlIntegrationDependentFieldValue[r].FieldValue);
+                            XPathNodeIterator dependentfieldnavigator = iterator.Current.Select(ds.XmlIntegrationDependentFieldValue[r].FieldValue, nsManager);
 
                             while (dependentfieldnavigator.MoveNext())
                             {
