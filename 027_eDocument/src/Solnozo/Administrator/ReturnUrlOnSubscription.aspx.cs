@@ -66,7 +66,7 @@ namespace Solnozo.Administrator
                     return;
                 }
 
-                this.lblTemplateName.Text = this.TemplateName;
+                this.lblTemplateName.Text = System.Web.HttpUtility.HtmlEncode(this.TemplateName);
                 SessionData.SubscriptionID = subscriptionID;
                 SessionData.CategoryName = this.CategoryName;
 
