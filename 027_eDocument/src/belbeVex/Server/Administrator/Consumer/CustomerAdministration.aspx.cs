@@ -629,7 +629,7 @@ namespace eDocument.Server.Administrator.Consumer
 
                         var categoryCell = new TableCell();
                         categoryCell.ColumnSpan = columnsCount - 4;
-                        categoryCell.Text = "<div class='skjema-admin__table__list-td skjema-admin__table__list-td--thin skjema-admin__nbr skjema-admin__nbl'>" + nextCategory + "</div>";
+                        categoryCell.Text = "<div class='skjema-admin__table__list-td skjema-admin__table__list-td--thin skjema-admin__nbr skjema-admin__nbl'>" + HttpUtility.HtmlEncode(nextCategory) + "</div>";
                         categoryCell.CssClass = "";
 
                         var nextCell = new TableCell();
@@ -637,7 +637,7 @@ namespace eDocument.Server.Administrator.Consumer
                         // Whitespace is stripped so the counter's key matches
                         // data-belongsToCategory. For example, "Human Resources" becomes
                         // "HumanResources".
-                        nextCell.Text = "<div class='skjema-admin__table__list-td skjema-admin__table__list-td--thin'><div class='skjema-admin__table__row-counter' data-counterForCategory="+Regex.Replace(nextCategory, @"\s+", "")+"></div></div>";
+                        nextCell.Text = "<div class='skjema-admin__table__list-td skjema-admin__table__list-td--thin'><div class='skjema-admin__table__row-counter' data-counterForCategory=\""+HttpUtility.HtmlAttributeEncode(Regex.Replace(nextCategory, @"\s+", ""))+"\"></div></div>";
                         nextCell.CssClass = "";
 
                         newRow.Cells.Add(arrowCell);
