@@ -55,6 +55,16 @@ namespace eDocument.Server.Administrator.User
                     }
 
                     var user = db.AdminUsers.SingleOrDefault(u => u.Email == username);
+                    // An account not yet linked is linked only when it already belongs to a customer on this tenant.
+                    var tenantCustomerIds = customersOnTenant.Select(c => c.Id).ToList();
+                    if (user != null && (user.AzureAdUserId != null ? user.AzureAdUserId != azureAdUserId
+                            : !db.AdminUserOnCustomer.Any(uc => uc.AdminUserId == user.Id && tenantCustomerIds.Contains(uc.CustomerId))))
+                    {
+                        var msgNotLinked = "Existing user is not linked to this AzureAd account.";
+                        Log.ErrorFormat(msgNotLinked);
+                        response.Write(msgNotLinked);
+                        return;
+                    }
                     if (user == null)
                     {
                         user = new AdminUser();
