@@ -99,7 +99,8 @@ namespace eDocument.Server.Administrator.User
 			{
 				using (var db = new PriroroContext())
 				{
-					var orgId = new Guid(ddlOrgs.SelectedValue);
+					Guid orgId;
+					if (!Guid.TryParse(ddlOrgs.SelectedValue, out orgId)) return;
 					var org = db.Customers.Single(u => u.Id == orgId);
 					var currentUser = db.AdminUsers.Single(u => u.Username == User.Identity.Name);
 					var previousInvitations = db.AdminUserInvitations.Where(i => i.AdminUserId == currentUser.Id && i.CustomerId == org.Id);
