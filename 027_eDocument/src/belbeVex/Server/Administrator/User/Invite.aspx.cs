@@ -46,7 +46,10 @@ namespace eDocument.Server.Administrator.User
 
                     if (!string.IsNullOrWhiteSpace(userId))
                     {
-                        AdminUser user = ctx.AdminUsers.Single(u => u.Id == new Guid(userId));
+                        Guid parsedUserId;
+                        AdminUser user = Guid.TryParse(userId, out parsedUserId)
+                            ? ctx.AdminUsers.SingleOrDefault(u => u.Id == parsedUserId)
+                            : null;
 
                         if (user != null)
                             txtEmail.Text = user.Email;
