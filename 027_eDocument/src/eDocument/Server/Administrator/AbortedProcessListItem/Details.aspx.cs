@@ -326,7 +326,7 @@ namespace eDocument.Server.Administrator.AbortedProcessListItem
         /// </summary>
         protected void dgAbortedProcess_OnItemDataBound(object sender, DataGridItemEventArgs e)
         {
-            if (e.Item.ItemType != ListItemType.Item) return;
+            if (e.Item.ItemType != ListItemType.Item && e.Item.ItemType != ListItemType.AlternatingItem) return;
             var isTemplateOwner = Convert.ToBoolean(e.Item.Cells[2].Text);
             var subscriptionID = e.Item.Cells[3].Text;
             var priroRoTemplateID = e.Item.Cells[4].Text;
