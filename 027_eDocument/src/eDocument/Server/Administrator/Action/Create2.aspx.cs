@@ -77,7 +77,7 @@ namespace eDocument.Server.Administrator.Action
 
 
                 // Check for duplicate Name
-                if (ctx.Processes.Any(x => x.CustomerId == SessionData.ConsumerID && x.Name == action.Name))
+                if (!processWasSpecified && ctx.Processes.Any(x => x.CustomerId == SessionData.ConsumerID && x.Name == action.Name))
                 {
                     lblMessage.Text = "Prosess med dette navnet finnes allerede. Gi prosessen et unikt navn.";
                     return;
