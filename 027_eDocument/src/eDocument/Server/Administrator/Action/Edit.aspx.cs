@@ -159,7 +159,8 @@ namespace eDocument.Server.Administrator.Action
             using (var db = new PriroroContext())
             {
                 var actionId = new Guid(Request.QueryString["ActionID"]);
-                var records = db.ActionOnProcesses.Where(aonp => aonp.ActionId == actionId);
+                var processId = new Guid(Request.QueryString["ProcessID"]);
+                var records = db.ActionOnProcesses.Where(aonp => aonp.ActionId == actionId && aonp.ProcessId == processId);
                  
                 Response.Redirect("~/Action/Create1.aspx?ProcessId=" + records.Single().ProcessId.ToString());
             }
