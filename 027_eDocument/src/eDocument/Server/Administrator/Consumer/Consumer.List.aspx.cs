@@ -39,7 +39,10 @@ namespace eDocument.Server.Administrator.Consumer
             {
                 return;
             }
-            BindGrid();
+            if (!IsPostBack)
+            {
+                BindGrid();
+            }
         }
         private void BindGrid()
         {
