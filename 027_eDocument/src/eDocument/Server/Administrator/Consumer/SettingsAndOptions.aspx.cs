@@ -113,6 +113,8 @@ namespace eDocument.Server.Administrator.Consumer
 
                     txtEmailAddressAbortedProcess.Text = consumer.EmailAddressAbortedProcess;
 
+                    checkIsPrivate.Checked = consumer.IsPrivate == true;
+
                     if (!string.IsNullOrEmpty(consumer.AzureAdTenantId))
                         txtAzureADTenantId.Text = consumer.AzureAdTenantId;
 
@@ -614,7 +616,8 @@ namespace eDocument.Server.Administrator.Consumer
 
             btnAddSystemParamsOnCustomer.CommandArgument = rblDestinationSystem.SelectedValue;
 
-            Save();
+            if (sender != null)
+                Save();
         }
 
         protected void rblCulture_OnSelectedIndexChanged(object sender, EventArgs e)
@@ -657,10 +660,18 @@ namespace eDocument.Server.Administrator.Consumer
 
         protected void btnOk_OnClick(object sender, EventArgs e)
         {
-            if (!string.IsNullOrWhiteSpace(Request.QueryString["return"]))
+            if (!string.IsNullOrWhiteSpace(Request.QueryString["return"]) && IsLocalUrl(Request.QueryString["return"]))
                 Response.Redirect(Request.QueryString["return"]);
 
             pnlConfirmSave.Visible = false;
+        }
+
+        private static bool IsLocalUrl(string url)
+        {
+            Uri uri;
+            if (!Uri.TryCreate(url, UriKind.Relative, out uri))
+                return false;
+            return !url.StartsWith("//") && !url.StartsWith("\\") && !url.StartsWith("/\\");
         }
 
         protected void btnDeleteCustomer_OnClick(object sender, EventArgs e)
