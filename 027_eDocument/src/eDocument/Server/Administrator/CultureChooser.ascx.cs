@@ -150,7 +150,7 @@ namespace eDocument.Server.Administrator
                     ListItem li = listSelectedCultures.SelectedItem;
                     // Removes the name together with its comma. For example, removing "se-SE" from
                     // "en-US,se-SE," leaves "en-US,".
-                    SelectedCultures = SelectedCultures.Replace(li.Value + ",", string.Empty);
+                    SelectedCultures = ("," + SelectedCultures).Replace("," + li.Value + ",", ",").Substring(1);
                     li.Selected = false;
                 }
             }
