@@ -59,6 +59,9 @@ namespace eDocument.Server.Administrator.FileSystemDirectory
 			if(!SessionData.IsAdministratorLoggedIn)
 				Response.Redirect("~/Forbidden.aspx");
 
+			if(!Page.IsValid)
+				return;
+
 			eDocumentDataSet ds = new eDocumentDataSet();
 			ds.EnforceConstraints = false;
 			eDocumentDataSet.FileSystemDirectoryRow fileSystemDirectoryRow = ds.FileSystemDirectory.NewFileSystemDirectoryRow();
