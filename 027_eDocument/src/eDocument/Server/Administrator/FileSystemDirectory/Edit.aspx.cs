@@ -85,6 +85,9 @@ namespace eDocument.Server.Administrator.FileSystemDirectory
 
 		protected void btnUpdate_Click(object sender, System.EventArgs e)
 		{
+			if(!Page.IsValid)
+				return;
+
 			try
 			{
 				Guid id = new Guid(Request.QueryString["FileSystemDirectoryID"]);
