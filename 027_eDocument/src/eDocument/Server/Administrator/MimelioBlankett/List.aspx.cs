@@ -27,7 +27,10 @@ namespace eDocument.Server.Administrator.MimelioBlankett
             {
                 Response.Redirect("~/Forbidden.aspx");
             }
-            BindGrid();
+            if (!IsPostBack)
+            {
+                BindGrid();
+            }
         }
 
         private void BindGrid()
