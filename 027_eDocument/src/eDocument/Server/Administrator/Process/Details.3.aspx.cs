@@ -43,7 +43,7 @@ namespace eDocument.Server.Administrator.Process
 				lblMessage.Text = "Fant ingen prosess med denne id'en";
 				return;
 			}
-			lblProcessName.Text = ds.Process[0].Name;
+			lblProcessName.Text = HttpUtility.HtmlEncode(ds.Process[0].Name);
 			dgAssemblies.DataSource = ds.ProcessAssembly;
 			dgAssemblies.DataBind();
 	
