@@ -31,7 +31,10 @@ namespace eDocument.Server.Administrator.Process
                     Response.Redirect("~/Forbidden.aspx");
                 }
                 lblMessage.Text = string.Empty;
-                BindGrid();
+                if (!IsPostBack)
+                {
+                    BindGrid();
+                }
             }
             catch (Exception ex)
             {
