@@ -139,10 +139,11 @@ namespace eDocument.Server.Administrator.Resources
             lblCurrentCulture.Text = rblCultures.SelectedValue;
 
             //Use base value if customer value is empty.
-            bool useBaseValue = string.IsNullOrWhiteSpace(_customerValues.FirstOrDefault(x => x.Key == _title)?.Value);
-            // Whether to show the customer's values or the shared base values depends only on the
-            // customer's title. A customer with an empty title sees the base ingress and sections
-            // even if they have their own.
+            bool useBaseValue = string.IsNullOrWhiteSpace(_customerValues.FirstOrDefault(x => x.Key == _title)?.Value)
+                && string.IsNullOrWhiteSpace(_customerValues.FirstOrDefault(x => x.Key == _ingress)?.Value)
+                && new[] { "", "[]" }.Contains((_customerValues.FirstOrDefault(x => x.Key == _sections)?.Value ?? "").Trim());
+            // The shared base values are shown only when the customer's title, ingress and
+            // sections are all empty.
             if (useBaseValue)
             {
                 txtTitle.Text = !string.IsNullOrWhiteSpace(_baseValues.FirstOrDefault(x => x.Key == _title)?.Value) ? _baseValues.FirstOrDefault(x => x.Key == _title)?.Value : "";
