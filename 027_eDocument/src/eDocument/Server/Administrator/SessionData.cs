@@ -13,6 +13,7 @@ public class SessionData
         CurrentConsumer = null;
         CurrentAdministratorId = null;
         IsConsumerLoggedIn = false;
+        IsAzureAdLoggedIn = false;
     }
 
     public static Guid? CurrentAdministratorId
@@ -116,6 +117,14 @@ public class SessionData
         }
     }
 
-    public static bool IsAzureAdLoggedIn { get; set; }
+    public static bool IsAzureAdLoggedIn
+    {
+        get
+        {
+            object o = HttpContext.Current.Session["IsAzureAdLoggedIn"];
+            return o != null ? Convert.ToBoolean(o) : false;
+        }
+        set { HttpContext.Current.Session["IsAzureAdLoggedIn"] = value; }
+    }
 }
 }
