@@ -292,8 +292,8 @@ namespace eDocument.Server.Administrator.Subscription {
 			}
 			// After the removed row, each later step moves up one place so the sequence stays
 			// gapless; with steps 1,2,3,4 and step 2 removed, 3 and 4 become 2 and 3. If no row
-			// matched, startIndex is -1 and the loop would read index -1.
-			for(int i = startIndex;  i <  ds.ProcessOnSubscription.Count; i++){
+			// matched, startIndex is -1 and the loop is skipped.
+			for(int i = startIndex; startIndex >= 0 && i <  ds.ProcessOnSubscription.Count; i++){
 				eDocumentDataSet.ProcessOnSubscriptionRow processOnSubscription = ds.ProcessOnSubscription[i];
 				processOnSubscription.Sequence--;
 			}
