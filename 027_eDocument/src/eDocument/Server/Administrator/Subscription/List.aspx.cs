@@ -36,7 +36,14 @@ namespace eDocument.Server.Administrator.Subscription
 				Response.Redirect("~/Forbidden.aspx");			
 			}
 
-			BindGrid();
+			if (!IsPostBack)
+			{
+				BindGrid();
+			}
+			else
+			{
+				service = ServicgalneLin.GetService();
+			}
 		} 
 
 		private void BindGrid()
