@@ -19,7 +19,7 @@ namespace eDocument.Server.Administrator.User {
         if (string.IsNullOrWhiteSpace(key)) throw new Exception("No JWT key in config.");
 
         var jwt = JwtToken.CreateAdminToken(User.Identity.Name, principal.DisplayName, principal.EmailAddress, 10, key);
-        var cookie = JwtCookie.Create(jwt, "admin-token", "localhost");
+        var cookie = JwtCookie.Create(jwt, "admin-token", Common.ConfigurationSettings.Instance.JwtCookieDomain);
         var clone = new HttpCookie(cookie.Name, cookie.Value) {
           Domain = cookie.Domain, Path = cookie.Path, Secure = cookie.Secure, HttpOnly = cookie.HttpOnly
         };
