@@ -29,9 +29,6 @@ namespace eDocument.Server.Administrator.User
                     return;
                 }
 
-                var value = txtPassword.Text;
-                txtPassword.Attributes.Add("value", value);
-                
                 Create.SetUserPassword(u, txtPassword.Text);
                 VaultAdmin.Util.UpdateAdminProfile(u.Username, u.Email, txtPassword.Text);
 
