@@ -146,7 +146,7 @@ namespace eDocument.Server.Administrator.UserManuals
 
                 if (addExtraRow)
                 {
-                    groupsArray = GetGroupArrayWithNewGroup(index, groupsArray, newGuid);
+                    groupsArray = GetGroupArrayWithNewGroup(index, groupsArray, Guid.NewGuid().ToString());
                 }
 
                 // The JSON is written only at debug level.
@@ -490,7 +490,7 @@ namespace eDocument.Server.Administrator.UserManuals
         {
             using (var db = new PriroroContext())
             {
-                var groups = db.UserManualGroups.Where(u => u.Sequence >= groupSequence);
+                var groups = db.UserManualGroups.Where(u => u.Sequence >= groupSequence && u.UserManualId == designerManualGuid);
                 foreach (var grp in groups)
                 {
                     if (grp != null) grp.Sequence = grp.Sequence - 1;
@@ -516,7 +516,7 @@ namespace eDocument.Server.Administrator.UserManuals
         {
             using (var db = new PriroroContext())
             {
-                var groups = db.UserManualGroups.Where(u => u.Sequence >= groupSequence);
+                var groups = db.UserManualGroups.Where(u => u.Sequence >= groupSequence && u.UserManualId == designerManualGuid);
                 foreach (var grp in groups)
                 {
                     if (grp != null) grp.Sequence = grp.Sequence + 1;
@@ -597,9 +597,10 @@ namespace eDocument.Server.Administrator.UserManuals
             }
             else if (e.CommandName == "AddGroup")
             {
-                // Pending edits are stored before the extra row is added. _groups still holds the
-                // list loaded in Page_Load.
+                // Pending edits are stored before the extra row is added, and _groups is reloaded
+                // so the saved groups are shown.
                 Save();
+                GetData();
                 var groupRow = e.Item.ItemIndex;
 
                 // ItemIndex is the clicked row's position, which GetGroupArrayWithNewGroup
