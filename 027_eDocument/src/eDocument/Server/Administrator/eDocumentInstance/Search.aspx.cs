@@ -219,6 +219,7 @@ namespace eDocument.Server.Administrator.eDocumentInstance
     protected void btnExecuteProcess_Click(object sender, System.EventArgs e)
     {
       Services.SearchInstanceRequest request = BuildRequest();
+      if(request == null) return;
       Services.AdministratorService service = ServicgalneLin.GetService();
       Services.SearchInstanceResult result = service.SearchInstance(request);
       if(result.Instances != null && result.Instances.Length != 0)
@@ -230,6 +231,10 @@ namespace eDocument.Server.Administrator.eDocumentInstance
           sb.Append(";");
         }
         Session["eDocumentInstanceIDs"] = sb.ToString();
+      }
+      else
+      {
+        Session.Remove("eDocumentInstanceIDs");
       }
       Response.Redirect("~/Process/ExecuteBatch.aspx");
     }
@@ -243,6 +248,7 @@ namespace eDocument.Server.Administrator.eDocumentInstance
     protected void btnConnectToWorkflow_Click (object sender, EventArgs e)
     {
       Services.SearchInstanceRequest request = BuildRequest ();
+      if (request == null) return;
       Services.AdministratorService service = ServicgalneLin.GetService ();
       Services.SearchInstanceResult result = service.SearchInstance (request);
       if (result.Instances != null && result.Instances.Length != 0)
@@ -254,6 +260,10 @@ namespace eDocument.Server.Administrator.eDocumentInstance
           sb.Append (";");
         }
         Session["eDocumentInstanceIDs"] = sb.ToString ();
+      }
+      else
+      {
+        Session.Remove ("eDocumentInstanceIDs");
       }
       Response.Redirect ("~/Workflow/SetStatus.aspx");
     }
