@@ -229,7 +229,7 @@ namespace eDocument.Server.Administrator.eDocumentTemplate
 
                         var newSubscriptionModel = newSubscriptionHandling.Subscriptions.Single(s => s.Id == response.SubscriptionId);
                         bool isVaultConfigured = (!string.IsNullOrWhiteSpace(SessionData.CurrentConsumer.AdditionalModules)
-                            && SessionData.CurrentConsumer.AdditionalModules.Contains("priroro-vault"));
+                            && SessionData.CurrentConsumer.AdditionalModules.Contains("priroro-vault")) && VaultAdmin.Util.IsVaultConfigured;
                         if (isVaultConfigured)
                         {
                             newSubscriptionModel.FormBoxId = new Guid(ddlBox.SelectedValue);
