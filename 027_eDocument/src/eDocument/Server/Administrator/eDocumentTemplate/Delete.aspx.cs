@@ -18,12 +18,19 @@ namespace eDocument.Server.Administrator.eDocumentTemplate
 
             string redirectTo = Request.QueryString["return"];
 
-            if (!string.IsNullOrEmpty(redirectTo))
+            if (!string.IsNullOrEmpty(redirectTo) && IsLocalUrl(redirectTo))
                 Response.Redirect(redirectTo, false);
             else
             {
                 Response.Redirect("~/eDocumentTemplate/List.aspx", false);
             }
+        }
+
+        private static bool IsLocalUrl(string url)
+        {
+            return Uri.IsWellFormedUriString(url, UriKind.Relative)
+                && !url.StartsWith("//")
+                && !url.Contains("\\");
         }
     }
 }
