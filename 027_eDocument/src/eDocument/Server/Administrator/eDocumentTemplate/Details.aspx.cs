@@ -710,7 +710,8 @@ namespace eDocument.Server.Administrator.eDocumentTemplate {
                     for (int i = 0; i < ds.ProcessOnSubscription.Count; i++) {
                         eDocumentDataSet.ProcessOnSubscriptionRow row = ds.ProcessOnSubscription[i];
                         if (row.ProcessOnSubscriptionID == id) {
-                            SwapProcess(row, ds.ProcessOnSubscription[i + 1]);
+                            if (i + 1 < ds.ProcessOnSubscription.Count)
+                                SwapProcess(row, ds.ProcessOnSubscription[i + 1]);
                             break;
                         }
                     }
@@ -719,7 +720,8 @@ namespace eDocument.Server.Administrator.eDocumentTemplate {
                     for (int i = 0; i < ds.ProcessOnSubscription.Count; i++) {
                         eDocumentDataSet.ProcessOnSubscriptionRow row = ds.ProcessOnSubscription[i];
                         if (row.ProcessOnSubscriptionID == id) {
-                            SwapProcess(ds.ProcessOnSubscription[i - 1], row);
+                            if (i > 0)
+                                SwapProcess(ds.ProcessOnSubscription[i - 1], row);
                             break;
                         }
                     }
