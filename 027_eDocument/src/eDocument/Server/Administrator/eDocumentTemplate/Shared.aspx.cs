@@ -100,7 +100,9 @@ public partial class Shared : Page
             FormID = txtFormID.Text.Trim(),
             Name = txtName.Text.Trim(),
             Visibility = eDocumentTemplateVisibility.Private,
-            Category = new eDocumentTemplateCategory { eDocumentTemplateCategoryID = new Guid(selectedCategory) },
+            Category = string.IsNullOrEmpty(txtCategoryInput.Text)
+                ? new eDocumentTemplateCategory { eDocumentTemplateCategoryID = new Guid(selectedCategory) }
+                : null,
                 CopyTemplateVersionId = new Guid(hiddenCopyTemplateVersionId.Value),
             IsPublished = false
         };
