@@ -168,7 +168,7 @@ namespace eDocument.Server.Administrator.eDocumentTemplate
                             var subscriptions = ctx.Subscriptions.Where(s => s.CreatedByCustomerId == SessionData.ConsumerID);
                             foreach(var customerOnCatalog in consumersOnCatalog) {
                                 if(subscriptions.Any(s => s.SubscribedByCustomerId == customerOnCatalog.consumerId && s.TemplateId == templateId))
-                                    ctx.Subscriptions.Remove(ctx.Subscriptions.Single(s => s.SubscribedByCustomerId == customerOnCatalog.consumerId && s.TemplateId == templateId));
+                                    ctx.Subscriptions.RemoveRange(subscriptions.Where(s => s.SubscribedByCustomerId == customerOnCatalog.consumerId && s.TemplateId == templateId).ToList());
                             }
                             ctx.SaveChanges();
                         }
