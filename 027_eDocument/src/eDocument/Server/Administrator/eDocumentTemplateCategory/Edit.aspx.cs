@@ -93,7 +93,7 @@ namespace eDocument.Server.Administrator.eDocumentTemplateCategory
                    && k.Key == category.Code
                    && k.ResourceCategoryId == ResourceCategory.CategoryId);
 
-                var updateCaption = (category.Caption.Trim() != this.txtName.Text.Trim());
+                var updateCaption = (category.Caption.Trim() != this.txtCaption.Text.Trim());
 
                 if (resourceKey != null)
                     resourceKey.Key = this.txtCode.Text.Trim();
@@ -101,7 +101,7 @@ namespace eDocument.Server.Administrator.eDocumentTemplateCategory
                 category.Name = this.txtName.Text.Trim();
                 category.Description = this.txtDescription.Text.Trim();
                 category.Code = this.txtCode.Text.Trim();
-                category.Caption = this.txtName.Text.Trim();
+                category.Caption = this.txtCaption.Text.Trim();
                 category.ImageUrl = this.txtImageUrl.Text;
 
                 //Oppretter/oppdaterer caption/sideoverskrift for category i resourceValue i databasen
