@@ -437,13 +437,13 @@ namespace eDocument.Viewer.Controls
 					// triggers fires twice.
 					int matchingRuleCount = matchedFlowRules.Count();
 
-					/** At least one flow rule matches the current status */
-					if (matchingRuleCount > 0)
+					/** At least one flow rule matches the current status; one rule with a payment due takes the standard payment button below */
+					if (matchingRuleCount > 1 || (matchingRuleCount == 1 && !ViewerModel.ViewerContext.IsToBePaid()))
 					{
 						// The per-rule buttons replace the base button entirely.
 						// base.CreateChildControls, CreateImage and DetermineVisibility are
-						// skipped on this path, so no image is added and the enabled state from
-						// CanSubmit and Preview mode is not applied.
+						// skipped on this path, so no image is added. The enabled state from
+						// CanSubmit and Preview mode is applied to each rule button below.
 						this.Controls.Clear();
 
 						/** Create a button for each matching rule */
@@ -464,14 +464,14 @@ namespace eDocument.Viewer.Controls
 							// buttons would post the same rule.
 							button.CommandArgument = rule.Name;
 							button.CssClass = CssClassSubmit;
+							button.Enabled = ViewerModel.CanSubmit && ViewerModel.ViewerMode != ViewerMode.Preview;
 
 							this.Controls.Add(button);
 						}
 
-						// The action is forced to Submit even when DetermineTextAndAction chose
-						// Pay or Sign. SetMoveDirection then moves UpInTree whatever caption is
-						// shown.
-						ButtonAction = NavigatorButtonAction.Submit;
+						// With several rules the action is forced to Submit. With one rule it keeps
+						// the Sign or Submit action that DetermineTextAndAction chose.
+						if (matchingRuleCount > 1) ButtonAction = NavigatorButtonAction.Submit;
 						// This handler is attached each time this branch runs, so it must run only
 						// once per request. A second run would call NavigatorButton_Click twice
 						// for one click.
