@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Common.Logging;
@@ -306,11 +307,10 @@ namespace eDocument.Viewer.Controls
 						// mode.
 						Style.Add(HtmlTextWriterStyle.Overflow, OverflowMode.ToString());
 					}
-					// Height and Width are written as px from Unit.Value, whatever unit was set. A
-					// zero value means no inline size is written. For example, Width="100%" gives
-					// "100px".
-					if (Height.Value != 0) Style.Add(HtmlTextWriterStyle.Height, Height.Value + "px");
-					if (Width.Value != 0) Style.Add(HtmlTextWriterStyle.Width, Width.Value + "px");
+					// Height and Width are written with the unit that was set. A zero value means
+					// no inline size is written. For example, Width="100%" gives "100%".
+					if (Height.Value != 0) Style.Add(HtmlTextWriterStyle.Height, Height.ToString(CultureInfo.InvariantCulture));
+					if (Width.Value != 0) Style.Add(HtmlTextWriterStyle.Width, Width.ToString(CultureInfo.InvariantCulture));
 
 					if (DisplayErrors)
 					{
@@ -322,10 +322,10 @@ namespace eDocument.Viewer.Controls
 						}
 					}
 
-					// This checks the ViewerSectionHelp already held by the model, before this box
-					// assigns its own at the end of CreateSectionHelp. Section help is therefore
-					// shown only when the model already holds a section help that contains text.
-					if (ViewerModel.ViewerSectionHelp != null && ViewerModel.ViewerSectionHelp.ContainsText())
+					// This checks this box's own section help, which is assigned to the model at
+					// the end of CreateSectionHelp. Section help is shown only when it contains text.
+					sectionHelp.ViewerModel = ViewerModel;
+					if (sectionHelp.ContainsText())
 					{
 						CreateSectionHelp();
 					}
