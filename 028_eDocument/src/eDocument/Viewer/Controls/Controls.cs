@@ -162,6 +162,8 @@ namespace eDocument.Viewer.Controls
             #region try
             try
             { 
+                this.Rows.Clear();
+
                 // When the model is already in an error state, nothing is built, including the
                 // header and footer rows.
                 if (!this.ViewerModel.IsError)
@@ -254,6 +256,11 @@ namespace eDocument.Viewer.Controls
             {
                 this.ViewerModel.EnsureViewerContext(false);
             }
+
+            this.allPages.Clear();
+            this.invalidPages.Clear();
+            this.isValid = true;
+            this.firstSectionWithError = null;
 
             eDocument.Core.eDocumentIterator iter =
                 new eDocument.Core.eDocumentIterator(this.ViewerModel.ViewerContext.Iterator.Document);
