@@ -240,6 +240,11 @@ namespace eDocument.Viewer.Controls.Fields
 					if(item.Selected)
 					{
 						string caption = item.Text;
+						string requiredSuffix = ViewerModel.RequiredFieldSuffix;
+						if(string.IsNullOrEmpty(coreCheckBoxList.Caption) && cblCheckBoxes.Items.Count == 1 && coreCheckBoxList.Required && !string.IsNullOrEmpty(requiredSuffix) && caption != null && caption.EndsWith(requiredSuffix))
+						{
+							caption = caption.Substring(0, caption.Length - requiredSuffix.Length);
+						}
 						// With the built-in caption hidden, options are saved with an empty
 						// caption.
 						if(!CoreInputField.ShowBuiltInCaption)
