@@ -278,8 +278,7 @@ namespace eDocument.Viewer.Controls.Fields
 			DataGridBase coreDataGrid = (DataGridBase)coreField;
 
 			// Order matters: the table must exist before header, rows, footer and add row are
-			// appended, and rows are appended in that visual order. SaveValue relies on the header
-			// being row 0.
+			// appended, and rows are appended in that visual order.
 			this.InitializeTable(coreDataGrid);
 			this.InitializeTableHeader(coreDataGrid);
 			this.InitializeTableRows(coreDataGrid);
@@ -303,7 +302,7 @@ namespace eDocument.Viewer.Controls.Fields
 				{
 					// A change in a text box this grid listens to saves that box and rebuilds the
 					// section, so dependent row counts are recalculated.
-					viewerTextBox.InnerTextBox.TextChanged += this.TextBox_TextChanged;
+					viewerTextBox.InnerTextBox.TextChanged += (s, args) => this.TextBox_TextChanged(viewerTextBox, args);
 
 					// Auto postback is on only when the text box is on the same page as the grid;
 					// otherwise there is no grid to refresh.
@@ -758,8 +757,8 @@ namespace eDocument.Viewer.Controls.Fields
 		/// </summary>
 		public override void SaveValue()
 		{
-			// Skip the first tablerow since thats the header
-			for (int i = 1; i < this.tblTable.Rows.Count; i++)
+			// Only rows that are row instances are saved; header, footer and add rows are passed over
+			for (int i = 0; i < this.tblTable.Rows.Count; i++)
 			{
 				RowInstance rowInstance = this.tblTable.Rows[i] as RowInstance;
 				if (rowInstance != null)
