@@ -191,6 +191,7 @@ namespace eDocument.Viewer.Controls.Fields
                     else
                     {
                         this.Cells.Add(new System.Web.UI.WebControls.TableCell());
+                        footerColumns.MoveNext();
                     }
                     this.cellCount++;
                 }
@@ -236,7 +237,7 @@ namespace eDocument.Viewer.Controls.Fields
 
         /// <summary>
         /// Saves only the inner cells. The start skips the row-number cell; the end drops one cell
-        /// when either the row-number or the delete cell is on.
+        /// when the delete cell is on.
         /// </summary>
         public void SaveValue()
         {
@@ -249,7 +250,7 @@ namespace eDocument.Viewer.Controls.Fields
                     startAt = 1;
                 }
 
-                if (this.isShowingRowNumber || this.isEnablingDelete)
+                if (this.isEnablingDelete)
                 {
                     stopAt = this.cellCount - 1;
                 }
@@ -289,7 +290,7 @@ namespace eDocument.Viewer.Controls.Fields
                     startAt = 1;
                 }
 
-                if (this.isShowingRowNumber || this.isEnablingDelete)
+                if (this.isEnablingDelete)
                 {
                     stopAt = this.cellCount - 1;
                 }
@@ -316,8 +317,8 @@ namespace eDocument.Viewer.Controls.Fields
         #endregion InputField
 
         /// <summary>
-        /// Each failing footer field adds a validator to the model. The return value reflects only
-        /// the last validatable column, not all of them.
+        /// Each failing footer field adds a validator to the model. The return value is false if
+        /// any validatable column fails.
         /// </summary>
         public bool Validate()
         {
@@ -336,7 +337,7 @@ namespace eDocument.Viewer.Controls.Fields
                             request.Model = this.viewerModel.ViewerContext.CoreModel;
                             request.ValidationMode = this.viewerModel.ValidationMode;
                             ValidateResult result = iField.Validate(request);
-                            isValid = result.IsValid;
+                            isValid = isValid && result.IsValid;
                             if (!result.IsValid)
                             {
                                 eDocument.Viewer.Controls.Validators.BaseValidator baseValidator = new eDocument.Viewer.Controls.Validators.BaseValidator(viewerModel);
