@@ -45,10 +45,12 @@ namespace eDocument.Viewer.Controls.Fields {
             // Links always open in a new window.
             lnkLink.Target = "_blank";
 
-            lnkLink.Font.Bold = this.coreField.CaptionFont.Bold;
-            lnkLink.Font.Italic = this.coreField.CaptionFont.Italic;
-            lnkLink.Font.Underline = this.coreField.CaptionFont.Underline;
-            lnkLink.Font.Size = this.coreField.CaptionFont.GetWebFontUnit();
+            if ( this.coreField.CaptionFont != null ) {
+                lnkLink.Font.Bold = this.coreField.CaptionFont.Bold;
+                lnkLink.Font.Italic = this.coreField.CaptionFont.Italic;
+                lnkLink.Font.Underline = this.coreField.CaptionFont.Underline;
+                lnkLink.Font.Size = this.coreField.CaptionFont.GetWebFontUnit();
+            }
         }
         #endregion
 
