@@ -41,6 +41,7 @@ namespace eDocument.Viewer.Controls.Fields
             // mapped type; callers must handle null.
             if (_mapping.ContainsKey(prefillIntegrationType.FullName))
             {
+                lock (_sources)
                 if (_sources.ContainsKey(consumerID))
                 {
                     Dictionary<Type, IPrefillSourceCredentials> dic = _sources[consumerID];
@@ -86,14 +87,17 @@ namespace eDocument.Viewer.Controls.Fields
                 throw new ArgumentException("consumerID cannot be Guid.Empty", "consumerID");
             }
 
-            if (!_sources.ContainsKey(consumerID))
+            lock (_sources)
             {
-                _sources[consumerID] = new Dictionary<Type, IPrefillSourceCredentials>();
-            }
+                if (!_sources.ContainsKey(consumerID))
+                {
+                    _sources[consumerID] = new Dictionary<Type, IPrefillSourceCredentials>();
+                }
 
-            // Registering again for the same consumer and concrete type replaces the earlier
-            // object.
-            _sources[consumerID][source.GetType()] = source;
+                // Registering again for the same consumer and concrete type replaces the earlier
+                // object.
+                _sources[consumerID][source.GetType()] = source;
+            }
             log.Debug(String.Format("Registered credentials object for type '{0}', ConsumerID = {1}.", source.GetType().FullName, consumerID));
 
             log.Debug("RegisterPrefillSourceCredentials() end");
@@ -109,6 +113,7 @@ namespace eDocument.Viewer.Controls.Fields
             ConsumerContext cc = val as ConsumerContext;
             if (cc != null)
             {
+                lock (_sources)
                 if (_sources.ContainsKey(cc.Consumer.ConsumerID))
                 {
                     _sources.Remove(cc.Consumer.ConsumerID);
