@@ -51,7 +51,7 @@ namespace eDocument.Viewer.Controls
         public ReadMore()
         {
             // The table is created once per instance and re-added on each rebuild. Its rows are
-            // never cleared, so calling UpdateChildControls again appends the links again.
+            // cleared on each rebuild before the links are added again.
             table = new Table();
         }
 
@@ -99,6 +99,7 @@ namespace eDocument.Viewer.Controls
 
 
                     this.Controls.Add(table);
+                    table.Rows.Clear();
                     PopulateItems();
                 }
             }
