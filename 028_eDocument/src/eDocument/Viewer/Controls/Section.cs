@@ -1005,12 +1005,12 @@ namespace eDocument.Viewer.Controls
 				{
 					Fields.JavaScriptLogic javaScriptLogic = (Fields.JavaScriptLogic)this.javaScriptLogics[j];
 
-					// A logic lacking source or output fields stops processing of all remaining
-					// logics in the list, not just this one.
+					// A logic lacking source or output fields is skipped, and the remaining
+					// logics in the list are still processed.
 					if( !javaScriptLogic.CoreJavaScriptLogic.ContainsSourceFields()
 						|| !javaScriptLogic.CoreJavaScriptLogic.ContainsOutputFields())
 					{
-						return;
+						continue;
 					}
 
 					javaScriptLogic.SourceViewerFields.Clear();
@@ -1307,9 +1307,9 @@ namespace eDocument.Viewer.Controls
 
 		private void SavePathNavigatorValue()
 		{
-			// Every child is cast to a viewer field here, and only the first path navigator is
-			// saved.
-			foreach(Fields.Field field in Controls)
+			// Children that are not path navigators are passed over, and only the first path
+			// navigator is saved.
+			foreach(System.Web.UI.Control field in Controls)
 			{
 				Fields.PathNavigatorControl pathNavigator = field as Fields.PathNavigatorControl;
 				if(pathNavigator != null)
