@@ -31,8 +31,7 @@ namespace eDocument.Viewer.Controls
 		/// </summary>
 		internal string Text
 		{
-			// The text is built on first read and cached, so later page changes are not picked up
-			// by this instance.
+			// The text is built on first read and cached until the child controls are updated.
 			get 
 			{ 
 				if (text == null)
@@ -67,6 +66,7 @@ namespace eDocument.Viewer.Controls
 
 		internal void UpdateChildControls()
 		{
+			text = null;
 			CreateChildControls();
 		}
 
