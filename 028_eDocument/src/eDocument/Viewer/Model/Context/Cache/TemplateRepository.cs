@@ -273,17 +273,16 @@ namespace eDocument.Viewer.Model.Context.Cache
 
         private void AddBannedRequest(GetEDocumentTemplateRequest request, GetEDocumentTemplateResponse response)
         {
-            // This key also ends with "_" plus the version, but GetBannedRequest builds its key
-            // without that suffix. The two keys match only when the strings come out equal.
-            string cacheKey = "bt_" + request.TemplateID.ToString() + request.ShortName + "_" + request.TemplateVersionID.ToString() + "_" + request.Version.ToString();
+            // GetBannedRequest builds the same key. Instance ID, reference number, device and
+            // username are part of it, so a failure for one of them does not refuse the others.
+            string cacheKey = "bt_" + request.TemplateID.ToString() + request.ShortName + "_" + request.TemplateVersionID.ToString() + "_" + request.Version.ToString() + "_" + request.InstanceID + request.ReferenceNumber + "_" + request.DeviceId + "_" + request.SubscriberUsername;
             _cache.Insert(cacheKey, response, GetAbsoluteExpiration(), System.Web.Caching.Cache.NoSlidingExpiration, CacheItemPriority.AboveNormal);
         }
 
         private GetEDocumentTemplateResponse GetBannedRequest(GetEDocumentTemplateRequest request)
         {
-            // Instance ID, reference number and username are not part of the key, so requests that
-            // differ only in those fields share one ban entry.
-            string cacheKey = "bt_" + request.TemplateID.ToString() + request.ShortName + "_" + request.TemplateVersionID.ToString();
+            // The key is built as in AddBannedRequest.
+            string cacheKey = "bt_" + request.TemplateID.ToString() + request.ShortName + "_" + request.TemplateVersionID.ToString() + "_" + request.Version.ToString() + "_" + request.InstanceID + request.ReferenceNumber + "_" + request.DeviceId + "_" + request.SubscriberUsername;
             return _cache.Get(cacheKey) as GetEDocumentTemplateResponse;
         }
         private DateTime GetAbsoluteExpiration()
