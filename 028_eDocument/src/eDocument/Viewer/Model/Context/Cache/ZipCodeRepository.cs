@@ -69,7 +69,7 @@ namespace eDocument.Viewer.Model.Context.Cache
         {
             Dictionary<string, string> zipCodes = GetZipCodes(configuration, out error);
 
-            if (error == null)
+            if (error == null && zipCodes != null)
             {
                 // ContainsKey throws if zip is null.
                 return zipCodes.ContainsKey(zip);
@@ -85,7 +85,7 @@ namespace eDocument.Viewer.Model.Context.Cache
             Dictionary<string, string> zipCodes = GetZipCodes(configuration, out error);
 
             // ContainsKey also throws here if zip is null.
-            if (error == null && zipCodes.ContainsKey(zip))
+            if (error == null && zipCodes != null && zipCodes.ContainsKey(zip))
             {
                 return zipCodes[zip];
             }
