@@ -417,7 +417,7 @@ namespace eDocument.Viewer.Model.Context
             {
                 if (context.Template.Flow == null) return;
 
-                currentEndpoint = context.Template.Flow.StartStatus.ParentEndpoint.Name;
+                currentEndpoint = context.Template.Flow.StartStatus?.ParentEndpoint.Name;
 
                 // A new instance gets the flow's start endpoint and status only when the model has
                 // no current endpoint yet. Prefill data that already sets an endpoint is kept.
@@ -438,14 +438,14 @@ namespace eDocument.Viewer.Model.Context
                         string currentUser = context.CoreModel.GetMeta("priroro:Workflow.CurrentEndpoint");
                         string currentStatus = context.CoreModel.GetMeta("priroro:Workflow.CurrentStatus");
 
-                        bool changeUser = context.CoreModel.SubmituserUsername != user.Username;
+                        bool changeUser = context.CoreModel.SubmituserUsername != user?.Username;
                         bool changeEndpoint = (currentUser == currentEndpoint) ? false : true;
 
                         if (changeUser || changeEndpoint)
                         {
                             AuthorizeEventArgs authorizeEventArgs = new AuthorizeEventArgs
                             (
-                                user.Username,
+                                user?.Username,
                                 context.CoreModel.SubmituserUsername,
                                 currentUser,
                                 currentStatus,
@@ -584,6 +584,7 @@ namespace eDocument.Viewer.Model.Context
                     // LoadXml, while a copied instance is added with MergeXml into the fresh model
                     // and keeps its new instance ID.
                     var preview = previewRepository.GetPreview(new Guid(objectID.ToString()), out error);
+                    if (error != null) return;
 
                     if (!string.IsNullOrEmpty(preview.ModelXml))
                         model.LoadXml(preview.ModelXml.ToXml());
