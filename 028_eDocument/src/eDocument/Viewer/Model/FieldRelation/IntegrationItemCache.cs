@@ -38,18 +38,21 @@ namespace eDocument.Viewer.Model.FieldRelation
 
             /* Use hashtable to retrieve and add item to correct item container
              */
-            if (!_subscriptionContainers.Contains(subscriptionID))
+            lock (_subscriptionContainers.SyncRoot)
             {
-                //If there not item container for a particular subscriptionID, create one
-                log.Debug("ItemContainer does not exist for <subscriptionID> = " + subscriptionID + ". Creating SubscriptionContainer.");
+                if (!_subscriptionContainers.Contains(subscriptionID))
+                {
+                    //If there not item container for a particular subscriptionID, create one
+                    log.Debug("ItemContainer does not exist for <subscriptionID> = " + subscriptionID + ". Creating SubscriptionContainer.");
 
-                // Containers are created lazily on the first item for a subscription; the
-                // Hashtable is static, so the cache is shared by every request in the process.
-                _subscriptionContainers[subscriptionID] = new SubscriptionContainer();
+                    // Containers are created lazily on the first item for a subscription; the
+                    // Hashtable is static, so the cache is shared by every request in the process.
+                    _subscriptionContainers[subscriptionID] = new SubscriptionContainer();
+                }
+
+                var subscriptionContainer = (SubscriptionContainer)_subscriptionContainers[subscriptionID];
+                subscriptionContainer.AddItem(item);
             }
-
-            var subscriptionContainer = (SubscriptionContainer)_subscriptionContainers[subscriptionID];
-            subscriptionContainer.AddItem(item);
 
             log.Debug("AddItem() end");
         }
@@ -77,7 +80,10 @@ namespace eDocument.Viewer.Model.FieldRelation
         /// </summary>
         public static void ClearItems(Guid subscriptionID)
         {
-            _subscriptionContainers.Remove(subscriptionID);
+            lock (_subscriptionContainers.SyncRoot)
+            {
+                _subscriptionContainers.Remove(subscriptionID);
+            }
         }
     }
 }
