@@ -153,8 +153,8 @@ namespace eDocument.Viewer.Model.FieldRelation
                         continue;
                     
                     var parentItemContainer = IntegrationModel.GetContainer((fieldRelation.ParentFieldRelation.KeyField).Field, subscriptionID);
-                    var parentItem = parentItemContainer.GetItem(parentSelectedField);
-                    if (item.KeyValue.ParentKeyValueID != parentItem.KeyValue.KeyValueID)
+                    var parentItem = parentItemContainer != null ? parentItemContainer.GetItem(parentSelectedField) : null;
+                    if (parentItem == null || item.KeyValue.ParentKeyValueID != parentItem.KeyValue.KeyValueID)
                         continue;
                 }
 
