@@ -30,8 +30,8 @@ namespace eDocument.Viewer.Util
 				return false;
 			}
 
-			// Non-string objects always count as having no value, whatever ToString returns.
-			if (!(val is string))
+			// Non-string objects count as having no value only when ToString returns null.
+			if (!(val is string) && val.ToString() == null)
 			{
 				return false;
 			}
