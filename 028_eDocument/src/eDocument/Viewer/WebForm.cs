@@ -51,7 +51,9 @@ namespace eDocument.Viewer
 					throw new InvalidOperationException("Already executed this declaration with response: " + Result);
 
 				Service.EnsureTemplateResponse response = service.DeclareForm(FormId, Form, Process);
-				Result = Result.OkFormat(null, response.Message);
+				Result = response.IsSuccess
+					? Result.OkFormat(null, "{0}", response.Message)
+					: Result.FailedFormat("{0}", response.Message);
 			}
 
 			public Dictionary<string, IInput> WebControlIdCoreField = new Dictionary<string, IInput>();
@@ -113,7 +115,7 @@ namespace eDocument.Viewer
 
 		#region STATE
 
-		private readonly CoreService _service;
+		private readonly CoreService _service = new CoreService();
 
 		private Action<Mapper> _defaultMapping;
 
@@ -155,7 +157,10 @@ namespace eDocument.Viewer
 			// filled is discarded and the cached declaration is used.
 			declare(formBuilder.Form(id, name));
 
-			if (!Declarations.ContainsKey(id))
+			FormDeclaration declaration;
+			lock (Declarations)
+			{
+			if (!Declarations.TryGetValue(id, out declaration))
 			{
 				if (processing != null)
 				{
@@ -166,21 +171,25 @@ namespace eDocument.Viewer
 					processingDsl = processBuilder;
 				}
 
-				Declarations[id] = new FormDeclaration
+				declaration = new FormDeclaration
 				{
 					FormId = id,
 					Form = formBuilder,
 					Process = processingDsl
 				};
-				Declarations[id].Execute(_service);
+				declaration.Execute(_service);
+				// Only a successful declaration is cached, so a failed one is declared again.
+				if (declaration.Result.IsSuccess)
+					Declarations[id] = declaration;
 			}
 
-			// Throws on every construction while the cached declaration holds a failed Result.
-			if (!Declarations[id].Result.IsSuccess)
+			if (!declaration.Result.IsSuccess)
 				throw new ApplicationException(string.Format("Failed to declare {0}: {1}", id,
-					Declarations[id].Result.Message));
+					declaration.Result.Message));
+			}
 
 			InitForm(id, mapping);
+			_isSetup = true;
 		}
 
 		public WebForm(HtmlForm form, string processing)
@@ -230,6 +239,8 @@ namespace eDocument.Viewer
 				throw new ArgumentException("Both processing and processingDsl supplied, supply either.");
 
 			FormDeclaration declaration;
+			lock (Declarations)
+			{
 			if (Declarations.ContainsKey(form.ID))
 			{
 				declaration = Declarations[form.ID];
@@ -240,11 +251,6 @@ namespace eDocument.Viewer
 				{
 					FormId = form.ID
 				};
-				// With AlwaysPublish set, the declaration is never cached, so every Setup builds
-				// the form again and declares it to the service again.
-				if (!AlwaysPublish)
-					Declarations[form.ID] = declaration;
-
 				var formDsl = new FormBuilder(FormBuilder.ModelIdentifier.Shortname);
 
 				var formWriter = new FormWriter(formDsl, new FieldFactory());
@@ -329,11 +335,16 @@ namespace eDocument.Viewer
 
 				declaration.Form = formDsl;
 				declaration.Execute(_service);
+				// With AlwaysPublish set, the declaration is never cached, so every Setup builds
+				// the form again and declares it to the service again. A failed one is not cached
+				// either.
+				if (!AlwaysPublish && declaration.Result.IsSuccess)
+					Declarations[form.ID] = declaration;
 			}
-			// A cached declaration that failed keeps failing, because its Result is never reset.
 			if (!declaration.Result.IsSuccess)
 				throw new ApplicationException(string.Format("Failed to declare {0}: {1}", form.ID,
-					Declarations[form.ID].Result.Message));
+					declaration.Result.Message));
+			}
 
 			// The mapping is rebuilt from the page's controls on every request. Only controls that
 			// received a field when the form was declared are mapped.
@@ -360,10 +371,9 @@ namespace eDocument.Viewer
 			User = HttpContext.Current.User.Identity.IsAuthenticated
 				? HttpContext.Current.User.Identity.Name
 				: null;
-			// All WebForms in one session share the "model" session key, so two forms in the same
-			// session overwrite each other's model.
-			GetModel = () => HttpContext.Current.Session["model"] as CoreModel;
-			SetModel = model => HttpContext.Current.Session["model"] = model;
+			// Each form id keeps its own model in the session.
+			GetModel = () => HttpContext.Current.Session["model:" + id] as CoreModel;
+			SetModel = model => HttpContext.Current.Session["model:" + id] = model;
 			_defaultMapping = mapping;
 		}
 
@@ -476,7 +486,8 @@ namespace eDocument.Viewer
 				var item = new DropDownListMapping
 				{
 					Control = listControl,
-					Field = field
+					Field = field,
+					EmptyIndexes = emptyIndexes
 				};
 				_mappings.Add(item);
 				_dictionary[listControl] = item;
