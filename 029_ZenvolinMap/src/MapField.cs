@@ -59,7 +59,21 @@ namespace Zenvolin.Map {
         }
 
         public override eDocument.Controls.Field Clone() {
-            return new MapField();
+            var field = new MapField();
+            CopyTo(field);
+            field.DefaultBaseMap = DefaultBaseMap;
+            field.MapLayers = MapLayers;
+            field.WmsLayers = WmsLayers;
+            field.StartPos = StartPos;
+            field.Extent = Extent;
+            field.AllowedTools = AllowedTools;
+            field.GeomCount = GeomCount;
+            field.MinimumGeoms = MinimumGeoms;
+            field.MaximumGeoms = MaximumGeoms;
+            field.AttributeText = AttributeText;
+            field.Description = Description;
+            field.IncludesSvalbard = IncludesSvalbard;
+            return field;
         }
 
         public override JObject JsonSerialize(JsonSerializeContext context) {
