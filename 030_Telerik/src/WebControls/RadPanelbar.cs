@@ -1138,6 +1138,12 @@ namespace Telerik.WebControls
 
 		string _stringContent = "";
 		XmlDocument _xmlDocument = null;
+
+		private static string JsEscape(string s)
+		{
+			if (s == null) return string.Empty;
+			return s.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("'", "\\'").Replace("\r", "\\r").Replace("\n", "\\n");
+		}
 		
 		/// <summary>
 		/// Returns a string containing all the html code for this panelbar, taking into account all the set attributes. 
@@ -1240,7 +1246,7 @@ namespace Telerik.WebControls
 			// hover colour" apart from a real colour.
 			panelbar.Append("var "+ PanelbarID + " = new RadPanelbarClass(\""+PanelbarID+"\"," + PanelbarID + "Array,'" + ((ItemBorderColorOver!=System.Drawing.Color.Empty)?PanelbarUtilities.ConvertColor(ItemBorderColorOver):"")+ "','" + ((ItemBackColorOver!=System.Drawing.Color.Empty)?PanelbarUtilities.ConvertColor(ItemBackColorOver):"")
 				+"','" + PanelbarUtilities.ConvertColor(MenuBorderColor) + "','" + PanelbarUtilities.ConvertColor(MenuBorderColorOver) + "','" + PanelbarUtilities.ConvertColor(HeaderColor) + "','" + ((HeaderColorOver!=System.Drawing.Color.Empty)?PanelbarUtilities.ConvertColor(HeaderColorOver):"") + "','" + PanelbarUtilities.ConvertColor(HeaderBackColor) + "','" + PanelbarUtilities.ConvertColor(HeaderBackColorOver)+"','"
-				+ PanelbarUtilities.ConvertColor(ItemBackColor)+ "'," + SingleExpandedMenu.ToString().ToLower() + "," + ((MenuBorderColor.IsEmpty)?"0":"1")+",'"+PanelbarUtilities.getFilterToEffect(ExpandEffect) +"','"+ SelectedUrl+"',\"" + SelectedLabel+ "\",\""+SelectedId +"\",'"+ ((ItemCssClass!=string.Empty)?ItemCssClass:"Item"+PanelbarID)+"','"+ ItemCssClassSelected +"','"+((HeaderCssClass!=string.Empty)?HeaderCssClass:"Header"+PanelbarID) +"','"+ HeaderCssClassSelected+"','"+ ((this.AutoDetectUrl)?this.Page.Request.ServerVariables.Get("SERVER_NAME")+this.TemplateSourceDirectory+"/":"")+"',"+_clearClientState.ToString().ToLower()+",false);"+ PanelbarID + ".reset();</script>");
+				+ PanelbarUtilities.ConvertColor(ItemBackColor)+ "'," + SingleExpandedMenu.ToString().ToLower() + "," + ((MenuBorderColor.IsEmpty)?"0":"1")+",'"+PanelbarUtilities.getFilterToEffect(ExpandEffect) +"','"+ JsEscape(SelectedUrl)+"',\"" + JsEscape(SelectedLabel)+ "\",\""+JsEscape(SelectedId) +"\",'"+ ((ItemCssClass!=string.Empty)?ItemCssClass:"Item"+PanelbarID)+"','"+ ItemCssClassSelected +"','"+((HeaderCssClass!=string.Empty)?HeaderCssClass:"Header"+PanelbarID) +"','"+ HeaderCssClassSelected+"','"+ ((this.AutoDetectUrl)?this.Page.Request.ServerVariables.Get("SERVER_NAME")+this.TemplateSourceDirectory+"/":"")+"',"+_clearClientState.ToString().ToLower()+",false);"+ PanelbarID + ".reset();</script>");
 			return panelbar.ToString();
 		}
 		
@@ -1458,7 +1464,7 @@ namespace Telerik.WebControls
 						}
 
 						//Add a new item to the js Array
-						jsArrayBuilder.Append(PanelbarID+"Array["+counter+"]=new RadPanelbarItem(\""+id+"\",\""+label+"\",'"+href+"',");
+						jsArrayBuilder.Append(PanelbarID+"Array["+counter+"]=new RadPanelbarItem(\""+JsEscape(id)+"\",\""+JsEscape(label)+"\",'"+JsEscape(href)+"',");
 						
 						//Create a js object with all the images
 						XmlAttribute img = null;
