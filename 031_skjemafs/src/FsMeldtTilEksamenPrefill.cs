@@ -43,9 +43,14 @@ namespace skjema.fs
             if (string.IsNullOrWhiteSpace(foPnr))
                 return;
 
-            // There is no check on length or digits here. Input shorter than 11 characters makes
-            // Substring throw an ArgumentOutOfRangeException. For "12345678901", fnr is "123456"
+            // There is no check on digits here. Input shorter than 11 characters is refused with
+            // the length message of FsProgramKodeNavnPrefill. For "12345678901", fnr is "123456"
             // and pnr is "78901".
+            if (foPnr.Length < 11)
+            {
+                RegisterValidationError(context, $"Fødsels og personnummeret er ikke 11 siffer");
+                return;
+            }
             string fnr = foPnr.Substring(0, 6);
             string pnr = foPnr.Substring(6, 5);
             string year = DateTime.Now.ToString("yyyy");
