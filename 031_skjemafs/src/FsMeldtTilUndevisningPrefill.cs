@@ -44,8 +44,13 @@ namespace skjema.fs
             if (string.IsNullOrWhiteSpace(foPnr))
                 return;
 
-            // Assumes at least 11 characters. Shorter input throws. Digits are not checked, unlike
-            // in FsProgramKodeNavnPrefill.
+            // Shorter input than 11 characters is refused with FsProgramKodeNavnPrefill's length
+            // message. Digits are not checked, unlike in FsProgramKodeNavnPrefill.
+            if (foPnr.Length < 11)
+            {
+                RegisterValidationError(context, $"Fødsels og personnummeret er ikke 11 siffer");
+                return;
+            }
             string fnr = foPnr.Substring(0, 6);
             string pnr = foPnr.Substring(6, 5);
             string year = DateTime.Now.ToString("yyyy");
