@@ -80,12 +80,13 @@ namespace ALDEFEN.MinID
             {
                 var key = HttpContext.Current.Items[RequestItemKey] as string
                     ?? "fallback";
-                var config = _configs.ContainsKey(key) ? _configs[key] : null;
+                Config config;
+                lock (_configs) { _configs.TryGetValue(key, out config); }
 
                 if (config == null)
                 {
                     Init(null, "fallback");
-                    config = _configs.ContainsKey(key) ? _configs[key] : null;
+                    lock (_configs) { _configs.TryGetValue(key, out config); }
                 }
                 if (config == null)
                 {
@@ -121,7 +122,7 @@ namespace ALDEFEN.MinID
             SAML.MillisecondPrecision = false;
             config.Validate();
 
-            _configs[key] = config;
+            lock (_configs) { _configs[key] = config; }
         }
 
         private void Validate()
