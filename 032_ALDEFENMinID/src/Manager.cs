@@ -185,7 +185,7 @@ namespace ALDEFEN.MinID
 
         public bool IsAuthenticated()
         {
-            return Session.SessionIndex != null;
+            return HttpContext.Current != null && HttpContext.Current.Session != null && Session.SessionIndex != null;
         }
 
 
