@@ -125,7 +125,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
                     var @case = dbContext.Cases.SingleOrDefault(c => c.InstanceId == instance.Id);
                     if (@case is not null)
                     {
-                        endpointName = GetModelHandler.GetEndpointForUser(request.SubmitUser.Username, @case, model, subscription, _dbFactory)?.Name;
+                        endpointName = GetModelHandler.GetEndpointForUser(request.SubmitUser?.Username, @case, model, subscription, _dbFactory)?.Name;
                     }
                 }
             }
