@@ -3,6 +3,7 @@ using System.Linq;
 using eDocument.Core.Web;
 using eDocument.Model;
 using eDocument.Server.Model.Requests;
+using eDocument.Server.Model.Requests.DesignerService;
 using eDocument.Server.Model.Responses;
 using eDocument.Server.Services;
 using Xunit;
@@ -51,6 +52,77 @@ namespace eDocument.Tests.Server
                 Assert.Equal("request_invalid", response.ErrorResource);
                 Assert.Equal("Request parameter not valid", response.Message);
                 Assert.Null(response.ZipCodes);
+            }
+        }
+
+        private static DefaultDbFactory Database(Action<PriroroContext> fill)
+        {
+            var dbFactory = new DefaultDbFactory(ServerDatabase.Create());
+            using (var db = dbFactory.CreateDbContext())
+            {
+                db.Customers.Add(new Customer { Id = Guid.NewGuid(), Username = "kommune", Name = "Kommunen", CreatedOn = DateTime.Now });
+                fill(db);
+                db.SaveChanges();
+            }
+            return dbFactory;
+        }
+
+        [Fact]
+        public void A_municipality_number_finds_its_municipality_and_an_unknown_one_fails_with_a_message()
+        {
+            var dbFactory = Database(db => db.ZipCodes.Add(new ZipCode { Postnr = "5003", City = "Bergen", KommuneNummer = "4601", KommuneNavn = "Bergen", Type = "G" }));
+            using (ServerDatabase.Container(dbFactory, new DefaultClock()))
+            {
+                var request = ServiceUtil.CreateRequest<GetZipCodesRequest>("kommune");
+                request.KommuneNr = "4601";
+                var response = GetZipCodes(request);
+                Assert.True(response.IsSuccess, response.Message);
+                Assert.Equal("Bergen", response.ZipCodes.Single().Kommunenavn);
+
+                request.KommuneNr = "9999";
+                response = GetZipCodes(request);
+                Assert.False(response.IsSuccess);
+                Assert.Contains("9999", response.Message);
+            }
+        }
+
+        [Fact]
+        public void Deleting_a_users_prefill_data_keeps_the_user_whom_only_a_request_to_delete_the_user_deletes()
+        {
+            var dbFactory = Database(db => db.SubmitUsers.Add(new SubmitUser { Id = Guid.NewGuid(), Username = "kari", CreatedOn = DateTime.Now }));
+            using (ServerDatabase.Container(dbFactory, new DefaultClock()))
+            {
+                var request = ServiceUtil.CreateRequest<DeleteSubmitUserDataRequest>("kommune");
+                request.SubmitUser = new eDocument.Server.Model.SubmitUser { Username = "kari" };
+                request.DeletePrefillData = true;
+                foreach (var deleteUser in new[] { false, true })
+                {
+                    request.DeleteSubmitUser = deleteUser;
+                    var response = ServerDatabase.GenericService<DeleteSubmitUserDataRequest, DeleteSubmitUserDataResponse>("DeleteSubmitUserHandler", request);
+                    Assert.True(response.IsSuccess, response.Message);
+                    using (var db = dbFactory.CreateDbContext())
+                        Assert.Equal(!deleteUser, db.SubmitUsers.Any(u => u.Username == "kari"));
+                }
+            }
+        }
+
+        [Fact]
+        public void A_new_template_whose_first_version_is_refused_is_not_kept()
+        {
+            var dbFactory = Database(db => { });
+            using (ServerDatabase.Container(dbFactory, new DefaultClock()))
+            {
+                var request = ServiceUtil.CreateRequest<PublishTemplateRequest>("kommune");
+                request.TemplateId = Guid.NewGuid();
+                request.Name = "Skjema";
+                request.FormID = "soknad";
+                request.FormJson = "{}";
+                request.IsDraft = true;
+                request.Category = new eDocument.Server.Model.eDocumentTemplateCategory { eDocumentTemplateCategoryID = Guid.NewGuid(), Caption = "Skjema" };
+                var response = ServerDatabase.GenericService<PublishTemplateRequest, PublishTemplateResponse>("PublishTemplateHandler", request);
+                Assert.False(response.IsSuccess);
+                using (var db = dbFactory.CreateDbContext())
+                    Assert.False(db.Templates.Any(t => t.Id == request.TemplateId));
             }
         }
     }
