@@ -171,6 +171,7 @@ namespace eDocument.Server.BLL
           if ((fields != null) && (fields.Length > 0) && (fields[0] != null) && (fields[0].Value != null))
           {
             text = text.Replace("{" + wholeField + "}", fields[0].Value);
+            start += fields[0].Value.Length - 1;
           }
 
           start = text.IndexOf('{', start + 1);
