@@ -235,6 +235,7 @@ namespace eDocument.Server.BLL
                     if (field != null && field.Length > 0 && field[0] != null && field[0].Value != null)
                     {
                         text = text.Replace("{" + fieldIdentifier + "}", field[0].Value);
+                        startIx += field[0].Value.Length - 1;
                     }
 
                     // Find next
