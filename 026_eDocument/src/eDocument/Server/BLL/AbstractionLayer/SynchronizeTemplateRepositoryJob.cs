@@ -813,16 +813,15 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
 				foreach (var tmpCat in templateOnCategories)
 				{
-					theOldCategoryId = tmpCat.CategoryId;
-
 					//Hvis tilknytningen til feil kategori - fjern den tilknytningen
-					if (theOldCategoryId != template.CategoryID)
+					if (tmpCat.CategoryId != template.CategoryID)
 					{
 						Log.Debug(string.Format("- TemplateOnCategory deleted: template '{0}', category '{1}'", template.Name, tmpCat.CategoryId));
 						db.TemplateOnCategory.Remove(tmpCat);
 					}
 					else
 					{
+						theOldCategoryId = tmpCat.CategoryId;
 						Log.Debug("# TemplateOnCategory is up to date");
 					}
 				}
@@ -904,7 +903,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 			if (subscription.Template == null)
 				throw new ArgumentException("subscription.Template cannot be null.", nameof(subscription));
 
-			if (subscription.Resources != null)
+			if (subscription.Resources != null && subscription.Template.Version != null)
 			{
 				foreach (var resource in subscription.Resources)
 				{
