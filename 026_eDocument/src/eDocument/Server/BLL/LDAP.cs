@@ -154,6 +154,7 @@ namespace eDocument.Server.BLL
         public static string GetManager(string username)
         {
             SearchResult result = getSearchResult(username); // takes care of the username being of the format 'domain\username' or 'username' 
+            if (result == null) return string.Empty;
             string domainPrefix = string.Empty; // include if domain is included
             if (username.Contains("\\"))
             {
