@@ -1,6 +1,11 @@
 using System;
+using eDocument.Core.Web;
+using eDocument.Server.BLL;
 using eDocument.Server.Model;
 using Xunit;
+using Customer = eDocument.Model.Customer;
+using Subscription = eDocument.Model.Subscription;
+using Template = eDocument.Model.Template;
 
 namespace eDocument.Tests.Server
 {
@@ -54,6 +59,25 @@ namespace eDocument.Tests.Server
             Assert.Equal(2, context.Values.KeyValues["Kommune"].Count);
             Assert.Equal("Kristiania", context.Values.KeyValuesDictionary["Kommune"]["0301"].FieldCaption);
             Assert.Equal("Akershus", context.Values.DependentValues["Kommune"]["0301"][0].FieldValue);
+        }
+
+        [Fact]
+        public void A_customer_is_served_under_the_subscription_of_a_customer_its_child_created()
+        {
+            var dbFactory = new eDocument.Model.DefaultDbFactory(ServerDatabase.Create());
+            Guid parent = Guid.NewGuid(), child = Guid.NewGuid(), grandchild = Guid.NewGuid(), template = Guid.NewGuid();
+            using (var db = dbFactory.CreateDbContext())
+            {
+                db.Customers.Add(new Customer { Id = parent, Username = "fylke", Name = "Fylket", CreatedOn = DateTime.Now });
+                db.Customers.Add(new Customer { Id = child, Username = "kommune", Name = "Kommunen", CreatedOn = DateTime.Now, CreatedByCustomerId = parent });
+                db.Customers.Add(new Customer { Id = grandchild, Username = "skole", Name = "Skolen", CreatedOn = DateTime.Now, CreatedByCustomerId = child });
+                db.Templates.Add(new Template { Id = template, Name = "Søknad", FormId = "F1", CustomerId = grandchild, CreatedOn = DateTime.Now });
+                db.Subscriptions.Add(new Subscription { Id = Guid.NewGuid(), TemplateId = template, SubscribedByCustomerId = grandchild, CreatedByCustomerId = grandchild, CreatedOn = DateTime.Now, PublisherIsActive = true });
+                db.SaveChanges();
+            }
+
+            using (var container = ServerDatabase.Container(dbFactory, new DefaultClock()))
+                Assert.True(container.ServicgalneLin.Resolve<SubscriptionChecker>().Check(parent, template, true).IsSuccess);
         }
     }
 }
