@@ -59,5 +59,20 @@ namespace eDocument.Tests.Server
                 Assert.Equal(expired, history.ToFlowStatusId);
             }
         }
+
+        [Fact]
+        public void The_flow_object_read_for_an_instance_names_that_instance()
+        {
+            var dbFactory = new DefaultDbFactory(ServerDatabase.Create());
+            Guid instance = Guid.NewGuid(), status = Guid.NewGuid();
+            using (var db = dbFactory.CreateDbContext())
+            {
+                db.FlowStatuses.Add(new FlowStatus { Id = status, Name = "Venter", FlowProcessId = Guid.NewGuid(), ParentEndpointId = Guid.NewGuid() });
+                db.FlowObjects.Add(new FlowObject { Id = Guid.NewGuid(), InstanceId = instance, CurrentFlowStatusId = status, UpdatedOn = DateTime.Now });
+                db.SaveChanges();
+            }
+
+            Assert.Equal(instance, new FlowObjectRepository(dbFactory).GetByInstanceId(instance).eDocumentInstanceID);
+        }
     }
 }
