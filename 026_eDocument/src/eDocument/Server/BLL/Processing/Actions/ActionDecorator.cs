@@ -124,15 +124,20 @@ namespace eDocument.Server.BLL.Processing.Actions
 		}
 
 		/// <summary>
-		/// Same base-chain walk as ResponseItemTypeResolver.GetResponseItemContainedType.
+		/// Same base-chain walk as ResponseItemTypeResolver.GetResponseItemContainedType, then IActionAsync&lt;T&gt;.
 		/// </summary>
 		private static Type GetGenericType(Type actionType)
 		{
 			if (actionType.IsGenericType)
 				return actionType.GetGenericArguments()[0];
 
-			if (actionType.BaseType != typeof(object))
-				return GetGenericType(actionType.BaseType);
+			for (var baseType = actionType.BaseType; baseType != null && baseType != typeof(object); baseType = baseType.BaseType)
+				if (baseType.IsGenericType)
+					return baseType.GetGenericArguments()[0];
+
+			foreach (var actionInterface in actionType.GetInterfaces())
+				if (actionInterface.IsGenericType && actionInterface.GetGenericTypeDefinition() == typeof(IActionAsync<>))
+					return actionInterface.GetGenericArguments()[0];
 
 			throw new Exception("Failed to resolve generic argument type.");
 		}
