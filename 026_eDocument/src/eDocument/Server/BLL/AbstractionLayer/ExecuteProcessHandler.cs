@@ -48,7 +48,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
                     using (var serviceScope = _servicgalneLin.BeginLifetimeScope())
                     {
                         var processHandler = serviceScope.Resolve<ProcessHandler>();
-                        processHandler.Process(processRequest);
+                        processHandler.Process(processRequest).GetAwaiter().GetResult();
                     }
 
                     response.Success();
