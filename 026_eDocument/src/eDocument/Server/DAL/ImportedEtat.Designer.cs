@@ -79,8 +79,7 @@ namespace eDocument.Server.DAL {
             // 
             // connection
             // 
-            this.connection.ConnectionString = "workstation id=WORKSTATION;packet size=4096;user id=eDocument_2005;data source=db-host.example;per" +
-                "sist security info=True;initial catalog=eDocument_2005;password=<password>";
+            this.connection.ConnectionString = Common.ConfigurationSettings.Instance.DatabaseConnectionString;
             // 
             // sqlInsertCommand1
             // 
