@@ -190,5 +190,30 @@ namespace eDocument.Tests.Processing
                 Assert.Empty(db.ExecutedProcess.Where(e => e.InstanceId == context.Instance.Id));
             }
         }
+
+        [Fact]
+        public void A_pending_aborted_process_whose_resumed_run_fails_with_an_exception_is_pending_no_more()
+        {
+            var customerId = Guid.NewGuid();
+            var processId = SaveProcess(customerId, Path.GetTempPath(), TypeName<XmlResponseItem>());
+            var context = SubmittedInstance(customerId, "Kari Nordmann");
+            var pending = new AbortedProcess { Id = Guid.NewGuid(), InstanceId = context.Instance.Id, ProcessId = processId, CustomerId = customerId, InvokerCustomerId = customerId, AbortedOn = DateTime.Now, IsPending = true, PendingState = "sendt" };
+            using (var db = Db())
+            {
+                db.AbortedProcesses.Add(pending);
+                db.SaveChanges();
+            }
+            typeof(ProcessContext).GetProperty("ResumeInformation").SetValue(context, pending);
+            var result = new ProcessExecutionResult(context) { Exception = new IOException("Arkivet svarer ikke"), Result = ProcessExecutionResult.ResultState.Failed };
+
+            _services.Resolve<DatabaseProcessResultPersistor>().PersistAbortedProcess(context, result, processId);
+
+            using (var db = Db())
+            {
+                var aborted = db.AbortedProcesses.Single(a => a.Id == pending.Id);
+                Assert.Contains("Arkivet svarer ikke", aborted.Description);
+                Assert.False(aborted.IsPending);
+            }
+        }
     }
 }
