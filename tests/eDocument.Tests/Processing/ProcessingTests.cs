@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.IO.Abstractions;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using eDocument.Api.Common;
 using eDocument.Api.Core;
 using eDocument.Controls;
@@ -21,6 +23,7 @@ using TextBox = eDocument.Controls.TextBox;
 using Path = System.IO.Path;
 using Assert = Xunit.Assert;
 using Instance = eDocument.Model.Instance;
+using Result = eDocument.Core.Actions.Result;
 using Template = eDocument.Model.Template;
 
 namespace eDocument.Tests.Processing
@@ -214,6 +217,42 @@ namespace eDocument.Tests.Processing
                 Assert.Contains("Arkivet svarer ikke", aborted.Description);
                 Assert.False(aborted.IsPending);
             }
+        }
+
+        [ActionAttribute]
+        private sealed class WaitingAction : IActionAsync
+        {
+            public Task<Result> Execute(IActionContext context) => ExecuteAsync(context);
+
+            public async Task<Result> ExecuteAsync(IActionContext context)
+            {
+                await Task.Delay(50);
+                return Result.Success("Ferdig");
+            }
+        }
+
+        private static async Task<SynchronizationContext> ContextAfter(Task<Result> execution)
+        {
+            await execution.ConfigureAwait(false);
+            return SynchronizationContext.Current;
+        }
+
+        [Fact]
+        public void An_async_action_leaves_the_callers_synchronization_context_on_its_thread_only()
+        {
+            var before = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+            Task<SynchronizationContext> after;
+            try
+            {
+                after = ContextAfter(new ActionDecorator(new WaitingAction()).Execute(_services.Resolve<ProcessContext>()));
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(before);
+            }
+
+            Assert.Null(after.Result);
         }
     }
 }
