@@ -54,7 +54,7 @@ namespace eDocument.Server.DAL.Statistics
                     $if(!templateID)$
                         eDocumentInstance.IsSubmitted = 1 
                         AND eDocumentInstance.SubmittedOn >= CONVERT(DATETIME, '$startDate$', 104) 
-                        AND eDocumentInstance.SubmittedOn <= CONVERT(DATETIME, '$endDate$', 104)
+                        AND eDocumentInstance.SubmittedOn < CONVERT(DATETIME, '$endDate$', 104)
                         AND SubmittedByConsumerID = '$consumerID$'
                         $if(hasReferenceNumber)$
                             AND (eDocumentInstance.ReferenceNumber = @referenceNumber) 
@@ -66,7 +66,7 @@ namespace eDocument.Server.DAL.Statistics
                             $endif$
                             eDocumentInstance.IsSubmitted = 1 
                             AND eDocumentInstance.SubmittedOn >= CONVERT(DATETIME, '$startDate$', 104) 
-                            AND eDocumentInstance.SubmittedOn <= CONVERT(DATETIME, '$endDate$', 104)
+                            AND eDocumentInstance.SubmittedOn < CONVERT(DATETIME, '$endDate$', 104)
                             AND SubmittedByConsumerID = '$consumerID$'
                             AND eDocumentTemplateVersion.eDocumentTemplateID = '$id$'
                             $if(hasReferenceNumber)$
@@ -117,7 +117,7 @@ namespace eDocument.Server.DAL.Statistics
             
             // With no end date the latest representable date is used as the upper bound.
             if (criteria.EndDate != null)
-                t.Add("endDate", criteria.EndDate.Value.ToString("dd.MM.yyyy"));
+                t.Add("endDate", criteria.EndDate.Value.AddDays(1).ToString("dd.MM.yyyy"));
             else
                 t.Add("endDate", DateTime.MaxValue.ToString("dd.MM.yyyy"));
             
