@@ -126,7 +126,7 @@ namespace eDocument.Server.DAL
 																									new System.Data.SqlClient.SqlParameter("@Comment", System.Data.SqlDbType.VarChar, 2000, "Comment"),
 																									new System.Data.SqlClient.SqlParameter("@CreatedOn", System.Data.SqlDbType.DateTime, 8, "CreatedOn"),
 																									new System.Data.SqlClient.SqlParameter("@ConsumerID", System.Data.SqlDbType.UniqueIdentifier, 16, "ConsumerID"),
-																									new System.Data.SqlClient.SqlParameter("@Binary", System.Data.SqlDbType.VarBinary, 50, "Binary")});
+																									new System.Data.SqlClient.SqlParameter("@Binary", System.Data.SqlDbType.VarBinary, -1, "Binary")});
 			// 
 			// sqlSelectCommand1
 			// 
@@ -148,7 +148,7 @@ namespace eDocument.Server.DAL
 																									new System.Data.SqlClient.SqlParameter("@Comment", System.Data.SqlDbType.VarChar, 2000, "Comment"),
 																									new System.Data.SqlClient.SqlParameter("@CreatedOn", System.Data.SqlDbType.DateTime, 8, "CreatedOn"),
 																									new System.Data.SqlClient.SqlParameter("@ConsumerID", System.Data.SqlDbType.UniqueIdentifier, 16, "ConsumerID"),
-																									new System.Data.SqlClient.SqlParameter("@Binary", System.Data.SqlDbType.VarBinary, 50, "Binary"),
+																									new System.Data.SqlClient.SqlParameter("@Binary", System.Data.SqlDbType.VarBinary, -1, "Binary"),
 																									new System.Data.SqlClient.SqlParameter("@Original_XslID", System.Data.SqlDbType.UniqueIdentifier, 16, System.Data.ParameterDirection.Input, false, 0, 0, "XslID", System.Data.DataRowVersion.Original, null)});
 			// 
 			// getXslByConsumerIDAdapter
