@@ -33,6 +33,7 @@ namespace eDocument.Server.DAL {
         public AbortedProcess(System.ComponentModel.IContainer container) {
             container.Add(this);
             this.InitializeComponent();
+            this.connection.ConnectionString = Server.Common.ConfigurationSettings.Instance.DatabaseConnectionString;
         }
 
         public AbortedProcess() {
