@@ -23,6 +23,7 @@ namespace eDocument.Server.DAL {
         public AbortedProcessListItem(System.ComponentModel.IContainer container) {
             container.Add(this);
             this.InitializeComponent();
+            this.sqlConnection1.ConnectionString = Server.Common.ConfigurationSettings.Instance.DatabaseConnectionString;
         }
 
         public AbortedProcessListItem() {
