@@ -32,6 +32,7 @@ namespace eDocument.Server.DAL {
         public Consumer(System.ComponentModel.IContainer container) {
             container.Add(this);
             this.InitializeComponent();
+            this.connection.ConnectionString = ConfigurationSettings.Instance.DatabaseConnectionString;
         }
 
         public Consumer() {
