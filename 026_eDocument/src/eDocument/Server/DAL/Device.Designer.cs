@@ -34,6 +34,7 @@ namespace eDocument.Server.DAL
         {
             container.Add(this);
             this.InitializeComponent();
+            this.connection.ConnectionString = eDocument.Server.Common.ConfigurationSettings.Instance.DatabaseConnectionString;
         }
 
         public Device()
