@@ -80,9 +80,8 @@ namespace eDocument.Server.DAL.Flow
             //Code added to use above created container
             container.Add(this);
 
-            // This overload keeps the designer's default connection string, because only the
-            // parameterless constructor reads the configured one.
             InitializeComponent();
+            sqlConnection1.ConnectionString = eDocument.Server.Common.ConfigurationSettings.Instance.DatabaseConnectionString;
         }
 
         /// <summary>
