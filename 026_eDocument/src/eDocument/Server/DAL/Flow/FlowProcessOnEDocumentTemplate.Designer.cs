@@ -42,6 +42,7 @@ namespace eDocument.Server.DAL.Flow {
             ///
             container.Add(this);
             InitializeComponent();
+            this.sqlConnection1.ConnectionString = eDocument.Server.Common.ConfigurationSettings.Instance.DatabaseConnectionString;
         }
 
         public FlowProcessOnEDocumentTemplate() {
