@@ -43,12 +43,13 @@ namespace eDocument.Server.DAL.Flow {
         #region Constructors
 
         /// <summary>
-        /// This constructor does not replace the connection string, so the connection keeps the one
-        /// set in InitializeComponent.
+        /// This constructor adds the component to the container and uses the configured connection
+        /// string.
         /// </summary>
         public ProcessOnFlowRule(global::System.ComponentModel.IContainer container) {
             container.Add(this);
             this.InitializeComponent();
+            sqlConnection1.ConnectionString = Common.ConfigurationSettings.Instance.DatabaseConnectionString;
         }
 
         public ProcessOnFlowRule() {
