@@ -43,6 +43,7 @@ namespace eDocument.Server.DAL
         {
             container.Add(this);
             this.InitializeComponent();
+            this.sqlConnection1.ConnectionString = ConfigurationSettings.Instance.DatabaseConnectionString;
         }
 
         /// <summary>The instance constructor.</summary>
