@@ -34,6 +34,8 @@ namespace eDocument.Server.DAL
 			///
 			container.Add(this);
 			InitializeComponent();
+			sqlConnection1.ConnectionString = eDocument.Server.Common.ConfigurationSettings.Instance.DatabaseConnectionString;
+			sqlConnection2.ConnectionString = eDocument.Server.Common.ConfigurationSettings.Instance.DatabaseConnectionString;
 		}
 
 		public KeyValue()
