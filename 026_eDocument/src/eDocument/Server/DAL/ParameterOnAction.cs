@@ -37,11 +37,12 @@ namespace eDocument.Server.DAL {
         public ParameterOnAction(System.ComponentModel.IContainer container) {
             container.Add(this);
             this.InitializeComponent();
+            this.connection.ConnectionString = Common.ConfigurationSettings.Instance.DatabaseConnectionString;
         }
 
         /// <summary>
         /// InitializeComponent assigns a fixed connection string, so the configured one must be set
-        /// after it. The container constructor keeps the fixed one.
+        /// after it.
         /// </summary>
         public ParameterOnAction() {
             this.InitializeComponent();
