@@ -16,6 +16,7 @@ namespace eDocument.Server.DAL {
         public ResponseItemTypeOnActionListItem(System.ComponentModel.IContainer container) {
             container.Add(this);
             this.InitializeComponent();
+            this.connection.ConnectionString = eDocument.Server.Common.ConfigurationSettings.Instance.DatabaseConnectionString;
         }
 
         public ResponseItemTypeOnActionListItem() {
