@@ -20,6 +20,7 @@ namespace eDocument.Server.DAL {
         public SavedEDocumentInstance(System.ComponentModel.IContainer container) {
             container.Add(this);
             this.InitializeComponent();
+            this.connection.ConnectionString = eDocument.Server.Common.ConfigurationSettings.Instance.DatabaseConnectionString;
         }
 
         public SavedEDocumentInstance() {
