@@ -36,9 +36,9 @@ namespace eDocument.Server.DAL {
 			/// Required for Windows.Forms Class Composition Designer support
 			/// </summary>
 			container.Add(this);
-			// This constructor does not apply the configured connection string, so it keeps the
-			// one set in InitializeComponent.
 			this.InitializeComponent();
+			this.connection.ConnectionString = ConfigurationSettings.Instance.DatabaseConnectionString;
+			this.sqlConnection1.ConnectionString = ConfigurationSettings.Instance.DatabaseConnectionString;
 		}
 
 		public SubscribedEDocumentTemplate()
