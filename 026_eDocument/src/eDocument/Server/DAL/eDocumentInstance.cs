@@ -50,6 +50,8 @@ namespace eDocument.Server.DAL
 			///
 			container.Add(this);
 			InitializeComponent();
+			connection.ConnectionString = ConfigurationSettings.Instance.DatabaseConnectionString;
+			sqlConnection1.ConnectionString = ConfigurationSettings.Instance.DatabaseConnectionString;
 		}
 
 		public eDocumentInstance()
@@ -58,8 +60,7 @@ namespace eDocument.Server.DAL
 			/// Required for Windows.Forms Class Composition Designer support
 			///
 			InitializeComponent();
-			// Only this overload replaces the designer's connection strings with the configured
-			// one. The container overload keeps them.
+			// Both overloads replace the designer's connection strings with the configured one.
 			connection.ConnectionString = ConfigurationSettings.Instance.DatabaseConnectionString;
 			sqlConnection1.ConnectionString = ConfigurationSettings.Instance.DatabaseConnectionString;
 		}
