@@ -29,12 +29,13 @@ namespace eDocument.Server.Mimelio.DAL {
         private System.ComponentModel.Container components = null;
         
         /// <summary>
-        /// This overload keeps the connection string set in InitializeComponent and does not load
-        /// the configured one.
+        /// This overload adds the component to the container and uses the configured connection
+        /// string.
         /// </summary>
         public Blankett(System.ComponentModel.IContainer container) {
             container.Add(this);
             this.InitializeComponent();
+            connection.ConnectionString = eDocument.Server.Mimelio.Common.ConfigurationSettings.Instance.DatabaseConnectionString;
         }
         
         public Blankett() {
