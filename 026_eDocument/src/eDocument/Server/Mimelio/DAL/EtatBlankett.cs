@@ -20,12 +20,13 @@ namespace eDocument.Server.Mimelio.DAL {
         private System.ComponentModel.Container components = null;
         
         /// <summary>
-        /// This overload skips the configured connection string and keeps the one from
-        /// InitializeComponent.
+        /// This overload adds the component to the container and uses the configured connection
+        /// string.
         /// </summary>
         public EtatBlankett(System.ComponentModel.IContainer container) {
             container.Add(this);
             this.InitializeComponent();
+            this.connection.ConnectionString = eDocument.Server.Mimelio.Common.ConfigurationSettings.Instance.DatabaseConnectionString;
         }
         
         public EtatBlankett() {
