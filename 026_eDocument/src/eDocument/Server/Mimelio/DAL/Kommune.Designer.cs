@@ -30,6 +30,7 @@ namespace eDocument.Server.Mimelio.DAL
             ///
             container.Add(this);
             InitializeComponent();
+            connection.ConnectionString = ConfigurationSettings.Instance.DatabaseConnectionString;
         }
 
         public Kommune()
