@@ -32,8 +32,8 @@ namespace eDocument.Server.DAL {
         }
 
         /// <summary>
-        /// This must follow InitializeComponent, which sets a fixed connection string that this
-        /// line replaces with the configured one.
+        /// InitializeComponent already sets the configured connection string; this constructor
+        /// sets it again.
         /// </summary>
         public PkiMethodOnEDocumentTemplate() {
             this.InitializeComponent();
@@ -96,8 +96,7 @@ namespace eDocument.Server.DAL {
             this.sqlDeleteCommand1.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@Original_PkiMethodID", global::System.Data.SqlDbType.Int, 4, global::System.Data.ParameterDirection.Input, false, 0, 0, "PkiMethodID", global::System.Data.DataRowVersion.Original, null));
             this.sqlDeleteCommand1.Parameters.Add(new global::System.Data.SqlClient.SqlParameter("@Original_eDocumentTemplateID", global::System.Data.SqlDbType.UniqueIdentifier, 16, global::System.Data.ParameterDirection.Input, false, 0, 0, "eDocumentTemplateID", global::System.Data.DataRowVersion.Original, null));
             // connection
-            this.connection.ConnectionString = "workstation id=ws02.example;packet size=4096;user id=eDocument_2005;data source=ws02.example;pe" +
-                "rsist security info=True;initial catalog=eDocument_2005;password=<password>";
+            this.connection.ConnectionString = Common.ConfigurationSettings.Instance.DatabaseConnectionString;
             // getPkiMethodOnEDocumentTemplateByEDocumentTemplateIDAdapter
             this.getPkiMethodOnEDocumentTemplateByEDocumentTemplateIDAdapter.SelectCommand = this.sqlSelectCommand2;
             this.getPkiMethodOnEDocumentTemplateByEDocumentTemplateIDAdapter.TableMappings.AddRange(new System.Data.Common.DataTableMapping[] {
