@@ -35,8 +35,8 @@ namespace eDocument.Server.DAL
 		public ReadMoreOnEDocumentTemplateListItem()
 		{
 			this.InitializeComponent();
-			// Only this constructor applies the configured connection string. The container
-			// constructor keeps the one set in InitializeComponent.
+			// InitializeComponent already sets the configured connection string; this constructor
+			// sets it again.
 			connection.ConnectionString = ConfigurationSettings.Instance.DatabaseConnectionString;
 		}
 		
@@ -95,8 +95,7 @@ namespace eDocument.Server.DAL
 			// 
 			// connection
 			// 
-			this.connection.ConnectionString = "workstation id=WORKSTATION01;packet size=4096;user id=eDocument_2005;data source=dbhost.example;pers" +
-    "ist security info=True;initial catalog=eDocument_2005;password=<password>";
+			this.connection.ConnectionString = ConfigurationSettings.Instance.DatabaseConnectionString;
 			// 
 			// sqlSelectCommand1
 			// 
