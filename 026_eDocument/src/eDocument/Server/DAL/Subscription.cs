@@ -45,8 +45,8 @@ namespace eDocument.Server.DAL
         public Subscription()
         {
             InitializeComponent();
-            // Only this constructor replaces the designer connection string with the configured
-            // one. The container constructor keeps the designer value.
+            // InitializeComponent already sets the configured connection string; this constructor
+            // sets it again.
             connection.ConnectionString = Common.ConfigurationSettings.Instance.DatabaseConnectionString;
         }
 
@@ -142,8 +142,7 @@ namespace eDocument.Server.DAL
             // 
             // connection
             // 
-            this.connection.ConnectionString = "Data Source=localhost\\SQLEXPRESS;Initial Catalog=eDocument;User ID=eDocument;Pas" +
-    "sword=password";
+            this.connection.ConnectionString = Common.ConfigurationSettings.Instance.DatabaseConnectionString;
             this.connection.FireInfoMessageEventOnUserErrors = false;
             // 
             // sqlInsertCommand1
