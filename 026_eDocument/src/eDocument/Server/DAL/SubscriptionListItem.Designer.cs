@@ -129,8 +129,7 @@ namespace eDocument.Server.DAL
             // 
             // connection
             // 
-            this.connection.ConnectionString = "Data Source=localhost\\SQLEXPRESS;Initial Catalog=eDocument;User ID=eDocument;Pas" +
-    "sword=YOUR_PASSWORD";
+            this.connection.ConnectionString = Common.ConfigurationSettings.Instance.DatabaseConnectionString;
             this.connection.FireInfoMessageEventOnUserErrors = false;
             // 
             // getSubscriptionByConsumerIDAdapter
