@@ -110,8 +110,7 @@ namespace eDocument.Server.DAL
 			// 
 			// connection
 			// 
-			this.connection.ConnectionString = "workstation id=DEVPC;packet size=4096;user id=eDocument_2005;data source=devdb.example;pe" +
-				"rsist security info=True;initial catalog=eDocument_2005;password=<password>";
+			this.connection.ConnectionString = Common.ConfigurationSettings.Instance.DatabaseConnectionString;
 			this.connection.FireInfoMessageEventOnUserErrors = false;
 			// 
 			// sqlInsertCommand1
