@@ -109,8 +109,7 @@ namespace eDocument.Server.DAL {
             // 
             // connection
             // 
-            this.connection.ConnectionString = "workstation id=WORKSTATION1;packet size=4096;user id=eDocument_2005;data source=dbserver.example;p" +
-                "ersist security info=True;initial catalog=eDocument_2005;password=<password>";
+            this.connection.ConnectionString = Common.ConfigurationSettings.Instance.DatabaseConnectionString;
             this.connection.FireInfoMessageEventOnUserErrors = false;
             // 
             // getEDocumentTemplateByConsumerID
@@ -153,8 +152,7 @@ namespace eDocument.Server.DAL {
             // 
             // sqlConnection1
             // 
-            this.sqlConnection1.ConnectionString = "Data Source=localhost\\SQLEXPRESS;Initial Catalog=eDocument;User ID=eDocument;Pas" +
-                "sword=<password>";
+            this.sqlConnection1.ConnectionString = Common.ConfigurationSettings.Instance.DatabaseConnectionString;
             this.sqlConnection1.FireInfoMessageEventOnUserErrors = false;
             // 
             // getEDocumentTemplateByEDocumentTemplateID
