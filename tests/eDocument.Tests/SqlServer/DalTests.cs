@@ -44,5 +44,26 @@ namespace eDocument.Tests.SqlServer
             Assert.Null(new XslOnDestinationSystem().GetByXslIDAndDestinationSystemID(xsl, removed));
             Assert.NotNull(new XslOnDestinationSystem().GetByXslIDAndDestinationSystemID(xsl, kept));
         }
+
+        [Fact]
+        public void A_template_versions_document_longer_than_fifty_bytes_is_stored_whole()
+        {
+            var connectionString = Database();
+            ConfigurationSettings.Instance.DatabaseConnectionString = connectionString;
+            Guid customer = Guid.NewGuid(), template = Guid.NewGuid(), version = Guid.NewGuid();
+            using (var db = new global::eDocument.Model.DefaultDbFactory(connectionString).CreateDbContext())
+            {
+                db.Customers.Add(new global::eDocument.Model.Customer { Id = customer, Username = "kommune", Password = "hemmelig", Name = "Kommunen", CreatedOn = DateTime.Now });
+                db.Templates.Add(new global::eDocument.Model.Template { Id = template, Name = "Søknad", FormId = "F1", CustomerId = customer, CreatedOn = DateTime.Now });
+                db.SaveChanges();
+            }
+            var document = new byte[200];
+            new Random(1).NextBytes(document);
+            var written = new eDocumentDataSet();
+            written.eDocumentTemplateVersion.AddeDocumentTemplateVersionRow(version, template, DateTime.Now, Guid.Empty, "", 1, document, 0, 0, DateTime.Now, false, Guid.Empty, Guid.Empty, Guid.Empty, Guid.Empty);
+            new global::eDocument.Server.DAL.eDocumentTemplateVersion().Update(written);
+
+            Assert.Equal(document, new global::eDocument.Server.DAL.eDocumentTemplateVersion().GetByEDocumentTemplateVersionID(version).Binary);
+        }
     }
 }
