@@ -44,13 +44,12 @@ namespace eDocument.Server.DAL
 		{
 			container.Add(this);
 			this.InitializeComponent();
+			connection.ConnectionString = eDocument.Server.Common.ConfigurationSettings.Instance.DatabaseConnectionString;
 		}
 		
 		public eDocumentTemplateVersion()
 		{
 			this.InitializeComponent();
-            // Only this constructor replaces the design-time connection string with the configured
-            // one; the container constructor keeps the localhost default.
             connection.ConnectionString = eDocument.Server.Common.ConfigurationSettings.Instance.DatabaseConnectionString;
 		}
 		
