@@ -93,6 +93,14 @@ namespace eDocument.Tests.Api
             var row = counted.SubmittedCountPerTemplate.Single();
             Assert.Equal(("SOKNAD", 2, 1, 1), (row.TemplateFormID, row.SubmittedCount, row.ExecutedCount, row.AbortedCount));
             Assert.False(count("feil").IsSuccess);
+
+            // A period without an end date lists and counts the instances up to now.
+            var noEnd = new global::eDocument.Server.Administrator.eDocument.Server.Services.FilterCriteria { StartDate = DateTime.Today.AddDays(-1) };
+            var credentials = new global::eDocument.Server.Administrator.eDocument.Server.Services.Credentials { Username = "statistikk", Password = "hemmelig" };
+            Assert.Equal(2, service.GetStatInstanceCount(new global::eDocument.Server.Administrator.eDocument.Server.Services.GetStatInstanceCountRequest { Credentials = credentials, FilterCriteria = noEnd }).SubmittedCountPerTemplate.Single().SubmittedCount);
+            var listed = service.GetStatInstances(new global::eDocument.Server.Administrator.eDocument.Server.Services.GetStatInstancesRequest { Credentials = credentials, FilterCriteria = noEnd });
+            Assert.True(listed.IsSuccess, listed.Message);
+            Assert.Equal(2, listed.SubmittedInstance.Length);
         }
     }
 }
