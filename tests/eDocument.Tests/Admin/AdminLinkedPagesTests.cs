@@ -161,9 +161,9 @@ namespace eDocument.Tests.Admin
         }
 
         /// <summary>An action (of the mail type) through Action/Create1 and Create2, which also make its process of the same name.</summary>
-        private static void CreateAction(Browser browser, string name)
+        private static void CreateAction(Browser browser, string name, string process = null)
         {
-            browser.Get("Action/Create1.aspx");
+            browser.Get("Action/Create1.aspx" + (process == null ? "" : "?ProcessID=" + process));
             browser.Post("btnNext", ("ddlActionType", "80f23851-a942-4e7c-b00a-1e21e1a8899e"), ("txtName", name), ("txtComment", ""));
             if (browser.Address.AbsolutePath.EndsWith("/Create2.aspx"))
             {
@@ -172,7 +172,25 @@ namespace eDocument.Tests.Admin
                     .Concat(Regex.Matches(browser.Page, "<select name=\"([^\"]+)\"[^>]*>\\s*<option[^>]*value=\"([^\"]*)\"").Cast<Match>().Select(m => (m.Groups[1].Value, m.Groups[2].Value)));
                 browser.Post("btnCreate", fields.ToArray());
             }
-            Assert.EndsWith("/Process/List.aspx", browser.Address.AbsolutePath);
+            Assert.EndsWith(process == null ? "/Process/List.aspx" : "/Process/Details.aspx", browser.Address.AbsolutePath);
+        }
+
+        [Fact]
+        public void An_action_on_two_processes_leads_to_a_new_action_named_like_another_process()
+        {
+            var browser = _sites.LogIn();
+            CreateAction(browser, "Purring");
+            var process = Regex.Match(browser.Get("Process/List.aspx"), "ProcessID=([0-9a-f-]{36})\">Purring<").Groups[1].Value;
+            var other = Guid.NewGuid();
+            _sites.Sql("INSERT INTO [dbo].[Process] ([ProcessID], [Name], [CreatedOn], [Comment], [ConsumerID], [IsDsl]) VALUES (@id, 'Sakarkiv', @now, '', @customer, 0)", ("@id", other), ("@now", DateTime.Now), ("@customer", _sites.CustomerId));
+            _sites.Sql("INSERT INTO [dbo].[ProcessAction] ([ProcessActionID], [ActionID], [ProcessID], [Sequence], [IsAsync], [Comment]) VALUES (@id, @action, @process, 0, 0, '')",
+                ("@id", Guid.NewGuid()), ("@action", _sites.Sql("SELECT [ActionID] FROM [dbo].[Action] WHERE [Name] = 'Purring'")), ("@process", other));
+
+            // The process's only action opens for editing, whose Create leads to a new action on that process.
+            browser.Get("Process/Details.aspx?ProcessID=" + process);
+            browser.Post("btnCreate");
+            Assert.EndsWith("/Action/Create1.aspx", browser.Address.AbsolutePath);
+            CreateAction(browser, "Sakarkiv", process);
         }
 
         [Fact]
