@@ -23,7 +23,10 @@ namespace eDocument.Server.Administrator.MailAddress
                 Response.Redirect("~/Forbidden.aspx");
             }
 
-            BindGrid();
+            if (!IsPostBack)
+            {
+                BindGrid();
+            }
         }
 
         private void BindGrid()
