@@ -22,7 +22,10 @@ namespace eDocument.Server.Administrator.MailDistributionList
                 Response.Redirect("~/Forbidden.aspx");
             }
 
-            BindGrid();
+            if (!IsPostBack)
+            {
+                BindGrid();
+            }
         }
 
         private void BindGrid()
