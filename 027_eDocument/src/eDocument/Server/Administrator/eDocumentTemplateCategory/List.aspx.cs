@@ -20,7 +20,10 @@ namespace eDocument.Server.Administrator.eDocumentTemplateCategory
             {
                 Response.Redirect("~/Forbidden.aspx");
             }
-            BindGrid();
+            if (!IsPostBack)
+            {
+                BindGrid();
+            }
         }
 
         private void BindGrid()
