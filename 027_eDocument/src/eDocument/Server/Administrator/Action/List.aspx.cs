@@ -20,7 +20,10 @@ namespace eDocument.Server.Administrator.Action
             if (!Authorizor.IsAuthorized(false, false))
                 return;
 
-            BindGrid();
+            if (!IsPostBack)
+            {
+                BindGrid();
+            }
         }
 
         private void BindGrid()
