@@ -22,7 +22,10 @@ namespace eDocument.Server.Administrator.eDocumentViewer
                 return;
             }
 
-            BindGrid();
+            if (!IsPostBack)
+            {
+                BindGrid();
+            }
 		}
 
         private void BindGrid()
