@@ -362,8 +362,9 @@ namespace eDocument.Server.Administrator.Process
                     }
                 }
                 // Closes the gap left by the removed row. For Sequences 1, 2, 3, 4, removing 2
-                // turns 3 and 4 into 2 and 3.
-                for (int i = startIndex; i < actionsOnProcess.Count; i++)
+                // turns 3 and 4 into 2 and 3. If no row matched, startIndex is -1 and the loop is
+                // skipped.
+                for (int i = startIndex; startIndex >= 0 && i < actionsOnProcess.Count; i++)
                 {
                     ActionOnProcess actionOnProcess = actionsOnProcess[i];
                     actionOnProcess.Sequence--;
