@@ -121,5 +121,22 @@ namespace eDocument.Tests.Admin
             Assert.EndsWith("/eDocumentTemplateCategory/List.aspx", browser.Address.AbsolutePath);
             Assert.Contains("Barnehage", browser.Page);
         }
+
+        [Fact]
+        public void A_pdf_template_deleted_from_the_list_is_the_one_clicked_though_another_was_added_meanwhile()
+        {
+            Guid clicked = Guid.NewGuid(), added = Guid.NewGuid();
+            const string insert = "INSERT INTO [dbo].[MimelioBlankett] ([MimelioBlankettID], [Name], [CreatedOn], [Comment], [ConsumerID]) VALUES (@id, @name, @now, '', @customer)";
+            _site.Sql(insert, ("@id", clicked), ("@name", "Byggeskjema"), ("@now", DateTime.Now), ("@customer", _site.CustomerId));
+            var browser = _site.LogIn();
+            browser.Get("MimelioBlankett/List.aspx");
+            _site.Sql(insert, ("@id", added), ("@name", "Avtaleskjema"), ("@now", DateTime.Now), ("@customer", _site.CustomerId));
+
+            // The delete goes on to the API (a stand-in here) for the template's file.
+            Record.Exception(() => browser.Click("Byggeskjema", "Slett"));
+
+            Assert.Equal(0, Convert.ToInt32(_site.Sql("SELECT COUNT(*) FROM [dbo].[MimelioBlankett] WHERE [MimelioBlankettID] = @id", ("@id", clicked))));
+            Assert.Equal(1, Convert.ToInt32(_site.Sql("SELECT COUNT(*) FROM [dbo].[MimelioBlankett] WHERE [MimelioBlankettID] = @id", ("@id", added))));
+        }
     }
 }
