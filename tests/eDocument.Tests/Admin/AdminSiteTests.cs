@@ -138,5 +138,32 @@ namespace eDocument.Tests.Admin
             Assert.Equal(0, Convert.ToInt32(_site.Sql("SELECT COUNT(*) FROM [dbo].[MimelioBlankett] WHERE [MimelioBlankettID] = @id", ("@id", clicked))));
             Assert.Equal(1, Convert.ToInt32(_site.Sql("SELECT COUNT(*) FROM [dbo].[MimelioBlankett] WHERE [MimelioBlankettID] = @id", ("@id", added))));
         }
+
+        [Fact]
+        public void Deleting_a_group_of_the_designer_guide_leaves_the_order_of_another_guides_groups()
+        {
+            Guid designerGuide = Guid.Parse("423F1A0F-E2F7-4E00-960B-DFE86EC34142"), otherGuide = Guid.NewGuid();
+            foreach (var guide in new[] { designerGuide, otherGuide })
+            {
+                _site.Sql("INSERT INTO [dbo].[UserManuals] ([Id], [Title]) VALUES (@id, 'Veileder')", ("@id", guide));
+                for (var sequence = 0; sequence < 3; sequence++)
+                    _site.Sql("INSERT INTO [dbo].[UserManualGroups] ([Id], [Title], [Sequence], [UserManualId]) VALUES (@id, 'Gruppe', @sequence, @guide)",
+                        ("@id", Guid.NewGuid()), ("@sequence", sequence), ("@guide", guide));
+            }
+            _site.Sql("UPDATE [dbo].[Consumer] SET [IsSystemSourceCustomer] = 1 WHERE [ConsumerID] = @id", ("@id", _site.CustomerId));
+            try
+            {
+                var browser = _site.LogIn();
+                browser.Get("UserManuals/UserManualDesigner.aspx");
+                browser.Click(null, "Slett gruppe");
+            }
+            finally
+            {
+                _site.Sql("UPDATE [dbo].[Consumer] SET [IsSystemSourceCustomer] = 0 WHERE [ConsumerID] = @id", ("@id", _site.CustomerId));
+            }
+
+            Assert.Equal(2, Convert.ToInt32(_site.Sql("SELECT COUNT(*) FROM [dbo].[UserManualGroups] WHERE [UserManualId] = @id", ("@id", designerGuide))));
+            Assert.Equal(3, Convert.ToInt32(_site.Sql("SELECT SUM([Sequence]) FROM [dbo].[UserManualGroups] WHERE [UserManualId] = @id", ("@id", otherGuide))));
+        }
     }
 }
