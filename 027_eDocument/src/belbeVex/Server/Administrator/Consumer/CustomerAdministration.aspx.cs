@@ -535,7 +535,7 @@ namespace eDocument.Server.Administrator.Consumer
                         if (checkBox != null && !checkBox.Checked)
                         {
                             if (allCustomerSubscriptions.Any(x => x.TemplateId == templateId))
-                                db.Subscriptions.Remove(db.Subscriptions.Single(s => s.TemplateId == templateId && s.SubscribedByCustomerId == customerId));
+                                db.Subscriptions.RemoveRange(allCustomerSubscriptions.Where(s => s.TemplateId == templateId).ToList());
                         }
                     }
                 }
