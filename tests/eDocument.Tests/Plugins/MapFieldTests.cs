@@ -36,5 +36,17 @@ namespace eDocument.Tests.Plugins
                 map.AppendJsonData(model, null, writer, null);
             Assert.Equal("\"{\\\"type\\\":\\\"Point\\\",\\\"coordinates\\\":[10.75,59.91]}\"", written.ToString());
         }
+
+        // A duplicated map field keeps its name and its map setup, under an id of its own.
+        [Fact]
+        public void Cloned_map_field_keeps_its_name_and_setup_under_its_own_id()
+        {
+            var map = new FormBuilder().Form().Page().AddFieldInput("kart", "Kart", new MapField { MapLayers = "[\"topo\"]", Extent = "0,0,10,10" });
+
+            var clone = (MapField)map.Clone();
+
+            Assert.Equal(("kart", "[\"topo\"]", "0,0,10,10"), (clone.Name, clone.MapLayers, clone.Extent));
+            Assert.NotEqual(map.Id, clone.Id);
+        }
     }
 }
