@@ -86,5 +86,21 @@ namespace eDocument.Tests.Plugins
                 fs.Close();
             }
         }
+
+        // A mistyped identity number of 10 digits is refused on its input with the length message.
+        [Fact]
+        public async Task Exam_prefill_refuses_an_identity_number_shorter_than_11_digits()
+        {
+            TextBox fnr;
+            CheckBoxList exams;
+            new FormBuilder().Form().Page().Field(out fnr).Field(out exams);
+            var prefill = new FsMeldtTilEksamenPrefill();
+            Prefill.Using(prefill).Input(fnr).Output(FsMeldtTilEksamenPrefill.PrefillOutput.EksamensEmner, exams);
+            CoreModel model = new ModelBuilder().SetValue(fnr, "0101901234");
+
+            await prefill.Trigger(new PrefillIntegrationContext(model));
+
+            Assert.Equal("Fødsels og personnummeret er ikke 11 siffer", model.GetMeta(new FieldIdentificator(fnr.Id + "_error"), prefill.Id));
+        }
     }
 }
