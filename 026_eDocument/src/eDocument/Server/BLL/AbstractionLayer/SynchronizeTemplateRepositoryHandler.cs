@@ -103,7 +103,6 @@ namespace eDocument.Server.BLL.AbstractionLayer
                         templatePdf.Name = pdfTemplate.Name;
                         templatePdf.TemplatePdfID = pdfTemplate.Id;
                         templatePdf.Binary = pdfRepo.GetPdfBinary(pdfTemplate.Id);
-                        response.Subscriptions[i].TemplatePdfID = pdfTemplate.Id;
                         allTemplatePdf[pdfTemplate.Id] = templatePdf;
                     }
                     if (template.PdfTemplateId.HasValue)
