@@ -28,15 +28,15 @@ namespace eDocument.Server.BLL.AbstractionLayer
             VaultKeyResponse vaultKeyResponse = _vaultService.GetEncryptionKey(consumer.Username);
             Guid keyInstanceId = new Guid(vaultKeyResponse.KeyInstanceId);
 
-            bool mustCreateOrAssignKey = false;
-
             using (PriroroContext db = _dbFactory.CreateDbContext())
             {
                 // sjekk om key i vault finnes lokalt
                 EncryptionKey encryptionKeyRow = db.EncryptionKeys.SingleOrDefault(x => x.Id == keyInstanceId);
                 if (encryptionKeyRow == null)
                 {
-                    mustCreateOrAssignKey = true;
+                    string fromUrl = _configurationSettings.VaultUrl;
+                    encryptionKeyRow = CreateEncryptionKeyRow(consumer, vaultKeyResponse, fromUrl, db);
+                                        Log.InfoFormat("Got keyID '{0}' from {1}.", vaultKeyResponse.KeyInstanceId, fromUrl);
                 }
                 else if (consumer.EncryptionKeyId != null && consumer.EncryptionKeyId != keyInstanceId)
                 {
@@ -44,13 +44,6 @@ namespace eDocument.Server.BLL.AbstractionLayer
                     consumerRow.EncryptionKeyId = encryptionKeyRow.Id;
                     consumer.EncryptionKeyId = encryptionKeyRow.Id;
                     db.SaveChanges();
-                }
-
-                if (mustCreateOrAssignKey)
-                {
-                    string fromUrl = _configurationSettings.VaultUrl;
-                    encryptionKeyRow = CreateEncryptionKeyRow(consumer, vaultKeyResponse, fromUrl, db);
-                                        Log.InfoFormat("Got keyID '{0}' from {1}.", vaultKeyResponse.KeyInstanceId, fromUrl);
                 }
 
                 return encryptionKeyRow;
