@@ -183,19 +183,8 @@ namespace eDocument.Server.BLL.Processing.Actions
             try
             {
                 int separator = directoryPrefix.LastIndexOfAny(new[] { '\\', '/' });
-                string basePath = _fileSystem.Path.GetFullPath(separator >= 0 ? directoryPrefix.Substring(0, separator + 1) : ".");
-                if (!basePath.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
-                {
-                    basePath += System.IO.Path.DirectorySeparatorChar;
-                }
-
-                string fullPath = _fileSystem.Path.GetFullPath(path);
-                if (!fullPath.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
-                {
-                    fullPath += System.IO.Path.DirectorySeparatorChar;
-                }
-
-                return fullPath.StartsWith(basePath, System.StringComparison.OrdinalIgnoreCase);
+                string basePath = GetFullDirectoryPath(separator >= 0 ? directoryPrefix.Substring(0, separator + 1) : ".");
+                return GetFullDirectoryPath(path).StartsWith(basePath, System.StringComparison.OrdinalIgnoreCase);
             }
             catch (System.Exception)
             {
@@ -205,16 +194,22 @@ namespace eDocument.Server.BLL.Processing.Actions
 
         private bool IsWithinActualPath(string filepath)
         {
-            string basePath = _fileSystem.Path.GetFullPath(string.IsNullOrEmpty(actualPath) ? "." : actualPath);
-            // A trailing separator keeps a sibling such as "C:\out2\x" from matching the base
-            // "C:\out".
-            if (!basePath.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
-            {
-                basePath += System.IO.Path.DirectorySeparatorChar;
-            }
-
+            string basePath = GetFullDirectoryPath(string.IsNullOrEmpty(actualPath) ? "." : actualPath);
             string fullPath = _fileSystem.Path.GetFullPath(filepath);
             return fullPath.StartsWith(basePath, System.StringComparison.OrdinalIgnoreCase);
+        }
+
+        private string GetFullDirectoryPath(string path)
+        {
+            string fullPath = _fileSystem.Path.GetFullPath(path);
+            // A trailing separator keeps a sibling such as "C:\out2\x" from matching the base
+            // "C:\out".
+            if (!fullPath.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
+            {
+                fullPath += System.IO.Path.DirectorySeparatorChar;
+            }
+
+            return fullPath;
         }
 
         protected virtual string GetFilename(IResponseItem responseItem, IActionContext context)
