@@ -125,10 +125,9 @@ namespace eDocument.Server.DAL.Statistics
             // @referenceNumber is passed as a real parameter.
             t.Add("consumerID", consumerID);
             t.Add("templateID", templateIDs);
-            t.Add("hasReferenceNumber", !String.IsNullOrEmpty(criteria.ReferenceNumber));
             // Both the no-template branch and the per-template branch test hasReferenceNumber
             // to decide whether to add the reference filter.
-            t.Add("referenceNumber", (criteria.ReferenceNumber));
+            t.Add("hasReferenceNumber", !String.IsNullOrEmpty(criteria.ReferenceNumber));
 
             // The != All test is implied by the == test. Both flags are false for All, so at most
             // one of them is ever true.
