@@ -11,20 +11,21 @@ namespace eDocument.Server.DAL.Statistics
     {
         private T _inner;
         private T[] _array;
-        private int _index = -1;
+        private int _index;
 
         //-- Properties -------------------------------------------
         // Gets whether the element is the first in the array.
-        public bool IsFirst { get { return _index >= 0 ? _index == 0 : _array.Length >= 1 && _array[0].Equals(_inner); } }
+        public bool IsFirst { get { return _index == 0; } }
 
         // Gets whether the element is the last in the array.
-        public bool IsLast { get { return _index >= 0 ? _index == _array.Length - 1 : _array.Length >= 1 && _array[_array.Length - 1].Equals(_inner); } }
+        public bool IsLast { get { return _index == _array.Length - 1; } }
 
         //-- Constructors -----------------------------------------
-        public PositionInListDecorator(T inner, T[] array)
+        public PositionInListDecorator(T inner, T[] array, int index)
         {
             _inner = inner;
             _array = array;
+            _index = index;
         }
 
         //-- Overrides --------------------------------------------
@@ -43,7 +44,7 @@ namespace eDocument.Server.DAL.Statistics
                 int index = 0;
                 foreach (var item in array)
                 {
-                    retVal.Add(new PositionInListDecorator<T>(item, array) { _index = index++ });
+                    retVal.Add(new PositionInListDecorator<T>(item, array, index++));
                 }
             }
 
