@@ -778,33 +778,6 @@ namespace Solnozo.Administrator.Controls.FieldRelation.XmlAdapter
 
             log.Debug("lnkCancel_Click() end");
         } //lnkCancel_Click
-
-        /// <summary>
-        /// Does the same delete as lnkDelete_Click.
-        /// </summary>
-        private void lnkDelete_Command(Object sender, CommandEventArgs e)
-        {
-            log.Debug("lnkDelete_Click() start");
-
-            //Setter itemmode til view
-            log.Debug("Setting ItemMode = ItemMode.View");
-            this.ItemMode = ItemMode.View;
-
-            //Forbereder forespørsel
-            DeleteXmlAdapterRequest request = new DeleteXmlAdapterRequest();
-            request.XmlIntegrationDataAdapterID = _innerAdapter.XmlIntegrationDataAdapterID;
-
-            //Henter proxy til service
-            AdministratorService proxy =ServicgalneLin.GetService();
-
-            //Kaller webmetode
-            proxy.DeleteXmlAdapter(request);
-
-            //fyrer event for å fortelle siden at innholdet er endret
-            OnItemDeleted(new System.EventArgs());
-
-            log.Debug("lnkDelete_Click() end");
-        } //lnkDelete_Command
         #endregion
     } //Adapter
 } //Solnozo.Administrator.Controls.FieldRelation.XmlAdapter
