@@ -534,8 +534,7 @@ namespace eDocument.Server.Administrator.Consumer
                         // A row without a checkbox neither adds nor removes anything.
                         if (checkBox != null && !checkBox.Checked)
                         {
-                            if (allCustomerSubscriptions.Any(x => x.TemplateId == templateId))
-                                db.Subscriptions.RemoveRange(allCustomerSubscriptions.Where(s => s.TemplateId == templateId).ToList());
+                            db.Subscriptions.RemoveRange(allCustomerSubscriptions.Where(s => s.TemplateId == templateId).ToList());
                         }
                     }
                 }
