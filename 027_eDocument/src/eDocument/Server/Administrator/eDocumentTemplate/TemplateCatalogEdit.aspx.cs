@@ -167,8 +167,7 @@ namespace eDocument.Server.Administrator.eDocumentTemplate
                             ctx.TemplateOnTemplateCatalog.Remove(ctx.TemplateOnTemplateCatalog.Single(t => t.TemplateId == templateId && t.TemplateCatalogId == _templateCatalogId));
                             var subscriptions = ctx.Subscriptions.Where(s => s.CreatedByCustomerId == SessionData.ConsumerID);
                             foreach(var customerOnCatalog in consumersOnCatalog) {
-                                if(subscriptions.Any(s => s.SubscribedByCustomerId == customerOnCatalog.consumerId && s.TemplateId == templateId))
-                                    ctx.Subscriptions.RemoveRange(subscriptions.Where(s => s.SubscribedByCustomerId == customerOnCatalog.consumerId && s.TemplateId == templateId).ToList());
+                                ctx.Subscriptions.RemoveRange(subscriptions.Where(s => s.SubscribedByCustomerId == customerOnCatalog.consumerId && s.TemplateId == templateId).ToList());
                             }
                             ctx.SaveChanges();
                         }
