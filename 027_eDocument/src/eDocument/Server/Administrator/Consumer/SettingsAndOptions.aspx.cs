@@ -660,18 +660,10 @@ namespace eDocument.Server.Administrator.Consumer
 
         protected void btnOk_OnClick(object sender, EventArgs e)
         {
-            if (!string.IsNullOrWhiteSpace(Request.QueryString["return"]) && IsLocalUrl(Request.QueryString["return"]))
+            if (!string.IsNullOrWhiteSpace(Request.QueryString["return"]) && eDocumentTemplate.Restore.IsLocalUrl(Request.QueryString["return"]))
                 Response.Redirect(Request.QueryString["return"]);
 
             pnlConfirmSave.Visible = false;
-        }
-
-        private static bool IsLocalUrl(string url)
-        {
-            Uri uri;
-            if (!Uri.TryCreate(url, UriKind.Relative, out uri))
-                return false;
-            return !url.StartsWith("//") && !url.StartsWith("\\") && !url.StartsWith("/\\");
         }
 
         protected void btnDeleteCustomer_OnClick(object sender, EventArgs e)

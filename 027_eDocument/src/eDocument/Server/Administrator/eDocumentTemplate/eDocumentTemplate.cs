@@ -91,7 +91,7 @@ namespace eDocument.Server.Administrator.eDocumentTemplate
             }
         }
 
-        private static bool IsLocalUrl(string url)
+        internal static bool IsLocalUrl(string url)
         {
             if (string.IsNullOrEmpty(url))
                 return false;
