@@ -191,7 +191,7 @@ namespace eDocument.Server.Administrator.Consumer
                     }
                     SetVisibilityBasedOnLicenseInfo(consumer);
                 }
-                rblDestinationSystem_OnSelectedIndexChanged(null, null); // setting visibility on controls
+                ShowDestinationSystemControls(); // setting visibility on controls
             }
         }
 
@@ -609,15 +609,18 @@ namespace eDocument.Server.Administrator.Consumer
 
         protected void rblDestinationSystem_OnSelectedIndexChanged(object sender, EventArgs e)
         {
+            ShowDestinationSystemControls();
+            Save();
+        }
+
+        private void ShowDestinationSystemControls()
+        {
             if (rblDestinationSystem.SelectedItem != null)
             {
                 divP360.Visible = (rblDestinationSystem.SelectedItem.Text.Contains("360"));
             }
 
             btnAddSystemParamsOnCustomer.CommandArgument = rblDestinationSystem.SelectedValue;
-
-            if (sender != null)
-                Save();
         }
 
         protected void rblCulture_OnSelectedIndexChanged(object sender, EventArgs e)
