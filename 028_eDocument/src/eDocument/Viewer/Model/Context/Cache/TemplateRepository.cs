@@ -273,17 +273,19 @@ namespace eDocument.Viewer.Model.Context.Cache
 
         private void AddBannedRequest(GetEDocumentTemplateRequest request, GetEDocumentTemplateResponse response)
         {
-            // GetBannedRequest builds the same key. Instance ID, reference number, device and
-            // username are part of it, so a failure for one of them does not refuse the others.
-            string cacheKey = "bt_" + request.TemplateID.ToString() + request.ShortName + "_" + request.TemplateVersionID.ToString() + "_" + request.Version.ToString() + "_" + request.InstanceID + request.ReferenceNumber + "_" + request.DeviceId + "_" + request.SubscriberUsername;
-            _cache.Insert(cacheKey, response, GetAbsoluteExpiration(), System.Web.Caching.Cache.NoSlidingExpiration, CacheItemPriority.AboveNormal);
+            _cache.Insert(BannedRequestKey(request), response, GetAbsoluteExpiration(), System.Web.Caching.Cache.NoSlidingExpiration, CacheItemPriority.AboveNormal);
         }
 
         private GetEDocumentTemplateResponse GetBannedRequest(GetEDocumentTemplateRequest request)
         {
-            // The key is built as in AddBannedRequest.
-            string cacheKey = "bt_" + request.TemplateID.ToString() + request.ShortName + "_" + request.TemplateVersionID.ToString() + "_" + request.Version.ToString() + "_" + request.InstanceID + request.ReferenceNumber + "_" + request.DeviceId + "_" + request.SubscriberUsername;
-            return _cache.Get(cacheKey) as GetEDocumentTemplateResponse;
+            return _cache.Get(BannedRequestKey(request)) as GetEDocumentTemplateResponse;
+        }
+
+        private static string BannedRequestKey(GetEDocumentTemplateRequest request)
+        {
+            // Instance ID, reference number, device and username are part of the key, so a
+            // failure for one of them does not refuse the others.
+            return "bt_" + request.TemplateID.ToString() + request.ShortName + "_" + request.TemplateVersionID.ToString() + "_" + request.Version.ToString() + "_" + request.InstanceID + request.ReferenceNumber + "_" + request.DeviceId + "_" + request.SubscriberUsername;
         }
         private DateTime GetAbsoluteExpiration()
         {
