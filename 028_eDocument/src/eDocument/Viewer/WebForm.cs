@@ -121,7 +121,6 @@ namespace eDocument.Viewer
 
 		public WebForm()
 		{
-			_service = new CoreService();
 		}
 
 		public WebForm(string id, string name, Action<IFormContext> declare, Action<Mapper> mapping,
