@@ -453,8 +453,8 @@ namespace eDocument.Viewer.Controls
 							button.Click += new EventHandler(FlowRuleButtonClick);
 							button.CausesValidation = causesValidation;
 							button.EnableViewState = false;
-							// With one matching rule the button keeps the usual Pay, Sign or
-							// Submit caption. With several rules each caption is the rule name, so
+							// With one matching rule the button keeps the usual Sign or Submit
+							// caption. With several rules each caption is the rule name, so
 							// the user can tell them apart. For example, two rules "Approve" and
 							// "Reject" give two buttons labelled "Approve" and "Reject".
 							if (matchingRuleCount > 1) button.Text = rule.Name;
@@ -481,7 +481,7 @@ namespace eDocument.Viewer.Controls
 					}
 				}
 
-				/** No flow rule has matched, go on with the standard behavior */
+				/** No flow rule has matched, or the one that has comes with a payment due: go on with the standard behavior */
 				DetermineTextAndAction();
 				
 				base.CreateChildControls();
