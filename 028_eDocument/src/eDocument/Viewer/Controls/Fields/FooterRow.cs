@@ -185,14 +185,12 @@ namespace eDocument.Viewer.Controls.Fields
                                 }
                             }
                         }
-
-                        footerColumns.MoveNext();
                     }
                     else
                     {
                         this.Cells.Add(new System.Web.UI.WebControls.TableCell());
-                        footerColumns.MoveNext();
                     }
+                    footerColumns.MoveNext();
                     this.cellCount++;
                 }
                 else
