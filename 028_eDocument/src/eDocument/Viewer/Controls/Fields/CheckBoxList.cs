@@ -141,13 +141,18 @@ namespace eDocument.Viewer.Controls.Fields
 			PopulateCheckBoxWithListItems();
 			CreateJavaScriptFieldHelpAttribute(cblCheckBoxes.Attributes);
 			cblCheckBoxes.SelectedIndexChanged += new EventHandler(ValueChangedBubbleEvent);
-			// A lone required box with no caption shows the required suffix on its own text
-			// instead of on the empty label.
-			if(string.IsNullOrEmpty(coreCheckBoxList.Caption) && cblCheckBoxes.Items.Count == 1 && coreCheckBoxList.Required)
+			if(IsLoneRequiredBox(coreCheckBoxList))
 			{
 				lblLabel.Text = string.Empty;
 				cblCheckBoxes.Items[0].Text += ViewerModel.RequiredFieldSuffix;
 			}
+		}
+
+		// A lone required box with no caption shows the required suffix on its own text
+		// instead of on the empty label, and SaveValue takes it off again.
+		private bool IsLoneRequiredBox(eDocument.Controls.CheckBoxList coreCheckBoxList)
+		{
+			return string.IsNullOrEmpty(coreCheckBoxList.Caption) && cblCheckBoxes.Items.Count == 1 && coreCheckBoxList.Required;
 		}
 		
 		protected override void UpdateViewerOptions()
@@ -241,7 +246,7 @@ namespace eDocument.Viewer.Controls.Fields
 					{
 						string caption = item.Text;
 						string requiredSuffix = ViewerModel.RequiredFieldSuffix;
-						if(string.IsNullOrEmpty(coreCheckBoxList.Caption) && cblCheckBoxes.Items.Count == 1 && coreCheckBoxList.Required && !string.IsNullOrEmpty(requiredSuffix) && caption != null && caption.EndsWith(requiredSuffix))
+						if(IsLoneRequiredBox(coreCheckBoxList) && !string.IsNullOrEmpty(requiredSuffix) && caption != null && caption.EndsWith(requiredSuffix))
 						{
 							caption = caption.Substring(0, caption.Length - requiredSuffix.Length);
 						}
