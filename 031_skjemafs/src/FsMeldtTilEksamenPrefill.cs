@@ -44,11 +44,11 @@ namespace skjema.fs
                 return;
 
             // There is no check on digits here. Input shorter than 11 characters is refused with
-            // the length message of FsProgramKodeNavnPrefill. For "12345678901", fnr is "123456"
+            // LengthMessage, as in FsProgramKodeNavnPrefill. For "12345678901", fnr is "123456"
             // and pnr is "78901".
             if (foPnr.Length < 11)
             {
-                RegisterValidationError(context, $"Fødsels og personnummeret er ikke 11 siffer");
+                RegisterValidationError(context, LengthMessage);
                 return;
             }
             string fnr = foPnr.Substring(0, 6);

@@ -44,11 +44,11 @@ namespace skjema.fs
             if (string.IsNullOrWhiteSpace(foPnr))
                 return;
 
-            // Shorter input than 11 characters is refused with FsProgramKodeNavnPrefill's length
-            // message. Digits are not checked, unlike in FsProgramKodeNavnPrefill.
+            // Shorter input than 11 characters is refused with LengthMessage, as in
+            // FsProgramKodeNavnPrefill. Digits are not checked, unlike in FsProgramKodeNavnPrefill.
             if (foPnr.Length < 11)
             {
-                RegisterValidationError(context, $"Fødsels og personnummeret er ikke 11 siffer");
+                RegisterValidationError(context, LengthMessage);
                 return;
             }
             string fnr = foPnr.Substring(0, 6);

@@ -29,6 +29,10 @@ namespace skjema.fs
         protected static readonly XNamespace ns = "http://fsws.usit.no/schemas/crud";
         private static readonly string Uri = $"fsrest/rest/crud/selectMany";
         private static readonly ILog Log = LogManager.GetLogger<FsPrefill<T>>();
+        /// <summary>
+        /// Shown on an identity number that is not 11 characters long.
+        /// </summary>
+        protected const string LengthMessage = "Fødsels og personnummeret er ikke 11 siffer";
         protected FsPrefill()
         {
         }

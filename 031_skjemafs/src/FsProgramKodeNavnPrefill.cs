@@ -53,7 +53,7 @@ namespace skjema.fs
             // Exactly 11 digits are required, which makes the two Substring calls below safe.
             if (foPnr.Length != 11)
             {
-                RegisterValidationError(context, $"Fødsels og personnummeret er ikke 11 siffer");
+                RegisterValidationError(context, LengthMessage);
                 return;
             }
 
