@@ -53,8 +53,8 @@ namespace eDocument.Tests.Viewer
                     string id = request.Substring(request.IndexOf("<TemplateID>") + 12, 36);
                     string body =
                         "<?xml version=\"1.0\" encoding=\"utf-8\"?>" +
-                        "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" + _answer +
-                        (_answer != null ? "" : "<GetEDocumentTemplateResponse xmlns=\"http://docservice.example/\"><GetEDocumentTemplateResult>" +
+                        "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" +
+                        (_answer ?? "<GetEDocumentTemplateResponse xmlns=\"http://docservice.example/\"><GetEDocumentTemplateResult>" +
                         "<IsSuccess>true</IsSuccess><Json>{\"id\":\"" + id + "\"}</Json>" +
                         "</GetEDocumentTemplateResult></GetEDocumentTemplateResponse>") + "</soap:Body></soap:Envelope>";
                     byte[] bytes = Encoding.UTF8.GetBytes(body);
