@@ -42,6 +42,20 @@ namespace eDocument.Tests.Admin
             Assert.Contains("Byggesak", page);
         }
         [Fact]
+        public void A_template_deleted_from_its_delete_page_is_marked_deleted_and_the_page_goes_on_to_the_template_list()
+        {
+            Guid template = Guid.NewGuid();
+            _sites.Sql("INSERT INTO [dbo].[eDocumentTemplate] ([eDocumentTemplateID], [FormID], [Name], [UploadedByConsumerID], [Visibility], [CreatedOn], [CurrentEDocumentTemplateVersionID], [IsDeleted], [IsPublished], [IsPrefillEnabled], [FriendlyPDFResponse], [FriendlyPDFPrint], [UpdateSavedToCurrentVersion], [IsMaintainedInWebDesigner], [IsLockedBySuperAdmin]) VALUES (@id, 'slettes', 'Slettes', @customer, 0, @now, @none, 0, 1, 0, 0, 0, 0, 0, 0)",
+                ("@id", template), ("@customer", _sites.CustomerId), ("@now", DateTime.Now), ("@none", Guid.Empty));
+            var browser = _sites.LogIn();
+            browser.Get("eDocumentTemplate/Delete.aspx?eDocumentTemplateID=" + template);
+
+            browser.Post("btnDelete");
+
+            Assert.EndsWith("/eDocumentTemplate/List.aspx", browser.Address.AbsolutePath);
+            Assert.True(Convert.ToBoolean(_sites.Sql("SELECT [IsDeleted] FROM [dbo].[eDocumentTemplate] WHERE [eDocumentTemplateID] = @id", ("@id", template))));
+        }
+        [Fact]
         public void A_templates_details_page_lists_its_versions_and_tells_the_draft_from_the_published()
         {
             Guid template = Guid.NewGuid(), published = Guid.NewGuid();
