@@ -18,7 +18,7 @@ namespace eDocument.Consumer
         public eDocumentDataSet GetEDocumentTemplateCategoryByEDocumentTemplateCategory(System.Guid categoryID)
         {
             // This method does no argument check. Guid.Empty is sent on to the server.
-            Service.ConsumerService consSrvice = ServicgalneLin.GetService();
+            Service.ConsumerService consSrvice = ServiceLocator.GetService();
             return consSrvice.GetEDocumentTemplateCategoryByEDocumentTemplateCategory(categoryID);
         }
 
@@ -32,7 +32,7 @@ namespace eDocument.Consumer
         {
             // The consumer ID is not checked here. includeChildConsumers decides whether templates
             // for sub-consumers are included as well.
-            Service.ConsumerService consumerService = ServicgalneLin.GetService();
+            Service.ConsumerService consumerService = ServiceLocator.GetService();
             return consumerService.GetEDocumentTemplateCategoriesAndTemplates(consumerID, includeChildConsumers);
         }
 
@@ -51,7 +51,7 @@ namespace eDocument.Consumer
 
         public void UpdateKommuneSkjema(KommuneSkjema skjema)
         {
-            Service.ConsumerService consumerService = ServicgalneLin.GetService();
+            Service.ConsumerService consumerService = ServiceLocator.GetService();
             // The skjema object is forwarded without a null check.
             consumerService.UpdateKommuneSkjema(skjema);
         }
@@ -59,20 +59,20 @@ namespace eDocument.Consumer
         public eDocumentDataSet GetKommuneSkjemaByConsumerIDAndCategoryID(Guid consumerID, Guid categoryID)
         {
             // Neither ID is checked before the call.
-            Service.ConsumerService service = ServicgalneLin.GetService();
+            Service.ConsumerService service = ServiceLocator.GetService();
             return service.GetKommuneSkjemaByConsumerIDAndCategoryID(consumerID, categoryID);
         }
 
         public void DeleteKommuneSkjema(Guid kommuneSkjemaID)
         {
             // The ID is not checked here, so Guid.Empty is sent on to the server.
-            Service.ConsumerService service = ServicgalneLin.GetService();
+            Service.ConsumerService service = ServiceLocator.GetService();
             service.DeleteKommuneSkjema(kommuneSkjemaID);
         }
 
         public eDocumentDataSet.SubscriptionRow GetSubscription(System.Guid subscriptionId)
         {
-            Service.ConsumerService consumerService = ServicgalneLin.GetService();
+            Service.ConsumerService consumerService = ServiceLocator.GetService();
             // Only the first Subscription row of the returned set is handed back. If the server
             // returns no row, indexing it throws instead of returning null.
             return consumerService.GetSubscription(subscriptionId).Subscription[0];
@@ -80,7 +80,7 @@ namespace eDocument.Consumer
 
         public void UpdateSubscription(string username, string password, eDocumentDataSet.SubscriptionRow subscription)
         {
-            Service.ConsumerService consumerService = ServicgalneLin.GetService();
+            Service.ConsumerService consumerService = ServiceLocator.GetService();
             // Only the row is passed in, but the whole DataSet that owns it is sent to the server.
             // Any other changed rows in that DataSet go along with it. The row must belong to an
             // eDocumentDataSet, because for any other DataSet the cast yields null.
@@ -102,7 +102,7 @@ namespace eDocument.Consumer
                 throw new ArgumentNullException("Error in eDocument.Consumer.ConsumerService.GetEDocumentByEDocumentTemplateID(): " + 
                     "Argument eDocumentTemplateID cannot be Guid.Empty.");
             }
-            Service.ConsumerService consumerService = ServicgalneLin.GetService();
+            Service.ConsumerService consumerService = ServiceLocator.GetService();
 
             // The caller supplies only the template ID. The consumer's username and password are
             // read from configuration on every call.
@@ -135,7 +135,7 @@ namespace eDocument.Consumer
                 throw new ArgumentNullException("eDocumentTemplateCategoryID", "Error in eDocument.Consumer.ConsumerService.GetConsumerOnEDocumentTemplateCategory(): " +
                     "Argument eDocumentTemplateCategoryID cannot be Guid.Empty.");
             }
-            Service.ConsumerService consumerService = ServicgalneLin.GetService();
+            Service.ConsumerService consumerService = ServiceLocator.GetService();
             consumerService.UpdateConsumerOnEDocumentTemplateCategory(consumerID, eDocumentTemplateCategoryID, caption, comment, 
                 imageUrl);
         }
@@ -158,7 +158,7 @@ namespace eDocument.Consumer
                 throw new ArgumentNullException("eDocumentTemplateCategoryID", "Error in eDocument.Consumer.ConsumerService.GetConsumerOnEDocumentTemplateCategory(): " +
                     "Argument eDocumentTemplateCategoryID cannot be Guid.Empty.");
             }
-            Service.ConsumerService consumerService = ServicgalneLin.GetService();
+            Service.ConsumerService consumerService = ServiceLocator.GetService();
             consumerService.DeleteConsumerOnEDocumentTemplateCategory(consumerID, eDocumentTemplateCategoryID);
         }
 
@@ -170,7 +170,7 @@ namespace eDocument.Consumer
                 throw new ArgumentNullException("subscriptionID", "Error in eDocument.Consumer.ConsumerService.GetReadMoreOnSubscriptionListItemBySubscriptionID(): " +
                     "Argument subscriptionID cannot be Guid.Empty.");
             }
-            Service.ConsumerService consumerService = ServicgalneLin.GetService();
+            Service.ConsumerService consumerService = ServiceLocator.GetService();
             return consumerService.GetReadMoreOnSubscriptionListItemBySubscriptionID(subscriptionID);
         }
 
@@ -189,7 +189,7 @@ namespace eDocument.Consumer
                 throw new ArgumentNullException("createdByConsumerID", "Error in eDocument.Consumer.ConsumerService.AddReadMoreLink(): " +
                     "Argument createdByConsumerID cannot be Guid.Empty.");
             }
-            Service.ConsumerService consumerService = ServicgalneLin.GetService();
+            Service.ConsumerService consumerService = ServiceLocator.GetService();
             consumerService.AddReadMoreLinkBySubscriptionID(subscriptionID, createdByConsumerID, caption, url, sequence);
         }
 
@@ -201,7 +201,7 @@ namespace eDocument.Consumer
                 throw new ArgumentNullException("readMoreID", "Error in eDocument.Consumer.ConsumerService.UpdateReadMoreLink(): " +
                     "Argument readMoreID cannot be Guid.Empty.");
             }
-            Service.ConsumerService consumerService = ServicgalneLin.GetService();
+            Service.ConsumerService consumerService = ServiceLocator.GetService();
             consumerService.UpdateReadMoreLinkByReadMoreID(readMoreID, subscriptionID, caption, url, sequence);
         }
 
@@ -213,7 +213,7 @@ namespace eDocument.Consumer
                 throw new ArgumentNullException("readMoreID", "Error in eDocument.Consumer.ConsumerService.UpdateReadMoreLink(): " +
                     "Argument readMoreID cannot be Guid.Empty.");
             }
-            Service.ConsumerService consumerService = ServicgalneLin.GetService();
+            Service.ConsumerService consumerService = ServiceLocator.GetService();
             consumerService.DeleteReadMoreLinkByReadMoreID(readMoreID, subscriptionID);
         }
 
@@ -225,7 +225,7 @@ namespace eDocument.Consumer
                 throw new ArgumentNullException("subscriptionID", "Error in eDocument.Consumer.ConsumerService.GetReturnUrlOnSubscriptionBySubscriptionID(): " +
                     "Argument subscriptionID cannot be Guid.Empty.");
             }
-            Service.ConsumerService consumerService = ServicgalneLin.GetService();
+            Service.ConsumerService consumerService = ServiceLocator.GetService();
             return consumerService.GetReturnUrlOnSubscriptionBySubscriptionID(subscriptionID);
         }
 
@@ -237,7 +237,7 @@ namespace eDocument.Consumer
                 throw new ArgumentNullException("subscriptionID", "Error in eDocument.Consumer.ConsumerService.UpdateReturnUrlOnSubscription(): " +
                     "Argument subscriptionID cannot be Guid.Empty.");
             }
-            Service.ConsumerService consumerService = ServicgalneLin.GetService();
+            Service.ConsumerService consumerService = ServiceLocator.GetService();
             consumerService.UpdateReturnUrlOnSubscription(subscriptionID, sendUrl, abortUrl, saveUrl);
         }
 
@@ -249,7 +249,7 @@ namespace eDocument.Consumer
                 throw new ArgumentNullException("consumerID", "Error in eDocument.Consumer.ConsumerService.GetReturnUrlOnConsumerByConsumerID(): " +
                     "Argument consumerID cannot be Guid.Empty.");
             }
-            Service.ConsumerService consumerService = ServicgalneLin.GetService();
+            Service.ConsumerService consumerService = ServiceLocator.GetService();
             return consumerService.GetReturnUrlOnConsumerByConsumerID(consumerID);
         }
 
@@ -261,7 +261,7 @@ namespace eDocument.Consumer
                 throw new ArgumentNullException("consumerID", "Error in eDocument.Consumer.ConsumerService.UpdateReturnUrlOnConsumer(): " +
                     "Argument consumerID cannot be Guid.Empty.");
             }
-            Service.ConsumerService consumerService = ServicgalneLin.GetService();
+            Service.ConsumerService consumerService = ServiceLocator.GetService();
             consumerService.UpdateReturnUrlOnConsumer(consumerID, sendUrl, abortUrl, saveUrl);
         }
 
@@ -273,7 +273,7 @@ namespace eDocument.Consumer
                 throw new ArgumentNullException("eDocumentTemplateID", "Error in eDocument.Consumer.ConsumerService.GetFieldRelations(): " +
                     "Argument eDocumentTemplateID cannot be Guid.Empty.");
             }
-            Service.ConsumerService consumerService = ServicgalneLin.GetService();
+            Service.ConsumerService consumerService = ServiceLocator.GetService();
             return consumerService.GetFieldRelationsByEDocumentTemplateID(eDocumentTemplateID);
         }
 
@@ -285,7 +285,7 @@ namespace eDocument.Consumer
             {
                 throw new ArgumentNullException("request");
             }
-            Service.ConsumerService consumerService = ServicgalneLin.GetService();
+            Service.ConsumerService consumerService = ServiceLocator.GetService();
             consumerService.DuplicateFieldValues(request);
         }
 
@@ -305,7 +305,7 @@ namespace eDocument.Consumer
             {
                 throw new ArgumentException("request.IntegrationItem contains no items.", "request");
             }
-            Service.ConsumerService consumerService = ServicgalneLin.GetService();
+            Service.ConsumerService consumerService = ServiceLocator.GetService();
             consumerService.CreateIntegrationItem(request);
         }
 
@@ -324,7 +324,7 @@ namespace eDocument.Consumer
             {
                 throw new ArgumentException("request.IntegrationItem contains no items.", "request");
             }
-            Service.ConsumerService consumerService = ServicgalneLin.GetService();
+            Service.ConsumerService consumerService = ServiceLocator.GetService();
             consumerService.UpdateIntegrationItem(request);
         }
 
@@ -332,7 +332,7 @@ namespace eDocument.Consumer
         {
             // Unlike the integration-item methods, this one does no null or empty check. The
             // request is forwarded as given.
-            Service.ConsumerService consumerService = ServicgalneLin.GetService();
+            Service.ConsumerService consumerService = ServiceLocator.GetService();
             consumerService.UpdateXmlAdapter(request);
         }
 
@@ -351,20 +351,20 @@ namespace eDocument.Consumer
             {
                 throw new ArgumentException("request.IntegrationItem contains no items.", "request");
             }
-            Service.ConsumerService consumerService = ServicgalneLin.GetService();
+            Service.ConsumerService consumerService = ServiceLocator.GetService();
             consumerService.DeleteIntegrationItem(request);
         }
 
         public void DeleteXmlAdapter(DeleteXmlAdapterRequest request)
         {
             // The request is forwarded without any null check.
-            Service.ConsumerService consumerService = ServicgalneLin.GetService();
+            Service.ConsumerService consumerService = ServiceLocator.GetService();
             consumerService.DeleteXmlAdapter(request);
         }
 
         public void CreateXmlIntegrationAdapter(eDocumentDataSet ds)
         {
-            Service.ConsumerService consumerService = ServicgalneLin.GetService();
+            Service.ConsumerService consumerService = ServiceLocator.GetService();
             // The DataSet is forwarded without any null check.
             consumerService.CreateXmlIntegrationAdapter(ds);
         }
@@ -373,7 +373,7 @@ namespace eDocument.Consumer
         {
             // The subscription ID and field relation name are forwarded without any checks. Empty
             // or null values go to the server unchanged.
-            Service.ConsumerService consumerService = ServicgalneLin.GetService();
+            Service.ConsumerService consumerService = ServiceLocator.GetService();
             return consumerService.GetIntegrationItemsBySubscriptionIDAndFieldRelationName(subscriptionID, fieldRelationName);
         }
 
@@ -381,14 +381,14 @@ namespace eDocument.Consumer
         {
             // This overload narrows the lookup to the items under the given parent key value. It
             // calls a separate server operation.
-            Service.ConsumerService consumerService = ServicgalneLin.GetService();
+            Service.ConsumerService consumerService = ServiceLocator.GetService();
             return consumerService.GetIntegrationItemsBySubscriptionIDAndFieldRelationNameAndParentKeyValueID(subscriptionID, fieldRelationName, parentKeyValueID);
         }
 
         public XmlAdapter[] GetXmlAdaptersBySubscriptionIDAndFieldRelationName(System.Guid subscriptionID, string fieldRelationName)
         {
             // The arguments are forwarded without any checks.
-            Service.ConsumerService consumerService = ServicgalneLin.GetService();
+            Service.ConsumerService consumerService = ServiceLocator.GetService();
             return consumerService.GetXmlAdaptersBySubscriptionIDAndFieldRelationName(subscriptionID, fieldRelationName);
         }
     }
@@ -396,12 +396,12 @@ namespace eDocument.Consumer
     /// <summary>
     /// Build WebService-object based on configuration data.
     /// </summary>
-    internal class ServicgalneLin
+    internal class ServiceLocator
     {
         /// <summary>
         /// The factory should not be constructed!
         /// </summary>
-        private ServicgalneLin() { }
+        private ServiceLocator() { }
 
         /// <summary>
         /// Construct a WebService-object.

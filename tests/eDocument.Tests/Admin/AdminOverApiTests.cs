@@ -96,7 +96,7 @@ namespace eDocument.Tests.Admin
             var customer = _sites.AddCustomer("lokal");
             _sites.Sql("UPDATE [dbo].[Consumer] SET [LicenseKey] = @key WHERE [ConsumerID] = @id", ("@key", Guid.NewGuid()), ("@id", customer));
 
-            // The web reference as ServicgalneLin points it; the API's job asks the master (the API itself) by 026's ServerService client.
+            // The web reference as ServiceLocator points it; the API's job asks the master (the API itself) by 026's ServerService client.
             new AdministratorService { Url = _sites.ApiUrl + "Services/AdministratorService.asmx" }.SyncTemplateRepository(customer);
 
             using (var connection = new SqlConnection(_sites.ConnectionString))

@@ -28,7 +28,7 @@ namespace eDocument.Tests.Admin
 			return writer.ToString();
 		}
 
-		/// <summary>The administrator's web reference, pointed at the listener as ServicgalneLin points it at the API.</summary>
+		/// <summary>The administrator's web reference, pointed at the listener as ServiceLocator points it at the API.</summary>
 		private static AdministratorService Service()
 		{
 			return new AdministratorService { Url = AdminApi.Url + "Services/AdministratorService.asmx" };

@@ -71,9 +71,9 @@ namespace eDocument.Tests.Api
             var instanceId = (Guid)input[0];
             var paymentId = (string)input[1];
             using (var api = new ApiState(new DefaultDbFactory(), new ConfigurationSettings(), new FileSystem(), new DefaultClock(), new[] { typeof(ApiState).Assembly }, true))
-            using (var scope = api.ServicgalneLin.BeginLifetimeScope())
+            using (var scope = api.ServiceLocator.BeginLifetimeScope())
             {
-                ServiceUtil.SetServicgalneLin(api.ServicgalneLin);
+                ServiceUtil.SetServiceLocator(api.ServiceLocator);
                 var key = api.GetCoreModelKey();
                 JObject json;
                 using (var db = new PriroroContext())

@@ -63,7 +63,7 @@ namespace eDocument.Tests.Handlers
         private static void Validate()
         {
             using (var api = Start())
-            using (var scope = api.ServicgalneLin.BeginLifetimeScope())
+            using (var scope = api.ServiceLocator.BeginLifetimeScope())
             {
                 TextBox name;
                 var form = Form(out name);
@@ -141,7 +141,7 @@ namespace eDocument.Tests.Handlers
         private static void ListInstances()
         {
             using (var api = Start())
-            using (var scope = api.ServicgalneLin.BeginLifetimeScope())
+            using (var scope = api.ServiceLocator.BeginLifetimeScope())
             {
                 var result = scope.Resolve<eDocument.Api.Core.Handlers.Instance.GetInstancesHandler>()
                     .GetInstances(new ApiUser((string)ConfiguredDomain.Input), null).Result;
@@ -185,7 +185,7 @@ namespace eDocument.Tests.Handlers
         {
             var ids = (Guid[])ConfiguredDomain.Input;
             using (var api = Start())
-            using (var scope = api.ServicgalneLin.BeginLifetimeScope())
+            using (var scope = api.ServiceLocator.BeginLifetimeScope())
             {
                 var request = new JObject { ["customer"] = new JObject { ["id"] = ids[0].ToString(), ["username"] = "kommune" } };
                 scope.Resolve<eDocument.Api.Core.Handlers.Admin.DeleteInstanceHandler>().DeleteCustomerInstances(request).Wait();
@@ -235,7 +235,7 @@ namespace eDocument.Tests.Handlers
         {
             var ids = (Guid[])ConfiguredDomain.Input;
             using (var api = Start())
-            using (var scope = api.ServicgalneLin.BeginLifetimeScope())
+            using (var scope = api.ServiceLocator.BeginLifetimeScope())
             using (var db = new PriroroContext())
             {
                 var handler = scope.Resolve<eDocument.Api.Core.Handlers.Designer.GetAllTemplatesForCustomerHandler>();
@@ -283,7 +283,7 @@ namespace eDocument.Tests.Handlers
         {
             var ids = (Guid[])ConfiguredDomain.Input;
             using (var api = Start())
-            using (var scope = api.ServicgalneLin.BeginLifetimeScope())
+            using (var scope = api.ServiceLocator.BeginLifetimeScope())
             {
                 var handler = scope.Resolve<eDocument.Api.Core.Handlers.Designer.PublishHandler>();
                 var customer = new Customer { Id = ids[0] };
@@ -326,7 +326,7 @@ namespace eDocument.Tests.Handlers
         private static void ActiveTemplates()
         {
             using (var api = Start())
-            using (var scope = api.ServicgalneLin.BeginLifetimeScope())
+            using (var scope = api.ServiceLocator.BeginLifetimeScope())
             {
                 var result = scope.Resolve<eDocument.Api.Core.Handlers.Template.GetActiveTemplatesForCustomerHandler>().GetActiveTemplatesForCustomer("kommune").Result;
                 ConfiguredDomain.Set("forms", result.Content["templates"].Select(t => (string)t["formId"]).ToArray());
@@ -365,7 +365,7 @@ namespace eDocument.Tests.Handlers
         {
             var ids = (Guid[])ConfiguredDomain.Input;
             using (var api = Start())
-            using (var scope = api.ServicgalneLin.BeginLifetimeScope())
+            using (var scope = api.ServiceLocator.BeginLifetimeScope())
             {
                 var handler = scope.Resolve<eDocument.Api.Core.Handlers.Vapour.DownloadJsonHandler>();
                 ConfiguredDomain.Set("json", handler.DownloadJson(ids[0], "", "vapour-token"));

@@ -37,12 +37,12 @@ namespace eDocument.Tests.Processing
     {
         private readonly string _connectionString = StandIn.CreateDatabase("eDocument.sql", "dal.sql", "procedures/*.sql");
         private readonly ApiState _api;
-        private readonly IServicgalneLin _services;
+        private readonly IServiceLocator _services;
 
         public ProcessingTests()
         {
             _api = new ApiState(new DefaultDbFactory(_connectionString), new ServerConfigurationSettings(), new FileSystem(), new DefaultClock(), new[] { typeof(ApiState).Assembly });
-            _services = _api.ServicgalneLin;
+            _services = _api.ServiceLocator;
         }
 
         public void Dispose() => _api.Dispose();

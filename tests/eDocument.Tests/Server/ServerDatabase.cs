@@ -22,7 +22,7 @@ namespace eDocument.Tests.Server
         public static ApiState Container(IDbFactory dbFactory, IClock clock)
         {
             var state = new ApiState(dbFactory, new ServerConfigurationSettings(), new FileSystem(), clock, new[] { typeof(ServiceUtil).Assembly }, true);
-            ServiceUtil.SetServicgalneLin(state.ServicgalneLin);
+            ServiceUtil.SetServiceLocator(state.ServiceLocator);
             return state;
         }
 

@@ -77,7 +77,7 @@ namespace eDocument.Tests.Server
             }
 
             using (var container = ServerDatabase.Container(dbFactory, new DefaultClock()))
-                Assert.True(container.ServicgalneLin.Resolve<SubscriptionChecker>().Check(parent, template, true).IsSuccess);
+                Assert.True(container.ServiceLocator.Resolve<SubscriptionChecker>().Check(parent, template, true).IsSuccess);
         }
     }
 }

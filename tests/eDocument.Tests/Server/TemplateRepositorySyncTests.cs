@@ -25,7 +25,7 @@ namespace eDocument.Tests.Server
             }
             using (var state = ServerDatabase.Container(dbFactory, new DefaultClock()))
             {
-                var handler = state.ServicgalneLin.Resolve(typeof(ServiceUtil).Assembly.GetType("eDocument.Server.BLL.AbstractionLayer.SynchronizeTemplateRepositoryHandler", true));
+                var handler = state.ServiceLocator.Resolve(typeof(ServiceUtil).Assembly.GetType("eDocument.Server.BLL.AbstractionLayer.SynchronizeTemplateRepositoryHandler", true));
                 var request = new SynchronizeTemplateRepositoryRequest { Credentials = new Credentials { Username = licenseKey.ToString(), Password = "SERVER-A" } };
                 Func<string> sync = () =>
                 {

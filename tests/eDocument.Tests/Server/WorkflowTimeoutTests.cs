@@ -41,7 +41,7 @@ namespace eDocument.Tests.Server
             }
 
             using (var container = ServerDatabase.Container(dbFactory, new DefaultClock()))
-            using (var scope = container.ServicgalneLin.BeginLifetimeScope())
+            using (var scope = container.ServiceLocator.BeginLifetimeScope())
             {
                 var coreModels = scope.Resolve<ICoreModelRepository>();
                 coreModels.SaveCoreModel((ICoreModel)new CoreModel(), overdue);

@@ -26,7 +26,7 @@ namespace eDocument.Tests.Server
             }
             using (var state = ServerDatabase.Container(dbFactory, new DefaultClock()))
             {
-                var repository = state.ServicgalneLin.Resolve<IXslRepository>();
+                var repository = state.ServiceLocator.Resolve<IXslRepository>();
                 Assert.Equal(wanted, repository.GetByDestinationSystemIDAndTemplateID(system, template).Id);
                 Assert.Null(repository.GetByDestinationSystemIDAndTemplateID(system, other));
             }

@@ -94,7 +94,7 @@ namespace eDocument.Api
                 var cleanup = new JobCreator();
                 cleanup.Create(); //Creates daily scheduled job.
                 InitializeOnStartupAttribute();
-                DynamicProcessCreator.Setup(Global.State.ServicgalneLin, Global.State.DbFactory);
+                DynamicProcessCreator.Setup(Global.State.ServiceLocator, Global.State.DbFactory);
                 // EnsureResourceCategory must run before ReadCategoryNames, because the keys
                 // created there reference ResourceCategory.CategoryId.
                 ReadTemplateNames();

@@ -29,9 +29,9 @@ namespace eDocument.Api
             State.CreateDirectories();
             // The template repository sync that AdministratorService.SyncTemplateRepository runs (a job, no IApiService).
             State.Register(builder => builder.RegisterType<eDocument.Server.BLL.AbstractionLayer.SynchronizeTemplateRepositoryJob>());
-            ServiceUtil.SetServicgalneLin(State.ServicgalneLin);
-            eDocument.Api.Core.WebServices.AdministratorService.SetServicgalneLin(State.ServicgalneLin);
-            eDocument.Api.Core.WebServices.ServerService.ServicgalneLin = State.ServicgalneLin;
+            ServiceUtil.SetServiceLocator(State.ServiceLocator);
+            eDocument.Api.Core.WebServices.AdministratorService.SetServiceLocator(State.ServiceLocator);
+            eDocument.Api.Core.WebServices.ServerService.ServiceLocator = State.ServiceLocator;
             VapourHub.SetDbFactory(State.DbFactory);
         }
 

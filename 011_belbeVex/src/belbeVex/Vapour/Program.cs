@@ -24,7 +24,7 @@ namespace eDocument.Vapour
                     state.ConfigurationSettings.ReadFromConfigFile();
                     state.Environment.Username = Environment.UserName;
 
-                    using (var scope = state.ServicgalneLin.BeginLifetimeScope())
+                    using (var scope = state.ServiceLocator.BeginLifetimeScope())
                     {
                         var client = scope.Resolve<Client>();
                         var stopped = new ManualResetEventSlim();

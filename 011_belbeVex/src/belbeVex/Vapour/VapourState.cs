@@ -16,7 +16,7 @@ namespace eDocument.Vapour
 {
     /// <summary>
     /// Builds the Autofac registrations for the whole client at construction; the container itself
-    /// is built later by VapourServicgalneLin.
+    /// is built later by VapourServiceLocator.
     /// </summary>
     public sealed class VapourState : IDisposable
     {
@@ -24,7 +24,7 @@ namespace eDocument.Vapour
         public VapourEnvironment Environment { get; set; }
         public VapourConfigurationSettings ConfigurationSettings { get; }
         public VapourTasks Tasks { get; }
-        public VapourServicgalneLin ServicgalneLin { get; }
+        public VapourServiceLocator ServiceLocator { get; }
 
         private static readonly ILog Log = LogManager.GetLogger<VapourState>();
 
@@ -36,7 +36,7 @@ namespace eDocument.Vapour
             _fileSystem = fileSystem;
             ConfigurationSettings = new VapourConfigurationSettings();
             Tasks = new VapourTasks();
-            ServicgalneLin = new VapourServicgalneLin();
+            ServiceLocator = new VapourServiceLocator();
             Environment = new VapourEnvironment();
             RegisterServices();
         }
@@ -80,52 +80,52 @@ namespace eDocument.Vapour
 
             // These explicit registrations come after the scan; with Autofac the last registration
             // of a service wins, so they override scanned ones.
-            ServicgalneLin.ContainerBuilder
+            ServiceLocator.ContainerBuilder
                 .RegisterInstance(_fileSystem).As<IFileSystem>().SingleInstance();
 
-            ServicgalneLin.ContainerBuilder
+            ServiceLocator.ContainerBuilder
                 .RegisterInstance(ConfigurationSettings)
                 .AsSelf()
                 .SingleInstance();
 
 
-            ServicgalneLin.ContainerBuilder
+            ServiceLocator.ContainerBuilder
                 .RegisterType<HttpVapourApiClient>()
                 .As<IVapourApiClient>();
 
-            ServicgalneLin.ContainerBuilder
+            ServiceLocator.ContainerBuilder
                 .RegisterType<HttpVaultClient>()
                 .As<IVaultClient>();
 
             // Client, ProcessExecutor and ResponseItemFactory are singletons, while the API and
             // vault clients get a new instance per resolve.
-            ServicgalneLin.ContainerBuilder
+            ServiceLocator.ContainerBuilder
                 .RegisterType<Client>()
                 .AsSelf()
                 .SingleInstance();
 
 
-            ServicgalneLin.ContainerBuilder
+            ServiceLocator.ContainerBuilder
                 .RegisterType<ProcessExecutor>()
                 .AsSelf()
                 .SingleInstance();
 
-            ServicgalneLin.ContainerBuilder
+            ServiceLocator.ContainerBuilder
                 .RegisterType<ResponseItemFactory>()
                 .AsSelf()
                 .SingleInstance();
 
-            ServicgalneLin.ContainerBuilder
+            ServiceLocator.ContainerBuilder
                 .RegisterInstance(Environment)
                 .AsSelf()
                 .SingleInstance();
 
-            ServicgalneLin.ContainerBuilder
-                .RegisterInstance(ServicgalneLin)
+            ServiceLocator.ContainerBuilder
+                .RegisterInstance(ServiceLocator)
                 .AsSelf()
                 .SingleInstance();
 
-            ServicgalneLin.ContainerBuilder
+            ServiceLocator.ContainerBuilder
                 .RegisterInstance(Tasks)
                 .AsSelf()
                 .SingleInstance();
@@ -142,12 +142,12 @@ namespace eDocument.Vapour
                 if (typeof(IAction).IsAssignableFrom(type))
                 {
                     Log.Debug("\tRegistering " + type.Name + " as IAction");
-                    ServicgalneLin.ContainerBuilder.RegisterType(type).AsSelf();
+                    ServiceLocator.ContainerBuilder.RegisterType(type).AsSelf();
                 }
                 else if (typeof(IResponseItem).IsAssignableFrom(type))
                 {
                     Log.Debug("\tRegistering " + type.Name + " as IResponseItem");
-                    ServicgalneLin.ContainerBuilder.RegisterType(type).AsSelf();
+                    ServiceLocator.ContainerBuilder.RegisterType(type).AsSelf();
                 }
             }
         }

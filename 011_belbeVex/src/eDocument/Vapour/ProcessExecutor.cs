@@ -21,17 +21,17 @@ namespace eDocument.Vapour
         private readonly VapourTasks _tasks;
         private readonly IVapourApiClient _vapourApiClient;
         private readonly Actions.ResponseItemFactory _responseItemFactory;
-        private readonly VapourServicgalneLin _servicgalneLin;
+        private readonly VapourServiceLocator _serviceLocator;
         private readonly IVaultClient _vaultClient;
         private readonly VapourConfigurationSettings _configurationSettings;
 
         public ProcessExecutor(VapourTasks tasks, IVapourApiClient vapourApiClient, Actions.ResponseItemFactory responseItemFactory,
-            VapourServicgalneLin servicgalneLin, IVaultClient vaultClient, VapourConfigurationSettings configurationSettings)
+            VapourServiceLocator serviceLocator, IVaultClient vaultClient, VapourConfigurationSettings configurationSettings)
         {
             _tasks = tasks;
             _vapourApiClient = vapourApiClient;
             _responseItemFactory = responseItemFactory;
-            _servicgalneLin = servicgalneLin;
+            _serviceLocator = serviceLocator;
             _vaultClient = vaultClient;
             _configurationSettings = configurationSettings;
         }
@@ -111,7 +111,7 @@ namespace eDocument.Vapour
                                 // Each action gets its own lifetime scope. The scope is disposed
                                 // when the loop body ends, including the early return for a paused
                                 // job, but the action object stays in eactions for rollback.
-                                using (var scope = _servicgalneLin.BeginLifetimeScope())
+                                using (var scope = _serviceLocator.BeginLifetimeScope())
                                 {
                                     IVapourAction eaction;
                                     if (actionType == "vapour-fs")

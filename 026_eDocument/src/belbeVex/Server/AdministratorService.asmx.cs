@@ -1308,7 +1308,7 @@ namespace eDocument.Api.Core.WebServices
             eDocumentDataSet.eDocumentInstanceRow instance = new BLL.eDocumentInstance().GetByEDocumentInstanceID(eDocumentInstanceID);
             if (instance == null) return null;
             var model = new DAL.CoreModelRepository().GetCoreModelAsObject(eDocumentInstanceID, ApplyTasks.CommittedOnly);
-            return ScopedServicgalneLin.Resolve<BLL.FriendlyPdfResponse>().GetFriendlyPdfResponseAsBinary(model, instance.SubmittedByConsumerID, null);
+            return ScopedServiceLocator.Resolve<BLL.FriendlyPdfResponse>().GetFriendlyPdfResponseAsBinary(model, instance.SubmittedByConsumerID, null);
         }
         
         /// <summary>
@@ -1373,7 +1373,7 @@ namespace eDocument.Api.Core.WebServices
         [WebMethod]
         public void UpdateZipCodes(Guid consumerID)
         {
-            using (var scope = ServiceUtil.ServicgalneLin.BeginLifetimeScope())
+            using (var scope = ServiceUtil.ServiceLocator.BeginLifetimeScope())
                 scope.Resolve<ZipCodeService>().UpdateZipCodes();
         }
 

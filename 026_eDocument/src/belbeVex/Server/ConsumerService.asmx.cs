@@ -912,7 +912,7 @@ namespace eDocument.Server {
         [WebMethod]
         public void DuplicateFieldValues(eDocument.Server.Model.Requests.DuplicateFieldValuesRequest request) {
             try {
-                BLL.Components.IntegrationItem BLL = Services.ServiceUtil.ServicgalneLin.Resolve<eDocument.Server.BLL.Components.IntegrationItem>();
+                BLL.Components.IntegrationItem BLL = Services.ServiceUtil.ServiceLocator.Resolve<eDocument.Server.BLL.Components.IntegrationItem>();
                 BLL.Duplicate(request);
             } catch (Exception ex) {
                 log.Error( "Error in DuplicateFieldValues(): " + ex.Message, ex );
@@ -927,7 +927,7 @@ namespace eDocument.Server {
         [WebMethod]
         public void CreateIntegrationItem(eDocument.Server.Model.Requests.CreateIntegrationItemRequest request) {
             try {
-                BLL.Components.IntegrationItem BLL = Services.ServiceUtil.ServicgalneLin.Resolve<eDocument.Server.BLL.Components.IntegrationItem>();
+                BLL.Components.IntegrationItem BLL = Services.ServiceUtil.ServiceLocator.Resolve<eDocument.Server.BLL.Components.IntegrationItem>();
                 if (request.IntegrationItem != null && request.IntegrationItem.Length != 0) {
                     for (int i = 0; i < request.IntegrationItem.Length; i++) {
                         if (request.IntegrationItem[i] != null) {
@@ -948,7 +948,7 @@ namespace eDocument.Server {
         [WebMethod]
         public void UpdateIntegrationItem(eDocument.Server.Model.Requests.UpdateIntegrationItemRequest request) {
             try {
-                BLL.Components.IntegrationItem BLL = Services.ServiceUtil.ServicgalneLin.Resolve<eDocument.Server.BLL.Components.IntegrationItem>();
+                BLL.Components.IntegrationItem BLL = Services.ServiceUtil.ServiceLocator.Resolve<eDocument.Server.BLL.Components.IntegrationItem>();
                 if (request.IntegrationItem != null && request.IntegrationItem.Length != 0) {
                     for (int i = 0; i < request.IntegrationItem.Length; i++) {
                         if (request.IntegrationItem[i] != null) {
@@ -984,7 +984,7 @@ namespace eDocument.Server {
         [WebMethod]
         public void DeleteIntegrationItem(eDocument.Server.Model.Requests.DeleteIntegrationItemRequest request) {
             try {
-                BLL.Components.IntegrationItem BLL = Services.ServiceUtil.ServicgalneLin.Resolve<eDocument.Server.BLL.Components.IntegrationItem>();
+                BLL.Components.IntegrationItem BLL = Services.ServiceUtil.ServiceLocator.Resolve<eDocument.Server.BLL.Components.IntegrationItem>();
                 if (request.IntegrationItem != null && request.IntegrationItem.Length != 0) {
                     for (int i = 0; i < request.IntegrationItem.Length; i++) {
                         if (request.IntegrationItem[i] != null && request.IntegrationItem[i].KeyValue!=null) {
@@ -1049,7 +1049,7 @@ namespace eDocument.Server {
         [WebMethod]
         public eDocument.Controls.FieldRelations.IntegrationItem[] GetIntegrationItemsBySubscriptionIDAndFieldRelationNameAndParentKeyValueID(Guid subscriptionID, string fieldRelationName, Guid parentKeyValueID) {
             try {
-                BLL.Components.IntegrationItem BLL = Services.ServiceUtil.ServicgalneLin.Resolve<eDocument.Server.BLL.Components.IntegrationItem>();
+                BLL.Components.IntegrationItem BLL = Services.ServiceUtil.ServiceLocator.Resolve<eDocument.Server.BLL.Components.IntegrationItem>();
                 return BLL.GetIntegrationItemsBySubscriptionIDAndFieldRelationName(subscriptionID, fieldRelationName, parentKeyValueID);
             } catch (Exception ex) {
                 log.Error("Error in GetIntegrationItemsBySubscriptionIDAndFieldRelationName(): " + ex.Message, ex);

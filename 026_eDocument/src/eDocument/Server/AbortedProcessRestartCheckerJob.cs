@@ -35,7 +35,7 @@ namespace eDocument.Server
                     try
                     {
                         log.Info($"Restarting aborted process {item.Aborted.Id} ({item.Process.Name}) of instance {item.Aborted.InstanceId}.");
-                        _processHandler.RunAbortedProcess(item.Aborted.Id, ProcessModes.Restart, _servicgalneLin);
+                        _processHandler.RunAbortedProcess(item.Aborted.Id, ProcessModes.Restart, _serviceLocator);
                     }
                     catch (Exception ex)
                     {

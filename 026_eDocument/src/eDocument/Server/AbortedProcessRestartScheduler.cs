@@ -55,18 +55,18 @@ namespace eDocument.Server
             private readonly ProcessHandler _processHandler;
             private readonly ExecuteProcessHandler _executeProcessHandler;
             private readonly IDbFactory _dbFactory;
-            private readonly IScopedServicgalneLin _servicgalneLin;
+            private readonly IScopedServiceLocator _serviceLocator;
 
             /// <summary>
             /// Quartz creates jobs through its job factory, so the scheduler needs one that can
             /// supply these constructor arguments.
             /// </summary>
-            public AbortedProcessRestartCheckerJob(ProcessHandler processHandler, ExecuteProcessHandler executeProcessHandler, IDbFactory dbFactory, IScopedServicgalneLin servicgalneLin)
+            public AbortedProcessRestartCheckerJob(ProcessHandler processHandler, ExecuteProcessHandler executeProcessHandler, IDbFactory dbFactory, IScopedServiceLocator serviceLocator)
             {
                 _processHandler = processHandler;
                 _executeProcessHandler = executeProcessHandler;
                 _dbFactory = dbFactory;
-                _servicgalneLin = servicgalneLin;
+                _serviceLocator = serviceLocator;
             }
         }
     }

@@ -70,8 +70,8 @@ namespace eDocument.Server
                 .ToArray();
             StartupLogger.LogAssemblyVersions(assemblies);
             State = new ApiState(new DefaultDbFactory(), ConfigurationSettings.Instance, new FileSystem(), new DefaultClock(), assemblies);
-            ServiceUtil.SetServicgalneLin(State.ServicgalneLin);
-            eDocument.Api.Core.WebServices.AdministratorService.SetServicgalneLin(State.ServicgalneLin);
+            ServiceUtil.SetServiceLocator(State.ServiceLocator);
+            eDocument.Api.Core.WebServices.AdministratorService.SetServiceLocator(State.ServiceLocator);
 
             State.Register(builder =>
             {

@@ -498,7 +498,7 @@ namespace Solnozo.Administrator
                 if (e.CommandName == "MoveDown")
                 {
                     // Hämta första 
-                    AdministratorService service = ServicgalneLin.GetService();
+                    AdministratorService service = ServiceLocator.GetService();
 
                     Guid readMoreId;
                     readMoreId = new Guid(this.dgReadMoresOnEDocumentTemplate.DataKeys[e.Item.ItemIndex].ToString());
@@ -518,7 +518,7 @@ namespace Solnozo.Administrator
                 else if (e.CommandName == "MoveUp")
                 {
                     // Hämta första 
-                    AdministratorService service = ServicgalneLin.GetService();
+                    AdministratorService service = ServiceLocator.GetService();
 
                     Guid readMoreId;
                     readMoreId = new Guid(this.dgReadMoresOnEDocumentTemplate.DataKeys[e.Item.ItemIndex].ToString());

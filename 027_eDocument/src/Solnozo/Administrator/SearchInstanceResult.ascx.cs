@@ -19,7 +19,7 @@ namespace Solnozo.Administrator
 
         public void Update()
         {
-            AdministratorService srv = ServicgalneLin.GetService();
+            AdministratorService srv = ServiceLocator.GetService();
             var request = new GetStatInstancesRequest
             {
                 Credentials = new Credentials { Username = SessionData.Consumer.Username, Password = SessionData.Consumer.Password },

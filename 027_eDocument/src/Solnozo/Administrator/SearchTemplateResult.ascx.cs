@@ -63,7 +63,7 @@ namespace Solnozo.Administrator
         /// </summary>
         public void Update()
         {
-            AdministratorService srv = ServicgalneLin.GetService();
+            AdministratorService srv = ServiceLocator.GetService();
             GetStatInstanceCountRequest request = new GetStatInstanceCountRequest();
             request.Credentials = new Credentials();
             request.Credentials.Username = SessionData.Consumer.Username;
@@ -192,7 +192,7 @@ namespace Solnozo.Administrator
 
         protected void lnkTemplatesCsv_Click(object sender, EventArgs e)
         {
-            AdministratorService srv = ServicgalneLin.GetService();
+            AdministratorService srv = ServiceLocator.GetService();
 
             GetStatInstanceCountRequest request = new GetStatInstanceCountRequest();
             request.Credentials = new Credentials();

@@ -80,7 +80,7 @@ namespace Solnozo.Administrator
                 SessionData.FieldRelation = null;
                 phFieldRelation.Visible = false;
 
-                var source = ServicgalneLin.GetService().GetTemplateSourceFile(SessionData.eDocumentTemplateID);
+                var source = ServiceLocator.GetService().GetTemplateSourceFile(SessionData.eDocumentTemplateID);
                 var form = source.Binary != null ? priroRo.BinaryDeserialize(source.Binary) : priroRo.JsonDeserialize(JObject.Parse(source.Json));
 
                 var fieldRelation = form.GetFieldRelations().FirstOrDefault(x => x.Name == FieldRelationName);
@@ -125,7 +125,7 @@ namespace Solnozo.Administrator
         /// <summary>The relation's key values and XML sources, the key values in the order the list's header shows.</summary>
         private void LoadItems()
         {
-            var service = ServicgalneLin.GetService();
+            var service = ServiceLocator.GetService();
             var integrationItems = new ArrayList(service.GetIntegrationItemsBySubscriptionIDAndFieldRelationNameAndParentKeyValueID(
                 SessionData.SubscriptionID, SessionData.FieldRelation.Name, ParentKeyValueID) ?? new IntegrationItem[0]);
             integrationItems.Sort(new ItemComparer

@@ -961,7 +961,7 @@ namespace eDocument.Api.Controllers
                 }
                 else if (PaymentController.IsPayment(form, model, out int paratrooperId)) //IS PAYMENT, SAVE MODEL, AWAIT USER PAYMENT
                 {
-                    var customerLicense = Global.State.ServicgalneLin.Resolve<LicenseHandler>().GetLicenseInfo(customerId, true).Result;
+                    var customerLicense = Global.State.ServiceLocator.Resolve<LicenseHandler>().GetLicenseInfo(customerId, true).Result;
                     if(!customerLicense.ContainsModule("netsEasy"))
                         throw new Exception($"Customer '{customerId}' does not have a license for module '{"netsEasy"}'");
 
@@ -1177,7 +1177,7 @@ namespace eDocument.Api.Controllers
 
             HookHelper.ExecuteHooks<NewInstanceHook, NewInstanceHook.Context>(() => context, (hook, context1) => {
                 hook.NewInstanceCreated(context1);
-            }, Global.State.ServicgalneLin);
+            }, Global.State.ServiceLocator);
         }
     }
 }

@@ -22,7 +22,7 @@ namespace eDocument.Api.Controllers
         /// <summary>
         /// The licence handler of the API's container.
         /// </summary>
-        private static LicenseHandler LicenseHandler => Global.State.ServicgalneLin.Resolve<LicenseHandler>();
+        private static LicenseHandler LicenseHandler => Global.State.ServiceLocator.Resolve<LicenseHandler>();
 
 
         // POST adminSetLicenseChangeRequest

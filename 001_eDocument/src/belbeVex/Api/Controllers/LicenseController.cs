@@ -15,8 +15,8 @@ namespace eDocument.Api.Controllers
         /// <summary>
         /// The licence handler and its provider of the API's container.
         /// </summary>
-        private static LicenseHandler LicenseHandler => Global.State.ServicgalneLin.Resolve<LicenseHandler>();
-        private static LicenseInfoProvider LicenseInfoProvider => Global.State.ServicgalneLin.Resolve<LicenseInfoProvider>();
+        private static LicenseHandler LicenseHandler => Global.State.ServiceLocator.Resolve<LicenseHandler>();
+        private static LicenseInfoProvider LicenseInfoProvider => Global.State.ServiceLocator.Resolve<LicenseInfoProvider>();
 
         #pragma warning disable 1591
 

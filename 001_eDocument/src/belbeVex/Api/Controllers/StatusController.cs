@@ -49,7 +49,7 @@ namespace eDocument.Api.Controllers
         public HttpResponseMessage TriggerTimeout()
         {
             // trigger workflow timeout manually, so long-running processes do not run constantly in the background
-            using (var scope = Global.State.ServicgalneLin.BeginLifetimeScope())
+            using (var scope = Global.State.ServiceLocator.BeginLifetimeScope())
             {
                 var workflowChecker = new WorkflowTimeoutChecker(scope.Resolve<eDocument.Server.BLL.Flow.FlowHandler>(), Global.State.DbFactory, scope.Resolve<eDocument.Server.BLL.AbstractionLayer.ICoreModelRepository>());
                 workflowChecker.Execute(null).GetAwaiter().GetResult();

@@ -53,7 +53,7 @@ namespace eDocument.Api.Controllers
         /// <param name="instanceId"></param>
         internal static void DeleteInstanceHelper(PriroroContext db, Guid instanceId)
         {
-            var cmRepo = Global.State.ServicgalneLin.Resolve<eDocument.Server.DAL.CoreModelRepository>();
+            var cmRepo = Global.State.ServiceLocator.Resolve<eDocument.Server.DAL.CoreModelRepository>();
             var instance = db.Instances.Single(i => i.Id == instanceId);
             var instanceTasks = db.InstanceTasks.Where(t => t.RootInstanceId == instance.Id); 
             var aps = db.AbortedProcesses.Where(a => a.InstanceId == instance.Id);

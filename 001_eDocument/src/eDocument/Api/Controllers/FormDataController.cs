@@ -60,7 +60,7 @@ namespace eDocument.Api.Controllers
                 var startDate = Convert.ToDateTime(request["startDate"].Value<string>());
                 var endDate = Convert.ToDateTime(request["endDate"].Value<string>());
                 
-                var getCsvInstances = Global.State.ServicgalneLin.Resolve<GetCsvInstancesHandler>();
+                var getCsvInstances = Global.State.ServiceLocator.Resolve<GetCsvInstancesHandler>();
 
                 var csvInstanceResponse = getCsvInstances.Process(new GetCsvInstancesRequest
                 {

@@ -26,7 +26,7 @@ namespace eDocument.Api.Controllers
 
             public IExecutionContext CreateContext(ApiUser apiUser, string customerUsername, Guid templateId, ExecutionMode executionMode)
             {
-                var scope = Global.State.ServicgalneLin.BeginLifetimeScope();
+                var scope = Global.State.ServiceLocator.BeginLifetimeScope();
                 var factory = new Core.Handlers.Processing.ExecutionContextFactory(_service, scope.Resolve<LicenseHandler>(), scope, Global.State.DbFactory);
                 var context = factory.CreateContext(apiUser, customerUsername, templateId, System.Web.HttpContext.Current?.Request);
                 context.ExecutionMode = executionMode;

@@ -199,7 +199,7 @@ namespace eDocument.Api.Controllers
                 var instance = db.Instances.Single(i => i.Id == abortedProcess.InstanceId);
                 var customerModel = db.Customers.Single(c => c.Id == instance.CustomerId);
 
-                Global.State.ServicgalneLin.Resolve<DatabaseProcessResultPersistor>().SendAbortedProcessMail(instance.RefId, customerModel, abortedProcess.ProcessId, isPending);
+                Global.State.ServiceLocator.Resolve<DatabaseProcessResultPersistor>().SendAbortedProcessMail(instance.RefId, customerModel, abortedProcess.ProcessId, isPending);
             }
 
             return Request.CreateResponse(HttpStatusCode.OK);
@@ -308,7 +308,7 @@ namespace eDocument.Api.Controllers
 
                 var instance = db.Instances.Single(x => x.Id == pendingProcess.eDocumentInstanceID);
 
-                var repo = Global.State.ServicgalneLin.Resolve<ICoreModelRepository>();
+                var repo = Global.State.ServiceLocator.Resolve<ICoreModelRepository>();
                 var coreModel = repo.GetCoreModelAsObject(instance.Id, ApplyTasks.None);
                 var coreModelEncrypted = coreModel.EncryptedModel;
                 var vaultUrl = Global.State.ConfigurationSettings.VaultUrl;
@@ -333,9 +333,9 @@ namespace eDocument.Api.Controllers
                         new JProperty("JsonProperties", Customer.JsonProperties))));
 
                 string ignore = null;
-                var processFactory = Global.State.ServicgalneLin.Resolve<IProcessFactory>();
+                var processFactory = Global.State.ServiceLocator.Resolve<IProcessFactory>();
                 var processRequest = new ProcessRequest(instance, null, ProcessModes.Execute);
-                var processContext = Global.State.ServicgalneLin.Resolve<IProcessContextFactory>().Create(processRequest, out ignore);
+                var processContext = Global.State.ServiceLocator.Resolve<IProcessContextFactory>().Create(processRequest, out ignore);
                 var process = processFactory.GetProcess(pendingProcess.ProcessID, processContext, out ignore);
 
                 InitializePotentialXslTransformAction(process, processContext);
@@ -520,7 +520,7 @@ namespace eDocument.Api.Controllers
         [Route("vapour/download/xsl")]
         public HttpResponseMessage DownloadXsl(Guid xslId)
         {
-            var xsl = Global.State.ServicgalneLin.Resolve<IXslRepository>();
+            var xsl = Global.State.ServiceLocator.Resolve<IXslRepository>();
             var xslXml = xsl.GetXslFileAsXmlDocument(xslId);
 
             var response = new HttpResponseMessage(HttpStatusCode.OK);
@@ -564,7 +564,7 @@ namespace eDocument.Api.Controllers
                 AuthorizeVapourClientOnBox(box, client);
 
                 var fieldsXml = Request.Content.ReadAsStringAsync().Result;
-                ICoreModel coreModel = Global.State.ServicgalneLin.Resolve<ICoreModelRepository>().GetCoreModelAsObject(pendingProcess.eDocumentInstanceID, ApplyTasks.None);
+                ICoreModel coreModel = Global.State.ServiceLocator.Resolve<ICoreModelRepository>().GetCoreModelAsObject(pendingProcess.eDocumentInstanceID, ApplyTasks.None);
                 coreModel.LoadFieldsXml(fieldsXml);
 
                 var instance = db.Instances
@@ -572,13 +572,13 @@ namespace eDocument.Api.Controllers
 
                 string ignore = null;
                 var processRequest = new ProcessRequest(instance, null, ProcessModes.Execute);
-                var processContext = Global.State.ServicgalneLin.Resolve<IProcessContextFactory>().Create(processRequest, out ignore);
+                var processContext = Global.State.ServiceLocator.Resolve<IProcessContextFactory>().Create(processRequest, out ignore);
                 processContext.CoreModel = coreModel;
 
                 Dictionary<string, string> parameters = new Dictionary<string, string>();
 
                 var actionRow = db.Actions.Single(a => a.Id == actionId);
-                var factory = Global.State.ServicgalneLin.Resolve<ActionFactory>();
+                var factory = Global.State.ServiceLocator.Resolve<ActionFactory>();
                 XslTransformAction action = factory.GetActionDecorator(actionRow, out ignore, null, processContext, true)?.Action as XslTransformAction;
                 XslTransformAction.CreateXsltArgumentList(processContext, parameters, action?.XslParameter, processContext.AttachmentRepository);
                 
@@ -626,7 +626,7 @@ namespace eDocument.Api.Controllers
                 AuthorizeVapourClientOnBox(box, client);
 
                 var fieldsXml = Request.Content.ReadAsStringAsync().Result;
-                ICoreModel coreModel = Global.State.ServicgalneLin.Resolve<ICoreModelRepository>().GetCoreModelAsObject(pendingProcess.eDocumentInstanceID, ApplyTasks.None);
+                ICoreModel coreModel = Global.State.ServiceLocator.Resolve<ICoreModelRepository>().GetCoreModelAsObject(pendingProcess.eDocumentInstanceID, ApplyTasks.None);
                 coreModel.LoadFieldsXml(fieldsXml);
 
                 var customerGuid = new Guid(customerId);
@@ -642,7 +642,7 @@ namespace eDocument.Api.Controllers
 
                 if (response.eDocumentTemplate != null && !string.IsNullOrWhiteSpace(coreModel.EffectiveUICulture))
                 {
-                    var service = Global.State.ServicgalneLin.Resolve<ITemplateNameRepository>();
+                    var service = Global.State.ServiceLocator.Resolve<ITemplateNameRepository>();
                     response.eDocumentTemplate.Name = service.GetTemplateName(response.eDocumentTemplate, coreModel.EffectiveUICulture);
                 }
 
@@ -715,7 +715,7 @@ namespace eDocument.Api.Controllers
                     throw new NotSupportedException($"Unknown apiEndpointVersion for DownloadPdfHelper(): {apiEndpointVersion}");
                 }
 
-                ICoreModel coreModel = Global.State.ServicgalneLin.Resolve<ICoreModelRepository>().GetCoreModelAsObject(pendingProcess.eDocumentInstanceID, ApplyTasks.None);
+                ICoreModel coreModel = Global.State.ServiceLocator.Resolve<ICoreModelRepository>().GetCoreModelAsObject(pendingProcess.eDocumentInstanceID, ApplyTasks.None);
                 coreModel.AttachmentRepository = attachmentRepo;
                 coreModel.LoadFieldsXml(fieldsXml);
 

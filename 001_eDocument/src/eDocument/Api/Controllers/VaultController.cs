@@ -96,7 +96,7 @@ namespace eDocument.Api.Controllers
                 return errorResponse;
             using (ServerPropertyLayerManager.CreateScope(templateResponse.CurrentEndpointName))
             {
-                var images = Global.State.ServicgalneLin.Resolve<GetPdfHandler>().GetEncryptedMapImages(templateResponse.Form, model);
+                var images = Global.State.ServiceLocator.Resolve<GetPdfHandler>().GetEncryptedMapImages(templateResponse.Form, model);
                 return Request.CreateResponse(HttpStatusCode.OK, images ?? new JArray());
             }
         }
@@ -115,7 +115,7 @@ namespace eDocument.Api.Controllers
             JObject jsonModel;
             using (ServerPropertyLayerManager.CreateScope(templateResponse.CurrentEndpointName))
                 jsonModel = model.JsonSerialize(templateResponse.Form, Global.State.GetCoreModelKey());
-            var pdf = await Global.State.ServicgalneLin.Resolve<GetPdfHandler>().GetPdfDraft(jsonModel, customerUsername, ApiUser.FromJson((JObject)json["user"]), new MapAttachmentRepository(json));
+            var pdf = await Global.State.ServiceLocator.Resolve<GetPdfHandler>().GetPdfDraft(jsonModel, customerUsername, ApiUser.FromJson((JObject)json["user"]), new MapAttachmentRepository(json));
             var response = new HttpResponseMessage(HttpStatusCode.OK);
             response.Content = new ByteArrayContent(pdf.Content);
             response.Content.Headers.ContentType = new MediaTypeHeaderValue(pdf.ContentType);
@@ -224,7 +224,7 @@ namespace eDocument.Api.Controllers
         /// </summary>
         public static HttpResponseMessage DownloadPdfHelper(string customerUsername, ICoreModel coreModel, CoreService service, string endpointName)
         {
-            var pdf = Global.State.ServicgalneLin.Resolve<VaultVapourDownloadHandler>().DownloadPdfHelper(customerUsername, (CoreModel)coreModel, endpointName);
+            var pdf = Global.State.ServiceLocator.Resolve<VaultVapourDownloadHandler>().DownloadPdfHelper(customerUsername, (CoreModel)coreModel, endpointName);
             var response = new HttpResponseMessage(HttpStatusCode.OK);
             response.Content = new ByteArrayContent(pdf);
             response.Content.Headers.ContentType = new MediaTypeHeaderValue("application/pdf");
@@ -237,7 +237,7 @@ namespace eDocument.Api.Controllers
         public static HttpResponseMessage DownloadJsonHelper(string customerUsername, HttpRequestMessage request, CoreService service, Guid instanceId, string endpointName)
         {
             var fieldsXml = request.Content.ReadAsStringAsync().Result;
-            var json = Global.State.ServicgalneLin.Resolve<VaultVapourDownloadHandler>().DownloadJsonHelper(customerUsername, instanceId, endpointName, fieldsXml, out _);
+            var json = Global.State.ServiceLocator.Resolve<VaultVapourDownloadHandler>().DownloadJsonHelper(customerUsername, instanceId, endpointName, fieldsXml, out _);
             var response = new HttpResponseMessage(HttpStatusCode.OK);
             response.Content = new StringContent(json, Encoding.UTF8, "application/json");
             return response;
@@ -250,7 +250,7 @@ namespace eDocument.Api.Controllers
         /// </summary>
         private static ProcessContext CreateContext(Guid processId, Guid instanceId, Guid actionId, string fieldsXml)
         {
-            var servicgalneLin = Global.State.ServicgalneLin;
+            var serviceLocator = Global.State.ServiceLocator;
             eDocument.Model.Instance instance;
             using (var db = Global.State.DbFactory.CreateDbContext())
             {
@@ -258,14 +258,14 @@ namespace eDocument.Api.Controllers
             }
 
             string message;
-            var context = servicgalneLin.Resolve<IProcessContextFactory>().Create(new ProcessRequest(instance, null, ProcessModes.Execute), out message);
+            var context = serviceLocator.Resolve<IProcessContextFactory>().Create(new ProcessRequest(instance, null, ProcessModes.Execute), out message);
             if (context == null)
                 throw new Exception(message);
-            var process = servicgalneLin.Resolve<IProcessFactory>().GetProcess(processId, context, out message);
+            var process = serviceLocator.Resolve<IProcessFactory>().GetProcess(processId, context, out message);
             if (process == null)
                 throw new Exception(message);
 
-            var model = servicgalneLin.Resolve<ICoreModelRepository>().GetCoreModelAsObject(instanceId, ApplyTasks.None);
+            var model = serviceLocator.Resolve<ICoreModelRepository>().GetCoreModelAsObject(instanceId, ApplyTasks.None);
             if (!string.IsNullOrEmpty(fieldsXml))
                 model.LoadFieldsXml(fieldsXml);
             context.CoreModel = model;

@@ -35,7 +35,7 @@ namespace eDocument.Api.Jobs
             {
                 Log.Debug("Execute() start");
                 // Any exception thrown here goes to Quartz, and nothing in this method logs it.
-                using (var scope = Global.State.ServicgalneLin.BeginLifetimeScope())
+                using (var scope = Global.State.ServiceLocator.BeginLifetimeScope())
                     scope.Resolve<ZipCodeService>().UpdateZipCodes();
             }
         }

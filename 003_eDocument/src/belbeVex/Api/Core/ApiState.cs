@@ -24,7 +24,7 @@ namespace eDocument.Api.Core
   public class ApiState : IDisposable
   {
     private static readonly ILog Log = LogManager.GetLogger<ApiState>();
-    private AutofacServicgalneLin _autofacServicgalneLin;
+    private AutofacServiceLocator _autofacServiceLocator;
     private ScanResult _scanResult;
     private bool _actionTypesReflected;
 
@@ -32,7 +32,7 @@ namespace eDocument.Api.Core
 
     public IDbFactory DbFactory { get; }
 
-    public IServicgalneLin ServicgalneLin => (IServicgalneLin) this._autofacServicgalneLin;
+    public IServiceLocator ServiceLocator => (IServiceLocator) this._autofacServiceLocator;
 
     public IConfigurationSettings ConfigurationSettings { get; }
 
@@ -44,7 +44,7 @@ namespace eDocument.Api.Core
 
     internal ILifetimeScope RootScope
     {
-      get => this._autofacServicgalneLin.RootScope;
+      get => this._autofacServiceLocator.RootScope;
     }
 
     /// <summary>
@@ -55,8 +55,8 @@ namespace eDocument.Api.Core
     {
       get
       {
-        using (IScopedServicgalneLin scopedServicgalneLin = this.ServicgalneLin.BeginLifetimeScope())
-          return scopedServicgalneLin.Resolve<IVapourItemsContainer>();
+        using (IScopedServiceLocator scopedServiceLocator = this.ServiceLocator.BeginLifetimeScope())
+          return scopedServiceLocator.Resolve<IVapourItemsContainer>();
       }
     }
 
@@ -81,21 +81,21 @@ namespace eDocument.Api.Core
       this.ConfigurationSettings = configurationSettings != null ? configurationSettings : throw new ArgumentNullException(nameof (configurationSettings));
       this.Services = new ApiServices();
       this.Tasks = new ApiTasks();
-      this.CreateServicgalneLin(assemblies, postponeActionReflection);
+      this.CreateServiceLocator(assemblies, postponeActionReflection);
     }
 
-    private void CreateServicgalneLin(
+    private void CreateServiceLocator(
       IEnumerable<Assembly> assemblies,
       bool postponeActionReflection)
     {
       // Every registration is queued as a delegate and replayed on each rebuild, so the lambdas
       // read the properties, not copies taken now.
-      AutofacServicgalneLin factory = new AutofacServicgalneLin();
+      AutofacServiceLocator factory = new AutofacServiceLocator();
       factory.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterType<TokenAuthenticationFilter>()));
       factory.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterType<DefaultVapourItemsContainer>().As<IVapourItemsContainer>().SingleInstance()));
       // The factory registers itself, so resolved services can open their own scopes from the same
       // container.
-      factory.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterInstance<AutofacServicgalneLin>(factory).As<IScopedServicgalneLin>().As<IServicgalneLin>()));
+      factory.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterInstance<AutofacServiceLocator>(factory).As<IScopedServiceLocator>().As<IServiceLocator>()));
       factory.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterInstance<IDbFactory>(this.DbFactory).As<IDbFactory>()));
       factory.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterInstance<IFileSystem>(this.FileSystem).As<IFileSystem>().SingleInstance()));
       factory.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterInstance<IClock>(this.Clock).As<IClock>()));
@@ -104,7 +104,7 @@ namespace eDocument.Api.Core
       factory.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterInstance<AssembliesProvider>(new AssembliesProvider(assemblies)).AsImplementedInterfaces<AssembliesProvider, Autofac.Builder.SimpleActivatorData>()));
       // Assigned before scanning, because ReflectActionTypes reads this field when reflection is
       // not postponed.
-      this._autofacServicgalneLin = factory;
+      this._autofacServiceLocator = factory;
       // Only the first scan exception is rethrown. The rest are dropped, and the scan result stays
       // cached.
       Exception exception = this.ScanForKnownTypes(factory, assemblies, postponeActionReflection)?.FirstOrDefault<Exception>();
@@ -119,14 +119,14 @@ namespace eDocument.Api.Core
     /// </summary>
     internal void AddService(object service, System.Action verify)
     {
-      this._autofacServicgalneLin.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterInstance<object>(service).AsSelf<object, Autofac.Builder.SimpleActivatorData>().AsImplementedInterfaces<object, Autofac.Builder.SimpleActivatorData>()));
+      this._autofacServiceLocator.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterInstance<object>(service).AsSelf<object, Autofac.Builder.SimpleActivatorData>().AsImplementedInterfaces<object, Autofac.Builder.SimpleActivatorData>()));
       this.Services.AddService(service, verify);
-      this._autofacServicgalneLin.BuildContainer();
+      this._autofacServiceLocator.BuildContainer();
     }
 
     internal void Register(System.Action<ContainerBuilder> action)
     {
-      this._autofacServicgalneLin.Register(action);
+      this._autofacServiceLocator.Register(action);
     }
 
     /// <summary>
@@ -134,7 +134,7 @@ namespace eDocument.Api.Core
     /// services, 1 for response items, 2 for actions.
     /// </summary>
     private IEnumerable<Exception> ScanForKnownTypes(
-      AutofacServicgalneLin autofacServicgalneLin,
+      AutofacServiceLocator autofacServiceLocator,
       IEnumerable<Assembly> assemblies,
       bool postponeActionReflection)
     {
@@ -155,7 +155,7 @@ namespace eDocument.Api.Core
           // Copied into a local so each queued lambda keeps its own type when it is replayed
           // later.
           Type type = apiServiceType;
-          autofacServicgalneLin.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterType(type).AsSelf<object, Autofac.Builder.ConcreteReflectionActivatorData>().AsImplementedInterfaces<object, Autofac.Builder.ConcreteReflectionActivatorData>()));
+          autofacServiceLocator.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterType(type).AsSelf<object, Autofac.Builder.ConcreteReflectionActivatorData>().AsImplementedInterfaces<object, Autofac.Builder.ConcreteReflectionActivatorData>()));
         }
         if (!postponeActionReflection)
           this.ReflectActionTypes();
@@ -176,11 +176,11 @@ namespace eDocument.Api.Core
       else
       {
         ApiState.Log.Debug((object) "Reflecting actionTypes");
-        new ResponseItemTypeReflector().Reflect(this._scanResult.Types[1], this.DbFactory, this._autofacServicgalneLin);
-        new ActionTypeReflector().Reflect(this._scanResult.Types[2], this.DbFactory, this._autofacServicgalneLin);
+        new ResponseItemTypeReflector().Reflect(this._scanResult.Types[1], this.DbFactory, this._autofacServiceLocator);
+        new ActionTypeReflector().Reflect(this._scanResult.Types[2], this.DbFactory, this._autofacServiceLocator);
         // Rebuilt here so the types registered by the reflectors take effect before the flag is
         // set.
-        this._autofacServicgalneLin.BuildContainer();
+        this._autofacServiceLocator.BuildContainer();
         this._actionTypesReflected = true;
       }
     }
@@ -191,7 +191,7 @@ namespace eDocument.Api.Core
 
     public void Dispose()
     {
-      this._autofacServicgalneLin?.Dispose();
+      this._autofacServiceLocator?.Dispose();
     }
 
     /// <summary>
@@ -200,11 +200,11 @@ namespace eDocument.Api.Core
     /// </summary>
     public RSACryptoServiceProvider GetCoreModelKey()
     {
-      using (IScopedServicgalneLin scopedServicgalneLin = this.ServicgalneLin.BeginLifetimeScope())
-        return scopedServicgalneLin.Resolve<ICoreModelKeyStore>().GetKey();
+      using (IScopedServiceLocator scopedServiceLocator = this.ServiceLocator.BeginLifetimeScope())
+        return scopedServiceLocator.Resolve<ICoreModelKeyStore>().GetKey();
     }
 
-    internal ILifetimeScope BuildContainer() => this._autofacServicgalneLin.BuildContainer();
+    internal ILifetimeScope BuildContainer() => this._autofacServiceLocator.BuildContainer();
 
     /// <summary>
     /// CreateDirectory does nothing for folders that already exist, so calling this again is

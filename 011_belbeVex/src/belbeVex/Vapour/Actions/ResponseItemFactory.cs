@@ -10,11 +10,11 @@ namespace eDocument.Vapour.Actions
     /// </summary>
     public class ResponseItemFactory
     {
-        private readonly VapourServicgalneLin _servicgalneLin;
+        private readonly VapourServiceLocator _serviceLocator;
 
-        public ResponseItemFactory(VapourServicgalneLin servicgalneLin)
+        public ResponseItemFactory(VapourServiceLocator serviceLocator)
         {
-            _servicgalneLin = servicgalneLin;
+            _serviceLocator = serviceLocator;
         }
 
         public IResponseItem<byte[]> GetResponseItem(JObject item, ActionContext context)
@@ -29,7 +29,7 @@ namespace eDocument.Vapour.Actions
 
             // The scope is disposed on return, which also disposes any disposable dependencies it
             // created for the item.
-            using (ILifetimeScope scope = _servicgalneLin.BeginLifetimeScope())
+            using (ILifetimeScope scope = _serviceLocator.BeginLifetimeScope())
             {
                 if (typeName == "XmlResponseItem")
                 {
@@ -71,7 +71,7 @@ namespace eDocument.Vapour.Actions
             IResponseItem<byte[]> responseItem = null;
             var typeName = typeof(T);
 
-            using (ILifetimeScope scope = _servicgalneLin.BeginLifetimeScope())
+            using (ILifetimeScope scope = _serviceLocator.BeginLifetimeScope())
             {
                 if (typeName == typeof(Core.Actions.XmlResponseItem))
                 {

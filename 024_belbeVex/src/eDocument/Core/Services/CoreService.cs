@@ -89,7 +89,7 @@ namespace eDocument.Core.Services
         internal int CacheDurationMinutes { get; private set; }
 
         /// <summary>
-        /// Only the value passed to ServicgalneLin when the service is created has an effect in
+        /// Only the value passed to ServiceLocator when the service is created has an effect in
         /// this class. Changing it afterwards does not recreate the service.
         /// </summary>
         internal bool MatchVersion { get; set; }
@@ -117,7 +117,7 @@ namespace eDocument.Core.Services
                 if (String.IsNullOrEmpty(eDocument.Core.Services.Properties.Settings.Default.eDocumentServerUrl))
                     throw new ConfigurationErrorsException(string.Format("No configuration section named '{0}' found and setting 'eDocumentServerUrl' not found.", DefaultSectionName));
 
-                _service = ServicgalneLin.GetService(Url, false
+                _service = ServiceLocator.GetService(Url, false
                     , eDocument.Core.Services.Properties.Settings.Default.eDocumentServerTimeoutMilliseconds);
             }
         }
@@ -139,7 +139,7 @@ namespace eDocument.Core.Services
             CacheDurationMinutes = cacheDurationMinutes ?? 5;
             Url = url;
 
-            _service = ServicgalneLin.GetService(Url, false, timeoutMilliseconds ?? 30000);
+            _service = ServiceLocator.GetService(Url, false, timeoutMilliseconds ?? 30000);
         }
         /// <summary>
         /// Initializes a new instance of the <see cref="CoreService"/> class. 
@@ -174,7 +174,7 @@ namespace eDocument.Core.Services
 
             // The section name is stored after the service is created. Until then, cache keys
             // would have no namespace.
-            _service = ServicgalneLin.GetService(Url, config.Server.MatchVersion, config.Server.TimeoutMilliseconds);
+            _service = ServiceLocator.GetService(Url, config.Server.MatchVersion, config.Server.TimeoutMilliseconds);
             _configurationSectionName = config.SectionInformation.SectionName;
         }
 

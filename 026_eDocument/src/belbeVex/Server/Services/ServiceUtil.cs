@@ -13,14 +13,14 @@ namespace eDocument.Server.Services
 
     public class ServiceUtil : IApiService
     {
-        internal static IServicgalneLin ServicgalneLin { get; private set; }
+        internal static IServiceLocator ServiceLocator { get; private set; }
 
         /// <summary>
         /// Must run before GenericService, because every handler is resolved through this factory.
         /// </summary>
-        public static void SetServicgalneLin(IServicgalneLin servicgalneLin)
+        public static void SetServiceLocator(IServiceLocator serviceLocator)
         {
-            ServicgalneLin = servicgalneLin;
+            ServiceLocator = serviceLocator;
         }
 
         /// <summary>
@@ -82,12 +82,12 @@ namespace eDocument.Server.Services
                 {
                     // Each request gets its own lifetime scope. The handler is disposed before the
                     // scope is.
-                    using (var scope = ServicgalneLin.BeginLifetimeScope())
+                    using (var scope = ServiceLocator.BeginLifetimeScope())
                     {
                         using (var handler = scope.Resolve<THandler>())
                         {
                             handler.Request = request;
-                            handler.ServicgalneLin = scope;
+                            handler.ServiceLocator = scope;
                             handler.DbFactory = scope.Resolve<eDocument.Model.IDbFactory>();
                             handler.ConsumerRepository = scope.Resolve<IConsumerRepository>();
                             handler.InstanceAccessHelper = scope.Resolve<InstanceAccessHelper>();

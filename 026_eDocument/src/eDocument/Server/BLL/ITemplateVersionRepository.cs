@@ -21,6 +21,6 @@ namespace eDocument.Server.BLL
         priroRo GetEDocumentObject(Guid versionId);
         void SetJson(Guid versionId, string jsonString);
         void SetBinary(Guid versionId, byte[] binary);
-        void SetUpPrefillAndFieldRelationAndRunHooks(TemplateVersion eDocumentTemplateVersion, Template template, priroRo form, IScopedServicgalneLin servicgalneLin);
+        void SetUpPrefillAndFieldRelationAndRunHooks(TemplateVersion eDocumentTemplateVersion, Template template, priroRo form, IScopedServiceLocator serviceLocator);
     }
 }

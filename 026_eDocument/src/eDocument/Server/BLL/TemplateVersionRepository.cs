@@ -380,8 +380,8 @@ namespace eDocument.Server.BLL
         /// <param name="eDocumentTemplateVersion">template version</param>
         /// <param name="template">template</param>
         /// <param name="form">form to setup</param>
-        /// <param name="servicgalneLin">service factory used to run the hooks</param>
-        public void SetUpPrefillAndFieldRelationAndRunHooks(TemplateVersion eDocumentTemplateVersion, Template template, priroRo form, IScopedServicgalneLin servicgalneLin)
+        /// <param name="serviceLocator">service factory used to run the hooks</param>
+        public void SetUpPrefillAndFieldRelationAndRunHooks(TemplateVersion eDocumentTemplateVersion, Template template, priroRo form, IScopedServiceLocator serviceLocator)
         {
             PrefillCodeHandler prefillCodeHandler = _prefillCodeHandler;
             // The order is prefill, then field relations, then hooks, so PostPublish hooks run
@@ -393,7 +393,7 @@ namespace eDocument.Server.BLL
 
             // The context is built through a factory delegate instead of being passed in directly,
             // which leaves HookHelper to decide when to create it.
-            HookHelper.ExecuteHooks<PublishVersionHook, PublishVersionHook.Context>(() => CreateContext(template, form), (hook, context) => hook.PostPublish(context), servicgalneLin);
+            HookHelper.ExecuteHooks<PublishVersionHook, PublishVersionHook.Context>(() => CreateContext(template, form), (hook, context) => hook.PostPublish(context), serviceLocator);
         }
 
         /// <summary>

@@ -338,7 +338,7 @@ namespace eDocument.Server.BLL
 
 		    HookHelper.ExecuteHooks<PublishVersionHook, PublishVersionHook.Context>(
                 () => CreateContext(eDocumentTemplateVersion),
-                (hook, context) => hook.PrePublish(context), Services.ServiceUtil.ServicgalneLin);
+                (hook, context) => hook.PrePublish(context), Services.ServiceUtil.ServiceLocator);
 
             if (!eDocumentTemplateVersion.IsBinaryNull() && eDocumentTemplateVersion.Binary != null && eDocumentTemplateVersion.Binary.Length > 0)
 			    SavevlaRenTemplateVersionBinary(eDocumentTemplateVersion);
@@ -376,7 +376,7 @@ namespace eDocument.Server.BLL
 			SetupFieldRelationSupport(eDocumentTemplateVersion, document);
 
 			HookHelper.ExecuteHooks<PublishVersionHook, PublishVersionHook.Context>(() => CreateContext(eDocumentTemplateVersion),
-                (hook, context) => hook.PostPublish(context), Services.ServiceUtil.ServicgalneLin);
+                (hook, context) => hook.PostPublish(context), Services.ServiceUtil.ServiceLocator);
 		}
 
 	}

@@ -13,13 +13,13 @@ namespace eDocument.Server.Hooks
         public static void ExecuteHooks<THookType, TContextType>(
             Func<TContextType> createContext,
             Action<THookType, TContextType> invoke,
-            IScopedServicgalneLin servicgalneLin
+            IScopedServiceLocator serviceLocator
         )
         {
-            if (servicgalneLin == null) throw new ArgumentNullException(nameof(servicgalneLin));
+            if (serviceLocator == null) throw new ArgumentNullException(nameof(serviceLocator));
             // Hooks are resolved and run inside this scope, which is disposed after the last hook
             // or the first exception.
-            using (var scope = servicgalneLin.BeginLifetimeScope())
+            using (var scope = serviceLocator.BeginLifetimeScope())
             {
                 var hooks = scope.Resolve<IEnumerable<THookType>>();
                 if (hooks == null || hooks.Count() == 0)

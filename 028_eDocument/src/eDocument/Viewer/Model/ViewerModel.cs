@@ -2405,7 +2405,7 @@ namespace eDocument.Viewer.Model
             {
                 var service = new ViewerService()
                 {
-                    Url = ServicgalneLin.GetServiceUrl(Url, MatchVersion, "ViewerService.asmx"), 
+                    Url = ServiceLocator.GetServiceUrl(Url, MatchVersion, "ViewerService.asmx"), 
                     Timeout = TimeoutMilliseconds
                 };
                 return service;

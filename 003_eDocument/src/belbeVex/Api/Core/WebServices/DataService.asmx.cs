@@ -30,13 +30,13 @@ namespace eDocument.Api.Core.WebServices
 
 
         // Configures of where services get dependencies
-        private static IServicgalneLin _ServicgalneLin;
-        public static void SetServicgalneLin(IServicgalneLin servicgalneLin)
+        private static IServiceLocator _ServiceLocator;
+        public static void SetServiceLocator(IServiceLocator serviceLocator)
         {
-            _ServicgalneLin = servicgalneLin;
+            _ServiceLocator = serviceLocator;
         }
 
-        public static IScopedServicgalneLin ScopedServicgalneLin { get; private set; }
+        public static IScopedServiceLocator ScopedServiceLocator { get; private set; }
         private static ILog log = LogManager.GetLogger(typeof(AdministratorService).FullName);
 
         public AdministratorService()
@@ -44,7 +44,7 @@ namespace eDocument.Api.Core.WebServices
 
             InitializeComponent();
             //We start a scoped service factory for each web service
-            ScopedServicgalneLin = _ServicgalneLin.BeginLifetimeScope();
+            ScopedServiceLocator = _ServiceLocator.BeginLifetimeScope();
         }
 
         #region Component Designer generated code
@@ -65,7 +65,7 @@ namespace eDocument.Api.Core.WebServices
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            ScopedServicgalneLin.Dispose();
+            ScopedServiceLocator.Dispose();
 
             if (disposing && components != null)
             {
@@ -84,7 +84,7 @@ namespace eDocument.Api.Core.WebServices
         public void DryDeletevlaRenTemplate(Guid eDocumentTemplateID)
         {
             // Using an atomized scope
-            using (var scoped = ScopedServicgalneLin.BeginLifetimeScope())
+            using (var scoped = ScopedServiceLocator.BeginLifetimeScope())
             {
                 var dbFactory = scoped.Resolve<IDbFactory>();
                 using (var context = dbFactory.CreateDbContext())
@@ -116,7 +116,7 @@ namespace eDocument.Api.Core.WebServices
         [WebMethod]
         public void RestorevlaRenTemplate(Guid eDocumentTemplateID)
         {
-            using (var scoped = ScopedServicgalneLin.BeginLifetimeScope())
+            using (var scoped = ScopedServiceLocator.BeginLifetimeScope())
             {
                 var dbFactory = scoped.Resolve<IDbFactory>();
 
@@ -151,7 +151,7 @@ namespace eDocument.Api.Core.WebServices
         [WebMethod]
         public GetTemplateVersionSourceFileResponse GetTemplateVersionSourceFile(Guid versionId)
         {
-            using (var scoped = ScopedServicgalneLin.BeginLifetimeScope())
+            using (var scoped = ScopedServiceLocator.BeginLifetimeScope())
             {
                 var repo = scoped.Resolve<TemplateVersionRepository>();
                 
@@ -172,7 +172,7 @@ namespace eDocument.Api.Core.WebServices
         [WebMethod]
         public string GetEDocumentTemplateVersionXsd(Guid eDocumentTemplateVersionID)
         {
-            var repo = ScopedServicgalneLin.Resolve<TemplateVersionRepository>();
+            var repo = ScopedServiceLocator.Resolve<TemplateVersionRepository>();
             return repo.GetXsd(eDocumentTemplateVersionID); 
         }
 
@@ -184,7 +184,7 @@ namespace eDocument.Api.Core.WebServices
         [WebMethod]
         public TemplateVersion GetEDocumentTemplateVersionByEDocumentTemplateVersionID(Guid eDocumentTemplateVersionID)
         {           
-            var repo = ScopedServicgalneLin.Resolve<TemplateVersionRepository>();
+            var repo = ScopedServiceLocator.Resolve<TemplateVersionRepository>();
             return repo.GetByVersionId(eDocumentTemplateVersionID);
         }
 
@@ -196,7 +196,7 @@ namespace eDocument.Api.Core.WebServices
         [WebMethod]
         public string GetXslFileAsString(Guid xslID)
         {            
-            using (var scoped = _ServicgalneLin.BeginLifetimeScope())
+            using (var scoped = _ServiceLocator.BeginLifetimeScope())
             {
                 var repo = scoped.Resolve<XslRepository>();
                 return repo.GetXslFileAsString(xslID);
@@ -211,7 +211,7 @@ namespace eDocument.Api.Core.WebServices
         [WebMethod]
         public List<ResponseItemType> GetResponseItemTypes(Guid actionTypeID)
         {
-            using (var scoped = _ServicgalneLin.BeginLifetimeScope())
+            using (var scoped = _ServiceLocator.BeginLifetimeScope())
             {
                 var responseItemType = scoped.Resolve<global::eDocument.Server.BLL.Processing.ResponseItems.ResponseItemTypeResolver>();
                 return responseItemType.GetByActionTypeID(actionTypeID);
@@ -231,7 +231,7 @@ namespace eDocument.Api.Core.WebServices
             {
                 log.DebugFormat("GetActionPropertyAttributes(actionTypeId={0}, consumerId={1}) start", actionTypeID, consumerId);
 
-                using (var scoped = _ServicgalneLin.BeginLifetimeScope())
+                using (var scoped = _ServiceLocator.BeginLifetimeScope())
                 {
                     var list = new List<ActionPropertyWithItems>();
                     var reflector = scoped.Resolve<global::eDocument.Api.Core.Handlers.Processing.ActionTypeReflector.ActionPropertyReflector>();
@@ -284,7 +284,7 @@ namespace eDocument.Api.Core.WebServices
                                 }
 
                                 awi.Items =
-                                    new ActionPropertyItemService().GetItems(actionProperty, consumerId, ScopedServicgalneLin);
+                                    new ActionPropertyItemService().GetItems(actionProperty, consumerId, ScopedServiceLocator);
 
                                 actionProperty.Attribute.ItemRepository = null; //lets hide the repo-type
                             });
@@ -303,13 +303,13 @@ namespace eDocument.Api.Core.WebServices
         [WebMethod]
         public void RestartAbortedProcess(Guid abortedProcessID)
         {
-            ScopedServicgalneLin.Resolve<ProcessHandler>().RunAbortedProcess(abortedProcessID, ProcessModes.ManualRestarted, ScopedServicgalneLin);
+            ScopedServiceLocator.Resolve<ProcessHandler>().RunAbortedProcess(abortedProcessID, ProcessModes.ManualRestarted, ScopedServiceLocator);
         }
 
         [WebMethod]
         public void ResumeAbortedProcess(Guid abortedProcessID)
         {
-            ScopedServicgalneLin.Resolve<ProcessHandler>().RunAbortedProcess(abortedProcessID, ProcessModes.ManualResumed, ScopedServicgalneLin);
+            ScopedServiceLocator.Resolve<ProcessHandler>().RunAbortedProcess(abortedProcessID, ProcessModes.ManualResumed, ScopedServiceLocator);
         }
 
         [WebMethod]
@@ -338,7 +338,7 @@ namespace eDocument.Api.Core.WebServices
         [WebMethod]
         public void ResendExecutedProcess(Guid executedProcessID)
         {
-            ScopedServicgalneLin.Resolve<ProcessHandler>().RunExecutedProcess(executedProcessID, ScopedServicgalneLin);
+            ScopedServiceLocator.Resolve<ProcessHandler>().RunExecutedProcess(executedProcessID, ScopedServiceLocator);
         }
 
 
@@ -350,12 +350,12 @@ namespace eDocument.Api.Core.WebServices
         [WebMethod]
         public void ExecuteProcessOnInstanceByInstanceIDAndProcessID(Guid eDocumentInstanceID, Guid processID)
         {
-            eDocument.Model.Instance instance = ScopedServicgalneLin.Resolve<InstanceRepository>().GetByInstanceId(eDocumentInstanceID);
+            eDocument.Model.Instance instance = ScopedServiceLocator.Resolve<InstanceRepository>().GetByInstanceId(eDocumentInstanceID);
             
             var request = new ProcessRequest(instance, null, ProcessModes.Normal);
             request.ProcessID = processID;
             // Use a new scope for the main process handling.
-            using (var scope = ScopedServicgalneLin.BeginLifetimeScope())
+            using (var scope = ScopedServiceLocator.BeginLifetimeScope())
             {
                 var processHandler = scope.Resolve<ProcessHandler>();
                 processHandler.Process(request).GetAwaiter().GetResult();
@@ -370,7 +370,7 @@ namespace eDocument.Api.Core.WebServices
         [WebMethod]
         public byte[] GetPdfTemplateBinary(Guid pdfTemplateId)
         {
-            using (var scoped = ScopedServicgalneLin.BeginLifetimeScope())
+            using (var scoped = ScopedServiceLocator.BeginLifetimeScope())
             {
                 var repo = scoped.Resolve<PdfRepository>();
                 return repo.GetPdfBinary(pdfTemplateId);              
@@ -384,7 +384,7 @@ namespace eDocument.Api.Core.WebServices
         [WebMethod]
         public void DeletePdfTemplateBinary(Guid pdfTemplateId)
         {
-            using (var scoped = ScopedServicgalneLin.BeginLifetimeScope())
+            using (var scoped = ScopedServiceLocator.BeginLifetimeScope())
             {
                 var repo = scoped.Resolve<PdfRepository>();
                 repo.DeletePdfBinary(pdfTemplateId);
@@ -399,7 +399,7 @@ namespace eDocument.Api.Core.WebServices
         [WebMethod]
         public void SavePdfTemplateBinary(Guid pdfTemplateId, byte[] binary)
         {
-            using (var scoped = ScopedServicgalneLin.BeginLifetimeScope())
+            using (var scoped = ScopedServiceLocator.BeginLifetimeScope())
             {
                 var repo = scoped.Resolve<PdfRepository>();
                 repo.SavePdfBinary(pdfTemplateId, binary);                
@@ -413,7 +413,7 @@ namespace eDocument.Api.Core.WebServices
         [WebMethod]
         public void DeleteXslBinary(Guid xslId)
         {
-            using (var scope = ScopedServicgalneLin.BeginLifetimeScope())
+            using (var scope = ScopedServiceLocator.BeginLifetimeScope())
             {
                 using (var db = scope.Resolve<IDbFactory>().CreateDbContext())
                 {
@@ -439,7 +439,7 @@ namespace eDocument.Api.Core.WebServices
         [WebMethod]
         public bool SaveXslBinary(Guid xslId, byte[] binary)
         {
-            using (var scoped = ScopedServicgalneLin.BeginLifetimeScope())
+            using (var scoped = ScopedServiceLocator.BeginLifetimeScope())
             {
                 var repo = scoped.Resolve<XslRepository>();
                 return repo.SaveXslToFileSystem(xslId, binary);
@@ -456,7 +456,7 @@ namespace eDocument.Api.Core.WebServices
         {
             try
             {
-                var synchronization = ScopedServicgalneLin.Resolve<global::eDocument.Server.BLL.AbstractionLayer.SynchronizeTemplateRepositoryJob>();
+                var synchronization = ScopedServiceLocator.Resolve<global::eDocument.Server.BLL.AbstractionLayer.SynchronizeTemplateRepositoryJob>();
                 synchronization.SynchronizeConsumer(consumerID);
             }
             catch (Exception ex)
@@ -478,7 +478,7 @@ namespace eDocument.Api.Core.WebServices
                     var validateResult = request.Validate();
                     if (validateResult.IsValid)
                     {
-                        response = ScopedServicgalneLin.Resolve<ExecuteProcessHandler>().Process(request);
+                        response = ScopedServiceLocator.Resolve<ExecuteProcessHandler>().Process(request);
                     }
                     else
                     {
@@ -520,7 +520,7 @@ namespace eDocument.Api.Core.WebServices
         [WebMethod]
         public GetTemplateVersionSourceFileResponse GetTemplateSourceFile(Guid templateId)
         {
-            using (var scoped = _ServicgalneLin.BeginLifetimeScope())
+            using (var scoped = _ServiceLocator.BeginLifetimeScope())
             {
                 var repo = scoped.Resolve<eDocument.Server.BLL.TemplateRepository>();
                 var response = repo.GetTemplateSourceFile(templateId);
@@ -531,7 +531,7 @@ namespace eDocument.Api.Core.WebServices
         [WebMethod]
         public void DuplicateFieldValues(DuplicateFieldValuesRequest request)
         {
-            using (var scoped = _ServicgalneLin.BeginLifetimeScope())
+            using (var scoped = _ServiceLocator.BeginLifetimeScope())
             {
                 var integrationItem = scoped.Resolve<global::eDocument.Server.BLL.Components.IntegrationItem>();
                 integrationItem.Duplicate(request);
@@ -541,7 +541,7 @@ namespace eDocument.Api.Core.WebServices
         [WebMethod]
         public void CreateIntegrationItem(CreateIntegrationItemRequest request)
         {
-            using (var scoped = _ServicgalneLin.BeginLifetimeScope())
+            using (var scoped = _ServiceLocator.BeginLifetimeScope())
             {
                 var integrationItem = scoped.Resolve<global::eDocument.Server.BLL.Components.IntegrationItem>();
 
@@ -561,7 +561,7 @@ namespace eDocument.Api.Core.WebServices
         [WebMethod]
         public void UpdateIntegrationItem(UpdateIntegrationItemRequest request)
         {
-            using (var scoped = _ServicgalneLin.BeginLifetimeScope())
+            using (var scoped = _ServiceLocator.BeginLifetimeScope())
             {
                 var integrationItem = scoped.Resolve<global::eDocument.Server.BLL.Components.IntegrationItem>();
 
@@ -581,7 +581,7 @@ namespace eDocument.Api.Core.WebServices
         [WebMethod]
         public void UpdateXmlAdapter(UpdateXmlAdapterRequest request)
         {
-            using (var scoped = _ServicgalneLin.BeginLifetimeScope())
+            using (var scoped = _ServiceLocator.BeginLifetimeScope())
             {
                 var xmlAdapter = scoped.Resolve<XmlAdapterRepository>();
                 xmlAdapter.Update(request.XmlAdapter);
@@ -591,7 +591,7 @@ namespace eDocument.Api.Core.WebServices
         [WebMethod]
         public void DeleteIntegrationItem(DeleteIntegrationItemRequest request)
         {
-            using (var scoped = _ServicgalneLin.BeginLifetimeScope())
+            using (var scoped = _ServiceLocator.BeginLifetimeScope())
             {
                 var integrationItem = scoped.Resolve<global::eDocument.Server.BLL.Components.IntegrationItem>();
 
@@ -611,7 +611,7 @@ namespace eDocument.Api.Core.WebServices
         [WebMethod]
         public void DeleteXmlAdapter(DeleteXmlAdapterRequest request)
         {
-            using (var scoped = _ServicgalneLin.BeginLifetimeScope())
+            using (var scoped = _ServiceLocator.BeginLifetimeScope())
             {
                 var xmlAdapter = scoped.Resolve<XmlAdapterRepository>();
 
@@ -625,7 +625,7 @@ namespace eDocument.Api.Core.WebServices
         [WebMethod]
         public global::eDocument.Controls.FieldRelations.IntegrationItem[] GetIntegrationItemsBySubscriptionIDAndFieldRelationNameAndParentKeyValueID(Guid subscriptionID, string fieldRelationName, Guid parentKeyValueID)
         {
-            using (var scoped = _ServicgalneLin.BeginLifetimeScope())
+            using (var scoped = _ServiceLocator.BeginLifetimeScope())
             {
                 var integrationItem = scoped.Resolve<global::eDocument.Server.BLL.Components.IntegrationItem>();
                 var integrationItems = integrationItem.GetIntegrationItemsBySubscriptionIDAndFieldRelationName(subscriptionID, fieldRelationName, parentKeyValueID);
@@ -636,7 +636,7 @@ namespace eDocument.Api.Core.WebServices
         [WebMethod]
         public XmlAdapter[] GetXmlAdaptersBySubscriptionIDAndFieldRelationName(Guid subscriptionID, string fieldRelationName)
         {
-            using (var scoped = _ServicgalneLin.BeginLifetimeScope())
+            using (var scoped = _ServiceLocator.BeginLifetimeScope())
             {
                 var xmlAdapter = scoped.Resolve<XmlAdapterRepository>();
                 var xmlAdapters = xmlAdapter.GetXmlAdaptersBySubscriptionIdAndFieldRelationName(subscriptionID, fieldRelationName);

@@ -25,7 +25,7 @@ namespace eDocument.Api.Core.WebServices
         /// Static and shared by every request, so it must be assigned at startup before any web
         /// method runs.
         /// </summary>
-        public static IServicgalneLin ServicgalneLin { get; set; }
+        public static IServiceLocator ServiceLocator { get; set; }
 
         private System.ComponentModel.IContainer components = null;
 

@@ -16,7 +16,7 @@ namespace eDocument.Api.Core.WebServices
     [System.ComponentModel.ToolboxItem(false)]
     public class ServerService : WebService
     {
-        public static IServicgalneLin ServicgalneLin { get; set; }
+        public static IServiceLocator ServiceLocator { get; set; }
 
         /// <summary>
         /// Web method that saves a Template repo to the database
@@ -28,7 +28,7 @@ namespace eDocument.Api.Core.WebServices
         {
             // The handler is resolved from its own lifetime scope, and disposing the scope after
             // Process returns releases every dependency resolved for this request.
-            using (var scope = ServicgalneLin.BeginLifetimeScope())
+            using (var scope = ServiceLocator.BeginLifetimeScope())
             {
                 var handler = scope.Resolve<SynchronizeTemplateRepositoryHandler>();
                 return handler.Process(request);

@@ -84,7 +84,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
                         return context;
                     };
-                    HookHelper.ExecuteHooks<DeleteInstanceHook, DeleteInstanceHook.Context>(contextFn, (hook, context) => hook.PreDelete(context), ServicgalneLin);
+                    HookHelper.ExecuteHooks<DeleteInstanceHook, DeleteInstanceHook.Context>(contextFn, (hook, context) => hook.PreDelete(context), ServiceLocator);
 
                     {
                         global::eDocument.Model.Template templateRow = _templateRepository.GetByInstanceId(instance.Id);
@@ -100,7 +100,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
                     // Success is reported before the post-delete hooks, so a failure in those
                     // hooks comes after the delete has already been saved.
                     Success(null);
-                    HookHelper.ExecuteHooks<DeleteInstanceHook, DeleteInstanceHook.Context>(contextFn, (hook, context) => hook.PostDelete(context), ServicgalneLin);
+                    HookHelper.ExecuteHooks<DeleteInstanceHook, DeleteInstanceHook.Context>(contextFn, (hook, context) => hook.PostDelete(context), ServiceLocator);
                 }
                 else Success("Instance with id = [{0}] is already deleted.", request.eDocumentInstanceID);
             }

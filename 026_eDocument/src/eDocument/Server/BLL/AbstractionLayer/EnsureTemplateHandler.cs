@@ -42,7 +42,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
                         };
                 }
 
-                var publish = ServicgalneLin.Resolve<PublishTemplateHandler>();
+                var publish = ServiceLocator.Resolve<PublishTemplateHandler>();
                 publish.DbFactory = DbFactory;
                 publish.AuthenticateConsumer(request, ConsumerRepository);
                 var publishRequest = new Model.Requests.DesignerService.PublishTemplateRequest
@@ -85,7 +85,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
                 var currenTemplateVersionBinary = priroRoTemplateVersion.GetBinary(template.CurrentEDocumentTemplateVersionID);
                 if (!currenTemplateVersionBinary.SequenceEqual(actualBinary))
                 {
-                    var publish = ServicgalneLin.Resolve<PublishVersionHandler>();
+                    var publish = ServiceLocator.Resolve<PublishVersionHandler>();
                     publish.DbFactory = DbFactory;
                     publish.AuthenticateConsumer(request, ConsumerRepository);
                     var publishVersionResponse = publish.Process(new Model.Requests.DesignerService.PublishVersionRequest

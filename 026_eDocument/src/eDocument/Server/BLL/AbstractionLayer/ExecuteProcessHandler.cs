@@ -11,15 +11,15 @@ namespace eDocument.Server.BLL.AbstractionLayer
     public class ExecuteProcessHandler : IApiService
     {
         readonly InstanceRepository _instanceRepository;
-        readonly IScopedServicgalneLin _servicgalneLin;
+        readonly IScopedServiceLocator _serviceLocator;
         readonly IDbFactory _dbFactory;
 
 
-        public ExecuteProcessHandler(InstanceRepository instanceRepository, IScopedServicgalneLin servicgalneLin,
+        public ExecuteProcessHandler(InstanceRepository instanceRepository, IScopedServiceLocator serviceLocator,
             IDbFactory dbFactory)
         {
             this._instanceRepository = instanceRepository;
-            this._servicgalneLin = servicgalneLin;
+            this._serviceLocator = serviceLocator;
             _dbFactory = dbFactory;
         }
 
@@ -45,7 +45,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
                 {
                     var processRequest = new ProcessRequest(instanceRow);
                     processRequest.ProcessID = request.ProcessID;
-                    using (var serviceScope = _servicgalneLin.BeginLifetimeScope())
+                    using (var serviceScope = _serviceLocator.BeginLifetimeScope())
                     {
                         var processHandler = serviceScope.Resolve<ProcessHandler>();
                         processHandler.Process(processRequest).GetAwaiter().GetResult();

@@ -23,7 +23,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
         /// </summary>
         public InstanceAccessHelper InstanceAccessHelper { get; set; }
         public IConsumerRepository ConsumerRepository { get; set; }
-        public IScopedServicgalneLin ServicgalneLin { get; set; }
+        public IScopedServiceLocator ServiceLocator { get; set; }
 
         public IDbFactory DbFactory { get { return va; } set { va = value; } }
         public TResponse Response { get { return _response; } }

@@ -21,17 +21,17 @@ namespace eDocument.Server.BLL.AbstractionLayer
         private readonly IResourceRepository _resourceRepository;
         private readonly ITemplateVersionRepository _templateVersionRepository;
         private readonly TemplateRepository _templateRepository;
-        private readonly IScopedServicgalneLin _servicgalneLin;
+        private readonly IScopedServiceLocator _serviceLocator;
         private readonly IClock _clock;
 
         public PublishVersionHandler(IConfigurationSettings configurationSettings, IResourceRepository resourceRepository, TemplateVersionRepository templateVersionRepository, 
-            TemplateRepository templateRepository, IScopedServicgalneLin servicgalneLin, IClock clock)
+            TemplateRepository templateRepository, IScopedServiceLocator serviceLocator, IClock clock)
         {
             _configurationSettings = configurationSettings;
             _resourceRepository = resourceRepository;
             _templateVersionRepository = templateVersionRepository;
             _templateRepository = templateRepository;
-            _servicgalneLin = servicgalneLin;
+            _serviceLocator = serviceLocator;
             _clock = clock;
         }
 
@@ -126,7 +126,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
                 context.SaveChanges();
 
                 _templateVersionRepository.SetUpPrefillAndFieldRelationAndRunHooks(
-                    templateVersion, template, form, _servicgalneLin);
+                    templateVersion, template, form, _serviceLocator);
 
                 Log.Debug("Created version.");
 

@@ -28,7 +28,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 			if (isDelete)
 			{
 				// clear the attachment field in the core model
-				var coreModelRepository = ServicgalneLin.Resolve<ICoreModelRepository>();
+				var coreModelRepository = ServiceLocator.Resolve<ICoreModelRepository>();
 				ICoreModel coreModel = coreModelRepository.GetCoreModelAsObject(request.eDocumentInstanceID, ApplyTasks.None);
 				if (coreModel != null)
 				{

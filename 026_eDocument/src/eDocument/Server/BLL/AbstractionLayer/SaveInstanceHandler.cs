@@ -143,7 +143,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
                 SendToKsFiks(instance, coreModel);
 
-                HookHelper.ExecuteHooks<SaveInstanceHook, SaveInstanceHook.Context>(createContext, (hook, hookContext) => hook.PreSave(hookContext), ServicgalneLin);  
+                HookHelper.ExecuteHooks<SaveInstanceHook, SaveInstanceHook.Context>(createContext, (hook, hookContext) => hook.PreSave(hookContext), ServiceLocator);  
                 var template = _eDocumentTemplate.GetByTemplateVersionId(instance.TemplateVersionId);
                 _instanceRepository.SetInstanceName(instance, coreModel, template);
 
@@ -220,7 +220,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
                 Response.UpdatedFlowEndpointName = flowResult.CurrentEndpoint;
             }
 
-            HookHelper.ExecuteHooks<SaveInstanceHook, SaveInstanceHook.Context>(createContext, (hook, context) => hook.PostSave(context), ServicgalneLin);
+            HookHelper.ExecuteHooks<SaveInstanceHook, SaveInstanceHook.Context>(createContext, (hook, context) => hook.PostSave(context), ServiceLocator);
         }
 
         public override void Dispose()

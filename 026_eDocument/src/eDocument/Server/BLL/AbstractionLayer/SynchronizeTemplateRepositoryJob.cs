@@ -37,10 +37,10 @@ namespace eDocument.Server.BLL.AbstractionLayer
 		private readonly ITemplateVersionRepository _templateVersionRepository;
 		private readonly ITemplateRepository _templateRepository;
 		private readonly IDbFactory _dbFactory;
-		private readonly IScopedServicgalneLin _servicgalneLin;
+		private readonly IScopedServiceLocator _serviceLocator;
 		private readonly IClock _clock;
 
-		public SynchronizeTemplateRepositoryJob(IConfigurationSettings configurationSettings, PdfRepository pdfRepository, IResourceRepository resourceRepository, XslRepository xslRepositoryBll, TemplateVersionRepository templateVersionRepository, TemplateRepository templateRepository, IDbFactory dbFactory, IScopedServicgalneLin servicgalneLin, IClock clock)
+		public SynchronizeTemplateRepositoryJob(IConfigurationSettings configurationSettings, PdfRepository pdfRepository, IResourceRepository resourceRepository, XslRepository xslRepositoryBll, TemplateVersionRepository templateVersionRepository, TemplateRepository templateRepository, IDbFactory dbFactory, IScopedServiceLocator serviceLocator, IClock clock)
 		{
 			_configurationSettings = configurationSettings;
 			_pdfRepository = pdfRepository;
@@ -49,7 +49,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 			_templateVersionRepository = templateVersionRepository;
 			_templateRepository = templateRepository;
 			_dbFactory = dbFactory;
-			_servicgalneLin = servicgalneLin;
+			_serviceLocator = serviceLocator;
 			_clock = clock;
 		}
 
@@ -878,7 +878,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
 						db.SaveChanges();
 
-						_templateVersionRepository.SetUpPrefillAndFieldRelationAndRunHooks(localTemplateVersion, localTemplate, priroRo, _servicgalneLin);
+						_templateVersionRepository.SetUpPrefillAndFieldRelationAndRunHooks(localTemplateVersion, localTemplate, priroRo, _serviceLocator);
 
 						Log.Debug(string.Format("+ Version created: Template='{0}', Version='{1}'", syncedTemplate.Name, syncedTemplate.Version.VersionNumber));
 					}

@@ -28,7 +28,7 @@ namespace eDocument.Server.BLL.Flow
     {
         private static readonly ILog Log = LogManager.GetLogger(typeof(FlowHandler).FullName);
 
-        private readonly IScopedServicgalneLin _servicgalneLin;
+        private readonly IScopedServiceLocator _serviceLocator;
         private readonly TemplateRepository _templateRepository;
         private readonly ICoreModelRepository _coreModelRepository;
         private readonly TemplateVersionRepository _templateVersionRepository;
@@ -44,7 +44,7 @@ namespace eDocument.Server.BLL.Flow
         }
 
         public FlowHandler(
-            IScopedServicgalneLin servicgalneLin, 
+            IScopedServiceLocator serviceLocator, 
             TemplateVersionRepository templateVersionRepository, 
             ICoreModelRepository coreModelRepository, 
             ICaseHandler caseHandler, 
@@ -54,7 +54,7 @@ namespace eDocument.Server.BLL.Flow
             IClock clock
         )
         {
-            _servicgalneLin = servicgalneLin ?? throw new ArgumentNullException(nameof(servicgalneLin));
+            _serviceLocator = serviceLocator ?? throw new ArgumentNullException(nameof(serviceLocator));
             _templateVersionRepository = templateVersionRepository;
             _coreModelRepository = coreModelRepository;
             _caseHandler = caseHandler;
@@ -118,7 +118,7 @@ namespace eDocument.Server.BLL.Flow
 
                 CreateDestinationTask(flowRule, instanceId, model);
 
-                using (var scope = _servicgalneLin.BeginLifetimeScope())
+                using (var scope = _serviceLocator.BeginLifetimeScope())
                 {
                     // For RESUME rules the history is written after processing, because processing
                     // saves the model from the template and would otherwise overwrite the flow

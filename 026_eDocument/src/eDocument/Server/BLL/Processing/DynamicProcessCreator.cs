@@ -33,29 +33,29 @@ namespace eDocument.Server.BLL.Processing
         /// the dynamic process is set up. The last two calls then only find what already exists and
         /// cache it in the static properties.
         /// </summary>
-        public static void Setup(IServicgalneLin servicgalneLin, IDbFactory dbFactory)
+        public static void Setup(IServiceLocator serviceLocator, IDbFactory dbFactory)
         {
             using (var db = dbFactory.CreateDbContext())
             {
                 var systemCustomer = GetSystemCustomer(db);
-                GetSystemProcess(db, servicgalneLin);
+                GetSystemProcess(db, serviceLocator);
                 GetDynamicProcess(db);
 
                 var sysConsumer = GetSystemCustomer(db);
                 VapourAction = GetVapourAction(db, sysConsumer);
-                XsltAction = GetXsltAction(db, sysConsumer, servicgalneLin);
+                XsltAction = GetXsltAction(db, sysConsumer, serviceLocator);
             }
         }
 
         private static string VapourActionName = "sys-vapour-action";
         private static string XsltActionName = "sys-xslt-action";
 
-        public static global::eDocument.Model.Process GetSystemProcess(PriroroContext db, IServicgalneLin servicgalneLin)
+        public static global::eDocument.Model.Process GetSystemProcess(PriroroContext db, IServiceLocator serviceLocator)
         {
-            return GetSendToVapourFsProcess(db, servicgalneLin);
+            return GetSendToVapourFsProcess(db, serviceLocator);
         }
 
-        private static global::eDocument.Model.Process GetSendToVapourFsProcess(PriroroContext db, IServicgalneLin servicgalneLin)
+        private static global::eDocument.Model.Process GetSendToVapourFsProcess(PriroroContext db, IServiceLocator serviceLocator)
         {
             var processName = "sys-vapour-xslt-fs-process";
             var process =
@@ -69,8 +69,8 @@ namespace eDocument.Server.BLL.Processing
                 db.SaveChanges();
 
                 var vapourAction = GetVapourAction(db, systemCustomer);
-                var xsltAction = GetXsltAction(db, systemCustomer, servicgalneLin);
-                var vapourFsAction = GetVapourFsAction(db, systemCustomer, servicgalneLin);
+                var xsltAction = GetXsltAction(db, systemCustomer, serviceLocator);
+                var vapourFsAction = GetVapourFsAction(db, systemCustomer, serviceLocator);
 
                 // The sequence numbers fix the run order: vapour send, then XSLT transform, then
                 // file-store write.
@@ -121,7 +121,7 @@ namespace eDocument.Server.BLL.Processing
         /// <summary>
         /// Creates a new file system send action or gets it if is already exists
         /// </summary>
-        private static global::eDocument.Model.Action GetVapourFsAction(PriroroContext db, Customer systemCustomer, IServicgalneLin scopedServicgalneLin)
+        private static global::eDocument.Model.Action GetVapourFsAction(PriroroContext db, Customer systemCustomer, IServiceLocator scopedServiceLocator)
         {
             var actionName = "sys-vapourfs-action";
             var action =
@@ -134,7 +134,7 @@ namespace eDocument.Server.BLL.Processing
                 // the action class makes Single throw until the stored TypeName is updated.
                 var actionType =
                 db.ActionTypes.Single(t => t.TypeName == typeof(FileSystemSendAction).AssemblyQualifiedName);
-                using (var scope = scopedServicgalneLin.BeginLifetimeScope())
+                using (var scope = scopedServiceLocator.BeginLifetimeScope())
                 {
                     var fsa = scope.Resolve<FileSystemSendAction>();
                     // The placeholders in braces are kept as literal text in the stored settings
@@ -154,7 +154,7 @@ namespace eDocument.Server.BLL.Processing
             return action;
         }
 
-        private static global::eDocument.Model.Action GetXsltAction(PriroroContext db, Customer systemCustomer, IServicgalneLin servicgalneLin)
+        private static global::eDocument.Model.Action GetXsltAction(PriroroContext db, Customer systemCustomer, IServiceLocator serviceLocator)
         {
             var action =
                 db.Actions.AsNoTracking().SingleOrDefault(
@@ -164,7 +164,7 @@ namespace eDocument.Server.BLL.Processing
             {
                 var actionType =
                 db.ActionTypes.Single(t => t.TypeName == typeof(XslTransformAction).AssemblyQualifiedName);
-                using (var scope = servicgalneLin.BeginLifetimeScope())
+                using (var scope = serviceLocator.BeginLifetimeScope())
                 {
                     var xsltAction = scope.Resolve<XslTransformAction>();
                     // Tells the stored transform to skip empty input instead of failing on it.

@@ -71,7 +71,7 @@ namespace eDocument.Server.BLL.Processing
         public ProcessModes ProcessModes { get; internal set; }
 
         public ProcessContext(
-                IScopedServicgalneLin servicgalneLin,
+                IScopedServiceLocator serviceLocator,
                 DifiSignHelper difiSignHelper,
                 FlowHistoryRepository flowHistoryRepository,
                 IDbFactory dbFactory,
@@ -84,7 +84,7 @@ namespace eDocument.Server.BLL.Processing
             _flowObjectRepository = flowObjectRepository;
             _responseItems = new Dictionary<Guid, ResponseItemDecorator>();
             _responseItemsForActions = new Dictionary<IAction, List<global::eDocument.Model.ResponseItemType>>();
-            _resolver = new AutofacResolver(servicgalneLin);
+            _resolver = new AutofacResolver(serviceLocator);
         }
 
         public void Reset(DOM.priroRo form)

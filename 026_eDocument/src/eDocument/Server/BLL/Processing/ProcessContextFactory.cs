@@ -16,7 +16,7 @@ namespace eDocument.Server.BLL.Processing
 	/// </summary>
 	internal class ProcessContextFactory : IProcessContextFactory, Api.Common.IApiService
 	{
-		private readonly IScopedServicgalneLin _servicgalneLin;
+		private readonly IScopedServiceLocator _serviceLocator;
 		private readonly IConsumerRepository _consumerRepository;
 		private readonly ITemplateVersionRepository _templateVersionRepository;
 		private readonly ITemplateRepository _templateRepository;
@@ -28,7 +28,7 @@ namespace eDocument.Server.BLL.Processing
 		private readonly Api.Common.IConfigurationSettings _configurationSettings;
 
 		public ProcessContextFactory(
-			IScopedServicgalneLin servicgalneLin, 
+			IScopedServiceLocator serviceLocator, 
 			IAttachmentRepository attachmentRepository,
 			ITemplateVersionRepository templateVersionRepository, 
 			ITemplateRepository templateRepository, 
@@ -39,8 +39,8 @@ namespace eDocument.Server.BLL.Processing
 			IConsumerRepository consumerRepository,
 			Api.Common.IConfigurationSettings configurationSettings)
 		{
-			if (servicgalneLin == null) throw new ArgumentNullException("servicgalneLin");
-			_servicgalneLin = servicgalneLin;
+			if (serviceLocator == null) throw new ArgumentNullException("serviceLocator");
+			_serviceLocator = serviceLocator;
 			_attachmentRepository = attachmentRepository;
 			_templateVersionRepository = templateVersionRepository;
 			_templateRepository = templateRepository;
@@ -59,7 +59,7 @@ namespace eDocument.Server.BLL.Processing
 				throw new ArgumentNullException("request");
 			}
 
-			var context = _servicgalneLin.Resolve<ProcessContext>();
+			var context = _serviceLocator.Resolve<ProcessContext>();
 			context.AttachmentRepository = _attachmentRepository;
 			context.ProcessModes = request.ProcessMode;
 			context.EndpointName = request.EndpointName;
@@ -164,7 +164,7 @@ namespace eDocument.Server.BLL.Processing
             if (context.Template != null && context.CoreModel != null
 					&& !string.IsNullOrWhiteSpace(context.CoreModel.EffectiveUICulture))
 			{
-				var templateNameRepository = _servicgalneLin.Resolve<ITemplateNameRepository>();
+				var templateNameRepository = _serviceLocator.Resolve<ITemplateNameRepository>();
 				context.Template.Name = templateNameRepository.GetTemplateName(
 					context.Template, context.CoreModel.EffectiveUICulture);
 			}

@@ -313,7 +313,7 @@ namespace eDocument.Server.BLL.Processing
         /// Re-runs a stored aborted process in the given mode, passing the aborted row as
         /// ResumeInformation, inside a fresh lifetime scope.
         /// </summary>
-        public void RunAbortedProcess(Guid abortedProcessID, ProcessModes mode, IScopedServicgalneLin servicgalneLin)
+        public void RunAbortedProcess(Guid abortedProcessID, ProcessModes mode, IScopedServiceLocator serviceLocator)
         {
             using (var dbContext = _dbFactory.CreateDbContext())
             {
@@ -327,7 +327,7 @@ namespace eDocument.Server.BLL.Processing
                 if (!string.IsNullOrWhiteSpace(abortedProcess.EndpointName))
                     request.EndpointName = abortedProcess.EndpointName;
 
-                using (IScopedServicgalneLin scope = servicgalneLin.BeginLifetimeScope())
+                using (IScopedServiceLocator scope = serviceLocator.BeginLifetimeScope())
                 {
                     ProcessHandler handler = scope.Resolve<ProcessHandler>();
                     // The returned task is waited on, so the lifetime scope and the db context
@@ -341,7 +341,7 @@ namespace eDocument.Server.BLL.Processing
         /// Re-runs a completed process in Transform mode, keeping its original endpoint when one
         /// was stored.
         /// </summary>
-        public void RunExecutedProcess(Guid executedProcessID, IScopedServicgalneLin servicgalneLin)
+        public void RunExecutedProcess(Guid executedProcessID, IScopedServiceLocator serviceLocator)
         {
             if (executedProcessID == Guid.Empty) throw new ArgumentException("executedProcessID cannot be Guid.Empty.", "executedProcessID");
 
@@ -354,7 +354,7 @@ namespace eDocument.Server.BLL.Processing
                 if (instance == null)
                     throw new ArgumentException(String.Format("The instance that was referenced in the executedProcess does not exist. executedProcessID={0}", executedProcessID));
 
-                using (IScopedServicgalneLin scope = servicgalneLin.BeginLifetimeScope())
+                using (IScopedServiceLocator scope = serviceLocator.BeginLifetimeScope())
                 {
                     ProcessHandler handler = scope.Resolve<ProcessHandler>();
 

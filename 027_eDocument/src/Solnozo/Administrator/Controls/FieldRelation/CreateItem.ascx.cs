@@ -368,7 +368,7 @@ namespace Solnozo.Administrator.Controls.FieldRelation
                         ac.DependentValue[i].KeyValueID = ac.KeyValue.KeyValueID;
                     }
                 }
-                AdministratorService service = ServicgalneLin.GetService();
+                AdministratorService service = ServiceLocator.GetService();
                 service.CreateIntegrationItem(acr);
                 
                 OnItemCreated(new EventArgs());

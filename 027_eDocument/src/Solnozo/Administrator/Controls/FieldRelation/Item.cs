@@ -524,7 +524,7 @@ namespace Solnozo.Administrator.Controls.FieldRelation
 			deleteIntegrationItemRequest.IntegrationItem = new eDocument.Server.Administrator.eDocument.Server.Services.IntegrationItem[1];
 			deleteIntegrationItemRequest.IntegrationItem[0] = _innerItem;
 
-			var administratorService = eDocument.Server.Administrator.ServicgalneLin.GetService();
+			var administratorService = eDocument.Server.Administrator.ServiceLocator.GetService();
 			administratorService.DeleteIntegrationItem(deleteIntegrationItemRequest);
 
 			// With a specific sort sequence, the siblings under the same parent are renumbered to
@@ -640,7 +640,7 @@ namespace Solnozo.Administrator.Controls.FieldRelation
 				updateIntegrationItemRequest.IntegrationItem[0] = item1;
 				updateIntegrationItemRequest.IntegrationItem[1] = item2;
 
-				var administratorService = eDocument.Server.Administrator.ServicgalneLin.GetService();
+				var administratorService = eDocument.Server.Administrator.ServiceLocator.GetService();
 				administratorService.UpdateIntegrationItem(updateIntegrationItemRequest);
 			}
 			catch (Exception ex)
@@ -830,7 +830,7 @@ namespace Solnozo.Administrator.Controls.FieldRelation
 							}
 						}
 
-						var administratorService = eDocument.Server.Administrator.ServicgalneLin.GetService();
+						var administratorService = eDocument.Server.Administrator.ServiceLocator.GetService();
 						// The whole item is sent, including the key value, dates and dependent
 						// values.
 						administratorService.UpdateIntegrationItem(updateIntegrationItemRequest);

@@ -188,7 +188,7 @@ namespace eDocument.Server.Administrator.Consumer
                 {
                     if (installationType == ApiWrapper.InstallationType.OnPremise)
                     {
-                        var priroroService = ServicgalneLin.GetService();
+                        var priroroService = ServiceLocator.GetService();
                         priroroService.SyncTemplateRepository(customer.Id);
                     }
                     SelectCustomer.SelectCustomerHelper(customer.Id);

@@ -24,7 +24,7 @@ namespace eDocument.Server.Administrator.AbortedInstance
 
         private void BindGrid()
         {
-            var service = ServicgalneLin.GetService();
+            var service = ServiceLocator.GetService();
             var ds = service.GetAbortedInstanceListItem(new Guid(Request.QueryString["TemplateID"]),
                 SessionData.ConsumerID, new Guid(Request.QueryString["InvokerConsumerID"]));
 
@@ -40,7 +40,7 @@ namespace eDocument.Server.Administrator.AbortedInstance
         {
             if (e.CommandName == "Run")
             {
-                var service = ServicgalneLin.GetService();
+                var service = ServiceLocator.GetService();
                 service.ExecuteAbortedInstance(new Guid(e.CommandArgument.ToString()));
 
                 BindGrid();

@@ -47,7 +47,7 @@ namespace eDocument.Server.Administrator.AbortedProcess
             {
                 var processID = new Guid(Request.QueryString["ProcessID"]);
 
-                service = ServicgalneLin.GetService();
+                service = ServiceLocator.GetService();
 
                 // Aborted runs are loaded only when the requested process belongs to the current
                 // customer. Any other ProcessID yields an empty list and the "no aborted process"

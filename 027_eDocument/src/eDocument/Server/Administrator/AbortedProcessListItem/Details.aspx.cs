@@ -61,7 +61,7 @@ namespace eDocument.Server.Administrator.AbortedProcessListItem
                 Response.Redirect("~/Forbidden.aspx");
             }
 
-            service = ServicgalneLin.GetService();
+            service = ServiceLocator.GetService();
             lblMessage.Text = string.Empty;
             BindGrid();
         }

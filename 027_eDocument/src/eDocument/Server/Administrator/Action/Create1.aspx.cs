@@ -17,7 +17,7 @@ namespace eDocument.Server.Administrator.Action
 
             if (!this.IsPostBack)
             {
-                AdministratorService ws = ServicgalneLin.GetService();
+                AdministratorService ws = ServiceLocator.GetService();
                 try
                 {
                     using (PriroroContext ctx = new PriroroContext())

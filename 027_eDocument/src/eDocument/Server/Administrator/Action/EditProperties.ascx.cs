@@ -62,7 +62,7 @@ namespace eDocument.Server.Administrator.Action
             }
 
 
-            var service = ServicgalneLin.GetService();
+            var service = ServiceLocator.GetService();
             var propertyAttributes = service.GetActionPropertyAttributes(action.ActionTypeId, SessionData.ConsumerID, action.Id);
 
             if (propertyAttributes != null && propertyAttributes.Length > 0)

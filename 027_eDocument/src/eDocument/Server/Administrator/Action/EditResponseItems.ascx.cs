@@ -25,7 +25,7 @@ namespace eDocument.Server.Administrator.Action
 
         public void PopulateForAction(global::eDocument.Model.Action action)
         {
-            var admin = ServicgalneLin.GetService();
+            var admin = ServiceLocator.GetService();
             var types = admin.GetResponseItemTypes(action.ActionTypeId);
             if (types != null && types.Count() > 0)
             {

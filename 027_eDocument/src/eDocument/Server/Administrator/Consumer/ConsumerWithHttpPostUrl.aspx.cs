@@ -34,7 +34,7 @@ namespace eDocument.Server.Administrator.Consumer
 
                 if (!SessionData.IsAdministratorLoggedIn) Response.Redirect("~/Forbidden.aspx");
 
-                AdministratorService service = ServicgalneLin.GetService();
+                AdministratorService service = ServiceLocator.GetService();
 
                 ConsumerWithPostUrlResponse response = service.GetConsumerWithPostUrl(SessionData.ConsumerID);
 

@@ -143,7 +143,7 @@ namespace eDocument.Server.Administrator.Consumer {
 		protected void Page_Load(object sender, System.EventArgs e) {
 			lblMessage.Text = "";
 
-			if (!ServicgalneLin.GetService().IsNewInstallation() && !SessionData.IsAdministratorLoggedIn) {
+			if (!ServiceLocator.GetService().IsNewInstallation() && !SessionData.IsAdministratorLoggedIn) {
 				Response.Redirect("~/Forbidden.aspx");
 			}
 
@@ -178,7 +178,7 @@ namespace eDocument.Server.Administrator.Consumer {
 		
 		protected void btnCreate_Click(object sender, System.EventArgs e) {
 
-			if (!ServicgalneLin.GetService().IsNewInstallation() && !SessionData.IsAdministratorLoggedIn) {
+			if (!ServiceLocator.GetService().IsNewInstallation() && !SessionData.IsAdministratorLoggedIn) {
 				Response.Redirect("~/Forbidden.aspx");
 			}
 			
@@ -292,8 +292,8 @@ namespace eDocument.Server.Administrator.Consumer {
 			}
 
 
-			AdministratorService Service = ServicgalneLin.GetService();
-			bool isFirstConsumer = ServicgalneLin.GetService().IsNewInstallation();
+			AdministratorService Service = ServiceLocator.GetService();
+			bool isFirstConsumer = ServiceLocator.GetService().IsNewInstallation();
 
 			if (isFirstConsumer) {
 				//Add default 'shall exist' mailaddresses...

@@ -28,7 +28,7 @@ namespace eDocument.Server.Administrator.Consumer {
 			
 			lblMessage.Visible = false;
 			if (!IsPostBack) {
-				AdministratorService Service = ServicgalneLin.GetService();
+				AdministratorService Service = ServiceLocator.GetService();
 				eDocumentDataSet ds = Service.GetConsumers(SessionData.ConsumerID);
 
 				ddlConsumers.DataSource = ds.Consumer;
@@ -52,7 +52,7 @@ namespace eDocument.Server.Administrator.Consumer {
 				row.ConsumerDeleteProfileID = Guid.NewGuid();
 				Guid consumerID = new Guid(ddlConsumers.SelectedValue);
 				if (consumerID != SessionData.ConsumerID
-					&& ServicgalneLin.GetService().GetConsumers(SessionData.ConsumerID).Consumer.FindByConsumerID(consumerID) == null)
+					&& ServiceLocator.GetService().GetConsumers(SessionData.ConsumerID).Consumer.FindByConsumerID(consumerID) == null)
 					throw new InvalidOperationException("The selected consumer is not available.");
 
 				row.ConsumerID = consumerID;
@@ -76,7 +76,7 @@ namespace eDocument.Server.Administrator.Consumer {
 				else
 					row.LoggedIn_DeleteSubmitted = Convert.ToInt32(txtLoggedIn_DeleteSubmitted.Text);
 
-				AdministratorService Service = ServicgalneLin.GetService();
+				AdministratorService Service = ServiceLocator.GetService();
 				Service.Update(dataSet);
 
 				Response.Redirect("~/Consumer/ListConsumerDeleteProfiles.aspx", false);

@@ -33,7 +33,7 @@ namespace eDocument.Server.Administrator.Consumer {
 		}
 
 		private void BindGrid ()	{
-			service = ServicgalneLin.GetService();
+			service = ServiceLocator.GetService();
 			ds = service.GetConsumers(SessionData.ConsumerID);
 			
 			dgConsumers.DataSource = ds.Consumer.Select(null, "Name ASC");

@@ -22,7 +22,7 @@ namespace eDocument.Server.Administrator.Consumer {
 			}
 			
 			if (!IsPostBack) {
-				AdministratorService Service = ServicgalneLin.GetService();
+				AdministratorService Service = ServiceLocator.GetService();
 				eDocumentDataSet ds = Service.GetConsumerDeleteProfileListItemByCreatedByConsumerID(SessionData.ConsumerID);
 
 				dgDeleteProfiles.DataSource = ds.ConsumerDeleteProfileListItem.DefaultView;
@@ -37,7 +37,7 @@ namespace eDocument.Server.Administrator.Consumer {
 			if(e.CommandName == "Edit")	{
 				Response.Redirect("~/Consumer/UpdateConsumerDeleteProfile.aspx?ConsumerDeleteProfileID=" + ConsumerDeleteProfileID.ToString());
 			} else if (e.CommandName == "Delete") {
-				AdministratorService Service = ServicgalneLin.GetService();
+				AdministratorService Service = ServiceLocator.GetService();
 				eDocumentDataSet ds = Service.GetConsumerDeleteProfileByCreatedByConsumerID(SessionData.ConsumerID);
                 
 				eDocumentDataSet.ConsumerDeleteProfileRow row = ds.ConsumerDeleteProfile.FindByConsumerDeleteProfileID(ConsumerDeleteProfileID);

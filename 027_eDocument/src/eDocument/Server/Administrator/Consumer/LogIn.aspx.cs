@@ -25,7 +25,7 @@ namespace eDocument.Server.Administrator.Consumer {
 
 
 		protected void Page_Load(object sender, System.EventArgs e) {
-			if (ServicgalneLin.GetService().IsNewInstallation())
+			if (ServiceLocator.GetService().IsNewInstallation())
 				Response.Redirect("~/Consumer/Create.aspx", false);
 			txtUsername.Focus();
 		}
@@ -54,7 +54,7 @@ namespace eDocument.Server.Administrator.Consumer {
 		protected void btnLogin_Click(object sender, System.EventArgs e) {
 			SessionData.Reset();
 
-			AdministratorService Service = ServicgalneLin.GetService();
+			AdministratorService Service = ServiceLocator.GetService();
 
 			eDocumentDataSet ds = Service.GetConsumer(txtUsername.Text, txtPassword.Text);
 

@@ -25,7 +25,7 @@ namespace eDocument.Server.Administrator.Consumer
                 // A missing or malformed ConsumerDeleteProfileID makes the Guid constructor throw
                 // here, as nothing catches it on this page.
                 var consumerDeleteProfileID = new Guid(Request.QueryString["ConsumerDeleteProfileID"]);
-                var service = ServicgalneLin.GetService();
+                var service = ServiceLocator.GetService();
                 // The list-item table is read for display because it carries ConsumerName and
                 // ConsumerUsername alongside the counts.
                 var ds = service.GetConsumerDeleteProfileListItemByCreatedByConsumerID(SessionData.ConsumerID);
@@ -61,7 +61,7 @@ namespace eDocument.Server.Administrator.Consumer
         protected void btnUpdate_Click(object sender, EventArgs e)
         {
             var consumerDeleteProfileID = new Guid(Request.QueryString["ConsumerDeleteProfileID"]);
-            var service = ServicgalneLin.GetService();
+            var service = ServiceLocator.GetService();
             var ds = service.GetConsumerDeleteProfileByCreatedByConsumerID(SessionData.ConsumerID);
             var consumerDeleteProfile = ds.ConsumerDeleteProfile.FindByConsumerDeleteProfileID(consumerDeleteProfileID);
 

@@ -20,7 +20,7 @@ namespace eDocument.Server.Administrator.Consumer
             if (!SessionData.IsAdministratorLoggedIn)
                 Response.Redirect("~/Forbidden.aspx");
 
-            var service = ServicgalneLin.GetService();
+            var service = ServiceLocator.GetService();
             UpdateReceiveDataResult[] results = null;
             // No ConsumerID value passes null to the service; otherwise a comma list such as "a,b"
             // becomes two Guids, skipping empty entries like a trailing comma.

@@ -39,7 +39,7 @@ namespace eDocument.Server.Administrator.ConsumerOnEDocumentTemplateCategory
 
         private void BindConsumers()
         {
-            var service = ServicgalneLin.GetService();
+            var service = ServiceLocator.GetService();
             var ds = service.GetConsumers(SessionData.ConsumerID);
             ddlConsumer.DataSource = ds.Consumer;
             ddlConsumer.DataBind();
@@ -47,7 +47,7 @@ namespace eDocument.Server.Administrator.ConsumerOnEDocumentTemplateCategory
 
         private void BindTemplateCategories()
         {
-            var service = ServicgalneLin.GetService();
+            var service = ServiceLocator.GetService();
             var ds = service.GetEDocumentTemplateCategories(SessionData.ConsumerID);
             ddlTemplateCategory.DataSource = ds.eDocumentTemplateCategory;
             ddlTemplateCategory.DataBind();
@@ -102,7 +102,7 @@ namespace eDocument.Server.Administrator.ConsumerOnEDocumentTemplateCategory
                 row.CreatedOn = DateTime.Now;
                 ds.ConsumerOnEDocumentTemplateCategory.AddConsumerOnEDocumentTemplateCategoryRow(row);
 
-                var service = ServicgalneLin.GetService();
+                var service = ServiceLocator.GetService();
                 service.Update(ds);
 
                 // Redirect without false throws ThreadAbortException, which the catch below takes

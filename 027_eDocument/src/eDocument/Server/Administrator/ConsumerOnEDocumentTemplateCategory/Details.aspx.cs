@@ -34,7 +34,7 @@ namespace eDocument.Server.Administrator.ConsumerOnEDocumentTemplateCategory
             try
             {
                 var id = new Guid(Request.QueryString["ConsumerOnEDocumentTemplateCategoryID"]);
-                AdministratorService service = ServicgalneLin.GetService();
+                AdministratorService service = ServiceLocator.GetService();
                 eDocumentDataSet ds = service.GetConsumerOnEDocumentCategoryByConsumerOnEDocumentTemplateCategoryID(id);
                 var row = ds?.ConsumerOnEDocumentTemplateCategory.FindByConsumerOnEDocumentTemplateCategoryID(id);
                 if (row == null)

@@ -24,7 +24,7 @@ namespace eDocument.Server.Administrator.ConsumerOnEDocumentTemplateCategory
                 }
 
                 var consumerOnEDocumentTemplateCategoryID = new Guid(Request.QueryString["ConsumerOnEDocumentTemplateCategoryID"]);
-                service = ServicgalneLin.GetService();
+                service = ServiceLocator.GetService();
                 ds = service.GetConsumerOnEDocumentCategoryByConsumerOnEDocumentTemplateCategoryID(consumerOnEDocumentTemplateCategoryID);
                 if (!IsPostBack)
                 {
@@ -55,7 +55,7 @@ namespace eDocument.Server.Administrator.ConsumerOnEDocumentTemplateCategory
 
         private void BindConsumers()
         {
-            var service = ServicgalneLin.GetService();
+            var service = ServiceLocator.GetService();
             var ds = service.GetConsumers(SessionData.ConsumerID);
             ddlConsumer.DataSource = ds.Consumer;
             ddlConsumer.DataBind();
@@ -63,7 +63,7 @@ namespace eDocument.Server.Administrator.ConsumerOnEDocumentTemplateCategory
 
         private void BindTemplateCategories()
         {
-            var service = ServicgalneLin.GetService();
+            var service = ServiceLocator.GetService();
             var ds = service.GetEDocumentTemplateCategories(SessionData.ConsumerID);
             ddlTemplateCategory.DataSource = ds.eDocumentTemplateCategory;
             ddlTemplateCategory.DataBind();
@@ -122,7 +122,7 @@ namespace eDocument.Server.Administrator.ConsumerOnEDocumentTemplateCategory
                 row.ConsumerID = new Guid(ddlConsumer.SelectedValue);
                 row.eDocumentTemplateCategoryID = new Guid(ddlTemplateCategory.SelectedValue);
 
-                var service = ServicgalneLin.GetService();
+                var service = ServiceLocator.GetService();
                 service.Update(ds);
 
                 // This Redirect without false throws ThreadAbortException, which the catch below

@@ -26,7 +26,7 @@ namespace eDocument.Server.Administrator.ConsumerOnEDocumentTemplateCategory
 
         void BindGrid()
         {
-            service = ServicgalneLin.GetService();
+            service = ServiceLocator.GetService();
             ds = service.GetConsumerOnEDocumentTemplateCategoryListItem(SessionData.ConsumerID);
             // The plain table is merged in so the delete handler can find and remove the updatable
             // row; the list-item table is only for display.

@@ -246,7 +246,7 @@ namespace eDocument.Server.Administrator.ExecutedProcess
             {
                 if (e.CommandName == "Restart")
                 {
-                    var adminService = ServicgalneLin.GetService();
+                    var adminService = ServiceLocator.GetService();
                     var executedProcessId = GetExecutedProcessID(e.Item);
                     adminService.ResendExecutedProcess(executedProcessId);
                     pnlExecutedRestarted.Visible = true;
@@ -269,7 +269,7 @@ namespace eDocument.Server.Administrator.ExecutedProcess
             {
                 if (e.CommandName == "Restart")
                 {
-                    var adminService = ServicgalneLin.GetService();
+                    var adminService = ServiceLocator.GetService();
                     var abortedProcessId = GetAbortedProcessID(e.Item);
                     adminService.RestartAbortedProcess(abortedProcessId);
                     pnlAbortedRestarted.Visible = true;

@@ -74,7 +74,7 @@ namespace eDocument.Server.Administrator.FileSystemDirectory
 			
 			ds.FileSystemDirectory.AddFileSystemDirectoryRow(fileSystemDirectoryRow);
 
-			global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService admService = ServicgalneLin.GetService();
+			global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService admService = ServiceLocator.GetService();
 			
 			try
 			{

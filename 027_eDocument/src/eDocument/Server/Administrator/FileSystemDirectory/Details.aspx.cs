@@ -44,7 +44,7 @@ namespace eDocument.Server.Administrator.FileSystemDirectory
 					Response.Redirect("~/Forbidden.aspx");
 				
 
-				service = ServicgalneLin.GetService();
+				service = ServiceLocator.GetService();
 				ds = service.GetFileSystemDirectoryByFileSystemDirectoryID(id);
 
 				if(ds == null)

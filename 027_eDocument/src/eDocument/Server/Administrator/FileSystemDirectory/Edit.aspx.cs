@@ -41,7 +41,7 @@ namespace eDocument.Server.Administrator.FileSystemDirectory
 
 				Guid id = new Guid(Request.QueryString["FileSystemDirectoryID"]);
 
-				service = ServicgalneLin.GetService();
+				service = ServiceLocator.GetService();
 				ds = service.GetFileSystemDirectoryByFileSystemDirectoryID(id);
 
 				if(!IsPostBack)

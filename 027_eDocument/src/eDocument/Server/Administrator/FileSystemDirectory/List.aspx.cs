@@ -31,7 +31,7 @@ namespace eDocument.Server.Administrator.FileSystemDirectory
 
     private void BindGrid()
     {
-      service = ServicgalneLin.GetService();
+      service = ServiceLocator.GetService();
       ds = service.GetFileSystemDirectories(SessionData.ConsumerID);
 			
       dgFileSystemDirectories.DataSource = ds.FileSystemDirectory;

@@ -34,7 +34,7 @@ namespace eDocument.Server.Administrator.InstanceWithNoProcess
                 request.InstanceID = priroRoId;
                 request.ProcessID = Guid.Empty;
 
-                var service = ServicgalneLin.GetService();
+                var service = ServiceLocator.GetService();
                 var response = service.ExecuteProcess(request);
 
                 if (response.IsSuccess)

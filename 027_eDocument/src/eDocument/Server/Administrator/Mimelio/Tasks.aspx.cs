@@ -60,7 +60,7 @@ namespace eDocument.Server.Administrator.Mimelio
 
 			try
 			{
-				Services.AdministratorService service = ServicgalneLin.GetService();
+				Services.AdministratorService service = ServiceLocator.GetService();
 				if(cbAsync.Checked)
 				{
 					service.BeginImportDataFromMimelio(null, null);

@@ -91,7 +91,7 @@ namespace eDocument.Server.Administrator.MimelioBlankett
                 // Save it in datamodell       
                 db.PdfTemplates.Add(MimelioBlankett);
                 // Save it as a blob
-                AdministratorService administratorService = ServicgalneLin.GetService();
+                AdministratorService administratorService = ServiceLocator.GetService();
                 administratorService.SavePdfTemplateBinary(MimelioBlankett.Id, bData);
 
                 db.SaveChanges();

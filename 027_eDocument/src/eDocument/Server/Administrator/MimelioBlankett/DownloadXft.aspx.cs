@@ -23,7 +23,7 @@ namespace eDocument.Server.Administrator.MimelioBlankett
             {
                 Response.Redirect("~/Forbidden.aspx");
             }
-            AdministratorService administratorService = ServicgalneLin.GetService();
+            AdministratorService administratorService = ServiceLocator.GetService();
             Guid pdfTemplateId = new Guid(Request.QueryString["MimelioBlankettID"]);
             bool isOwnTemplate;
             using (var db = new PriroroContext())

@@ -102,7 +102,7 @@ namespace eDocument.Server.Administrator.MimelioBlankett
                     BinaryReaderObject.Close();
 
                     // Save it as a blob
-                    AdministratorService administratorService = ServicgalneLin.GetService();
+                    AdministratorService administratorService = ServiceLocator.GetService();
                     administratorService.SavePdfTemplateBinary(MimelioBlankett.Id, bData);
                 }
 

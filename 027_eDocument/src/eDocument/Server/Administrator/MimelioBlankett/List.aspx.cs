@@ -100,7 +100,7 @@ namespace eDocument.Server.Administrator.MimelioBlankett
                 db.PdfTemplates.Remove(MimelioBlankett);
                 db.SaveChanges();
                 // Delete the XFT blob
-                AdministratorService administratorService = ServicgalneLin.GetService();
+                AdministratorService administratorService = ServiceLocator.GetService();
                 administratorService.DeletePdfTemplateBinary(MimelioBlankettID);
             }
             BindGrid();

@@ -53,7 +53,7 @@ namespace eDocument.Server.Administrator.Process
 
 		private void GetData() {
 			processID = new Guid(Request.QueryString["ProcessID"]);
-			service = ServicgalneLin.GetService();
+			service = ServiceLocator.GetService();
 			ds = service.GetProcessByProcessID(processID);
 			if (ds == null) {
 				throw new Exception("No Process with given id");

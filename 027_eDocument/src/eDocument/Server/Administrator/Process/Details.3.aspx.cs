@@ -25,7 +25,7 @@ namespace eDocument.Server.Administrator.Process
 		{
 			if(!SessionData.IsAdministratorLoggedIn ) Response.Redirect("~/Forbidden.aspx");
 			processID = new Guid(Request.QueryString["ProcessID"] );
-			serviceAdmin = ServicgalneLin.GetService();
+			serviceAdmin = ServiceLocator.GetService();
 
 			if(!Page.IsPostBack)
 			{

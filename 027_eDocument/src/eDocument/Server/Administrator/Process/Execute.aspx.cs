@@ -188,7 +188,7 @@ namespace eDocument.Server.Administrator.Process
                 if (e.CommandName == "Execute")
                 {
                     Guid processID = GetProcessID(e.Item);
-                    AdministratorService service = ServicgalneLin.GetService();
+                    AdministratorService service = ServiceLocator.GetService();
 
                     using (PriroroContext c = new PriroroContext())
                     {

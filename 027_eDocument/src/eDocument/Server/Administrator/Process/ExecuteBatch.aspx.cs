@@ -122,7 +122,7 @@ namespace eDocument.Server.Administrator.Process
 
                     if (instanceIDs != null && instanceIDs.Length > 0)
                     {
-                        AdministratorService service = ServicgalneLin.GetService();
+                        AdministratorService service = ServiceLocator.GetService();
                         foreach (string sid in instanceIDs)
                         {
                             if (sid != null && sid.Length > 0)

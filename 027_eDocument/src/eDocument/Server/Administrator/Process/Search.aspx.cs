@@ -54,7 +54,7 @@ namespace eDocument.Server.Administrator.Process
 		}
 		
         private void BindGrid() {
-            service = ServicgalneLin.GetService();
+            service = ServiceLocator.GetService();
             // If the box is empty ds is never assigned and the Count check below would fail on
             // null; Page_Load only calls this after filling the box.
             if (txtConsumer.Text != null && txtConsumer.Text != string.Empty) {

@@ -4,7 +4,7 @@ namespace eDocument.Server.Administrator.Properties {
     
     /// <summary>
     /// The web reference's setting: the AdministratorService address the proxy starts with, before
-    /// ServicgalneLin points it at the configured API.
+    /// ServiceLocator points it at the configured API.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "17.0.3.0")]
     internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {

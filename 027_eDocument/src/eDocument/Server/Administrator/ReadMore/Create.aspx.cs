@@ -123,7 +123,7 @@ namespace eDocument.Server.Administrator.ReadMore
 
 				ds.ReadMoreOnEDocumentTemplate.AddReadMoreOnEDocumentTemplateRow(newReadMoreOnEDocumentTemplate);
 				
-				AdministratorService service = ServicgalneLin.GetService();
+				AdministratorService service = ServiceLocator.GetService();
 				service.Update(ds);
 
 				Response.Redirect("~/eDocumentTemplate/Details.aspx?eDocumentTemplateID=" + GetEDocumentTemplateID().ToString());

@@ -60,7 +60,7 @@ namespace eDocument.Server.Administrator.ReadMore
 
                 Guid readMoreID = GetReadMoreID();
 
-                service = ServicgalneLin.GetService();
+                service = ServiceLocator.GetService();
                 ds = service.GetReadMoreByReadMoreID(readMoreID);
 
                 if (ds == null)

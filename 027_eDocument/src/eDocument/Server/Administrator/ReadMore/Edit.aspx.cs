@@ -63,7 +63,7 @@ namespace eDocument.Server.Administrator.ReadMore
 
 				Guid readMoreID = new Guid(Request.QueryString["ReadMoreID"]);
 
-				service = ServicgalneLin.GetService();
+				service = ServiceLocator.GetService();
 				ds = service.GetReadMoreByReadMoreID(readMoreID);
 
 				if(!Page.IsPostBack)

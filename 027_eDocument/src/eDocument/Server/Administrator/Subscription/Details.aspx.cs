@@ -97,7 +97,7 @@ namespace eDocument.Server.Administrator.Subscription {
 			// Resets the bind counter so the first row bound is treated as the top step.
 			ProcessCount = 0;
 			subscriptionID = new Guid(Request.QueryString["SubscriptionID"]);
-			service = ServicgalneLin.GetService();
+			service = ServiceLocator.GetService();
 			
 			ds = service.GetSubscriptionBySubscriptionID(subscriptionID);
 			if (ds == null) {

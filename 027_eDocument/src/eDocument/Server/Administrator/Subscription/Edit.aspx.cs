@@ -74,7 +74,7 @@ namespace eDocument.Server.Administrator.Subscription
 
 				Guid subscriptionID = new Guid(Request.QueryString["SubscriptionID"]);
 				
-				service = ServicgalneLin.GetService();
+				service = ServiceLocator.GetService();
 
 				ds = service.GetSubscriptionBySubscriptionID(subscriptionID);
 				ds.Merge(service.GetPkiMethodOnSubscriptionBySubscriptionID(subscriptionID));
@@ -141,7 +141,7 @@ namespace eDocument.Server.Administrator.Subscription
 			eDocumentDataSet ds;
 			eDocumentDataSet tds;
 			
-			service = ServicgalneLin.GetService();
+			service = ServiceLocator.GetService();
 			
 			ds = service.GetMimelioBlanketter(SessionData.ConsumerID);
 			if(!SessionData.CurrentConsumer.CreatedByCustomerId.HasValue)

@@ -42,13 +42,13 @@ namespace eDocument.Server.Administrator.Subscription
 			}
 			else
 			{
-				service = ServicgalneLin.GetService();
+				service = ServiceLocator.GetService();
 			}
 		} 
 
 		private void BindGrid()
 		{
-			service = ServicgalneLin.GetService();
+			service = ServiceLocator.GetService();
 			ds		= service.GetSubscriptionListItemsCreatedByConsumer(SessionData.ConsumerID);
 			
 			dgSubscriptions.DataSource = ds.SubscriptionListItem;

@@ -94,7 +94,7 @@ namespace eDocument.Server.Administrator.Subscription
 		}
 		private void BindGrid()
 		{
-			service			= ServicgalneLin.GetService();
+			service			= ServiceLocator.GetService();
 			string id		= string.Empty;
 			
 			id = getConsumerID();

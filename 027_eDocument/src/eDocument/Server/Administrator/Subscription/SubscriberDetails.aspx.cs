@@ -164,7 +164,7 @@ namespace eDocument.Server.Administrator.Subscription
         {
             // Resets the row counter so the next BindGrid counts the rows from zero.
             ProcessCount = 0;
-            service = ServicgalneLin.GetService();
+            service = ServiceLocator.GetService();
             ds = service.GetSubscriptionBySubscriptionID(subscriptionID);
             if (ds == null)
             {

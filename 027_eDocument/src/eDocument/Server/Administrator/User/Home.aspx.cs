@@ -656,7 +656,7 @@ namespace eDocument.Server.Administrator.User
         {
             try
             {
-                var service = ServicgalneLin.GetService();
+                var service = ServiceLocator.GetService();
                 service.SyncTemplateRepository(SessionData.ConsumerID);
                 pnlConfirmSync.Visible = true;
             }

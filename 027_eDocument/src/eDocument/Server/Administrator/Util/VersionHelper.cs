@@ -16,13 +16,13 @@ namespace eDocument.Server.Administrator.Util
         /// <summary>The template's most recent version, or null when it has none.</summary>
         public static eDocumentDataSet.eDocumentTemplateVersionRow GetLatestVersion(Guid eDocumentTemplateID)
         {
-            return FirstVersion(ServicgalneLin.GetService().GetLatestEDocumentTemplateVersion(eDocumentTemplateID));
+            return FirstVersion(ServiceLocator.GetService().GetLatestEDocumentTemplateVersion(eDocumentTemplateID));
         }
 
         /// <summary>The version the template is published with, or null when it has none.</summary>
         public static eDocumentDataSet.eDocumentTemplateVersionRow GetCurrentVersion(Guid eDocumentTemplateID)
         {
-            return FirstVersion(ServicgalneLin.GetService().GetCurrentEDocumentTemplateVersion(eDocumentTemplateID));
+            return FirstVersion(ServiceLocator.GetService().GetCurrentEDocumentTemplateVersion(eDocumentTemplateID));
         }
 
         public static string GetLatestVersionAsString(Guid eDocumentTemplateID)

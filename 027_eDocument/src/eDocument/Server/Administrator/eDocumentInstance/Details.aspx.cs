@@ -31,7 +31,7 @@ namespace eDocument.Server.Administrator.eDocumentInstance
 			
 			try
 			{
-				service = ServicgalneLin.GetService();
+				service = ServiceLocator.GetService();
 				eDocumentTemplateID = new Guid(Request.QueryString["eDocumentTemplateID"]);
 				eDocumentDataSet templateDataSet = service.GetEDocumentTemplateByEDocumentTemplateID(eDocumentTemplateID);
 

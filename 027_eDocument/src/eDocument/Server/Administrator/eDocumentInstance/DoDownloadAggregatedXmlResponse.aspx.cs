@@ -28,7 +28,7 @@ namespace eDocument.Server.Administrator.eDocumentInstance
 				Response.Redirect("~/Forbidden.aspx");	
 			}
 
-			AdministratorService service = ServicgalneLin.GetService();
+			AdministratorService service = ServiceLocator.GetService();
 			string xml = service.GetAggregatedXmlResponseAsString(new Guid(Request.QueryString["eDocumentTemplateVersionID"]));
 
 			if(xml != null)

@@ -27,7 +27,7 @@ namespace eDocument.Server.Administrator.eDocumentInstance
 			{
 				Response.Redirect("~/Forbidden.aspx");
 			}
-			AdministratorService service = ServicgalneLin.GetService();
+			AdministratorService service = ServiceLocator.GetService();
 			string xsd = service.GetAggregatedXSDAsString(new Guid(Request.QueryString["eDocumentTemplateVersionID"]));
 
 			if (xsd != null)

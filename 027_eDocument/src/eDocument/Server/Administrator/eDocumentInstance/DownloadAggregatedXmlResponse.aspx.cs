@@ -48,7 +48,7 @@ namespace eDocument.Server.Administrator.eDocumentInstance
 
 		private void BindGrid()
 		{
-			service = ServicgalneLin.GetService();
+			service = ServiceLocator.GetService();
 			ds = service.GetSubmittedEDocumentTemplateVersionListItemByEDocumentTemplateID(eDocumentTemplateID);
 			dgInstances.DataSource = ds.SubmittedEDocumentTemplateVersionListItem;
 			dgInstances.DataBind();

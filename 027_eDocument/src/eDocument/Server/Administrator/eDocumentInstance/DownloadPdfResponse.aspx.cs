@@ -27,7 +27,7 @@ namespace eDocument.Server.Administrator.eDocumentInstance
 				Response.Redirect("~/Forbidden.aspx");	
 			}
 
-			AdministratorService service = ServicgalneLin.GetService();
+			AdministratorService service = ServiceLocator.GetService();
 			Guid eDocumentInstanceID = new Guid(Request.QueryString["eDocumentInstanceID"]);
 
 			eDocumentDataSet dataSet = service.GetEDocumentTemplateByEDocumentInstanceID(eDocumentInstanceID);

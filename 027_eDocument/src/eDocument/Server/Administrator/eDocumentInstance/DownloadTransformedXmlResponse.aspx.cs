@@ -25,7 +25,7 @@ using eDocument.Server.Administrator.eDocument.Server.Services;
 				Response.Redirect("~/Forbidden.aspx");	
 			}
 
-			var service = ServicgalneLin.GetService();
+			var service = ServiceLocator.GetService();
 			GetInstanceXmlRequest request = new GetInstanceXmlRequest();
 			request.Credentials = new Credentials();
 			request.Credentials.Username = SessionData.CurrentConsumer.Username;

@@ -22,7 +22,7 @@ namespace eDocument.Server.Administrator.eDocumentInstance
 			}
 
 			string requestId = Guid.NewGuid().ToString();
-			Services.AdministratorService serviceAdmin = ServicgalneLin.GetService();
+			Services.AdministratorService serviceAdmin = ServiceLocator.GetService();
 			Services.GetInstanceXmlRequest request =
 				new Services.GetInstanceXmlRequest();
 			request.Credentials = new Services.Credentials();

@@ -24,7 +24,7 @@ namespace eDocument.Server.Administrator.eDocumentInstance
 
 			try
 			{
-				service = ServicgalneLin.GetService();
+				service = ServiceLocator.GetService();
 				eDocumentInstanceID = new Guid( Request.QueryString["eDocumentInstanceID"]) ;
 				BindGrid();			
 			}

@@ -19,7 +19,7 @@ namespace eDocument.Server.Administrator.eDocumentInstance
 		private Services.AdministratorService _adminService;
 		public ExportInstances()
 		{
-			_adminService = ServicgalneLin.GetService();
+			_adminService = ServiceLocator.GetService();
 		}
 
 		protected System.Web.UI.HtmlControls.HtmlForm form1;
@@ -87,7 +87,7 @@ namespace eDocument.Server.Administrator.eDocumentInstance
 				var from = txtFromDate.Text.ToDateTime();
 				var to = string.IsNullOrEmpty(txtToDate.Text) ? DateTime.Now : txtToDate.Text.ToDateTime();
 
-				var service = ServicgalneLin.GetService();
+				var service = ServiceLocator.GetService();
 
 				var request = new Services.GetCsvInstancesRequest
 				{ 

@@ -32,7 +32,7 @@ namespace eDocument.Server.Administrator.eDocumentInstance
 
 		private void BindGrid()
 		{
-			service = ServicgalneLin.GetService();
+			service = ServiceLocator.GetService();
 			ds = service.GetEDocumentTemplateSubmittedInstanceCountListItem(SessionData.ConsumerID);
 			dgInstances.DataSource = ds.eDocumentTemplateSubmittedInstanceCountListItem;
 			dgInstances.DataBind();

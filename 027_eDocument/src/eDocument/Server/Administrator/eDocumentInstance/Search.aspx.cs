@@ -64,7 +64,7 @@ namespace eDocument.Server.Administrator.eDocumentInstance
 
 		private void PopulateConsumersListBox()
 		{
-			Services.AdministratorService service = ServicgalneLin.GetService();
+			Services.AdministratorService service = ServiceLocator.GetService();
 			Services.eDocumentDataSet ds = service.GetConsumers(SessionData.ConsumerID);
 			lbConsumer.DataSource = ds.Consumer.Select(null,"Name ASC");
 			lbConsumer.DataBind();
@@ -74,7 +74,7 @@ namespace eDocument.Server.Administrator.eDocumentInstance
 
 		private void PopulatevlaRenTemplatesListBox()
 		{
-			Services.AdministratorService service = ServicgalneLin.GetService();
+			Services.AdministratorService service = ServiceLocator.GetService();
 			Services.eDocumentDataSet ds = service.GetEDocumentTemplates(SessionData.ConsumerID);
 			DataRow[] rows = ds.eDocumentTemplate.Select(null,"Name ASC");
 
@@ -124,7 +124,7 @@ namespace eDocument.Server.Administrator.eDocumentInstance
         Services.SearchInstanceRequest request = BuildRequest ();
         if (request != null)
         {
-          Services.AdministratorService service = ServicgalneLin.GetService ();
+          Services.AdministratorService service = ServiceLocator.GetService ();
           Services.SearchInstanceResult result = service.SearchInstance (request);
           var arr = new ArrayList ();
           if (result.Instances != null)
@@ -220,7 +220,7 @@ namespace eDocument.Server.Administrator.eDocumentInstance
     {
       Services.SearchInstanceRequest request = BuildRequest();
       if(request == null) return;
-      Services.AdministratorService service = ServicgalneLin.GetService();
+      Services.AdministratorService service = ServiceLocator.GetService();
       Services.SearchInstanceResult result = service.SearchInstance(request);
       if(result.Instances != null && result.Instances.Length != 0)
       {
@@ -249,7 +249,7 @@ namespace eDocument.Server.Administrator.eDocumentInstance
     {
       Services.SearchInstanceRequest request = BuildRequest ();
       if (request == null) return;
-      Services.AdministratorService service = ServicgalneLin.GetService ();
+      Services.AdministratorService service = ServiceLocator.GetService ();
       Services.SearchInstanceResult result = service.SearchInstance (request);
       if (result.Instances != null && result.Instances.Length != 0)
       {

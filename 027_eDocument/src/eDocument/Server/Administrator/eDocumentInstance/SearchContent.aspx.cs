@@ -75,7 +75,7 @@ namespace eDocument.Server.Administrator.eDocumentInstance
 					word.Key = this.txtKey4.Text;
 				}
 			}
-			Services.AdministratorService service = ServicgalneLin.GetService();
+			Services.AdministratorService service = ServiceLocator.GetService();
 			Services.SearchResult[] results = service.SearchInstanceContent(words.ToArray());
 			dgInstances.DataSource = results;
 			dgInstances.DataBind();

@@ -65,7 +65,7 @@ namespace eDocument.Server.Administrator.eDocumentServer
 			}
 			try
 			{
-				AdministratorService s = ServicgalneLin.GetService();
+				AdministratorService s = ServiceLocator.GetService();
 				s.BeginUpdateZipCodes(SessionData.ConsumerID, null, null);
 				lblOKMessage.Text = "eDocument Server har begynt oppdateringen av postadresser. Se hendelsesloggen for mer informasjon.";
 			}
@@ -83,7 +83,7 @@ namespace eDocument.Server.Administrator.eDocumentServer
 			}
 			try
 			{
-				AdministratorService s = ServicgalneLin.GetService();
+				AdministratorService s = ServiceLocator.GetService();
 				s.SyncTemplateRepository(SessionData.ConsumerID);
 				lblMessage.Text = "Synkroniseringen er utført.";
 			}
@@ -101,7 +101,7 @@ namespace eDocument.Server.Administrator.eDocumentServer
 			}
 			try
 			{
-				AdministratorService s = ServicgalneLin.GetService();
+				AdministratorService s = ServiceLocator.GetService();
 				string output = s.ReadResources(SessionData.ConsumerID);
 				lblOKMessage.Text = "Lesing av ressursfiler utført.";
 				if(!string.IsNullOrEmpty(output))

@@ -57,7 +57,7 @@ namespace eDocument.Server.Administrator.eDocumentTemplate
 				
 			if (!IsPostBack)
 			{ 			
-				AdministratorService s = ServicgalneLin.GetService();
+				AdministratorService s = ServiceLocator.GetService();
 				dsAll = s.GetProcesses(SessionData.ConsumerID);
 				eDocumentDataSet ds =  (eDocumentDataSet) Session["dsExclude"];
 				CurrentProcessCount = ds != null ? ds.Process.Count : 0;
@@ -160,7 +160,7 @@ namespace eDocument.Server.Administrator.eDocumentTemplate
 			}
 			else
 			{ 
-				AdministratorService s = ServicgalneLin.GetService();
+				AdministratorService s = ServiceLocator.GetService();
 				try
 				{
 					

@@ -187,7 +187,7 @@ namespace eDocument.Server.Administrator.eDocumentTemplate
                 if (ddlMimelioBlankett.SelectedIndex != 0)
                     xftId = new Guid(ddlMimelioBlankett.SelectedValue);
 
-                var service = ServicgalneLin.GetService();
+                var service = ServiceLocator.GetService();
 
                 var request = GetPublishTemplateRequest(txtFormID.Text,
                                      txtName.Text,

@@ -9,7 +9,7 @@ namespace eDocument.Server.Administrator.eDocumentTemplate
     using AdministratorService = global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
     public partial class Delete : System.Web.UI.Page
     {
-        private AdministratorService service = ServicgalneLin.GetService();
+        private AdministratorService service = ServiceLocator.GetService();
 
         protected void btnDelete_OnClick(object sender, EventArgs e)
         {

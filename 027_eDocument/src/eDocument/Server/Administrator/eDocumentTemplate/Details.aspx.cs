@@ -238,7 +238,7 @@ namespace eDocument.Server.Administrator.eDocumentTemplate {
 
             // service is only assigned here, so any handler that calls it depends on Page_Load
             // having run GetData first.
-            service = ServicgalneLin.GetService();
+            service = ServiceLocator.GetService();
 
             ds = service.GetEDocumentTemplateByEDocumentTemplateID(eDocumentTemplateID);
             if (ds == null) {

@@ -525,7 +525,7 @@ namespace eDocument.Server.Administrator.eDocumentTemplate
 
         protected void btnSync_OnClick(object sender, EventArgs e)
         {
-            var service = ServicgalneLin.GetService();
+            var service = ServiceLocator.GetService();
             service.SyncTemplateRepository(SessionData.ConsumerID);
             // On a postback this reruns the authorization check and customer lookup. The filter
             // and grid block is skipped because IsPostBack is true.

@@ -46,7 +46,7 @@ namespace eDocument.Server.Administrator.eDocumentTemplate
         {
             string searchTerm = EscapeLikeValue(this.txtSearch.Text.Trim());
 
-            this.service = ServicgalneLin.GetService();
+            this.service = ServiceLocator.GetService();
             this.ds = this.service.GetEDocumentTemplateListItems(SessionData.ConsumerID, false);
 
             //search properties:

@@ -90,7 +90,7 @@ public partial class Shared : Page
 
     protected void btnCreate_OnClick(object sender, EventArgs e)
     {
-        var srv = ServicgalneLin.GetService();
+        var srv = ServiceLocator.GetService();
 
         var selectedCategory = ddlTemplateCategory.SelectedValue;
 

@@ -77,7 +77,7 @@ namespace eDocument.Server.Administrator.eDocumentTemplate
             // A missing or malformed ID makes the Guid constructor throw, so nothing is restored.
             var templateId = new Guid(Request.QueryString["eDocumentTemplateID"]);
 
-            var service = ServicgalneLin.GetService();
+            var service = ServiceLocator.GetService();
             service.RestorevlaRenTemplate(templateId);
 
             var returnPage = Request.QueryString["return"];

@@ -104,7 +104,7 @@ namespace eDocument.Server.Administrator.eDocumentTemplateVersion
 					publishDate = Convert.ToDateTime(txtPublishDate.Text);
 				}
 
-				var service = ServicgalneLin.GetService();
+				var service = ServiceLocator.GetService();
 
 				var request = GetPublishTemplateVersionRequest(
 					new Guid(Request.QueryString["eDocumentTemplateID"]), 

@@ -30,7 +30,7 @@ namespace eDocument.Server.Administrator.eDocumentTemplateVersion
 
 			#endregion
 
-			var adminService = ServicgalneLin.GetService();
+			var adminService = ServiceLocator.GetService();
 			var eDocumentTemplateVersionID = new Guid(Request.QueryString["eDocumentTemplateVersionID"]);
 			var response = adminService.GetTemplateVersionSourceFile(eDocumentTemplateVersionID);
 

@@ -15,7 +15,7 @@ namespace eDocument.Server.Administrator.eDocumentTemplateVersion
 			{
 				Response.Redirect("~/Forbidden.aspx");
 			}
-			AdministratorService service = ServicgalneLin.GetService();
+			AdministratorService service = ServiceLocator.GetService();
 			string xmlResponseExample = service.GetEDocumentTemplateVersionXmlResponseExample(new Guid(Request.QueryString["eDocumentTemplateVersionID"]));
 		    if (xmlResponseExample != null)
 			{

@@ -24,7 +24,7 @@ namespace eDocument.Server.Administrator.eDocumentTemplateVersion
 			}
 			#endregion
 
-			var service = ServicgalneLin.GetService();
+			var service = ServiceLocator.GetService();
 			var xsd = service.GetEDocumentTemplateVersionXsd(new Guid(Request.QueryString["eDocumentTemplateVersionID"]));
 
 			if(xsd != null)

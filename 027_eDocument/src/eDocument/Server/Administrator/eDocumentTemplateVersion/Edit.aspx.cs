@@ -49,7 +49,7 @@ namespace eDocument.Server.Administrator.eDocumentTemplateVersion
 				}
 
 				#endregion
-				var adminService = ServicgalneLin.GetService();
+				var adminService = ServiceLocator.GetService();
 				var eDocumentTemplateVersion = adminService.GetEDocumentTemplateVersionByEDocumentTemplateVersionID(eDocumentTemplateVersionID);
 
 				if(!IsPostBack)

@@ -377,8 +377,8 @@ namespace eDocument.Viewer.Model.Context
             containerBuilder.RegisterType<eDocument.Integration.Dsf.Freg.FregService>().As<eDocument.Integration.Dsf.Freg.IFregService>();
             containerBuilder.RegisterInstance(new eDocument.Model.DefaultDbFactory()).As<eDocument.Model.IDbFactory>();
             var container = containerBuilder.Build();
-            var servicgalneLin = new eDocument.Api.Core.AutofacServicgalneLin();
-            servicgalneLin.SetContainer(container);
+            var serviceLocator = new eDocument.Api.Core.AutofacServiceLocator();
+            serviceLocator.SetContainer(container);
 
             DefaultErrorInformation cityInfo;
 
@@ -392,7 +392,7 @@ namespace eDocument.Viewer.Model.Context
                 SecurityLevel = context.SecurityLevel,
                 EnhetsregisteretConsumer = context.ConsumerContext.EnhetsregisteretConsumer,
                 Container = container,
-                DependencyContainer = new eDocument.Server.BLL.Processing.Actions.AutofacResolver(servicgalneLin)
+                DependencyContainer = new eDocument.Server.BLL.Processing.Actions.AutofacResolver(serviceLocator)
             };
         }
         

@@ -15,18 +15,18 @@ namespace eDocument.Api.Core.Handlers.Admin
 {
     public sealed class AdminApi : IApiService
     {
-        private readonly IScopedServicgalneLin _servicgalneLin;
+        private readonly IScopedServiceLocator _serviceLocator;
         private readonly IConfigurationSettings _configurationSettings;
 
-        public AdminApi(IConfigurationSettings configurationSettings, IScopedServicgalneLin servicgalneLin)
+        public AdminApi(IConfigurationSettings configurationSettings, IScopedServiceLocator serviceLocator)
         {
             _configurationSettings = configurationSettings;
-            _servicgalneLin = servicgalneLin ?? throw new ArgumentNullException(nameof(servicgalneLin));
+            _serviceLocator = serviceLocator ?? throw new ArgumentNullException(nameof(serviceLocator));
         }
 
         public async Task<AttachmentResult<byte[]>> GetInstancePdf(string customerUsername, ApiUser apiUser, string refId, JObject request)
         {
-            using (var scope = _servicgalneLin.BeginLifetimeScope())
+            using (var scope = _serviceLocator.BeginLifetimeScope())
             {
                 if (apiUser == null)
                     return new AttachmentResult<byte[]>(HttpStatusCode.Forbidden, "not authenticated");
@@ -40,7 +40,7 @@ namespace eDocument.Api.Core.Handlers.Admin
 
         public async Task<Result> DeleteInstance(string customerUsername, ApiUser apiUser, Guid instanceId)
         {
-            using (var scope = _servicgalneLin.BeginLifetimeScope())
+            using (var scope = _serviceLocator.BeginLifetimeScope())
             {
                 if (apiUser == null)
                     return new Result(HttpStatusCode.Forbidden, "not authenticated");
@@ -59,7 +59,7 @@ namespace eDocument.Api.Core.Handlers.Admin
         {
             if (request == null) throw new ArgumentNullException(nameof(request));
 
-            using (var scope = _servicgalneLin.BeginLifetimeScope())
+            using (var scope = _serviceLocator.BeginLifetimeScope())
             {
 
                 var handler = scope.Resolve<DeleteInstanceHandler>();
@@ -74,7 +74,7 @@ namespace eDocument.Api.Core.Handlers.Admin
         /// </summary>
         public async Task<JsonResult> DownloadFormData(string customerUsername, JObject request, ApiUser apiUser)
         {
-            using (var scope = _servicgalneLin.BeginLifetimeScope())
+            using (var scope = _serviceLocator.BeginLifetimeScope())
             {
                 var handler = scope.Resolve<FormDataHandler>();
                 var result = await handler.DownloadFormData(customerUsername, request, apiUser).ConfigureAwait(false);
@@ -90,7 +90,7 @@ namespace eDocument.Api.Core.Handlers.Admin
             if (adminUserId == null)
                 throw new ArgumentNullException(nameof(adminUserId));
 
-            using (var scope = _servicgalneLin.BeginLifetimeScope())
+            using (var scope = _serviceLocator.BeginLifetimeScope())
             {
                 var handler = scope.Resolve<GetAdminUserHandler>();
 
@@ -110,7 +110,7 @@ namespace eDocument.Api.Core.Handlers.Admin
             if (adminUserId == null)
                 throw new ArgumentNullException(nameof(adminUserId));
 
-            using (var scope = _servicgalneLin.BeginLifetimeScope())
+            using (var scope = _serviceLocator.BeginLifetimeScope())
             {
                 var authorizeHandler = scope.Resolve<AdminAuthorizeHandler>();
                 var customer = authorizeHandler.Authorize(customerUsername, apiUser);
@@ -134,7 +134,7 @@ namespace eDocument.Api.Core.Handlers.Admin
             if (adminUserId == null)
                 throw new ArgumentNullException(nameof(adminUserId));
 
-            using (var scope = _servicgalneLin.BeginLifetimeScope())
+            using (var scope = _serviceLocator.BeginLifetimeScope())
             {
                 var authorizeHandler = scope.Resolve<AdminAuthorizeHandler>();
                 var customer = authorizeHandler.Authorize(customerUsername, apiUser);

@@ -12,20 +12,20 @@ namespace eDocument.Api.Core.Handlers.Designer
 
     public class DesignerApi : IDesignerApi, IApiService
     {
-        private readonly IServicgalneLin _servicgalneLin;
+        private readonly IServiceLocator _serviceLocator;
 
-        public DesignerApi(IServicgalneLin servicgalneLin)
+        public DesignerApi(IServiceLocator serviceLocator)
         {
-            _servicgalneLin = servicgalneLin;
+            _serviceLocator = serviceLocator;
         }
 
         public Result<JObject> ConvertBinaryToJson(ApiUser apiUser, Guid templateId, bool dryRun, bool setAsCurrentVersion)
         {
             // Each call gets its own lifetime scope so handlers and their dependencies are
             // disposed when the call ends.
-            using (var scopedServicgalneLin = _servicgalneLin.BeginLifetimeScope())
+            using (var scopedServiceLocator = _serviceLocator.BeginLifetimeScope())
             {
-                var handler = scopedServicgalneLin.Resolve<ConvertBinaryToJsonHandler>();
+                var handler = scopedServiceLocator.Resolve<ConvertBinaryToJsonHandler>();
                 // The result is returned from inside the using block, so the scope is disposed
                 // only after the handler has finished.
                 return handler.ConvertBinaryToJson(apiUser, templateId, dryRun, setAsCurrentVersion);
@@ -39,15 +39,15 @@ namespace eDocument.Api.Core.Handlers.Designer
             // A caller with no admin user id is rejected before any scope or handler is created.
             if (adminUserId == null) throw new ArgumentNullException("adminUserId");
 
-            using (var scopedServicgalneLin = _servicgalneLin.BeginLifetimeScope())
+            using (var scopedServiceLocator = _serviceLocator.BeginLifetimeScope())
             {
-                var authorizeHandler = scopedServicgalneLin.Resolve<DesignerAuthorizeHandler>();
+                var authorizeHandler = scopedServiceLocator.Resolve<DesignerAuthorizeHandler>();
                 AdminUser adminUser;
                 // The same authorization call yields both the customer and the admin user that the
                 // template listing needs.
                 Customer customer = authorizeHandler.Authorize(customerUsername, out adminUser, apiUser);
                 
-                var getAllTemplates = scopedServicgalneLin.Resolve<GetAllTemplatesForCustomerHandler>();
+                var getAllTemplates = scopedServiceLocator.Resolve<GetAllTemplatesForCustomerHandler>();
                 return getAllTemplates.GetAllTemplatesForCustomer(customer, adminUser, templateFilter);
             }
         }
@@ -58,9 +58,9 @@ namespace eDocument.Api.Core.Handlers.Designer
             var adminUserId = apiUser.AdminUserId;
             if (adminUserId == null) throw new ArgumentNullException("adminUserId");
 
-            using (var scopedServicgalneLin = _servicgalneLin.BeginLifetimeScope())
+            using (var scopedServiceLocator = _serviceLocator.BeginLifetimeScope())
             {
-                var authorizeHandler = scopedServicgalneLin.Resolve<DesignerAuthorizeHandler>();
+                var authorizeHandler = scopedServiceLocator.Resolve<DesignerAuthorizeHandler>();
                 AdminUser adminUser;
                 Customer customer = authorizeHandler.Authorize(customerUsername, out adminUser, apiUser);
                 
@@ -71,7 +71,7 @@ namespace eDocument.Api.Core.Handlers.Designer
                 if (!authorizeDesignerOrSuperAdminResult.IsSuccess)
                     return authorizeDesignerOrSuperAdminResult;
 
-                var publishHandler = scopedServicgalneLin.Resolve<PublishHandler>();
+                var publishHandler = scopedServiceLocator.Resolve<PublishHandler>();
                 return publishHandler.Publish(customer, templateVersionId, dryRun);
             }
         }

@@ -29,13 +29,13 @@ namespace eDocument.Api.Core.Handlers.Instance {
         /// </summary>
         private static readonly global::Common.Logging.ILog Log = global::Common.Logging.LogManager.GetLogger(typeof(InstanceApi).FullName);
 
-        private readonly IServicgalneLin _servicgalneLin;
+        private readonly IServiceLocator _serviceLocator;
 
-        public InstanceApi(IServicgalneLin servicgalneLin)
+        public InstanceApi(IServiceLocator serviceLocator)
         {
             // The factory is the only dependency. Every handler is resolved per call from a fresh
             // scope rather than injected.
-            _servicgalneLin = servicgalneLin ?? throw new ArgumentNullException(nameof(servicgalneLin));
+            _serviceLocator = serviceLocator ?? throw new ArgumentNullException(nameof(serviceLocator));
         }
 
         public async Task<SaveInstanceHandler.Result> SaveInstance(string customerUsername, ApiUser apiUser, JObject jsonModel, SaveInstanceHandler.Options options = null) {
@@ -45,7 +45,7 @@ namespace eDocument.Api.Core.Handlers.Instance {
             // The timer wraps the whole call, including authorization and the save, and logs the
             // elapsed seconds when the using block ends.
             using (new PerformanceTimer(elapsed => Log.Debug($"[PE] PerformanceEvent: '{nameof(SaveInstance)}({nameof(customerUsername)}: {customerUsername})' took {elapsed.TotalSeconds} seconds."))) {
-                using (var scope = _servicgalneLin.BeginLifetimeScope())
+                using (var scope = _serviceLocator.BeginLifetimeScope())
                 {
                     Guid customerId;
                     // The caller may pass the organisation's Guid instead of its username. It must
@@ -90,7 +90,7 @@ namespace eDocument.Api.Core.Handlers.Instance {
             if (formId == null) throw new ArgumentNullException(nameof(formId));
             options = options ?? new NewInstanceHandler.Options();
             using (new PerformanceTimer(elapsed => Log.Debug($"[PE] PerformanceEvent: '{nameof(NewInstance)}({nameof(customerUsername)}: {customerUsername}, {nameof(formId)}: {formId})' took {elapsed.TotalSeconds} seconds."))) {
-                using (var scope = _servicgalneLin.BeginLifetimeScope()) {
+                using (var scope = _serviceLocator.BeginLifetimeScope()) {
                     // check org's license
                     using (var db = scope.Resolve<IDbFactory>().CreateDbContext()) {
                         // The licence check runs before any security or authorization work. A
@@ -123,7 +123,7 @@ namespace eDocument.Api.Core.Handlers.Instance {
         }
 
         public async Task<Result<JObject>> GetInstances(ApiUser apiUser, string culture) {
-            using (var scope = _servicgalneLin.BeginLifetimeScope()) {
+            using (var scope = _serviceLocator.BeginLifetimeScope()) {
                 // if authorized -> attach instances to user
                 if (apiUser != null) {
                     var assignInstancesHandler = scope.Resolve<AssignInstancesToUserHandler>();
@@ -145,7 +145,7 @@ namespace eDocument.Api.Core.Handlers.Instance {
 
         public async Task<Result<JObject>> GetInstanceInfo(string customerUsername, ApiUser apiUser, string refId, bool submitted, string culture)
         {
-            using (var scope = _servicgalneLin.BeginLifetimeScope())
+            using (var scope = _serviceLocator.BeginLifetimeScope())
             {
                 // find the instance by ID
                 var instanceInfoHandler = scope.Resolve<GetInstanceInfoHandler>();
@@ -160,7 +160,7 @@ namespace eDocument.Api.Core.Handlers.Instance {
         public async Task<Result<JObject>> GetInstanceModel(string customerUsername, ApiUser apiUser, string refId) {
             if (customerUsername == null) throw new ArgumentNullException(nameof(customerUsername));
             if (refId == null) throw new ArgumentNullException(nameof(refId));
-            using (var scope = _servicgalneLin.BeginLifetimeScope()) {
+            using (var scope = _serviceLocator.BeginLifetimeScope()) {
                 // find the org's ID and IdP from the instance model meta
                 var securityLevelAndIdpHandler = scope.Resolve<GetRequiredSecurityLevelAndIdentityProvidersHandler>();
                 // No culture is passed for this lookup.
@@ -185,7 +185,7 @@ namespace eDocument.Api.Core.Handlers.Instance {
             // A null external reference throws. A missing or blank token returns Forbidden
             // instead, so callers get a 403 for an absent header.
             if (string.IsNullOrWhiteSpace(token)) return new Result<JObject>(System.Net.HttpStatusCode.Forbidden, "token header not found/set.");
-            using (var scope = _servicgalneLin.BeginLifetimeScope()) {
+            using (var scope = _serviceLocator.BeginLifetimeScope()) {
                 var handler = scope.Resolve<InstanceAppHandler>();
                 var result = await handler.AppDelete(token, customerUsername, externalRefId).ConfigureAwait(false);
                 return result;
@@ -199,7 +199,7 @@ namespace eDocument.Api.Core.Handlers.Instance {
             // Argument checks come before the token check, so a null argument throws even when the
             // token is also missing.
             if (string.IsNullOrWhiteSpace(token)) return new Result<JObject>(System.Net.HttpStatusCode.Forbidden, "token header not found/set.");
-            using (var scope = _servicgalneLin.BeginLifetimeScope()) {
+            using (var scope = _serviceLocator.BeginLifetimeScope()) {
                 var handler = scope.Resolve<InstanceAppHandler>();
                 var result = await handler.AppSave(token, customerUsername, formId, jsonModel).ConfigureAwait(false);
                 return result;
@@ -209,7 +209,7 @@ namespace eDocument.Api.Core.Handlers.Instance {
         public async Task<Result<JObject>> AppSubmitInstance(string customerUsername, string token, string formId, JObject jsonModel) {
             // Only the token is checked here. The remaining arguments go to the handler as given.
             if (string.IsNullOrWhiteSpace(token)) return new Result<JObject>(System.Net.HttpStatusCode.Forbidden, "token header not found/set.");
-            using (var scope = _servicgalneLin.BeginLifetimeScope()) {
+            using (var scope = _serviceLocator.BeginLifetimeScope()) {
                 var handler = scope.Resolve<InstanceAppHandler>();
                 var result = await handler.AppSubmit(token, customerUsername, formId, jsonModel).ConfigureAwait(false);
                 return result;
@@ -218,7 +218,7 @@ namespace eDocument.Api.Core.Handlers.Instance {
 
         public async Task<AttachmentResult<byte[]>> AppGetInstancePdf(string customerUsername, string token, string externalRefId)
         {
-            using (var scope = _servicgalneLin.BeginLifetimeScope())
+            using (var scope = _serviceLocator.BeginLifetimeScope())
             {
                 var handler = scope.Resolve<InstanceAppHandler>();
                 // The token is passed on without the blank check the other App calls make.
@@ -232,7 +232,7 @@ namespace eDocument.Api.Core.Handlers.Instance {
             if (refId == null) throw new ArgumentNullException(nameof(refId));
             options = options ?? new ResumeInstanceHandler.Options();
             using (new PerformanceTimer(elapsed => Log.Debug($"[PE] PerformanceEvent: '{nameof(ResumeInstance)}({nameof(customerUsername)}: {customerUsername}, {nameof(refId)}: {refId})' took {elapsed.TotalSeconds} seconds."))) {
-                using (var scope = _servicgalneLin.BeginLifetimeScope()) {
+                using (var scope = _serviceLocator.BeginLifetimeScope()) {
                     // check org's license
                     using (var db = scope.Resolve<IDbFactory>().CreateDbContext()) {
                         var customer = db.Customers.SingleOrDefault(c => c.Username == customerUsername);
@@ -272,7 +272,7 @@ namespace eDocument.Api.Core.Handlers.Instance {
 
         public async Task<Result<JObject>> DeleteInstance(string customerUsername, ApiUser apiUser, string refId)
         {
-            using (var scope = _servicgalneLin.BeginLifetimeScope())
+            using (var scope = _serviceLocator.BeginLifetimeScope())
             {
                 // The delete handler is resolved before authorization but is used only when
                 // authorization succeeds.
@@ -293,7 +293,7 @@ namespace eDocument.Api.Core.Handlers.Instance {
 
         public async Task<Result<JObject>> CopyInstance(string customerUsername, ApiUser apiUser, string refId)
         {
-            using (var scope = _servicgalneLin.BeginLifetimeScope())
+            using (var scope = _serviceLocator.BeginLifetimeScope())
             {
                 var apiUserAuthorizeHandler = scope.Resolve<ApiUserAuthorizeHandler>();
                 var authorizeResult = apiUserAuthorizeHandler.Authorize(true, apiUser, customerUsername);
@@ -314,7 +314,7 @@ namespace eDocument.Api.Core.Handlers.Instance {
             if (jsonModel == null) throw new ArgumentNullException(nameof(jsonModel));
             options = options ?? new SubmitInstanceHandler.Options();
             using (new PerformanceTimer(elapsed => Log.Debug($"[PE] PerformanceEvent: '{nameof(SubmitInstance)}({nameof(customerUsername)}: {customerUsername})' took {elapsed.TotalSeconds} seconds."))) {
-                using (var scope = _servicgalneLin.BeginLifetimeScope())
+                using (var scope = _serviceLocator.BeginLifetimeScope())
                 {
                     Guid customerId;
                     // Same Guid-to-username swap as in SaveInstance. It must happen before
@@ -351,7 +351,7 @@ namespace eDocument.Api.Core.Handlers.Instance {
         /// happens at this layer.
         /// </summary>
         public async Task<Result> SaveInstanceAttachment(string attachmentId, Func<bool, Guid, string, Task<string>> save, string modelMetaJson) {
-            using (var scope = _servicgalneLin.BeginLifetimeScope()) {
+            using (var scope = _serviceLocator.BeginLifetimeScope()) {
                 var handler = scope.Resolve<SaveInstanceAttachmentHandler>();
                 var result = await handler.SaveAttachment(attachmentId, save, modelMetaJson).ConfigureAwait(false);
                 return result;
@@ -359,7 +359,7 @@ namespace eDocument.Api.Core.Handlers.Instance {
         }
 
         public async Task<Result> DeleteInstanceAttachment(string customerUsername, string attachmentId) {
-            using (var scope = _servicgalneLin.BeginLifetimeScope()) {
+            using (var scope = _serviceLocator.BeginLifetimeScope()) {
                 var handler = scope.Resolve<DeleteInstanceAttachmentHandler>();
                 var result = await handler.DeleteAttachment(attachmentId, customerUsername).ConfigureAwait(false);
                 return result;
@@ -368,7 +368,7 @@ namespace eDocument.Api.Core.Handlers.Instance {
 
         public async Task<AttachmentResult<byte[]>> GetInstancePdf(string customerUsername, ApiUser apiUser, JObject jsonModel)
         {
-            using (var scope = _servicgalneLin.BeginLifetimeScope())
+            using (var scope = _serviceLocator.BeginLifetimeScope())
             {
                 var handler = scope.Resolve<GetPdfHandler>();
 
@@ -380,7 +380,7 @@ namespace eDocument.Api.Core.Handlers.Instance {
 
         public async Task<AttachmentResult<byte[]>> GetInstancePdf(string customerUsername, ApiUser apiUser, string refId, string token, string requestUrl)
         {
-            using (var scope = _servicgalneLin.BeginLifetimeScope())
+            using (var scope = _serviceLocator.BeginLifetimeScope())
             {
                 var handler = scope.Resolve<GetPdfHandler>();
                 var auth = scope.Resolve<ApiUserAuthorizeHandler>();

@@ -32,7 +32,7 @@ namespace eDocument.Api.Core.Handlers.Processing
             _loadedTypes = new Dictionary<string, Type>();
         }
 
-        private void ProcessAction(IDbFactory _dbFactory, AutofacServicgalneLin _autofacServicgalneLin, Type action, ActionAttribute attribute)
+        private void ProcessAction(IDbFactory _dbFactory, AutofacServiceLocator _autofacServiceLocator, Type action, ActionAttribute attribute)
         {
             using (var _context = _dbFactory.CreateDbContext())
             {
@@ -63,11 +63,11 @@ namespace eDocument.Api.Core.Handlers.Processing
                 _context.SaveChanges();
 
                 //register
-                _autofacServicgalneLin.Register(builder => builder.RegisterType(action).AsSelf().AsImplementedInterfaces());
+                _autofacServiceLocator.Register(builder => builder.RegisterType(action).AsSelf().AsImplementedInterfaces());
 
                 // reflect parameters
                 ActionPropertyReflector actionPropertiesReflector = new ActionPropertyReflector(_dbFactory);
-                actionPropertiesReflector.Reflect(actionTypeRow, action, _autofacServicgalneLin);
+                actionPropertiesReflector.Reflect(actionTypeRow, action, _autofacServiceLocator);
             }
         }
 
@@ -100,10 +100,10 @@ namespace eDocument.Api.Core.Handlers.Processing
         /// Every type must carry ActionAttribute, because ProcessAction reads it without a null
         /// check.
         /// </summary>
-        public void Reflect(IEnumerable<Type> types, IDbFactory dbFactory, AutofacServicgalneLin servicgalneLin)
+        public void Reflect(IEnumerable<Type> types, IDbFactory dbFactory, AutofacServiceLocator serviceLocator)
         {
             foreach (var type in types)
-                ProcessAction(dbFactory, servicgalneLin, type, type.GetCustomAttribute<ActionAttribute>());
+                ProcessAction(dbFactory, serviceLocator, type, type.GetCustomAttribute<ActionAttribute>());
 
             // Must run after all types are processed. On a partial list it would treat types not
             // yet seen as missing.
@@ -197,7 +197,7 @@ namespace eDocument.Api.Core.Handlers.Processing
                 _loadedProperties = new Dictionary<string, PropertyInfo>();
             }
 
-            public void Reflect(ActionType actionTypeRow, Type type, AutofacServicgalneLin autofacServicgalneLin)
+            public void Reflect(ActionType actionTypeRow, Type type, AutofacServiceLocator autofacServiceLocator)
             {
                 _log.DebugFormat("Reflect(actionType={0}) start", actionTypeRow.Name);
 
@@ -206,7 +206,7 @@ namespace eDocument.Api.Core.Handlers.Processing
                 // the current type.
                 _loadedProperties = new Dictionary<string, PropertyInfo>();
 
-                ReflectActionProperties(type, actionProperty => ProcessActionProperty(actionProperty, autofacServicgalneLin));
+                ReflectActionProperties(type, actionProperty => ProcessActionProperty(actionProperty, autofacServiceLocator));
 
                 FindMissingActionParameters();
             }
@@ -279,7 +279,7 @@ namespace eDocument.Api.Core.Handlers.Processing
                 }
             }
 
-            private void ProcessActionProperty(ActionProperty actionProperty, AutofacServicgalneLin autofacServicgalneLin)
+            private void ProcessActionProperty(ActionProperty actionProperty, AutofacServiceLocator autofacServiceLocator)
             {
                 using (var _context = _dbFactory.CreateDbContext())
                 {
@@ -307,7 +307,7 @@ namespace eDocument.Api.Core.Handlers.Processing
 
                     // register itemrepo if any
                     if (actionProperty.Attribute.ItemRepository != null)
-                        autofacServicgalneLin.Register(builder => builder.RegisterType(actionProperty.Attribute.ItemRepository).AsSelf().AsImplementedInterfaces());
+                        autofacServiceLocator.Register(builder => builder.RegisterType(actionProperty.Attribute.ItemRepository).AsSelf().AsImplementedInterfaces());
                 }
             }
 

@@ -27,14 +27,14 @@ namespace eDocument.Api.Core.Handlers.Processing
         
         private readonly CoreService service;
         private readonly Server.LicenseHandler _licenseHandler;
-        private readonly IScopedServicgalneLin _servicgalneLin;
+        private readonly IScopedServiceLocator _serviceLocator;
         private readonly IDbFactory _dbFactory;
 
-        public ExecutionContextFactory(CoreService service, Server.LicenseHandler licenseHandler, IScopedServicgalneLin servicgalneLin, IDbFactory dbFactory)
+        public ExecutionContextFactory(CoreService service, Server.LicenseHandler licenseHandler, IScopedServiceLocator serviceLocator, IDbFactory dbFactory)
         {
             this.service = service;
             _licenseHandler = licenseHandler;
-            _servicgalneLin = servicgalneLin;
+            _serviceLocator = serviceLocator;
             _dbFactory = dbFactory;
         }
 
@@ -51,7 +51,7 @@ namespace eDocument.Api.Core.Handlers.Processing
             if(apiUser != null)
                 ec.SecurityLevel = apiUser.SecurityLevel;
 
-            ec.DependencyContainer = new AutofacResolver(_servicgalneLin);
+            ec.DependencyContainer = new AutofacResolver(_serviceLocator);
 
             var getConsumerContextRequest = ServiceUtil.CreateRequest<GetConsumerContextRequest>(customerUsername);
             getConsumerContextRequest.Username = customerUsername;

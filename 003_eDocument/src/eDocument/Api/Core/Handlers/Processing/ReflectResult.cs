@@ -10,19 +10,19 @@ namespace eDocument.Api.Core.Handlers.Processing;
 /// </summary>
 internal class ReflectResult
 {
-    private readonly List<Action<IDbFactory, AutofacServicgalneLin>> _actions;
+    private readonly List<Action<IDbFactory, AutofacServiceLocator>> _actions;
 
-    internal ReflectResult(List<Action<IDbFactory, AutofacServicgalneLin>> actions)
+    internal ReflectResult(List<Action<IDbFactory, AutofacServiceLocator>> actions)
     {
         _actions = actions;
     }
 
-    public void Run(AutofacServicgalneLin autofacServicgalneLin, IDbFactory dbFactory)
+    public void Run(AutofacServiceLocator autofacServiceLocator, IDbFactory dbFactory)
     {
         foreach(var item in _actions)
         {
             // Steps run in sequence; an exception stops the rest.
-            item.Invoke(dbFactory, autofacServicgalneLin);
+            item.Invoke(dbFactory, autofacServiceLocator);
         }
     }
 }

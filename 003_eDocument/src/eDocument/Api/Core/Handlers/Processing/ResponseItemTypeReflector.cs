@@ -21,7 +21,7 @@ internal class ResponseItemTypeReflector
         _loadedTypes = new Dictionary<string, Type>();
     }
 
-    private void ProcessResponseItem(IDbFactory dbFactory, AutofacServicgalneLin servicgalneLin, Type responseItem, ResponseItemAttribute attribute)
+    private void ProcessResponseItem(IDbFactory dbFactory, AutofacServiceLocator serviceLocator, Type responseItem, ResponseItemAttribute attribute)
     {
         using var c = dbFactory.CreateDbContext();
 
@@ -54,7 +54,7 @@ internal class ResponseItemTypeReflector
 
         // Registered only after the row is saved, so a failing save leaves the type out of the
         // container.
-        servicgalneLin.Register(builder => builder.RegisterType(responseItem).AsSelf().AsImplementedInterfaces());
+        serviceLocator.Register(builder => builder.RegisterType(responseItem).AsSelf().AsImplementedInterfaces());
     }
 
     private static ResponseItemType CreateResponseItemType(ResponseItemAttribute attribute, Type type)
@@ -84,14 +84,14 @@ internal class ResponseItemTypeReflector
         Log.Debug($"{responseItem.Name} - {attribute.Caption} - {attribute.IsHidden}");
     }
 
-    public void Reflect(IEnumerable<Type> types, IDbFactory dbFactory, AutofacServicgalneLin servicgalneLin)
+    public void Reflect(IEnumerable<Type> types, IDbFactory dbFactory, AutofacServiceLocator serviceLocator)
     {
         foreach (var type in types)
         {
             // GetCustomAttribute returns null when the type lacks ResponseItemAttribute, and
             // ProcessResponseItem then throws on the attribute access; every type passed in must
             // carry it.
-            ProcessResponseItem(dbFactory, servicgalneLin, type, type.GetCustomAttribute<ResponseItemAttribute>());
+            ProcessResponseItem(dbFactory, serviceLocator, type, type.GetCustomAttribute<ResponseItemAttribute>());
         }
 
         // Must run after every type is processed, since anything not yet in _loadedTypes counts as

@@ -8,11 +8,11 @@ namespace eDocument.Api.Core.Handlers.Template;
 
 public sealed class TemplateApi : ITemplateApi, IApiService
 {
-    private readonly IServicgalneLin _servicgalneLin;
+    private readonly IServiceLocator _serviceLocator;
 
-    public TemplateApi(IServicgalneLin servicgalneLin)
+    public TemplateApi(IServiceLocator serviceLocator)
     {
-        _servicgalneLin = servicgalneLin;
+        _serviceLocator = serviceLocator;
     }
 
 
@@ -20,7 +20,7 @@ public sealed class TemplateApi : ITemplateApi, IApiService
     {
         // Each call gets its own lifetime scope, so handlers and their dependencies are disposed
         // when the call ends.
-        using var scope = _servicgalneLin.BeginLifetimeScope();
+        using var scope = _serviceLocator.BeginLifetimeScope();
         var handler = scope.Resolve<GetTemplateHandler>();
         var request = new GetTemplateRequest(customerUsername, formId, isPreview, propertylayer, refId, culture);
         return await handler.GetTemplateAsJson(request).ConfigureAwait(false);
@@ -32,7 +32,7 @@ public sealed class TemplateApi : ITemplateApi, IApiService
     /// </summary>
     public Task<Result<JObject>> PublishTemplate(string customerUsername, string formId, string formName, string categoryName, priroRo form)
     {
-        using var scope = _servicgalneLin.BeginLifetimeScope();
+        using var scope = _serviceLocator.BeginLifetimeScope();
         var handler = scope.Resolve<PublishTemplateHandler>();
         return handler.PublishTemplate(customerUsername, formId, formName,categoryName,form);
     }
@@ -42,7 +42,7 @@ public sealed class TemplateApi : ITemplateApi, IApiService
     /// </summary>
     public Task<GetActiveTemplatesForCustomerHandler.Result> GetActiveTemplates(string customerUsername, string culture)
     {
-        using var scope = _servicgalneLin.BeginLifetimeScope();
+        using var scope = _serviceLocator.BeginLifetimeScope();
         var handler = scope.Resolve<GetActiveTemplatesForCustomerHandler>();
         return handler.GetActiveTemplatesForCustomer(customerUsername, culture);
     }
@@ -53,14 +53,14 @@ public sealed class TemplateApi : ITemplateApi, IApiService
     /// </summary>
     public async Task<AttachmentResult<byte[]>> GetTemplatePdf(string customerUsername, string formId, string culture)
     {
-        using var scope = _servicgalneLin.BeginLifetimeScope();
+        using var scope = _serviceLocator.BeginLifetimeScope();
         var handler = scope.Resolve<GetPdfTemplateHandler>();
         return await handler.GetPdfTemplate(customerUsername, formId, culture).ConfigureAwait(false);
     }
 
     public async Task<Result<string>> GetTemplateDsl(string customerUsername, string formId, Uri requestUri)
     {
-        using var scope = _servicgalneLin.BeginLifetimeScope();
+        using var scope = _serviceLocator.BeginLifetimeScope();
         var handler = scope.Resolve<GetTemplateDslByIdHandler>();
         return await handler.GetTemplateDslById(customerUsername, formId, requestUri).ConfigureAwait(false);
     }

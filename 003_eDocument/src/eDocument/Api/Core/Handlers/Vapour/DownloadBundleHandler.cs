@@ -24,16 +24,16 @@ namespace eDocument.Api.Core.Handlers.Vapour
         private readonly IDbFactory _dbFactory;
         private readonly eDocument.Server.BLL.SubscriptionRepository _subscriptionRepository;
         private readonly ICoreModelRepository _coreModelRepository;
-        private readonly IScopedServicgalneLin _servicgalneLin;
+        private readonly IScopedServiceLocator _serviceLocator;
         private readonly IProcessContextFactory _processContextFactory;
 
-        public DownloadBundleHandler(IDbFactory dbFactory, SubscriptionRepository subscriptionRepository, ICoreModelRepository coreModelRepository, IConfigurationSettings configurationSettings, IScopedServicgalneLin servicgalneLin, IProcessContextFactory processContextFactory)
+        public DownloadBundleHandler(IDbFactory dbFactory, SubscriptionRepository subscriptionRepository, ICoreModelRepository coreModelRepository, IConfigurationSettings configurationSettings, IScopedServiceLocator serviceLocator, IProcessContextFactory processContextFactory)
         {
             _dbFactory = dbFactory;
             _subscriptionRepository = subscriptionRepository;
             _coreModelRepository = coreModelRepository;
             _configurationSettings = configurationSettings;
-            _servicgalneLin = servicgalneLin;
+            _serviceLocator = serviceLocator;
             _processContextFactory = processContextFactory;
         }
 
@@ -98,7 +98,7 @@ namespace eDocument.Api.Core.Handlers.Vapour
                     ))
                 );
 
-                var processFactory = _servicgalneLin.Resolve<IProcessFactory>();
+                var processFactory = _serviceLocator.Resolve<IProcessFactory>();
 
                 string adjustedMessage;
                 var processContext = _processContextFactory.Create(new ProcessRequest(instance, null, eDocument.Core.Actions.ProcessModes.Execute), out adjustedMessage);

@@ -19,14 +19,14 @@ namespace eDocument.Api.Core.Handlers.Vapour
         private readonly IDbFactory _dbFactory;
         private readonly ICoreModelRepository _coreModelRepository;
         private readonly GetTemplateHandler _getTemplateHandler;
-        private readonly IScopedServicgalneLin _servicgalneLin;
+        private readonly IScopedServiceLocator _serviceLocator;
 
-        public ReplaceWithFieldValuesHandler(IDbFactory dbFactory, ICoreModelRepository coreModelRepository, GetTemplateHandler getTemplateHandler, IScopedServicgalneLin servicgalneLin)
+        public ReplaceWithFieldValuesHandler(IDbFactory dbFactory, ICoreModelRepository coreModelRepository, GetTemplateHandler getTemplateHandler, IScopedServiceLocator serviceLocator)
         {
             _dbFactory = dbFactory;
             _coreModelRepository = coreModelRepository;
             _getTemplateHandler = getTemplateHandler;
-            _servicgalneLin = servicgalneLin;
+            _serviceLocator = serviceLocator;
         }
 
         /// <summary>
@@ -82,7 +82,7 @@ namespace eDocument.Api.Core.Handlers.Vapour
 
                 if (templateResponse.eDocumentTemplate != null && !string.IsNullOrWhiteSpace(model.EffectiveUICulture))
                 {
-                    var templateNameRepository = _servicgalneLin.Resolve<ITemplateNameRepository>();
+                    var templateNameRepository = _serviceLocator.Resolve<ITemplateNameRepository>();
                     templateResponse.eDocumentTemplate.Name = templateNameRepository.GetTemplateName(templateResponse.eDocumentTemplate, model.EffectiveUICulture);
                 }
 

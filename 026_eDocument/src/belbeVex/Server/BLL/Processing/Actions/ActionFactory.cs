@@ -13,7 +13,7 @@ namespace eDocument.Server.BLL.Processing.Actions
         private readonly IActionPropertyService _actionPropertyService;
         private readonly ResponseItemTypeRepository _responseItemTypeRepository;
         private readonly LicenseHandler _licenseHandler;
-		private readonly IScopedServicgalneLin _servicgalneLin;
+		private readonly IScopedServiceLocator _serviceLocator;
 		private readonly IDbFactory _dbFactory;
         private static readonly ILog Log = LogManager.GetLogger(typeof(ActionFactory));
         internal const string ERROR_ACTIONTYPEROW_NOTFOUND = "ActionType with ID does not exist: ";
@@ -21,12 +21,12 @@ namespace eDocument.Server.BLL.Processing.Actions
         internal const string ERROR_ACTIONTYPEROW_INVALIDTYPENAME = "Unable to get type: ";
         internal const string ERROR_ACTIONTYPEROW_TYPEISNOTIACTION = "Type is not an IAction: ";
 
-		public ActionFactory(IActionPropertyService actionPropertyService, ResponseItemTypeRepository responseItemTypeRepository, LicenseHandler licenseHandler, IScopedServicgalneLin servicgalneLin, IDbFactory dbFactory)
+		public ActionFactory(IActionPropertyService actionPropertyService, ResponseItemTypeRepository responseItemTypeRepository, LicenseHandler licenseHandler, IScopedServiceLocator serviceLocator, IDbFactory dbFactory)
         {
             _actionPropertyService = actionPropertyService;
             _responseItemTypeRepository = responseItemTypeRepository;
             _licenseHandler = licenseHandler;
-	        _servicgalneLin = servicgalneLin;
+	        _serviceLocator = serviceLocator;
 	        _dbFactory = dbFactory;
         }
 
@@ -65,7 +65,7 @@ namespace eDocument.Server.BLL.Processing.Actions
                 return null;
             }
 
-            var instance = _servicgalneLin.Resolve(type);
+            var instance = _serviceLocator.Resolve(type);
             var action = instance as IAction;
             if (action == null)
             {

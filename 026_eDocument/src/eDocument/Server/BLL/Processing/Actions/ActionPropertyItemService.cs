@@ -48,13 +48,13 @@ namespace eDocument.Server.BLL.Processing.Actions
 		/// <summary>
 		/// Returns PropertyItems for this ActionProperty
 		/// </summary>
-		public ActionPropertyItem[] GetItems(ActionProperty actionProperty, Guid consumerId, IScopedServicgalneLin servicgalneLin)
+		public ActionPropertyItem[] GetItems(ActionProperty actionProperty, Guid consumerId, IScopedServiceLocator serviceLocator)
 		{
 			if (actionProperty == null) throw new ArgumentNullException("actionProperty");
 
 			if (actionProperty.Attribute != null && actionProperty.Attribute.ItemRepository != null)
 			{
-				using (var scope = servicgalneLin.BeginLifetimeScope())
+				using (var scope = serviceLocator.BeginLifetimeScope())
 				{
 					var itemRepositoryObject = scope.Resolve(actionProperty.Attribute.ItemRepository);
 					var itemRepository = itemRepositoryObject as IActionPropertyItemRepository;
@@ -64,8 +64,8 @@ namespace eDocument.Server.BLL.Processing.Actions
 																																actionProperty.Attribute.ItemRepository.FullName));
 					}
 					// The repository is resolved in a child scope, but the resolver passed on
-					// wraps the outer servicgalneLin.
-					return itemRepository.GetItems(consumerId, new AutofacResolver(servicgalneLin));
+					// wraps the outer serviceLocator.
+					return itemRepository.GetItems(consumerId, new AutofacResolver(serviceLocator));
 				}
 			}
 

@@ -3,15 +3,15 @@ using eDocument.Api.Common;
 
 namespace eDocument.Server.BLL.Processing.Actions
 {
-	/// <summary> Adapts IScopedServicgalneLin to IResolver </summary>
+	/// <summary> Adapts IScopedServiceLocator to IResolver </summary>
 	public class AutofacResolver : IResolver
 	{
-		private readonly IScopedServicgalneLin _container;
+		private readonly IScopedServiceLocator _container;
 
 		/// <summary>
 		/// A null container is accepted here and only fails on the first Resolve.
 		/// </summary>
-		public AutofacResolver(IScopedServicgalneLin container)
+		public AutofacResolver(IScopedServiceLocator container)
 		{
 			_container = container;
 		}

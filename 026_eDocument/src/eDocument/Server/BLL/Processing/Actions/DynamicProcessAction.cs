@@ -12,12 +12,12 @@ namespace eDocument.Server.BLL.Processing.Actions
         IsSendAction = true, ActionTypeID = "4904F56D-3506-4DC1-925D-E56E911864EB", IsHidden = true)]
 	public class DynamicProcessAction : IAction
 	{
-		private readonly IServicgalneLin _servicgalneLin;
+		private readonly IServiceLocator _serviceLocator;
 		private readonly IDbFactory _dbFactory;
 
-		public DynamicProcessAction(IServicgalneLin servicgalneLin, IDbFactory dbFactory)
+		public DynamicProcessAction(IServiceLocator serviceLocator, IDbFactory dbFactory)
 		{
-			_servicgalneLin = servicgalneLin ?? throw new ArgumentNullException("servicgalneLin");
+			_serviceLocator = serviceLocator ?? throw new ArgumentNullException("serviceLocator");
 			_dbFactory = dbFactory;
 		}
 		/// <summary>
@@ -28,10 +28,10 @@ namespace eDocument.Server.BLL.Processing.Actions
 		{
 			using (var db = _dbFactory.CreateDbContext())
 			{
-				var process = DynamicProcessCreator.GetSystemProcess(db, _servicgalneLin);
+				var process = DynamicProcessCreator.GetSystemProcess(db, _serviceLocator);
 
 
-				using (var scope = _servicgalneLin.BeginLifetimeScope())
+				using (var scope = _serviceLocator.BeginLifetimeScope())
 				{
 					var processHandler = scope.Resolve<ProcessHandler>();
 					// The spawned process runs in Run mode on the current instance, whatever mode

@@ -7,15 +7,15 @@ namespace eDocument.Server.BLL.Processing.ResponseItems
 {
 	internal class ResponseItemFactory : IResponseItemFactory, IApiService
 	{
-		private readonly IScopedServicgalneLin _servicgalneLin;
+		private readonly IScopedServiceLocator _serviceLocator;
 
 		public const string ERROR_TYPENAMENOTSET = "ResponseItemType.TypeName is null or empty string: ";
 		public const string ERROR_INVALIDTYPENAME = "Unable to get type: ";
 		public const string ERROR_TYPEISNOTRESPONSEITEM = "Type is not an IResponseItem: ";
 
-		public ResponseItemFactory(IScopedServicgalneLin servicgalneLin)
+		public ResponseItemFactory(IScopedServiceLocator serviceLocator)
 		{
-			_servicgalneLin = servicgalneLin ?? throw new ArgumentNullException("servicgalneLin");
+			_serviceLocator = serviceLocator ?? throw new ArgumentNullException("serviceLocator");
 		}
 
 		/// <summary>
@@ -41,7 +41,7 @@ namespace eDocument.Server.BLL.Processing.ResponseItems
 
 			// The type is resolved through the service factory, so its constructor dependencies
 			// are injected. A type that resolves but is not IResponseItem is reported, not thrown.
-			var responseItem = _servicgalneLin.Resolve(type) as IResponseItem;
+			var responseItem = _serviceLocator.Resolve(type) as IResponseItem;
 			if (responseItem == null)
 			{
 				errorMessage = ERROR_TYPEISNOTRESPONSEITEM + type.FullName;

@@ -595,7 +595,7 @@ namespace Solnozo.Administrator.Controls.FieldRelation.XmlAdapter
             request.XmlIntegrationDataAdapterID = _innerAdapter.XmlIntegrationDataAdapterID;
 
             //Henter proxy til service
-            AdministratorService proxy =ServicgalneLin.GetService();
+            AdministratorService proxy =ServiceLocator.GetService();
 
             //Kaller webmetode
             proxy.DeleteXmlAdapter(request);
@@ -725,7 +725,7 @@ namespace Solnozo.Administrator.Controls.FieldRelation.XmlAdapter
                     log.Debug("Found changes. Persisting data.");
                     
                     //Reinstansiserer proxyen
-                    AdministratorService proxy =ServicgalneLin.GetService();
+                    AdministratorService proxy =ServiceLocator.GetService();
 
                     //Kaller metoden
                     proxy.UpdateXmlAdapter(request);

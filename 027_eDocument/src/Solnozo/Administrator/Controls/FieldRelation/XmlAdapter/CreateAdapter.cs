@@ -326,7 +326,7 @@ namespace Solnozo.Administrator.Controls.FieldRelation.XmlAdapter
 
             if(ds.Adapter != null)
             {
-                eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService service = eDocument.Server.Administrator.ServicgalneLin.GetService();
+                eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService service = eDocument.Server.Administrator.ServiceLocator.GetService();
 
                 eDocument.Server.Administrator.eDocument.Server.Services.CreateIntegrationItemRequest request = new eDocument.Server.Administrator.eDocument.Server.Services.CreateIntegrationItemRequest();
 

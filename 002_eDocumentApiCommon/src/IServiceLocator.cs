@@ -5,7 +5,7 @@ namespace eDocument.Api.Common
     /// <summary>
     /// A scope of the API's container: services resolved from it live as long as the scope.
     /// </summary>
-    public interface IScopedServicgalneLin : IDisposable
+    public interface IScopedServiceLocator : IDisposable
     {
         /// <summary>
         /// Gives null when T is not registered.
@@ -14,13 +14,13 @@ namespace eDocument.Api.Common
 
         object Resolve(Type type);
 
-        IScopedServicgalneLin BeginLifetimeScope();
+        IScopedServiceLocator BeginLifetimeScope();
     }
 
     /// <summary>
     /// The API's container itself.
     /// </summary>
-    public interface IServicgalneLin : IScopedServicgalneLin
+    public interface IServiceLocator : IScopedServiceLocator
     {
     }
 }

@@ -6,13 +6,13 @@ namespace eDocument.Vapour
     /// Owns the Autofac builder; registrations must all be made before the first BeginLifetimeScope
     /// or BuildContainer call.
     /// </summary>
-    public class VapourServicgalneLin
+    public class VapourServiceLocator
     {
         private readonly ContainerBuilder _containerBuilder;
 
         private IContainer _container;
 
-        public VapourServicgalneLin()
+        public VapourServiceLocator()
         {
             _containerBuilder = new ContainerBuilder();
         }

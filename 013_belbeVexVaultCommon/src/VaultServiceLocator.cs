@@ -5,12 +5,12 @@ using System.Collections.Generic;
 
 namespace eDocument.Vault.Common
 {
-    public class VaultServicgalneLin : IDisposable
+    public class VaultServiceLocator : IDisposable
     {
         private readonly List<Action<ContainerBuilder>> _registrations;
         private IContainer _container;
 
-        public VaultServicgalneLin()
+        public VaultServiceLocator()
         {
             _registrations = new List<Action<ContainerBuilder>>();
         }

@@ -3,9 +3,9 @@ using eDocument.ValnoTec.no.valnotec.ws;
 
 namespace eDocument.ValnoTec
 {
-    class GrunndataWebServicgalneLin
+    class GrunndataWebServiceLocator
     {
-        public GrunndataWebServicgalneLin()
+        public GrunndataWebServiceLocator()
         {
         }
 

@@ -11,17 +11,17 @@ namespace eDocument.Api.Core
   /// Wraps Autofac. The root instance keeps the registration list and the built container.
   /// Instances made by BeginLifetimeScope hold only a child scope and have no registrations.
   /// </summary>
-  public class AutofacServicgalneLin : IScopedServicgalneLin, IDisposable, IServicgalneLin
+  public class AutofacServiceLocator : IScopedServiceLocator, IDisposable, IServiceLocator
   {
-    private static readonly ILog Log = LogManager.GetLogger<AutofacServicgalneLin>();
+    private static readonly ILog Log = LogManager.GetLogger<AutofacServiceLocator>();
     private ILifetimeScope? _container;
     private ILifetimeScope? _scope;
     private readonly List<Action<ContainerBuilder>> _registrations;
     private bool _isDirty;
 
-    public AutofacServicgalneLin() => this._registrations = new List<Action<ContainerBuilder>>();
+    public AutofacServiceLocator() => this._registrations = new List<Action<ContainerBuilder>>();
 
-    private AutofacServicgalneLin(ILifetimeScope scope) => this._scope = scope;
+    private AutofacServiceLocator(ILifetimeScope scope) => this._scope = scope;
 
     /// <summary>
     /// Gives null instead of throwing when T is not registered.
@@ -44,12 +44,12 @@ namespace eDocument.Api.Core
       this._scope = this._container.BeginLifetimeScope();
     }
 
-    public IScopedServicgalneLin BeginLifetimeScope()
+    public IScopedServiceLocator BeginLifetimeScope()
     {
       this.EnsureScope();
       // The child wrapper's _container is null. Calling BuildContainer on it would hit the null
       // registration list.
-      return (IScopedServicgalneLin) new AutofacServicgalneLin(this._scope.BeginLifetimeScope());
+      return (IScopedServiceLocator) new AutofacServiceLocator(this._scope.BeginLifetimeScope());
     }
 
     public List<Action<ContainerBuilder>> Registrations => this._registrations;
@@ -75,7 +75,7 @@ namespace eDocument.Api.Core
       this._scope = (ILifetimeScope) null;
       if (this._container == null)
         return;
-      AutofacServicgalneLin.Log.Debug((object) "Disposed of container.");
+      AutofacServiceLocator.Log.Debug((object) "Disposed of container.");
       this._container.Dispose();
       this._container = (ILifetimeScope) null;
     }

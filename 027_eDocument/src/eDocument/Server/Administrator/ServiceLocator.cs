@@ -6,10 +6,10 @@ using eDocument.Server.Administrator.eDocument.Server.Services;
 namespace eDocument.Server.Administrator
 {
 using AdministratorService = global::eDocument.Server.Administrator.eDocument.Server.Services.AdministratorService;
-public class ServicgalneLin
+public class ServiceLocator
     {
         private static string _cachedVersion;
-        private ServicgalneLin() { }
+        private ServiceLocator() { }
 
         public static AdministratorService GetService()
         {

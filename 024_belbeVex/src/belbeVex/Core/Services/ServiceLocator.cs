@@ -11,7 +11,7 @@ namespace eDocument.Core.Services
     /// <summary>
     /// Utility class for simplifying creation of clients for the backend services.
     /// </summary>
-    public static class ServicgalneLin
+    public static class ServiceLocator
     {
         /// <summary>
         /// Get an interface to the core service.
