@@ -11,7 +11,7 @@ using Assert = Xunit.Assert;
 
 namespace eDocument.Tests.Admin
 {
-    /// <summary>The administrator's pages that other pages link to (issue 20, item 6), reached by those links.</summary>
+    /// <summary>The administrator's pages that other pages link to, reached by those links.</summary>
     public class AdminLinkedPagesTests : IClassFixture<AdminSite>
     {
         private readonly AdminSite _site;
