@@ -3,7 +3,7 @@ namespace eDocument.Viewer.Services {
     using System.Xml.Serialization;
 
     // Request, response and data classes of the ViewerService SOAP client (the rest of Reference.cs,
-    // Reference.2.cs and Proxy.cs). They carry the members the viewer uses, under the element names
+    // Reference.DataTypes.cs and Proxy.cs). They carry the members the viewer uses, under the element names
     // of the server's models (026 eDocument.Server.Model.Requests/Responses).
 
     [Serializable, XmlType(Namespace="http://docservice.example/")]
