@@ -959,7 +959,7 @@ namespace eDocument.Api.Controllers
                         throw;
                     }
                 }
-                else if (PaymentController.IsPayment(form, model, out int paratrooperId)) //IS PAYMENT, SAVE MODEL, AWAIT USER PAYMENT
+                else if (PaymentController.IsPayment(form, model, out int amount)) //IS PAYMENT, SAVE MODEL, AWAIT USER PAYMENT
                 {
                     var customerLicense = Global.State.ServiceLocator.Resolve<LicenseHandler>().GetLicenseInfo(customerId, true).Result;
                     if(!customerLicense.ContainsModule("netsEasy"))
@@ -970,7 +970,7 @@ namespace eDocument.Api.Controllers
                         $"{model.ReferenceNumber}/NA: Payment submit 1/2, start creating payment");
 
                     var createPaymentRequestResult =
-                        await PaymentController.CreatePaymentRequest(Request, paratrooperId, model, viewerUrl);
+                        await PaymentController.CreatePaymentRequest(Request, amount, model, viewerUrl);
 
 
                     if (createPaymentRequestResult.IsSuccess)
