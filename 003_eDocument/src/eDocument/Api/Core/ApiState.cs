@@ -32,7 +32,7 @@ namespace eDocument.Api.Core
 
     public IDbFactory DbFactory { get; }
 
-    public IServiceLocator ServiceLocator => (IServiceLocator) this._autofacServiceLocator;
+    public IServiceLocator ServiceLocator => this._autofacServiceLocator;
 
     public IConfigurationSettings ConfigurationSettings { get; }
 
@@ -91,17 +91,17 @@ namespace eDocument.Api.Core
       // Every registration is queued as a delegate and replayed on each rebuild, so the lambdas
       // read the properties, not copies taken now.
       AutofacServiceLocator factory = new AutofacServiceLocator();
-      factory.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterType<TokenAuthenticationFilter>()));
-      factory.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterType<DefaultVapourItemsContainer>().As<IVapourItemsContainer>().SingleInstance()));
+      factory.Register(builder => builder.RegisterType<TokenAuthenticationFilter>());
+      factory.Register(builder => builder.RegisterType<DefaultVapourItemsContainer>().As<IVapourItemsContainer>().SingleInstance());
       // The factory registers itself, so resolved services can open their own scopes from the same
       // container.
-      factory.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterInstance<AutofacServiceLocator>(factory).As<IScopedServiceLocator>().As<IServiceLocator>()));
-      factory.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterInstance<IDbFactory>(this.DbFactory).As<IDbFactory>()));
-      factory.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterInstance<IFileSystem>(this.FileSystem).As<IFileSystem>().SingleInstance()));
-      factory.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterInstance<IClock>(this.Clock).As<IClock>()));
-      factory.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterInstance<IConfigurationSettings>(this.ConfigurationSettings).As<IConfigurationSettings>().AsImplementedInterfaces<IConfigurationSettings, Autofac.Builder.SimpleActivatorData>()));
-      factory.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterInstance<ApiTasks>(this.Tasks).AsSelf<ApiTasks, Autofac.Builder.SimpleActivatorData>()));
-      factory.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterInstance<AssembliesProvider>(new AssembliesProvider(assemblies)).AsImplementedInterfaces<AssembliesProvider, Autofac.Builder.SimpleActivatorData>()));
+      factory.Register(builder => builder.RegisterInstance<AutofacServiceLocator>(factory).As<IScopedServiceLocator>().As<IServiceLocator>());
+      factory.Register(builder => builder.RegisterInstance<IDbFactory>(this.DbFactory).As<IDbFactory>());
+      factory.Register(builder => builder.RegisterInstance<IFileSystem>(this.FileSystem).As<IFileSystem>().SingleInstance());
+      factory.Register(builder => builder.RegisterInstance<IClock>(this.Clock).As<IClock>());
+      factory.Register(builder => builder.RegisterInstance<IConfigurationSettings>(this.ConfigurationSettings).As<IConfigurationSettings>().AsImplementedInterfaces<IConfigurationSettings, Autofac.Builder.SimpleActivatorData>());
+      factory.Register(builder => builder.RegisterInstance<ApiTasks>(this.Tasks).AsSelf<ApiTasks, Autofac.Builder.SimpleActivatorData>());
+      factory.Register(builder => builder.RegisterInstance<AssembliesProvider>(new AssembliesProvider(assemblies)).AsImplementedInterfaces<AssembliesProvider, Autofac.Builder.SimpleActivatorData>());
       // Assigned before scanning, because ReflectActionTypes reads this field when reflection is
       // not postponed.
       this._autofacServiceLocator = factory;
@@ -119,7 +119,7 @@ namespace eDocument.Api.Core
     /// </summary>
     internal void AddService(object service, System.Action verify)
     {
-      this._autofacServiceLocator.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterInstance<object>(service).AsSelf<object, Autofac.Builder.SimpleActivatorData>().AsImplementedInterfaces<object, Autofac.Builder.SimpleActivatorData>()));
+      this._autofacServiceLocator.Register(builder => builder.RegisterInstance<object>(service).AsSelf<object, Autofac.Builder.SimpleActivatorData>().AsImplementedInterfaces<object, Autofac.Builder.SimpleActivatorData>());
       this.Services.AddService(service, verify);
       this._autofacServiceLocator.BuildContainer();
     }
@@ -140,22 +140,22 @@ namespace eDocument.Api.Core
     {
       if (this._scanResult == null)
       {
-        using (new PerformanceTimer((System.Action<TimeSpan>) (elapsed => ApiState.Log.Info((object) string.Format("scanning took {0} seconds", (object) elapsed.TotalSeconds)))))
+        using (new PerformanceTimer(elapsed => ApiState.Log.Info(string.Format("scanning took {0} seconds", elapsed.TotalSeconds))))
           this._scanResult = new AssemblyScanner().Scan(assemblies, new List<Predicate<Type>>()
           {
-            (Predicate<Type>) (type => !type.IsInterface && typeof (IApiService).IsAssignableFrom(type)),
-            (Predicate<Type>) (type => (object) type.GetCustomAttribute<ResponseItemAttribute>(false) != null),
-            (Predicate<Type>) (type => (object) type.GetCustomAttribute<ActionAttribute>(false) != null)
+            type => !type.IsInterface && typeof (IApiService).IsAssignableFrom(type),
+            type => type.GetCustomAttribute<ResponseItemAttribute>(false) != null,
+            type => type.GetCustomAttribute<ActionAttribute>(false) != null
           });
       }
-      using (new PerformanceTimer((System.Action<TimeSpan>) (elapsed => ApiState.Log.Info((object) string.Format("registration took {0} seconds", (object) elapsed.TotalSeconds)))))
+      using (new PerformanceTimer(elapsed => ApiState.Log.Info(string.Format("registration took {0} seconds", elapsed.TotalSeconds))))
       {
         foreach (Type apiServiceType in this._scanResult.Types[0])
         {
           // Copied into a local so each queued lambda keeps its own type when it is replayed
           // later.
           Type type = apiServiceType;
-          autofacServiceLocator.Register((System.Action<ContainerBuilder>) (builder => builder.RegisterType(type).AsSelf<object, Autofac.Builder.ConcreteReflectionActivatorData>().AsImplementedInterfaces<object, Autofac.Builder.ConcreteReflectionActivatorData>()));
+          autofacServiceLocator.Register(builder => builder.RegisterType(type).AsSelf<object, Autofac.Builder.ConcreteReflectionActivatorData>().AsImplementedInterfaces<object, Autofac.Builder.ConcreteReflectionActivatorData>());
         }
         if (!postponeActionReflection)
           this.ReflectActionTypes();
@@ -171,11 +171,11 @@ namespace eDocument.Api.Core
     {
       if (this._actionTypesReflected)
       {
-        ApiState.Log.Debug((object) "ActionTypes already reflected");
+        ApiState.Log.Debug("ActionTypes already reflected");
       }
       else
       {
-        ApiState.Log.Debug((object) "Reflecting actionTypes");
+        ApiState.Log.Debug("Reflecting actionTypes");
         new ResponseItemTypeReflector().Reflect(this._scanResult.Types[1], this.DbFactory, this._autofacServiceLocator);
         new ActionTypeReflector().Reflect(this._scanResult.Types[2], this.DbFactory, this._autofacServiceLocator);
         // Rebuilt here so the types registered by the reflectors take effect before the flag is

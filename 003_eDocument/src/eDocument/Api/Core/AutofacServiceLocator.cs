@@ -49,7 +49,7 @@ namespace eDocument.Api.Core
       this.EnsureScope();
       // The child wrapper's _container is null. Calling BuildContainer on it would hit the null
       // registration list.
-      return (IScopedServiceLocator) new AutofacServiceLocator(this._scope.BeginLifetimeScope());
+      return new AutofacServiceLocator(this._scope.BeginLifetimeScope());
     }
 
     public List<Action<ContainerBuilder>> Registrations => this._registrations;
@@ -72,12 +72,12 @@ namespace eDocument.Api.Core
     public void Dispose()
     {
       this._scope?.Dispose();
-      this._scope = (ILifetimeScope) null;
+      this._scope = null;
       if (this._container == null)
         return;
-      AutofacServiceLocator.Log.Debug((object) "Disposed of container.");
+      AutofacServiceLocator.Log.Debug("Disposed of container.");
       this._container.Dispose();
-      this._container = (ILifetimeScope) null;
+      this._container = null;
     }
 
     /// <summary>
@@ -88,7 +88,7 @@ namespace eDocument.Api.Core
     {
       if (this._container == null || this._isDirty)
       {
-        this._scope = (ILifetimeScope) null;
+        this._scope = null;
         ContainerBuilder containerBuilder = new ContainerBuilder();
         this.RunRegistrations(containerBuilder);
         this._container = containerBuilder.Build();
@@ -114,7 +114,7 @@ namespace eDocument.Api.Core
         throw new ArgumentNullException(nameof (action));
       this._registrations.Add(action);
       this._isDirty = true;
-      this._scope = (ILifetimeScope) null;
+      this._scope = null;
     }
   }
 }
