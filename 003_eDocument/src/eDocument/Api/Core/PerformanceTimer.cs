@@ -20,8 +20,7 @@ namespace eDocument.Api.Core
 
     public void Dispose()
     {
-      TimeSpan timeSpan = DateTime.Now - this._start;
-      this._action(timeSpan);
+      this._action(DateTime.Now - this._start);
     }
   }
 }

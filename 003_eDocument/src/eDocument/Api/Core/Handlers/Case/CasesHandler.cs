@@ -327,8 +327,7 @@ namespace eDocument.Api.Core.Handlers.Case
                         Values = newHelper2Response.SubscriptionContext?.Values
                     };
                     var jsonModel = newHelper2Response.Model.JsonSerialize(newHelper2Response.Form, _privateKey, _configurationSettings.IsDebug, true, context, false);
-                    var result = await _saveInstanceHandler.SaveModel(jsonModel, customerUsername, apiUser, new SaveInstanceHandler.Options());
-                    var saveResult = result;
+                    var saveResult = await _saveInstanceHandler.SaveModel(jsonModel, customerUsername, apiUser, new SaveInstanceHandler.Options());
                     if (!saveResult.IsSuccess)
                         throw new Exception(saveResult.Message);
 

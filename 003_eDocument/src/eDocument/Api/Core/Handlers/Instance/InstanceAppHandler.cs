@@ -277,8 +277,7 @@ namespace eDocument.Api.Core.Handlers.Instance
             };
             // The work is synchronous; the result is only wrapped to fit the async handler
             // signature.
-            var box = Task.FromResult(result);
-            return box;
+            return Task.FromResult(result);
         }
 
         private bool AuthenticateTrustedApp(string appToken, out string message)
