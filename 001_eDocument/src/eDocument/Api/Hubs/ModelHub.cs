@@ -68,8 +68,7 @@ namespace eDocument.Api.Hubs
             if (string.IsNullOrWhiteSpace(userId))
                 return;
 
-            string json = jsonString;
-            JObject jsonModel = (JObject)JsonConvert.DeserializeObject(json, new JsonSerializerSettings { DateParseHandling = DateParseHandling.None });
+            JObject jsonModel = (JObject)JsonConvert.DeserializeObject(jsonString, new JsonSerializerSettings { DateParseHandling = DateParseHandling.None });
             bool markAsDirty = true;
             using (var entities = new PriroroContext())
             {
