@@ -21,7 +21,7 @@ namespace eDocument.Vault.Filters
         }
         public override void OnAuthorization(AuthorizationContext filterContext)
         {
-            String token = JwtCookie.Get(((HttpContext)HttpContext.Current).Request, "token");
+            String token = JwtCookie.Get(HttpContext.Current.Request, "token");
             if (token == null)
             {
                 // The route's customerId selects which customer's login page the visitor is sent
