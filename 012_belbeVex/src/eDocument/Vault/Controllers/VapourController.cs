@@ -68,7 +68,7 @@ namespace eDocument.Vault.Controllers
 
         db.SaveChanges();
 
-        return Request.CreateResponse(HttpStatusCode.OK, new i<Guid>(vc.Id));
+        return Request.CreateResponse(HttpStatusCode.OK, new CreatedId<Guid>(vc.Id));
       }
     }
 

@@ -3,9 +3,9 @@ namespace eDocument.Vault.Controllers
     /// <summary>
     /// The body of an answer that gives back the id of what a request created, as {"Id": …}.
     /// </summary>
-    public sealed class i<T>
+    public sealed class CreatedId<T>
     {
-        public i(T id)
+        public CreatedId(T id)
         {
             Id = id;
         }
