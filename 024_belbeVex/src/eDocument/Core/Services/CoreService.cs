@@ -136,10 +136,10 @@ namespace eDocument.Core.Services
             Password = password;
             // For example, passing null gives entries that expire 5 minutes after they are
             // inserted.
-            CacheDurationMinutes = cacheDurationMinutes ?? 5;
+            CacheDurationMinutes = cacheDurationMinutes ?? Config.CacheElement.DefaultCoreCacheMinutes;
             Url = url;
 
-            _service = ServiceLocator.GetService(Url, false, timeoutMilliseconds ?? 30000);
+            _service = ServiceLocator.GetService(Url, false, timeoutMilliseconds ?? Config.ServerElement.DefaultTimeoutMilliseconds);
         }
         /// <summary>
         /// Initializes a new instance of the <see cref="CoreService"/> class. 
