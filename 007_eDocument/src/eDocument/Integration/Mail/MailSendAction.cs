@@ -29,7 +29,7 @@ namespace eDocument.Integration.Mail
 
    #endregion
 
-   [Action(ActionTypeID = "80F23851-A942-4E7C-B00A-1E21E1A8899E", IsSendAction = true, Caption = "Send e-post", ResponseItemTypesAreOptional = true)]
+   [Action(ActionTypeID = Constants.ACTIONTYPEID_MAILSEND, IsSendAction = true, Caption = "Send e-post", ResponseItemTypesAreOptional = true)]
    [Dsl("mail")]
    public class MailSendAction : VapourAction<byte[]>, IJsonSerializableAction
    {
