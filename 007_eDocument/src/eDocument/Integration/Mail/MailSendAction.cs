@@ -151,10 +151,10 @@ namespace eDocument.Integration.Mail
          {
             using (var db = _dbFactory.CreateDbContext())
             {
-               var wa = db.MailDistributionLists.AsNoTracking().Where(x => x.CustomerId == consumerId);
+               var mailDistributionLists = db.MailDistributionLists.AsNoTracking().Where(x => x.CustomerId == consumerId);
 
-               foreach (var sendAction in wa)
-                  AddItem(sendAction.MailDistributionListID.ToString(), sendAction.Name);
+               foreach (var mailDistributionList in mailDistributionLists)
+                  AddItem(mailDistributionList.MailDistributionListID.ToString(), mailDistributionList.Name);
 
                return GetItems();
             }
