@@ -196,7 +196,7 @@ namespace eDocument.Integration.Kf
 				if (!string.IsNullOrEmpty(rows))
 					textArea.Rows = rows.ToInt();
 				if (!string.IsNullOrEmpty(maxLength))
-					((TextBox)textArea).MaxLength = maxLength.ToInt();
+					textArea.MaxLength = maxLength.ToInt();
 				return textArea;
 			}
 

@@ -39,7 +39,7 @@ namespace eDocument.Integration.KsFiks
             metadata.mottaker = customer.Name;
             var avsender = GetAvsender(form, model);
             if(avsender != null)
-                metadata.avsender = avsender as string;
+                metadata.avsender = avsender;
 
             Innsyn innsyn = new Innsyn();
             innsyn.Head = GetHead(customerProperties);
@@ -139,7 +139,7 @@ namespace eDocument.Integration.KsFiks
             metadata.skjemafil = skjemafil;
             var avsender = GetAvsender(form, model);
             if (avsender != null)
-                metadata.avsender = avsender as string;
+                metadata.avsender = avsender;
 
 
             Innsyn innsyn = new Innsyn();
