@@ -116,10 +116,8 @@ namespace eDocument.Examples.Prefill
             [Editor(typeof(OutputFieldEditor<PrefillOutputData>), typeof(UITypeEditor))]
             public List<PrefillIntegrationOutputField<PrefillOutputData>> OutputFields
             {
-                // The cast reaches the OutputFields list on the generic base, keyed by
-                // PrefillOutputData.
-                get { return ((PrefillIntegrationBase<PrefillOutputData>)PrefillIntegration).OutputFields; }
-                set { ((PrefillIntegrationBase<PrefillOutputData>)PrefillIntegration).OutputFields = value; }
+                get { return PrefillIntegration.OutputFields; }
+                set { PrefillIntegration.OutputFields = value; }
             }
         }
 
