@@ -18,8 +18,8 @@ namespace eDocument.Consumer
         public eDocumentDataSet GetEDocumentTemplateCategoryByEDocumentTemplateCategory(System.Guid categoryID)
         {
             // This method does no argument check. Guid.Empty is sent on to the server.
-            Service.ConsumerService consSrvice = ServiceLocator.GetService();
-            return consSrvice.GetEDocumentTemplateCategoryByEDocumentTemplateCategory(categoryID);
+            Service.ConsumerService consumerService = ServiceLocator.GetService();
+            return consumerService.GetEDocumentTemplateCategoryByEDocumentTemplateCategory(categoryID);
         }
 
         /// <summary>
