@@ -39,8 +39,7 @@ namespace eDocument.Commands
                 XmlNode node = Servers.SelectSingleNode("server[@default='true']");
                 if (node == null) return null;
 
-                var server = new Server(node);
-                return server;
+                return new Server(node);
             }
         }
 

@@ -356,8 +356,7 @@ namespace eDocument.ValnoTec
         /// </summary>
         private ErFrService GetGrunndataWebService()
         {
-            var ws = new ErFrService();
-            return ws;
+            return new ErFrService();
         }
 
         private bool IsSuccess(XmlDocument xmlDocument)

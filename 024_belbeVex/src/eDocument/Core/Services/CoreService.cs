@@ -1510,8 +1510,7 @@ namespace eDocument.Core.Services
         /// </summary>
         private DateTime GetAbsoluteExpiration()
         {
-            var time = DateTime.Now.AddMinutes(CacheDurationMinutes);
-            return time;
+            return DateTime.Now.AddMinutes(CacheDurationMinutes);
         }
 
         /// <summary>
