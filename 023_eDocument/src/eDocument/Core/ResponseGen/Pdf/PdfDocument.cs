@@ -196,16 +196,16 @@ namespace eDocument.Core.ResponseGen.Pdf
 
             //XPdf override for PdfANonTransparentSRGBColor
             //See http://forums.editorsoft.de/viewtopic.php?id=4275
-            var darken = new PdfDictionary(PdfName.Outputintent);
-            darken.Put(PdfName.Outputconditionidentifier, new PdfString("sRGB IEC61966-2.1"));
-            darken.Put(PdfName.Info, new PdfString("sRGB IEC61966-2.1"));
-            darken.Put(PdfName.S, PdfName.GtsPdfa1);
+            var outputIntent = new PdfDictionary(PdfName.Outputintent);
+            outputIntent.Put(PdfName.Outputconditionidentifier, new PdfString("sRGB IEC61966-2.1"));
+            outputIntent.Put(PdfName.Info, new PdfString("sRGB IEC61966-2.1"));
+            outputIntent.Put(PdfName.S, PdfName.GtsPdfa1);
             var icc = IccProfile.GetInstance(Resources.srgb);
             var stream = new PdfIccBased(icc);
             // The embedded profile stream is written without an Alternate entry.
             stream.Remove(PdfName.Alternate);
-            darken.Put(PdfName.Destoutputprofile, writer.AddToBody(stream).IndirectReference);
-            this.writer.ExtraCatalog.Put(PdfName.Outputintents, new PdfArray(darken));
+            outputIntent.Put(PdfName.Destoutputprofile, writer.AddToBody(stream).IndirectReference);
+            this.writer.ExtraCatalog.Put(PdfName.Outputintents, new PdfArray(outputIntent));
             //XPdf override for PdfANonTransparentSRGBColor
             writer.SetOutputIntents("Custom", "", "http://www.color.org", "sRGB IEC61966-2.1", Resources.srgb);
 
