@@ -28,9 +28,9 @@ namespace eDocument.Core.Actions
 
             var hasItems = responseItems != null && responseItems.Length > 0;
 
-            var inner = context.ActionAttribute;
+            var ia = context.ActionAttribute;
             // With no ActionAttribute in the context, an empty item list is allowed.
-            if (inner != null && inner.ResponseItemTypesAreOptional == false && hasItems == false)
+            if (ia != null && ia.ResponseItemTypesAreOptional == false && hasItems == false)
             {
                 return Result.Failed(ERROR_NO_ITEMS_IN_CONTEXT_FOR_ACTION);
             }
