@@ -143,17 +143,17 @@ namespace eDocument.Controls
         {
             StringBuilder result = new StringBuilder();
 
-            int two = MinDigits;
-            int three = MaxDigits;
+            int min = MinDigits;
+            int max = MaxDigits;
             if (AllowCountryCodePrefix)
-            { three = three + 7; }
+            { max = max + 7; }
 
             // MinDigits 8 and MaxDigits 12 give ^\+?[0-9]{8,12}$. A leading plus is accepted
             // either way; with the prefix allowed, the upper bound grows by 7, to {8,19}.
-            String represent = @"\+?" + @"[0-9]{" + two + "," + three + "}";
+            String pattern = @"\+?" + @"[0-9]{" + min + "," + max + "}";
 
 
-            result.Append("^" + represent + "$");
+            result.Append("^" + pattern + "$");
 
             return result.ToString();
         }
