@@ -473,11 +473,11 @@ namespace eDocument.Controls
             IFieldOption[] modelOptions = (model != null) ? this.GetModelOptions(model, containerIdentificator) : null;
 
             bool hasVirtual = virtualOptions != null && virtualOptions.Length > 0;
-            bool hasStands = this.Options != null && this.Options.Count > 0;
+            bool hasStandard = this.Options != null && this.Options.Count > 0;
             bool hasModel = modelOptions != null && modelOptions.Length > 0;
 
             // Standard options first
-            if (hasStands)
+            if (hasStandard)
             {
                 for (int i = 0; i < this.Options.Count; i++)
                 {
