@@ -477,8 +477,8 @@ namespace eDocument.Controls
             {
                 // An unset value (null) means enabled, so fields are enabled unless explicitly
                 // disabled.
-                var wrapper = GetPropertyValue("Enabled");
-                return Core.PropertyLayer.PropertyLayerAttribute.Get(this, wrapper == null || Convert.ToBoolean((GetPropertyValue("Enabled"))));
+                var enabledValue = GetPropertyValue("Enabled");
+                return Core.PropertyLayer.PropertyLayerAttribute.Get(this, enabledValue == null || Convert.ToBoolean((GetPropertyValue("Enabled"))));
             }
             set
             {
