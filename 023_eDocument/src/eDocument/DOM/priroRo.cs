@@ -3408,13 +3408,13 @@ namespace eDocument.DOM
 			// only when at least one of them serializes to non-null.
 			if (context.Calculations.Count > 0 || Calculations?.Count != 0)
 			{
-				var csections = new List<Calculation>();
-				if (Calculations != null) csections.AddRange(Calculations);
-				if (context.Calculations != null) csections.AddRange(context.Calculations);
+				var calculations = new List<Calculation>();
+				if (Calculations != null) calculations.AddRange(Calculations);
+				if (context.Calculations != null) calculations.AddRange(context.Calculations);
 
 				var calcs = new JArray();
 
-				foreach (var calc in csections)
+				foreach (var calc in calculations)
 				{
 					var calcJson = calc.JsonSerialize(context);
 					if (calcJson != null)
