@@ -420,16 +420,16 @@ namespace eDocument.Designer.Views.Editors
                 }
                 else if(field is eDocument.Controls.DataGrid)
                 {
-                    eDocument.Controls.DataGrid dataBeanCollection=(eDocument.Controls.DataGrid)field;
+                    eDocument.Controls.DataGrid dataGrid=(eDocument.Controls.DataGrid)field;
                     // Grid columns are listed individually; a grid without columns adds nothing.
-                    if (dataBeanCollection.RowTemplate.HasColumns)
+                    if (dataGrid.RowTemplate.HasColumns)
                     {
-                        foreach (eDocument.Controls.RowColumn dataColumn in dataBeanCollection.RowTemplate.RowColumns)
+                        foreach (eDocument.Controls.RowColumn dataColumn in dataGrid.RowTemplate.RowColumns)
                         {
                             if (dataColumn.Field is eDocument.Controls.NumberBox || dataColumn.Field is eDocument.Controls.HiddenBox || dataColumn.Field is eDocument.Controls.DataLabel 
                                 || dataColumn.Field is eDocument.Controls.DateBox || dataColumn.Field is eDocument.Controls.DropDownList)
                             {
-                                DesignerNode n2=new DesignerNode(dataColumn.Field,"["+dataBeanCollection.Parent.Name+"]"+dataBeanCollection.Name+" : "+dataColumn.Field.Caption+" ["+dataColumn.Field.GetType().ToString()+"] ");
+                                DesignerNode n2=new DesignerNode(dataColumn.Field,"["+dataGrid.Parent.Name+"]"+dataGrid.Name+" : "+dataColumn.Field.Caption+" ["+dataColumn.Field.GetType().ToString()+"] ");
                                 this.treeFields.Nodes.Add(n2);
                             }
                         }
