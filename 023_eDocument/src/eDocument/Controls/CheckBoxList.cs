@@ -213,7 +213,7 @@ namespace eDocument.Controls
 				{
 					for (int i = 0; i < Options.Count; i++)
 					{
-						eDocument.Controls.FieldOption option = (eDocument.Controls.FieldOption)Options[i];
+						eDocument.Controls.FieldOption option = Options[i];
 						option.ParentField = this;
 						if (option.IsSelected(request.Model, request.ContainerIdentificator))
 						{

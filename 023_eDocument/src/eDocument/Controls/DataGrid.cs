@@ -509,7 +509,7 @@ namespace eDocument.Controls {
 			if (this.RowTemplate != null) {
 				// The template is cloned with the copy passed in, and the setter then makes the
 				// copy its parent grid, so the two grids do not share a row template.
-				grid.RowTemplate = (RowTemplate)this.RowTemplate.Clone(grid);
+				grid.RowTemplate = this.RowTemplate.Clone(grid);
 			}
 
 			grid.initialRows = this.initialRows;

@@ -181,7 +181,7 @@ namespace eDocument.DOM
         {
 			// Orders top to bottom, then left to right within the same row; the stored order is
 			// not changed.
-			return this.OrderBy(f => (f as Field).YPos).ThenBy(f => (f as Field).XPos);
+			return this.OrderBy(f => f.YPos).ThenBy(f => f.XPos);
         }
 
 

@@ -72,7 +72,7 @@ namespace eDocument.Core.Fluent
                 {
                     if(existing.Name == name)
                     {
-                        exists = existing as FieldOption;
+                        exists = existing;
                         break;
                     }
                 }

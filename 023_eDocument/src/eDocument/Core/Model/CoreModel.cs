@@ -1703,8 +1703,8 @@ namespace eDocument.Core.Model
                 
                 var choiceControl = field as IChoiceControl;
 
-                var panel = (Panel)field.ParentPanel;
-                var fieldId = (string) field.Id;
+                var panel = field.ParentPanel;
+                var fieldId = field.Id;
                 if (panel != null && !panel.IsRepeating)
                 {
                     log.Debug("LoadJsonSimplified: '" + panel.Name + "' is a non-repeating panel, getting row id.");
