@@ -25,7 +25,7 @@ namespace eDocument.Core.ResponseGen.Xft
         {
             get
             {
-                var node = XftElement.SelectSingleNode("items/" + ValueNodeChildNodeName + "[3]") as XmlNode;
+                var node = XftElement.SelectSingleNode("items/" + ValueNodeChildNodeName + "[3]");
                 if (node == null)
                     return null;
                 else

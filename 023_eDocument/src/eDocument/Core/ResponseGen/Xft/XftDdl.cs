@@ -80,7 +80,7 @@ namespace eDocument.Core.ResponseGen.Xft
             string retVal = null;
             var itemList = XftElement.SelectNodes("items/text");
 
-            if (itemList.Count != 0) { var item = itemList[index]; if (item != null) { retVal = (itemList[index] as XmlNode).InnerText; } }
+            if (itemList.Count != 0) { var item = itemList[index]; if (item != null) { retVal = itemList[index].InnerText; } }
 
             return retVal;
 

@@ -23,7 +23,7 @@ namespace eDocument.Core.ResponseGen.Xft
         {
             get
             {
-                var titleNode = _xftDocument.SelectSingleNode("/xfa/template/desc/text[@name='DC.Title']") as XmlNode;
+                var titleNode = _xftDocument.SelectSingleNode("/xfa/template/desc/text[@name='DC.Title']");
                 if (titleNode != null)
                 {
                     return titleNode.InnerText;
@@ -36,7 +36,7 @@ namespace eDocument.Core.ResponseGen.Xft
         {
             get
             {
-                var titleNode = _xftDocument.SelectSingleNode("/xfa/template/extras/text[@name='TemplateName']") as XmlNode;
+                var titleNode = _xftDocument.SelectSingleNode("/xfa/template/extras/text[@name='TemplateName']");
                 if (titleNode != null)
                 {
                     return titleNode.InnerText;
@@ -49,7 +49,7 @@ namespace eDocument.Core.ResponseGen.Xft
         {
             get
             {
-                var titleNode = _xftDocument.SelectSingleNode("/xfa/template/extras/text[@name='FileName']") as XmlNode;
+                var titleNode = _xftDocument.SelectSingleNode("/xfa/template/extras/text[@name='FileName']");
                 if (titleNode != null)
                 {
                     return titleNode.InnerText;
@@ -62,7 +62,7 @@ namespace eDocument.Core.ResponseGen.Xft
         {
             get
             {
-                var titleNode = _xftDocument.SelectSingleNode("/xfa/template/extras/text[@name='CreationDate']") as XmlNode;
+                var titleNode = _xftDocument.SelectSingleNode("/xfa/template/extras/text[@name='CreationDate']");
                 if (titleNode != null)
                 {
                     return titleNode.InnerText;
@@ -75,7 +75,7 @@ namespace eDocument.Core.ResponseGen.Xft
         {
             get
             {
-                var titleNode = _xftDocument.SelectSingleNode("/xfa/template/extras/text[@name='Version']") as XmlNode;
+                var titleNode = _xftDocument.SelectSingleNode("/xfa/template/extras/text[@name='Version']");
                 if (titleNode != null)
                 {
                     return titleNode.InnerText;
@@ -198,7 +198,7 @@ namespace eDocument.Core.ResponseGen.Xft
             {
                 try
                 {
-                    (node.FirstChild.FirstChild as XmlNode).InnerText = drawValue;
+                    node.FirstChild.FirstChild.InnerText = drawValue;
                     retVal = true;
                 }
                 catch (Exception e)

@@ -9,7 +9,7 @@ namespace eDocument.Core.ResponseGen.Xft
             get
             {
                 // Throws when the field has no format picture.
-                return (XftElement.SelectSingleNode("format/picture") as XmlNode).InnerText;
+                return XftElement.SelectSingleNode("format/picture").InnerText;
             }
         }
 

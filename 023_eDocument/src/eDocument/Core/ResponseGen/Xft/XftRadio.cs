@@ -35,7 +35,7 @@ namespace eDocument.Core.ResponseGen.Xft
         {
             get
             {
-                var node = XftElement.SelectSingleNode("items/" + ValueNodeChildNodeName + "[1]") as XmlNode;
+                var node = XftElement.SelectSingleNode("items/" + ValueNodeChildNodeName + "[1]");
                 if (node == null)
                     return null;
                 else
@@ -47,7 +47,7 @@ namespace eDocument.Core.ResponseGen.Xft
         {
             get
             {
-                var node = XftElement.SelectSingleNode("items/" + ValueNodeChildNodeName + "[2]") as XmlNode;
+                var node = XftElement.SelectSingleNode("items/" + ValueNodeChildNodeName + "[2]");
                 if (node == null)
                     return null;
                 else
