@@ -118,7 +118,7 @@ namespace eDocument.Designer.PropertyGridObjects{
             }
             set
             {
-                this.CoreSection.Caption = value as string;
+                this.CoreSection.Caption = value;
                 // The caption appears in the design view, so it is redrawn before the document
                 // listeners are told.
                 this.DesignerObject.UpdateObject();
