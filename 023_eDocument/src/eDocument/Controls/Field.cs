@@ -105,7 +105,7 @@ namespace eDocument.Controls
                 // Pixel widths are turned into columns. Example: 80 px of 160 gives 6 columns.
                 var value = width <= FullColWidth
                     ? width.Value
-                    : ((float)width.Value / (float)fullwidth) * 12;
+                    : ((float)width.Value / (float)fullwidth) * FullColWidth;
 
                 if (IsGridContained())
                 {
