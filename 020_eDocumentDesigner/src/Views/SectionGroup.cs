@@ -342,7 +342,7 @@ namespace eDocument.Designer.Views
 						Section s = this.ParentPath.Controls[i] as Section;
 						if (s != null)
 						{
-							s.Location = new Point(s.Location.X, s.Location.Y - this.Height - 20);
+							s.Location = new Point(s.Location.X, s.Location.Y - this.Height - Path.SECTION_GAP);
 						}
 					}
 				}
