@@ -3200,15 +3200,15 @@ namespace eDocument.DOM
                     return;
                 }
 
-                var currentLine = foundInputField.NameSerializable;
-                if (!foundNames.Contains(currentLine))
-                    foundNames.Add(currentLine);
+                var fieldName = foundInputField.NameSerializable;
+                if (!foundNames.Contains(fieldName))
+                    foundNames.Add(fieldName);
                 else
                 {
-                    message += "Feltnavn '" + currentLine + "' for " + controlType + " i seksjon '" + section.Name + "'";
+                    message += "Feltnavn '" + fieldName + "' for " + controlType + " i seksjon '" + section.Name + "'";
                     if (foundInputField.ParentPanel != null)
                         message += $", i panel '{foundInputField.ParentPanel}'";
-                    message += ". '" + currentLine + "' er ikke unik.";
+                    message += ". '" + fieldName + "' er ikke unik.";
                     errorList.Add(message);
                 }
 
@@ -3216,7 +3216,7 @@ namespace eDocument.DOM
                 // "b".
                 if (foundInputField.Name != null && foundInputField.Name.Contains('.'))
                 {
-                    message += "Feltnavn '" + currentLine + "' for " + controlType + " i seksjon '" + section.Name + "' kan ikke ha punktum i navnet.";
+                    message += "Feltnavn '" + fieldName + "' for " + controlType + " i seksjon '" + section.Name + "' kan ikke ha punktum i navnet.";
                     errorList.Add(message);
                 }
             }
