@@ -1921,10 +1921,10 @@ namespace eDocument.Designer.Model
 
         public void FindCustomFields(Action<Type, CustomFieldAttribute> foundCustomField)
         {
-            var fileNames = new List<Type>();
+            var foundTypes = new List<Type>();
 
-            BinaryDeserializer.FindCustomFieldsInDirectory(AppDomain.CurrentDomain.BaseDirectory, foundCustomField, fileNames, HandleAssemblyReflectionException);
-            BinaryDeserializer.FindCustomFieldsInDirectory(Instance.Configuration.ExtraBinPath, foundCustomField, fileNames, HandleAssemblyReflectionException);
+            BinaryDeserializer.FindCustomFieldsInDirectory(AppDomain.CurrentDomain.BaseDirectory, foundCustomField, foundTypes, HandleAssemblyReflectionException);
+            BinaryDeserializer.FindCustomFieldsInDirectory(Instance.Configuration.ExtraBinPath, foundCustomField, foundTypes, HandleAssemblyReflectionException);
         }
 
         private void HandleAssemblyReflectionException(FileInfo fileInfo, Exception exception)
