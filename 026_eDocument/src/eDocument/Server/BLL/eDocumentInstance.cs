@@ -28,7 +28,7 @@ namespace eDocument.Server.BLL
             eDocumentInstance.IsSaved = isSaved;
             // The row is saved through its owning data set, so any other pending changes in that
             // set are written too.
-            Update(((eDocumentDataSet.eDocumentInstanceRow)eDocumentInstance).Table.DataSet as eDocumentDataSet);
+            Update(eDocumentInstance.Table.DataSet as eDocumentDataSet);
         }
 
         /// <summary>

@@ -564,7 +564,7 @@ namespace eDocument.Server.DAL
             // yields.
             if (dsSubscription.Subscription.Count > 0)
             {
-                result = (Model.eDocumentDataSet.SubscriptionRow)dsSubscription.Subscription[0];
+                result = dsSubscription.Subscription[0];
             }
 
             return result;
@@ -584,7 +584,7 @@ namespace eDocument.Server.DAL
             // several, only the first row is returned.
             if (dsSubscription.Subscription.Count > 0)
             {
-                result = (Model.eDocumentDataSet.SubscriptionRow)dsSubscription.Subscription[0];
+                result = dsSubscription.Subscription[0];
             }
 
             return result;

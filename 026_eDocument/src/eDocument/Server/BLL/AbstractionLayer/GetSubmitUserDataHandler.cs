@@ -198,7 +198,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
                             {
                                 foreach (var innerField in fieldContainer.GetFields())
                                 {
-                                    ProcessField(innerField, model, data, (IFieldIdentificator) row);
+                                    ProcessField(innerField, model, data, row);
                                 }
                             }
                         }

@@ -211,7 +211,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 					InstanceTask.Log.Debug($"Instance {request.eDocumentInstanceID}: {nameof(SubmitInstanceHandler)}.{nameof(Process)}()" +
 					  $"\nCommiting existing task:\n{JsonConvert.SerializeObject(task, Formatting.Indented)}");
 					dbContext.SaveChanges();
-					_coreModelRepository.SaveCoreModel((ICoreModel)changedModel, task.Id);
+					_coreModelRepository.SaveCoreModel(changedModel, task.Id);
 
 				}
 				else
@@ -247,7 +247,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
 					if (!string.IsNullOrWhiteSpace(submitModel.InitialCopy))
 					{
-						var instanceModel = (CoreModel)submitModel.CreateTaskModel();
+						var instanceModel = submitModel.CreateTaskModel();
 
 						instanceModel.LoadFieldsXml(submitModel.InitialCopy);
 						_coreModelRepository.SaveCoreModel((ICoreModel)instanceModel, request.eDocumentInstanceID);

@@ -157,7 +157,7 @@ namespace eDocument.Server.BLL.PrefillSupport
                                                 // indexing, so saved index 2 needs three row
                                                 // instances.
                                                 datagrid.EnsureRowInstances(row.RowIndex + 1, model, null);
-                                                var rowInstance = (RowInstance)datagrid.GetRowInstances(model)[row.RowIndex];
+                                                var rowInstance = datagrid.GetRowInstances(model)[row.RowIndex];
                                                 rowInstance.SetStringValue(row.Data, col, model);
                                                 model.IsDirty = true;
                                             }

@@ -176,7 +176,7 @@ namespace eDocument.Server.BLL.Processing.Actions
             // {File.Id} exists only for attachments. For other items it is left in the text. For
             // example, with the pattern "{File.Name}_{File.Id}.{File.Extension}", an attachment
             // with name "cv", id "7" and extension "pdf" becomes "cv_7.pdf".
-            if (!string.IsNullOrEmpty((string)filename))
+            if (!string.IsNullOrEmpty(filename))
             {
                 string fileName;
                 string fileExtension;

@@ -173,7 +173,7 @@ namespace eDocument.Server.BLL.Processing.Actions {
 							}
 
 							_log.Debug(String.Format("Found one or more meta-values. Added them to the meta-element and updating the xml."));
-							((XmlResponseItem)responseItem).UpdateData(xmlDocument, context);
+							responseItem.UpdateData(xmlDocument, context);
 						}
 					} else {
 						// Fails only when there are meta values to write but no Meta element. The
