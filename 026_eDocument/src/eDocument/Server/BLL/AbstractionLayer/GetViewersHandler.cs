@@ -12,7 +12,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
         public override GetViewersResponse Process(GetViewersRequest request)
         {
             var consumerID = Guid.Empty;
-            using (var db = va.CreateDbContext())
+            using (var db = _dbFactory.CreateDbContext())
             {
                 if (User != null)
                 {

@@ -92,7 +92,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
                     }
                 }
 
-                using (PriroroContext db = va.CreateDbContext())
+                using (PriroroContext db = _dbFactory.CreateDbContext())
                 {
                     if (subscriptionRow.XslId != null)
                     {

@@ -41,7 +41,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
             }
             else if (request.KommuneNr != null)
             {
-                using (var db = va.CreateDbContext())
+                using (var db = _dbFactory.CreateDbContext())
                 {
                     zipCode = db.ZipCodes.FirstOrDefault(z => z.KommuneNummer == request.KommuneNr);
                     

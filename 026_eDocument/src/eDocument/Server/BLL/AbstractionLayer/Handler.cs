@@ -14,7 +14,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
         private Customer _consumer;
         private Instance _instance;
 
-        protected IDbFactory va;
+        protected IDbFactory _dbFactory;
 
         public abstract TResponse Process(TRequest request);
 
@@ -25,7 +25,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
         public IConsumerRepository ConsumerRepository { get; set; }
         public IScopedServiceLocator ServiceLocator { get; set; }
 
-        public IDbFactory DbFactory { get { return va; } set { va = value; } }
+        public IDbFactory DbFactory { get { return _dbFactory; } set { _dbFactory = value; } }
         public TResponse Response { get { return _response; } }
         public TRequest Request { get; set; }
         public Customer Consumer { get { return _consumer; } set { _consumer = value; } }
@@ -59,7 +59,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
             }
             if (_consumer == null)
             {
-                Response.Fail("consumer_not_authenticated", request, va);
+                Response.Fail("consumer_not_authenticated", request, _dbFactory);
                 return false;
             }
             return true;
@@ -117,7 +117,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
         protected TResponse Fail(string resource, params object[] args)
         {
-            Response.Fail(resource, Request, va, args);
+            Response.Fail(resource, Request, _dbFactory, args);
             return Response;
         }
 

@@ -49,7 +49,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
         public override SavevlaRenInstanceResponse Process(SavevlaRenInstanceRequest request)
         {
-            using (var context = va.CreateDbContext())
+            using (var context = _dbFactory.CreateDbContext())
             {
                 var instance = context.Instances.SingleOrDefault(i => i.Id == request.eDocumentInstanceID);
                 if (instance == null && request.SubmitUser != null)

@@ -35,7 +35,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
             {
                 isNew = true;
 
-                using (var context = va.CreateDbContext())
+                using (var context = _dbFactory.CreateDbContext())
                 {
                     submitUser = new global::eDocument.Model.SubmitUser();
                     submitUser.Id = Guid.NewGuid();

@@ -23,7 +23,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
         {
             if (!AuthenticateConsumer(request, _consumerRepository)) return Response;
 
-            using (var context = va.CreateDbContext())
+            using (var context = _dbFactory.CreateDbContext())
             {
                 var subscription = context.Subscriptions.SingleOrDefault(s => s.Id == request.SubscriptionID);
                 if (subscription == null)
