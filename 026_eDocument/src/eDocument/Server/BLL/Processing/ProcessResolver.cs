@@ -36,9 +36,7 @@ namespace eDocument.Server.BLL.Processing
     {
       // The requested process ID becomes the resolved process itself; only its Type and
       // ExtendsProcessID are worked out below.
-      Guid secondaryEngine = processID;
-
-      ResolvedProcess resolvedProcess = new ResolvedProcess(secondaryEngine, null);
+      ResolvedProcess resolvedProcess = new ResolvedProcess(processID, null);
 
       using (var db = _dbFactory.CreateDbContext())
       {
