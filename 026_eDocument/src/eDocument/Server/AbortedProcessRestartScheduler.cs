@@ -5,7 +5,6 @@ using eDocument.Api.Common;
 using eDocument.Server.BLL.AbstractionLayer;
 using eDocument.Server.BLL.Processing;
 using Quartz;
-using QUARTZ_CRON = Quartz.CronScheduleTriggerBuilderExtensions;
 using eDocument.Model;
 using Process = eDocument.Model.Process;
 
@@ -28,7 +27,7 @@ namespace eDocument.Server
 
             // Cron fields are seconds, minutes, hours, day, month, weekday, year, so this fires at
             // minutes 0 and 30 of every hour, e.g. 10:00, 10:30.
-            var trigger = QUARTZ_CRON.WithCronSchedule(
+            var trigger = CronScheduleTriggerBuilderExtensions.WithCronSchedule(
                 TriggerBuilder.Create().WithIdentity("AbortedProcessRestartTrigger", "AbortedProcess"),
                 "0 0/30 * 1/1 * ? *"
             )
