@@ -780,9 +780,9 @@ namespace eDocument.Server.BLL.AbstractionLayer
                     subscription.SubscribedByCustomerId = subscribedByConsumer.Id;
                     subscription.SignMode = 0;
                     subscription.SignObject = 1;
-                    subscription.ProcessMode = 0;
-                    subscription.ForwardValidationMode = 1;
-                    subscription.BackwardValidationMode = 1;
+                    subscription.ProcessMode = ProcessModeType.Manual;
+                    subscription.ForwardValidationMode = ValidationModeType.Required;
+                    subscription.BackwardValidationMode = ValidationModeType.Required;
                     subscription.AvailableCultures = synchronizedSubscription.AvailableCultures ?? string.Empty;
                     if (subscribedByConsumer.DestinationSystemId.HasValue)
                         subscription.DestinationSystemId = subscribedByConsumer.DestinationSystemId.Value;
