@@ -179,8 +179,7 @@ namespace eDocument.Server.BLL.Processing.Actions {
 				ipAdress = "Exception: " + ex.Message;
 			}
 
-			string Response = ipAdress;
-			return Response;
+			return ipAdress;
 		}
 
 		public override Result Finish( IActionContext context ) {
