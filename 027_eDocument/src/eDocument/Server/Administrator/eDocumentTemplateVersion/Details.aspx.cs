@@ -73,8 +73,8 @@ namespace eDocument.Server.Administrator.eDocumentTemplateVersion
 					lblCreated.Text = eDocumentTemplateVersion.CreatedOn.ToString();
 					lblPublishDate.Text = eDocumentTemplateVersion.PublishDate == null ? "" :  eDocumentTemplateVersion.PublishDate.Value.ToShortDateString();
 
-					var edoctTemplateVersion = ctx.Templates.Single(t => t.Id == eDocumentTemplateVersion.TemplateId);
-					lnkEDocumentTemplate.Text = edoctTemplateVersion.Name;
+					var template = ctx.Templates.Single(t => t.Id == eDocumentTemplateVersion.TemplateId);
+					lnkEDocumentTemplate.Text = template.Name;
 					lnkEDocumentTemplate.NavigateUrl = "~/eDocumentTemplate/Edit.aspx?eDocumentTemplateID=" + eDocumentTemplateVersion.TemplateId.ToString();
 
 					UpdateLinks(eDocumentTemplateVersionID);
