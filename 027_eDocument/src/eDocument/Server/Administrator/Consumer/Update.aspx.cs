@@ -32,11 +32,11 @@ namespace eDocument.Server.Administrator.Consumer
 
 			if (!this.Page.IsPostBack)
             {
-                using (var edment = new PriroroContext())
+                using (var db = new PriroroContext())
                 {
                     // Single throws if no customer has this id, so an unknown ConsumerID ends in
                     // an error rather than an empty form.
-                    var consumer = (edment.Customers.Single(c => c.Id == currentConsumerID));
+                    var consumer = (db.Customers.Single(c => c.Id == currentConsumerID));
 
                     if (!IsPostBack)
                     {
