@@ -23,13 +23,13 @@ namespace eDocument.Server.Administrator.eDocumentViewer
 
 				using (var c = new PriroroContext())
                 {
-                    var etemplate = c.Viewers.Single(x => x.Id == id && x.CustomerId == SessionData.ConsumerID);
+                    var viewer = c.Viewers.Single(x => x.Id == id && x.CustomerId == SessionData.ConsumerID);
 
                     if (!IsPostBack)
                     {
-                        txtName.Text = etemplate.Name;
-                        txtComment.Text = etemplate.Comment;
-                        txtUrl.Text = etemplate.Url;
+                        txtName.Text = viewer.Name;
+                        txtComment.Text = viewer.Comment;
+                        txtUrl.Text = viewer.Url;
                     }
                 }
             }
