@@ -18,10 +18,10 @@ public class ServiceLocator
             if (!sc.Url.EndsWith("/")) sc.Url += "/";
             if (String.IsNullOrEmpty(_cachedVersion))
             {
-                var awAttribute = Assembly.GetExecutingAssembly().GetCustomAttribute<AssemblyFileVersionAttribute>();
-                if (awAttribute != null && !String.IsNullOrEmpty(awAttribute.Version))
+                var attribute = Assembly.GetExecutingAssembly().GetCustomAttribute<AssemblyFileVersionAttribute>();
+                if (attribute != null && !String.IsNullOrEmpty(attribute.Version))
                 {
-                    var v = new Version(awAttribute.Version);
+                    var v = new Version(attribute.Version);
                     if (v.Revision == 0)
                         _cachedVersion = $"{v.Major}.{v.Minor}";
                     else
