@@ -98,11 +98,11 @@ namespace eDocument.Server.Administrator.priroro_designer
         {
             litHeader.Text = _userManualTitle;
 
-            var transSite = new JArray();
+            var groupsArray = new JArray();
 
             foreach (var group in _groups)
             {
-                transSite.Add(new JObject
+                groupsArray.Add(new JObject
                 {
                     new JProperty("GroupId", group.Id),
                     new JProperty("GroupTitle", group.Title),
@@ -110,7 +110,7 @@ namespace eDocument.Server.Administrator.priroro_designer
                 });
             }
 
-            repeaterGroups.DataSource = transSite;
+            repeaterGroups.DataSource = groupsArray;
             repeaterGroups.DataBind();
         }
 
@@ -118,11 +118,11 @@ namespace eDocument.Server.Administrator.priroro_designer
         {
             litHeader.Text = _userManualTitle;
 
-            var transSite = new JArray();
+            var sectionsArray = new JArray();
 
             foreach (var section in _sections)
             {
-                transSite.Add(new JObject
+                sectionsArray.Add(new JObject
                 {
                     new JProperty("SectionId", section.Id),
                     new JProperty("SectionTitle", section.Title),
@@ -132,7 +132,7 @@ namespace eDocument.Server.Administrator.priroro_designer
                 });
             }
 
-            repeaterSections.DataSource = transSite;
+            repeaterSections.DataSource = sectionsArray;
             repeaterSections.DataBind();
         }
 
