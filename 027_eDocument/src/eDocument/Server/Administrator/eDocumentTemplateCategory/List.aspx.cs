@@ -99,24 +99,24 @@ namespace eDocument.Server.Administrator.eDocumentTemplateCategory
 
                     context.Category.Remove(category);
 
-                    var desserts = context
+                    var resourceKeys = context
                         .ResourceKey
                         .Where(k => k.ResourceCategoryId == ResourceCategory.CategoryId
                                     && k.CustomerId == SessionData.ConsumerID
                                     && k.Key == category.Code)
                         .ToList();
 
-                    foreach (var dessert in desserts)
+                    foreach (var resourceKey in resourceKeys)
                     {
                         var descendants = context
                             .ResourceValue
-                            .Where(v => v.ResourceKeyId == dessert.Id)
+                            .Where(v => v.ResourceKeyId == resourceKey.Id)
                             .ToList();
 
                         context.ResourceValue.RemoveRange(descendants);
                     }
 
-                    context.ResourceKey.RemoveRange(desserts);
+                    context.ResourceKey.RemoveRange(resourceKeys);
 
                     context.SaveChanges();
                 }
