@@ -297,13 +297,13 @@ namespace eDocument.Viewer.Controls.Fields
         /// </summary>
         private void ForceReload()
         {
-            System.Web.UI.WebControls.TextBox emain = new System.Web.UI.WebControls.TextBox();
-            emain.Width = Unit.Pixel(0);
-            emain.Style.Add("width", "0px");
-            emain.Style.Add("display", "none");
-            emain.Text = "";
-            emain.EnableViewState = false;
-            this.Controls.Add(emain);
+            System.Web.UI.WebControls.TextBox textBox = new System.Web.UI.WebControls.TextBox();
+            textBox.Width = Unit.Pixel(0);
+            textBox.Style.Add("width", "0px");
+            textBox.Style.Add("display", "none");
+            textBox.Text = "";
+            textBox.EnableViewState = false;
+            this.Controls.Add(textBox);
         }
 
         protected sealed override ValidateRequest GetValidateRequest(eDocument.DOM.ValidationMode validationMode)
