@@ -391,9 +391,7 @@ namespace eDocument.Viewer.Controls
 				Page.ClientScript.RegisterClientScriptBlock(this.GetType(),"___fieldhelp",ViewerModel.JavaScriptRepository.FieldHelpFunction);
 			}
 
-			string javascriptARN = ViewerModel.JavaScriptRepository.GetInitialFieldHelpFunction("");
-			
-			Controls.Add(new LiteralControl(javascriptARN));
+			Controls.Add(new LiteralControl(ViewerModel.JavaScriptRepository.GetInitialFieldHelpFunction("")));
 
 			log.Debug("ConstructSummaryPage() end");
 		}
