@@ -332,13 +332,13 @@ namespace eDocument.Server.Administrator.eDocumentTemplate {
             using(var ctx = new PriroroContext()) {
                 var template = ctx.Templates.Single(t => t.Id == eDocumentTemplate.eDocumentTemplateID );
             // Visibility
-                if(template.Visibility == (int)eDocumentTemplateVisibility.Hide) {
+                if(template.Visibility == eDocumentTemplateVisibility.Hide) {
                     lblVisibility.Text = "Ikke synlig for andre";
                 }
-                else if(template.Visibility == (int)eDocumentTemplateVisibility.ShowForAffiliated) {
+                else if(template.Visibility == eDocumentTemplateVisibility.ShowForAffiliated) {
                     lblVisibility.Text = "Synlig for tilknyttede organisasjoner";
                 }
-                else if(template.Visibility == (int)eDocumentTemplateVisibility.ShowForAll) {
+                else if(template.Visibility == eDocumentTemplateVisibility.ShowForAll) {
                     lblVisibility.Text = "Synlig for alle";
                 }
 
