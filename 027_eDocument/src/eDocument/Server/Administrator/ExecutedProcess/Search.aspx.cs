@@ -105,7 +105,7 @@ namespace eDocument.Server.Administrator.ExecutedProcess
 
         private string GetReferenceNumber()
         {
-            string refID = (string)Request["ReferenceNumber"];
+            string refID = Request["ReferenceNumber"];
 
             return refID;
         }
