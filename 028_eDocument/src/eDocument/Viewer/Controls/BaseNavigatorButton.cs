@@ -218,8 +218,8 @@ namespace eDocument.Viewer.Controls
                CreateLinkButton();
             }
 
-            ( ( WebControl )button ).CssClass = InnerCssClass;
-            Controls.Add( ( Control )button );
+            button.CssClass = InnerCssClass;
+            Controls.Add( button );
             NavigatorButtonClick += new System.EventHandler( ViewerModel.NavigatorButton_Click );
          }
       }
