@@ -947,7 +947,7 @@ namespace eDocument.Viewer.Controls.Fields
 				// exists, no focus is requested.
 				for (int i = 0; i < coreDataGrid.RowTemplate.RowColumns.Count(); i++)
 				{
-					RowColumn rc = coreDataGrid.RowTemplate.RowColumns.ElementAt(i) as RowColumn;
+					RowColumn rc = coreDataGrid.RowTemplate.RowColumns.ElementAt(i);
 					if (rc != null)
 					{
 						coreInputField = rc.Field as eDocument.Controls.InputField;
