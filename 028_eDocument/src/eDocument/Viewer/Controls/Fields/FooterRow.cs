@@ -99,7 +99,7 @@ namespace eDocument.Viewer.Controls.Fields
             footerColumns.MoveNext();
             for (int rc = 0; rc < coreDataGrid.RowTemplate.RowColumns.Count(); rc++)
             {
-                eDocument.Controls.RowColumn rowColumn = coreDataGrid.RowTemplate.RowColumns.ElementAt(rc) as eDocument.Controls.RowColumn;
+                eDocument.Controls.RowColumn rowColumn = coreDataGrid.RowTemplate.RowColumns.ElementAt(rc);
                 // A column with a footer entry always adds one cell, even if the column is hidden;
                 // columns without a footer entry are skipped when hidden.
                 if (columnIndeces.Contains(rc))
