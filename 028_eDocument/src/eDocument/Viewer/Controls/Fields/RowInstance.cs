@@ -240,7 +240,7 @@ namespace eDocument.Viewer.Controls.Fields
 
                             if (viewerFieldsByID.ContainsKey(innerGuid))
                             {
-                                Field fieldToListenTo = (Field)viewerFieldsByID[innerGuid];
+                                Field fieldToListenTo = viewerFieldsByID[innerGuid];
 
                                 if (fieldToListenTo != null)
                                 {
@@ -365,7 +365,7 @@ namespace eDocument.Viewer.Controls.Fields
                 // its own template column.
                 if (coreDataGrid.RowTemplate != null && coreDataGrid.RowTemplate.RowColumns != null && coreDataGrid.RowTemplate.RowColumns.Count() > position)
                 {
-                    RowColumn rowColumnLocal = (RowColumn)coreDataGrid.RowTemplate.RowColumns.ElementAt(position);
+                    RowColumn rowColumnLocal = coreDataGrid.RowTemplate.RowColumns.ElementAt(position);
 
                     if (rowColumnLocal != null && rowColumnLocal.Field != null)
                     {
@@ -624,7 +624,7 @@ namespace eDocument.Viewer.Controls.Fields
                 // no InputField, so they are skipped.
                 for (int i = 0; i < Cells.Count; i++)
                 {
-                    TableCell cell = (TableCell)Cells[i];
+                    TableCell cell = Cells[i];
 
                     if (cell.Controls.Count > 0)
                     {
