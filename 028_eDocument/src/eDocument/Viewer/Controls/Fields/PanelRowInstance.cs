@@ -154,7 +154,7 @@ namespace eDocument.Viewer.Controls.Fields
             bool lookForNewTabIndex = false;
             string fieldToGiveFocusTo = null;
             // Fields
-            foreach (global::eDocument.Controls.Field coreField in ((eDocument.Controls.Panel) corePanel).Fields)
+            foreach (global::eDocument.Controls.Field coreField in corePanel.Fields)
             {
                 bool addTab = false;
                 collectionCount++;
