@@ -214,7 +214,7 @@ namespace eDocument.Server.Administrator.priroro_designer
                         ActivatedBy = template.ActivatedBy,
                         Version = template.Version,
                         Visibility = template.Visibility,
-                        shareMenuText = template.Visibility == 0 ? "Del skjema" : "Stopp deling",
+                        shareMenuText = template.Visibility == eDocumentTemplateVisibility.Private ? "Del skjema" : "Stopp deling",
                         IsMaintainedInWebDesigner = template.IsMaintainedInWebDesigner,
                         CurrentlyEditedByAdminUserId = template.CurrentlyEditedByAdminUserId,
                         IsLockedBySuperAdmin = template.IsLockedBySuperAdmin,
