@@ -20,7 +20,7 @@ namespace eDocument.Viewer.Util
             "Version";
 
         /// <summary>
-        /// Same text as DEFAULT_HTTPREQUEST_KEY_BELBEVEX_COPY_INSTANCE_ID below. Changing one leaves
+        /// Same text as DEFAULT_HTTPREQUEST_KEY_EDOCUMENT_COPY_INSTANCE_ID below. Changing one leaves
         /// the other unchanged, so both must be kept in step.
         /// </summary>
         public const string DEFAULT_HTTPREQUEST_KEY_COPY_INSTANCE_ID =
