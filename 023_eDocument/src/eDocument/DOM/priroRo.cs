@@ -2218,7 +2218,7 @@ namespace eDocument.DOM
 		/// <param name="isPartOfWorkflow">Can the field be part of a workflow. In cases the form is validated outside a context</param>
 		public ValidationResult Validate(ICoreModel model, ValidationMode validationMode, CultureInfo cultureInfo, bool hasResources, bool isPartOfWorkflow = false)
 	    {
-	        // Sections are visited in the order belbeVexIterator yields for this model. Form-level
+	        // Sections are visited in the order eDocumentIterator yields for this model. Form-level
 	        // validators run after all of them. Errors are collected and returned, never thrown.
 	        var iter = new eDocumentIterator(this);
 	        var result = new ValidationResult();
