@@ -84,7 +84,7 @@ namespace eDocument.Api.Hubs
                         var request = coreService.CreateRequest<DeleteInstanceRequest>(customerUsername);
                         request.eDocumentInstanceID = instance.Id;
                         request.DeleteCoreModel = true;
-                        request.SkipAuthorization = true;
+                        request.SubmitUser = new eDocument.Server.Model.SubmitUser { Username = userId };
                         DeleteInstanceResponse response = coreService.DeleteInstance(request);
                         if (!response.IsSuccess)
                         {
