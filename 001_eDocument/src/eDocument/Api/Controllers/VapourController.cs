@@ -629,8 +629,7 @@ namespace eDocument.Api.Controllers
                 ICoreModel coreModel = Global.State.ServiceLocator.Resolve<ICoreModelRepository>().GetCoreModelAsObject(pendingProcess.eDocumentInstanceID, ApplyTasks.None);
                 coreModel.LoadFieldsXml(fieldsXml);
 
-                var customerGuid = new Guid(customerId);
-                var customerModel = db.Customers.Single(c => c.Id == customerGuid);
+                var customerModel = db.Customers.Single(c => c.Id == client.CustomerId);
 
                 priroRo priroRo;
 
