@@ -252,6 +252,26 @@ namespace eDocument.Tests.Api
         }
 
         [Fact]
+        public void Another_users_message_and_the_thread_holding_it_are_not_deleted_by_the_user()
+        {
+            var thread = new eDocument.Model.Messages.MessageThread { Id = Guid.NewGuid(), CreatedOn = DateTime.Now, SectionId = "person" };
+            var message = new eDocument.Model.Messages.Message { Id = Guid.NewGuid(), ParentThreadId = thread.Id, CreatedByUserId = Guid.NewGuid(), CreatedOn = DateTime.Now, MessageBody = "Hei" };
+            using (var db = new PriroroContext(_api.ConnectionString))
+            {
+                thread.InstanceId = Guid.NewGuid();
+                db.Instances.Add(new Instance { Id = thread.InstanceId, TemplateVersionId = db.TemplateVersions.First().Id, CustomerId = _api.CustomerId, RefId = thread.InstanceId.ToString("N").Substring(0, 6), CreatedOn = DateTime.Now });
+                db.MessageThreads.Add(thread);
+                db.Messages.Add(message);
+                db.SaveChanges();
+            }
+
+            Assert.Equal(HttpStatusCode.Forbidden, _api.Send(HttpMethod.Delete, "kommune/workflow/messages/message/" + message.Id, null, out _));
+            Assert.Equal(HttpStatusCode.Forbidden, _api.Send(HttpMethod.Delete, "kommune/workflow/messages/thread/" + thread.Id, null, out _));
+            using (var db = new PriroroContext(_api.ConnectionString))
+                Assert.True(db.Messages.Any(m => m.Id == message.Id));
+        }
+
+        [Fact]
         public void The_signalr_client_calls_a_model_hub_method_and_gets_its_answer()
         {
             using (var connection = new HubConnection(_api.Site.Url) { CookieContainer = new CookieContainer() })

@@ -284,6 +284,7 @@ namespace eDocument.Api.Controllers
 		[TokenAuthenticationFilter(allowSanitiseBypass: true, allowCookieAccess: true)]
 		[Route("{customerUsername}/workflow/messages/thread/{messageThreadId}"), AcceptVerbs("DELETE")]
 		public IHttpActionResult DeleteMessageThread(
+			string customerUsername,
 			Guid messageThreadId)
 		{
 			using (var db = new PriroroContext())
@@ -292,6 +293,12 @@ namespace eDocument.Api.Controllers
 				if (messageThread == null)
 				{
 					return Content(HttpStatusCode.BadRequest, $"Could not find MessageThread with id {messageThreadId}");
+				}
+
+				var userId = GetUserId(customerUsername);
+				if (db.Messages.Any(x => x.ParentThreadId == messageThreadId && x.CreatedByUserId != userId))
+				{
+					return Content(HttpStatusCode.Forbidden, "MessageThread has messages not created by user.");
 				}
 				db.MessageThreads.Remove(messageThread);
 				db.SaveChanges();
@@ -303,6 +310,7 @@ namespace eDocument.Api.Controllers
 		[TokenAuthenticationFilter(allowSanitiseBypass: true, allowCookieAccess: true)]
 		[Route("{customerUsername}/workflow/messages/message/{messageId}"), AcceptVerbs("DELETE")]
 		public IHttpActionResult DeleteMessage(
+			string customerUsername,
 			Guid messageId)
 		{
 			using (var db = new PriroroContext())
@@ -311,6 +319,12 @@ namespace eDocument.Api.Controllers
 				if (message == null)
 				{
 					return Content(HttpStatusCode.BadRequest, $"Could not find Message with id {messageId}");
+				}
+
+				var userId = GetUserId(customerUsername);
+				if (message.CreatedByUserId != userId)
+				{
+					return Content(HttpStatusCode.Forbidden, "Message is not created by user.");
 				}
 
 				var messageThreadId = message.ParentThreadId;
