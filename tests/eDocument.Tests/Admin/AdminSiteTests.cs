@@ -50,6 +50,14 @@ namespace eDocument.Tests.Admin
 
             Assert.Contains("@Href", _site.LogIn(AdminSite.Super).Get("eDocumentMenu/Menu.aspx"));
         }
+
+        [Fact]
+        public void A_visitor_not_logged_in_is_turned_away_from_a_templates_submitted_instances()
+        {
+            var browser = _site.NewBrowser();
+            browser.Get("eDocumentInstance/Details.aspx?eDocumentTemplateID=" + Guid.NewGuid());
+            Assert.EndsWith("/_Main/Forbidden.aspx", browser.Address.AbsolutePath);
+        }
     
 
         [Fact]
