@@ -58,6 +58,14 @@ namespace eDocument.Tests.Admin
             browser.Get("eDocumentInstance/Details.aspx?eDocumentTemplateID=" + Guid.NewGuid());
             Assert.EndsWith("/_Main/Forbidden.aspx", browser.Address.AbsolutePath);
         }
+
+        [Fact]
+        public void A_visitor_not_logged_in_is_turned_away_from_an_instances_process_history()
+        {
+            var browser = _site.NewBrowser();
+            browser.Get("eDocumentInstance/ExecutedProcess.aspx?eDocumentInstanceID=" + Guid.NewGuid());
+            Assert.EndsWith("/_Main/Forbidden.aspx", browser.Address.AbsolutePath);
+        }
     
 
         [Fact]

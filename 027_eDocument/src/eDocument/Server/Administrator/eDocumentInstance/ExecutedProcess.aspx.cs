@@ -21,7 +21,10 @@ namespace eDocument.Server.Administrator.eDocumentInstance
 
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
-
+			if(!SessionData.IsAdministratorLoggedIn)
+			{
+				Response.Redirect("~/Forbidden.aspx");
+			}
 			try
 			{
 				service = ServiceLocator.GetService();
