@@ -66,6 +66,16 @@ namespace eDocument.Tests.Admin
             browser.Get("eDocumentInstance/ExecutedProcess.aspx?eDocumentInstanceID=" + Guid.NewGuid());
             Assert.EndsWith("/_Main/Forbidden.aspx", browser.Address.AbsolutePath);
         }
+
+        [Fact]
+        public void A_visitor_not_logged_in_is_turned_away_from_the_json_to_xml_page()
+        {
+            var browser = _site.NewBrowser();
+            // Under Mono the forbidden page's redirect on to _Main leaves its "~" as it is when the query holds a ':'
+            // (here the address), so that last page is not found; the visitor ends there all the same.
+            Record.Exception(() => browser.Get("JsonToXml.aspx?url=" + Uri.EscapeDataString(_site.ApiUrl + "licenses/installationType")));
+            Assert.EndsWith("/_Main/Forbidden.aspx", browser.Address.AbsolutePath);
+        }
     
 
         [Fact]

@@ -10,6 +10,10 @@ public class JsonToXml : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (!Authorizor.IsAuthorized(false, false))
+        {
+            Response.Redirect("~/Forbidden.aspx");
+        }
         var url = Request.QueryString["url"];
         if(String.IsNullOrWhiteSpace(url))
             throw new Exception("Missing queryparam 'url'.");
