@@ -351,5 +351,21 @@ namespace eDocument.Tests.Core
             Assert.Equal(JTokenType.Null, json["municipality"].Type);
             Assert.Empty((JArray)json["interests"]);
         }
+
+        private class TwoFolders : eDocument.Core.Actions.IFileSystemDirectory
+        {
+            public string GetActualPath(Guid fileSystemDirectoryID) => null;
+            public System.Collections.Generic.IEnumerable<Tuple<Guid, string>> GetItemsByConsumerId(Guid consumerId) =>
+                new[] { Tuple.Create(Guid.Empty, "Inn"), Tuple.Create(new Guid("00000000-0000-0000-0000-000000000001"), "Ut") };
+        }
+
+        [Fact]
+        public void FolderListAskedTwiceHoldsEachFolderOnce()
+        {
+            var folders = new eDocument.Core.Actions.FileSystemDirectoryRepository(new TwoFolders());
+            folders.GetItems(Guid.Empty, null);
+
+            Assert.Equal(new[] { "Inn", "Ut" }, folders.GetItems(Guid.Empty, null).Select(i => i.Caption));
+        }
     }
 }

@@ -47,6 +47,14 @@ namespace eDocument.Core.Actions
         }
 
         /// <summary>
+        /// Empties the list, for subclasses that fill it anew on each call.
+        /// </summary>
+        protected void ClearItems()
+        {
+            _items.Clear();
+        }
+
+        /// <summary>
         /// Numbers and Guids are stored as their string form, so callers compare values as text.
         /// </summary>
         protected void AddItem(int value, string caption)

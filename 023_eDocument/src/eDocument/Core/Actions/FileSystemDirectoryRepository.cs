@@ -13,8 +13,8 @@ namespace eDocument.Core.Actions
         }
 
         /// <summary>
-        /// Items accumulate across calls, because AddItem appends to a list kept by the base class,
-        /// so calling this twice on one instance returns duplicates.
+        /// The base class's list is emptied first, so a second call on one instance returns no
+        /// duplicates.
         /// </summary>
         public override ActionPropertyItem[] GetItems(Guid consumerId, IResolver resolver)
         {
@@ -23,6 +23,7 @@ namespace eDocument.Core.Actions
             // an empty array.
             if (result == null)
                 return null; 
+            ClearItems();
             foreach (var item in result)
             {
                 // Item1 is the value and Item2 is the caption. A null in either one throws
