@@ -153,6 +153,7 @@ namespace eDocument.Integration.Mail
             {
                var mailDistributionLists = db.MailDistributionLists.AsNoTracking().Where(x => x.CustomerId == consumerId);
 
+               ClearItems();
                foreach (var mailDistributionList in mailDistributionLists)
                   AddItem(mailDistributionList.MailDistributionListID.ToString(), mailDistributionList.Name);
 

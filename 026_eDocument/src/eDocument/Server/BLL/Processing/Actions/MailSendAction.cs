@@ -403,6 +403,7 @@ namespace eDocument.Server.BLL.Processing.Actions
             public override eDocument.Core.Actions.ActionPropertyItem[] GetItems(Guid consumerId)
             {
                 eDocumentDataSet ds = new MailAddress().GetByConsumerID(consumerId);
+                base.ClearItems();
                 foreach (eDocumentDataSet.MailAddressRow item in ds.MailAddress)
                 {
                     base.AddItem(item.MailAddressID.ToString(), item.Name);
@@ -423,6 +424,7 @@ namespace eDocument.Server.BLL.Processing.Actions
             {
                 eDocumentDataSet ds = new MailDistributionList().GetByConsumerID(consumerId);
 
+                base.ClearItems();
                 foreach (eDocumentDataSet.MailDistributionListRow item in ds.MailDistributionList)
                 {
                     base.AddItem(item.MailDistributionListID.ToString(), item.Name);

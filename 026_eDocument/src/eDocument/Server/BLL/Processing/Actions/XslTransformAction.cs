@@ -115,6 +115,7 @@ namespace eDocument.Server.BLL.Processing.Actions
 				using (var db = _dbFactory.CreateDbContext())
 				{
 					var xsls = db.Xsl.AsNoTracking().Where(x => x.CustomerId == consumerId);
+					ClearItems();
 					foreach (var xsl in xsls)
 					{
 						AddItem(xsl.Id.ToString(), xsl.Name);
