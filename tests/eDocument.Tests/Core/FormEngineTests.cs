@@ -367,5 +367,17 @@ namespace eDocument.Tests.Core
 
             Assert.Equal(new[] { "Inn", "Ut" }, folders.GetItems(Guid.Empty, null).Select(i => i.Caption));
         }
+
+        [Fact]
+        public void ClonedHorizontalGroupKeepsItsCaptionAndChildren()
+        {
+            var group = new HorizontalGroup { Caption = "Adresse" };
+            group.AddField(new TextBox { Name = "gate" });
+
+            var clone = (HorizontalGroup)group.Clone();
+
+            Assert.Equal("Adresse", clone.Caption);
+            Assert.Equal("gate", ((TextBox)clone.Fields.Single()).Name);
+        }
     }
 }

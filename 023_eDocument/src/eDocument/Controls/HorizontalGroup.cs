@@ -24,6 +24,9 @@ namespace eDocument.Controls
         public override Field Clone()
         {
             HorizontalGroup copy = new HorizontalGroup();
+            CopyTo(copy);
+            foreach (Field field in Fields)
+                copy.AddField(field.Clone());
             return copy;
         }
 
