@@ -379,5 +379,16 @@ namespace eDocument.Tests.Core
             Assert.Equal("Adresse", clone.Caption);
             Assert.Equal("gate", ((TextBox)clone.Fields.Single()).Name);
         }
+
+        [Fact]
+        public void GridRowKeepsItsIdThroughBinarySerialization()
+        {
+            var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            var stream = new MemoryStream();
+            formatter.Serialize(stream, new RowInstance { Id = "r1" });
+            stream.Position = 0;
+
+            Assert.Equal("r1", ((RowInstance)formatter.Deserialize(stream)).RowInstanceID);
+        }
     }
 }

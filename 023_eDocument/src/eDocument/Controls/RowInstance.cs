@@ -21,10 +21,8 @@ namespace eDocument.Controls
 	    private bool isSubHeading;
 
 		/// <summary>
-		/// Marked NonSerialized, so a deserialized row has a null ID until Id is set again, and
-		/// every model key built from it changes.
+		/// Serialized with the row, since every model key is built from it.
 		/// </summary>
-		[NonSerialized()]
 		private string _rowInstanceID;
 
         public string RowInstanceID
