@@ -105,6 +105,9 @@ namespace Zenvolin.Map {
             writer.WriteValue(GetStringValue(model, container));
         }
 
+        // The element carries a fieldtype attribute beside its text, so the schema type is anyType.
+        public override string XsdDataType => "anyType";
+
         public override XmlSchemaElement GetXSDefinition() {
             // XsdDataType is taken as a name in the XML Schema namespace, so it only resolves if
             // it names a built-in type such as "string".

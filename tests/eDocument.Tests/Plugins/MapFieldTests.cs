@@ -48,5 +48,21 @@ namespace eDocument.Tests.Plugins
             Assert.Equal(("kart", "[\"topo\"]", "0,0,10,10"), (clone.Name, clone.MapLayers, clone.Extent));
             Assert.NotEqual(map.Id, clone.Id);
         }
+
+        // The form's schema, with a map field of either kind in it, compiles.
+        [Fact]
+        public void Schema_of_a_form_with_map_fields_compiles()
+        {
+            eDocument.DOM.priroRo form;
+            var page = new FormBuilder().Form(out form).Page("p");
+            page.AddFieldInput("kart", "Kart", new MapField());
+            page.AddFieldInput("omraade", "Område", new eDocument.Controls.Map());
+
+            var schemas = new System.Xml.Schema.XmlSchemaSet();
+            schemas.Add(form.GetXsd());
+            schemas.Compile();
+
+            Assert.True(schemas.IsCompiled);
+        }
     }
 }

@@ -57,6 +57,9 @@ namespace eDocument.Controls
 
         internal override string JsonUiType { get { return "map"; } }
 
+        // The XML value holds Positions and Lines child elements, so the schema type is anyType.
+        public override string XsdDataType => "anyType";
+
         #endregion
 
         #region Methods
