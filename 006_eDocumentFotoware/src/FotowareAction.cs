@@ -826,8 +826,8 @@ namespace eDocument.Fotoware
         {
             string exif = "";
             IReadOnlyList<MetadataExtractor.Directory> directories = null;
-            // The cases are written without a leading dot.
-            switch (extension)
+            // The cases are written without a leading dot; the extension is matched as IsMedia does.
+            switch (extension.TrimStart('.').ToLower())
             {
                 case "jpg":
                     Log.Debug("jpg");

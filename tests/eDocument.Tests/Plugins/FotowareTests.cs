@@ -60,5 +60,16 @@ namespace eDocument.Tests.Plugins
             Assert.Equal(new[] { (25, "add", "Dam"), (25, "add", "Flomluke") },
                 metadata.Select(m => ((int)m["id"], (string)m["action"], (string)m["value"])).ToArray());
         }
+
+        // The callers pass the extension as Path.GetExtension gives it (".jpg"); a JPEG whose IPTC
+        // block holds an Object Name reports it as " Title".
+        [Fact]
+        public void Embedded_tags_are_found_for_an_extension_with_its_leading_dot()
+        {
+            var jpeg = new byte[] { 0xFF, 0xD8, 0xFF, 0xED, 0x00, 0x0C, 0x1C, 0x02, 0x05, 0x00, 0x05, (byte)'T', (byte)'i', (byte)'t', (byte)'l', (byte)'e', 0xFF, 0xD9 };
+            var check = typeof(FotowareAction).GetMethod("CheckIfExif", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+
+            Assert.Equal(" Title", check.Invoke(null, new object[] { new System.IO.MemoryStream(jpeg), System.IO.Path.GetExtension("dam.jpg") }));
+        }
     }
 }
