@@ -638,12 +638,12 @@ namespace eDocument.Fotoware
                             attachments.Add(filenames[filenameIterator], stream);
 
                             Result metadata;
-                            // For the sound and film section, an extension of exactly ".mp3" marks
-                            // the file as LYD. Every other accepted extension, including ".wav"
-                            // and ".MP3", is sent as VIDEO.
+                            // For the sound and film section, an extension of ".mp3" in any case
+                            // marks the file as LYD. Every other accepted extension, including
+                            // ".wav", is sent as VIDEO.
                             if (attachmentType == LYDOGFILM)
                             {
-                                if (extension == ".mp3")
+                                if (extension.ToLower() == ".mp3")
                                 {
                                     // The panel row goes in the second-row slot and the grid row
                                     // in the innermost slot, matching the two-level layout.
