@@ -18,17 +18,13 @@ namespace eDocument.Integration.KsFiks
 
         public Draft()
         {}
-        /// <summary>
-        /// The meldingMetadata argument is not stored here; the last assignment copies the property
-        /// onto itself.
-        /// </summary>
         public Draft(string meldingId,
                         int sikkerhetsniva,
                         EksponertFor eksponertFor,
                         string fiksOrganisasjonId,
                         string eksternRef,
                         string versjon,
-                        MeldingsMetadata meldingMetadata)
+                        MeldingsMetadataDraft meldingMetadata)
         {
             MeldingId = meldingId;
             Sikkerhetsniva = sikkerhetsniva;
@@ -36,7 +32,7 @@ namespace eDocument.Integration.KsFiks
             FiksOrganisasjonId = fiksOrganisasjonId;
             EksternRef = eksternRef;
             Versjon = versjon;
-            MeldingMetadataDraft = MeldingMetadataDraft;
+            MeldingMetadataDraft = meldingMetadata;
 
 
         }
