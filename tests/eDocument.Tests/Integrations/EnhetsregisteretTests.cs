@@ -127,6 +127,11 @@ namespace eDocument.Tests.Integrations
                 contact.Invoke("123456785");
                 Assert.False(contact.IsValidOrgNo());
                 Assert.Null(contact.GetValue(Informations.ForetakKontaktEpostadresse));
+
+                IWebMethod units = new WebMethodFactory(new EnhetsregisteretService("bruker", "hemmelig")).GetWebMethod(Informations.BedriftVirksomhetOrganisasjonsnummer);
+                units.Invoke("123456785");
+                units.Invoke("123456785");
+                Assert.False(units.IsValidOrgNo());
             }
             catch (System.Exception ex)
             {

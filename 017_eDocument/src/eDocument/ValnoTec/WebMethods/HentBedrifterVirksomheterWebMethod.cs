@@ -16,13 +16,14 @@ namespace eDocument.ValnoTec.WebMethods
             {
                 try
                 {
-                    // If this throws, WebMethodResult keeps any earlier value while
-                    // IsInvocationSuccess is forced to false.
+                    // If this throws, WebMethodResult is cleared and IsInvocationSuccess is
+                    // forced to false.
                     WebMethodResult = EnhetsregisteretService.HentBedrifterVirksomheter(orgNo);
                     IsInvocationSuccess = WebMethodResult.IsSuccess;
                 }
                 catch
                 {
+                    WebMethodResult = null;
                     IsInvocationSuccess = false;
                 }
                 finally
@@ -38,7 +39,7 @@ namespace eDocument.ValnoTec.WebMethods
                 IsInvoked = true;
                 // Same number as last time: success is taken from the stored result, with no new
                 // service call.
-                IsInvocationSuccess = WebMethodResult.IsSuccess;
+                IsInvocationSuccess = WebMethodResult != null && WebMethodResult.IsSuccess;
             }
         }
     }
