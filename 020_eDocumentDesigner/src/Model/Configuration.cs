@@ -39,6 +39,12 @@ namespace eDocument.Designer.Model
             Reset();
         }
 
+        /// <summary>A copy of every setting, which the options dialog puts back when it is cancelled.</summary>
+        public Configuration Copy()
+        {
+            return (Configuration)MemberwiseClone();
+        }
+
         /// <summary>Sets every setting back to its default.</summary>
         public void Reset()
         {

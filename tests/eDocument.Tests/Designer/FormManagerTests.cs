@@ -282,5 +282,25 @@ namespace eDocument.Tests.Designer
             Assert.Contains("Etternavn: ResourceKey is not set for object.", reported);
             Assert.DoesNotContain("Nytt språk", designer.TakeClosedWindows());
         }
+
+        /// <summary>Options edited in the grid and reset, then cancelled, are as they were before the dialog.</summary>
+        [Fact]
+        public void OptionsEditedAndResetThenCancelled_AreUndone()
+        {
+            designer.Ui(() =>
+            {
+                var configuration = FormManager.Instance.Configuration;
+                int before = configuration.SectionNonVisualHeight;
+                configuration.SectionNonVisualHeight = 55;
+                var dialog = new eDocument.Designer.Views.Editors.OptionsEditor();
+                dialog.Show();
+                TypeDescriptor.GetProperties(configuration)["SectionNonVisualHeight"].SetValue(configuration, 70);
+                typeof(eDocument.Designer.Views.Editors.OptionsEditor).GetMethod("btnReset_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                typeof(eDocument.Designer.Views.Editors.OptionsEditor).GetMethod("btnCancel_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                int after = configuration.SectionNonVisualHeight;
+                configuration.SectionNonVisualHeight = before;
+                Assert.Equal(55, after);
+            });
+        }
     }
 }

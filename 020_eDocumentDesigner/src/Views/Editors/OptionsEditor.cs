@@ -18,6 +18,7 @@ namespace eDocument.Designer.Views.Editors
         private Crownwood.DotNetMagic.Controls.Command.ButtonCommand btnOk;
         private Crownwood.DotNetMagic.Controls.Command.ButtonCommand btnCancel;
         private Crownwood.DotNetMagic.Controls.Command.ButtonCommand btnReset;
+        private Configuration configurationTmp;
         /// <summary>
 		/// Required designer variable.
 		/// </summary>
@@ -31,7 +32,8 @@ namespace eDocument.Designer.Views.Editors
 			InitializeComponent();
 
 			// The grid edits the shared configuration object itself, so changes apply in memory
-			// immediately.
+			// immediately; any close other than OK puts this copy back.
+			this.configurationTmp = FormManager.Instance.Configuration.Copy();
 			this.propertyGrid1.SelectedObject = FormManager.Instance.Configuration;
 		}
 
@@ -143,9 +145,16 @@ namespace eDocument.Designer.Views.Editors
 
 		private void btnCancel_Click(object sender, System.EventArgs e)
 		{
-			// Only closes. Grid edits stay in the in-memory configuration but are not persisted
-			// here.
+			// Only closes; OnClosing undoes the grid edits and resets.
 			this.Close();
+		}
+
+		protected override void OnClosing(CancelEventArgs e)
+		{
+			if (!e.Cancel && this.DialogResult != System.Windows.Forms.DialogResult.OK)
+				foreach (System.Reflection.PropertyInfo property in typeof(Configuration).GetProperties())
+					property.SetValue(FormManager.Instance.Configuration, property.GetValue(this.configurationTmp));
+			base.OnClosing(e);
 		}
 
 		private void btnReset_Click(object sender, System.EventArgs e)
