@@ -373,13 +373,15 @@ namespace eDocument.Tests.Handlers
                 catch (Exception e) { ConfiguredDomain.Set("token", e.Message); }
                 try { handler.DownloadJson(ids[1], "", "vapour-token"); }
                 catch (Exception e) { ConfiguredDomain.Set("pending", e.Message); }
+                try { handler.DownloadJson(ids[0], "", "other-token"); }
+                catch (Exception e) { ConfiguredDomain.Set("other", e.Message); }
             }
         }
 
         [Fact]
         public void A_vapour_client_downloads_a_pending_process_as_json_with_its_token_only()
         {
-            Guid customer = Guid.NewGuid(), template = Guid.NewGuid(), version = Guid.NewGuid(), instance = Guid.NewGuid(), pending = Guid.NewGuid();
+            Guid customer = Guid.NewGuid(), template = Guid.NewGuid(), version = Guid.NewGuid(), instance = Guid.NewGuid(), pending = Guid.NewGuid(), client = Guid.NewGuid(), box = Guid.NewGuid(), other = Guid.NewGuid();
             TextBox name;
             var form = Form(out name);
             Directory.CreateDirectory(Path.Combine(_folder, "eDocumentTemplateVersion"));
@@ -392,16 +394,21 @@ namespace eDocument.Tests.Handlers
                 db.Templates.Add(new Template { Id = template, Name = "Byggesak", FormId = "F1", CustomerId = customer, CurrentVersionId = version, CreatedOn = DateTime.Now });
                 db.TemplateVersions.Add(new TemplateVersion { Id = version, TemplateId = template, Version = 1, CreatedOn = DateTime.Now });
                 db.Instances.Add(new Instance { Id = instance, TemplateVersionId = version, CustomerId = customer, RefId = "AB12-34", IsSubmitted = true, CreatedOn = DateTime.Now });
-                db.VapourClients.Add(new VapourClient { Id = Guid.NewGuid(), Name = "Arkiv", CustomerId = customer, Token = "vapour-token" });
+                db.Customers.Add(new Customer { Id = other, Username = "annen", Name = "Annen kommune", CreatedOn = DateTime.Now });
+                db.VapourClients.Add(new VapourClient { Id = client, Name = "Arkiv", CustomerId = customer, Token = "vapour-token" });
+                db.VapourClients.Add(new VapourClient { Id = Guid.NewGuid(), Name = "Arkiv", CustomerId = other, Token = "other-token" });
+                db.FormBoxes.Add(new FormBox { Id = box, Name = "Arkiv", CustomerId = customer, VapourClientId = client });
+                db.Subscriptions.Add(new Subscription { Id = Guid.NewGuid(), TemplateId = template, SubscribedByCustomerId = customer, CreatedByCustomerId = customer, FormBoxId = box, PublisherIsActive = true, CreatedOn = DateTime.Now });
                 db.AbortedProcesses.Add(new AbortedProcess { Id = pending, InstanceId = instance, CustomerId = customer, InvokerCustomerId = customer, AbortedOn = DateTime.Now, IsPending = true });
                 db.SaveChanges();
             }
 
-            var results = ConfiguredDomain.Run(Config(), new[] { pending, instance }, DownloadJson, null, "json", "token", "pending");
+            var results = ConfiguredDomain.Run(Config(), new[] { pending, instance }, DownloadJson, null, "json", "token", "pending", "other");
 
             Assert.Contains("Kari Nordmann", (string)results[0]);
             Assert.Equal("invalid apiToken", results[1]);
             Assert.Equal("No pending process with id " + instance, results[2]);
+            Assert.Equal("vapour client not authorized on given box.", results[3]);
         }
     }
 }
