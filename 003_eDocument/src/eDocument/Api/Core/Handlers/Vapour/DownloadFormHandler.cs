@@ -14,6 +14,7 @@ namespace eDocument.Api.Core.Handlers.Vapour
     {
         private readonly IDbFactory _dbFactory;
         private readonly GetTemplateHandler _getTemplateHandler;
+        private readonly SubscriptionRepository _subscriptionRepository;
         public class Result
         {
             public byte[] Binary { get; set; }
@@ -21,10 +22,11 @@ namespace eDocument.Api.Core.Handlers.Vapour
             public priroRo Form { get; set; }
         }
 
-        public DownloadFormHandler(IDbFactory dbFactory, GetTemplateHandler getTemplateHandler)
+        public DownloadFormHandler(IDbFactory dbFactory, GetTemplateHandler getTemplateHandler, SubscriptionRepository subscriptionRepository)
         {
             _dbFactory = dbFactory;
             _getTemplateHandler = getTemplateHandler;
+            _subscriptionRepository = subscriptionRepository;
         }
 
         public Result DownloadForm(Guid instanceId, string apiToken)
@@ -41,6 +43,21 @@ namespace eDocument.Api.Core.Handlers.Vapour
                 var customer = db.Customers.Where(c => c.Id == vapourClient.CustomerId).Single();
 
                 var instance = db.Instances.Single(i => i.Id == instanceId);
+
+                var subscription = _subscriptionRepository.GetByInstanceId(instance.Id);
+                if (subscription == null)
+                    throw new Exception(string.Format("No subscription found for instance {0}, therefore unable to determine FormBoxId.", instance.Id));
+
+                var box = db.FormBoxes.SingleOrDefault(x => x.Id == subscription.FormBoxId);
+                if (box == null)
+                    throw new Exception(string.Format("No box with id {0} found for instance {1}.", subscription.FormBoxId, instance.Id));
+
+                if (!box.VapourClientId.HasValue)
+                    throw new Exception("box is not configured to use vapour.");
+
+                if (box.VapourClientId != vapourClient.Id)
+                    throw new Exception("vapour client not authorized on given box.");
+
                 var downloadTemplateResponse = _getTemplateHandler.GetTemplate(instance.TemplateVersionId.ToString(), customer.Username, instance.RefId, true, false);
                 if (!downloadTemplateResponse.IsSuccess)
                     throw new Exception(downloadTemplateResponse.Message);
