@@ -18,14 +18,16 @@ namespace eDocument.Api.Core.Handlers.Vapour
         private readonly VaultVapourDownloadHandler _vaultVapourDownloadHandler;
         private readonly ICoreModelRepository _coreModelRepository;
         private readonly IVapourItemsContainer _vapourItemsContainer;
+        private readonly SubscriptionRepository _subscriptionRepository;
 
-        public DownloadPdfHandler(IDbFactory dbFactory, eDocument.Core.Model.IAttachmentRepository attachmentRepository, VaultVapourDownloadHandler vaultVapourDownloadHandler, ICoreModelRepository coreModelRepository, IVapourItemsContainer vapourItemsContainer)
+        public DownloadPdfHandler(IDbFactory dbFactory, eDocument.Core.Model.IAttachmentRepository attachmentRepository, VaultVapourDownloadHandler vaultVapourDownloadHandler, ICoreModelRepository coreModelRepository, IVapourItemsContainer vapourItemsContainer, SubscriptionRepository subscriptionRepository)
         {
             _dbFactory = dbFactory;
             _attachmentRepository = attachmentRepository;
             _vaultVapourDownloadHandler = vaultVapourDownloadHandler;
             _coreModelRepository = coreModelRepository;
             _vapourItemsContainer = vapourItemsContainer;
+            _subscriptionRepository = subscriptionRepository;
         }
 
 
@@ -44,6 +46,20 @@ namespace eDocument.Api.Core.Handlers.Vapour
                 var abortedProcess = db.AbortedProcesses.SingleOrDefault(x => x.Id == pendingProcessId);
                 if (abortedProcess == null)
                     throw new Exception(string.Format("No pending process with id {0}", pendingProcessId));
+
+                var subscription = _subscriptionRepository.GetByInstanceId(abortedProcess.InstanceId);
+                if (subscription == null)
+                    throw new Exception(string.Format("No subscription found for instance {0}, therefore unable to determine FormBoxId.", abortedProcess.InstanceId));
+
+                var box = db.FormBoxes.SingleOrDefault(x => x.Id == subscription.FormBoxId);
+                if (box == null)
+                    throw new Exception(string.Format("No box with id {0} found for pending process {1}.", subscription.FormBoxId, pendingProcessId));
+
+                if (!box.VapourClientId.HasValue)
+                    throw new Exception("box is not configured to use vapour.");
+
+                if (box.VapourClientId != vapourClient.Id)
+                    throw new Exception("vapour client not authorized on given box.");
 
 
                 string fieldsXml;
