@@ -20,13 +20,15 @@ namespace eDocument.Api.Core.Handlers.Vapour
         private readonly ICoreModelRepository _coreModelRepository;
         private readonly GetTemplateHandler _getTemplateHandler;
         private readonly IScopedServiceLocator _serviceLocator;
+        private readonly Server.BLL.SubscriptionRepository _subscriptionRepository;
 
-        public ReplaceWithFieldValuesHandler(IDbFactory dbFactory, ICoreModelRepository coreModelRepository, GetTemplateHandler getTemplateHandler, IScopedServiceLocator serviceLocator)
+        public ReplaceWithFieldValuesHandler(IDbFactory dbFactory, ICoreModelRepository coreModelRepository, GetTemplateHandler getTemplateHandler, IScopedServiceLocator serviceLocator, Server.BLL.SubscriptionRepository subscriptionRepository)
         {
             _dbFactory = dbFactory;
             _coreModelRepository = coreModelRepository;
             _getTemplateHandler = getTemplateHandler;
             _serviceLocator = serviceLocator;
+            _subscriptionRepository = subscriptionRepository;
         }
 
         /// <summary>
@@ -67,6 +69,28 @@ namespace eDocument.Api.Core.Handlers.Vapour
                 if (abortedProcess == null)
                 {
                     throw new Exception($"No pending process with id {pendingProcessId}");
+                }
+
+                var subscription = _subscriptionRepository.GetByInstanceId(abortedProcess.InstanceId);
+                if (subscription == null)
+                {
+                    throw new Exception($"No subscription found for instance {abortedProcess.InstanceId}, therefore unable to determine FormBoxId.");
+                }
+
+                var box = db.FormBoxes.SingleOrDefault(x => x.Id == subscription.FormBoxId);
+                if (box == null)
+                {
+                    throw new Exception($"No box with id {subscription.FormBoxId} found for pending process {pendingProcessId}.");
+                }
+
+                if (!box.VapourClientId.HasValue)
+                {
+                    throw new Exception("box is not configured to use vapour.");
+                }
+
+                if (box.VapourClientId.Value != client.Id)
+                {
+                    throw new Exception("vapour client not authorized on given box.");
                 }
 
                 var model = _coreModelRepository.GetCoreModelAsObject(abortedProcess.InstanceId, ApplyTasks.None);
