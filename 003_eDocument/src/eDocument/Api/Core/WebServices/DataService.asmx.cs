@@ -36,7 +36,7 @@ namespace eDocument.Api.Core.WebServices
             _ServiceLocator = serviceLocator;
         }
 
-        public static IScopedServiceLocator ScopedServiceLocator { get; private set; }
+        public IScopedServiceLocator ScopedServiceLocator { get; private set; }
         private static ILog log = LogManager.GetLogger(typeof(AdministratorService).FullName);
 
         public AdministratorService()
