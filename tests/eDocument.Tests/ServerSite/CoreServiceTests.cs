@@ -66,6 +66,27 @@ namespace eDocument.Tests.ServerSite
         }
 
         [Fact]
+        public void Another_customer_is_refused_an_instance_also_when_it_names_the_owner_as_its_subscriber()
+        {
+            var owner = _site.AddCustomer("eierkunde", "Eierkunden", "hemmelig");
+            _site.AddCustomer("annenkunde", "Annenkunden", "hemmelig");
+            var instance = AddSubmittedInstance(owner, "EXT003");
+            var client = new eDocument.Core.Services.CoreService("annenkunde", "hemmelig", _site.Url);
+
+            var set = client.SetExternalReference(instance, "123/ABC-004");
+            Assert.False(set.IsSuccess);
+            Assert.Equal("instance_not_submitted_by_consumer", set.ErrorResource);
+            Assert.Equal("subscriber_not_child_of_consumer", client.GetInstanceMeta(instance, owner).ErrorResource);
+            Assert.Equal(string.Empty, Convert.ToString(_site.Scalar("SELECT [ExternalReferenceID] FROM [dbo].[eDocumentInstance] WHERE [eDocumentInstanceID] = @id", ("@id", instance))));
+
+            // the instance of a customer it made (its subscriber) is reached by naming that customer
+            var child = _site.AddCustomer("barnekunde", "Barnekunden", "hemmelig");
+            _site.Scalar("UPDATE [dbo].[Consumer] SET [CreatedByConsumerID] = @owner WHERE [ConsumerID] = @child", ("@owner", owner), ("@child", child));
+            var meta = new eDocument.Core.Services.CoreService("eierkunde", "hemmelig", _site.Url).GetInstanceMeta(AddSubmittedInstance(child, "EXT004"), child);
+            Assert.True(meta.IsSuccess, meta.Message);
+        }
+
+        [Fact]
         public void A_submit_users_instances_are_read_and_another_user_is_refused_their_deletion_with_its_message()
         {
             var customer = _site.AddCustomer("listekunde", "Listekunden", "hemmelig");

@@ -93,7 +93,7 @@ namespace eDocument.Server.BLL.AbstractionLayer
             if(Instance == null)
                 throw new InvalidOperationException("Must invoke GetInstance() before AuthorizeConsumer()");
 
-            var result = InstanceAccessHelper.ConsumerHasAccess(Instance, subscriberConsumerID ?? Consumer.Id, Guid.Empty);
+            var result = InstanceAccessHelper.ConsumerHasAccess(Instance, Consumer.Id, subscriberConsumerID ?? Guid.Empty);
             if (!result.IsSuccess)
             {
                 Fail(result.Resource, result.Args);

@@ -12,11 +12,13 @@ namespace eDocument.Server.BLL.AbstractionLayer {
         private readonly PeriodOnSubscriptionRepository _periodOnSubscriptionRepository;
         private readonly IClock _clock;
         private readonly global::eDocument.Server.BLL.Flow.FlowObjectRepository _flowObjectRepository;
+        private readonly IConsumerRepository _consumerRepository;
 
         public InstanceAccessHelper(
             ITemplateRepository eDocumentTemplate, SubscriptionRepository subscriptionRepository,
             ISubmitUserRepository submitUserBll, PeriodOnSubscriptionRepository periodOnSubscriptionRepository,
-            IClock clock, global::eDocument.Server.BLL.Flow.FlowObjectRepository flowObjectRepository) {
+            IClock clock, global::eDocument.Server.BLL.Flow.FlowObjectRepository flowObjectRepository,
+            IConsumerRepository consumerRepository) {
 
             _eDocumentTemplate = eDocumentTemplate;
             _subscriptionRepository = subscriptionRepository;
@@ -24,11 +26,21 @@ namespace eDocument.Server.BLL.AbstractionLayer {
             _periodOnSubscriptionRepository = periodOnSubscriptionRepository;
             _clock = clock;
             _flowObjectRepository = flowObjectRepository;
+            _consumerRepository = consumerRepository;
         }
 
         public TemplateAccessHelper.Result ConsumerHasAccess(IInstance instance, Guid consumerID,
             Guid subscriberConsumerID) {
-            return new TemplateAccessHelper.Result {IsSuccess = true};
+            // The instance must be the consumer's own, or that of the subscriber it names, a customer it made.
+            if (subscriberConsumerID == Guid.Empty || subscriberConsumerID == consumerID) {
+                if (instance.CustomerId != consumerID) return TemplateAccessHelper.Result.Fail("instance_not_submitted_by_consumer");
+                return true;
+            }
+            if (instance.CustomerId != subscriberConsumerID) return TemplateAccessHelper.Result.Fail("instance_not_submitted_by_subscriber");
+            var subscriber = _consumerRepository.GetByCustomerId(subscriberConsumerID);
+            if (subscriber == null || subscriber.CreatedByCustomerId != consumerID)
+                return TemplateAccessHelper.Result.Fail("subscriber_not_child_of_consumer");
+            return true;
         }
 
         public TemplateAccessHelper.Result IsWithinValidPeriod(IInstance instance) {
