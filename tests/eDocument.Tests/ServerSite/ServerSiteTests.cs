@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using eDocument.Model;
 using Xunit;
 using ViewerProxy = global::eDocument.Viewer.Services;
 
@@ -44,6 +46,33 @@ namespace eDocument.Tests.ServerSite
             });
             Assert.False(refused.IsSuccess);
             Assert.Null(refused.ConsumerContext);
+        }
+
+        [Fact]
+        public void An_instances_attachment_is_saved_by_its_customer_and_another_customer_is_refused_its_deletion()
+        {
+            var owner = _site.AddCustomer("vedleggkunde", "Vedleggkunden", "hemmelig");
+            _site.AddCustomer("annenvedleggkunde", "Annen", "hemmelig");
+            Guid template = Guid.NewGuid(), version = Guid.NewGuid(), instance = Guid.NewGuid();
+            using (var db = new DefaultDbFactory(_site.ConnectionString).CreateDbContext())
+            {
+                db.Templates.Add(new Template { Id = template, Name = "Vedlegg", FormId = "VEDLEGG", CustomerId = owner, CreatedOn = DateTime.Now });
+                db.TemplateVersions.Add(new TemplateVersion { Id = version, TemplateId = template, CreatedOn = DateTime.Now, Version = 1 });
+                db.Instances.Add(new Instance { Id = instance, TemplateVersionId = version, CustomerId = owner, RefId = "VEDL01", IsSaved = true, CreatedOn = DateTime.Now });
+                db.SaveChanges();
+            }
+            var service = new ViewerProxy.ViewerService { Url = _site.Url + "Services/ViewerService.asmx" };
+            Func<string, Guid, string, ViewerProxy.SaveAttachmentResponse> save = (username, id, base64) => service.SaveAttachment(new ViewerProxy.SaveAttachmentRequest
+            {
+                Credentials = new ViewerProxy.Credentials { Username = username, Password = "hemmelig" },
+                eDocumentInstanceID = id, AttachmentID = "vedlegg", Base64Binary = base64
+            });
+            var file = Path.Combine(_site.DataFolder, "AttachmentRepository", instance + "_vedlegg");
+
+            Assert.True(save("vedleggkunde", instance, "AQID").IsSuccess);
+            Assert.True(save("vedleggkunde", Guid.NewGuid(), "AQID").IsSuccess); // a form not saved yet has no instance row
+            Assert.False(save("annenvedleggkunde", instance, null).IsSuccess);
+            Assert.Equal("AQID", File.ReadAllText(file));
         }
 
         [Fact]

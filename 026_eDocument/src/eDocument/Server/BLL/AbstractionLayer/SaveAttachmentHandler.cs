@@ -23,6 +23,15 @@ namespace eDocument.Server.BLL.AbstractionLayer
 		{
 			bool isDelete = request.Base64Binary == null || request.Base64Binary.Length == 0;
 
+			// A saved instance's attachments are its customer's (or that of a customer the consumer made);
+			// a form not saved yet has no instance row.
+			var instance = ServiceLocator.Resolve<IInstanceRepository>().Get(request.eDocumentInstanceID);
+			if (instance != null)
+			{
+				var access = InstanceAccessHelper.ConsumerHasAccess(instance, Consumer.Id, instance.CustomerId);
+				if (!access) return Fail(access.Resource, access.Args);
+			}
+
 			var repository = new AttachmentRepository();
 
 			if (isDelete)
