@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Web.Services.Protocols;
 using eDocument.Model;
@@ -73,6 +74,25 @@ namespace eDocument.Tests.ServerSite
             var ds = service.GetEDocumentTemplateCategories("kategoriabonnent", "hemmelig", false, false);
 
             Assert.Equal(new[] { "Bygg", "Skoler" }, ds.eDocumentTemplateCategory.Select(c => c.Caption).ToArray());
+        }
+
+        [Fact]
+        public void A_templates_form_is_given_to_a_consumer_that_signs_in_and_refused_with_a_wrong_password()
+        {
+            var customer = _site.AddCustomer("skjemakunde", "Skjemakunden", "hemmelig");
+            Guid template = Guid.NewGuid(), version = Guid.NewGuid();
+            File.WriteAllBytes(Path.Combine(Directory.CreateDirectory(Path.Combine(_site.DataFolder, "eDocumentTemplateVersion")).FullName, version.ToString()), new byte[] { 1, 2, 3 });
+            using (var db = new DefaultDbFactory(_site.ConnectionString).CreateDbContext())
+            {
+                db.Templates.Add(new Template { Id = template, Name = "Skjema", FormId = "SKJEMAFIL", CustomerId = customer, CurrentVersionId = version, CreatedOn = DateTime.Now, IsPublished = true });
+                db.TemplateVersions.Add(new TemplateVersion { Id = version, TemplateId = template, CreatedOn = DateTime.Now, Version = 1 });
+                db.SaveChanges();
+            }
+            var service = new ConsumerProxy.ConsumerService { Url = _site.Url + "Services/ConsumerService.asmx" };
+
+            Assert.Equal(new byte[] { 1, 2, 3 }, service.GetEDocumentByEDocumentTemplateID("skjemakunde", "hemmelig", template));
+            var refused = Assert.Throws<SoapException>(() => service.GetEDocumentByEDocumentTemplateID("skjemakunde", "feil", template));
+            Assert.Contains("Consumer was not authenticated", refused.Message);
         }
 
         [Fact]

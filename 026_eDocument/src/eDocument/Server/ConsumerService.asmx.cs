@@ -651,6 +651,13 @@ namespace eDocument.Server {
 
 		[WebMethod]
 		public byte[] GetEDocumentByEDocumentTemplateID(string username, string password, Guid eDocumentTemplateID){
+			VerifyInput("ConsumerService.GetEDocumentByEDocumentTemplateID()", "username", username, false);
+			VerifyInput("ConsumerService.GetEDocumentByEDocumentTemplateID()", "password", password, false);
+
+			if (new BLL.Consumer().Get(username, password) == null) {
+				throw new System.Exception("Consumer was not authenticated.");
+			}
+
 			BLL.eDocumentTemplate BLL = new BLL.eDocumentTemplate();
 			return BLL.ConsumerService_GetCurrentEDocumentTemplateVersion(eDocumentTemplateID);
 		}
