@@ -107,6 +107,33 @@ namespace eDocument.Tests.Server
         }
 
         [Fact]
+        public void A_task_saved_with_another_instances_id_is_refused_and_that_instance_is_left_as_it_was()
+        {
+            Guid template = Guid.NewGuid(), version = Guid.NewGuid(), taskInstance = Guid.NewGuid(), other = Guid.NewGuid(), user = Guid.NewGuid(), task = Guid.NewGuid();
+            var dbFactory = Database(db =>
+            {
+                var customer = db.Customers.Local.Single().Id;
+                db.Templates.Add(new Template { Id = template, Name = "Skjema", FormId = "SKJEMA", CustomerId = customer, CurrentVersionId = version, CreatedOn = DateTime.Now, IsPublished = true });
+                db.TemplateVersions.Add(new TemplateVersion { Id = version, TemplateId = template, CreatedOn = DateTime.Now, Version = 1 });
+                foreach (var (id, refId) in new[] { (taskInstance, "OPPG01"), (other, "ANNEN1") })
+                    db.Instances.Add(new Instance { Id = id, TemplateVersionId = version, CustomerId = customer, RefId = refId, IsSaved = true, CreatedOn = DateTime.Now });
+                db.SubmitUsers.Add(new SubmitUser { Id = user, Username = "kari", ConsumerId = customer, CreatedOn = DateTime.Now });
+                db.InstanceTasks.Add(new InstanceTask { Id = task, RootInstanceId = taskInstance, SubmitUserId = user, CreatedOn = DateTime.Now });
+            });
+            using (ServerDatabase.Container(dbFactory, new DefaultClock()))
+            {
+                var request = ServiceUtil.CreateRequest<SavevlaRenInstanceRequest>("kommune");
+                request.SubmitUser = new eDocument.Server.Model.SubmitUser { Username = "kari" };
+                request.Model = new eDocument.Core.Model.CoreModel { eDocumentInstanceID = other, eDocumentTemplateVersionID = version, ReferenceNumber = "NY0001", TaskId = task };
+                var response = ServerDatabase.GenericService<SavevlaRenInstanceRequest, SavevlaRenInstanceResponse>("SaveInstanceHandler", request);
+
+                Assert.Equal("instanceid_mismatch", response.ErrorResource);
+                using (var db = dbFactory.CreateDbContext())
+                    Assert.Equal("ANNEN1", db.Instances.Single(i => i.Id == other).RefId);
+            }
+        }
+
+        [Fact]
         public void A_new_template_whose_first_version_is_refused_is_not_kept()
         {
             var dbFactory = Database(db => { });

@@ -71,8 +71,11 @@ namespace eDocument.Server.BLL.AbstractionLayer
                     task = context.InstanceTasks.Single(t => t.Id == model.TaskId);
                 }
 
+                if (!isNewInstance && !ConsumerHasAccess(request)) return Response;
+
                 if (task != null)
                 {
+                    if (isNewInstance || task.RootInstanceId != instance.Id) return Fail("instanceid_mismatch");
                     if (task.AdminUserId.HasValue)
                     {
                         if (string.IsNullOrWhiteSpace(request.ApiUser.AdminUserId))
@@ -94,7 +97,6 @@ namespace eDocument.Server.BLL.AbstractionLayer
                 }
                 else
                 {
-                    if (!isNewInstance && !ConsumerHasAccess(request)) return Response;
                     if (!isNewInstance && !UserHasAccess(request, instance)) return Response;
                 }
 
