@@ -194,6 +194,26 @@ namespace eDocument.Tests.Admin
         }
 
         [Fact]
+        public void A_consumer_sees_its_templates_submitted_instances_also_one_sent_without_a_user()
+        {
+            Guid template = Guid.NewGuid(), version = Guid.NewGuid();
+            _sites.Sql("UPDATE [dbo].[Consumer] SET [Password] = 'kunde passord' WHERE [ConsumerID] = @id", ("@id", _sites.CustomerId));
+            _sites.Sql("INSERT INTO [dbo].[eDocumentTemplate] ([eDocumentTemplateID], [FormID], [Name], [UploadedByConsumerID], [Visibility], [CreatedOn], [CurrentEDocumentTemplateVersionID], [IsDeleted], [IsPublished], [IsPrefillEnabled], [FriendlyPDFResponse], [FriendlyPDFPrint], [UpdateSavedToCurrentVersion], [IsMaintainedInWebDesigner], [IsLockedBySuperAdmin]) VALUES (@id, 'klage', 'Klage', @customer, 0, @now, @version, 0, 1, 0, 0, 0, 0, 0, 0)",
+                ("@id", template), ("@customer", _sites.CustomerId), ("@now", DateTime.Now), ("@version", version));
+            _sites.Sql("INSERT INTO [dbo].[eDocumentTemplateVersion] ([eDocumentTemplateVersionID], [eDocumentTemplateID], [CreatedOn], [Version], [MergeWithXftTemplateVersionID], [SignMode], [SignObject], [IsDraft]) VALUES (@id, @template, @now, 1, @none, 0, 0, 0)",
+                ("@id", version), ("@template", template), ("@now", DateTime.Now), ("@none", Guid.Empty));
+            _sites.Sql("INSERT INTO [dbo].[eDocumentInstance] ([eDocumentInstanceId], [ReferenceNumber], [IsCreatedByAutosave], [SubmitUserID], [eDocumentTemplateVersionID], [SubmittedByConsumerID], [IsSaved], [IsSubmitted], [IsDeleted], [CreatedOn], [SubmittedOn], [IsCoreModelDeleted]) VALUES (@id, 'REF-ANONYM', 0, @none, @version, @customer, 0, 1, 0, @now, @now, 0)",
+                ("@id", Guid.NewGuid()), ("@none", Guid.Empty), ("@version", version), ("@customer", _sites.CustomerId), ("@now", DateTime.Now));
+            var browser = _sites.NewBrowser();
+            browser.Get("Consumer/LogIn.aspx");
+            browser.Post("btnLogin", ("txtUsername", "kunde"), ("txtPassword", "kunde passord"));
+
+            var page = browser.Get("eDocumentInstance/Details.aspx?eDocumentTemplateID=" + template);
+            Assert.True(AdminLinkedPagesTests.Message(page) == "", AdminLinkedPagesTests.Message(page));
+            Assert.Contains(">Kunden<", page);
+        }
+
+        [Fact]
         public void A_subscription_takes_a_process_attached_and_a_new_period()
         {
             Guid template = Guid.NewGuid(), subscription = Guid.NewGuid();

@@ -59,7 +59,9 @@ namespace eDocument.Server.Administrator.eDocumentInstance
 		private void BindGrid()
 		{
 			eDocumentDataSet ds = service.GetSubmittedEDocumentInstanceListItemByEDocumentTemplateID(eDocumentTemplateID);
-			dgInstances.DataSource = ds.SubmittedEDocumentInstanceListItem;
+			// The table's view, as data binding takes a table; Mono's grid would bind the typed rows, whose
+			// accessors throw on a null column (an instance sent without a user).
+			dgInstances.DataSource = ds.SubmittedEDocumentInstanceListItem.DefaultView;
 			dgInstances.DataBind();
 
 		}
