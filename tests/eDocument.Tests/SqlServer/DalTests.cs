@@ -46,6 +46,20 @@ namespace eDocument.Tests.SqlServer
         }
 
         [Fact]
+        public void A_read_more_link_of_a_template_is_read_by_its_own_id()
+        {
+            ConfigurationSettings.Instance.DatabaseConnectionString = Database();
+            Guid template = Guid.NewGuid(), wanted = Guid.NewGuid(), other = Guid.NewGuid();
+            var written = new eDocumentDataSet();
+            written.ReadMoreOnEDocumentTemplate.AddReadMoreOnEDocumentTemplateRow(wanted, Guid.NewGuid(), template, 1, Guid.Empty, "");
+            written.ReadMoreOnEDocumentTemplate.AddReadMoreOnEDocumentTemplateRow(other, Guid.NewGuid(), template, 2, Guid.Empty, "");
+            new ReadMoreOnEDocumentTemplate().Update(written);
+
+            var read = new ReadMoreOnEDocumentTemplate().GetByReadMoreOnEDocumentTemplateID(wanted).ReadMoreOnEDocumentTemplate;
+            Assert.Equal(wanted, Assert.Single(read).ReadMoreOnEDocumentTemplateID);
+        }
+
+        [Fact]
         public void A_template_versions_document_longer_than_fifty_bytes_is_stored_whole()
         {
             var connectionString = Database();

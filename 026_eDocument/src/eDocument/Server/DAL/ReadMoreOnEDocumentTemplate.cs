@@ -10,7 +10,8 @@ namespace eDocument.Server.DAL
 	/// <summary>
 	/// Data access component for the ReadMoreOnEDocumentTemplate table. Two adapters share one
 	/// connection: one saves rows through the insert, update and delete stored procedures, the
-	/// other reads rows for a single template.
+	/// other reads rows for a single template. A link by its own id, or by template and link, is
+	/// read by a parameterised query on the same connection.
 	/// </summary>
 	[global::System.ComponentModel.DesignerCategoryAttribute("Component")]
 	[global::System.ComponentModel.ToolboxItem(true)]
@@ -26,6 +27,7 @@ namespace eDocument.Server.DAL
 		private global::System.Data.SqlClient.SqlDataAdapter getReadMoreOnEDocumentTemplateByEDocumentTemplateIDAdapter;
 		private global::System.Data.SqlClient.SqlCommand sqlSelectCommand3;
 		private global::System.ComponentModel.Container components = null;
+		private const string Select = "SELECT ReadMoreOnEDocumentTemplateID, ReadMoreID, eDocumentTemplateID, Sequence, SectionID, SectionName FROM ReadMoreOnEDocumentTemplate";
 		
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
 		[global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "16.0.0.0")]
@@ -202,17 +204,26 @@ namespace eDocument.Server.DAL
         {
             eDocumentDataSet dataSet = new eDocumentDataSet();
             dataSet.EnforceConstraints = false;
-            getReadMoreOnEDocumentTemplateByEDocumentTemplateIDAdapter.SelectCommand.Parameters["@readMoreOnEDocumentTemplateID"].Value = ((object)(readMoreOnEDocumentTemplateID));
-            this.getReadMoreOnEDocumentTemplateByEDocumentTemplateIDAdapter.Fill(dataSet);
+            // The template's adapter selects by template, so the row is selected by its own id here.
+            using (SqlDataAdapter adapter = new SqlDataAdapter(Select + " WHERE (ReadMoreOnEDocumentTemplateID = @readMoreOnEDocumentTemplateID)", connection))
+            {
+                adapter.TableMappings.Add("Table", "ReadMoreOnEDocumentTemplate");
+                adapter.SelectCommand.Parameters.Add("@readMoreOnEDocumentTemplateID", SqlDbType.UniqueIdentifier).Value = readMoreOnEDocumentTemplateID;
+                adapter.Fill(dataSet);
+            }
             return dataSet;
         }
 		public eDocumentDataSet GetByReadMoreAndPriroRoTemplateIDOnEDocumentTemplateID(System.Guid eDocumentTemplateID, System.Guid readMoreID)
 		{
             eDocumentDataSet dataSet = new eDocumentDataSet();
             dataSet.EnforceConstraints = false;
-            getReadMoreOnEDocumentTemplateByEDocumentTemplateIDAdapter.SelectCommand.Parameters["@eDocumentTemplateID"].Value = ((object)(eDocumentTemplateID));
-            getReadMoreOnEDocumentTemplateByEDocumentTemplateIDAdapter.SelectCommand.Parameters["@readMoreID"].Value = ((object)(readMoreID));
-			this.getReadMoreOnEDocumentTemplateByEDocumentTemplateIDAdapter.Fill(dataSet);
+            using (SqlDataAdapter adapter = new SqlDataAdapter(Select + " WHERE (eDocumentTemplateID = @eDocumentTemplateID) AND (ReadMoreID = @readMoreID)", connection))
+            {
+                adapter.TableMappings.Add("Table", "ReadMoreOnEDocumentTemplate");
+                adapter.SelectCommand.Parameters.Add("@eDocumentTemplateID", SqlDbType.UniqueIdentifier).Value = eDocumentTemplateID;
+                adapter.SelectCommand.Parameters.Add("@readMoreID", SqlDbType.UniqueIdentifier).Value = readMoreID;
+                adapter.Fill(dataSet);
+            }
 			return dataSet;
 		}
 	}
