@@ -21,6 +21,7 @@ namespace eDocument.Server.BLL.Mimelio
     private Dokument dsMimelioKommuner;
     private Priroro dsEDocumentConsumers;
     private Priroro dsImportedKommuner;
+    private Priroro dsImportedEtater;
 
     #endregion
 
@@ -48,6 +49,8 @@ namespace eDocument.Server.BLL.Mimelio
     {
       var importedKommune = new Server.BLL.Mimelio.ImportedKommune();
       dsImportedKommuner = importedKommune.GetAll();
+      var importedEtat = new Server.BLL.Mimelio.ImportedEtat();
+      dsImportedEtater = importedEtat.GetAll();
     }
 
     private void PersistChanges()
@@ -56,6 +59,8 @@ namespace eDocument.Server.BLL.Mimelio
       consumer.Update(dsEDocumentConsumers);
       var importedKommune = new Server.BLL.Mimelio.ImportedKommune();
       importedKommune.Update(dsImportedKommuner);
+      var importedEtat = new Server.BLL.Mimelio.ImportedEtat();
+      importedEtat.Update(dsImportedEtater);
     }
 
     /// <summary>
@@ -100,6 +105,7 @@ namespace eDocument.Server.BLL.Mimelio
         {
           // These deletes are not added to the deleted count.
           dsEDocumentConsumers.Consumer.FindByConsumerID(importedEtatRow.ConsumerID).Delete(); 
+          dsImportedEtater.ImportedEtat.FindByImportedEtatID(importedEtatRow.ImportedEtatID).Delete();
         }
       }
     }
