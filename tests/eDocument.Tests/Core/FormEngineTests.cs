@@ -160,6 +160,19 @@ namespace eDocument.Tests.Core
         }
 
         [Fact]
+        public void EmptyValueInAnXftFieldKeepsTheTypedValuesAttributes()
+        {
+            var xft = new System.Xml.XmlDocument();
+            xft.LoadXml("<template><field name='sum'><ui><numericEdit/></ui><value><decimal fracDigits='2'>12.50</decimal></value></field></template>");
+
+            new eDocument.Core.ResponseGen.Xft.XftDocument(xft).GetXftFields("sum").Single().InsertValue("");
+
+            var typed = (System.Xml.XmlElement)xft.SelectSingleNode("//field/value/decimal");
+            Assert.Equal("", typed.InnerText);
+            Assert.Equal("2", typed.GetAttribute("fracDigits"));
+        }
+
+        [Fact]
         public void CsvResponseHoldsEachValueOnce()
         {
             TextBox name;

@@ -203,9 +203,6 @@ namespace eDocument.Core.ResponseGen.Xft
         /// <param name="val">The value to insert into the Xft field.</param>
         public virtual void InsertValue(string val)
         {
-            // Clears the old content first so only one typed value remains after the write.
-            ValueNode.InnerXml = string.Empty;
-
             // An empty value keeps the typed child's attributes but drops its text: they are
             // copied out, the value node is emptied, and a fresh typed child created on the next
             // access gets them back.
@@ -221,6 +218,8 @@ namespace eDocument.Core.ResponseGen.Xft
             }
             else
             {
+                // Clears the old content first so only one typed value remains after the write.
+                ValueNode.InnerXml = string.Empty;
                 InnerValueNode.InnerText = val;
             }
         }
