@@ -160,6 +160,24 @@ namespace eDocument.Tests.Core
         }
 
         [Fact]
+        public void PdfListsTheSubmitsOfAFlowHistoryWithAnEntryWithoutRuleType()
+        {
+            TextBox name;
+            NumberBox age;
+            var form = BuildForm(out name, out age);
+            var model = new ModelBuilder().SetValue(name, "Kari Nordmann").Model;
+            var request = new GeneratePdfRequest(form, model, null, null, null, "nb-NO");
+            request.FlowHistory = new[]
+            {
+                new eDocument.Core.Model.FlowHistory { FromEndpointCaption = "Mottak" },
+                new eDocument.Core.Model.FlowHistory { RuleType = "Submit", FromEndpointCaption = "Saksbehandler" }
+            };
+
+            UseFontFolder();
+            Assert.Contains("Saksbehandler", PdfText(new FriendlyPdfGenerator().GeneratePdf(request)));
+        }
+
+        [Fact]
         public void EmptyValueInAnXftFieldKeepsTheTypedValuesAttributes()
         {
             var xft = new System.Xml.XmlDocument();

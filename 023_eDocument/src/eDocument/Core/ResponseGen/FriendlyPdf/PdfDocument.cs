@@ -307,7 +307,7 @@ namespace eDocument.Core.ResponseGen.FriendlyPdf
         {
             // Nothing is written unless at least one entry is a submit; the comparison ignores
             // case.
-            if (flowHistory == null || !flowHistory.Any(flowRule => flowRule.RuleType.ToUpperInvariant() == "SUBMIT"))
+            if (flowHistory == null || !flowHistory.Any(flowRule => flowRule.RuleType?.ToUpperInvariant() == "SUBMIT"))
             {
                 return;
             }
