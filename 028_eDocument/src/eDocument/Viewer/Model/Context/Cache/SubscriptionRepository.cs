@@ -79,8 +79,6 @@ namespace eDocument.Viewer.Model.Context.Cache
 
             if (response.IsSuccess)
             {
-                AddCachedSubscription(request.TemplateID, request.SubscriberConsumerID, response.SubscriptionContext);
-
                 // IntegrationItemCache is a static class, populated by the subscription response
                 IntegrationItemCache.ClearItems(response.SubscriptionContext.SubscriptionID);
 
@@ -90,8 +88,8 @@ namespace eDocument.Viewer.Model.Context.Cache
                     {
                         IntegrationItemCache.AddItem(response.SubscriptionContext.SubscriptionID, response.SubscriptionContext.IntegrationItems[i]);
                     }
-                    // Values is replaced on each fetch and built after the context was cached, so
-                    // the cached object sees these tables through the same reference.
+                    // Values is replaced on each fetch and built before the context is cached, so
+                    // a concurrent request never sees partly built tables.
                     var values = new Values();
                     response.SubscriptionContext.Values = values;
 
@@ -120,6 +118,8 @@ namespace eDocument.Viewer.Model.Context.Cache
                         values.KeyValues[fieldName].Add(item.KeyValue.ToCore());
                     }
                 }
+
+                AddCachedSubscription(request.TemplateID, request.SubscriberConsumerID, response.SubscriptionContext);
                 
                 log.Debug("SubscriptionContext not found in cache. SubscriptionContext retrieved from server. SubscriptionContext added to cache. TemplateID = " + request.TemplateID.ToString());
                 error = null;
