@@ -157,9 +157,9 @@ namespace Telerik.RadPanelbarUtils {
 			XmlSchemaCollection sc=new XmlSchemaCollection();
 			sc.Add("", xsdDoc);
 
-			// The XML is re-read from its text so the validating reader can check it. Characters
-			// outside ASCII become '?' here, so such content is validated as altered.
-			XmlTextReader tr = new XmlTextReader(new System.IO.MemoryStream(System.Text.Encoding.ASCII.GetBytes(xmlDoc.OuterXml)));
+			// The XML is re-read from its text so the validating reader can check it; read as
+			// text, every character reaches the validator as it is.
+			XmlTextReader tr = new XmlTextReader(new System.IO.StringReader(xmlDoc.OuterXml));
 			// The readers keep their resolver: without one the validator never takes the schema
 			// from the collection, and every element is only reported as unknown.
 			XmlValidatingReader vr=new XmlValidatingReader(tr);

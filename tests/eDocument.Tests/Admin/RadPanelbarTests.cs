@@ -59,5 +59,13 @@ namespace eDocument.Tests.Admin
 
 			Assert.Contains("Content file is not valid!", html);
 		}
+
+		[Fact]
+		public void Reports_an_unknown_element_with_a_non_ascii_name_as_not_valid()
+		{
+			string html = Render("<Panelbar><Menu><Group><S\u00f8k Label='x' /></Group></Menu></Panelbar>");
+
+			Assert.Contains("Content file is not valid!", html);
+		}
 	}
 }
