@@ -362,7 +362,7 @@ namespace eDocument.Integration.Matrikkel.Services {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("findSefrakMinneForBygning", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Bare)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("findSefrakMinnerForBygning", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Bare)]
         [return: System.Xml.Serialization.XmlArrayAttribute("FindSefrakMinnerForBygningResponse", Namespace="http://matrikkel.statkart.no/eksternapi/innsyn/v3/modell/sefrak")]
         [return: System.Xml.Serialization.XmlArrayItemAttribute("sefrakMinner", IsNullable=false)]
         public SefrakMinne[] findSefrakMinnerForBygning([System.Xml.Serialization.XmlElementAttribute(Namespace="http://matrikkel.statkart.no/eksternapi/innsyn/v3/modell/sefrak")] FindSefrakMinnerForBygningRequest FindSefrakMinnerForBygningRequest) {
