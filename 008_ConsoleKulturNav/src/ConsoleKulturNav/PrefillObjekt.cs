@@ -45,10 +45,10 @@ namespace ConsoleKulturNav
                 (context.ExecutionMode == ExecutionMode.ValidateAndClose))
                 return System.Threading.Tasks.Task.CompletedTask;
             
-            // Old options are removed only during PreFillSetup. Both the per-row group outputs and
-            // this integration's own outputs are cleared. In every other mode, new options are
-            // added to whatever is already there.
-            if (context.ExecutionMode == ExecutionMode.PreFillSetup)
+            // Old options are removed at PreFillSetup and when the lookup field changes. Both the
+            // per-row group outputs and this integration's own outputs are cleared. In the other
+            // modes (a new row), new options are added to whatever is already there.
+            if (context.ExecutionMode == ExecutionMode.PreFillSetup || context.ExecutionMode == ExecutionMode.ValueChange)
             {
                 ClearObjectOutput(context);
                 this.ClearOutputValues(context);
