@@ -82,6 +82,19 @@ namespace eDocument.Tests.Vault
         }
 
         [Fact]
+        public void An_administrator_removed_from_a_customer_is_refused_its_administration()
+        {
+            var admin = _site.LogIn("admin@vault.test");
+            var user = new JObject { ["username"] = "member@vault.test", ["isAdmin"] = true };
+            var invite = new JObject { ["email"] = "ny@vault.test", ["isAdmin"] = false };
+            Assert.Equal(HttpStatusCode.OK, _site.Send(HttpMethod.Post, "master/adminUsers/setRoles", admin, user).StatusCode);
+            Assert.Equal(HttpStatusCode.OK, _site.Send(HttpMethod.Post, "master/adminUsers/invite", _site.LogIn("member@vault.test"), invite).StatusCode);
+
+            Assert.Equal(HttpStatusCode.OK, _site.Send(HttpMethod.Post, "master/adminUsers/remove", admin, new JObject { ["user"] = user }).StatusCode);
+            Assert.False(_site.Send(HttpMethod.Post, "master/adminUsers/invite", _site.LogIn("member@vault.test"), invite).IsSuccessStatusCode);
+        }
+
+        [Fact]
         public void What_the_public_key_encrypted_is_decrypted_for_the_customers_vapour_client()
         {
             var client = CreateVapourClient(_site.LogIn("admin@vault.test"));

@@ -129,7 +129,7 @@ namespace eDocument.Vault.Controllers
                 if (menRole != null)
                 {
                     if (isAdmin)
-                        menRole.Roles = "[sa]";
+                        menRole.Roles = String.Empty;
                     else
                         menRole.Roles = String.Empty;
 
