@@ -331,11 +331,11 @@ namespace eDocument.Api.Core.Handlers.Instance {
                     var securityLevelAndIdpHandler = scope.Resolve<GetRequiredSecurityLevelAndIdentityProvidersHandler>();
                     var securityLevelAndIdp = securityLevelAndIdpHandler.GetByModel(jsonModel, customerUsername, options.Culture);
                     var apiUserAuthorizeHandler = scope.Resolve<ApiUserAuthorizeHandler>();
-                    // Authorize runs even when the lookup failed. Either failure returns the
-                    // authorization result, so a failed lookup with an authorized user still
-                    // yields that result.
+                    // Authorize runs even when the lookup failed. A failed lookup returns its own
+                    // response as Forbidden; a refused user returns the authorization result.
                     var authorizeResult = apiUserAuthorizeHandler.Authorize(true, apiUser, customerUsername, securityLevelAndIdp.RequiredSecurityLevel, securityLevelAndIdp.RequiredIdentityProviders, isAdminAnonymousCall: options.IsAdmin);
-                    if (!securityLevelAndIdp.IsSuccess || !authorizeResult.IsAuthorized) return new SubmitInstanceHandler.Result(authorizeResult);
+                    if (!securityLevelAndIdp.IsSuccess) return new SubmitInstanceHandler.Result(securityLevelAndIdp, System.Net.HttpStatusCode.Forbidden);
+                    if (!authorizeResult.IsAuthorized) return new SubmitInstanceHandler.Result(authorizeResult);
                     var handler = scope.Resolve<SubmitInstanceHandler>();
 
                     // Only selected options are forwarded to the handler; the culture used for the
