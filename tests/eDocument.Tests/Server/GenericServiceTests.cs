@@ -107,6 +107,28 @@ namespace eDocument.Tests.Server
         }
 
         [Fact]
+        public void Deleting_only_the_user_deletes_the_users_submitted_instance_too()
+        {
+            Guid user = Guid.NewGuid(), instance = Guid.NewGuid();
+            var dbFactory = Database(db =>
+            {
+                db.SubmitUsers.Add(new SubmitUser { Id = user, Username = "kari", CreatedOn = DateTime.Now });
+                db.Instances.Add(new Instance { Id = instance, SubmitUserId = user, TemplateVersionId = Guid.NewGuid(), CustomerId = db.Customers.Local.Single().Id, RefId = "SENDT1", IsSaved = true, IsSubmitted = true, CreatedOn = DateTime.Now });
+            });
+            using (ServerDatabase.Container(dbFactory, new DefaultClock()))
+            {
+                var request = ServiceUtil.CreateRequest<DeleteSubmitUserDataRequest>("kommune");
+                request.SubmitUser = new eDocument.Server.Model.SubmitUser { Username = "kari" };
+                request.DeleteSubmitUser = true;
+                var response = ServerDatabase.GenericService<DeleteSubmitUserDataRequest, DeleteSubmitUserDataResponse>("DeleteSubmitUserHandler", request);
+                Assert.True(response.IsSuccess, response.Message);
+                Assert.Equal(1, response.DeletedSubmittedInstancesCount);
+                using (var db = dbFactory.CreateDbContext())
+                    Assert.True(db.Instances.Single(i => i.Id == instance).IsDeleted);
+            }
+        }
+
+        [Fact]
         public void A_task_saved_with_another_instances_id_is_refused_and_that_instance_is_left_as_it_was()
         {
             Guid template = Guid.NewGuid(), version = Guid.NewGuid(), taskInstance = Guid.NewGuid(), other = Guid.NewGuid(), user = Guid.NewGuid(), task = Guid.NewGuid();

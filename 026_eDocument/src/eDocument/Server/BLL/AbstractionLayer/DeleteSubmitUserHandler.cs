@@ -64,12 +64,12 @@ namespace eDocument.Server.BLL.AbstractionLayer
                 if (instances.Any())
                     foreach (var i in instances)
                     {
-                        if (i.IsSubmitted && Request.DeleteSubmittedInstances)
+                        if (i.IsSubmitted && (Request.DeleteSubmittedInstances || Request.DeleteSubmitUser))
                         {
                             i.IsDeleted = true;
                             Response.DeletedSubmittedInstancesCount++;
                         }
-                        else if (i.IsSaved && !i.IsSubmitted && Request.DeleteSavedInstances)
+                        else if (i.IsSaved && !i.IsSubmitted && (Request.DeleteSavedInstances || Request.DeleteSubmitUser))
                         {
                             Response.DeletedAttachmentsCount += _attachmentRepository.DeleteFile(i.Id);
                             _coreModelRepository.DeleteCoreModel(i.Id);
