@@ -116,14 +116,14 @@ namespace eDocument.Server.BLL.AbstractionLayer
 						CreateSystemProcessActionXsl(db, response);
 						CreateSubscriptions(response, url, templatePdfDictionary, customer, subscriptionDictionary, processingMessages);
 
-						//Delete local subscriptions that have been removed at the source
+						//Delete local subscriptions that have been removed at the source, only when every subscription of the source was processed
 						try
 						{
 							var modified = false;
 							var subscriptions = db.Subscriptions.Where(s => s.SubscribedByCustomerId == customer.Id);
 							foreach (var sub in subscriptions)
 							{
-								if (!subscriptionDictionary.ContainsKey(sub.Id))
+								if (processingMessages.Length == 0 && !subscriptionDictionary.ContainsKey(sub.Id))
 								{
 									//If subscription was removed, then only remove the local subscription if it origains from a remote template repository
 									var template = _templateRepository.GetByTemplateId(sub.TemplateId);
