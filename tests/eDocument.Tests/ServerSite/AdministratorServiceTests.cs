@@ -144,6 +144,21 @@ namespace eDocument.Tests.ServerSite
         }
 
         [Fact]
+        public void A_consumer_whose_post_url_never_answers_is_listed_among_the_failures_in_time()
+        {
+            var silent = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            silent.Start(); // takes the connection and never answers
+            try
+            {
+                var parent = SaveConsumer("Agder fylke");
+                SaveConsumer("Agder sykehus", parent, "http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/");
+                var asked = Service().GetConsumerWithPostUrl(parent);
+                Assert.Equal(new[] { "Agder sykehus" }, asked.Failures.Select(c => c.Name).ToArray());
+            }
+            finally { silent.Stop(); }
+        }
+
+        [Fact]
         public void An_xsl_uploaded_by_Update_is_read_back_and_an_unknown_one_is_refused()
         {
             const string xsl = "<xsl:stylesheet version=\"1.0\" xmlns:xsl=\"http://www.w3.org/1999/XSL/Transform\"><xsl:template match=\"/\"><kvittering /></xsl:template></xsl:stylesheet>";

@@ -1842,7 +1842,8 @@ namespace eDocument.Api.Core.WebServices
                 consumers.Add(newConsumer);
             }
 
-            signal.WaitOne();
+            // a consumer that has not answered in time stays among the failures
+            signal.WaitOne(TimeSpan.FromSeconds(30));
 
             var answer = new ConsumerWithPostUrlResponse
             {
