@@ -191,5 +191,27 @@ namespace eDocument.Tests.Admin
             Assert.Equal(2, Convert.ToInt32(_site.Sql("SELECT COUNT(*) FROM [dbo].[UserManualGroups] WHERE [UserManualId] = @id", ("@id", designerGuide))));
             Assert.Equal(3, Convert.ToInt32(_site.Sql("SELECT SUM([Sequence]) FROM [dbo].[UserManualGroups] WHERE [UserManualId] = @id", ("@id", otherGuide))));
         }
+
+        [Fact]
+        public void The_aborted_runs_page_that_cancel_and_execute_other_for_all_leads_back_to_lists_the_instances_runs()
+        {
+            Guid template = Guid.NewGuid(), version = Guid.NewGuid(), instance = Guid.NewGuid();
+            _site.Sql("INSERT INTO [dbo].[eDocumentTemplate] ([eDocumentTemplateID], [FormID], [Name], [UploadedByConsumerID], [Visibility], [CreatedOn], [CurrentEDocumentTemplateVersionID], [IsDeleted], [IsPublished], [IsPrefillEnabled], [FriendlyPDFResponse], [FriendlyPDFPrint], [UpdateSavedToCurrentVersion], [IsMaintainedInWebDesigner], [IsLockedBySuperAdmin]) VALUES (@id, 'melding', 'Melding', @customer, 0, @now, @version, 0, 1, 0, 0, 0, 0, 0, 0)",
+                ("@id", template), ("@customer", _site.CustomerId), ("@now", DateTime.Now), ("@version", version));
+            _site.Sql("INSERT INTO [dbo].[eDocumentTemplateVersion] ([eDocumentTemplateVersionID], [eDocumentTemplateID], [CreatedOn], [Version], [MergeWithXftTemplateVersionID], [SignMode], [SignObject], [IsDraft]) VALUES (@id, @template, @now, 1, @none, 0, 0, 0)",
+                ("@id", version), ("@template", template), ("@now", DateTime.Now), ("@none", Guid.Empty));
+            _site.Sql("INSERT INTO [dbo].[eDocumentInstance] ([eDocumentInstanceId], [ReferenceNumber], [IsCreatedByAutosave], [SubmitUserID], [eDocumentTemplateVersionID], [SubmittedByConsumerID], [IsSaved], [IsSubmitted], [IsDeleted], [CreatedOn], [SubmittedOn], [IsCoreModelDeleted]) VALUES (@id, 'REF-AVBRUTT', 0, @none, @version, @customer, 0, 1, 0, @now, @now, 0)",
+                ("@id", instance), ("@none", Guid.Empty), ("@version", version), ("@customer", _site.CustomerId), ("@now", DateTime.Now));
+            _site.Sql("INSERT INTO [dbo].[AbortedProcess] ([AbortedProcessID], [eDocumentInstanceID], [ProcessID], [InvokerConsumerID], [ConsumerID], [AbortedOn], [Description], [EventLogItemID], [LastSuccessfulActionID], [LastSuccessfulActionIndex]) VALUES (@id, @instance, @id, @customer, @customer, @now, 'Arkivet svarte ikke', @id, @id, 0)",
+                ("@id", Guid.NewGuid()), ("@instance", instance), ("@customer", _site.CustomerId), ("@now", DateTime.Now));
+            var browser = _site.LogIn();
+            browser.Get("AbortedProcessListItem/Details.aspx?refId=REF-AVBRUTT&InvokerConsumerID=" + _site.CustomerId);
+            Record.Exception(() => browser.Post("btnCancelAndExecuteOtherForAll"));
+            Assert.EndsWith("/Process/Execute.aspx", browser.Address.AbsolutePath);
+
+            // Where the execute page sends the user once the other process runs.
+            var back = Uri.UnescapeDataString(System.Text.RegularExpressions.Regex.Match(browser.Address.Query, "BackUrl=([^&]*)").Groups[1].Value);
+            Assert.Contains("Arkivet svarte ikke", browser.Get(back.TrimStart('~', '/')));
+        }
     }
 }

@@ -226,7 +226,7 @@ namespace eDocument.Server.Administrator.AbortedProcessListItem
                     abortedInstancesId.Append(abortedInstanceID.AbortedProcessID);
                     abortedInstancesId.Append(";");
                 }
-                var backUrl = string.Format("~/AbortedProcessListItem/Details.aspx?refId={0}", GetRefId());
+                var backUrl = string.Format("~/AbortedProcessListItem/Details.aspx?refId={0}&InvokerConsumerID={1}", GetRefId(), GetInvokerConsumerID());
                 var url = String.Format("~/Process/Execute.aspx?AbortedProcessID={0}&BackUrl={1}", abortedInstancesId, Server.UrlEncode(backUrl));
                 Response.Redirect(url, false);
                 
