@@ -53,7 +53,7 @@ namespace eDocument.Server.Administrator.User
                     var existingUser = db.AdminUsers.FirstOrDefault(u => u.Email.ToLower() == invite.Email.ToLower());
 
                     // An already registered email is accepted straight away without creating a
-                    // second account.
+                    // second account (a vault invitation after the user has logged in).
                     if (existingUser != null)
                     {
                         AcceptInvite(invite, existingUser, db, invitationToken);
@@ -205,8 +205,14 @@ namespace eDocument.Server.Administrator.User
                 if (t.Length >= 2)
                 {
                     var vaultSecretyKey = t[1];
-                    // The vault is opened with the password just typed, so this path works only on
-                    // a postback from the create form.
+                    // The vault is opened with the password just typed. An existing user, accepted
+                    // on the first load, has typed none: the user logs in, and AcceptInvite.aspx
+                    // accepts the invitation with that password.
+                    if (!IsPostBack)
+                    {
+                        Response.Redirect("LogIn.aspx?t=" + Server.UrlEncode(inviteToken), false);
+                        return false;
+                    }
                     VaultAdmin.Util.AcceptVaultInvite(vaultSecretyKey, txtPassword.Text, user.Username);
                 }
             }
