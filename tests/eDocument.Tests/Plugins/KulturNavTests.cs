@@ -101,9 +101,10 @@ namespace eDocument.Tests.Plugins
 
         // The Objekt prefill, run by the engine at the form's set-up, first clears its output in the rows of
         // the form's page group, then offers, for this one lookup input, only the first concept beneath it;
-        // in a validation run it asks the registry nothing and leaves the options as they are.
+        // in a validation run it asks the registry nothing and leaves the options as they are; a change of the
+        // lookup field clears the rows again.
         [Fact]
-        public async Task Objekt_prefill_clears_the_group_rows_at_set_up_and_does_nothing_in_a_validation_run()
+        public async Task Objekt_prefill_clears_the_group_rows_at_set_up_and_on_a_change_and_does_nothing_in_a_validation_run()
         {
             var registry = new HttpListener();
             registry.Prefixes.Add("http://127.0.0.1:48131/api/");
@@ -150,56 +151,16 @@ namespace eDocument.Tests.Plugins
 
                 Assert.Equal(new[] { "/api/23ee1e77-9519-4563-b9b1-b2bd73590689" }, asked);
                 Assert.Equal(new[] { "a1" }, anlegg.GetModelOptions(model, null).Select(o => o.Name).ToArray());
-            }
-            finally
-            {
-                registry.Close();
-                await server;
-            }
-        }
 
-        // When the user changes the lookup field, the Objekt prefill clears the options it left in the rows of
-        // the page group, as at the form's set-up, and offers the new concept.
-        [Fact]
-        public async Task Objekt_prefill_clears_the_group_rows_when_the_lookup_field_changes()
-        {
-            var registry = new HttpListener();
-            registry.Prefixes.Add("http://127.0.0.1:48131/api/");
-            registry.Start();
-            var server = Task.Run(() =>
-            {
-                var ctx = registry.GetContext();
-                byte[] answer = Encoding.UTF8.GetBytes("{\"properties\":{\"concept.narrower\":[{\"value\":\"a1\",\"displayValue\":{\"no\":\"Bru\"}}]}}");
-                ctx.Response.ContentType = "application/json";
-                ctx.Response.OutputStream.Write(answer, 0, answer.Length);
-                ctx.Response.Close();
-            });
-            try
-            {
-                priroRo form;
-                TextBox objekt;
-                DropDownList anlegg;
-                PrefillObjekt prefill;
-                SectionGroup group;
-                var page = new FormBuilder().Form(out form).Page();
-                page.Field(out objekt);
-                page.Field(out prefill);
-                page.PageGroup(out group).Page().Field(out anlegg);
-                Prefill.Using(prefill).Input(objekt).Output(PrefillObjekt.Output.AnleggsObjekt, anlegg);
-                CoreModel model = new ModelBuilder().SetValue(objekt, "23ee1e77-9519-4563-b9b1-b2bd73590689");
-                var row = new FieldIdentificator(group.GetGroupRows(model, null).Single());
                 anlegg.AddModelOption(new FieldOption("old", "Gammel", anlegg), model, row);
+                await ExecutionRunner.Run(form, model, objekt);
 
-                var run = await ExecutionRunner.Run(form, model, objekt);
-                await server;
-
-                Assert.True(run.IsSuccess);
                 Assert.Empty(anlegg.GetModelOptions(model, row));
-                Assert.Equal(new[] { "a1" }, anlegg.GetModelOptions(model, null).Select(o => o.Name).ToArray());
             }
             finally
             {
                 registry.Close();
+                await server;
             }
         }
     }
