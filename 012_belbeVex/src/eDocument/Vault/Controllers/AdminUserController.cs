@@ -116,7 +116,6 @@ namespace eDocument.Vault.Controllers
             using (var db = new Db())
             {
                 var adminUsername = request["user"].Value<string>("username");
-                var isAdmin = request["user"].Value<Boolean>("isAdmin");
                 var menRole = db.AdminUsersOnCustomers
             .Join(db.AdminUsers,
                 userOnCust => userOnCust.AdminUserId,
@@ -128,10 +127,7 @@ namespace eDocument.Vault.Controllers
 
                 if (menRole != null)
                 {
-                    if (isAdmin)
-                        menRole.Roles = String.Empty;
-                    else
-                        menRole.Roles = String.Empty;
+                    menRole.Roles = String.Empty;
 
                 }
                 db.SaveChanges();
