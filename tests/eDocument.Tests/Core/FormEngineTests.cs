@@ -421,5 +421,17 @@ namespace eDocument.Tests.Core
 
             Assert.Equal("r1", ((RowInstance)formatter.Deserialize(stream)).RowInstanceID);
         }
+
+        [Fact]
+        public void MetaAfterAValueSetInAGivenRowGoesToThatRow()
+        {
+            DataGrid grid;
+            TextBox cell;
+            new FormBuilder().Form().Page().DataGrid(out grid).Column(out cell);
+            IFieldIdentificator[] rows;
+            var builder = new ModelBuilder().AddRows(grid, 2, out rows).SetValue(cell, "x", rows[1]).Meta("_open", "1");
+
+            Assert.Equal("1", cell.GetMeta("_open", builder.Model, rows[1]));
+        }
     }
 }

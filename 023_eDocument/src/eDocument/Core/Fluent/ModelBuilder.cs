@@ -30,6 +30,10 @@ namespace eDocument.Core.Fluent
     private IFieldIdentificator _currentRow;
 		private Field _currentField;
     /// <summary>
+    /// The container _currentField was last written in, which Meta uses.
+    /// </summary>
+    private IFieldIdentificator _currentFieldContainer;
+    /// <summary>
     /// Each entry pairs a grid or panel with the row most recently added to it. The top entry is
     /// the innermost open row, and its identificator becomes the parent of the next nested row.
     /// </summary>
@@ -153,8 +157,9 @@ namespace eDocument.Core.Fluent
 			// The final true is passed on this path. Row(dataGrid, values) passes false for its
 			// column values.
 			field.SetValue(value, _model, containerIdentificator, true);
-			// Remembered so that a following Meta call applies to this field.
+			// Remembered so that a following Meta call applies to this field in this container.
 			_currentField = field;
+			_currentFieldContainer = containerIdentificator;
 			return this;
 		}
 
@@ -243,6 +248,7 @@ namespace eDocument.Core.Fluent
 
 			field.SetSelected(option, _model, containerIdentificator);
 			_currentField = field;
+			_currentFieldContainer = containerIdentificator;
 			return this;
 		}
 
@@ -280,6 +286,7 @@ namespace eDocument.Core.Fluent
 				throw new ArgumentException("You can only select multiple options when the options are added to a CheckBoxList.");
 			list.SetSelected(_model, containerIdentificator, options);
 			_currentField = field;
+			_currentFieldContainer = containerIdentificator;
 			return this;
 		}
 
@@ -305,7 +312,7 @@ namespace eDocument.Core.Fluent
 		public ModelBuilder SelectOption(IChoiceControl choiceControl, int optionIndex)
 		{
 			// The hard cast throws InvalidCastException when the choice control is not a Field.
-			choiceControl.SetSelected(optionIndex, _model, GetContainer((Field)choiceControl));
+			choiceControl.SetSelected(optionIndex, _model, _currentFieldContainer = GetContainer((Field)choiceControl));
 			_currentField = choiceControl as Field;
 			return this;
 		}
@@ -319,7 +326,7 @@ namespace eDocument.Core.Fluent
     /// <returns></returns>
     public ModelBuilder SelectOption(CheckBoxList checkBoxList, params int[] optionIndeces)
     {
-      checkBoxList.SetSelected(optionIndeces, _model, GetContainer(checkBoxList));
+      checkBoxList.SetSelected(optionIndeces, _model, _currentFieldContainer = GetContainer(checkBoxList));
       _currentField = checkBoxList;
       return this;
     }
@@ -378,6 +385,7 @@ namespace eDocument.Core.Fluent
 
       _currentContainer = dataGrid;
 			_currentField = dataGrid;
+			_currentFieldContainer = _currentRow;
 			return this;
 		}
 
@@ -442,6 +450,7 @@ namespace eDocument.Core.Fluent
 
 			_currentContainer = panel;
 			_currentField = panel;
+			_currentFieldContainer = _currentRow;
 			return this;
 		}
 
@@ -527,6 +536,7 @@ namespace eDocument.Core.Fluent
         rows[i] = new FieldIdentificator(rowContainer.AddRow(_model, currentParentRow));
       }
       _currentField = field;
+      _currentFieldContainer = _currentRow;
       return this;
     }
 
@@ -563,9 +573,9 @@ namespace eDocument.Core.Fluent
       if (_currentField == null)
         throw new InvalidOperationException("Not currently inside a field (_currentField is null).");
 
-      // The meta value uses _currentRow even when the current field was set in an explicit
-      // container or outside any row.
-      _currentField.SetMeta(name, value, _model, _currentRow);
+      // The meta value goes to the container the current field was last written in. After Row or
+      // Panel that is the new row, and after AddRows the current row.
+      _currentField.SetMeta(name, value, _model, _currentFieldContainer);
       return this;
     }
 
