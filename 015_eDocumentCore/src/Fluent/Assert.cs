@@ -2281,12 +2281,12 @@ namespace eDocument.Core.Fluent
         }
 
         /// <summary>
-        /// No counter is set here; the start value is ignored and the inner asserter comes back
-        /// unchanged.
+        /// The counter is set on the inner asserter, which comes back, so the asserts that follow
+        /// run whether or not the condition held.
         /// </summary>
         public override XPathAsserter Counter(int start)
         {
-          return _xpathAsserter;
+          return _xpathAsserter.Counter(start);
         }
 
         /// <summary>

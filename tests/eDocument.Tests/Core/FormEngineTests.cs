@@ -433,5 +433,18 @@ namespace eDocument.Tests.Core
 
             Assert.Equal("1", cell.GetMeta("_open", builder.Model, rows[1]));
         }
+
+        [Fact]
+        public void CounterAfterAnIfNumbersTheXPathFromItsStart()
+        {
+            DropDownList list;
+            FieldOption ja;
+            new FormBuilder().Form().Page().Choice<DropDownList>(out list).Option("ja", "Ja", out ja);
+            var xml = new System.Xml.XmlDocument();
+            xml.LoadXml("<a><b>ja</b></a>");
+
+            eDocument.Core.Fluent.Assert.Using(xml, new ModelBuilder().SelectOption(ja).Model)
+                .That("/a/b[{0}]").If(ja).Counter(1).IsEqualTo(new[] { list });
+        }
     }
 }
