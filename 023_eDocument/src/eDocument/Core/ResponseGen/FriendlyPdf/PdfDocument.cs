@@ -584,7 +584,7 @@ namespace eDocument.Core.ResponseGen.FriendlyPdf
                             int i = 0;
 
                             if (ptrow == null || ptrow.PageTableRowItems == null || ptrow.PageTableRowItems.Count == 0)
-                                return;
+                                continue;
 
                             foreach (ContentItem ct in ptrow.PageTableRowItems)
                             {
