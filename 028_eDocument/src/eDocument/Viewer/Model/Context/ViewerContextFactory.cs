@@ -89,7 +89,11 @@ namespace eDocument.Viewer.Model.Context
         /// <param name="documentRepository"></param>
         /// <param name="viewerService"></param>
         /// <param name="subscriptionRepository"></param>
-        public ViewerContextFactory(IConsumerRepository consumerRepository, ISessionWrapper session, ITemplateRepository templateRepository, IPreviewRepository previewRepository, IDocumentRepository documentRepository, ViewerService viewerService, ISubscriptionRepository subscriptionRepository, ISettings settings)
+        /// <param name="configuration"></param>
+        /// <param name="resumeAuthorizationRequired"></param>
+        /// <param name="resumeAuthenticationRequired"></param>
+        /// <param name="updateRequest"></param>
+        public ViewerContextFactory(IConsumerRepository consumerRepository, ISessionWrapper session, ITemplateRepository templateRepository, IPreviewRepository previewRepository, IDocumentRepository documentRepository, ViewerService viewerService, ISubscriptionRepository subscriptionRepository, ISettings settings, ViewerModel.Configuration configuration, Func<RequiresHigherSecurityLevelArgs, bool> requiresHigherSecurityLevel, System.Action<AuthorizeEventArgs> resumeAuthorizationRequired, System.Action<ViewerEventArgs> resumeAuthenticationRequired, System.Action<ViewerRequest> updateRequest = null)
         {
             if (consumerRepository == null) throw new ArgumentNullException("consumerRepository");
 
@@ -114,6 +118,12 @@ namespace eDocument.Viewer.Model.Context
             this.documentRepository = documentRepository;
             this.viewerService = viewerService;
             this.subscriptionRepository = subscriptionRepository;
+            _configuration = configuration;
+            _updateRequest = updateRequest;
+            _requiresHigherSecurityLevel = requiresHigherSecurityLevel;
+            _resumeAuthorizationRequired = resumeAuthorizationRequired;
+            _resumeAuthenticationRequired = resumeAuthenticationRequired;
+            attachmentRepository = new ViewerServiceAttachmentRepository(configuration, updateRequest);
         }
         
         /// <summary>
