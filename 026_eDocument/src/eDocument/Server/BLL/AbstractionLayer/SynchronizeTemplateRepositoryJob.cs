@@ -366,9 +366,11 @@ namespace eDocument.Server.BLL.AbstractionLayer
 				AutoMapperSingleton.Mapper.Map(xslOnDestinationSystem, xslOnDestinationSystemDb);
 			}
 
+			// Only links of this repository's destination systems (the response holds all of theirs) are removed; local and other sources' links stay
 			foreach (var xslOnDestinationSystem in db.XslOnDestinationSystems)
 			{
-				if (!response.XslOnDestinationSystem.Any(x => x.XslId == xslOnDestinationSystem.XslId && x.DestinationSystemId == xslOnDestinationSystem.DestinationSystemId))
+				if (response.DestinationSystems != null && response.DestinationSystems.Any(d => d.Id == xslOnDestinationSystem.DestinationSystemId)
+					&& !response.XslOnDestinationSystem.Any(x => x.XslId == xslOnDestinationSystem.XslId && x.DestinationSystemId == xslOnDestinationSystem.DestinationSystemId))
 				{
 					db.XslOnDestinationSystems.Remove(xslOnDestinationSystem);
 				}

@@ -443,7 +443,8 @@ namespace eDocument.Server.BLL.AbstractionLayer
 
         /// <summary>
         /// Mirrors the master's XSL-to-destination-system links. Pairs present in the response are
-        /// upserted; every local pair missing from the response is removed.
+        /// upserted; a local pair of one of the response's destination systems that is missing
+        /// from the response is removed, and pairs of local or other sources' systems are kept.
         /// </summary>
         private static void EnsureXslOnSystem(PriroroContext db, SynchronizeTemplateRepositoryResponse response)
             {
@@ -463,7 +464,8 @@ namespace eDocument.Server.BLL.AbstractionLayer
             // saved are not visited here.
             foreach (var xslOnDestinationSystem in db.XslOnDestinationSystems)
                 {
-                if (response.XslOnDestinationSystem.Any(x => x.XslId == xslOnDestinationSystem.XslId && x.DestinationSystemId == xslOnDestinationSystem.DestinationSystemId) == false)
+                if (response.DestinationSystems != null && response.DestinationSystems.Any(d => d.Id == xslOnDestinationSystem.DestinationSystemId)
+                    && response.XslOnDestinationSystem.Any(x => x.XslId == xslOnDestinationSystem.XslId && x.DestinationSystemId == xslOnDestinationSystem.DestinationSystemId) == false)
                     {
                     db.XslOnDestinationSystems.Remove(xslOnDestinationSystem);
                     }
