@@ -547,8 +547,8 @@ namespace eDocument.Fotoware
             // exception propagates out of ExecuteAsync.
             FileBox filebox = GetFilebox(gridname, fieldname, datagrid);
 
-            // Both dictionaries are keyed by file name. A file name repeated within one section
-            // throws on Add.
+            // Both dictionaries are keyed by the name the file is uploaded under: its file name, or,
+            // for a name already taken in this section, that name after the count of files before it.
             Dictionary<string, Stream> attachments = new Dictionary<string, Stream>();
             Dictionary<string, string> metadataContent = new Dictionary<string, string>();
 
@@ -584,10 +584,11 @@ namespace eDocument.Fotoware
 
                                 string exif = CheckIfExif(stream, extension);
 
-                                attachments.Add(filenames[filenameIterator], stream);
+                                string name = attachments.ContainsKey(filenames[filenameIterator]) ? attachments.Count + "_" + filenames[filenameIterator] : filenames[filenameIterator];
+                                attachments.Add(name, stream);
 
                                 Result metadata = await CreateJasonMetadataFile(context, attachment, attachmenttype, firstrow, secondrow, thirdrow, exif);
-                                metadataContent.Add(filenames[filenameIterator], metadata.Message);
+                                metadataContent.Add(name, metadata.Message);
 
                                 Log.Debug("Attachment metadata: " + metadata.Message);
                             }
@@ -635,7 +636,8 @@ namespace eDocument.Fotoware
 
                             string exif = CheckIfExif(stream, extension);
 
-                            attachments.Add(filenames[filenameIterator], stream);
+                            string name = attachments.ContainsKey(filenames[filenameIterator]) ? attachments.Count + "_" + filenames[filenameIterator] : filenames[filenameIterator];
+                            attachments.Add(name, stream);
 
                             Result metadata;
                             // For the sound and film section, an extension of ".mp3" in any case
@@ -659,7 +661,7 @@ namespace eDocument.Fotoware
                                    metadata = await CreateJasonMetadataFile(context, attachment, attachmentType, null, firstrow, secondrow, exif);
                             }
                             
-                            metadataContent.Add(filenames[filenameIterator], metadata.Message);
+                            metadataContent.Add(name, metadata.Message);
                             Log.Debug("Attachment metadata: " + metadata.Message);
                         }
                         filenameIterator++;
@@ -702,11 +704,12 @@ namespace eDocument.Fotoware
 
                         string exif = CheckIfExif(stream, extension);
 
-                        attachments.Add(filenames[filenameIterator], stream);
+                        string name = attachments.ContainsKey(filenames[filenameIterator]) ? attachments.Count + "_" + filenames[filenameIterator] : filenames[filenameIterator];
+                        attachments.Add(name, stream);
 
                         Result metadata =  await CreateJasonMetadataFile(context, attachment, attachmenttype, null, null, row, exif);
 
-                        metadataContent.Add(filenames[filenameIterator], metadata.Message);
+                        metadataContent.Add(name, metadata.Message);
                         Log.Debug("Attachment metadat: " + metadata.Message);
                     }
                     filenameIterator++;
