@@ -259,6 +259,14 @@ namespace eDocument.Fotoware
             if (!result.IsSuccess)
                 resultat.Append("UploadArkitekturTeknologiOgProduksjonMindreEndringerAvInteriorFoto: " + result.Message);
 
+            result = await UploadArkitekturTeknologiOgProduksjonProsesserTeknologiProduksjonIllustrasjon(context, groupId);
+            if (!result.IsSuccess)
+                resultat.Append("UploadArkitekturTeknologiOgProduksjonProsesserTeknologiProduksjonIllustrasjon: " + result.Message);
+
+            result = await UploadArkitekturTeknologiOgProduksjonProsesserTeknologiProduksjonFoto(context, groupId);
+            if (!result.IsSuccess)
+                resultat.Append("UploadArkitekturTeknologiOgProduksjonProsesserTeknologiProduksjonFoto: " + result.Message);
+
             result = await UploadArkitekturTeknologiOgProduksjonMindreEndringerProsesserTeknologiOgProduksjonIllustrasjon(context, groupId);
             if (!result.IsSuccess)
                 resultat.Append("UploadArkitekturTeknologiOgProduksjonMindreEndringerProsesserTeknologiOgProduksjonIllustrasjon: " + result.Message);
@@ -445,6 +453,20 @@ namespace eDocument.Fotoware
         {
             Log.Debug("Arkitektur, teknologi og produksjon / Mindre endringer av interiør / Foto");
             var attachments = await ReadAttachmentsAndMetadata(context, "MINDRE_INTERIOR_VEDLEGG_FOTO_DYNTAB", "MINDRE_INTERIOR_VEDLEGG_FOTO_FIL", FOTO, "ArkitekturTeknologiOgProduksjonMindreEndringerAvInterior", groupId);
+                return await UploadAttachmentAndMetadata(attachments.Item1, attachments.Item2);
+    }
+
+        private async Task<Result> UploadArkitekturTeknologiOgProduksjonProsesserTeknologiProduksjonIllustrasjon(IActionContext context, string groupId)
+        {
+            Log.Debug("Arkitektur, teknologi og produksjon / Prosesser, teknologi og produksjon /Illustrasjon");
+            var attachments = await ReadAttachmentsAndMetadata(context, "PROSESSER_VEDLEGG_ILLUSTRASJONER_DYNTAB", "PROSESSER_VEDLEGG_ILLUSTRASJONER_FIL", ILLUSTRASJON, "ArkitekturTeknologiOgProduksjonProsesserTeknologiProduksjon", groupId);
+                return await UploadAttachmentAndMetadata(attachments.Item1, attachments.Item2);
+    }
+
+        private async Task<Result> UploadArkitekturTeknologiOgProduksjonProsesserTeknologiProduksjonFoto(IActionContext context, string groupId)
+        {
+            Log.Debug("Arkitektur, teknologi og produksjon / Prosesser, teknologi og produksjon / Foto");
+            var attachments = await ReadAttachmentsAndMetadata(context, "PROSESSER_VEDLEGG_FOTO_DYNTAB", "PROSESSER_VEDLEGG_FOTO_FIL", FOTO, "ArkitekturTeknologiOgProduksjonProsesserTeknologiProduksjon", groupId);
                 return await UploadAttachmentAndMetadata(attachments.Item1, attachments.Item2);
     }
 
