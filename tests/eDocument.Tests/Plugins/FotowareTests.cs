@@ -1,4 +1,10 @@
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using eDocument.Controls;
 using eDocument.Core.Actions;
 using eDocument.Core.Fluent;
@@ -70,6 +76,82 @@ namespace eDocument.Tests.Plugins
             var check = typeof(FotowareAction).GetMethod("CheckIfExif", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
 
             Assert.Equal(" Title", check.Invoke(null, new object[] { new System.IO.MemoryStream(jpeg), System.IO.Path.GetExtension("dam.jpg") }));
+        }
+
+        // One object's processes, technology and production section holds, in two rows, sketches of the
+        // same name: the action run uploads both to the archive (the second under its place in the
+        // section), each with its metadata, which carries the keywords configured for that section.
+        [Fact]
+        public async Task Both_same_named_files_of_the_processes_section_are_uploaded_with_its_metadata()
+        {
+            priroRo form;
+            SectionGroup objekter;
+            var page = new FormBuilder().Form(out form).Page();
+            foreach (var panel in new[] { "PanelSamtykkeMuntlig", "PanelVedlegg", "PanelIllustrasjoner", "PanelFoto", "PanelSak", "Anleggets_adresse", "PanelAnlegg" })
+                page.Page().Panel(panel);
+            page.Page().DataGrid("MUNTLIG_SAMTYKKE_LYD_TAB").Column<FileBox>("MUNTLIG_SAMTYKKE_LYD_FIL").DataGrid("ANLEGG_Illustrasjoner").Column<FileBox>("ANLEGG_Last_opp_vedlegg")
+                .DataGrid("ANLEGG_Foto").Column<FileBox>("ANLEGG_Last_opp_vedlegg").DataGrid("REVNE_Illustrasjoner").Column<FileBox>("Last_opp_vedlegg").DataGrid("REVNE_Foto").Column<FileBox>("Last_opp_vedlegg");
+            page.PageGroup(out objekter).Page().Panel("PanelETASJE").Page().Panel("PANEL_INTERIOR_ROM").Page().Panel("PanelUVENTET").Page().Panel("PANEL_OBJEKT");
+            foreach (var field in new[] { "Navn_på_objektet", "Objekt", "Objekttype", "Underliggende_objekt_type", "Element", "Formål", "Lokasjon", "Funksjon" })
+                page.Field<TextBox>(field);
+            objekter.Name = "Objekter";
+            foreach (var type in new[] { "ILLUSTRASJONER", "FOTO" })
+            {
+                page.Page().DataGrid("UTVIKLINGSFASER_VEDLEGG_" + type + "_DYNTAB").Column<FileBox>("UTBYGGING_UTVIKLINGSFASER_VEDLEGG_" + type + "_FIL")
+                    .DataGrid("INTERIOR_ETG_" + type + "_DYNTAB").Column<FileBox>("INTERIOR_VEDLEGG_" + type + "_FIL").DataGrid("INTERIOR_ROM_" + type + "_TAB").Column<FileBox>("INTERIOR_ROM_VEDLEGG_" + type + "_FIL");
+                foreach (var section in new[] { "EKSTERIOR", "MINDRE_EKSTERIOR", "MINDRE_INTERIOR", "PROSESSER", "MINDRE_ARKITEKTUR", "TILSTAND", "ANLEGG", "TILTAK_BESK", "TILTAK_UVENTET", "TILTAK_DAM" })
+                    page.DataGrid(section + "_VEDLEGG_" + type + "_DYNTAB").Column<FileBox>(section + "_VEDLEGG_" + type + "_FIL");
+            }
+            string files = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fotoware-" + System.Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(files);
+            var model = new CoreModel { eDocumentInstanceID = System.Guid.NewGuid(), AttachmentRepository = new FileSystemAttachmentRepository(files) };
+            var grid = (DataGrid)form.GetFieldWithName("PROSESSER_VEDLEGG_ILLUSTRASJONER_DYNTAB");
+            var skisse = (FileBox)grid.GetFieldWithName("PROSESSER_VEDLEGG_ILLUSTRASJONER_FIL");
+            foreach (var fileId in new[] { "f1", "f2" })
+            {
+                var row = new FieldIdentificator(grid.AddRow(model, new FieldIdentificator(objekter.GetGroupRows(model, null).Single())));
+                skisse.SetStringValue("skisse.pdf", model, row);
+                skisse.SetMeta("fileIds", fileId, model, row);
+                model.AttachmentRepository.SetBinary(model.eDocumentInstanceID, row.Id + "_" + skisse.Id + "_" + fileId, Encoding.ASCII.GetBytes("%PDF-1.4 " + fileId));
+            }
+
+            var archive = new HttpListener();
+            archive.Prefixes.Add("http://127.0.0.1:8151/");
+            archive.Start();
+            var uploads = new List<string>();
+            var server = Task.Run(() =>
+            {
+                while (true)
+                {
+                    HttpListenerContext ctx;
+                    try { ctx = archive.GetContext(); }
+                    catch (System.Exception) { return; }
+                    string body = new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd();
+                    if (!ctx.Request.Url.AbsolutePath.EndsWith("/oauth2/token")) uploads.Add(body);
+                    byte[] answer = Encoding.UTF8.GetBytes(ctx.Request.Url.AbsolutePath.EndsWith("/oauth2/token") ? "{\"access_token\":\"tok\"}"
+                        : "{\"uploadedfiles\":[{\"collection\":\"/Dam/\",\"originalFilename\":\"skisse.pdf\"}],\"href\":\"/jobs/1\"}");
+                    ctx.Response.OutputStream.Write(answer, 0, answer.Length);
+                    ctx.Response.Close();
+                }
+            });
+            try
+            {
+                var action = new FotowareAction { Url = "http://127.0.0.1:8151/", UploadDestinationName = "fotoweb/archives/5000-Dam/", ClientID = "edoc", ClientSecret = "s",
+                    ACCESS = "Intern", ARCHIVE = "Kraft", PROSESSER_TEKONOLOGI_PRODUKSJON_METADATA = "Turbin" };
+                var context = new ActionContext { CoreModel = model, Document = form };
+                Assert.True((await action.InitAsync(context)).IsSuccess);
+                Assert.True((await action.ExecuteAsync(context)).IsSuccess);
+            }
+            finally
+            {
+                archive.Close();
+                await server;
+                Directory.Delete(files, true);
+            }
+
+            Assert.Equal(new[] { "skisse.pdf skisse.pdf.metadata.json", "1_skisse.pdf 1_skisse.pdf.metadata.json" },
+                uploads.Select(b => string.Join(" ", Regex.Matches(b, "filename=\"?([^\";\r\n]+)").Cast<Match>().Select(m => m.Groups[1].Value))));
+            Assert.All(uploads, b => Assert.Contains("\"value\": \"Turbin\"", b));
         }
     }
 }
