@@ -328,9 +328,10 @@ namespace eDocument.Api.Core.WebServices
                         JiraAppender.Instance.Canceled(id);
                     }
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
-
+                    log.Error(e.Message, e);
+                    throw;
                 }
             }
         }
