@@ -233,7 +233,7 @@ namespace eDocument.Tests.ServerSite
         }
 
         [Fact]
-        public void A_process_run_on_an_instance_answers_with_the_run_recorded_and_one_on_an_unknown_instance_is_refused()
+        public void A_process_run_on_an_instance_answers_with_the_run_recorded_and_one_on_an_unknown_instance_or_aborted_run_is_refused()
         {
             var (instance, process) = InstanceWithEmptyProcess(_site, "proseskunde", "Prosesskunden");
             var service = Service();
@@ -244,6 +244,7 @@ namespace eDocument.Tests.ServerSite
             Assert.Contains("No actions registered for process Tom prosess", (string)_site.Scalar("SELECT [Description] FROM [dbo].[AbortedProcess] WHERE [eDocumentInstanceID] = @id", ("@id", instance)));
             var refused = Assert.Throws<SoapException>(() => service.ExecuteProcessOnInstanceByInstanceIDAndProcessID(Guid.NewGuid(), process));
             Assert.Contains("Parameter name: instance", refused.Message);
+            Assert.Throws<SoapException>(() => service.CancelAbortedProcessAndExecuteOther(new[] { Guid.NewGuid() }, process));
         }
 
         /// <summary>
