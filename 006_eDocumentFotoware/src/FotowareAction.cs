@@ -606,7 +606,7 @@ namespace eDocument.Fotoware
 
                                 string exif = CheckIfExif(stream, extension);
 
-                                string name = attachments.ContainsKey(filenames[filenameIterator]) ? attachments.Count + "_" + filenames[filenameIterator] : filenames[filenameIterator];
+                                string name = UploadName(attachments, filenames[filenameIterator]);
                                 attachments.Add(name, stream);
 
                                 Result metadata = await CreateJasonMetadataFile(context, attachment, attachmenttype, firstrow, secondrow, thirdrow, exif);
@@ -658,7 +658,7 @@ namespace eDocument.Fotoware
 
                             string exif = CheckIfExif(stream, extension);
 
-                            string name = attachments.ContainsKey(filenames[filenameIterator]) ? attachments.Count + "_" + filenames[filenameIterator] : filenames[filenameIterator];
+                            string name = UploadName(attachments, filenames[filenameIterator]);
                             attachments.Add(name, stream);
 
                             Result metadata;
@@ -726,7 +726,7 @@ namespace eDocument.Fotoware
 
                         string exif = CheckIfExif(stream, extension);
 
-                        string name = attachments.ContainsKey(filenames[filenameIterator]) ? attachments.Count + "_" + filenames[filenameIterator] : filenames[filenameIterator];
+                        string name = UploadName(attachments, filenames[filenameIterator]);
                         attachments.Add(name, stream);
 
                         Result metadata =  await CreateJasonMetadataFile(context, attachment, attachmenttype, null, null, row, exif);
@@ -784,6 +784,15 @@ namespace eDocument.Fotoware
             }
 
             return firstrows;
+        }
+
+        /// <summary>
+        /// The name a file is uploaded under: its file name, or, for a name already taken in the
+        /// section, that name after the count of files before it.
+        /// </summary>
+        private static string UploadName(Dictionary<string, Stream> attachments, string filename)
+        {
+            return attachments.ContainsKey(filename) ? attachments.Count + "_" + filename : filename;
         }
 
         /// <summary>
